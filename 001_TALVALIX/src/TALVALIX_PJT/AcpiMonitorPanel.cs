@@ -1,0 +1,317 @@
+using System;
+using System.ComponentModel;
+using System.Drawing;
+using System.Windows.Forms;
+
+namespace TALVALIX
+{
+	public class AcpiMonitorPanel : ฅ
+	{
+		private const int NotMeasured = -1;
+
+		private int separatorHeight = NotMeasured;
+
+		public override bool ShowLabelLine
+		{
+			set
+			{
+				if (separatorHeight == NotMeasured)
+					separatorHeight = separatorLabel.MinimumSize.Height;
+
+				var size = value ? new Size(separatorLabel.MinimumSize.Width, separatorHeight) : new Size(separatorLabel.MinimumSize.Width, separatorHeight / 2);
+
+				separatorLabel.MinimumSize = size;
+				separatorLabel.MaximumSize = size;
+
+				separatorLabel.Visible = value;
+			}
+			get
+			{
+				return separatorLabel.Visible;
+			}
+		}
+
+		public override bool ShouldSerializeShowLabelLine()
+		{
+			return false;
+		}
+
+		private bool hasContent;
+		public bool HasContent
+		{
+			get
+			{
+				return hasContent;
+			}
+		}
+
+		private ง statusMonitoring;
+		private bool restricted;
+
+		public AcpiMonitorPanel(ง status_monitoring, bool restricted)
+		{
+			InitializeComponent();
+			statusMonitoring = status_monitoring;
+			this.restricted = restricted;
+
+			this.SuspendLayout();
+
+			hasContent = BuildItems();
+
+			this.ResumeLayout(false);
+		}
+
+		private bool BuildItems()
+		{
+			var entries = ٴ.Connection.Accessors.ConfigStore.SessionState.GetEntries();
+
+			if (entries == null)
+				return false;
+
+			var count = 0;
+			var lastGroup = -1;
+			Control lastControl = null;
+
+			for (var i = 0; i < statusMonitoring.MonitorItems.Count; ++i)
+			{
+				if (statusMonitoring.MonitorItems[i].ࡨ == DORBEZO.ฃ.ฆ.AcpiControl)
+				{
+					var entryIndex = statusMonitoring.MonitorItems[i].ఊ;
+					var subIndex = statusMonitoring.MonitorItems[i].ఋ;
+
+					AddItem(i, entries[entryIndex], subIndex, ref count, ref lastGroup, ref lastControl);
+				}
+			}
+
+			if (lastControl != null)
+				separatorLabel.Location = new System.Drawing.Point(lastControl.Left - 20, lastControl.Bottom + 2);
+
+			if (restricted)
+				return true;
+
+			return count != 0;
+		}
+
+		private void AddItem(int itemIndex, DORBEZO.ฑ.ฐ.ฏ entry, int subIndex, ref int count, ref int lastGroup, ref Control lastControl)
+		{
+			++count;
+
+			if (count == 1)
+			{
+				lastGroup = entry.ވ;
+				groupLabel.ᇘ.Ӕ = entry.ๅ.ๆ;
+				groupLabel.PictureBox.Image = ᅉ.GetIcon(entry.ๅ.Ⴀ);
+
+				itemCheckBox.Ӕ = entry.ๅ.__n3af242a15d4b9d3bb2e4b13f[subIndex].ๆ;
+				itemCheckBox.Tag = itemIndex;
+
+				if (restricted)
+				{
+					itemCheckBox.Enabled = false;
+				}
+				else
+				{
+					if (statusMonitoring.MonitorItems[itemIndex].ใ == DORBEZO.ฃ.ฎ.Enabled)
+						itemCheckBox.Checked = true;
+					else
+						itemCheckBox.Checked = false;
+				}
+
+				itemCheckBox.CheckedChanged += OnItemCheckedChanged;
+				lastControl = itemCheckBox;
+				return;
+			}
+
+			if (entry.ވ != lastGroup)
+			{
+				lastGroup = entry.ވ;
+
+				var group = new ᇗ();
+				group.AutoSize = groupLabel.AutoSize;
+				group.AutoSizeMode = groupLabel.AutoSizeMode;
+				group.Font = groupLabel.Font;
+				group.ForeColor = groupLabel.ForeColor;
+				group.ᇛ = groupLabel.ᇛ;
+				group.Top = lastControl.Top + (itemCheckBox.Top - groupLabel.Top);
+				group.Left = groupLabel.Left;
+				group.ᇘ.Ӕ = entry.ๅ.ๆ;
+				group.PictureBox.Image = ᅉ.GetIcon(entry.ๅ.Ⴀ);
+
+				this.Controls.Add(group);
+				lastControl = group;
+			}
+
+			var checkBox = new ᇩ();
+			checkBox.Font = itemCheckBox.Font;
+			checkBox.ForeColor = itemCheckBox.ForeColor;
+			checkBox.AutoSize = itemCheckBox.AutoSize;
+			checkBox.UseVisualStyleBackColor = itemCheckBox.UseVisualStyleBackColor;
+
+			checkBox.Top = lastControl.Top + (itemCheckBox.Top - groupLabel.Top);
+			checkBox.Left = itemCheckBox.Left;
+			checkBox.Ӕ = entry.ๅ.__n3af242a15d4b9d3bb2e4b13f[subIndex].ๆ;
+			checkBox.Tag = itemIndex;
+
+			if (restricted)
+			{
+				checkBox.Enabled = false;
+			}
+			else
+			{
+				if (statusMonitoring.MonitorItems[itemIndex].ใ == DORBEZO.ฃ.ฎ.Enabled)
+					checkBox.Checked = true;
+				else
+					checkBox.Checked = false;
+			}
+
+			checkBox.CheckedChanged += OnItemCheckedChanged;
+			this.Controls.Add(checkBox);
+			lastControl = checkBox;
+		}
+
+		private void OnItemCheckedChanged(object sender, EventArgs e)
+		{
+			var checkBox = (ᇩ)sender;
+
+			if (checkBox.Tag != null)
+			{
+				var index = (int)checkBox.Tag;
+
+				if (checkBox.Checked)
+				{
+					statusMonitoring.MonitorItems[index].ใ = DORBEZO.ฃ.ฎ.Enabled;
+				}
+				else
+				{
+					statusMonitoring.MonitorItems[index].ใ = DORBEZO.ฃ.ฎ.Disabled;
+				}
+
+				ٴ.Connection.Accessors.LayoutState.SetLayout(statusMonitoring.MonitorItems[index], true, true);
+				statusMonitoring.SyncMonitoringState();
+			}
+		}
+
+		#region Dispose
+
+		protected override void Dispose(bool disposing)
+		{
+			if (disposing && components != null)
+				components.Dispose();
+
+			base.Dispose(disposing);
+		}
+		#endregion
+
+		#region Component Designer generated code
+
+		private IContainer components;
+		private و statusPicture;
+		private Label separatorLabel;
+		private ى titleLabel;
+		private ᇩ itemCheckBox;
+		private ᇗ groupLabel;
+
+		private void InitializeComponent()
+		{
+			this.groupLabel = new ᇗ();
+			this.itemCheckBox = new ᇩ();
+			this.titleLabel = new ى();
+			this.statusPicture = new و();
+			this.separatorLabel = new Label();
+			((System.ComponentModel.ISupportInitialize)(this.statusPicture)).BeginInit();
+			this.SuspendLayout();
+			// 
+			// groupLabel
+			// 
+			this.groupLabel.AutoSize = true;
+			this.groupLabel.AutoSizeMode = System.Windows.Forms.AutoSizeMode.GrowAndShrink;
+			this.groupLabel.Font = new System.Drawing.Font("Verdana", 8.25F, System.Drawing.FontStyle.Bold);
+			this.groupLabel.ForeColor = System.Drawing.Color.DarkTurquoise;
+			this.groupLabel.ᇘ.AutoSize = true;
+			this.groupLabel.ᇘ.Cursor = System.Windows.Forms.Cursors.Default;
+			this.groupLabel.ᇘ.Location = new System.Drawing.Point(21, 3);
+			this.groupLabel.ᇘ.Margin = new System.Windows.Forms.Padding(0);
+			this.groupLabel.ᇘ.Size = new System.Drawing.Size(73, 13);
+			this.groupLabel.ᇘ.TabIndex = 1;
+			this.groupLabel.ᇘ.Ӕ = "nhcLabel1";
+			this.groupLabel.Location = new System.Drawing.Point(54, 20);
+			this.groupLabel.Margin = new System.Windows.Forms.Padding(4, 3, 4, 3);
+			this.groupLabel.Padding = new System.Windows.Forms.Padding(2);
+			this.groupLabel.PictureBox.Cursor = System.Windows.Forms.Cursors.Default;
+			this.groupLabel.PictureBox.OffsetX = 2;
+			this.groupLabel.PictureBox.OffsetY = 1;
+			this.groupLabel.PictureBox.AnchorControl = this.groupLabel.ᇘ;
+			this.groupLabel.PictureBox.Image = global::TALVALIX.ACPI_Controls_Images.bug;
+			this.groupLabel.PictureBox.Location = new System.Drawing.Point(3, 2);
+			this.groupLabel.PictureBox.Margin = new System.Windows.Forms.Padding(0);
+			this.groupLabel.PictureBox.Size = new System.Drawing.Size(16, 16);
+			this.groupLabel.PictureBox.SizeMode = System.Windows.Forms.PictureBoxSizeMode.AutoSize;
+			this.groupLabel.PictureBox.TabIndex = 0;
+			this.groupLabel.PictureBox.TabStop = false;
+			this.groupLabel.ᇛ = true;
+			this.groupLabel.Size = new System.Drawing.Size(96, 20);
+			this.groupLabel.TabIndex = 275;
+			// 
+			// itemCheckBox
+			// 
+			this.itemCheckBox.AutoSize = true;
+			this.itemCheckBox.Font = new System.Drawing.Font("Verdana", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+			this.itemCheckBox.ForeColor = System.Drawing.Color.DarkTurquoise;
+			this.itemCheckBox.Location = new System.Drawing.Point(78, 41);
+			this.itemCheckBox.Size = new System.Drawing.Size(34, 17);
+			this.itemCheckBox.TabIndex = 273;
+			this.itemCheckBox.Ӕ = "1";
+			this.itemCheckBox.UseVisualStyleBackColor = true;
+			// 
+			// titleLabel
+			// 
+			this.titleLabel.AutoSize = true;
+			this.titleLabel.Font = new System.Drawing.Font("Verdana", 8.25F, System.Drawing.FontStyle.Bold | System.Drawing.FontStyle.Underline);
+			this.titleLabel.ForeColor = System.Drawing.Color.CornflowerBlue;
+			this.titleLabel.Location = new System.Drawing.Point(54, 2);
+			this.titleLabel.Size = new System.Drawing.Size(111, 13);
+			this.titleLabel.TabIndex = 270;
+			this.titleLabel.ӗ = "MONITORING_ACPI_TITLE";
+			// 
+			// statusPicture
+			// 
+			this.statusPicture.Image = global::TALVALIX.Status_Images.icecube;
+			this.statusPicture.Location = new System.Drawing.Point(0, 0);
+			this.statusPicture.Size = new System.Drawing.Size(48, 40);
+			this.statusPicture.SizeMode = System.Windows.Forms.PictureBoxSizeMode.AutoSize;
+			this.statusPicture.TabIndex = 272;
+			this.statusPicture.TabStop = false;
+			this.statusPicture.Ӛ = "MONITORING_ACPI_TITLE";
+			// 
+			// separatorLabel
+			// 
+			this.separatorLabel.AutoSize = true;
+			this.separatorLabel.Image = global::TALVALIX.Main_Images.orange_line;
+			this.separatorLabel.ImageAlign = System.Drawing.ContentAlignment.MiddleRight;
+			this.separatorLabel.Location = new System.Drawing.Point(58, 61);
+			this.separatorLabel.MaximumSize = new System.Drawing.Size(230, 46);
+			this.separatorLabel.MinimumSize = new System.Drawing.Size(230, 46);
+			this.separatorLabel.Size = new System.Drawing.Size(230, 46);
+			this.separatorLabel.TabIndex = 271;
+			// 
+			// AcpiMonitorPanel
+			// 
+			this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
+			this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+			this.AutoSize = true;
+			this.AutoSizeMode = System.Windows.Forms.AutoSizeMode.GrowAndShrink;
+			this.Controls.Add(this.groupLabel);
+			this.Controls.Add(this.itemCheckBox);
+			this.Controls.Add(this.statusPicture);
+			this.Controls.Add(this.separatorLabel);
+			this.Controls.Add(this.titleLabel);
+			this.MaximumSize = new System.Drawing.Size(480, 0);
+			this.MinimumSize = new System.Drawing.Size(480, 0);
+			this.Size = new System.Drawing.Size(480, 107);
+			((System.ComponentModel.ISupportInitialize)(this.statusPicture)).EndInit();
+			this.ResumeLayout(false);
+			this.PerformLayout();
+		}
+		#endregion
+	}
+}

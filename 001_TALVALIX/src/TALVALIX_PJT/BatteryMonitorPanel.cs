@@ -1,0 +1,289 @@
+using System;
+using System.Drawing;
+using System.ComponentModel;
+using System.Windows.Forms;
+using DORBEZO;
+
+namespace TALVALIX
+{
+	public class BatteryMonitorPanel : ฅ
+	{
+		private const int NotMeasured = -1;
+
+		private int separatorHeight = NotMeasured;
+
+		public override bool ShowLabelLine
+		{
+			set
+			{
+				if (separatorHeight == NotMeasured)
+					separatorHeight = separatorLabel.MinimumSize.Height;
+
+				var size = value ? new Size(separatorLabel.MinimumSize.Width, separatorHeight) : new Size(separatorLabel.MinimumSize.Width, separatorHeight / 2);
+
+				separatorLabel.MinimumSize = size;
+				separatorLabel.MaximumSize = size;
+
+				separatorLabel.Visible = value;
+			}
+
+			get
+			{
+				return separatorLabel.Visible;
+			}
+		}
+
+		public override bool ShouldSerializeShowLabelLine()
+		{
+			return false;
+		}
+
+		private bool hasContent;
+		public bool HasContent
+		{
+			get
+			{
+				return hasContent;
+			}
+		}
+
+		private ง statusMonitoring;
+		private bool restricted;
+
+		public BatteryMonitorPanel(ง status_monitoring, bool restricted)
+		{
+			InitializeComponent();
+			statusMonitoring = status_monitoring;
+			this.restricted = restricted;
+
+			this.SuspendLayout();
+
+			hasContent = BuildItems();
+
+			this.ResumeLayout(false);
+		}
+
+		private bool BuildItems()
+		{
+			var count = 0;
+
+			SetupCheckBox(chargeCheckBox, DORBEZO.ฃ.ฆ.BatteryCharge, ref count);
+			SetupCheckBox(capacityCheckBox, DORBEZO.ฃ.ฆ.BatteryCapacity, ref count);
+			SetupCheckBox(rateCheckBox, DORBEZO.ฃ.ฆ.BatteryRate, ref count);
+			SetupCheckBox(runtimeCheckBox, DORBEZO.ฃ.ฆ.BatteryRuntime, ref count);
+
+			if (restricted)
+				return true;
+
+			if (count == 0)
+				return false;
+
+			var stacker = new TALVALIX.ControlStacker(chargeCheckBox, capacityCheckBox, runtimeCheckBox, separatorLabel);
+			stacker.AddIfVisible(chargeCheckBox);
+			stacker.AddIfVisible(capacityCheckBox);
+			stacker.AddIfVisible(rateCheckBox);
+			stacker.AddIfVisible(runtimeCheckBox);
+			stacker.ArrangeControls();
+
+			return true;
+		}
+
+		private void SetupCheckBox(ᇩ checkBox, DORBEZO.ฃ.ฆ itemType, ref int count)
+		{
+			int i;
+
+			for (i = 0; i < statusMonitoring.MonitorItems.Count; ++i)
+			{
+				if (statusMonitoring.MonitorItems[i].ࡨ == itemType)
+				{
+					if (statusMonitoring.MonitorItems[i].ใ == DORBEZO.ฃ.ฎ.NotAvailable)
+					{
+						if (restricted)
+							checkBox.Enabled = false;
+						else
+							checkBox.Visible = false;
+
+						return;
+					}
+
+					++count;
+					checkBox.Tag = i;
+
+					if (statusMonitoring.MonitorItems[i].ใ != DORBEZO.ฃ.ฎ.Enabled)
+					{
+						checkBox.Checked = false;
+					}
+					else
+					{
+						checkBox.Checked = true;
+					}
+
+					checkBox.CheckedChanged += OnItemCheckedChanged;
+					return;
+				}
+			}
+
+			checkBox.Enabled = false;
+		}
+
+		private void OnItemCheckedChanged(object sender, System.EventArgs e)
+		{
+			ᇩ checkBox;
+			int index;
+
+			checkBox = (ᇩ)sender;
+
+			if (checkBox.Tag == null)
+				return;
+
+			index = (int)checkBox.Tag;
+
+			if (!checkBox.Checked)
+			{
+				statusMonitoring.MonitorItems[index].ใ = DORBEZO.ฃ.ฎ.Disabled;
+			}
+			else
+			{
+				statusMonitoring.MonitorItems[index].ใ = DORBEZO.ฃ.ฎ.Enabled;
+			}
+
+			ٴ.Connection.Accessors.LayoutState.SetLayout(statusMonitoring.MonitorItems[index], true, true);
+
+			statusMonitoring.SyncMonitoringState();
+		}
+
+		#region Dispose
+
+		protected override void Dispose(bool disposing)
+		{
+			if (disposing)
+			{
+				if (components != null)
+					components.Dispose();
+			}
+
+			base.Dispose(disposing);
+		}
+		#endregion
+
+		#region Component Designer generated code
+
+		private IContainer components;
+		private ᇩ runtimeCheckBox;
+		private ᇩ capacityCheckBox;
+		private ᇩ chargeCheckBox;
+		private Label separatorLabel;
+		private ى titleLabel;
+		private و statusPicture;
+		private ᇩ rateCheckBox;
+
+		private void InitializeComponent()
+		{
+			this.runtimeCheckBox = new ᇩ();
+			this.capacityCheckBox = new ᇩ();
+			this.chargeCheckBox = new ᇩ();
+			this.titleLabel = new ى();
+			this.rateCheckBox = new ᇩ();
+			this.statusPicture = new و();
+			this.separatorLabel = new Label();
+			((System.ComponentModel.ISupportInitialize)(this.statusPicture)).BeginInit();
+			this.SuspendLayout();
+			// 
+			// runtimeCheckBox
+			// 
+			this.runtimeCheckBox.AutoSize = true;
+			this.runtimeCheckBox.Font = new System.Drawing.Font("Verdana", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+			this.runtimeCheckBox.ForeColor = System.Drawing.Color.DarkTurquoise;
+			this.runtimeCheckBox.Location = new System.Drawing.Point(57, 79);
+			this.runtimeCheckBox.Size = new System.Drawing.Size(79, 17);
+			this.runtimeCheckBox.TabIndex = 264;
+			this.runtimeCheckBox.ӗ = "BATTERY_RUNTIME";
+			this.runtimeCheckBox.UseVisualStyleBackColor = true;
+			// 
+			// capacityCheckBox
+			// 
+			this.capacityCheckBox.AutoSize = true;
+			this.capacityCheckBox.Font = new System.Drawing.Font("Verdana", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+			this.capacityCheckBox.ForeColor = System.Drawing.Color.DarkTurquoise;
+			this.capacityCheckBox.Location = new System.Drawing.Point(57, 41);
+			this.capacityCheckBox.Size = new System.Drawing.Size(82, 17);
+			this.capacityCheckBox.TabIndex = 263;
+			this.capacityCheckBox.ӗ = "TEXT_CAPACITY";
+			this.capacityCheckBox.UseVisualStyleBackColor = true;
+			// 
+			// chargeCheckBox
+			// 
+			this.chargeCheckBox.AutoSize = true;
+			this.chargeCheckBox.Font = new System.Drawing.Font("Verdana", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+			this.chargeCheckBox.ForeColor = System.Drawing.Color.DarkTurquoise;
+			this.chargeCheckBox.Location = new System.Drawing.Point(57, 22);
+			this.chargeCheckBox.Size = new System.Drawing.Size(72, 17);
+			this.chargeCheckBox.TabIndex = 262;
+			this.chargeCheckBox.ӗ = "BATTERY_CHARGE";
+			this.chargeCheckBox.UseVisualStyleBackColor = true;
+			// 
+			// titleLabel
+			// 
+			this.titleLabel.AutoSize = true;
+			this.titleLabel.Font = new System.Drawing.Font("Verdana", 8.25F, System.Drawing.FontStyle.Bold | System.Drawing.FontStyle.Underline);
+			this.titleLabel.ForeColor = System.Drawing.Color.CornflowerBlue;
+			this.titleLabel.Location = new System.Drawing.Point(54, 2);
+			this.titleLabel.Size = new System.Drawing.Size(128, 13);
+			this.titleLabel.TabIndex = 260;
+			this.titleLabel.ӗ = "MONITORING_BATTERY_TITLE";
+			// 
+			// rateCheckBox
+			// 
+			this.rateCheckBox.AutoSize = true;
+			this.rateCheckBox.Font = new System.Drawing.Font("Verdana", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+			this.rateCheckBox.ForeColor = System.Drawing.Color.DarkTurquoise;
+			this.rateCheckBox.Location = new System.Drawing.Point(57, 60);
+			this.rateCheckBox.Size = new System.Drawing.Size(377, 17);
+			this.rateCheckBox.TabIndex = 270;
+			this.rateCheckBox.ӗ = "BATTERY_RATE";
+			this.rateCheckBox.UseVisualStyleBackColor = true;
+			// 
+			// statusPicture
+			// 
+			this.statusPicture.Image = global::TALVALIX.Battery_Images.battery_status;
+			this.statusPicture.Location = new System.Drawing.Point(0, 0);
+			this.statusPicture.Size = new System.Drawing.Size(42, 42);
+			this.statusPicture.SizeMode = System.Windows.Forms.PictureBoxSizeMode.AutoSize;
+			this.statusPicture.TabIndex = 269;
+			this.statusPicture.TabStop = false;
+			this.statusPicture.Ӛ = "MONITORING_BATTERY_TITLE";
+			// 
+			// separatorLabel
+			// 
+			this.separatorLabel.AutoSize = true;
+			this.separatorLabel.Image = global::TALVALIX.Main_Images.orange_line;
+			this.separatorLabel.ImageAlign = System.Drawing.ContentAlignment.MiddleRight;
+			this.separatorLabel.Location = new System.Drawing.Point(58, 99);
+			this.separatorLabel.MaximumSize = new System.Drawing.Size(230, 46);
+			this.separatorLabel.MinimumSize = new System.Drawing.Size(230, 46);
+			this.separatorLabel.Size = new System.Drawing.Size(230, 46);
+			this.separatorLabel.TabIndex = 261;
+			// 
+			// BatteryMonitorPanel
+			// 
+			this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
+			this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+			this.AutoSize = true;
+			this.AutoSizeMode = System.Windows.Forms.AutoSizeMode.GrowAndShrink;
+			this.Controls.Add(this.rateCheckBox);
+			this.Controls.Add(this.statusPicture);
+			this.Controls.Add(this.runtimeCheckBox);
+			this.Controls.Add(this.capacityCheckBox);
+			this.Controls.Add(this.chargeCheckBox);
+			this.Controls.Add(this.separatorLabel);
+			this.Controls.Add(this.titleLabel);
+			this.MaximumSize = new System.Drawing.Size(480, 0);
+			this.MinimumSize = new System.Drawing.Size(480, 0);
+			this.Size = new System.Drawing.Size(480, 145);
+			((System.ComponentModel.ISupportInitialize)(this.statusPicture)).EndInit();
+			this.ResumeLayout(false);
+			this.PerformLayout();
+		}
+		#endregion
+	}
+}

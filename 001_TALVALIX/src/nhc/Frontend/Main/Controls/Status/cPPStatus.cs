@@ -1,0 +1,685 @@
+using System;
+using System.ComponentModel;
+using System.Windows.Forms;
+using System.Drawing;
+
+using DORBEZO;
+
+namespace TALVALIX
+{
+    public class ᄹ : ฅ
+    {
+        private const int NoLabelLineHeight = -1;
+
+        private bool bLoaded = false;
+        private bool bRefreshing = false;
+        private int iLastClock;
+        private int iLabelLineHeight = NoLabelLineHeight;
+        private double dNominalMultiplier;
+        private double dLastMultiplier;
+        private double dLastVoltage;
+        private double dLoad;
+        private double[] dcCoreLoads;
+        private bool bHasCpuTemperature;
+        private bool bHasCoreTemperatures;
+        private double dCpuTemperature;
+        private double[] dcCoreTemperatures;
+
+        public bool ی { get { return bLoaded; } }
+
+        public override bool ShowLabelLine
+        {
+            get { return lblLine.Visible; }
+            set
+            {
+                if (iLabelLineHeight == NoLabelLineHeight)
+                {
+                    iLabelLineHeight = lblLine.MinimumSize.Height;
+                }
+
+                Size nSize;
+                if (value)
+                {
+                    nSize = new Size(lblLine.MinimumSize.Width, iLabelLineHeight);
+                }
+                else
+                {
+                    Size cSize = lblLine.MinimumSize;
+                    nSize = new Size(cSize.Width, iLabelLineHeight / 2);
+                }
+                lblLine.MinimumSize = nSize;
+                lblLine.MaximumSize = nSize;
+                lblLine.Visible = value;
+            }
+        }
+
+        public override bool ShouldSerializeShowLabelLine()
+        {
+            return false;
+        }
+
+        public ᄹ()
+        {
+            this.InitializeComponent();
+
+            this.SuspendLayout();
+
+            this.InitializeParameters();
+
+            this.ResumeLayout(false);
+
+            this.AttachTooltipHandlers();
+
+            bLoaded = true;
+        }
+
+        public override void nhcRefresh()
+        {
+            if (bLoaded)
+            {
+                if (!bRefreshing)
+                {
+                    bRefreshing = true;
+
+                    UpdateSpeedControl();
+                    UpdateClockDisplay();
+                    UpdateLoadDisplay();
+                    UpdateTemperatureDisplay();
+
+                    bRefreshing = false;
+                }
+            }
+        }
+
+        private void InitializeParameters()
+        {
+            ReadTemperatureState();
+            if (CacheHub.DefinitionCache.FieldDefinition.__nf097c498fae712514b2d414b.__n9c98f7347871507506bc0b15)
+            {
+                if (!CacheHub.DefinitionCache.FieldDefinition.__nf097c498fae712514b2d414b.__nb5e3616d25ca9595822003c4)
+                {
+                    pvVoltage.Visible = false;
+                }
+            }
+            else
+            {
+                pvMultiplier.Visible = false;
+                pvVoltage.Visible = false;
+                pvPower.Visible = false;
+            }
+
+            if (bHasCpuTemperature || bHasCoreTemperatures)
+            {
+                if (CacheHub.य़.ॠ)
+                {
+                    pvTemperature.ي = "°F";
+                }
+            }
+            else
+            {
+                pvTemperature.Visible = false;
+            }
+
+            var pSM = new ControlStacker(pvSpeedControl, pvClock, pvTemperature, lblLine);
+            pSM.AddIfVisible(pvSpeedControl);
+            pSM.AddIfVisible(pvClock);
+            pSM.AddIfVisible(pvLoad);
+            pSM.AddIfVisible(pvMultiplier);
+            pSM.AddIfVisible(pvVoltage);
+            pSM.AddIfVisible(pvPower);
+            pSM.AddIfVisible(pvTemperature);
+            pSM.ArrangeControls();
+        }
+
+        public void UpdateSpeedControl()
+        {
+            DORBEZO.__ne4447b5aaba5f6352e2d3c5a pIX = ٴ.Connection.Accessors.ݿ.GetDefinition();
+            ProcessorSpeedMode eMode;
+            if (CacheHub.ValueCache.FirstValue == default(ValueDefinitions.FirstValueType))
+            {
+                eMode = pIX.__n04434f8ee512dd98b83ed8a7;
+            }
+            else
+            {
+                eMode = pIX.__nf13206c675faab697b9fcb3c;
+            }
+
+            switch (eMode)
+            {
+                case ProcessorSpeedMode.PSC_OPTIMIZED_BATTERY:
+                    SetSpeedControlState(eMode, "PROCESSOR_SPEED_BATTERY_OPTIMIZED");
+                    break;
+                case ProcessorSpeedMode.PSC_MAXIMUM_BATTERY:
+                    SetSpeedControlState(eMode, "PROCESSOR_SPEED_MAXIMUM_BATTERY");
+                    break;
+                case ProcessorSpeedMode.PSC_DYNAMIC_SWITCHING:
+                    SetSpeedControlState(eMode, "PROCESSOR_SPEED_DYNAMIC_SWITCHING");
+                    break;
+                default:
+                    SetSpeedControlState(eMode, "PROCESSOR_SPEED_MAXIMUM_PERFORMANCE");
+                    break;
+            }
+        }
+
+        private void SetSpeedControlState(ProcessorSpeedMode eState, string sText)
+        {
+            if (pvSpeedControl.Tag == null || (ProcessorSpeedMode)pvSpeedControl.Tag != eState)
+            {
+                pvSpeedControl.Tag = eState;
+                pvSpeedControl.ValueDefault = sText;
+                pvSpeedControl.Ӛ = sText + "_INFO";
+            }
+        }
+
+        public void UpdateClockDisplay()
+        {
+            int iClock = 0;
+            double dNominal = 0.0;
+            double dMultiplier = 0.0;
+            double dVoltage = 0.0;
+            ٴ.Connection.Accessors.ݿ.TryGetVector(ref iClock, ref dNominal, ref dMultiplier, ref dVoltage);
+
+            if (iLastClock != iClock)
+            {
+                iLastClock = iClock;
+                pvClock.Value = iClock.ToString();
+            }
+
+            if (!CacheHub.DefinitionCache.FieldDefinition.__nf097c498fae712514b2d414b.__n9c98f7347871507506bc0b15)
+            {
+                pvClock.ShowMiniIcon = false;
+                return;
+            }
+
+            if (dLastMultiplier != dMultiplier)
+            {
+                dLastMultiplier = dMultiplier;
+                pvMultiplier.Value = dMultiplier.ToString();
+
+                uint uiID = CacheHub.DefinitionCache.FieldDefinition.__nf097c498fae712514b2d414b.__nb64756c3758b0cf717491d3e.__n3225f1f52726772ebf698292._ဋ(dMultiplier);
+                double dPower = 0.0;
+                for (int i = 0; i < CacheHub.DefinitionCache.FieldDefinition.__nf097c498fae712514b2d414b.__n4720bebc3adc639152e72dac.ဗ.ఝ.Count; i++)
+                {
+                    if (uiID == CacheHub.DefinitionCache.FieldDefinition.__nf097c498fae712514b2d414b.__n4720bebc3adc639152e72dac.ဗ.ఝ[i].ယ)
+                    {
+                        dPower = CacheHub.DefinitionCache.FieldDefinition.__nf097c498fae712514b2d414b.__n4720bebc3adc639152e72dac.ဗ.ఝ[i].__n51a5a4e441ab0abc18d21ef4;
+                        dPower = Math.Round(dPower / 1000d, 3);
+                        break;
+                    }
+                    if (CacheHub.DefinitionCache.FieldDefinition.__nf097c498fae712514b2d414b.__n4720bebc3adc639152e72dac.ဗ.ఝ[i].ယ == CacheHub.DefinitionCache.FieldDefinition.__nf097c498fae712514b2d414b.__n302cd5a77c8bb184af4066b1.__n0de6075a783aa17ffeb4cf01)
+                    {
+                        dPower = CacheHub.DefinitionCache.FieldDefinition.__nf097c498fae712514b2d414b.__n4720bebc3adc639152e72dac.ဗ.ఝ[i].__n51a5a4e441ab0abc18d21ef4;
+                        dPower = Math.Round(dPower / 1000d, 3);
+                    }
+                }
+
+                if (dPower == 0.0)
+                {
+                    dPower = LowestClockScale;
+                }
+                pvPower.Value = Ԯ.CipherTables.ԭ.ऴ(dPower);
+            }
+
+            if (CacheHub.DefinitionCache.FieldDefinition.__nf097c498fae712514b2d414b.__nb5e3616d25ca9595822003c4)
+            {
+                if (dLastVoltage != dVoltage)
+                {
+                    dLastVoltage = dVoltage;
+                    pvVoltage.Value = Ԯ.CipherTables.ԭ.ऴ(dVoltage);
+                }
+            }
+
+            if (!(dNominal >= dMultiplier))
+            {
+                dNominalMultiplier = dNominal;
+                pvClock.MiniIconType = ᅌ.IconKind.Simple;
+                pvClock.ShowMiniIcon = true;
+            }
+            else if (dNominal > dMultiplier)
+            {
+                dNominalMultiplier = dNominal;
+                pvClock.MiniIconType = ᅌ.IconKind.Complex;
+                pvClock.ShowMiniIcon = true;
+            }
+            else
+            {
+                pvClock.ShowMiniIcon = false;
+            }
+        }
+
+        public static double LowestClockScale
+        {
+            get
+            {
+                if (CacheHub.DefinitionCache.FieldDefinition.__nf097c498fae712514b2d414b.__n9c98f7347871507506bc0b15)
+                {
+                    if (dClockScale == double.MinValue)
+                    {
+                        dClockScale = 0.0;
+                        for (int i = 0; i < CacheHub.DefinitionCache.FieldDefinition.__nf097c498fae712514b2d414b.__n4720bebc3adc639152e72dac.ဗ.ఝ.Count; i++)
+                        {
+                            if (!(dClockScale >= CacheHub.DefinitionCache.FieldDefinition.__nf097c498fae712514b2d414b.__n4720bebc3adc639152e72dac.ဗ.ఝ[i].သ))
+                            {
+                                dClockScale = CacheHub.DefinitionCache.FieldDefinition.__nf097c498fae712514b2d414b.__n4720bebc3adc639152e72dac.ဗ.ఝ[i].သ;
+                            }
+                        }
+                        dClockScale = Math.Round(dClockScale / 1000d, 2);
+                    }
+                    return dClockScale;
+                }
+                return 0.0;
+            }
+        }
+        private static double dClockScale = Double.MinValue;
+
+        private void UpdateLoadDisplay()
+        {
+            double dValue = 0.0;
+            double[] dcLoads = null;
+
+            if (!ٴ.Connection.Accessors.ݿ.TryGetSample(ref dValue, ref dcLoads))
+            {
+                return;
+            }
+
+            bool bChanged = false;
+            if (dcCoreLoads == null || dValue != dLoad || dcCoreLoads.Length != dcLoads.Length)
+            {
+                bChanged = true;
+            }
+
+            if (bChanged)
+            {
+                dLoad = dValue;
+                dcCoreLoads = dcLoads;
+                pvLoad.Value = Ԯ.CipherTables.ԭ.ऴ(dValue);
+                if (dcLoads.Length > 1)
+                {
+                    pvLoad.ShowMiniIcon = true;
+                    return;
+                }
+                pvLoad.ShowMiniIcon = false;
+            }
+        }
+
+        private void UpdateTemperatureDisplay()
+        {
+            if (!bHasCpuTemperature && !bHasCoreTemperatures)
+            {
+                return;
+            }
+
+            double dCpu = 0.0;
+            double[] dcCores = null;
+            ReadTemperatureState(ref dCpu, ref dcCores);
+
+            bool bChanged = false;
+            if (bHasCpuTemperature && dCpuTemperature != dCpu)
+            {
+                bChanged = true;
+            }
+
+            if (bHasCoreTemperatures && !bChanged)
+            {
+                if (dcCoreTemperatures == null)
+                {
+                    bChanged = true;
+                }
+                else
+                {
+                    for (int i = 0; i < dcCores.Length; i++)
+                    {
+                        if (dcCoreTemperatures[i] != dcCores[i])
+                        {
+                            bChanged = true;
+                            break;
+                        }
+                    }
+                }
+            }
+
+            if (!bChanged)
+            {
+                return;
+            }
+
+            dCpuTemperature = dCpu;
+            dcCoreTemperatures = dcCores;
+
+            double dVIN_Temperature = -100.0;
+            if (!bHasCoreTemperatures)
+            {
+                dVIN_Temperature = dCpu;
+            }
+            else if (!bHasCpuTemperature && dcCores.Length == 1)
+            {
+                dVIN_Temperature = dcCores[0];
+                pvTemperature.ShowMiniIcon = false;
+            }
+            else
+            {
+                SelectMaximumTemperature(dCpu, dcCores, ref dVIN_Temperature);
+                pvTemperature.ShowMiniIcon = true;
+            }
+
+            if (CacheHub.य़.ॠ)
+            {
+                dVIN_Temperature = Ԯ.CipherTables.dr.apj(dVIN_Temperature);
+            }
+            pvTemperature.Value = Ԯ.CipherTables.ԭ.ऴ(dVIN_Temperature);
+        }
+
+        private void SelectMaximumTemperature(double dCpu, double[] dcCores, ref double dMaximum)
+        {
+            if (bHasCpuTemperature)
+            {
+                dMaximum = dCpu;
+            }
+
+            if (dcCores != null)
+            {
+                for (int i = 0; i < dcCores.Length; i++)
+                {
+                    if (dcCores[i] > dMaximum)
+                    {
+                        dMaximum = dcCores[i];
+                    }
+                }
+            }
+        }
+
+        private void ReadTemperatureState()
+        {
+            double dCpu = 0.0;
+            double[] dcCores = null;
+            ReadTemperatureState(ref dCpu, ref dcCores);
+        }
+
+        private void ReadTemperatureState(ref double dCpu, ref double[] dcCores)
+        {
+            ٴ.Connection.Accessors.ݿ.GetState(ref bHasCpuTemperature, ref dCpu, ref bHasCoreTemperatures, ref dcCores);
+        }
+
+        private void AttachTooltipHandlers()
+        {
+            pvClock.BeforeTooltipShow += OnClockTooltip;
+            pvLoad.BeforeTooltipShow += OnLoadTooltip;
+            pvTemperature.BeforeTooltipShow += OnTemperatureTooltip;
+        }
+
+        private void OnClockTooltip(object sender, EventArgs e)
+        {
+            if (pvClock.ShowMiniIcon)
+            {
+                double dBus = iLastClock / dLastMultiplier;
+                int iNominalClock = Ԯ.ॹ.ॺ(dNominalMultiplier * dBus);
+                if (iNominalClock > CacheHub.DefinitionCache.NameDefinition.__n793e9d69bcfa46a3c12a3a8a)
+                {
+                    iNominalClock = CacheHub.DefinitionCache.NameDefinition.__n793e9d69bcfa46a3c12a3a8a;
+                }
+
+                string sToolTip;
+                if (pvClock.MiniIconType == ᅌ.IconKind.Simple)
+                {
+                    sToolTip = Ӥ.ӫ("CPU_STATUS_TURBO_MODE_ACTIVE") + "\r\n---\r\n" + Ӥ.ӫ("CPU_STATUS_CLOCK_WITH_TURBO_MODE") + ": " + iLastClock + " MHz\r\n" + Ӥ.ӫ("CPU_STATUS_CLOCK_WITHOUT_TURBO_MODE") + ": " + Ԯ.ॹ.ॺ(iNominalClock) + " MHz";
+                }
+                else
+                {
+                    sToolTip = Ӥ.ӫ("CPU_STATUS_IDLE_STATE_ACTIVE") + "\r\n---\r\n" + Ӥ.ӫ("CPU_STATUS_CLOCK_WITH_IDLE_STATE") + ": " + iLastClock + " MHz\r\n" + Ӥ.ӫ("CPU_STATUS_CLOCK_WITHOUT_IDLE_STATE") + ": " + Ԯ.ॹ.ॺ(iNominalClock) + " MHz";
+                }
+                pvClock.Ә = sToolTip;
+            }
+            else
+            {
+                pvClock.Ә = null;
+            }
+        }
+
+        private void OnLoadTooltip(object sender, EventArgs e)
+        {
+            if (pvLoad.ShowMiniIcon && dcCoreLoads != null && dcCoreLoads.Length > 1)
+            {
+                string sTemp = Ӥ.ӫ("TEXT_CPU_UPPER") + " " + Ӥ.ӫ("TEXT_LOAD") + ": " + Ԯ.CipherTables.ԭ.ऴ(dLoad) + "%\r\n-->";
+                for (int iXXX = 0; iXXX < dcCoreLoads.Length; iXXX++)
+                {
+                    sTemp += "\r\n" + Ӥ.ӫ("TEXT_CPU_UPPER") + " " + (iXXX + 1) + " " + Ӥ.ӫ("TEXT_LOAD") + ": " + Ԯ.CipherTables.ԭ.ऴ(dcCoreLoads[iXXX]) + "%";
+                }
+                pvLoad.Ә = sTemp;
+            }
+            else
+            {
+                pvLoad.Ә = null;
+            }
+        }
+
+        private void OnTemperatureTooltip(object sender, EventArgs e)
+        {
+            if (!pvTemperature.ShowMiniIcon)
+            {
+                pvTemperature.Ә = null;
+                return;
+            }
+
+            string sToolTip = null;
+            if (bHasCpuTemperature)
+            {
+                double dAcpi = dCpuTemperature;
+                if (CacheHub.य़.ॠ)
+                {
+                    dAcpi = Ԯ.CipherTables.dr.apj(dAcpi);
+                }
+                sToolTip = Ӥ.ӫ("TEXT_ACPI_UPPER") + " " + Ӥ.ӫ("TEXT_CPU_UPPER") + " " + Ӥ.ӫ("TEXT_TEMPERATURE") + ": " + Ԯ.CipherTables.ԭ.ऴ(dAcpi) + pvTemperature.ي;
+            }
+
+            if (bHasCoreTemperatures && dcCoreTemperatures != null)
+            {
+                for (int ITTT = 0; ITTT < dcCoreTemperatures.Length; ITTT++)
+                {
+                    double fValue = dcCoreTemperatures[ITTT];
+                    if (CacheHub.य़.ॠ)
+                    {
+                        fValue = Ԯ.CipherTables.dr.apj(fValue);
+                    }
+
+                    if (sToolTip != null)
+                    {
+                        sToolTip += "\r\n";
+                    }
+                    sToolTip += Ӥ.ӫ("TEXT_CORE") + " " + (ITTT + 1) + " " + Ӥ.ӫ("TEXT_TEMPERATURE") + ": " + Ԯ.CipherTables.ԭ.ऴ(fValue) + pvTemperature.ي;
+                }
+            }
+
+            pvTemperature.Ә = sToolTip;
+        }
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && (components != null))
+            {
+                components.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+
+        #region Form Crap
+        
+        private System.ComponentModel.IContainer components;
+        
+        private و picIcon;
+        private System.Windows.Forms.Label lblLine;
+        private ᅌ pvVoltage;
+        private ᅌ pvMultiplier;
+        private ᅌ pvLoad;
+        private ᅌ pvClock;
+        private ى lblTitle;
+        private ᅌ pvSpeedControl;
+        private ᅌ pvPower;
+        private ᅌ pvTemperature;
+
+        private void InitializeComponent()
+        {
+            pvVoltage = new ᅌ();
+            pvMultiplier = new ᅌ();
+            pvLoad = new ᅌ();
+            pvClock = new ᅌ();
+            lblTitle = new TALVALIX.ى();
+            pvSpeedControl = new TALVALIX.ᅌ();
+            pvPower = new TALVALIX.ᅌ();
+            pvTemperature = new TALVALIX.ᅌ();
+            lblLine = new System.Windows.Forms.Label();
+            picIcon = new TALVALIX.و();
+            ((System.ComponentModel.ISupportInitialize)(this.picIcon)).BeginInit();
+            this.SuspendLayout();
+            this.pvVoltage.AutoSize = true;
+            this.pvVoltage.AutoSizeMode = System.Windows.Forms.AutoSizeMode.GrowAndShrink;
+            this.pvVoltage.FixedWidth = 180;
+            this.pvVoltage.WidthText = "NHC_PARAMETER_STATUS_VALUE_DISTANCE";
+            this.pvVoltage.Font = new System.Drawing.Font("Verdana", 8.25F, System.Drawing.FontStyle.Bold);
+            this.pvVoltage.Location = new System.Drawing.Point(54, 98);
+            this.pvVoltage.Margin = new System.Windows.Forms.Padding(4, 3, 4, 3);
+            this.pvVoltage.Size = new System.Drawing.Size(91, 13);
+            this.pvVoltage.TabIndex = 243;
+            this.pvVoltage.ӗ = "TEXT_VOLTAGE";
+            this.pvVoltage.ي = "V";
+            this.pvVoltage.SpaceCount = 1;
+            this.pvVoltage.Value = "0";
+            this.pvVoltage.ValueColors = new System.Drawing.Color[2] { System.Drawing.Color.CornflowerBlue, System.Drawing.Color.OrangeRed };
+            this.pvVoltage.ValueColorsMaxData = 1u;
+            this.pvMultiplier.AutoSize = true;
+            this.pvMultiplier.AutoSizeMode = System.Windows.Forms.AutoSizeMode.GrowAndShrink;
+            this.pvMultiplier.FixedWidth = 180;
+            this.pvMultiplier.WidthText = "NHC_PARAMETER_STATUS_VALUE_DISTANCE";
+            this.pvMultiplier.Font = new System.Drawing.Font("Verdana", 8.25F, System.Drawing.FontStyle.Bold);
+            this.pvMultiplier.Location = new System.Drawing.Point(54, 79);
+            this.pvMultiplier.Margin = new System.Windows.Forms.Padding(4, 3, 4, 3);
+            this.pvMultiplier.Size = new System.Drawing.Size(103, 13);
+            this.pvMultiplier.TabIndex = 242;
+            this.pvMultiplier.ӗ = "TEXT_MULTIPLIER";
+            this.pvMultiplier.ي = "x";
+            this.pvMultiplier.SpaceCount = 1;
+            this.pvMultiplier.UnitOnLeft = true;
+            this.pvMultiplier.Value = "0";
+            this.pvLoad.AutoSize = true;
+            this.pvLoad.AutoSizeMode = System.Windows.Forms.AutoSizeMode.GrowAndShrink;
+            this.pvLoad.FixedWidth = 180;
+            this.pvLoad.WidthText = "NHC_PARAMETER_STATUS_VALUE_DISTANCE";
+            this.pvLoad.Font = new System.Drawing.Font("Verdana", 8.25F, System.Drawing.FontStyle.Bold);
+            this.pvLoad.Location = new System.Drawing.Point(54, 60);
+            this.pvLoad.Margin = new System.Windows.Forms.Padding(4, 3, 4, 3);
+            this.pvLoad.Size = new System.Drawing.Size(75, 13);
+            this.pvLoad.TabIndex = 241;
+            this.pvLoad.ӗ = "TEXT_LOAD";
+            this.pvLoad.ә = false;
+            this.pvLoad.ي = "%";
+            this.pvLoad.Value = "0";
+            this.pvLoad.ValueColors = new System.Drawing.Color[4] { System.Drawing.Color.OrangeRed, System.Drawing.Color.HotPink, System.Drawing.Color.DeepSkyBlue, System.Drawing.Color.CornflowerBlue };
+            this.pvLoad.ValueColorsCurrentData = 3u;
+            this.pvLoad.ValueColorsMaxData = 3u;
+            this.pvClock.AutoSize = true;
+            this.pvClock.AutoSizeMode = System.Windows.Forms.AutoSizeMode.GrowAndShrink;
+            this.pvClock.FixedWidth = 180;
+            this.pvClock.WidthText = "NHC_PARAMETER_STATUS_VALUE_DISTANCE";
+            this.pvClock.Font = new System.Drawing.Font("Verdana", 8.25F, System.Drawing.FontStyle.Bold);
+            this.pvClock.Location = new System.Drawing.Point(54, 41);
+            this.pvClock.Margin = new System.Windows.Forms.Padding(4, 3, 4, 3);
+            this.pvClock.MiniIconType = ᅌ.IconKind.Simple;
+            this.pvClock.Size = new System.Drawing.Size(95, 13);
+            this.pvClock.TabIndex = 240;
+            this.pvClock.ӗ = "TEXT_CLOCK";
+            this.pvClock.ي = "MHz";
+            this.pvClock.SpaceCount = 1;
+            this.pvClock.Value = "0";
+            this.pvClock.ValueColors = new System.Drawing.Color[4] { System.Drawing.Color.OrangeRed, System.Drawing.Color.HotPink, System.Drawing.Color.DeepSkyBlue, System.Drawing.Color.CornflowerBlue };
+            this.pvClock.ValueColorsCurrentData = 3u;
+            this.pvClock.ValueColorsMaxData = 3u;
+            this.lblTitle.AutoSize = true;
+            this.lblTitle.Font = new System.Drawing.Font("Verdana", 8.25F, ((System.Drawing.FontStyle)((System.Drawing.FontStyle.Bold | System.Drawing.FontStyle.Underline))));
+            this.lblTitle.ForeColor = System.Drawing.Color.CornflowerBlue;
+            this.lblTitle.Location = new System.Drawing.Point(54, 2);
+            this.lblTitle.Size = new System.Drawing.Size(117, 13);
+            this.lblTitle.TabIndex = 248;
+            this.lblTitle.ӗ = "PROCESSOR_STATUS";
+            this.pvSpeedControl.AutoSize = true;
+            this.pvSpeedControl.AutoSizeMode = System.Windows.Forms.AutoSizeMode.GrowAndShrink;
+            this.pvSpeedControl.FixedWidth = 180;
+            this.pvSpeedControl.WidthText = "NHC_PARAMETER_STATUS_VALUE_DISTANCE";
+            this.pvSpeedControl.Font = new System.Drawing.Font("Verdana", 8.25F, System.Drawing.FontStyle.Bold);
+            this.pvSpeedControl.Location = new System.Drawing.Point(54, 22);
+            this.pvSpeedControl.Margin = new System.Windows.Forms.Padding(4, 3, 4, 3);
+            this.pvSpeedControl.ShowMiniIcon = true;
+            this.pvSpeedControl.Size = new System.Drawing.Size(241, 13);
+            this.pvSpeedControl.TabIndex = 250;
+            this.pvSpeedControl.ӗ = "PROCESSOR_STATUS_SPEED_CONTROL";
+            this.pvSpeedControl.ValueDefault = "PROCESSOR_SPEED_DYNAMIC_SWITCHING";
+            this.pvSpeedControl.ValueColors = new System.Drawing.Color[4] { System.Drawing.Color.OrangeRed, System.Drawing.Color.HotPink, System.Drawing.Color.DeepSkyBlue, System.Drawing.Color.CornflowerBlue };
+            this.pvSpeedControl.ValueColorsCurrentData = 3u;
+            this.pvSpeedControl.ValueColorsMaxData = 3u;
+            this.pvPower.AutoSize = true;
+            this.pvPower.AutoSizeMode = System.Windows.Forms.AutoSizeMode.GrowAndShrink;
+            this.pvPower.FixedWidth = 180;
+            this.pvPower.WidthText = "NHC_PARAMETER_STATUS_VALUE_DISTANCE";
+            this.pvPower.Font = new System.Drawing.Font("Verdana", 8.25F, System.Drawing.FontStyle.Bold);
+            this.pvPower.Location = new System.Drawing.Point(54, 117);
+            this.pvPower.Margin = new System.Windows.Forms.Padding(4, 3, 4, 3);
+            this.pvPower.Size = new System.Drawing.Size(86, 13);
+            this.pvPower.TabIndex = 251;
+            this.pvPower.ӗ = "TEXT_POWER";
+            this.pvPower.ي = "W";
+            this.pvPower.SpaceCount = 1;
+            this.pvPower.Value = "0";
+            this.pvPower.ValueColors = new System.Drawing.Color[2] { System.Drawing.Color.CornflowerBlue, System.Drawing.Color.OrangeRed };
+            this.pvPower.ValueColorsMaxData = 1u;
+            this.pvTemperature.AutoSize = true;
+            this.pvTemperature.AutoSizeMode = System.Windows.Forms.AutoSizeMode.GrowAndShrink;
+            this.pvTemperature.FixedWidth = 180;
+            this.pvTemperature.WidthText = "NHC_PARAMETER_STATUS_VALUE_DISTANCE";
+            this.pvTemperature.Font = new System.Drawing.Font("Verdana", 8.25F, System.Drawing.FontStyle.Bold);
+            this.pvTemperature.Location = new System.Drawing.Point(54, 136);
+            this.pvTemperature.Margin = new System.Windows.Forms.Padding(4, 3, 4, 3);
+            this.pvTemperature.Size = new System.Drawing.Size(129, 13);
+            this.pvTemperature.TabIndex = 252;
+            this.pvTemperature.ӗ = "TEXT_TEMPERATURE";
+            this.pvTemperature.ي = "°C";
+            this.pvTemperature.Value = "0";
+            this.pvTemperature.ValueColors = new System.Drawing.Color[2] { System.Drawing.Color.CornflowerBlue, System.Drawing.Color.OrangeRed };
+            this.pvTemperature.ValueColorsMaxData = 1u;
+            this.lblLine.AutoSize = true;
+            this.lblLine.Image = Main_Images.orange_line;
+            this.lblLine.ImageAlign = System.Drawing.ContentAlignment.MiddleRight;
+            this.lblLine.Location = new System.Drawing.Point(58, 152);
+            this.lblLine.MaximumSize = new System.Drawing.Size(230, 46);
+            this.lblLine.MinimumSize = new System.Drawing.Size(230, 46);
+            this.lblLine.Size = new System.Drawing.Size(230, 46);
+            this.lblLine.TabIndex = 244;
+            this.picIcon.Image = Status_Images.cpu_status;
+            this.picIcon.Location = new System.Drawing.Point(0, 0);
+            this.picIcon.Size = new System.Drawing.Size(48, 48);
+            this.picIcon.SizeMode = System.Windows.Forms.PictureBoxSizeMode.AutoSize;
+            this.picIcon.TabIndex = 239;
+            this.picIcon.TabStop = false;
+            this.picIcon.Ӛ = "PROCESSOR_STATUS_CURRENT";
+            this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
+            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+            this.AutoSize = true;
+            this.AutoSizeMode = System.Windows.Forms.AutoSizeMode.GrowAndShrink;
+            this.Controls.Add(this.pvTemperature);
+            this.Controls.Add(this.pvPower);
+            this.Controls.Add(this.pvSpeedControl);
+            this.Controls.Add(this.lblTitle);
+            this.Controls.Add(this.lblLine);
+            this.Controls.Add(this.pvVoltage);
+            this.Controls.Add(this.pvMultiplier);
+            this.Controls.Add(this.pvLoad);
+            this.Controls.Add(this.pvClock);
+            this.Controls.Add(this.picIcon);
+            this.MaximumSize = new System.Drawing.Size(480, 0);
+            this.MinimumSize = new System.Drawing.Size(480, 0);
+            this.Size = new System.Drawing.Size(480, 198);
+            ((System.ComponentModel.ISupportInitialize)(this.picIcon)).EndInit();
+            this.ResumeLayout(false);
+            this.PerformLayout();
+        }
+
+        #endregion Form Crap
+    }
+}

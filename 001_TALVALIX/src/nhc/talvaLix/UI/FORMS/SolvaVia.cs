@@ -1,0 +1,317 @@
+using System;
+
+using System.Windows.Forms;
+using System.Drawing;
+using System.Drawing.Text;
+
+namespace TALVALIX
+{
+    public class ProgramHostForm : MainForm
+    {
+        private System.ComponentModel.IContainer components = null;
+
+        private ช mainView;
+
+        private static bool isOpen;
+
+        public static bool isService;
+
+        public static Type appType; // Base/Derived
+
+        public static ProgramHostForm Instance; // Singleton
+
+        public static bool hostReady;
+
+        private static Icon windowIcon = null;
+
+        private FormWindowState lastWindowState;
+
+        private bool processingUpdates;
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && (components != null))
+            {
+                components.Dispose();
+            }
+
+            base.Dispose(disposing);
+        }
+
+        #region component_designer_generated
+
+        private void InitializeComponent()
+        {
+            mainView = new ช();
+            SuspendLayout();
+
+            mainView.BackColor = System.Drawing.Color.White;
+            mainView.BackgroundImage = (Image) Main_Images.back;
+            mainView.BackgroundImageLayout = ImageLayout.Stretch;
+            mainView.Location = new Point(0, 0);
+            mainView.Size = new Size(900, 660);
+            mainView.TabIndex = 0;
+            
+            AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
+            AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+            AutoScroll = true;
+            BackColor = System.Drawing.Color.White;
+            ClientSize = new System.Drawing.Size(900, 660);
+            Controls.Add(mainView);
+            DoubleBuffered = true;
+            StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
+            ResumeLayout(false);
+        }
+
+        #endregion
+
+        public static bool IsOpen { get { return isOpen; } }
+
+        public static Icon WindowIcon { get { return windowIcon; } }
+
+        public ProgramHostForm ( bool service, string openArgument, Type nhcProgramType, Type solvavia_type,
+                     Icon icon )
+        {
+            Instance = this;
+            appType = GetType ( );
+            isService = service;
+            windowIcon = icon;
+
+            Text = Ӥ.ԋ.ԍ;
+            SingleInstanceGuard.ٸ ( );
+
+            if ( isService )
+            {
+                ٴ.Connection.ۈ ( ٴ.BackendKind.ᖗ, solvavia_type );
+            }
+            else
+            {
+                ٴ.Connection.ۈ ( ٴ.BackendKind.ᖕ, nhcProgramType );
+            }
+
+            if ( !ٴ.Connection.IsActive )
+            {
+                Ӥ.Ԁ.Ԉ ( "ERROR_PROGRAM_INTERFACE", Ӥ.Ԁ.ԉ.Ԋ );
+                AppLauncher.MainProcess.Kill ( );
+            }
+
+            Ӥ.ӥ = ٴ.Connection.Accessors.MessageState.ӥ;
+
+            ٴ.SecondaryConnection.ۈ ( ٴ.Transport.ᖘ, solvavia_type );
+
+            if ( !ٴ.SecondaryConnection.IsActive )
+            {
+                Ӥ.Ԁ.Ԉ ( "ERROR_NHC_INTERFACE", Ӥ.Ԁ.ԉ.Ԋ );
+                AppLauncher.MainProcess.Kill ( );
+            }
+
+            FontChecker.RunFontChecks ( );
+
+            PageKeys.ٸ ( openArgument );
+
+            InitializeComponent ( );
+            
+            Icon = ProgramHostForm.WindowIcon;
+
+            SetupSizing ( );
+
+            isOpen = true;
+        }
+
+        private void SetupSizing ( )
+        {
+            ClientSize = mainView.Size;
+            MinimumSize = new Size ( 100, 100 );
+            MaximumSize = this.Size;
+
+            this.SizeChanged += new EventHandler(HostForm_SizeChanged);
+
+            lastWindowState = this.WindowState;
+        }
+
+        private void HostForm_SizeChanged ( object sender, EventArgs e )
+        {
+            var borderWidth = Bounds.Width - ClientSize.Width;
+            var borderHeight = Bounds.Height - ClientSize.Height;
+
+            if ( borderWidth == MaximumSize.Width - mainView.Size.Width &&
+                 borderHeight == MaximumSize.Height - mainView.Size.Height )
+            {
+                return;
+            }
+
+            if ( WindowState == FormWindowState.Minimized )
+            {
+                return;
+            }
+
+            var size = new Size ( mainView.Size.Width + borderWidth,
+                mainView.Size.Height + borderHeight );
+
+            if ( MaximumSize != size )
+            {
+                MaximumSize = size;
+            }
+        }
+
+        protected override void OnShown ( EventArgs e )
+        {
+            base.OnShown ( e );
+
+            ApplyDefaultOpacity ( );
+
+            BringToFront ( );
+
+            Ԯ.Windowing.eg.awh ( this );
+        }
+
+        protected override void OnClosing ( System.ComponentModel.CancelEventArgs e )
+        {
+            isOpen = false;
+
+            base.OnClosing ( e );
+        }
+
+        public void Shutdown ( )
+        {
+            isOpen = false;
+
+            SingleInstanceGuard.ٺ ( );
+
+            ٴ.SecondaryConnection.ٹ ( );
+            ٴ.Connection.ٹ ( );
+
+            SingleInstanceGuard.ٹ ( );
+
+            appType = null;
+            Instance = null;
+        }
+
+        public void ProcessPendingUpdates ( )
+        {
+            if ( isOpen && !processingUpdates )
+            {
+                processingUpdates = true;
+
+                if ( SingleInstanceGuard.ڂ ( ) )
+                {
+                    mainView.RefreshActiveView ( );
+                    SingleInstanceGuard.ڃ ( );
+                }
+
+                processingUpdates = false;
+            }
+        }
+
+        public void ReloadViewType ( )
+        {
+            if ( isOpen )
+            {
+                bool погВызыва = SingleInstanceGuard.ٻ ( );
+
+                mainView.ReloadActiveViewType ( );
+
+                SingleInstanceGuard.ټ ( погВызыва );
+            }
+        }
+
+        public void ResumePainting ( )
+        {
+            if ( isOpen )
+            {
+                bool погВызыва = SingleInstanceGuard.ٻ ( );
+
+                mainView.ReloadLayout ( );
+
+                SingleInstanceGuard.ټ ( погВызыва );
+            }
+        }
+
+        public void RefreshDisplayWithMode ( ช.ฉ kind )
+        {
+            if ( isOpen )
+            {
+                bool погВызыва = SingleInstanceGuard.ٻ ( );
+
+                mainView.RefreshViewsOfKind ( kind );
+
+                SingleInstanceGuard.ټ ( погВызыва );
+            }
+        }
+
+        public void ProcessEvents ( )
+        {
+            Application.DoEvents ( );
+        }
+
+        public void ApplyMode ( ช.ฉ kind )
+        {
+            if ( isOpen )
+            {
+                mainView.SelectView ( kind );
+            }
+        }
+
+        public ฅ ActiveView { get { return isOpen ? mainView.า : null; } }
+
+        public void HandleRequest ( DORBEZO.ProfileDefinitions.ด request )
+        {
+            if ( isOpen )
+            {
+                bool погВызыва = SingleInstanceGuard.ٻ ( );
+
+                CacheHub.ResetAll ( );
+
+                mainView.ReloadActiveViewType ( );
+
+                ApplyDefaultOpacity ( );
+
+                SingleInstanceGuard.ټ ( погВызыва );
+            }
+        }
+
+        public void BeginRequest ( DORBEZO.ProfileDefinitions.ด request )
+        {
+            if ( isOpen )
+            {
+                bool погВызыва = SingleInstanceGuard.ٻ ( );
+
+                mainView.NavBar.set_ᝄ ( );
+
+                HandleRequest ( request );
+
+                SingleInstanceGuard.ټ ( погВызыва );
+            }
+        }
+
+        public void SetProgressValue ( int value )
+        {
+            mainView.NavBar.ᖊ ( value );
+        }
+
+        public void ApplyDefaultOpacity ( )
+        {
+            byte transparency = ٴ.Connection.Accessors.FlagProperties.Priority;
+
+            ApplyOpacity ( transparency );
+        }
+
+        public void ApplyOpacity ( byte transparency )
+        {
+            if ( transparency > 80 )
+            {
+                transparency = 80;
+            }
+
+            double d = 100 - transparency;
+            d /= 100;
+
+            if ( Opacity == d )
+            {
+                return;
+            }
+
+            Opacity = d;
+        }
+    }
+}

@@ -1,0 +1,134 @@
+namespace SOLVAVIA
+{
+	public class PowerMonitor
+	{
+		public static class PowerNotifier
+		{
+			public static void Start()
+			{
+				PowerModeSubscription.Start();
+				DisplayStateMonitor.Start();
+				isActive = true;
+			}
+
+
+			public static void Stop()
+			{
+				isActive = false;
+				DisplayStateMonitor.Stop();
+				PowerModeSubscription.Stop();
+			}
+
+
+			internal static bool IsActive
+			{
+				get
+				{
+					return isActive;
+				}
+			}
+
+
+			private static bool isActive;
+		}
+
+		internal static class PowerModeSubscription
+		{
+			public static void Start()
+			{
+				if (isSubscribed)
+					return;
+				Microsoft.Win32.SystemEvents.PowerModeChanged += new(OnPowerModeChanged);
+				isSubscribed = true;
+			}
+
+
+			public static void Stop()
+			{
+				if (!isSubscribed)
+					return;
+				isSubscribed = false;
+				Microsoft.Win32.SystemEvents.PowerModeChanged -= new(OnPowerModeChanged);
+			}
+
+
+			private static void OnPowerModeChanged(object sender, Microsoft.Win32.PowerModeChangedEventArgs e)
+			{
+				if (!isSubscribed)
+					return;
+				if (PowerMonitor.PowerNotifier.IsActive == false)
+					return;
+				if (SOLVAVIA.HardwareControlForm.isProgramInterfaceReady)
+					NHC_PROGRAM.__nb4364da745bd54e3403215c6.__n3a02e3d799caef94ff89aeaa(e.Mode);
+				switch (e.Mode)
+				{
+					case Microsoft.Win32.PowerModes.Resume:
+					case Microsoft.Win32.PowerModes.StatusChange:
+						bool state = ٵ.ٻ();
+						bt.ঘ.ݼ();
+						ٵ.ټ(state);
+						break;
+				}
+				if (TALVALIX.MainWindow.ی)
+					TALVALIX.__nb4364da745bd54e3403215c6.__n3a02e3d799caef94ff89aeaa(e.Mode);
+			}
+
+
+			private static bool isSubscribed;
+		}
+
+		internal static class DisplayStateMonitor
+		{
+			public static void Start()
+			{
+				if ((int)OsInfo.WindowsVersion < 4)
+					return;
+				if (isRegistered)
+					return;
+				notificationHandle = Native.NativeMethods.RegisterPowerSettingNotification(SOLVAVIA.HardwareControlForm.Instance.Handle, ref powerSettingGuid, 0U);
+				isRegistered = true;
+				displayState = DisplayState.Inactive;
+			}
+
+
+			public static void Stop()
+			{
+				if (isRegistered == false)
+					return;
+				displayState = DisplayState.Inactive;
+				isRegistered = false;
+				Native.NativeMethods.UnregisterPowerSettingNotification(notificationHandle);
+			}
+
+
+			public static void OnPowerSettingChanged()
+			{
+				if (isRegistered == false)
+					return;
+				if (PowerMonitor.PowerNotifier.IsActive == false)
+					return;
+				if (displayState == DisplayState.Inactive)
+				{
+					displayState = DisplayState.Active;
+					return;
+				}
+				if (SOLVAVIA.HardwareControlForm.isProgramInterfaceReady)
+					NHC_PROGRAM.__nb4364da745bd54e3403215c6.__nf10e6c130b97ba1fcd4b5776();
+				if (TALVALIX.MainWindow.ی)
+					TALVALIX.__nb4364da745bd54e3403215c6.__nf10e6c130b97ba1fcd4b5776();
+			}
+
+
+			private static bool isRegistered;
+			private static nint notificationHandle;
+			private static System.Guid powerSettingGuid = new System.Guid("245d8541-3943-4422-b025-13a784f679b7");
+			private static DisplayState displayState = DisplayState.Inactive;
+
+			internal enum DisplayState
+			{
+				Inactive,
+				Active
+			}
+		}
+	}
+}

@@ -1,0 +1,121 @@
+namespace SOLVAVIA
+{
+    using SOLVAVIA.NotebookControl.Support;
+    using DORBEZO.Common;
+
+    public class AppHost
+    {
+        public class Lifecycle
+        {
+            private static bool started;
+
+            public enum ShutdownMode
+            {
+                Graceful,
+                Immediate
+            }
+
+            public static void Start()
+            {
+                bool hasLock = Sync.ForceUnlock();
+                Initialize();
+                Sync.ForceUnlock(hasLock);
+            }
+
+            public static void Exit()
+            {
+                Exit(ShutdownMode.Graceful);
+            }
+
+            public static void Exit(ShutdownMode mode)
+            {
+                bool hasLock = Sync.ForceUnlock();
+
+                Shutdown();
+                if (mode == ShutdownMode.Graceful)
+                {
+                    Program.CurrentProcess.Kill();
+                }
+
+                Sync.ForceUnlock(hasLock);
+            }
+
+            public static void Process(RefreshReason reason)
+            {
+                bool hasLock = Sync.ForceUnlock();
+
+                Clock.Tick();
+                ControlManager.Process();
+                MonitoringManager.Process();
+
+                if (reason == RefreshReason.Display && HardwareControlForm.Instance.IsShown)
+                {
+                    HardwareControlForm.Instance.Renderer.Update(reason);
+                }
+
+                Sync.ForceUnlock(hasLock);
+            }
+
+            private static void Initialize()
+            {
+                if (!started)
+                {
+                    started = true;
+                    bool log = Program.LaunchOptions.Log;
+
+                    if (log)
+                        Logger.WriteCode(LogCode.CreatingHandles);
+                    Sync.CreateHandles();
+
+                    if (log)
+                        Logger.WriteCode(LogCode.StartingControl);
+                    ControlManager.Start();
+
+                    if (log)
+                        Logger.WriteCode(LogCode.InitializingGate);
+                    Gate.Initialize();
+
+                    if (log)
+                        Logger.WriteCode(LogCode.StartingMessenger);
+                    NotebookControl.NotebookMessenger.Start();
+
+                    if (log)
+                        Logger.WriteCode(LogCode.StartingUpdateChecker);
+                    NotebookControl.UpdateChecker.Start();
+
+                    if (log)
+                        Logger.WriteCode(LogCode.StartingMonitoring);
+                    MonitoringManager.Start();
+
+                    if (log)
+                        Logger.WriteCode(LogCode.StartingPowerNotifier);
+                    PowerMonitor.PowerNotifier.Start();
+
+                    if (log)
+                        Logger.WriteCode(LogCode.StartingHelperService);
+                    Services.ServiceHost.HelperService.Start();
+
+                    if (log)
+                        Logger.WriteCode(LogCode.StartingMainService);
+                    Services.ServiceHost.MainService.Start();
+                }
+            }
+
+            private static void Shutdown()
+            {
+                if (started)
+                {
+                    started = false;
+                    HardwareControlForm.isProgramInterfaceReady = false;
+                    Services.ServiceHost.MainService.Stop();
+                    Services.ServiceHost.HelperService.Stop();
+                    PowerMonitor.PowerNotifier.Stop();
+                    MonitoringManager.Stop();
+                    ControlManager.Stop();
+                    Sync.DeleteHandles();
+                    ServiceManager.SingleInstanceGuard.Release();
+                }
+            }
+        }
+    }
+}
