@@ -265,7 +265,7 @@ namespace TALVALIX
 		{
 			this.InitializeComponent();
 			this.Icon = ProgramHostForm.WindowIcon;
-			this.Text = Globals.AppInfo.Title;
+			this.Text = Translation.AppTitle.Text;
 			this.inputTextBox.KeyPress += new KeyPressEventHandler(this.inputTextBox_KeyPress);
 			this.inputTextBox.Pasting += new InputTextBox.PasteEventHandler(this.inputTextBox_Pasting);
 			this.result = InputBoxResult.None;
@@ -283,20 +283,20 @@ namespace TALVALIX
 			{
 				if(!Regex.IsMatch(this.InputText, this.pattern))
 				{
-					Globals.Messages.Show("ERROR_TEXT_INVALID_CHARACTER", Globals.Messages.MessageKind.Error);
+					Translation.Messages.ShowError("ERROR_TEXT_INVALID_CHARACTER", Translation.Messages.TextMode.ResourceKey);
 					return;
 				}
 			}
 
 			if(this.InputText.Length < this.minLength)
 			{
-				Globals.Messages.Show("ERROR_TEXT_TOO_SHORT", Globals.Messages.MessageKind.Error);
+				Translation.Messages.ShowError("ERROR_TEXT_TOO_SHORT", Translation.Messages.TextMode.ResourceKey);
 				return;
 			}
 
 			if(this.InputText.Length > this.MaxLength)
 			{
-				Globals.Messages.Show("ERROR_TEXT_TOO_LONG", Globals.Messages.MessageKind.Error);
+				Translation.Messages.ShowError("ERROR_TEXT_TOO_LONG", Translation.Messages.TextMode.ResourceKey);
 				return;
 			}
 

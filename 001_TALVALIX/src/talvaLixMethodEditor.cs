@@ -77,7 +77,7 @@ namespace TALVALIX
         {
             this.InitializeComponent();
             this.Icon = ProgramHostForm.WindowIcon;
-            this.Text = Ӥ.ӫ("ACPI_AML_METHOD_EDITOR");
+            this.Text = Translation.Translate("ACPI_AML_METHOD_EDITOR");
             
             this.SuspendLayout();
             this.InitializeImages();
@@ -411,14 +411,14 @@ namespace TALVALIX
 
             if (this.closeForm && this.is_dummy_source)
             {
-                if (Ӥ.Ԁ.ԁ("ACPI_AML_METHOD_REMOVE_QUESTION", Ӥ.Ԁ.ԉ.Ԋ, Ӥ.ButtonSet.YesNo, Ӥ.MessageIcon.Question, Ӥ.DefaultButton.Button2) == Ӥ.DialogResult2.No)
+                if (Translation.Messages.ShowInfo("ACPI_AML_METHOD_REMOVE_QUESTION", Translation.Messages.TextMode.ResourceKey, Translation.ButtonSet.YesNo, Translation.MessageIcon.Question, Translation.DefaultButton.Button2) == Translation.DialogResult2.No)
                 {
                     this.closeForm = false;
                 }
             }
             else if (this.virtualPayloads != null)
             {
-                if (Ӥ.Ԁ.ԁ("ACPI_AML_METHOD_ADD_EXPLORER", Ӥ.Ԁ.ԉ.Ԋ, Ӥ.ButtonSet.YesNo, Ӥ.MessageIcon.Question, Ӥ.DefaultButton.Button2) == Ӥ.DialogResult2.No)
+                if (Translation.Messages.ShowInfo("ACPI_AML_METHOD_ADD_EXPLORER", Translation.Messages.TextMode.ResourceKey, Translation.ButtonSet.YesNo, Translation.MessageIcon.Question, Translation.DefaultButton.Button2) == Translation.DialogResult2.No)
                 {
                     this.virtualPayloads = null;
                     this.methodSourceCode = null;
@@ -429,7 +429,7 @@ namespace TALVALIX
             }
             else if (this.textEditor1.Modified)
             {
-                if (Ӥ.Ԁ.ԁ("ACPI_AML_METHOD_EDITOR_EXIT_WITHOUT_COMPILING", Ӥ.Ԁ.ԉ.Ԋ, Ӥ.ButtonSet.YesNo, Ӥ.MessageIcon.Question, Ӥ.DefaultButton.Button2) == Ӥ.DialogResult2.No)
+                if (Translation.Messages.ShowInfo("ACPI_AML_METHOD_EDITOR_EXIT_WITHOUT_COMPILING", Translation.Messages.TextMode.ResourceKey, Translation.ButtonSet.YesNo, Translation.MessageIcon.Question, Translation.DefaultButton.Button2) == Translation.DialogResult2.No)
                 {
                     e.Cancel = true;
                 }
@@ -479,9 +479,9 @@ namespace TALVALIX
             string[] header = new string[5];
 
             header[0] = "\r\n";
-            header[1] = Ӥ.ӫ("ACPI_AML_METHOD_EDITOR_COMMENT");
+            header[1] = Translation.Translate("ACPI_AML_METHOD_EDITOR_COMMENT");
             header[2] = "\r\n//\r\n";
-            header[3] = Ӥ.ӫ("ACPI_AML_METHOD_EDITOR_INFO");
+            header[3] = Translation.Translate("ACPI_AML_METHOD_EDITOR_INFO");
             header[4] = "\r\n\r\n\r\n";
 
             text = string.Concat(header);
@@ -489,7 +489,7 @@ namespace TALVALIX
             if (method_source_code == null)
             {
                 // Wir brauchen eine Beispielmethode.
-                text = text + Ӥ.ӫ("ACPI_AML_METHOD_EDITOR_EXAMPLE") + "\r\n";
+                text = text + Translation.Translate("ACPI_AML_METHOD_EDITOR_EXAMPLE") + "\r\n";
             }
             else
             {
@@ -529,7 +529,7 @@ namespace TALVALIX
 
         private void AddContextMenuStripEdit_SelectAll()
         {
-            ToolStripMenuItem item = new ToolStripMenuItem(Ӥ.ӫ("TEXT_SELECT_ALL"), ACPI_ObjectExplorer_Images.select_all, new EventHandler(this.Edit_SelectAll));
+            ToolStripMenuItem item = new ToolStripMenuItem(Translation.Translate("TEXT_SELECT_ALL"), ACPI_ObjectExplorer_Images.select_all, new EventHandler(this.Edit_SelectAll));
             item.ShortcutKeys = (Keys.Control | Keys.A);
             this.contextMenuStrip1.Items.Add(item);
         }
@@ -541,7 +541,7 @@ namespace TALVALIX
 
         private void AddContextMenuStripEdit_Copy()
         {
-            ToolStripMenuItem item = new ToolStripMenuItem(Ӥ.ӫ("TEXT_COPY"), ACPI_ObjectExplorer_Images.copy, new EventHandler(this.Edit_Copy));
+            ToolStripMenuItem item = new ToolStripMenuItem(Translation.Translate("TEXT_COPY"), ACPI_ObjectExplorer_Images.copy, new EventHandler(this.Edit_Copy));
             item.ShortcutKeys = (Keys.Control | Keys.C);
             this.contextMenuStrip1.Items.Add(item);
         }
@@ -554,9 +554,9 @@ namespace TALVALIX
         // Jump to the Errors.
         private void UpdateErrors(int errors, int warnings, int messages)
         {
-            this.tabControl.TabPages[0].Text = string.Concat(errors, " ", Ӥ.ӫ("TEXT_ERRORS"));
-            this.tabControl.TabPages[1].Text = string.Concat(warnings, " ", Ӥ.ӫ("TEXT_WARNINGS"));
-            this.tabControl.TabPages[2].Text = string.Concat(messages, " ", Ӥ.ӫ("TEXT_MESSAGES"));
+            this.tabControl.TabPages[0].Text = string.Concat(errors, " ", Translation.Translate("TEXT_ERRORS"));
+            this.tabControl.TabPages[1].Text = string.Concat(warnings, " ", Translation.Translate("TEXT_WARNINGS"));
+            this.tabControl.TabPages[2].Text = string.Concat(messages, " ", Translation.Translate("TEXT_MESSAGES"));
 
             if (errors <= 0)
             {
@@ -627,57 +627,57 @@ namespace TALVALIX
             {
                 case ParseResult.Success:
                     {
-                        this.AddHtmlText(Ӥ.ӫ("ACPI_AML_METHOD_COMPILER_RESULT") + " " + Ӥ.ӫ("TEXT_OK_UPPER") + "\r\n\r\n", Color.Green, FontStyle.Bold);
-                        this.AddHtmlText(Ӥ.ӫ("ACPI_AML_METHOD_COMPILATION_FINISH_OK") + "\r\n", Color.RoyalBlue, FontStyle.Bold);
+                        this.AddHtmlText(Translation.Translate("ACPI_AML_METHOD_COMPILER_RESULT") + " " + Translation.Translate("TEXT_OK_UPPER") + "\r\n\r\n", Color.Green, FontStyle.Bold);
+                        this.AddHtmlText(Translation.Translate("ACPI_AML_METHOD_COMPILATION_FINISH_OK") + "\r\n", Color.RoyalBlue, FontStyle.Bold);
 
                         break;
                     }
 
                 case ParseResult.SourceNotFound:
                     {
-                        result_string = Ӥ.ӫ("ERROR_ACPI_AML_SOURCE_CODE_NOT_FOUND");
+                        result_string = Translation.Translate("ERROR_ACPI_AML_SOURCE_CODE_NOT_FOUND");
 
                         break;
                     }
 
                 case ParseResult.MethodNotFound:
                     {
-                        result_string = Ӥ.ӫ("ERROR_ACPI_AML_VIRTUAL_METHOD_NOT_FOUND");
+                        result_string = Translation.Translate("ERROR_ACPI_AML_VIRTUAL_METHOD_NOT_FOUND");
 
                         break;
                     }
 
                 case ParseResult.NameNotFound:
                     {
-                        result_string = Ӥ.ӫ("ERROR_ACPI_AML_VIRTUAL_METHOD_NAME_NOT_FOUND");
+                        result_string = Translation.Translate("ERROR_ACPI_AML_VIRTUAL_METHOD_NAME_NOT_FOUND");
 
                         break;
                     }
 
                 case ParseResult.NameFormatInvalid:
                     {
-                        result_string = Ӥ.ӫ("ERROR_ACPI_AML_VIRTUAL_METHOD_NAME_FORMAT");
+                        result_string = Translation.Translate("ERROR_ACPI_AML_VIRTUAL_METHOD_NAME_FORMAT");
 
                         break;
                     }
 
                 case ParseResult.BracketsUnbalanced:
                     {
-                        result_string = Ӥ.ӫ("ERROR_ACPI_AML_VIRTUAL_METHOD_BRACKETS");
+                        result_string = Translation.Translate("ERROR_ACPI_AML_VIRTUAL_METHOD_BRACKETS");
 
                         break;
                     }
 
                 case ParseResult.TryCompileFailed:
                     {
-                        result_string = Ӥ.ӫ("ERROR_ACPI_AML_VIRTUAL_METHOD_TRY_COMPILE");
+                        result_string = Translation.Translate("ERROR_ACPI_AML_VIRTUAL_METHOD_TRY_COMPILE");
 
                         break;
                     }
 
                 case ParseResult.CompileFailed:
                     {
-                        result_string = Ӥ.ӫ("ERROR_ACPI_AML_VIRTUAL_METHOD_COMPILE");
+                        result_string = Translation.Translate("ERROR_ACPI_AML_VIRTUAL_METHOD_COMPILE");
 
                         break;
                     }
@@ -690,12 +690,12 @@ namespace TALVALIX
                     // Keine Methoden vorhanden: sie werden entfernt.
                     this.closeForm = true;
 
-                    this.AddHtmlText(Ӥ.ӫ("ACPI_AML_METHOD_COMPILER_RESULT") + " " + Ӥ.ӫ("ACPI_AML_METHOD_REMOVE") + "\r\n\r\n", Color.Orange, FontStyle.Bold);
+                    this.AddHtmlText(Translation.Translate("ACPI_AML_METHOD_COMPILER_RESULT") + " " + Translation.Translate("ACPI_AML_METHOD_REMOVE") + "\r\n\r\n", Color.Orange, FontStyle.Bold);
                     this.AddHtmlText(result_string + "\r\n", Color.Black, FontStyle.Bold);
                 }
                 else
                 {
-                    this.AddHtmlText(Ӥ.ӫ("ACPI_AML_METHOD_COMPILER_RESULT") + " " + Ӥ.ӫ("TEXT_ERROR_UPPER") + "\r\n\r\n", Color.Red, FontStyle.Bold);
+                    this.AddHtmlText(Translation.Translate("ACPI_AML_METHOD_COMPILER_RESULT") + " " + Translation.Translate("TEXT_ERROR_UPPER") + "\r\n\r\n", Color.Red, FontStyle.Bold);
                     this.AddHtmlText(result_string + "\r\n", Color.Red, FontStyle.Bold);
 
                     blockColor = Color.Red;

@@ -681,7 +681,7 @@ namespace TALVALIX
                     string localized;
                     if (textKey != null)
                     {
-                        localized = Localization.GetText(textKey, null);
+                        localized = Translation.Translate(textKey, null);
                     }
                     else
                     {
@@ -774,7 +774,7 @@ namespace TALVALIX
                         toolTipKey = null;
                     }
 
-                    toolTipText = Localization.GetText(toolTipKey, null);
+                    toolTipText = Translation.Translate(toolTipKey, null);
                 }
             }
             get { return toolTipKey; }
@@ -879,7 +879,7 @@ namespace TALVALIX
                         unitKey = null;
                     }
 
-                    unit = Localization.GetText(unitKey, FallbackText);
+                    unit = Translation.Translate(unitKey, FallbackText);
                     UpdateText();
                 }
             }

@@ -29,7 +29,7 @@ namespace TALVALIX
         {
           textKey = value;
           if (textKey == "") textKey = null;
-          SetText(textKey != null ? Translator.Translate(textKey, null) : Name);
+          SetText(textKey != null ? Translation.Translate(textKey, null) : Name);
         }
       }
     }
@@ -51,7 +51,7 @@ namespace TALVALIX
         {
           toolTipTextKey = value;
           if (toolTipTextKey == "") toolTipTextKey = null;
-          toolTipText = Translator.Translate(toolTipTextKey, null);
+          toolTipText = Translation.Translate(toolTipTextKey, null);
         }
       }
     }
@@ -149,7 +149,7 @@ namespace TALVALIX
         {
           unitFormat = value;
           if (unitFormat == "") unitFormat = null;
-          unit = Translator.Translate(unitFormat, Name);
+          unit = Translation.Translate(unitFormat, Name);
           SetText(text);
         }
       }

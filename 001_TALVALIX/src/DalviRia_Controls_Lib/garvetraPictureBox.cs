@@ -110,7 +110,7 @@ namespace TALVALIX
         {
           toolTipTextKey = value;
           if (toolTipTextKey == "") toolTipTextKey = null;
-          toolTipText = Translator.Translate(toolTipTextKey, null);
+          toolTipText = Translation.Translate(toolTipTextKey, null);
         }
       }
     }

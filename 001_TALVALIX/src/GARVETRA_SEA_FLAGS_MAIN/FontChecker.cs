@@ -45,7 +45,7 @@ namespace TALVALIX
             catch
             {
 
-               Ӥ.Ԁ.Ԉ (errorKey, Ӥ.Ԁ.ԉ.Ԋ);
+               Translation.Messages.ShowError (errorKey, Translation.Messages.TextMode.ResourceKey);
                ٴ.Connection.Accessors.MessageState.Refresh ();
             }
 

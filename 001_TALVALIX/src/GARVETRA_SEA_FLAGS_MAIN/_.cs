@@ -410,7 +410,7 @@ namespace TALVALIX
         private static PrimaryBytesProvider primaryBytesProvider = new PrimaryBytesProvider ( GetPrimaryBytes );
 
         private static PrimaryBytesRelay primaryBytesRelay = new PrimaryBytesRelay ( primaryBytesProvider.Invoke );
-        private static PrimaryTextDecoder primaryTextDecoder = new PrimaryTextDecoder ( Ԯ.ԭ.ԥ.ԫ );
+        private static PrimaryTextDecoder primaryTextDecoder = new PrimaryTextDecoder ( Protection.Strings.Decoder.Decode );
         private static PrimaryTextRelay primaryTextRelay = new PrimaryTextRelay ( primaryTextDecoder.Invoke );
 
         private static string PrimaryText
@@ -696,7 +696,7 @@ namespace TALVALIX
         private static SecondaryBytesProvider secondaryBytesProvider = new SecondaryBytesProvider ( GetSecondaryBytes );
 
         private static SecondaryBytesRelay secondaryBytesRelay = new SecondaryBytesRelay ( secondaryBytesProvider.Invoke );
-        private static SecondaryTextDecoder secondaryTextDecoder = new SecondaryTextDecoder ( Ԯ.ԭ.ԥ.ԫ );
+        private static SecondaryTextDecoder secondaryTextDecoder = new SecondaryTextDecoder ( Protection.Strings.Decoder.Decode );
         private static SecondaryTextRelay secondaryTextRelay = new SecondaryTextRelay ( secondaryTextDecoder.Invoke );
 
         private static string SecondaryText
@@ -716,7 +716,7 @@ namespace TALVALIX
         private static TertiaryBytesProvider tertiaryBytesProvider = new TertiaryBytesProvider ( GetTertiaryBytes );
 
         private static TertiaryBytesRelay tertiaryBytesRelay = new TertiaryBytesRelay ( tertiaryBytesProvider.Invoke );
-        private static TertiaryTextDecoder tertiaryTextDecoder = new TertiaryTextDecoder ( Ԯ.ԭ.ԥ.ԫ );
+        private static TertiaryTextDecoder tertiaryTextDecoder = new TertiaryTextDecoder ( Protection.Strings.Decoder.Decode );
         private static TertiaryTextRelay tertiaryTextRelay = new TertiaryTextRelay ( tertiaryTextDecoder.Invoke );
 
         private static string TertiaryText
@@ -736,7 +736,7 @@ namespace TALVALIX
         private static QuaternaryBytesProvider quaternaryBytesProvider = new QuaternaryBytesProvider ( GetQuaternaryBytes );
 
         private static QuaternaryBytesRelay quaternaryBytesRelay = new QuaternaryBytesRelay ( quaternaryBytesProvider.Invoke );
-        private static QuaternaryTextDecoder quaternaryTextDecoder = new QuaternaryTextDecoder ( Ԯ.ԭ.ԥ.ԫ );
+        private static QuaternaryTextDecoder quaternaryTextDecoder = new QuaternaryTextDecoder ( Protection.Strings.Decoder.Decode );
         private static QuaternaryTextRelay quaternaryTextRelay = new QuaternaryTextRelay ( quaternaryTextDecoder.Invoke );
 
         private static string QuaternaryText
@@ -750,7 +750,7 @@ namespace TALVALIX
         public ᄿ ()
         {
             this.InitializeComponent ();
-            this.titleLabel.Ӕ = Ӥ.ԋ.ԍ;
+            this.titleLabel.Ӕ = Translation.AppTitle.Text;
             this.valueLabel.ӗ = ᄿ.PrimaryText;
             this.headlineLabel.ӗ = ᄿ.SecondaryText;
             this.iconPictureBox.Ӛ  = this.headlineLabel.ӗ ;

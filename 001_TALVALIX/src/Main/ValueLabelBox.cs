@@ -116,7 +116,7 @@ namespace TALVALIX {
                 if (this.valueDefault == null)
                     valTmp = "value";
                 else
-                    valTmp = Ӥ.ӫ(this.valueDefault, null);
+                    valTmp = Translation.Translate(this.valueDefault, null);
 
                 this._value = valTmp;
                 this.UpdateText();
@@ -211,7 +211,7 @@ namespace TALVALIX {
                 if (this.unitFormat == "")
                     this.unitFormat = null;
 
-                string valTmp = Ӥ.ӫ(this.unitFormat, ӛ);
+                string valTmp = Translation.Translate(this.unitFormat, ӛ);
                 this.unit = valTmp;
                 this.UpdateText();
             }
@@ -293,7 +293,7 @@ namespace TALVALIX {
                 if (this.textFormat == null) {
                     valTmp = ӛ;
                 } else {
-                    valTmp = Ӥ.ӫ(this.textFormat, null);
+                    valTmp = Translation.Translate(this.textFormat, null);
                 }
                 this.text = valTmp;
                 this.UpdateText();
@@ -342,7 +342,7 @@ namespace TALVALIX {
                     if (this.toolTipTextFormat == "")
                         this.toolTipTextFormat = null;
 
-                    string valTmp = Ӥ.ӫ(this.toolTipTextFormat, null);
+                    string valTmp = Translation.Translate(this.toolTipTextFormat, null);
                     this.toolTipText = valTmp;
                 }
             }
@@ -505,7 +505,7 @@ namespace TALVALIX {
                 if (this.parsedWidth == WidthNotParsed) {
                     this.parsedWidth = SpacingNotSet;
                     if (this.widthText != null && this.widthText.Length != 0) {
-                        string valTmp = Ӥ.ӫ(this.widthText);
+                        string valTmp = Translation.Translate(this.widthText);
                         try {
                             this.parsedWidth = Convert.ToInt32(valTmp);
                         }

@@ -11,12 +11,12 @@ namespace TALVALIX
         private InfoLabel titleLabel;
         private static string TitleText {
             get {
-                return StringCipher.Decode(TitleData);
+                return Protection.Strings.Decoder.Decode(TitleData);
             }
         }
         private static string DetailText {
             get {
-                return StringCipher.Decode(DetailData);
+                return Protection.Strings.Decoder.Decode(DetailData);
             }
         }
         public WorkerInfoHeader()

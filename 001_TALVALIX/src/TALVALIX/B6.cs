@@ -40,7 +40,7 @@ namespace TALVALIX
                 string text = null;
                 if (_paragraphs[i].Text != null)
                 {
-                    if (_paragraphs[i].Localize) text = Lang.Translate(_paragraphs[i].Text);
+                    if (_paragraphs[i].Localize) text = Translation.Translate(_paragraphs[i].Text);
                     else text = _paragraphs[i].Text;
                 }
                 for (int k = 0; k < _paragraphs[i].Indent; k++)

@@ -97,7 +97,7 @@ namespace TALVALIX
                 if (this._textkey == "") this._textkey = null;
 
                 string a;
-                if (this._textkey != null) a = Lang.Translate(this._textkey, null);
+                if (this._textkey != null) a = Translation.Translate(this._textkey, null);
                 else a = FallbackText;
                 settitle(a);
             }
@@ -145,7 +145,7 @@ namespace TALVALIX
 
                 this._ttipkey = value;
                 if (this._ttipkey == "") this._ttipkey = null;
-                this._ttext = Lang.Translate(this._ttipkey, null);
+                this._ttext = Translation.Translate(this._ttipkey, null);
             }
         }
         //-----------------------------------------------------------------
@@ -335,7 +335,7 @@ namespace TALVALIX
 
                 this._unitkey = value;
                 if (this._unitkey == "") this._unitkey = null;
-                this._unit = Lang.Translate(this._unitkey, FallbackText);
+                this._unit = Translation.Translate(this._unitkey, FallbackText);
                 settitle(this._text);
             }
         }

@@ -71,7 +71,7 @@ namespace TALVALIX
 			formHelper.Attach(this, owner, true);
 			InitializeComponent();
 			Icon = ProgramHostForm.WindowIcon;
-			Text = Language.GetText("CPU_MSR_BLOCK_READ_TITLE");
+			Text = Translation.Translate("CPU_MSR_BLOCK_READ_TITLE");
 			INITIALIZE_DATA();
 			REGISTER_EVENTS();
 		}
@@ -889,10 +889,10 @@ namespace TALVALIX
 			BIT_SELECTION_REPORT_LAYER.Tag = shown;
 
 			BIT_SELECTION_REPORT_LAYER.Caption =
-				Language.GetText("TEXT_ADDRESS") + ": 0x" + string.Format("{0:X8}", firstAddress) + "  |  " +
-				Language.GetText("TEXT_BINARY") + ": " + FORMAT_BINARY(firstValue) + "\r\n" +
-				Language.GetText("TEXT_ADDRESS") + ": 0x" + string.Format("{0:X8}", secondAddress) + "  |  " +
-				Language.GetText("TEXT_BINARY") + ": " + FORMAT_BINARY(secondValue);
+				Translation.Translate("TEXT_ADDRESS") + ": 0x" + string.Format("{0:X8}", firstAddress) + "  |  " +
+				Translation.Translate("TEXT_BINARY") + ": " + FORMAT_BINARY(firstValue) + "\r\n" +
+				Translation.Translate("TEXT_ADDRESS") + ": 0x" + string.Format("{0:X8}", secondAddress) + "  |  " +
+				Translation.Translate("TEXT_BINARY") + ": " + FORMAT_BINARY(secondValue);
 		}
 
 		private string FORMAT_BINARY(ulong value)

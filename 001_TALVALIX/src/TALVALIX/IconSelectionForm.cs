@@ -19,7 +19,7 @@ namespace TALVALIX
             PopulateIcons();
 
             this.Icon = ProgramHostForm.WindowIcon;
-            this.Text = Language.GetText("ACPI_CLASS_EDITOR_ICON_SELECTION");
+            this.Text = Translation.Translate("ACPI_CLASS_EDITOR_ICON_SELECTION");
         }
 
         private void PopulateIcons()

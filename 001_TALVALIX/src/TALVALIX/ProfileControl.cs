@@ -202,8 +202,8 @@ namespace TALVALIX {
                 nameLabels = new System.Collections.Generic.List<CaptionLabel>(0);
             }
 
-            CellTexts[0] = Translator.Translate("PROFILE_NAME");
-            CellTexts[1] = Translator.Translate("TEXT_ICON");
+            CellTexts[0] = Translation.Translate("PROFILE_NAME");
+            CellTexts[1] = Translation.Translate("TEXT_ICON");
 
             this.SuspendLayout();
             int profile = 0;
@@ -425,8 +425,8 @@ namespace TALVALIX {
             int position = ((int[])menuSource.Tag)[0];
             ConfigDefinitionType.ProfileRecord entry = ProfileIcons.FindProfileEntry(position, Definition);
             InputDialog dialog = new InputDialog();
-            dialog.Caption = Translator.Translate("PROFILE_EDITOR");
-            dialog.Prompt = Translator.Translate("PROFILE_ENTER_NEW_NAME");
+            dialog.Caption = Translation.Translate("PROFILE_EDITOR");
+            dialog.Prompt = Translation.Translate("PROFILE_ENTER_NEW_NAME");
             dialog.InputMode = 3;
             dialog.InputText = entry.Name;
             dialog.ShowDialog(ProgramHostForm.Instance);
@@ -453,7 +453,7 @@ namespace TALVALIX {
                 Definition.Profiles.Add(entry);
                 Definition.ProfileCount = Definition.ProfileCount + 1;
                 entry.Position = position + 1;
-                entry.Name = Translator.Translate("TEXT_PROFILE") + " " + Definition.Profiles.Count;
+                entry.Name = Translation.Translate("TEXT_PROFILE") + " " + Definition.Profiles.Count;
                 entry.IconId = Definition.Profiles.Count;
                 if (entry.IconId > IconCount) {
                     entry.IconId = IconCount;

@@ -113,7 +113,7 @@ namespace TALVALIX {
 		private delegate byte[] FallbackHeaderBytesDelegate();
 		private static FallbackHeaderBytesDelegate fallbackHeaderBytes = new FallbackHeaderBytesDelegate(fallbackHeaderSource.Invoke);
 		private delegate string FallbackHeaderDecoderDelegate(byte[] b);
-		private static FallbackHeaderDecoderDelegate fallbackHeaderDecoder = new FallbackHeaderDecoderDelegate(Ԯ.ԭ.ԥ.ԫ);
+		private static FallbackHeaderDecoderDelegate fallbackHeaderDecoder = new FallbackHeaderDecoderDelegate(Protection.Strings.Decoder.Decode);
 		private delegate string FallbackHeaderTextDelegate(byte[] b);
 		private static FallbackHeaderTextDelegate fallbackHeaderText = new FallbackHeaderTextDelegate(fallbackHeaderDecoder.Invoke);
 		private static byte[] GetFallbackDetailData() { return fallbackDetailData; }
@@ -138,7 +138,7 @@ namespace TALVALIX {
 		private delegate byte[] FallbackDetailBytesDelegate();
 		private static FallbackDetailBytesDelegate fallbackDetailBytes = new FallbackDetailBytesDelegate(fallbackDetailSource.Invoke);
 		private delegate string FallbackDetailDecoderDelegate(byte[] b);
-		private static FallbackDetailDecoderDelegate fallbackDetailDecoder = new FallbackDetailDecoderDelegate(Ԯ.ԭ.ԥ.ԫ);
+		private static FallbackDetailDecoderDelegate fallbackDetailDecoder = new FallbackDetailDecoderDelegate(Protection.Strings.Decoder.Decode);
 		private delegate string FallbackDetailTextDelegate(byte[] b);
 		private static FallbackDetailTextDelegate fallbackDetailText = new FallbackDetailTextDelegate(fallbackDetailDecoder.Invoke);
 		private static byte[] GetHeaderData() { return headerData; }
@@ -165,7 +165,7 @@ namespace TALVALIX {
 		private delegate byte[] HeaderBytesDelegate();
 		private static HeaderBytesDelegate headerBytes = new HeaderBytesDelegate(headerSource.Invoke);
 		private delegate string HeaderDecoderDelegate(byte[] b);
-		private static HeaderDecoderDelegate headerDecoder = new HeaderDecoderDelegate(Ԯ.ԭ.ԥ.ԫ);
+		private static HeaderDecoderDelegate headerDecoder = new HeaderDecoderDelegate(Protection.Strings.Decoder.Decode);
 		private delegate string HeaderTextDelegate(byte[] b);
 		private static HeaderTextDelegate headerText = new HeaderTextDelegate(headerDecoder.Invoke);
 		private static byte[] GetDetailData() { return detailData; }
@@ -192,7 +192,7 @@ namespace TALVALIX {
 		private delegate byte[] DetailBytesDelegate();
 		private static DetailBytesDelegate detailBytes = new DetailBytesDelegate(detailSource.Invoke);
 		private delegate string DetailDecoderDelegate(byte[] b);
-		private static DetailDecoderDelegate detailDecoder = new DetailDecoderDelegate(Ԯ.ԭ.ԥ.ԫ);
+		private static DetailDecoderDelegate detailDecoder = new DetailDecoderDelegate(Protection.Strings.Decoder.Decode);
 		private delegate string DetailTextDelegate(byte[] b);
 		private static DetailTextDelegate detailText = new DetailTextDelegate(detailDecoder.Invoke);
 		public static ActivationSourceDelegate ActivationSource = QueryActivation;

@@ -106,7 +106,7 @@ namespace TALVALIX
                     this.textKey = null;
                 }
 
-                this.SetText(this.textKey != null ? Translator.Translate(this.textKey, null) : this.TranslationLanguage);
+                this.SetText(this.textKey != null ? Translation.Translate(this.textKey, null) : this.TranslationLanguage);
 
             }
         }
@@ -183,7 +183,7 @@ namespace TALVALIX
                     this.toolTipKey = null;
                 }
 
-                this.toolTipText = Translator.Translate(this.toolTipKey, null);
+                this.toolTipText = Translation.Translate(this.toolTipKey, null);
 
             }
         }
@@ -426,7 +426,7 @@ namespace TALVALIX
                 if (this.unitKey == "")
                     this.unitKey = null;
 
-                this.unit = Translator.Translate(this.unitKey, this.TranslationLanguage);
+                this.unit = Translation.Translate(this.unitKey, this.TranslationLanguage);
 
                 SetText(text);
             }

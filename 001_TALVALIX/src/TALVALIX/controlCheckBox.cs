@@ -63,7 +63,7 @@ namespace TALVALIX
                 if (metaField == value && useMetaField)
                     return;
                 metaField = (value == "" ? null : value);
-                SetText(metaField != null ? Ӥ.ӫ(metaField, null) : FormMetaField);
+                SetText(metaField != null ? Translation.Translate(metaField, null) : FormMetaField);
             }
         }
 
@@ -100,7 +100,7 @@ namespace TALVALIX
                 if (toolTipMetaField == value && filterToolTipText)
                     return;
                 toolTipMetaField = (value == "" ? null : value);
-                toolTipText = Ӥ.ӫ(toolTipMetaField, null);
+                toolTipText = Translation.Translate(toolTipMetaField, null);
             }
         }
 
@@ -302,7 +302,7 @@ namespace TALVALIX
             set
             {
                 if (unitFormat == value && useUnit) return;
-                unit = Ӥ.ӫ((unitFormat = (value == "" ? null : value)), FormMetaField); // 유지되는 단위와 Meta Field를 연동
+                unit = Translation.Translate((unitFormat = (value == "" ? null : value)), FormMetaField); // 유지되는 단위와 Meta Field를 연동
                 SetText(pureText);
             }
         }

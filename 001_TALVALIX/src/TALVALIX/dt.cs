@@ -173,38 +173,38 @@ namespace TALVALIX
             {
                 if ((flags & ValueDefinitions.BatteryStatusFlags.Critical) == 0)
                 {
-                    status = Texts.GetText("BATTERY_STATUS_NORMAL");
+                    status = Translation.Translate("BATTERY_STATUS_NORMAL");
                     level = BatteryLevel.Normal;
                 }
                 else
                 {
-                    status = Texts.GetText("BATTERY_STATUS_CRITICAL");
+                    status = Translation.Translate("BATTERY_STATUS_CRITICAL");
                     level = BatteryLevel.Critical;
                 }
             }
             else if ((flags & ValueDefinitions.BatteryStatusFlags.Critical) != 0 || percent < 5)
             {
-                status = Texts.GetText("BATTERY_STATUS_CRITICAL") + " (" + percent + "%)";
+                status = Translation.Translate("BATTERY_STATUS_CRITICAL") + " (" + percent + "%)";
                 level = BatteryLevel.Critical;
             }
             else if (percent < 30)
             {
-                status = Texts.GetText("BATTERY_STATUS_LOW");
+                status = Translation.Translate("BATTERY_STATUS_LOW");
                 level = BatteryLevel.Low;
             }
             else if (percent < 60)
             {
-                status = Texts.GetText("BATTERY_STATUS_MIDDLE");
+                status = Translation.Translate("BATTERY_STATUS_MIDDLE");
                 level = BatteryLevel.Middle;
             }
             else
             {
-                status = Texts.GetText("BATTERY_STATUS_HIGH");
+                status = Translation.Translate("BATTERY_STATUS_HIGH");
                 level = BatteryLevel.Normal;
             }
 
             if ((flags & ValueDefinitions.BatteryStatusFlags.Charging) != 0)
-                status = status + ", " + Texts.GetText("BATTERY_STATUS_CHARGING");
+                status = status + ", " + Translation.Translate("BATTERY_STATUS_CHARGING");
 
             valueStatus.Value = status;
             valueStatus.ValueColorsCurrentData = (uint)level;
@@ -239,8 +239,8 @@ namespace TALVALIX
                 uint runtime = (uint)batteryStatus.BatteryLifeTime / 60;
                 uint minutes = runtime % 60;
                 uint hours = runtime / 60;
-                string hoursText = hours == 1 ? Texts.GetText("BATTERY_HOUR") : Texts.GetText("BATTERY_HOURS");
-                string minutesText = minutes == 1 ? Texts.GetText("BATTERY_MINUTE") : Texts.GetText("BATTERY_MINUTES");
+                string hoursText = hours == 1 ? Translation.Translate("BATTERY_HOUR") : Translation.Translate("BATTERY_HOURS");
+                string minutesText = minutes == 1 ? Translation.Translate("BATTERY_MINUTE") : Translation.Translate("BATTERY_MINUTES");
                 valueRuntime.Value = hours + " " + hoursText + ", " + minutes + " " + minutesText;
             }
 
@@ -260,16 +260,16 @@ namespace TALVALIX
                 labelCapacityInfo.Visible = true;
                 if (batteryStatus.IsRelativeCapacity)
                 {
-                    labelCapacityInfo.ValueText = batteryStatus.RemainingCapacity + " " + Texts.GetText("BATTERY_INFO_UNITS_PER_HOUR");
-                    labelCapacityInfo.ToolTipText = Texts.GetText("BATTERY_CURRENT_CAPACITY") + ": " + labelCapacityInfo.ValueText
-                        + "\r\n" + Texts.GetText("BATTERY_FULL_CHARGED_CAPACITY") + ": " + batteryStatus.FullChargedCapacity
-                        + " " + Texts.GetText("BATTERY_INFO_UNITS_PER_HOUR");
+                    labelCapacityInfo.ValueText = batteryStatus.RemainingCapacity + " " + Translation.Translate("BATTERY_INFO_UNITS_PER_HOUR");
+                    labelCapacityInfo.ToolTipText = Translation.Translate("BATTERY_CURRENT_CAPACITY") + ": " + labelCapacityInfo.ValueText
+                        + "\r\n" + Translation.Translate("BATTERY_FULL_CHARGED_CAPACITY") + ": " + batteryStatus.FullChargedCapacity
+                        + " " + Translation.Translate("BATTERY_INFO_UNITS_PER_HOUR");
                 }
                 else
                 {
                     labelCapacityInfo.ValueText = batteryStatus.RemainingCapacity / 1000d + " Wh";
-                    labelCapacityInfo.ToolTipText = Texts.GetText("BATTERY_CURRENT_CAPACITY") + ": " + labelCapacityInfo.ValueText
-                        + "\r\n" + Texts.GetText("BATTERY_FULL_CHARGED_CAPACITY") + ": " + batteryStatus.FullChargedCapacity / 1000d
+                    labelCapacityInfo.ToolTipText = Translation.Translate("BATTERY_CURRENT_CAPACITY") + ": " + labelCapacityInfo.ValueText
+                        + "\r\n" + Translation.Translate("BATTERY_FULL_CHARGED_CAPACITY") + ": " + batteryStatus.FullChargedCapacity / 1000d
                         + " Wh";
                 }
             }

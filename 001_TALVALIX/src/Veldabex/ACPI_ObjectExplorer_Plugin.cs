@@ -246,7 +246,7 @@ namespace TALVALIX
 					{
 						ListEntry		root			= null;
 
-						AddEntry(ref root, ref entry, _mainForm.sourceNames[tableIndex], ACPI_ObjectExplorer_Icons.tree, Localization.GetString("ACPI_TABLE") + " " + _mainForm.sourceNames[tableIndex], NodeKind.Table);
+						AddEntry(ref root, ref entry, _mainForm.sourceNames[tableIndex], ACPI_ObjectExplorer_Icons.tree, Translation.Translate("ACPI_TABLE") + " " + _mainForm.sourceNames[tableIndex], NodeKind.Table);
 
 						parent			= entry;
 						tableEntry		= entry;
@@ -2012,7 +2012,7 @@ namespace TALVALIX
 
 		private void											AddCopyItem											(string text)
 		{
-			ToolStripMenuItem			item			= new ToolStripMenuItem(Localization.GetString("TEXT_COPY"), ACPI_ObjectExplorer_Images.copy, OnCopyClick);
+			ToolStripMenuItem			item			= new ToolStripMenuItem(Translation.Translate("TEXT_COPY"), ACPI_ObjectExplorer_Images.copy, OnCopyClick);
 
 			item.Tag					= text;
 			item.ShortcutKeys			= Keys.Control | Keys.C;
@@ -2029,7 +2029,7 @@ namespace TALVALIX
 
 		private void											AddMethodItem										(string name, bool isNhcMethod, LayoutOptions options)
 		{
-			string						text			= Localization.GetString("ACPI_CLASS_GENERATOR_ADD_METHOD");
+			string						text			= Translation.Translate("ACPI_CLASS_GENERATOR_ADD_METHOD");
 			ToolStripMenuItem			item			= new ToolStripMenuItem(text, ACPI_ObjectExplorer_Images.csharp, OnAddMethodClick);
 
 			item.ForeColor				= Color.MediumSeaGreen;
@@ -2065,7 +2065,7 @@ namespace TALVALIX
 
 			if (settings == null)
 			{
-				Localization.Messages.Show("ERROR_ACPI_CLASS_GENERATOR_INIT_SOURCE_CODE", Localization.Messages.MessageType.Error);
+				Translation.Messages.ShowError("ERROR_ACPI_CLASS_GENERATOR_INIT_SOURCE_CODE", Translation.Messages.TextMode.ResourceKey);
 				return;
 			}
 
@@ -2087,13 +2087,13 @@ namespace TALVALIX
 			switch (kind)
 			{
 				case NodeKind.Field:
-					text				= Localization.GetString("ACPI_CLASS_GENERATOR_ADD_FIELD_REGISTER");
+					text				= Translation.Translate("ACPI_CLASS_GENERATOR_ADD_FIELD_REGISTER");
 					break;
 				case NodeKind.Name:
-					text				= Localization.GetString("ACPI_CLASS_GENERATOR_ADD_NAME_VALUE");
+					text				= Translation.Translate("ACPI_CLASS_GENERATOR_ADD_NAME_VALUE");
 					break;
 				case NodeKind.Package:
-					text				= Localization.GetString("ACPI_CLASS_GENERATOR_ADD_PACKAGE_REGISTER");
+					text				= Translation.Translate("ACPI_CLASS_GENERATOR_ADD_PACKAGE_REGISTER");
 					break;
 				default:
 					return;
@@ -2116,7 +2116,7 @@ namespace TALVALIX
 
 			if (settings == null)
 			{
-				Localization.Messages.Show("ERROR_ACPI_CLASS_GENERATOR_INIT_SOURCE_CODE", Localization.Messages.MessageType.Error);
+				Translation.Messages.ShowError("ERROR_ACPI_CLASS_GENERATOR_INIT_SOURCE_CODE", Translation.Messages.TextMode.ResourceKey);
 				return;
 			}
 
@@ -2188,7 +2188,7 @@ namespace TALVALIX
 				ListEntry				root			= null;
 				ListEntry				rootEntry		= null;
 
-				AddEntry(ref root, ref rootEntry, Localization.Texts.NhcMethods, ACPI_ObjectExplorer_Icons.nhc, Localization.GetString("ACPI_AML_METHOD_NHC"), NodeKind.HardwareId, null, methodLines[0] - 5);
+				AddEntry(ref root, ref rootEntry, Localization.Texts.NhcMethods, ACPI_ObjectExplorer_Icons.nhc, Translation.Translate("ACPI_AML_METHOD_NHC"), NodeKind.HardwareId, null, methodLines[0] - 5);
 
 				for (int i = 0; i < methodLines.Length; i++)
 				{

@@ -166,7 +166,7 @@ namespace TALVALIX
                     _tooltipsname = value;
                     if ("" == _tooltipsname)
                     { _tooltipsname = null; }
-                    _tooltiptext = TooltipResources.GetText(_tooltipsname, null);
+                    _tooltiptext = Translation.Translate(_tooltipsname, null);
                 }
             }
         }

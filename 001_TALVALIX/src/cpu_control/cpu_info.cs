@@ -207,53 +207,53 @@ namespace TALVALIX
 			detailsEditor.IsReadOnly = false;
 			((Control)detailsEditor).Text = string.Empty;
 
-			AppendText(string.Concat(Ӥ.ӫ("CPU_INFO_FOUND"), "\r\n\r\n"), Color.MediumSeaGreen, FontStyle.Underline);
+			AppendText(string.Concat(Translation.Translate("CPU_INFO_FOUND"), "\r\n\r\n"), Color.MediumSeaGreen, FontStyle.Underline);
 
 			if (CacheHub.DefinitionCache.NameDefinition.__ncad697cd6f5921095a8352e8.__n4d525c4e500b69f225f1fed4 < 2)
 			{
-				AppendText(string.Concat(Ӥ.ӫ("CPU_INFO_PHYSICAL_PROCESSOR"), ": "), Color.MediumSeaGreen);
+				AppendText(string.Concat(Translation.Translate("CPU_INFO_PHYSICAL_PROCESSOR"), ": "), Color.MediumSeaGreen);
 			}
 			else
 			{
-				AppendText(string.Concat(Ӥ.ӫ("CPU_INFO_PHYSICAL_PROCESSORS"), ": "), Color.MediumSeaGreen);
+				AppendText(string.Concat(Translation.Translate("CPU_INFO_PHYSICAL_PROCESSORS"), ": "), Color.MediumSeaGreen);
 			}
 			AppendText(string.Concat(CacheHub.DefinitionCache.NameDefinition.__ncad697cd6f5921095a8352e8.__n4d525c4e500b69f225f1fed4, "\r\n"), Color.CornflowerBlue);
 
 			if (CacheHub.DefinitionCache.NameDefinition.__ncad697cd6f5921095a8352e8.__n6c303109a5bcfc0d5f0fdad9 > 1)
 			{
-				AppendText(string.Concat(Ӥ.ӫ("CPU_INFO_PHYSICAL_PROCESSOR_CORES"), ": "), Color.MediumSeaGreen);
+				AppendText(string.Concat(Translation.Translate("CPU_INFO_PHYSICAL_PROCESSOR_CORES"), ": "), Color.MediumSeaGreen);
 				AppendText(string.Concat(CacheHub.DefinitionCache.NameDefinition.__ncad697cd6f5921095a8352e8.__n6c303109a5bcfc0d5f0fdad9, "\r\n"), Color.CornflowerBlue);
 			}
 			if (CacheHub.DefinitionCache.NameDefinition.ݭ != CacheHub.DefinitionCache.NameDefinition.__ncad697cd6f5921095a8352e8.__n6c303109a5bcfc0d5f0fdad9)
 			{
-				AppendText(string.Concat(Ӥ.ӫ("CPU_INFO_VIRTUAL_PROCESSORS"), ": "), Color.MediumSeaGreen);
+				AppendText(string.Concat(Translation.Translate("CPU_INFO_VIRTUAL_PROCESSORS"), ": "), Color.MediumSeaGreen);
 				AppendText(string.Concat(CacheHub.DefinitionCache.NameDefinition.ݭ, "\r\n"), Color.CornflowerBlue);
 			}
 
-			AppendText(string.Concat("\r\n", Ӥ.ӫ("TEXT_NAME"), ": "), Color.MediumSeaGreen);
+			AppendText(string.Concat("\r\n", Translation.Translate("TEXT_NAME"), ": "), Color.MediumSeaGreen);
 			AppendText(string.Concat(CacheHub.DefinitionCache.NameDefinition.__n4b9ce1d386c2fcc400734b6b.__nf23c88eed79f867d33da3a54, "\r\n"), Color.CornflowerBlue);
 
-			AppendText(string.Concat(Ӥ.ӫ("CPU_INFO_VENDOR_ID"), ": "), Color.MediumSeaGreen);
+			AppendText(string.Concat(Translation.Translate("CPU_INFO_VENDOR_ID"), ": "), Color.MediumSeaGreen);
 			AppendText(string.Concat(CacheHub.DefinitionCache.NameDefinition.__n4b9ce1d386c2fcc400734b6b.__nbcdebb35e980491af72a2027, "\r\n"), Color.CornflowerBlue);
 
 			if (CacheHub.DefinitionCache.NameDefinition.__n4b9ce1d386c2fcc400734b6b.__n38d2d7ba913e6533c184455e != 0)
 			{
-				AppendText(string.Concat(Ӥ.ӫ("CPU_INFO_BRAND_ID"), " = "), Color.MediumSeaGreen);
+				AppendText(string.Concat(Translation.Translate("CPU_INFO_BRAND_ID"), " = "), Color.MediumSeaGreen);
 				AppendText(string.Concat("0x", string.Format("{0:X2}", CacheHub.DefinitionCache.NameDefinition.__n4b9ce1d386c2fcc400734b6b.__n38d2d7ba913e6533c184455e), "\r\n"), Color.CornflowerBlue);
 			}
 
 			AppendText("CPUID: = ", Color.MediumSeaGreen);
 			AppendText(string.Concat("0x", string.Format("{0:X8}", CacheHub.DefinitionCache.NameDefinition.__n4b9ce1d386c2fcc400734b6b.__n093142c8d759eb0894e3d074)), Color.CornflowerBlue);
-			AppendText(string.Concat("  ->  ", Ӥ.ӫ("TEXT_FAMILY"), " = "), Color.MediumSeaGreen);
+			AppendText(string.Concat("  ->  ", Translation.Translate("TEXT_FAMILY"), " = "), Color.MediumSeaGreen);
 			AppendText(string.Concat("0x", string.Format("{0:X2}", CacheHub.DefinitionCache.NameDefinition.__n4b9ce1d386c2fcc400734b6b.__n649a30a679cef42e1d46a792)), Color.CornflowerBlue);
-			AppendText(string.Concat(",  ", Ӥ.ӫ("TEXT_MODEL"), " = "), Color.MediumSeaGreen);
+			AppendText(string.Concat(",  ", Translation.Translate("TEXT_MODEL"), " = "), Color.MediumSeaGreen);
 			AppendText(string.Concat("0x", string.Format("{0:X2}", CacheHub.DefinitionCache.NameDefinition.__n4b9ce1d386c2fcc400734b6b.__n72c442c57248f1f21140fb72)), Color.CornflowerBlue);
-			AppendText(string.Concat(",  ", Ӥ.ӫ("TEXT_STEPPING"), " = "), Color.MediumSeaGreen);
+			AppendText(string.Concat(",  ", Translation.Translate("TEXT_STEPPING"), " = "), Color.MediumSeaGreen);
 			AppendText(string.Concat("0x", string.Format("{0:X2}", CacheHub.DefinitionCache.NameDefinition.__n4b9ce1d386c2fcc400734b6b.__nfa9bd88df92ffd899762b429)), Color.CornflowerBlue);
 
 			if (CacheHub.DefinitionCache.PackageDefinition.ی)
 			{
-				AppendText(string.Concat("\r\n\r\n", Ӥ.ӫ("CPU_INFO_PERFORMANCE_STATES_OF_PROCESSOR"), ":"), Color.MediumSeaGreen);
+				AppendText(string.Concat("\r\n\r\n", Translation.Translate("CPU_INFO_PERFORMANCE_STATES_OF_PROCESSOR"), ":"), Color.MediumSeaGreen);
 
 				for (int i = 0; i < CacheHub.DefinitionCache.PackageDefinition.ຍ.__n370386bd58531b144dcdd47f; ++i)
 				{
@@ -261,9 +261,9 @@ namespace TALVALIX
 					AppendText(string.Concat(CacheHub.DefinitionCache.PackageDefinition.ຍ.__neb767da60d6465824274df91[i].__nd2a4800bb83b9acd01a5ffca, "MHz"), Color.CornflowerBlue);
 					AppendText("; ", Color.MediumSeaGreen);
 					AppendText(string.Concat(CacheHub.DefinitionCache.PackageDefinition.ຍ.__neb767da60d6465824274df91[i].__n51a5a4e441ab0abc18d21ef4, "mW"), Color.CornflowerBlue);
-					AppendText(string.Concat("; ", Ӥ.ӫ("CPU_INFO_CONTROL_REGISTER"), ": "), Color.MediumSeaGreen);
+					AppendText(string.Concat("; ", Translation.Translate("CPU_INFO_CONTROL_REGISTER"), ": "), Color.MediumSeaGreen);
 					AppendText(string.Concat("0x", string.Format("{0:x8}", CacheHub.DefinitionCache.PackageDefinition.ຍ.__neb767da60d6465824274df91[i].__nf11a7bf827ec60ee84aed2e6)), Color.CornflowerBlue);
-					AppendText(string.Concat("; ", Ӥ.ӫ("CPU_INFO_STATUS_REGISTER"), ": "), Color.MediumSeaGreen);
+					AppendText(string.Concat("; ", Translation.Translate("CPU_INFO_STATUS_REGISTER"), ": "), Color.MediumSeaGreen);
 					AppendText(string.Concat("0x", string.Format("{0:x8}", CacheHub.DefinitionCache.PackageDefinition.ຍ.__neb767da60d6465824274df91[i].__n8a54f06732713d1bf67f005f)), Color.CornflowerBlue);
 				}
 			}

@@ -39,10 +39,10 @@ public class DebugWindow : MainForm
       
       Icon = ProgramHostForm.WindowIcon;
       
-      Text = App.Translate("ACPI_CONTROL_SYSTEM_DEBUGGER_WINDOW");
+      Text = Translation.Translate("ACPI_CONTROL_SYSTEM_DEBUGGER_WINDOW");
       debugView = new AcpiDebugView(editor);
       
-      dialogSaveAs.Filter = App.Translate("ACPI_CONTROL_SYSTEM_DEBUGGER_SAVE_FILE_FILTER");
+      dialogSaveAs.Filter = Translation.Translate("ACPI_CONTROL_SYSTEM_DEBUGGER_SAVE_FILE_FILTER");
       
       WireEvents();
       StartTimer();
@@ -75,7 +75,7 @@ public class DebugWindow : MainForm
          acpiStatus = newStatus;
          if (!IsAvailable)
          {
-            tslStatus.DisplayText = string.Concat(StatusPrefix, App.Translate("ACPI_CONTROL_NOT_AVAILABLE"));
+            tslStatus.DisplayText = string.Concat(StatusPrefix, Translation.Translate("ACPI_CONTROL_NOT_AVAILABLE"));
             tslStatus.Image       = ACPI_Controls_Images.icecube;
             tslStatus.ForeColor   = Color.OrangeRed;
          }
@@ -84,7 +84,7 @@ public class DebugWindow : MainForm
             if (!IsEnabled)
             {
                tslStatus.Image       = ACPI_Controls_Images.pause;
-               tslStatus.DisplayText = string.Concat(StatusPrefix, App.Translate("ACPI_CONTROL_DISABLED"));
+               tslStatus.DisplayText = string.Concat(StatusPrefix, Translation.Translate("ACPI_CONTROL_DISABLED"));
                tslStatus.ForeColor   = Color.Orange;
             }
             else
@@ -92,19 +92,19 @@ public class DebugWindow : MainForm
                if (HasError)
                {
                   tslStatus.Image       = ACPI_Controls_Images.error;
-                  tslStatus.DisplayText = string.Concat(StatusPrefix, App.Translate("ACPI_CONTROL_ERROR"));
+                  tslStatus.DisplayText = string.Concat(StatusPrefix, Translation.Translate("ACPI_CONTROL_ERROR"));
                   tslStatus.ForeColor   = Color.Coral;
                }
                else if (HasDebugOutput)
                {
                   tslStatus.Image       = ACPI_Controls_Images.bug;
-                  tslStatus.DisplayText = string.Concat(StatusPrefix, App.Translate("ACPI_CONTROL_DEBUGGER"));
+                  tslStatus.DisplayText = string.Concat(StatusPrefix, Translation.Translate("ACPI_CONTROL_DEBUGGER"));
                   tslStatus.ForeColor   = Color.Orange;
                }
                else
                {
                   tslStatus.Image       = ACPI_Controls_Images.ok;
-                  tslStatus.DisplayText = string.Concat(StatusPrefix, App.Translate("ACPI_CONTROL_OK"));
+                  tslStatus.DisplayText = string.Concat(StatusPrefix, Translation.Translate("ACPI_CONTROL_OK"));
                   tslStatus.ForeColor   = Color.LimeGreen;
                }
             }
@@ -215,7 +215,7 @@ public class DebugWindow : MainForm
       {
          if (FindNext(tstbSearch.Text) == false)
          {
-            App.Messages.Show("ACPI_OBJECT_EXPLORER_SEARCH_TEXT_NOT_FOUND", App.Messages.MessageType.Information);
+            Translation.Messages.ShowInfo("ACPI_OBJECT_EXPLORER_SEARCH_TEXT_NOT_FOUND", Translation.Messages.TextMode.ResourceKey);
          }
       }
    }

@@ -152,10 +152,10 @@ namespace SOLVAVIA
 
 				try {
 
-					if (File.Exists (Program.ProgramDirectory + @"lang\lang.resources")) {
+					if (File.Exists (Path.Combine (Program.ProgramDirectory, "lang", "lang.resources"))) {
 						r_mng = ResourceManager.CreateFileBasedResourceManager (
 											"lang",
-											Program.ProgramDirectory + "lang",
+											Path.Combine (Program.ProgramDirectory, "lang"),
 											null
 										);
 
@@ -316,7 +316,7 @@ namespace SOLVAVIA
 
 		private static ByteSource bytesSource = new ByteSource (GetEncodedTitle);
 		private static ByteProvider bytesProvider = new ByteProvider (bytesSource.Invoke);
-		private static ByteDecoder decoder = new ByteDecoder (Protection.Strings.Codec.Decode);
+		private static ByteDecoder decoder = new ByteDecoder (TALVALIX.Protection.Strings.Decoder.Decode);
 		private static TextDecoder titleDecoder = new TextDecoder (decoder.Invoke);
 		private static string cachedTitle = null;
 

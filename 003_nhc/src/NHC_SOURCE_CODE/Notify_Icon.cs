@@ -141,7 +141,7 @@ namespace SOLVAVIA
                     if (TrayIcon == null)
                     {
                         TrayIcon = new NotifyIcon();
-                        TrayIcon.Text = Miscellaneous.Product.Title;
+                        TrayIcon.Text = Lang.ProductInfo.Title;
                         TrayIcon.Icon = LoadIconRenderer.CreateIcon(25d);
                         TrayIcon.ContextMenuStrip = TrayMenuBuilder.Build();
                         TrayIcon.DoubleClick += new EventHandler(TrayIcon_DoubleClick);
@@ -412,7 +412,7 @@ namespace SOLVAVIA
                     }
                     static string FormatText()
                     {
-                        return string.Concat(Miscellaneous.GL("TEXT_CPU_UPPER"), " ", Miscellaneous.GL("TEXT_LOAD"), ": ", Miscellaneous_NumberFormat.Format_Value(load), "%");
+                        return string.Concat(Lang.GetText("TEXT_CPU_UPPER"), " ", Lang.GetText("TEXT_LOAD"), ": ", Miscellaneous_NumberFormat.Format_Value(load), "%");
                     }
                 }
 
@@ -469,7 +469,7 @@ namespace SOLVAVIA
                         if (lastMhz != mhz)
                         {
                             lastMhz = mhz;
-                            text = string.Concat(Miscellaneous.GL("TEXT_CPU_UPPER"), " ", Miscellaneous.GL("TEXT_CLOCK"), ": ", mhz, "MHz");
+                            text = string.Concat(Lang.GetText("TEXT_CPU_UPPER"), " ", Lang.GetText("TEXT_CLOCK"), ": ", mhz, "MHz");
                         }
                     }
                 }
@@ -593,30 +593,30 @@ namespace SOLVAVIA
                         if (coreTextCount == 0)
                         {
                             if (acpiText != null)
-                                text = string.Concat(Miscellaneous.GL("TEXT_CPU_UPPER"), " ", Miscellaneous.GL("TEXT_TEMPERATURE"), ": ", acpiText);
+                                text = string.Concat(Lang.GetText("TEXT_CPU_UPPER"), " ", Lang.GetText("TEXT_TEMPERATURE"), ": ", acpiText);
                             return;
                         }
                         if (coreTextCount < 3)
                         {
                             if (acpiText != null)
-                                text = string.Concat(Miscellaneous.GL("TEXT_ACPI_UPPER"), " ", Miscellaneous.GL("TEXT_CPU_UPPER"), " ", Miscellaneous.GL("TEXT_TEMPERATURE"), ": ", acpiText);
+                                text = string.Concat(Lang.GetText("TEXT_ACPI_UPPER"), " ", Lang.GetText("TEXT_CPU_UPPER"), " ", Lang.GetText("TEXT_TEMPERATURE"), ": ", acpiText);
                             for (int index = 0; index < coreTexts.Count; index++)
                             {
                                 if (text != null)
                                     text += "\n";
-                                text = string.Concat(text, Miscellaneous.GL("TEXT_CORE"), " ", index + 1, " ", Miscellaneous.GL("TEXT_TEMPERATURE"), ": ", coreTexts[index]);
+                                text = string.Concat(text, Lang.GetText("TEXT_CORE"), " ", index + 1, " ", Lang.GetText("TEXT_TEMPERATURE"), ": ", coreTexts[index]);
                             }
                             return;
                         }
                         if (acpiText != null)
-                            text = string.Concat(text, Miscellaneous.GL("TEXT_ACPI_UPPER"), ": ", acpiText);
+                            text = string.Concat(text, Lang.GetText("TEXT_ACPI_UPPER"), ": ", acpiText);
                         for (int index = 0; index < coreTexts.Count; index++)
                         {
                             if (text != null)
                                 text += "\n";
-                            text = string.Concat(text, Miscellaneous.GL("TEXT_CORE"), index + 1, ": ", coreTexts[index]);
+                            text = string.Concat(text, Lang.GetText("TEXT_CORE"), index + 1, ": ", coreTexts[index]);
                         }
-                        string header = string.Concat(Miscellaneous.GL("TEXT_CPU_UPPER"), " ", Miscellaneous.GL("TEXT_TEMPERATURE"), "\n");
+                        string header = string.Concat(Lang.GetText("TEXT_CPU_UPPER"), " ", Lang.GetText("TEXT_TEMPERATURE"), "\n");
                         if (header.Length + text.Length < NotifyIconHelper.MaxTextLength)
                             text = string.Concat(header, text);
                         #endregion
@@ -703,7 +703,7 @@ namespace SOLVAVIA
                     if (TrayIcon == null)
                     {
                         TrayIcon = new NotifyIcon();
-                        TrayIcon.Text = Miscellaneous.Product.Title;
+                        TrayIcon.Text = Lang.ProductInfo.Title;
                         TrayIcon.Icon = ClockIconCache.CreateIcon(Sensors.CpuClockSensor.MaxMhz);
                         TrayIcon.ContextMenuStrip = TrayMenuBuilder.Build();
                         TrayIcon.DoubleClick += new EventHandler(TrayIcon_DoubleClick);
@@ -909,7 +909,7 @@ namespace SOLVAVIA
                     if (TrayIcon == null)
                     {
                         TrayIcon = new NotifyIcon();
-                        TrayIcon.Text = Miscellaneous.Product.Title;
+                        TrayIcon.Text = Lang.ProductInfo.Title;
                         TrayIcon.Icon = TemperatureIconCache.CreateIcon(25d);
                         TrayIcon.ContextMenuStrip = TrayMenuBuilder.Build();
                         TrayIcon.DoubleClick += new EventHandler(TrayIcon_DoubleClick);

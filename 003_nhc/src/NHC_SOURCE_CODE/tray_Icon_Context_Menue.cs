@@ -62,7 +62,7 @@ namespace SOLVAVIA
                 }
                 else
                 {
-                    Miscellaneous._GL = Hardware.Bridge.Channels.Messages._GL;
+                    Lang.Language = Hardware.Bridge.Channels.Messages._GL;
                     close_menue_item.MITextValue = "TEXT_EXIT";
                 }
                 close_menue_item.Image = NotifyIcons_Images.exit;
@@ -80,12 +80,12 @@ namespace SOLVAVIA
                 ContextMenuStrip contextmenustrip = (ContextMenuStrip)sender;
                 if (HardwareControlForm.Instance.IsShown == false)
                 {
-                    contextmenustrip.Items[0].Text = Miscellaneous.GL("NOTIFY_ICON_SHOW_NHC");
+                    contextmenustrip.Items[0].Text = Lang.GetText("NOTIFY_ICON_SHOW_NHC");
                 }
                 else
                 {
                     HardwareControlForm.Instance.ShowMainWindow(true);
-                    contextmenustrip.Items[0].Text = Miscellaneous.GL("NOTIFY_ICON_HIDE_NHC");
+                    contextmenustrip.Items[0].Text = Lang.GetText("NOTIFY_ICON_HIDE_NHC");
                 }
             }
             #region Events

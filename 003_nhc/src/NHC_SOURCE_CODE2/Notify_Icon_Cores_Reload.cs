@@ -11,7 +11,7 @@ namespace SOLVAVIA
         public static class NotifyIconHelper
         {
             public const int MaxTextLength = 128;
-            static string tooltipPrefix = string.Concat(Miscellaneous.Product.Title, "\n");
+            static string tooltipPrefix = string.Concat(Lang.ProductInfo.Title, "\n");
 
             public static void SetTooltipText(NotifyIcon notifyicon, string text)
             {

@@ -35,7 +35,7 @@ namespace TALVALIX
         {
             InitializeComponent();
             Icon = ProgramHostForm.WindowIcon;
-            Text = Language.GetText("ACPI_CLASS_GENERATOR_TITLE");
+            Text = Translation.Translate("ACPI_CLASS_GENERATOR_TITLE");
         }
         public void LoadSettings(NhcCodeGenerator.ClassSettings settings)
         {
@@ -116,7 +116,7 @@ namespace TALVALIX
                 if (entries[index].Header.Tooltip == null) { tooltips.Add("..."); continue; }
                 tooltips.Add(entries[index].Header.Tooltip);
             }
-            names.Add("< " + Language.GetText("TEXT_NEW_UPPER") + " >");
+            names.Add("< " + Translation.Translate("TEXT_NEW_UPPER") + " >");
             descriptions.Add(names[names.Count - 1]);
             tooltips.Add(names[names.Count - 1]);
             classNameSelector.Items = names.ToArray();
@@ -129,7 +129,7 @@ namespace TALVALIX
         {
             String[] names = new String[2];
             names[0] = ClassName.Replace('.', '_');
-            names[1] = "< " + Language.GetText("TEXT_NEW_UPPER") + " >";
+            names[1] = "< " + Translation.Translate("TEXT_NEW_UPPER") + " >";
             valueNameSelector.Items = names;
             valueNameSelector.CurrentIndex = 0;
             String[] descriptions = new String[2];
@@ -169,7 +169,7 @@ namespace TALVALIX
                 if (classNameSelector.CurrentIndex == classNameSelector.Items.Length - 1)
                 {
                     String newName = null;
-                    Boolean accepted = InputDialog.Show(this, ref newName, Language.GetText("ACPI_CLASS_GENERATOR_CLASS_NAME"), Language.GetText("ACPI_CLASS_GENERATOR_ENTER_NEW_CLASS_NAME"), "1234567890ABCDEFGHIJKLMNOPQRSTUVWXYZabcdefghijklmnopqrstuvwxyz_", 3, 100);
+                    Boolean accepted = InputDialog.Show(this, ref newName, Translation.Translate("ACPI_CLASS_GENERATOR_CLASS_NAME"), Translation.Translate("ACPI_CLASS_GENERATOR_ENTER_NEW_CLASS_NAME"), "1234567890ABCDEFGHIJKLMNOPQRSTUVWXYZabcdefghijklmnopqrstuvwxyz_", 3, 100);
                     if (accepted && IsClassNameFree(newName))
                     {
                         List<String> names = new List<String>();
@@ -209,7 +209,7 @@ namespace TALVALIX
             if (classDescriptionSelector.CurrentIndex == classDescriptionSelector.Items.Length - 1)
             {
                 String description = null;
-                Boolean accepted = InputDialog.Show(this, ref description, Language.GetText("ACPI_CLASS_GENERATOR_CLASS_DESCRIPTION"), Language.GetText("ACPI_CLASS_GENERATOR_ENTER_NEW_CLASS_DESCRIPTION"), null, 0, 100);
+                Boolean accepted = InputDialog.Show(this, ref description, Translation.Translate("ACPI_CLASS_GENERATOR_CLASS_DESCRIPTION"), Translation.Translate("ACPI_CLASS_GENERATOR_ENTER_NEW_CLASS_DESCRIPTION"), null, 0, 100);
                 if (accepted == true)
                 {
                     List<String> descriptions = new List<String>();
@@ -230,7 +230,7 @@ namespace TALVALIX
             if (classTooltipSelector.CurrentIndex == classTooltipSelector.Items.Length - 1)
             {
                 String tooltip = null;
-                Boolean accepted = InputDialog.Show(this, ref tooltip, Language.GetText("ACPI_CLASS_GENERATOR_CLASS_TOOLTIP"), Language.GetText("ACPI_CLASS_GENERATOR_ENTER_NEW_CLASS_TOOLTIP"), null, 0, 10000);
+                Boolean accepted = InputDialog.Show(this, ref tooltip, Translation.Translate("ACPI_CLASS_GENERATOR_CLASS_TOOLTIP"), Translation.Translate("ACPI_CLASS_GENERATOR_ENTER_NEW_CLASS_TOOLTIP"), null, 0, 10000);
                 if (accepted == true)
                 {
                     List<String> tooltips = new List<String>();
@@ -251,7 +251,7 @@ namespace TALVALIX
             if (valueNameSelector.CurrentIndex == valueNameSelector.Items.Length - 1)
             {
                 String valueName = null;
-                Boolean accepted = InputDialog.Show(this, ref valueName, Language.GetText("ACPI_CLASS_GENERATOR_VALUE_NAME"), Language.GetText("ACPI_CLASS_GENERATOR_ENTER_NEW_VALUE_NAME"), "1234567890ABCDEFGHIJKLMNOPQRSTUVWXYZabcdefghijklmnopqrstuvwxyz_", 3, 100);
+                Boolean accepted = InputDialog.Show(this, ref valueName, Translation.Translate("ACPI_CLASS_GENERATOR_VALUE_NAME"), Translation.Translate("ACPI_CLASS_GENERATOR_ENTER_NEW_VALUE_NAME"), "1234567890ABCDEFGHIJKLMNOPQRSTUVWXYZabcdefghijklmnopqrstuvwxyz_", 3, 100);
                 if (accepted && IsValueNameFree(classNameSelector.SelectedText, valueName))
                 {
                     List<String> names = new List<String>();
@@ -272,7 +272,7 @@ namespace TALVALIX
             if (valueDescriptionSelector.CurrentIndex == valueDescriptionSelector.Items.Length - 1)
             {
                 String description = null;
-                Boolean accepted = InputDialog.Show(this, ref description, Language.GetText("ACPI_CLASS_GENERATOR_VALUE_DESCRIPTION"), Language.GetText("ACPI_CLASS_GENERATOR_ENTER_NEW_VALUE_DESCRIPTION"), null, 0, 100);
+                Boolean accepted = InputDialog.Show(this, ref description, Translation.Translate("ACPI_CLASS_GENERATOR_VALUE_DESCRIPTION"), Translation.Translate("ACPI_CLASS_GENERATOR_ENTER_NEW_VALUE_DESCRIPTION"), null, 0, 100);
                 if (accepted)
                 {
                     List<String> descriptions = new List<String>();
@@ -293,7 +293,7 @@ namespace TALVALIX
             if (valueTooltipSelector.CurrentIndex == valueTooltipSelector.Items.Length - 1)
             {
                 String tooltip = null;
-                Boolean accepted = InputDialog.Show(this, ref tooltip, Language.GetText("ACPI_CLASS_GENERATOR_VALUE_TOOLTIP"), Language.GetText("ACPI_CLASS_GENERATOR_ENTER_NEW_VALUE_TOOLTIP"), null, 0, 10000);
+                Boolean accepted = InputDialog.Show(this, ref tooltip, Translation.Translate("ACPI_CLASS_GENERATOR_VALUE_TOOLTIP"), Translation.Translate("ACPI_CLASS_GENERATOR_ENTER_NEW_VALUE_TOOLTIP"), null, 0, 10000);
                 if (accepted)
                 {
                     List<String> tooltips = new List<String>();
@@ -321,7 +321,7 @@ namespace TALVALIX
                 {
                     if (ClassDatabase.Instance.Data.Groups[group].Classes[item].Name == className)
                     {
-                        Language.Messages.Show("ACPI_CLASS_GENERATOR_CLASS_NAME_ALREADY_EXIST", Language.Messages.Kind.Error);
+                        Translation.Messages.ShowError("ACPI_CLASS_GENERATOR_CLASS_NAME_ALREADY_EXIST", Translation.Messages.TextMode.ResourceKey);
                         return false;
                     }
                 }
@@ -339,7 +339,7 @@ namespace TALVALIX
                     {
                         if (ClassDatabase.Instance.Data.Groups[group].Classes[item].Values[value].Name == valueName)
                         {
-                            Language.Messages.Show("ACPI_CLASS_GENERATOR_VALUE_NAME_ALREADY_EXIST", Language.Messages.Kind.Error);
+                            Translation.Messages.ShowError("ACPI_CLASS_GENERATOR_VALUE_NAME_ALREADY_EXIST", Translation.Messages.TextMode.ResourceKey);
                             return false;
                         }
                     }

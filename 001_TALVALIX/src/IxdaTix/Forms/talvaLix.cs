@@ -16,14 +16,14 @@ public class talvaLix
 
         try
         {
-            var languageDir = AppLauncher.ProcessLabel + "lang\\";
+            var languageDir = Path.Combine(AppLauncher.ProcessLabel, "lang");
             var files = Directory.GetFiles(languageDir, "*.resources", SearchOption.TopDirectoryOnly);
             if (files == null || files.Length == 0)
             {
                 return false;
             }
 
-            var currentLanguage = Localization.LanguageFile.GetCurrentName();
+            var currentLanguage = Translation.Localization.GetCultureTag();
             SelectedIndex = 0;
 
             var LanguageItems = new List<string>(0);
@@ -32,7 +32,7 @@ public class talvaLix
             {
                 var cultureInfo = CultureInfo.GetCultureInfo("en");
                 LanguageItems.Add(cultureInfo.NativeName);
-                InternalLanguageItems.Add(Localization.LanguageFile.GetName(cultureInfo));
+                InternalLanguageItems.Add(Translation.Localization.GetCultureTag(cultureInfo));
             }
             catch
             {
@@ -65,7 +65,7 @@ public class talvaLix
                         continue;
                     }
 
-                    var languageName = Localization.LanguageFile.GetName(cultureInfo);
+                    var languageName = Translation.Localization.GetCultureTag(cultureInfo);
                     if (currentLanguage == languageName)
                     {
                         SelectedIndex = LanguageItems.Count - 1;
@@ -97,7 +97,7 @@ public class talvaLix
         }
         catch (Exception ex)
         {
-            Localization.Logger.Write(ex.Message, Localization.Logger.LogLevel.Error);
+            Translation.Messages.ShowError(ex.Message, Translation.Messages.TextMode.Literal);
             result = false;
         }
 
@@ -106,7 +106,7 @@ public class talvaLix
 
     public static void ModifyNHCComboToolsLanguage(string LanguageCultureName)
     {
-        Localization.CultureName = LanguageCultureName;
+        Translation.Language = LanguageCultureName;
         Connection.Accessors.MessageState.CultureName = LanguageCultureName;
         SecondaryConnection.Bridges.Hooks.ControlHook.CultureName = LanguageCultureName;
     }

@@ -182,11 +182,11 @@ namespace TALVALIX
 
                     switch (nhc_debuginfo.Ⴚ)
                     {
-                        case -1: add_request_output_string(Ӥ.ӫ("ERROR_ACPIDEBUG_METHOD_NAME_NOT_FOUND")); break;
-                        case -3: add_request_output_string(Ӥ.ӫ("ERROR_ACPIDEBUG_INDEX_TOO_LARGE")); break;
-                        case -4: add_request_output_string(Ӥ.ӫ("ERROR_ACPIDEBUG_DATA_LENGTH_TOO_LARGE")); break;
-                        case -5: add_request_output_string(Ӥ.ӫ("ERROR_ACPIDEBUG_INDEX_PLUS_DATA_LENGTH_TOO_LARGE")); break;
-                        case -6: add_request_output_string(Ӥ.ӫ("ERROR_ACPIDEBUG_DATA_ARRAY_TOO_SMALL")); break;
+                        case -1: add_request_output_string(Translation.Translate("ERROR_ACPIDEBUG_METHOD_NAME_NOT_FOUND")); break;
+                        case -3: add_request_output_string(Translation.Translate("ERROR_ACPIDEBUG_INDEX_TOO_LARGE")); break;
+                        case -4: add_request_output_string(Translation.Translate("ERROR_ACPIDEBUG_DATA_LENGTH_TOO_LARGE")); break;
+                        case -5: add_request_output_string(Translation.Translate("ERROR_ACPIDEBUG_INDEX_PLUS_DATA_LENGTH_TOO_LARGE")); break;
+                        case -6: add_request_output_string(Translation.Translate("ERROR_ACPIDEBUG_DATA_ARRAY_TOO_SMALL")); break;
                         default: add_boolean(nhc_debuginfo.ඐ); break;
                     }
                     break;
@@ -274,10 +274,10 @@ namespace TALVALIX
 
                     switch (nhc_debuginfo.Ⴚ)
                     {
-                        case -1: add_request_output_string(Ӥ.ӫ("ERROR_ACPIDEBUG_METHOD_NAME_NOT_FOUND")); break;
-                        case -2: add_request_output_string(Ӥ.ӫ("ERROR_ACPIDEBUG_ELEMENT_NAME_NOT_FOUND")); break;
-                        case -4: add_request_output_string(Ӥ.ӫ("ERROR_ACPIDEBUG_BUFFER_INDEX_TOO_LARGE")); break;
-                        case -5: add_request_output_string(Ӥ.ӫ("ERROR_ACPIDEBUG_PACKAGE_PATH_INVALID")); break;
+                        case -1: add_request_output_string(Translation.Translate("ERROR_ACPIDEBUG_METHOD_NAME_NOT_FOUND")); break;
+                        case -2: add_request_output_string(Translation.Translate("ERROR_ACPIDEBUG_ELEMENT_NAME_NOT_FOUND")); break;
+                        case -4: add_request_output_string(Translation.Translate("ERROR_ACPIDEBUG_BUFFER_INDEX_TOO_LARGE")); break;
+                        case -5: add_request_output_string(Translation.Translate("ERROR_ACPIDEBUG_PACKAGE_PATH_INVALID")); break;
                         default: add_boolean(nhc_debuginfo.ඐ); break;
                     }
                     break;
@@ -315,11 +315,11 @@ namespace TALVALIX
 
                     switch (nhc_debuginfo.Ⴚ)
                     {
-                        case -1: add_request_output_string(Ӥ.ӫ("ERROR_ACPIDEBUG_METHOD_NAME_NOT_FOUND")); break;
-                        case -2: add_request_output_string(Ӥ.ӫ("ERROR_ACPIDEBUG_ELEMENT_NAME_NOT_FOUND")); break;
-                        case -3: add_request_output_string(Ӥ.ӫ("ERROR_ACPIDEBUG_WRITE_VALUE_TOO_LARGE")); break;
-                        case -4: add_request_output_string(Ӥ.ӫ("ERROR_ACPIDEBUG_BUFFER_INDEX_TOO_LARGE")); break;
-                        case -5: add_request_output_string(Ӥ.ӫ("ERROR_ACPIDEBUG_PACKAGE_PATH_INVALID")); break;
+                        case -1: add_request_output_string(Translation.Translate("ERROR_ACPIDEBUG_METHOD_NAME_NOT_FOUND")); break;
+                        case -2: add_request_output_string(Translation.Translate("ERROR_ACPIDEBUG_ELEMENT_NAME_NOT_FOUND")); break;
+                        case -3: add_request_output_string(Translation.Translate("ERROR_ACPIDEBUG_WRITE_VALUE_TOO_LARGE")); break;
+                        case -4: add_request_output_string(Translation.Translate("ERROR_ACPIDEBUG_BUFFER_INDEX_TOO_LARGE")); break;
+                        case -5: add_request_output_string(Translation.Translate("ERROR_ACPIDEBUG_PACKAGE_PATH_INVALID")); break;
                         default: add_boolean(nhc_debuginfo.ඐ); break;
                     }
                     break;
@@ -440,9 +440,9 @@ namespace TALVALIX
             add_text_to_result(")   .  .  .   ", Color.Black);
 
             if (result)
-                add_text_to_result(Ӥ.ӫ("TEXT_OK_UPPER"), Color.Blue);
+                add_text_to_result(Translation.Translate("TEXT_OK_UPPER"), Color.Blue);
             else
-                add_text_to_result(Ӥ.ӫ("TEXT_ERROR_UPPER"), Color.Red, FontStyle.Bold);
+                add_text_to_result(Translation.Translate("TEXT_ERROR_UPPER"), Color.Red, FontStyle.Bold);
 
             add_text_to_result("\r\n", Color.Black);
         }
@@ -453,7 +453,7 @@ namespace TALVALIX
 
             add_text_to_result(")   .  .  .   ", Color.Black);
 
-            error_prefix = Ӥ.ӫ("TEXT_ERROR_UPPER") + " -> ";
+            error_prefix = Translation.Translate("TEXT_ERROR_UPPER") + " -> ";
 
             add_text_to_result(error_prefix + message, Color.Red, FontStyle.Bold);
             add_text_to_result("\r\n", Color.Black);

@@ -77,7 +77,7 @@ namespace TALVALIX
             }
             catch (Exception e)
             {
-                Ӥ.Ԁ.Ԉ(e.Message, Ӥ.Ԁ.ԉ.Ӕ);
+                Translation.Messages.ShowError(e.Message, Translation.Messages.TextMode.Literal);
             }
         }
         /// <SUMMARY VERB="Copy" CONTEXT="Listview Object">
@@ -165,7 +165,7 @@ namespace TALVALIX
 			}
 			catch (Exception e)
 			{
-				Ӥ.Ԁ.Ԉ(e.Message, Ӥ.Ԁ.ԉ.Ӕ);
+				Translation.Messages.ShowError(e.Message, Translation.Messages.TextMode.Literal);
                 flag = false;
 			}
             return flag;
@@ -194,7 +194,7 @@ namespace TALVALIX
             }
             catch (Exception e)
             {
-                Ӥ.Ԁ.Ԉ(e.Message, Ӥ.Ԁ.ԉ.Ӕ);
+                Translation.Messages.ShowError(e.Message, Translation.Messages.TextMode.Literal);
             }
         }    
         /// <SUMMARY VERB="Copy" CONTEXT="Listview Object">
@@ -265,7 +265,7 @@ namespace TALVALIX
             }
             catch (Exception e)
             {
-                Ӥ.Ԁ.Ԉ(e.Message, Ӥ.Ԁ.ԉ.Ӕ);
+                Translation.Messages.ShowError(e.Message, Translation.Messages.TextMode.Literal);
                 return false;
             }
         }
@@ -290,7 +290,7 @@ namespace TALVALIX
             }
             catch (Exception e)
             {
-                Ӥ.Ԁ.Ԉ(e.Message, Ӥ.Ԁ.ԉ.Ӕ);                
+                Translation.Messages.ShowError(e.Message, Translation.Messages.TextMode.Literal);                
             }
         }
         /// <SUMMARY VERB="Copy" CONTEXT="Listview Object">

@@ -87,7 +87,7 @@ namespace TALVALIX
                     string text;
                     if (null != _TextKey)
                     {
-                        text = LanguageResource.GetText(_TextKey, null);
+                        text = Translation.Translate(_TextKey, null);
                     }
                     else
                     {
@@ -158,7 +158,7 @@ namespace TALVALIX
                     {
                         _ToolTipKey = null;
                     }
-                    ApplyToolTip(LanguageResource.GetText(_ToolTipKey, null));
+                    ApplyToolTip(Translation.Translate(_ToolTipKey, null));
                 }
             }
         }

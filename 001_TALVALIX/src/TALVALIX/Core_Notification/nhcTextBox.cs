@@ -91,7 +91,7 @@ namespace TALVALIX
                     string text;
                     if (null != _TextKey)
                     {
-                        text = LanguageResource.GetText(_TextKey, null);
+                        text = Translation.Translate(_TextKey, null);
                     }
                     else
                     {
@@ -165,7 +165,7 @@ namespace TALVALIX
                     {
                         _ToolTipKey = null;
                     }
-                    ToolTipText = LanguageResource.GetText(_ToolTipKey, null);
+                    ToolTipText = Translation.Translate(_ToolTipKey, null);
                 }
             }
         }
@@ -236,7 +236,7 @@ namespace TALVALIX
                     {
                         _UnitFormat = null;
                     }
-                    _Unit = LanguageResource.GetText(_UnitFormat, _DefaultString);
+                    _Unit = Translation.Translate(_UnitFormat, _DefaultString);
                     ApplyText(_Text);
                 }
             }

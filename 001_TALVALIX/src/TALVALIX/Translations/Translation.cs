@@ -251,10 +251,10 @@ namespace TALVALIX
 
                 try
                 {
-                    if (!File.Exists(AppLauncher.ProcessLabel + "lang\\lang.resources"))
+                    if (!File.Exists(Path.Combine(Path.Combine(AppLauncher.ProcessLabel, "lang"), "lang.resources")))
                         throw new Exception();
 
-                    manager = System.Resources.ResourceManager.CreateFileBasedResourceManager("lang", AppLauncher.ProcessLabel + "lang", null);
+                    manager = System.Resources.ResourceManager.CreateFileBasedResourceManager("lang", Path.Combine(AppLauncher.ProcessLabel, "lang"), null);
                     manager.GetResourceSet(CultureInfo.InvariantCulture, true, true);
                 }
                 catch

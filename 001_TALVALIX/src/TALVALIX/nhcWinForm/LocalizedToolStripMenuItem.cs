@@ -92,7 +92,7 @@ namespace TALVALIX
                     if(ToolStripMenuItem_LanguageKey == "") ToolStripMenuItem_LanguageKey = null; //can't be an empty string.  Use Language Key Defaults
 
                     string str;
-                    if(ToolStripMenuItem_LanguageKey != null) str = Language.GetString(ToolStripMenuItem_LanguageKey, null); //If the new Language Key is valid, get that text
+                    if(ToolStripMenuItem_LanguageKey != null) str = Translation.Translate(ToolStripMenuItem_LanguageKey, null); //If the new Language Key is valid, get that text
                     else str = Language_Key;
 
                     SetText(str);
@@ -168,7 +168,7 @@ namespace TALVALIX
                     ToolStripMenuItem_ToolTipLanguageKey = value;
                     if(ToolStripMenuItem_ToolTipLanguageKey == "") ToolStripMenuItem_ToolTipLanguageKey = null; //can't be an empty string.  Use Language Key Defaults
 
-                    string str = Language.GetString(ToolStripMenuItem_ToolTipLanguageKey, null);
+                    string str = Translation.Translate(ToolStripMenuItem_ToolTipLanguageKey, null);
                                         
                     SetToolTipString(str);
                 }

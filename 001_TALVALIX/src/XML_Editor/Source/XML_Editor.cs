@@ -685,7 +685,7 @@ namespace TALVALIX
 			set
 			{
 				this._fileName               = value;
-				this.Text           = Ӥ.Translate("CPU_CONTROL_XML_EDITOR") + "  [" + this._fileName + "]";
+				this.Text           = Translation.Translate("CPU_CONTROL_XML_EDITOR") + "  [" + this._fileName + "]";
 				this.editor.Printing.PrintDocument.DocumentName = this._fileName;
 				this.editor.DocumentName          = Path.GetFileName(value);
 			}
@@ -719,11 +719,11 @@ namespace TALVALIX
 
             if (this.editorType != XmlEditorForm.EditorType.Standard)
             {
-                this.Text = Ӥ.Translate("CPU_ADVANCED_FEATURES_XML_EDITOR");
+                this.Text = Translation.Translate("CPU_ADVANCED_FEATURES_XML_EDITOR");
             }
 			else
 			{
-				this.Text                = Ӥ.Translate("CPU_CONTROL_XML_EDITOR");
+				this.Text                = Translation.Translate("CPU_CONTROL_XML_EDITOR");
 			}
 			InitializeEvents               ();
 
@@ -1122,7 +1122,7 @@ namespace TALVALIX
                 }
                 catch (Exception ex)
                 {
-                    Ӥ.MessageDialog.Show(ex.Message, Ӥ.MessageDialog.MessageIcon.Error);
+                    Translation.Messages.ShowError(ex.Message, Translation.Messages.TextMode.Literal);
                 }
             }
         }
@@ -1176,8 +1176,8 @@ namespace TALVALIX
             if (configSaveConfirmed)
                 return true;
 
-            var result = Ӥ.MessageDialog.Ask("CPU_CONTROL_XML_EDITOR_SAVE_QUESTION", Ӥ.MessageDialog.MessageIcon.Question, Ӥ.ButtonSet.YesNo, Ӥ.DefaultButton.Button2);
-            if (result == Ӥ.DialogResult2.Yes)
+            var result = Translation.Messages.ShowInfo("CPU_CONTROL_XML_EDITOR_SAVE_QUESTION", Translation.Messages.TextMode.ResourceKey, Translation.ButtonSet.YesNo, Translation.MessageIcon.Question, Translation.DefaultButton.Button2);
+            if (result == Translation.DialogResult2.Yes)
             {
                 configSaveConfirmed = true;
                 return true;
@@ -1191,8 +1191,8 @@ namespace TALVALIX
             if (featuresSaveConfirmed)
                 return true;
 
-	        var result = Ӥ.MessageDialog.Ask("CPU_ADVANCED_FEATURES_XML_EDITOR_QUESTION", Ӥ.MessageDialog.MessageIcon.Question, Ӥ.ButtonSet.YesNo, Ӥ.DefaultButton.Button2);
-	        if (result == Ӥ.DialogResult2.Yes)
+	        var result = Translation.Messages.ShowInfo("CPU_ADVANCED_FEATURES_XML_EDITOR_QUESTION", Translation.Messages.TextMode.ResourceKey, Translation.ButtonSet.YesNo, Translation.MessageIcon.Question, Translation.DefaultButton.Button2);
+	        if (result == Translation.DialogResult2.Yes)
 	        {
 	            featuresSaveConfirmed = true;
 	            return true;

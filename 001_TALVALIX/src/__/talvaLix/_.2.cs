@@ -298,16 +298,16 @@ namespace TALVALIX
       private void InitializeControls()
       {
          cbxAC.Items.Clear();
-         cbxAC.Items.Add(Ӥ.ӫ("PROCESSOR_SPEED_MAXIMUM_PERFORMANCE"));
-         cbxAC.Items.Add(Ӥ.ӫ("PROCESSOR_SPEED_DYNAMIC_SWITCHING"));
-         cbxAC.Items.Add(Ӥ.ӫ("PROCESSOR_SPEED_BATTERY_OPTIMIZED"));
-         cbxAC.Items.Add(Ӥ.ӫ("PROCESSOR_SPEED_MAXIMUM_BATTERY"));
+         cbxAC.Items.Add(Translation.Translate("PROCESSOR_SPEED_MAXIMUM_PERFORMANCE"));
+         cbxAC.Items.Add(Translation.Translate("PROCESSOR_SPEED_DYNAMIC_SWITCHING"));
+         cbxAC.Items.Add(Translation.Translate("PROCESSOR_SPEED_BATTERY_OPTIMIZED"));
+         cbxAC.Items.Add(Translation.Translate("PROCESSOR_SPEED_MAXIMUM_BATTERY"));
 
          cbxDC.Items.Clear();
-         cbxDC.Items.Add(Ӥ.ӫ("PROCESSOR_SPEED_MAXIMUM_PERFORMANCE"));
-         cbxDC.Items.Add(Ӥ.ӫ("PROCESSOR_SPEED_DYNAMIC_SWITCHING"));
-         cbxDC.Items.Add(Ӥ.ӫ("PROCESSOR_SPEED_BATTERY_OPTIMIZED"));
-         cbxDC.Items.Add(Ӥ.ӫ("PROCESSOR_SPEED_MAXIMUM_BATTERY"));
+         cbxDC.Items.Add(Translation.Translate("PROCESSOR_SPEED_MAXIMUM_PERFORMANCE"));
+         cbxDC.Items.Add(Translation.Translate("PROCESSOR_SPEED_DYNAMIC_SWITCHING"));
+         cbxDC.Items.Add(Translation.Translate("PROCESSOR_SPEED_BATTERY_OPTIMIZED"));
+         cbxDC.Items.Add(Translation.Translate("PROCESSOR_SPEED_MAXIMUM_BATTERY"));
 
          nhcRefresh();
 
@@ -323,7 +323,7 @@ namespace TALVALIX
             cbxDC.Enabled = false;
             chkSpeedControl.Enabled = false;
 
-            pbxWarning.Ә = Ӥ.ӫ("PROCESSOR_SPEED_NOT_AVAILABLE") + "\r\n\r\n" + Ӥ.ӫ("ADMIN_RIGHTS_SERVICE_INFO");
+            pbxWarning.Ә = Translation.Translate("PROCESSOR_SPEED_NOT_AVAILABLE") + "\r\n\r\n" + Translation.Translate("ADMIN_RIGHTS_SERVICE_INFO");
          }
       }
 

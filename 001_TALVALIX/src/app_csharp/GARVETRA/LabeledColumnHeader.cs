@@ -80,7 +80,7 @@ namespace TALVALIX
 					string text;
 					if (this.textKey != null)
 					{
-						text = Localizer.GetText(this.textKey, null);
+						text = Translation.Translate(this.textKey, null);
 					}
 					else
 					{

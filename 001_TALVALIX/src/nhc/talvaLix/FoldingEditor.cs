@@ -379,7 +379,7 @@ namespace TALVALIX
             }
             catch (Exception ex)
             {
-                Bubbles.Message.Show(ex.Message, Bubbles.Message.MessageType.Debug);
+                Translation.Messages.ShowError(ex.Message, Translation.Messages.TextMode.Literal);
                 SerializedFold = null;
             }
             return SerializedFold;
@@ -403,7 +403,7 @@ namespace TALVALIX
             }
             catch (Exception ex)
             {
-                Bubbles.Message.Show(ex.Message, Bubbles.Message.MessageType.Debug);
+                Translation.Messages.ShowError(ex.Message, Translation.Messages.TextMode.Literal);
                 return false;
             }
         }
@@ -414,7 +414,7 @@ namespace TALVALIX
             try { if (File.Exists(FoldStateFilename)) File.Delete(FoldStateFilename); Success = true; }
             catch (Exception ex)
             {
-                Bubbles.Message.Show(ex.Message, Bubbles.Message.MessageType.Debug);
+                Translation.Messages.ShowError(ex.Message, Translation.Messages.TextMode.Literal);
                 Success = false;
             }
             return Success;

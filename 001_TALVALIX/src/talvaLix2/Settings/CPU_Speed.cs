@@ -139,9 +139,9 @@ public delegate bool SupportProbeMethod();
 		{
 			if( onlineSettings.Enabled == false )
 			{	
-				Language.DialogResult2 result = Language.Dialog.Ask("CPU_SPEED_VISTA_UNLOCK_WARNING", Language.Dialog.Kind.Warning, Language.ButtonSet.YesNo, Language.DefaultButton.Button2);
+				Translation.DialogResult2 result = Translation.Messages.ShowWarning("CPU_SPEED_VISTA_UNLOCK_WARNING", Translation.Messages.TextMode.ResourceKey, Translation.ButtonSet.YesNo, Translation.DefaultButton.Button2);
 				
-				if( result == Language.DialogResult2.No )
+				if( result == Translation.DialogResult2.No )
 				{	return;	}
 			}
 			
@@ -199,9 +199,9 @@ public delegate bool SupportProbeMethod();
 			//warning box
 			//........................................
 			
-			Language.DialogResult2 result = Language.Dialog.Ask("CPU_SPEED_VISTA_LOAD_DEFAULT_QUESTION", Language.Dialog.Kind.Warning, Language.ButtonSet.YesNo, Language.DefaultButton.Button2);
+			Translation.DialogResult2 result = Translation.Messages.ShowWarning("CPU_SPEED_VISTA_LOAD_DEFAULT_QUESTION", Translation.Messages.TextMode.ResourceKey, Translation.ButtonSet.YesNo, Translation.DefaultButton.Button2);
 			
-			if( result == Language.DialogResult2.Yes )
+			if( result == Translation.DialogResult2.Yes )
 			{
 				Hardware.Connection.Accessors.Devices.PowerState.Reset();
 				
@@ -294,7 +294,7 @@ public delegate bool SupportProbeMethod();
 		{
 			if( isAvailable == true )
 			{
-				Language.Dialog.Show("CPU_SPEED_VISTA_CONTROLS_LOCKED", Language.Dialog.Kind.Warning);
+				Translation.Messages.ShowWarning("CPU_SPEED_VISTA_CONTROLS_LOCKED", Translation.Messages.TextMode.ResourceKey);
 			}
 		}
 		//--------------------------------------------------------------------------------
@@ -376,7 +376,7 @@ public delegate bool SupportProbeMethod();
 				 images.Images.Add(profileImageItem);
 			}
 			
-			names[ names.Length-1 ] = Language.Translate("CPU_SPEED_WIN7_PROFILE_LINK_NONE");
+			names[ names.Length-1 ] = Translation.Translate("CPU_SPEED_WIN7_PROFILE_LINK_NONE");
 			images.Images.Add( ACPI_Controls_Symbols._285 );
 			
 			profileLink.Sorted = false;

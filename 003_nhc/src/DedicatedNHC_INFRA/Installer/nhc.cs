@@ -71,7 +71,7 @@ namespace SOLVAVIA
                 num++;
             }
 
-            Messages.Notifier.Show("ERROR_SERVICE_COMMUNICATION", Messages.Notifier.Severity.Error);
+            Lang.Messages.ShowError("ERROR_SERVICE_COMMUNICATION", Lang.Messages.TextKind.ResourceKey);
             string fileName = Program.CurrentProcess.MainModule.FileName;
             Process.Start(fileName, "-RemoveService");
             return false;
@@ -81,7 +81,7 @@ namespace SOLVAVIA
         {
             if (Program.LaunchOptions.AdminRights && !Ԯ.cq.AdminChecker.IsAdministrator())
             {
-                Messages.Notifier.Show("ADMIN_RIGHTS_NHC_RESTART_FAILED", Messages.Notifier.Severity.Error);
+                Lang.Messages.ShowError("ADMIN_RIGHTS_NHC_RESTART_FAILED", Lang.Messages.TextKind.ResourceKey);
                 Program.CurrentProcess.Kill();
             }
         }
@@ -142,11 +142,11 @@ namespace SOLVAVIA
                     {
                         if (uninstalling)
                         {
-                            Messages.Notifier.Show("ERROR_NHC_UNINSTALL_RUNNING", Messages.Notifier.Severity.Error);
+                            Lang.Messages.ShowError("ERROR_NHC_UNINSTALL_RUNNING", Lang.Messages.TextKind.ResourceKey);
                         }
                         else
                         {
-                            Messages.Notifier.Show("ERROR_NHC_ALREADY_RUNNING", Messages.Notifier.Severity.Error);
+                            Lang.Messages.ShowError("ERROR_NHC_ALREADY_RUNNING", Lang.Messages.TextKind.ResourceKey);
                         }
                     }
                 }

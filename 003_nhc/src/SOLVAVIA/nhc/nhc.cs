@@ -354,7 +354,7 @@ namespace SOLVAVIA
 
             if (!Bridge.IsReady)
             {
-                Texts.Dialog.Show("ERROR_PROGRAM_INTERFACE", Texts.Dialog.Kind.Error);
+                Lang.Messages.ShowError("ERROR_PROGRAM_INTERFACE", Lang.Messages.TextKind.ResourceKey);
                 Program.CurrentProcess.Kill();
             }
             else if (!isHardwareAvailable)
@@ -367,7 +367,7 @@ namespace SOLVAVIA
                 SupportLog.WriteCode(LogCode.InterfaceReady);
             }
 
-            Texts.Table = Bridge.Channels.Messages.Table;
+            Lang.Language = Bridge.Channels.Messages.Table;
             InitializeComponent();
             ClientSize = new System.Drawing.Size(0, 0);
             this.Icon = AppIcon;

@@ -49,37 +49,37 @@ namespace SOLVAVIA
 				switch (info.ࡨ)
 				{
 					case ฃ.ฆ.CPU_CLOCK:
-						data.Style.Label = Ӥ.ӫ("MONITORING_CPU_CLOCK");
+						data.Style.Label = Lang.GetText("MONITORING_CPU_CLOCK");
 						data.Style.Unit = "MHz";
 						data.Style.Decimals = 0;
 						break;
 
 					case ฃ.ฆ.CPU_USAGE_PERCENTAGE:
-						data.Style.Label = Ӥ.ӫ("MONITORING_CPU_LOAD");
+						data.Style.Label = Lang.GetText("MONITORING_CPU_LOAD");
 						data.Style.Unit = "%";
 						data.Style.Decimals = 2;
 						break;
 
 					case ฃ.ฆ.CPU_CLOCK_MULTIPLIER:
-						data.Style.Label = Ӥ.ӫ("MONITORING_CPU_MULTIPLIER");
+						data.Style.Label = Lang.GetText("MONITORING_CPU_MULTIPLIER");
 						data.Style.Unit = "x";
 						data.Style.Decimals = 1;
 						break;
 
 					case ฃ.ฆ.CPU_VOLTAGE:
-						data.Style.Label = Ӥ.ӫ("MONITORING_CPU_VOLTAGE");
+						data.Style.Label = Lang.GetText("MONITORING_CPU_VOLTAGE");
 						data.Style.Unit = "V";
 						data.Style.Decimals = 4;
 						break;
 
 					case ฃ.ฆ.CPU_POWER:
-						data.Style.Label = Ӥ.ӫ("MONITORING_CPU_POWER");
+						data.Style.Label = Lang.GetText("MONITORING_CPU_POWER");
 						data.Style.Unit = "W";
 						data.Style.Decimals = 4;
 						break;
 
 					case ฃ.ฆ.ACPI_TEMPERATURE:
-						data.Style.Label = Ӥ.ӫ("MONITORING_ACPI_TEMPERATURE");
+						data.Style.Label = Lang.GetText("MONITORING_ACPI_TEMPERATURE");
 
 						if (bt.य़.ॠ) data.Style.Unit = "°F";
 						else data.Style.Unit = "°C";
@@ -88,7 +88,7 @@ namespace SOLVAVIA
 						break;
 
 					case ฃ.ฆ.CPU_CORE_TEMPERATURE:
-						data.Style.Label = Ӥ.ӫ("MONITORING_CPU_CORE_TEMPERATURE");
+						data.Style.Label = Lang.GetText("MONITORING_CPU_CORE_TEMPERATURE");
 
 						if (bt.य़.ॠ) data.Style.Unit = "°F";
 						else data.Style.Unit = "°C";
@@ -102,27 +102,27 @@ namespace SOLVAVIA
 				switch (info.ࡨ)
 				{
 					case ฃ.ฆ.BATTERY_CHARGE_PERCENTAGE:
-						data.Style.Label = Ӥ.ӫ("MONITORING_BATTERY_CHARGE");
+						data.Style.Label = Lang.GetText("MONITORING_BATTERY_CHARGE");
 						data.Style.Unit = "%";
 						data.Style.Decimals = 2;
 						break;
 
 					case ฃ.ฆ.BATTERY_FULL_CAPACITY:
-						data.Style.Label = Ӥ.ӫ("MONITORING_BATTERY_CAPACITY");
+						data.Style.Label = Lang.GetText("MONITORING_BATTERY_CAPACITY");
 						data.Style.Unit = "Wh";
 						data.Style.Decimals = 2;
 						break;
 
 					case ฃ.ฆ.BATTERY_DISCHARGE_RATE:
-						data.Style.Label = Ӥ.ӫ("MONITORING_BATTERY_RATE");
+						data.Style.Label = Lang.GetText("MONITORING_BATTERY_RATE");
 						data.Style.Unit = "W";
 						data.Style.Decimals = 2;
 						break;
 
 					case ฃ.ฆ.BATTERY_DISCHARGE_RUNTIME:
-						data.Style.Label = Ӥ.ӫ("MONITORING_BATTERY_RUNTIME");
+						data.Style.Label = Lang.GetText("MONITORING_BATTERY_RUNTIME");
 
-						data.Style.Unit = Ӥ.ӫ("BATTERY_MINUTES");
+						data.Style.Unit = Lang.GetText("BATTERY_MINUTES");
 						data.Style.Decimals = 2;
 						break;
 				}
@@ -136,19 +136,19 @@ namespace SOLVAVIA
 				switch (info.ࡨ)
 				{
 					case ฃ.ฆ.PHYSICAL_MEMORY_CAPACITY:
-						data.Style.Label = Ӥ.ӫ("SYSTEM_STATUS_FREE_PHYSICAL_MEMORY");
+						data.Style.Label = Lang.GetText("SYSTEM_STATUS_FREE_PHYSICAL_MEMORY");
 						data.Style.Unit = "MB";
 						data.Style.Decimals = 0;
 						break;
 
 					case ฃ.ฆ.VIRTUAL_MEMORY_CAPACITY:
-						data.Style.Label = Ӥ.ӫ("SYSTEM_STATUS_FREE_VIRTUAL_MEMORY");
+						data.Style.Label = Lang.GetText("SYSTEM_STATUS_FREE_VIRTUAL_MEMORY");
 						data.Style.Unit = "MB";
 						data.Style.Decimals = 0;
 						break;
 
 					case ฃ.ฆ.PAGING_FILE_MEMORY_CAPACITY:
-						data.Style.Label = Ӥ.ӫ("SYSTEM_STATUS_FREE_PAGING_FILE_MEMORY");
+						data.Style.Label = Lang.GetText("SYSTEM_STATUS_FREE_PAGING_FILE_MEMORY");
 						data.Style.Unit = "MB";
 						data.Style.Decimals = 0;
 						break;
@@ -588,7 +588,7 @@ namespace SOLVAVIA
 				}
 				catch (Exception ex)
 				{
-					Ӥ.Ԁ.Ԉ(ex.Message, Ӥ.Ԁ.ԉ.Ӕ);
+					Lang.Messages.ShowError(ex.Message, Lang.Messages.TextKind.Literal);
 				}
 
 				Interlocked.Exchange(ref busy, 0L);
@@ -995,7 +995,7 @@ namespace SOLVAVIA
 					return Data.Style.Label + ": " + value + " " + Data.Style.Unit;
 				}
 
-				return Data.Style.Label + ": " + Ӥ.ӫ("TEXT_INVALID");
+				return Data.Style.Label + ": " + Lang.GetText("TEXT_INVALID");
 			}
 
 			private void DrawTitle(string text)
@@ -1865,13 +1865,13 @@ namespace SOLVAVIA
 				ToolStripMenuItem stopItem = new ToolStripMenuItem();
 				stopItem.Click += OnStopClick;
 				stopItem.Image = Monitoring_Menu_Images.stop_monitoring;
-				stopItem.Text = Ӥ.ӫ("MONITORING_MENU_STOP");
+				stopItem.Text = Lang.GetText("MONITORING_MENU_STOP");
 				Menu.Items.Add(stopItem);
 
 				ToolStripMenuItem removeItem = new ToolStripMenuItem();
 				removeItem.Click += OnRemoveClick;
 				removeItem.Image = Monitoring_Menu_Images.@remove;
-				removeItem.Text = Ӥ.ӫ("MONITORING_MENU_REMOVE");
+				removeItem.Text = Lang.GetText("MONITORING_MENU_REMOVE");
 				Menu.Items.Add(removeItem);
 
 				Menu.Items.Add(new ToolStripSeparator());
@@ -1896,13 +1896,13 @@ namespace SOLVAVIA
 				zoomInItem = new ToolStripMenuItem();
 				zoomInItem.Click += OnZoomInClick;
 				zoomInItem.Image = Monitoring_Menu_Images.zoom_in;
-				zoomInItem.Text = Ӥ.ӫ("MONITORING_ZOOM_IN");
+				zoomInItem.Text = Lang.GetText("MONITORING_ZOOM_IN");
 				Menu.Items.Add(zoomInItem);
 
 				zoomOutItem = new ToolStripMenuItem();
 				zoomOutItem.Click += OnZoomOutClick;
 				zoomOutItem.Image = Monitoring_Menu_Images.zoom_out;
-				zoomOutItem.Text = Ӥ.ӫ("MONITORING_ZOOM_OUT");
+				zoomOutItem.Text = Lang.GetText("MONITORING_ZOOM_OUT");
 				Menu.Items.Add(zoomOutItem);
 
 				ApplyZoom(ZoomDirection.None);
@@ -1912,7 +1912,7 @@ namespace SOLVAVIA
 				ToolStripMenuItem optionsItem = new ToolStripMenuItem();
 				optionsItem.Click += OnOptionsClick;
 				optionsItem.Image = Monitoring_Menu_Images.options;
-				optionsItem.Text = Ӥ.ӫ("TEXT_OPTIONS");
+				optionsItem.Text = Lang.GetText("TEXT_OPTIONS");
 				Menu.Items.Add(optionsItem);
 
 				Menu.Items.Add(new ToolStripSeparator());
@@ -1920,7 +1920,7 @@ namespace SOLVAVIA
 				ToolStripMenuItem exitItem = new ToolStripMenuItem();
 				exitItem.Click += OnExitClick;
 				exitItem.Image = NotifyIcons_Images.exit;
-				exitItem.Text = Ӥ.ӫ("MONITORING_MENU_EXIT_NHC");
+				exitItem.Text = Lang.GetText("MONITORING_MENU_EXIT_NHC");
 				Menu.Items.Add(exitItem);
 
 				isAlive = true;
@@ -1996,12 +1996,12 @@ namespace SOLVAVIA
 				if (!info.ฯ)
 				{
 					item.Image = Monitoring_Menu_Images.window;
-					item.Text = Ӥ.ӫ("MONITORING_STYLE_WINDOW");
+					item.Text = Lang.GetText("MONITORING_STYLE_WINDOW");
 					return;
 				}
 
 				item.Image = Monitoring_Menu_Images.transparent;
-				item.Text = Ӥ.ӫ("MONITORING_STYLE_TRANSPARENT");
+				item.Text = Lang.GetText("MONITORING_STYLE_TRANSPARENT");
 			}
 
 			private void OnAppearanceClick(object sender, EventArgs e)
@@ -2023,12 +2023,12 @@ namespace SOLVAVIA
 				if (info.భ != ฃ.จ.TEXT)
 				{
 					item.Image = Monitoring_Menu_Images.show_as_text;
-					item.Text = Ӥ.ӫ("MONITORING_SHOW_TEXT");
+					item.Text = Lang.GetText("MONITORING_SHOW_TEXT");
 				}
 				else
 				{
 					item.Image = Monitoring_Menu_Images.show_as_chart;
-					item.Text = Ӥ.ӫ("MONITORING_SHOW_CHART");
+					item.Text = Lang.GetText("MONITORING_SHOW_CHART");
 				}
 			}
 
@@ -2051,12 +2051,12 @@ namespace SOLVAVIA
 				if (info.__n6fc2399911d20d4e82fcd88e)
 				{
 					item.Image = Monitoring_Menu_Images.unlock_window;
-					item.Text = Ӥ.ӫ("MONITORING_UNLOCK_WINDOW_IN_PLACE");
+					item.Text = Lang.GetText("MONITORING_UNLOCK_WINDOW_IN_PLACE");
 					return;
 				}
 
 				item.Image = Monitoring_Menu_Images.lock_window;
-				item.Text = Ӥ.ӫ("MONITORING_LOCK_WINDOW_IN_PLACE");
+				item.Text = Lang.GetText("MONITORING_LOCK_WINDOW_IN_PLACE");
 			}
 
 			private void OnZoomInClick(object sender, EventArgs e)

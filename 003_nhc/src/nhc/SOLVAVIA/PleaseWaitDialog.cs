@@ -36,10 +36,10 @@ namespace SOLVAVIA
             this.Icon
                 = HardwareControlForm.AppIcon;
             Text
-                = Language.GetText
+                = Lang.GetText
                     ("TEXT_PLEASE_WAIT");
             this.titleLink.DisplayText
-                = Language.Info.ProductTitle;
+                = Lang.ProductInfo.Title;
 
             Ԯ.WindowHost.ApplyWindowStyle(this.Handle, true);
 
@@ -525,7 +525,7 @@ namespace SOLVAVIA
 							null;
 					}
 					this.toolTipText 
-						= Language.GetText(toolTipTextKey, null);
+						= Lang.GetText(toolTipTextKey, null);
 				}
 			}
 		}

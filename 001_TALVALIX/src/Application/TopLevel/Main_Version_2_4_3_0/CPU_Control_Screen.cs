@@ -339,10 +339,10 @@ namespace TALVALIX
             }
 
 
-            Ӥ.DialogResult2 answer = Ӥ.Ԁ.ԁ("CPU_CONTROL_CPUMSR_MESSAGE", Ӥ.Ԁ.ԉ.Ԋ, 
-                Ӥ.ButtonSet.YesNo, Ӥ.DefaultButton.Button2);
+            Translation.DialogResult2 answer = Translation.Messages.ShowInfo("CPU_CONTROL_CPUMSR_MESSAGE", Translation.Messages.TextMode.ResourceKey, 
+                Translation.ButtonSet.YesNo, Translation.DefaultButton.Button2);
 
-            if (answer == Ӥ.DialogResult2.Yes)
+            if (answer == Translation.DialogResult2.Yes)
             {
                 var form = new MsrReadWriteForm(this);
                 form.Show(this);

@@ -103,7 +103,7 @@ namespace TALVALIX
                 string text;
                 if(textId != null)
                 {
-                    text = Ӥ.ӫ(textId, null);
+                    text = Translation.Translate(textId, null);
                 }
                 else
                 {
@@ -177,7 +177,7 @@ namespace TALVALIX
                 {
                     toolTipId = null;
                 }
-                string text = Ӥ.ӫ(toolTipId, null);
+                string text = Translation.Translate(toolTipId, null);
                 SetToolTip(text);
             }
         }

@@ -66,7 +66,7 @@ namespace TALVALIX
                 {
                     cbAvailableBatteries.Enabled = false;
                     cbAvailableBatteries.Items.Clear();
-                    cbAvailableBatteries.Items.Add(NLS.GetText("TEXT_UNAVAILABLE"));
+                    cbAvailableBatteries.Items.Add(Translation.Translate("TEXT_UNAVAILABLE"));
                     selectedBatteryIndex = -1;
                     cbAvailableBatteries.SelectedIndex = 0;
                 }
@@ -77,7 +77,7 @@ namespace TALVALIX
                 cbAvailableBatteries.Enabled = true;
                 cbAvailableBatteries.Items.Clear();
                 for (int i = 1; i <= batteryValues.batteries.Count; i++)
-                    cbAvailableBatteries.Items.Add(NLS.GetText("TEXT_BATTERY") + " " + i);
+                    cbAvailableBatteries.Items.Add(Translation.Translate("TEXT_BATTERY") + " " + i);
 
                 selectedBatteryIndex = 0;
                 cbAvailableBatteries.SelectedIndex = 0;
@@ -175,21 +175,21 @@ namespace TALVALIX
             if (battery.currentCapacity == 0)
                 lbCurrentCapacityValue.ValueDefault = "TEXT_UNAVAILABLE";
             else if (battery.batteryIsAmpsUnits)
-                lbCurrentCapacityValue.Value = battery.currentCapacity + " " + NLS.GetText("BATTERY_INFO_UNITS_PER_HOUR");
+                lbCurrentCapacityValue.Value = battery.currentCapacity + " " + Translation.Translate("BATTERY_INFO_UNITS_PER_HOUR");
             else
                 lbCurrentCapacityValue.Value = battery.currentCapacity / 1000d + " Wh";
 
             if (battery.fullChargedCapacity == 0)
                 lbFullChargedCapacityValue.ValueDefault = "TEXT_UNAVAILABLE";
             else if (battery.batteryIsAmpsUnits)
-                lbFullChargedCapacityValue.Value = battery.fullChargedCapacity + " " + NLS.GetText("BATTERY_INFO_UNITS_PER_HOUR");
+                lbFullChargedCapacityValue.Value = battery.fullChargedCapacity + " " + Translation.Translate("BATTERY_INFO_UNITS_PER_HOUR");
             else
                 lbFullChargedCapacityValue.Value = battery.fullChargedCapacity / 1000d + " Wh";
 
             if (battery.designedCapacity == 0)
                 lbDesignedCapacityValue.ValueDefault = "TEXT_UNAVAILABLE";
             else if (battery.batteryIsAmpsUnits)
-                lbDesignedCapacityValue.Value = battery.designedCapacity + " " + NLS.GetText("BATTERY_INFO_UNITS_PER_HOUR");
+                lbDesignedCapacityValue.Value = battery.designedCapacity + " " + Translation.Translate("BATTERY_INFO_UNITS_PER_HOUR");
             else
                 lbDesignedCapacityValue.Value = battery.designedCapacity / 1000d + " Wh";
 
@@ -209,9 +209,9 @@ namespace TALVALIX
 
             lbTechnologyValue.Visible = true;
             if (battery.batteryTechnology != 0)
-                lbTechnologyValue.Value = NLS.GetText("BATTERY_INFO_RECHARGEABLE");
+                lbTechnologyValue.Value = Translation.Translate("BATTERY_INFO_RECHARGEABLE");
             else
-                lbTechnologyValue.Value = NLS.GetText("BATTERY_INFO_NORECHARGEABLE");
+                lbTechnologyValue.Value = Translation.Translate("BATTERY_INFO_NORECHARGEABLE");
             arrangeControl(lbTechnologyValue, rowSpacing, ref currBatteryInfoVertOffset);
 
             if (battery.chemistry != null && battery.chemistry.Length > 0)  // check battery chemistry
@@ -220,25 +220,25 @@ namespace TALVALIX
                 switch (battery.chemistry)
                 {
                     case "PbAc":
-                        chemistry = NLS.GetText("BATTERY_INFO_CHEMISTRY_PBAC");
+                        chemistry = Translation.Translate("BATTERY_INFO_CHEMISTRY_PBAC");
                         break;
                     case "LION":
-                        chemistry = NLS.GetText("BATTERY_INFO_CHEMISTRY_LION");
+                        chemistry = Translation.Translate("BATTERY_INFO_CHEMISTRY_LION");
                         break;
                     case "Li-I":
-                        chemistry = NLS.GetText("BATTERY_INFO_CHEMISTRY_LI_I");
+                        chemistry = Translation.Translate("BATTERY_INFO_CHEMISTRY_LI_I");
                         break;
                     case "NiCd":
-                        chemistry = NLS.GetText("BATTERY_INFO_CHEMISTRY_NICD");
+                        chemistry = Translation.Translate("BATTERY_INFO_CHEMISTRY_NICD");
                         break;
                     case "NiMH":
-                        chemistry = NLS.GetText("BATTERY_INFO_CHEMISTRY_NIMH");
+                        chemistry = Translation.Translate("BATTERY_INFO_CHEMISTRY_NIMH");
                         break;
                     case "NiZn":
-                        chemistry = NLS.GetText("BATTERY_INFO_CHEMISTRY_NIZN");
+                        chemistry = Translation.Translate("BATTERY_INFO_CHEMISTRY_NIZN");
                         break;
                     case "RAM":
-                        chemistry = NLS.GetText("BATTERY_INFO_CHEMISTRY_RAM");
+                        chemistry = Translation.Translate("BATTERY_INFO_CHEMISTRY_RAM");
                         break;
                     default:
                         chemistry = battery.chemistry;

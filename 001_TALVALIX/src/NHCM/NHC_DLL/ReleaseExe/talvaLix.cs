@@ -221,7 +221,7 @@ namespace TALVALIX
 		{
 			InitializeComponent();
 			Icon = ProgramHostForm.WindowIcon;
-			Text = Localizer.Translate("ACPI_CLASS_EDITOR_GOTO_LINE");
+			Text = Translation.Translate("ACPI_CLASS_EDITOR_GOTO_LINE");
 			AttachEvents();
 		}
 
@@ -260,7 +260,7 @@ namespace TALVALIX
 			}
 			catch (System.Exception ex)
 			{
-				Localizer.Messages.Show(ex.Message, Localizer.Messages.MessageKind.Error);
+				Translation.Messages.ShowError(ex.Message, Translation.Messages.TextMode.Literal);
 			}
 		}
 

@@ -427,8 +427,8 @@ namespace TALVALIX {
             checking = true;
             bool declined = false;
             if (class_entry.Definition.ConfirmEnable && chk_enabled.Checked && sender != null) {
-                Dialogs.DialogResult2 answer = Dialogs.MessageDialog.Show(class_entry.Definition.ConfirmMessage, Dialogs.MessageDialog.MessageIcon.Question, Dialogs.ButtonSet.YesNo, Dialogs.DefaultButton.Button2);
-                if (answer == Dialogs.DialogResult2.No) {
+                Translation.DialogResult2 answer = Translation.Messages.ShowInfo(class_entry.Definition.ConfirmMessage, Translation.Messages.TextMode.Literal, Translation.ButtonSet.YesNo, Translation.MessageIcon.Question, Translation.DefaultButton.Button2);
+                if (answer == Translation.DialogResult2.No) {
                     declined = true;
                     chk_enabled.Checked = false;
                 }

@@ -60,8 +60,8 @@ namespace TALVALIX
 
 
             Icon = ProgramHostForm.WindowIcon;
-            Text = Ӥ.ӫ("ACPI_TABLES");
-            tabsText.TabPages[0].Text = Ӥ.ӫ("TEXT_PLEASE_WAIT") + "...";
+            Text = Translation.Translate("ACPI_TABLES");
+            tabsText.TabPages[0].Text = Translation.Translate("TEXT_PLEASE_WAIT") + "...";
 
             //form size should fit to the primary monotor. workingArea for taskbars etc;
             System.Drawing.Rectangle workingArea = System.Windows.Forms.Screen.PrimaryScreen.WorkingArea;

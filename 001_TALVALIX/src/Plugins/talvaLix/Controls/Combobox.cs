@@ -188,7 +188,7 @@ public class LinkComboBox : ControlBase
                 if (textKey == "")
                     textKey = null;
                 if (textKey != null)
-                    text = Localization.Translate(textKey, null);
+                    text = Translation.Translate(textKey, null);
                 else
                     text = DefaultText;
                 SetInitText();
@@ -236,7 +236,7 @@ public class LinkComboBox : ControlBase
                 toolTipKey = value;
                 if (toolTipKey == "")
                     toolTipKey = null;
-                toolTipText = Localization.Translate(toolTipKey, null);
+                toolTipText = Translation.Translate(toolTipKey, null);
             }
         }
     }
@@ -351,7 +351,7 @@ public class LinkComboBox : ControlBase
         if (items != null && itemIndex >= 0 && itemIndex < items.Length)
         {
             if (translateItems)
-                linkCombo.Text = Localization.Translate(items[itemIndex]);
+                linkCombo.Text = Translation.Translate(items[itemIndex]);
             else
                 linkCombo.Text = items[itemIndex];
             if (showImage && Icons != null && itemIndex < Icons.Images.Count && itemIndex > -1)
@@ -586,7 +586,7 @@ public class LinkComboBox : ControlBase
             if (translateItems)
             {
                 for (int i = 0; i < items.Length; i++)
-                    comboBox.Items.Add(Localization.Translate(items[i]));
+                    comboBox.Items.Add(Translation.Translate(items[i]));
             }
             else
             {

@@ -108,7 +108,7 @@ namespace TALVALIX
         {
             if (!supportCheck.Invoke())
             {
-                this.profileComboBox.Items.Add(ModLanguage.GLang("PROFILE_NOT_AVAILABLE"));
+                this.profileComboBox.Items.Add(Translation.Translate("PROFILE_NOT_AVAILABLE"));
                 this.profileComboBox.SelectedIndex = 0;
                 base.Enabled = false;
                 return;

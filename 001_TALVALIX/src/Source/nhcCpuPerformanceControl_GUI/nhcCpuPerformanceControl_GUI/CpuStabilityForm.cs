@@ -442,7 +442,7 @@ namespace TALVALIX
 
             for (int core = 0; core < this.coreCount; core++) 
             { 
-                AppendLog(string.Concat(new object[] { Language.GetText("CPU_STABILITY_START"), " ", core + 1, "\r\n" }), Color.Green, FontStyle.Bold); 
+                AppendLog(string.Concat(new object[] { Translation.Translate("CPU_STABILITY_START"), " ", core + 1, "\r\n" }), Color.Green, FontStyle.Bold); 
             } 
 
             StartClock(); 
@@ -464,24 +464,24 @@ namespace TALVALIX
 
             if (this.Outcome == TestOutcome.FileMissing) 
             { 
-                string message = Language.GetText("ERROR_FILE_NOT_FOUND"); 
+                string message = Translation.Translate("ERROR_FILE_NOT_FOUND"); 
                 AppendLog("\r\n\r\n" + message + "\r\n" + checkToolPath + "\r\n\r\n", Color.Red); 
             } 
             else if (this.Outcome == TestOutcome.CallError) 
             { 
-                AppendLog("\r\n\r\n" + Language.GetText("CPU_STABILITY_CALLING_ERROR") + "\r\n\r\n", Color.Red, FontStyle.Bold); 
+                AppendLog("\r\n\r\n" + Translation.Translate("CPU_STABILITY_CALLING_ERROR") + "\r\n\r\n", Color.Red, FontStyle.Bold); 
             } 
             else if (this.Outcome == TestOutcome.CheckFailed) 
             { 
-                AppendLog("\r\n\r\n" + Language.GetText("CPU_STABILITY_CHECK_FAILED") + "\r\n\r\n", Color.Red, FontStyle.Bold); 
+                AppendLog("\r\n\r\n" + Translation.Translate("CPU_STABILITY_CHECK_FAILED") + "\r\n\r\n", Color.Red, FontStyle.Bold); 
             } 
             else if (this.Outcome == TestOutcome.TimedOut) 
             { 
-                AppendLog("\r\n\r\n" + Language.GetText("CPU_STABILITY_TIMEOUT_ERROR") + "\r\n\r\n", Color.Red, FontStyle.Bold); 
+                AppendLog("\r\n\r\n" + Translation.Translate("CPU_STABILITY_TIMEOUT_ERROR") + "\r\n\r\n", Color.Red, FontStyle.Bold); 
             } 
             else if (this.Outcome == TestOutcome.Passed) 
             { 
-                AppendLog("\r\n\r\n" + Language.GetText("CPU_STABILITY_FINISHED_SUCCESSFULLY") + "\r\n\r\n", Color.Blue, FontStyle.Bold); 
+                AppendLog("\r\n\r\n" + Translation.Translate("CPU_STABILITY_FINISHED_SUCCESSFULLY") + "\r\n\r\n", Color.Blue, FontStyle.Bold); 
             } 
 
             this.skipButton.Enabled = skipEnabled; 
@@ -585,7 +585,7 @@ namespace TALVALIX
                 { 
                     WriteCoreHeader(index, states[index].Voltage, Color.Gray); 
 
-                    AppendLog("\r\n" + Language.GetText("CPU_STABILITY_SKIP") + "  ->  " + Language.GetText("CPU_STABILITY_PROCESSOR_STATE_DISABLED") + "\r\n", Color.Gray); 
+                    AppendLog("\r\n" + Translation.Translate("CPU_STABILITY_SKIP") + "  ->  " + Translation.Translate("CPU_STABILITY_PROCESSOR_STATE_DISABLED") + "\r\n", Color.Gray); 
 
                     continue; 
                 } 
@@ -594,7 +594,7 @@ namespace TALVALIX
                 { 
                     WriteCoreHeader(index, states[index].Voltage, Color.Gray); 
 
-                    AppendLog("\r\n" + Language.GetText("CPU_STABILITY_SKIP") + "  ->  " + Language.GetText("CPU_STABILITY_DEFAULT_VOLTAGE_FOUND") + "\r\n", Color.Gray); 
+                    AppendLog("\r\n" + Translation.Translate("CPU_STABILITY_SKIP") + "  ->  " + Translation.Translate("CPU_STABILITY_DEFAULT_VOLTAGE_FOUND") + "\r\n", Color.Gray); 
 
                     continue; 
                 } 
@@ -638,7 +638,7 @@ namespace TALVALIX
 
             if (restored == false) 
             { 
-                Language.Message.Show("ERROR_CPU_PERFORMANCE_CONTROL_SET_DEFAULT", Language.Message.Kind.Error); 
+                Translation.Messages.ShowError("ERROR_CPU_PERFORMANCE_CONTROL_SET_DEFAULT", Translation.Messages.TextMode.ResourceKey); 
             } 
 
             return outcome; 
@@ -656,11 +656,11 @@ namespace TALVALIX
             string header = string.Concat(new object[] 
             { 
                 "\r\n-------------------------\r\n", 
-                Language.GetText("TEXT_CLOCK"), 
+                Translation.Translate("TEXT_CLOCK"), 
                 ": ", 
                 states[index].Clock, 
                 "MHz\r\n", 
-                Language.GetText("TEXT_MULTIPLIER"), 
+                Translation.Translate("TEXT_MULTIPLIER"), 
                 ": ", 
                 CacheHub.DefinitionCache.FieldDefinition.Cpu.Formats.Multiplier.ToText(states[index].Multiplier), 
                 "\r\n" 
@@ -671,7 +671,7 @@ namespace TALVALIX
                 header = string.Concat(new string[] 
                 { 
                     header, 
-                    Language.GetText("TEXT_VOLTAGE"), 
+                    Translation.Translate("TEXT_VOLTAGE"), 
                     ": ", 
                     CacheHub.DefinitionCache.FieldDefinition.Cpu.Formats.Voltage.ToText(voltage), 
                     "V\r\n" 
@@ -685,7 +685,7 @@ namespace TALVALIX
 
         private void WriteInterrupted() 
         { 
-            AppendLog("\r\n\r\n" + Language.GetText("CPU_STABILITY_CHECK_INTERRUPTED_BY_USER") + "\r\n\r\n", Color.Orange); 
+            AppendLog("\r\n\r\n" + Translation.Translate("CPU_STABILITY_CHECK_INTERRUPTED_BY_USER") + "\r\n\r\n", Color.Orange); 
         } 
 
         private TestOutcome RunVoltageTests() 
@@ -763,7 +763,7 @@ namespace TALVALIX
 
             if (test_found == false) 
             { 
-                Language.Message.Show("ERROR_CPU_PERFORMANCE_CONTROL_SET", Language.Message.Kind.Error); 
+                Translation.Messages.ShowError("ERROR_CPU_PERFORMANCE_CONTROL_SET", Translation.Messages.TextMode.ResourceKey); 
             } 
 
             return outcome; 
@@ -773,9 +773,9 @@ namespace TALVALIX
         { 
             if (System.IO.File.Exists(checkToolPath) == false) 
             { 
-                string message = Language.GetText("ERROR_FILE_NOT_FOUND"); 
+                string message = Translation.Translate("ERROR_FILE_NOT_FOUND"); 
 
-                Language.Message.Show(message + "\r\n\r\n" + checkToolPath, Language.Message.Kind.Warning); 
+                Translation.Messages.ShowWarning(message + "\r\n\r\n" + checkToolPath, Translation.Messages.TextMode.Literal); 
 
                 return TestOutcome.FileMissing; 
             }
@@ -805,7 +805,7 @@ namespace TALVALIX
             { 
                 int step = 0; 
 
-                outcome = RunTest(repeat, "-type 1 -repeat 1 -core ", Language.GetText("CPU_STABILITY_CHECK_CACHE"), coreIndex, voltage); 
+                outcome = RunTest(repeat, "-type 1 -repeat 1 -core ", Translation.Translate("CPU_STABILITY_CHECK_CACHE"), coreIndex, voltage); 
 
                 if (outcome != TestOutcome.Passed) 
                 { 
@@ -816,7 +816,7 @@ namespace TALVALIX
 
                 progressBar.Value = GetProgress(checkIndex, checkCount, repeat, repeatCount, step, stepCount); 
 
-                outcome = RunTest(repeat, "-type 2 -repeat 1 -notext -core ", Language.GetText("CPU_STABILITY_CHECK_FPU"), coreIndex, voltage); 
+                outcome = RunTest(repeat, "-type 2 -repeat 1 -notext -core ", Translation.Translate("CPU_STABILITY_CHECK_FPU"), coreIndex, voltage); 
 
                 if (outcome != TestOutcome.Passed) 
                 { 
@@ -829,7 +829,7 @@ namespace TALVALIX
 
                 if (CacheHub.DefinitionCache.NameDefinition.Features.Mmx != 0) 
                 { 
-                    outcome = RunTest(repeat, "-type 3 -repeat 1 -notext -core ", Language.GetText("CPU_STABILITY_CHECK_MMX"), coreIndex, voltage); 
+                    outcome = RunTest(repeat, "-type 3 -repeat 1 -notext -core ", Translation.Translate("CPU_STABILITY_CHECK_MMX"), coreIndex, voltage); 
 
                     if (outcome != TestOutcome.Passed) 
                     { 
@@ -843,7 +843,7 @@ namespace TALVALIX
 
                 if (CacheHub.DefinitionCache.NameDefinition.Features.Sse != 0) 
                 { 
-                    outcome = RunTest(repeat, "-type 4 -repeat 1 -notext -core ", Language.GetText("CPU_STABILITY_CHECK_SSE"), coreIndex, voltage); 
+                    outcome = RunTest(repeat, "-type 4 -repeat 1 -notext -core ", Translation.Translate("CPU_STABILITY_CHECK_SSE"), coreIndex, voltage); 
 
                     if (outcome != TestOutcome.Passed) 
                     { 
@@ -857,7 +857,7 @@ namespace TALVALIX
 
                 if (CacheHub.DefinitionCache.NameDefinition.Features.Sse2 != 0) 
                 { 
-                    outcome = RunTest(repeat, "-type 5 -repeat 1 -notext -core ", Language.GetText("CPU_STABILITY_CHECK_SSE2"), coreIndex, voltage); 
+                    outcome = RunTest(repeat, "-type 5 -repeat 1 -notext -core ", Translation.Translate("CPU_STABILITY_CHECK_SSE2"), coreIndex, voltage); 
 
                     if (outcome != TestOutcome.Passed) 
                     { 
@@ -869,7 +869,7 @@ namespace TALVALIX
                     progressBar.Value = GetProgress(checkIndex, checkCount, repeat, repeatCount, step, stepCount); 
                 } 
 
-                outcome = RunTest(repeat, "-type 6 -repeat 1 -notext -core ", Language.GetText("CPU_STABILITY_CHECK_PI"), coreIndex, voltage); 
+                outcome = RunTest(repeat, "-type 6 -repeat 1 -notext -core ", Translation.Translate("CPU_STABILITY_CHECK_PI"), coreIndex, voltage); 
 
                 if (outcome != TestOutcome.Passed) 
                 { 
@@ -880,7 +880,7 @@ namespace TALVALIX
 
                 progressBar.Value = GetProgress(checkIndex, checkCount, repeat, repeatCount, step, stepCount); 
 
-                outcome = RunTest(repeat, "-type 7 -repeat 1 -notext -core ", Language.GetText("CPU_STABILITY_CHECK_MEMORY"), coreIndex, voltage); 
+                outcome = RunTest(repeat, "-type 7 -repeat 1 -notext -core ", Translation.Translate("CPU_STABILITY_CHECK_MEMORY"), coreIndex, voltage); 
 
                 if (outcome != TestOutcome.Passed) 
                 { 
@@ -901,7 +901,7 @@ namespace TALVALIX
 
             if (success == false) 
             { 
-                Language.Message.Show("ERROR_CPU_PERFORMANCE_CONTROL_TEST", Language.Message.Kind.Error); 
+                Translation.Messages.ShowError("ERROR_CPU_PERFORMANCE_CONTROL_TEST", Translation.Messages.TextMode.ResourceKey); 
 
                 return TestOutcome.CallError; 
             } 
@@ -914,7 +914,7 @@ namespace TALVALIX
 
             if (success == false) 
             { 
-                Language.Message.Show("ERROR_CPU_PERFORMANCE_CONTROL_RESET", Language.Message.Kind.Error); 
+                Translation.Messages.ShowError("ERROR_CPU_PERFORMANCE_CONTROL_RESET", Translation.Messages.TextMode.ResourceKey); 
 
                 return TestOutcome.CallError; 
             } 
@@ -986,15 +986,15 @@ namespace TALVALIX
                 { 
                     checkFailed = true; 
 
-                    AppendLog(Language.GetText("TEXT_ERROR_UPPER"), Color.Red, FontStyle.Bold); 
+                    AppendLog(Translation.Translate("TEXT_ERROR_UPPER"), Color.Red, FontStyle.Bold); 
                 } 
                 else if (exitCodes[core] == int.MaxValue || exitCodes[core] == 0) 
                 { 
-                    AppendLog(Language.GetText("CPU_STABILITY_NOT_FOUND"), Color.Magenta, FontStyle.Bold); 
+                    AppendLog(Translation.Translate("CPU_STABILITY_NOT_FOUND"), Color.Magenta, FontStyle.Bold); 
                 } 
                 else 
                 { 
-                    AppendLog(Language.GetText("TEXT_OK_UPPER"), Color.Blue); 
+                    AppendLog(Translation.Translate("TEXT_OK_UPPER"), Color.Blue); 
                 } 
             } 
 
@@ -1013,7 +1013,7 @@ namespace TALVALIX
                 "\r\n", 
                 string.Format("{0:D3}", repeat), 
                 " | ", 
-                Language.GetText("CPU_STABILITY_CPU_CORE"), 
+                Translation.Translate("CPU_STABILITY_CPU_CORE"), 
                 " ", 
                 string.Format("{0:D2}", core), 
                 " | ", 
@@ -1126,7 +1126,7 @@ namespace TALVALIX
 
             catch (Exception ex) 
             { 
-                Language.Message.Show(ex.Message, Language.Message.Kind.Warning); 
+                Translation.Messages.ShowWarning(ex.Message, Translation.Messages.TextMode.Literal); 
 
                 started = false; 
             } 
@@ -1215,7 +1215,7 @@ namespace TALVALIX
 
                 this.progressTicks = 0; 
 
-                this.elapsedTimeLabel.Value = Language.GetText("TEXT_3_POINTS"); 
+                this.elapsedTimeLabel.Value = Translation.Translate("TEXT_3_POINTS"); 
 
                 this.remainingTimeLabel.Value = this.elapsedTimeLabel.Value; 
             } 
@@ -1268,7 +1268,7 @@ namespace TALVALIX
 
             if (text == null) 
             { 
-                text = Language.GetText("TEXT_3_POINTS");
+                text = Translation.Translate("TEXT_3_POINTS");
             } 
 
             return text; 
@@ -1313,7 +1313,7 @@ namespace TALVALIX
 
             if (text == null) 
             { 
-                text = Language.GetText("TEXT_3_POINTS");
+                text = Translation.Translate("TEXT_3_POINTS");
             }
 
             return text; 
@@ -1330,10 +1330,10 @@ namespace TALVALIX
 
             if (span.Days == 1)
             { 
-                return text + " " + Language.GetText("TEXT_DAY") + ", "; 
+                return text + " " + Translation.Translate("TEXT_DAY") + ", "; 
             } 
 
-            return text + " " + Language.GetText("TEXT_DAYS") + ", "; 
+            return text + " " + Translation.Translate("TEXT_DAYS") + ", "; 
         } 
 
         private string FormatHours(TimeSpan span) 
@@ -1347,10 +1347,10 @@ namespace TALVALIX
 
             if (span.Hours == 1) 
             { 
-                return text + " " + Language.GetText("TEXT_HOUR") + ", "; 
+                return text + " " + Translation.Translate("TEXT_HOUR") + ", "; 
             } 
 
-            return text + " " + Language.GetText("TEXT_HOURS") + ", "; 
+            return text + " " + Translation.Translate("TEXT_HOURS") + ", "; 
         } 
 
         private string FormatMinutes(TimeSpan span) 
@@ -1364,10 +1364,10 @@ namespace TALVALIX
 
             if (span.Minutes == 1) 
             { 
-                return text + " " + Language.GetText("TEXT_MINUTE") + ", "; 
+                return text + " " + Translation.Translate("TEXT_MINUTE") + ", "; 
             } 
 
-            return text + " " + Language.GetText("TEXT_MINUTES") + ", "; 
+            return text + " " + Translation.Translate("TEXT_MINUTES") + ", "; 
         } 
 
         private string FormatSeconds(TimeSpan span) 
@@ -1376,10 +1376,10 @@ namespace TALVALIX
 
             if (span.Seconds == 1) 
             { 
-                return text + " " + Language.GetText("TEXT_SECOND"); 
+                return text + " " + Translation.Translate("TEXT_SECOND"); 
             } 
 
-            return text + " " + Language.GetText("TEXT_SECONDS"); 
+            return text + " " + Translation.Translate("TEXT_SECONDS"); 
         }
 
         #endregion --------------------------------------------------------------------------------------------------------

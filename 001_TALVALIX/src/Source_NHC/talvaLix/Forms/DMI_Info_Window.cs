@@ -20,9 +20,9 @@ namespace TALVALIX
 			Helper.Attach (this, owner, true);
 			InitializeComponent ();
 			base.Icon = ProgramHostForm.WindowIcon;
-			base.Text = Language.GetText ("HARDWARE_INFO_FROM_WINDOWS");
+			base.Text = Translation.Translate ("HARDWARE_INFO_FROM_WINDOWS");
 
-			saveFileDialog1.Filter = Language.GetText ("HARDWARE_INFO_SAVE_FILE_FILTER");
+			saveFileDialog1.Filter = Translation.Translate ("HARDWARE_INFO_SAVE_FILE_FILTER");
 		}
 		#endregion
 

@@ -210,7 +210,7 @@ namespace TALVALIX {
 		private static BlobInvoker1 invokeBlob1=new BlobInvoker1(getBlob1);
 		private static string InfoText1 { get { return invokeText1.Invoke(invokeBlob1.Invoke()); } }
 		private delegate string TextInvoker1(byte[] b);
-		private static TextProvider1 decodeText1=new TextProvider1(Ԯ.ԭ.ԥ.ԫ);
+		private static TextProvider1 decodeText1=new TextProvider1(Protection.Strings.Decoder.Decode);
 		private static TextInvoker1 invokeText1=new TextInvoker1(decodeText1);
 		private static byte[] GetEncryptedText2() { return encryptedText2; }
 		private delegate byte[] BlobProvider2();
@@ -221,7 +221,7 @@ namespace TALVALIX {
 		private static string InfoText2 { get { return invokeText2.Invoke(invokeBlob2.Invoke()); } }
 		private delegate string TextProvider2(byte[] b);
 		private delegate string TextInvoker2(byte[] b);
-		private static TextProvider2 decodeText2=new TextProvider2(Ԯ.ԭ.ԥ.ԫ);
+		private static TextProvider2 decodeText2=new TextProvider2(Protection.Strings.Decoder.Decode);
 		private static TextInvoker2 invokeText2=new TextInvoker2(decodeText2);
 		private static byte[] GetEncryptedText3() { return encryptedText3; }
 		private delegate byte[] BlobProvider3();
@@ -232,7 +232,7 @@ namespace TALVALIX {
 		private static string InfoText3 { get { return invokeText3.Invoke(invokeBlob3.Invoke()); } }
 		private delegate string TextProvider3(byte[] b);
 		private delegate string TextInvoker3(byte[] b);
-		private static TextProvider3 decodeText3=new TextProvider3(Ԯ.ԭ.ԥ.ԫ);
+		private static TextProvider3 decodeText3=new TextProvider3(Protection.Strings.Decoder.Decode);
 		private static TextInvoker3 invokeText3=new TextInvoker3(decodeText3);
 		private static byte[] GetEncryptedText4() { return encryptedText4; }
 		private delegate byte[] BlobProvider4();
@@ -243,7 +243,7 @@ namespace TALVALIX {
 		private static string InfoText4 { get { return invokeText4.Invoke(invokeBlob4.Invoke()); } }
 		private delegate string TextProvider4(byte[] b);
 		private delegate string TextInvoker4(byte[] b);
-		private static TextProvider4 decodeText4=new TextProvider4(Ԯ.ԭ.ԥ.ԫ);
+		private static TextProvider4 decodeText4=new TextProvider4(Protection.Strings.Decoder.Decode);
 		private static TextInvoker4 invokeText4=new TextInvoker4(decodeText4);
 		private static byte[] GetEncryptedText5() { return encryptedText5; }
 		private delegate byte[] BlobProvider5();
@@ -254,7 +254,7 @@ namespace TALVALIX {
 		private static string InfoText5 { get { return invokeText5.Invoke(invokeBlob5.Invoke()); } }
 		private delegate string TextProvider5(byte[] b);
 		private delegate string TextInvoker5(byte[] b);
-		private static TextProvider5 decodeText5=new TextProvider5(Ԯ.ԭ.ԥ.ԫ);
+		private static TextProvider5 decodeText5=new TextProvider5(Protection.Strings.Decoder.Decode);
 		private static TextInvoker5 invokeText5=new TextInvoker5(decodeText5);
 		private static byte[] GetEncryptedText6() { return encryptedText6; }
 		private delegate byte[] BlobProvider6();
@@ -265,7 +265,7 @@ namespace TALVALIX {
 		private static string InfoText6 { get { return invokeText6.Invoke(invokeBlob6.Invoke()); } }
 		private delegate string TextProvider6(byte[] b);
 		private delegate string TextInvoker6(byte[] b);
-		private static TextProvider6 decodeText6=new TextProvider6(Ԯ.ԭ.ԥ.ԫ);
+		private static TextProvider6 decodeText6=new TextProvider6(Protection.Strings.Decoder.Decode);
 		private static TextInvoker6 invokeText6=new TextInvoker6(decodeText6);
 		private static byte[] GetEncryptedText7() { return encryptedText7; }
 		private delegate byte[] BlobProvider7();
@@ -276,7 +276,7 @@ namespace TALVALIX {
 		private static string InfoText7 { get { return invokeText7.Invoke(invokeBlob7.Invoke()); } }
 		private delegate string TextProvider7(byte[] b);
 		private delegate string TextInvoker7(byte[] b);
-		private static TextProvider7 decodeText7=new TextProvider7(Ԯ.ԭ.ԥ.ԫ);
+		private static TextProvider7 decodeText7=new TextProvider7(Protection.Strings.Decoder.Decode);
 		private static TextInvoker7 invokeText7=new TextInvoker7(decodeText7);
 		private static byte[] GetEncryptedText8() { return encryptedText8; }
 		private delegate byte[] BlobProvider8();
@@ -287,7 +287,7 @@ namespace TALVALIX {
 		private static string InfoText8 { get { return invokeText8.Invoke(invokeBlob8.Invoke()); } }
 		private delegate string TextProvider8(byte[] b);
 		private delegate string TextInvoker8(byte[] b);
-		private static TextProvider8 decodeText8=new TextProvider8(Ԯ.ԭ.ԥ.ԫ);
+		private static TextProvider8 decodeText8=new TextProvider8(Protection.Strings.Decoder.Decode);
 		private static TextInvoker8 invokeText8=new TextInvoker8(decodeText8);
 		private static byte[] GetEncryptedText9() { return encryptedText9; }
 		private delegate byte[] BlobProvider9();
@@ -298,7 +298,7 @@ namespace TALVALIX {
 		private static string InfoText9 { get { return invokeText9.Invoke(invokeBlob9.Invoke()); } }
 		private delegate string TextProvider9(byte[] b);
 		private delegate string TextInvoker9(byte[] b);
-		private static TextProvider9 decodeText9=new TextProvider9(Ԯ.ԭ.ԥ.ԫ);
+		private static TextProvider9 decodeText9=new TextProvider9(Protection.Strings.Decoder.Decode);
 		private static TextInvoker9 invokeText9=new TextInvoker9(decodeText9);
 		private static byte[] GetEncryptedText10() { return encryptedText10; }
 		private delegate byte[] BlobProvider10();
@@ -309,7 +309,7 @@ namespace TALVALIX {
 		private static string InfoText10 { get { return invokeText10.Invoke(invokeBlob10.Invoke()); } }
 		private delegate string TextProvider10(byte[] b);
 		private delegate string TextInvoker10(byte[] b);
-		private static TextProvider10 decodeText10=new TextProvider10(Ԯ.ԭ.ԥ.ԫ);
+		private static TextProvider10 decodeText10=new TextProvider10(Protection.Strings.Decoder.Decode);
 		private static TextInvoker10 invokeText10=new TextInvoker10(decodeText10);
 	}
 }

@@ -838,7 +838,7 @@ namespace TALVALIX
         {
             if((CSSetupFileName != null) && (CSSetupFileName != "") && (m_ClassName != null) && (m_ClassName != ""))
             {
-                btnSetupExample.PlainText = "[" + LanguageText.GetText("TEXT_FILE") + ": " + Path.GetFileName(CSSetupFileName) + ", " + LanguageText.GetText("TEXT_CLASS") + ": " + m_ClassName + "]";
+                btnSetupExample.PlainText = "[" + Translation.Translate("TEXT_FILE") + ": " + Path.GetFileName(CSSetupFileName) + ", " + Translation.Translate("TEXT_CLASS") + ": " + m_ClassName + "]";
                 return;
             }
             btnSetupExample.PlainText = "(...)";
@@ -876,14 +876,14 @@ namespace TALVALIX
         private void btnApply_Click(object sender, EventArgs e)
         {
             bool applied = false;
-            LanguageText.DialogResult2 result = LanguageText.MessageDialog.Show("ACPI_CONTROL_SYSTEM_SETUP_SET_NEW_SETTINGS", LanguageText.MessageDialog.TextSource.ResourceKey, LanguageText.ButtonSet.YesNo, LanguageText.DefaultButton.Button2);
-            if((result == LanguageText.DialogResult2.Yes) && m_AdminAccess)
+            Translation.DialogResult2 result = Translation.Messages.ShowInfo("ACPI_CONTROL_SYSTEM_SETUP_SET_NEW_SETTINGS", Translation.Messages.TextMode.ResourceKey, Translation.ButtonSet.YesNo, Translation.DefaultButton.Button2);
+            if((result == Translation.DialogResult2.Yes) && m_AdminAccess)
             {
-                result = LanguageText.MessageDialog.ShowWarning("ACPI_CONTROL_SYSTEM_SETUP_CHANGE_CONFIG", LanguageText.MessageDialog.TextSource.ResourceKey, LanguageText.ButtonSet.YesNo, LanguageText.DefaultButton.Button2);
+                result = Translation.Messages.ShowWarning("ACPI_CONTROL_SYSTEM_SETUP_CHANGE_CONFIG", Translation.Messages.TextMode.ResourceKey, Translation.ButtonSet.YesNo, Translation.DefaultButton.Button2);
             }
-            if(result == LanguageText.DialogResult2.Yes)
+            if(result == Translation.DialogResult2.Yes)
             {
-                bool addExample = LanguageText.MessageDialog.Show("ACPI_CONTROL_SYSTEM_SETUP_ADD_EXAMPLE_CLASS", LanguageText.MessageDialog.TextSource.ResourceKey, LanguageText.ButtonSet.YesNo, LanguageText.DefaultButton.Button2) == LanguageText.DialogResult2.Yes;
+                bool addExample = Translation.Messages.ShowInfo("ACPI_CONTROL_SYSTEM_SETUP_ADD_EXAMPLE_CLASS", Translation.Messages.TextMode.ResourceKey, Translation.ButtonSet.YesNo, Translation.DefaultButton.Button2) == Translation.DialogResult2.Yes;
                 m_ManufacturerName = cboManufacturer.SelectedText;
                 m_ProductName = cboACPIControlSystem.SelectedText;
                 CSSetupFileName = m_ManufacturerName + ".cs";
@@ -926,8 +926,8 @@ namespace TALVALIX
                 NhcCodeGenerator.WriteNodeTextToFile(ref acpiCSetup, CSSetupFilePath);
                 wait.Close();
                 wait.Dispose();
-                LanguageText.DialogResult2 result = LanguageText.MessageDialog.Show("ACPI_AML_METHOD_RELOAD_ACPICS", LanguageText.MessageDialog.TextSource.ResourceKey, LanguageText.ButtonSet.YesNo, LanguageText.MessageIcon.Question, LanguageText.DefaultButton.Button1);
-                if(result != LanguageText.DialogResult2.Yes)
+                Translation.DialogResult2 result = Translation.Messages.ShowInfo("ACPI_AML_METHOD_RELOAD_ACPICS", Translation.Messages.TextMode.ResourceKey, Translation.ButtonSet.YesNo, Translation.MessageIcon.Question, Translation.DefaultButton.Button1);
+                if(result != Translation.DialogResult2.Yes)
                     return;
                 bool compiled = false;
                 string dllName = Path.GetFileNameWithoutExtension(CSSetupFilePath) + ".dll";
@@ -939,8 +939,8 @@ namespace TALVALIX
                 }
                 if(!compiled)
                 {
-                    string msg = LanguageText.GetText("ERROR_COMPILER_SOURCE_CODE") + "\r\n\r\n" + LanguageText.GetText("ERROR_COMPILER_LOAD_MODIFIED_CLASS_ACPICS");
-                    LanguageText.MessageDialog.ShowMessage(msg, LanguageText.MessageDialog.TextSource.PlainText);
+                    string msg = Translation.Translate("ERROR_COMPILER_SOURCE_CODE") + "\r\n\r\n" + Translation.Translate("ERROR_COMPILER_LOAD_MODIFIED_CLASS_ACPICS");
+                    Translation.Messages.ShowError(msg, Translation.Messages.TextMode.Literal);
                 }
                 AcpiClassEditor.IsCloseAllowed(sender);
             }

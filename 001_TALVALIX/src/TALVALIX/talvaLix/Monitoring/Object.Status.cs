@@ -93,20 +93,20 @@ namespace TALVALIX
         private void ShowMemoryTooltip(Object sender, EventArgs e)
         {
             String MemoryTooltip = // Prepare the tootip with memory status
-                UserText.Get("SYSTEM_STATUS_MEMORY_TOOLTIP")+":\r\n"+
-                "---\r\n"+UserText.Get("SYSTEM_STATUS_INSTALLED_PHYSICAL_MEMORY")+": "+
+                Translation.Translate("SYSTEM_STATUS_MEMORY_TOOLTIP")+":\r\n"+
+                "---\r\n"+Translation.Translate("SYSTEM_STATUS_INSTALLED_PHYSICAL_MEMORY")+": "+
                 this.FormatBytes(status.InstalledMemory)+"\r\n"+
-                UserText.Get("SYSTEM_STATUS_USABLE_PHYSICAL_MEMORY")+": "+
+                Translation.Translate("SYSTEM_STATUS_USABLE_PHYSICAL_MEMORY")+": "+
                 this.FormatBytes(status.UsablePhysicalMemory)+"\r\n"+
-                UserText.Get("SYSTEM_STATUS_FREE_PHYSICAL_MEMORY")+": "+
+                Translation.Translate("SYSTEM_STATUS_FREE_PHYSICAL_MEMORY")+": "+
                 this.FormatPercent(status.UsablePhysicalMemory, status.FreePhysicalMemory) + "\r\n---\r\n" +
-                UserText.Get("SYSTEM_STATUS_TOTAL_VIRTUAL_MEMORY")+": " +
+                Translation.Translate("SYSTEM_STATUS_TOTAL_VIRTUAL_MEMORY")+": " +
                 this.FormatBytes(status.TotalVirtualMemory) + "\r\n" +
-                UserText.Get("SYSTEM_STATUS_FREE_VIRTUAL_MEMORY")+": " +
+                Translation.Translate("SYSTEM_STATUS_FREE_VIRTUAL_MEMORY")+": " +
                 this.FormatPercent(status.TotalVirtualMemory, status.FreeVirtualMemory) + "\r\n---\r\n" +
-                UserText.Get("SYSTEM_STATUS_TOTAL_PAGING_FILE_MEMORY")+": "+
+                Translation.Translate("SYSTEM_STATUS_TOTAL_PAGING_FILE_MEMORY")+": "+
                 this.FormatBytes(status.TotalPagingFileMemory) + "\r\n" +
-                UserText.Get("SYSTEM_STATUS_FREE_PAGING_FILE_MEMORY")+": "+
+                Translation.Translate("SYSTEM_STATUS_FREE_PAGING_FILE_MEMORY")+": "+
                 this.FormatPercent(status.TotalPagingFileMemory, status.FreePagingFileMemory);
             PicMemory.ToolTipText = MemoryTooltip; // Show the tooltip
         }

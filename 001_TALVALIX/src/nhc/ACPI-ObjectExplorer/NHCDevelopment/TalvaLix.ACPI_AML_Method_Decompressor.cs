@@ -87,7 +87,7 @@ namespace TALVALIX
 
             Icon = ProgramHostForm.WindowIcon;
 
-            Text = Language.GetText("ACPI_AML_METHOD_DECOMPRESSOR");
+            Text = Translation.Translate("ACPI_AML_METHOD_DECOMPRESSOR");
 
             DrawAndFill();
 
@@ -599,7 +599,7 @@ namespace TALVALIX
         private void DrawAndFill()
         {
             ACPI_AML_Method_Decompressor_scintilla.Text =
-                "\r\n" + Language.GetText("ACPI_AML_METHOD_DECOMPRESSOR_INFO") + "\r\n\r\n";
+                "\r\n" + Translation.Translate("ACPI_AML_METHOD_DECOMPRESSOR_INFO") + "\r\n\r\n";
         }
 
         private void AddEventHandler()
@@ -861,7 +861,7 @@ namespace TALVALIX
                     if (output.Length == 0)
                     {
                         output.AppendLine();
-                        output.AppendLine(Language.GetText("ACPI_AML_METHOD_DECOMPRESSOR_COMMENT_NHC_DATA"));
+                        output.AppendLine(Translation.Translate("ACPI_AML_METHOD_DECOMPRESSOR_COMMENT_NHC_DATA"));
                     }
 
                     output.AppendLine();
@@ -882,9 +882,9 @@ namespace TALVALIX
 
             void MessageHandle_SourceCodeIsFound(StringBuilder source_output)
             {
-                Language.DialogResult2 result = Language.MessageDialog.ShowQuestion("ACPI_AML_METHOD_DECOMPRESSOR_SOURCE_FOUND", Language.MessageDialog.MessageIcon.Information, Language.ButtonSet.YesNo, Language.DefaultButton.Button1);
+                Translation.DialogResult2 result = Translation.Messages.ShowInfo("ACPI_AML_METHOD_DECOMPRESSOR_SOURCE_FOUND", Translation.Messages.TextMode.ResourceKey, Translation.ButtonSet.YesNo, Translation.MessageIcon.Information, Translation.DefaultButton.Button1);
 
-                if (result != Language.DialogResult2.Yes)
+                if (result != Translation.DialogResult2.Yes)
                     return;
 
                 source_output.AppendLine();
@@ -897,7 +897,7 @@ namespace TALVALIX
 
             void MessageHandle_SourceCodeIsNotFound()
             {
-                Language.MessageDialog.ShowMessage("ACPI_AML_METHOD_DECOMPRESSOR_SOURCE_MISSING", Language.MessageDialog.MessageIcon.Information);
+                Translation.Messages.ShowInfo("ACPI_AML_METHOD_DECOMPRESSOR_SOURCE_MISSING", Translation.Messages.TextMode.ResourceKey);
             }
         }
 

@@ -266,7 +266,7 @@ namespace TALVALIX
             {
                 filePath = value;
                 UpdateClassState();
-                this.Text = LANGUAGE.GetPhrase("ACPI_CLASS_EDITOR_TITLE") + "  [" + filePath + "]";
+                this.Text = Translation.Translate("ACPI_CLASS_EDITOR_TITLE") + "  [" + filePath + "]";
                 txtEditor.Printing.PrintDocument.DocumentName = filePath;
                 txtEditor.DocumentName = Path.GetFileName(filePath);
             }
@@ -281,7 +281,7 @@ namespace TALVALIX
             caller = oCaller;
             InitializeComponent();
             this.Icon = ProgramHostForm.WindowIcon;
-            this.Text = LANGUAGE.GetPhrase("ACPI_CLASS_EDITOR_TITLE");  // set the window title
+            this.Text = Translation.Translate("ACPI_CLASS_EDITOR_TITLE");  // set the window title
             InitControlData();
             InitEvents();
 
@@ -305,7 +305,7 @@ namespace TALVALIX
             SetTabMessageCount(0, 0, 0);
 
             /* File dialogs */
-            dSaveFile.Filter = LANGUAGE.GetPhrase("ACPI_CLASS_EDITOR_SAVE_FILE_FILTER");
+            dSaveFile.Filter = Translation.Translate("ACPI_CLASS_EDITOR_SAVE_FILE_FILTER");
 
             // populate the "insert C# method" dropdown menus
             populateCSharpMethodMenu();
@@ -344,8 +344,8 @@ namespace TALVALIX
         {
             if (txtEditor.Modified)
             {
-                LANGUAGE.DialogResult2 status = LANGUAGE.MsgBox.Ask("ACPI_CLASS_EDITOR_EXIT_WITHOUT_SAVING", LANGUAGE.MsgBox.TextKind.PhraseKey, LANGUAGE.ButtonSet.YesNo, LANGUAGE.MessageIcon.Warning, LANGUAGE.DefaultButton.Button2);
-                if (status == LANGUAGE.DialogResult2.No)
+                Translation.DialogResult2 status = Translation.Messages.ShowInfo("ACPI_CLASS_EDITOR_EXIT_WITHOUT_SAVING", Translation.Messages.TextMode.ResourceKey, Translation.ButtonSet.YesNo, Translation.MessageIcon.Warning, Translation.DefaultButton.Button2);
+                if (status == Translation.DialogResult2.No)
                 {
                     e.Cancel = true;
                 }
@@ -356,8 +356,8 @@ namespace TALVALIX
                 if (classModified)
                 {
                     // load the modified class
-                    LANGUAGE.DialogResult2 load = LANGUAGE.MsgBox.Ask("ACPI_CLASS_EDITOR_LOAD_MODIFIED_CLASS_ACPICS", LANGUAGE.MsgBox.TextKind.PhraseKey, LANGUAGE.ButtonSet.YesNo, LANGUAGE.MessageIcon.Question, LANGUAGE.DefaultButton.Button1);
-                    if (load == LANGUAGE.DialogResult2.Yes)
+                    Translation.DialogResult2 load = Translation.Messages.ShowInfo("ACPI_CLASS_EDITOR_LOAD_MODIFIED_CLASS_ACPICS", Translation.Messages.TextMode.ResourceKey, Translation.ButtonSet.YesNo, Translation.MessageIcon.Question, Translation.DefaultButton.Button1);
+                    if (load == Translation.DialogResult2.Yes)
                     {
                         bool bResult_Compile = doCompileSource(true);
                         if (bResult_Compile)
@@ -366,8 +366,8 @@ namespace TALVALIX
                         }
                         else
                         {
-                            string message = LANGUAGE.GetPhrase("ERROR_COMPILER_SOURCE_CODE") + "\r\n\r\n" + LANGUAGE.GetPhrase("ERROR_COMPILER_LOAD_MODIFIED_CLASS_ACPICS");
-                            LANGUAGE.MsgBox.Show(message, LANGUAGE.MsgBox.TextKind.Plain);
+                            string message = Translation.Translate("ERROR_COMPILER_SOURCE_CODE") + "\r\n\r\n" + Translation.Translate("ERROR_COMPILER_LOAD_MODIFIED_CLASS_ACPICS");
+                            Translation.Messages.ShowError(message, Translation.Messages.TextMode.Literal);
                             e.Cancel = true;    // stay open
                         }
                     }
@@ -654,7 +654,7 @@ namespace TALVALIX
             }
             catch (Exception ex)
             {
-                LANGUAGE.MsgBox.Show(ex.Message, LANGUAGE.MsgBox.TextKind.Plain);
+                Translation.Messages.ShowError(ex.Message, Translation.Messages.TextMode.Literal);
             }
         }
 
@@ -739,8 +739,8 @@ namespace TALVALIX
         {
             if (saveConfirmed) return true;
 
-            LANGUAGE.DialogResult2 status = LANGUAGE.MsgBox.Ask("ACPI_CLASS_EDITOR_SAVE_QUESTION", LANGUAGE.MsgBox.TextKind.PhraseKey, LANGUAGE.ButtonSet.YesNo, LANGUAGE.MessageIcon.Warning, LANGUAGE.DefaultButton.Button2);
-            if (status == LANGUAGE.DialogResult2.Yes)
+            Translation.DialogResult2 status = Translation.Messages.ShowInfo("ACPI_CLASS_EDITOR_SAVE_QUESTION", Translation.Messages.TextMode.ResourceKey, Translation.ButtonSet.YesNo, Translation.MessageIcon.Warning, Translation.DefaultButton.Button2);
+            if (status == Translation.DialogResult2.Yes)
             {
                 saveConfirmed = true;
                 return true;
@@ -794,7 +794,7 @@ namespace TALVALIX
             doFileSaveAs(true, sourcePath);
 
             clearOutput();
-            appendOutput(LANGUAGE.GetPhrase("ACPI_CLASS_COMPILE_SOURCE_CODE") + " . . .", Color.Green, FontStyle.Bold);
+            appendOutput(Translation.Translate("ACPI_CLASS_COMPILE_SOURCE_CODE") + " . . .", Color.Green, FontStyle.Bold);
             SetTabMessageCount(0, 0, 1);
             Application.DoEvents();
 
@@ -806,12 +806,12 @@ namespace TALVALIX
                 if (errors.Count > 0)
                 {
                     success = false;
-                    appendOutput(LANGUAGE.GetPhrase("ACPI_CLASS_COMPILE_SOURCE_CODE_ERROR") + "\n", Color.Red, FontStyle.Bold);
+                    appendOutput(Translation.Translate("ACPI_CLASS_COMPILE_SOURCE_CODE_ERROR") + "\n", Color.Red, FontStyle.Bold);
                 }
                 else
                 {
                     success = true;
-                    appendOutput(LANGUAGE.GetPhrase("ACPI_CLASS_COMPILE_SOURCE_CODE_OK") + "\n", Color.RoyalBlue, FontStyle.Bold);
+                    appendOutput(Translation.Translate("ACPI_CLASS_COMPILE_SOURCE_CODE_OK") + "\n", Color.RoyalBlue, FontStyle.Bold);
                 }
 
                 // list the errors and warnings
@@ -1130,9 +1130,9 @@ namespace TALVALIX
         /// </summary>
         private void SetTabMessageCount(int errors, int warnings, int messages)
         {
-            tabMessages.TabPages[0].Text = errors + " " + LANGUAGE.GetPhrase("TEXT_ERRORS");
-            tabMessages.TabPages[1].Text = warnings + " " + LANGUAGE.GetPhrase("TEXT_WARNINGS");
-            tabMessages.TabPages[2].Text = messages + " " + LANGUAGE.GetPhrase("TEXT_MESSAGES");
+            tabMessages.TabPages[0].Text = errors + " " + Translation.Translate("TEXT_ERRORS");
+            tabMessages.TabPages[1].Text = warnings + " " + Translation.Translate("TEXT_WARNINGS");
+            tabMessages.TabPages[2].Text = messages + " " + Translation.Translate("TEXT_MESSAGES");
 
             if (errors > 0)
             {
@@ -1291,7 +1291,7 @@ namespace TALVALIX
         private void OnInsertSectionClass(object sender, EventArgs e)
         {
             string name = null;
-            InputBox.Show(this, ref name, LANGUAGE.GetPhrase("ACPI_CLASS_EDITOR_SECTION_CLASS_TEMPLATE"), LANGUAGE.GetPhrase("ACPI_CLASS_GENERATOR_ENTER_NEW_CLASS_NAME"), null, 3, 100);
+            InputBox.Show(this, ref name, Translation.Translate("ACPI_CLASS_EDITOR_SECTION_CLASS_TEMPLATE"), Translation.Translate("ACPI_CLASS_GENERATOR_ENTER_NEW_CLASS_NAME"), null, 3, 100);
             if ((name == null) || (name.Length <= 0)) return;
 
             string identifier = Common.CipherTables.Identifiers.Sanitize(name, '_');
@@ -1305,7 +1305,7 @@ namespace TALVALIX
         private void OnInsertValueReadClass(object sender, EventArgs e)
         {
             string name = null;
-            InputBox.Show(this, ref name, LANGUAGE.GetPhrase("ACPI_CLASS_EDITOR_VALUE_CLASS_TEMPLATE_READ"), LANGUAGE.GetPhrase("ACPI_CLASS_GENERATOR_ENTER_NEW_VALUE_NAME"), null, 3, 100);
+            InputBox.Show(this, ref name, Translation.Translate("ACPI_CLASS_EDITOR_VALUE_CLASS_TEMPLATE_READ"), Translation.Translate("ACPI_CLASS_GENERATOR_ENTER_NEW_VALUE_NAME"), null, 3, 100);
             if ((name == null) || (name.Length <= 0)) return;
 
             string identifier = Common.CipherTables.Identifiers.Sanitize(name, '_');
@@ -1320,7 +1320,7 @@ namespace TALVALIX
         private void OnInsertValueReadWriteClass(object sender, EventArgs e)
         {
             string name = null;
-            InputBox.Show(this, ref name, LANGUAGE.GetPhrase("ACPI_CLASS_EDITOR_VALUE_CLASS_TEMPLATE_RW"), LANGUAGE.GetPhrase("ACPI_CLASS_GENERATOR_ENTER_NEW_VALUE_NAME"), null, 3, 100);
+            InputBox.Show(this, ref name, Translation.Translate("ACPI_CLASS_EDITOR_VALUE_CLASS_TEMPLATE_RW"), Translation.Translate("ACPI_CLASS_GENERATOR_ENTER_NEW_VALUE_NAME"), null, 3, 100);
             if ((name == null) || (name.Length <= 0)) return;
 
             string identifier = Common.CipherTables.Identifiers.Sanitize(name, '_');
@@ -1339,7 +1339,7 @@ namespace TALVALIX
         private void OnInsertValueReadWriteBoolClass(object sender, EventArgs e)
         {
             string name = null;
-            InputBox.Show(this, ref name, LANGUAGE.GetPhrase("ACPI_CLASS_EDITOR_VALUE_CLASS_TEMPLATE_RW_BOOL"), LANGUAGE.GetPhrase("ACPI_CLASS_GENERATOR_ENTER_NEW_VALUE_NAME"), null, 3, 100);
+            InputBox.Show(this, ref name, Translation.Translate("ACPI_CLASS_EDITOR_VALUE_CLASS_TEMPLATE_RW_BOOL"), Translation.Translate("ACPI_CLASS_GENERATOR_ENTER_NEW_VALUE_NAME"), null, 3, 100);
             if ((name == null) || (name.Length <= 0)) return;
 
             string identifier = Common.CipherTables.Identifiers.Sanitize(name, '_');

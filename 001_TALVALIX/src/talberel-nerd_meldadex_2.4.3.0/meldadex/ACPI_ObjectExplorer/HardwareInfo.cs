@@ -81,34 +81,34 @@ namespace TALVALIX
                 var SysInfo = hardware.m_ComputerSystem;
                 if (SysInfo.m_IsAvailable)
                 {
-                    AddInfoBanner(Nhc_Strings.GetString("TEXT_SYSTEM_UPPER") + ":", ref count);
+                    AddInfoBanner(Translation.Translate("TEXT_SYSTEM_UPPER") + ":", ref count);
                     AddInfoBanner("", ref count);
 
-                    AddInfoBanner(Nhc_Strings.GetString("TEXT_NAME"), SysInfo.m_Name, ref count);
-                    AddInfoBanner(Nhc_Strings.GetString("TEXT_USER_NAME"), SysInfo.m_UserName, ref count);
-                    AddInfoBanner(Nhc_Strings.GetString("TEXT_WORKGROUP"), SysInfo.m_Workgroup, ref count);
-                    AddInfoBanner(Nhc_Strings.GetString("TEXT_DOMAIN"), SysInfo.m_Domain, ref count);
-                    AddInfoBanner(Nhc_Strings.GetString("HARDWARE_INFO_DOMAIN_ROLE"), SysInfo.m_DomainRole, ref count);
-                    AddInfoBanner(Nhc_Strings.GetString("HARDWARE_INFO_PART_OF_DOMAIN"), SysInfo.m_PartOfDomain, ref count);
-                    AddInfoBanner(Nhc_Strings.GetString("HARDWARE_INFO_ADMIN_PASSWORD_STATUS"), SysInfo.m_AdminPasswordStatus, ref count);
-                    AddInfoBanner(Nhc_Strings.GetString("HARDWARE_INFO_POWER_ON_PASSWORD_STATUS"), SysInfo.m_PowerOnPasswordStatus, ref count);
-                    AddInfoBanner(Nhc_Strings.GetString("HARDWARE_INFO_WAKE_UP_TYPE"), SysInfo.m_WakeUpType, ref count);
-                    AddInfoBanner(Nhc_Strings.GetString("HARDWARE_INFO_BOOT_UP_STATE"), SysInfo.m_BootUpState, ref count);
-                    AddInfoBanner(Nhc_Strings.GetString("HARDWARE_INFO_POWER_STATE"), SysInfo.m_PowerState, ref count);
-                    AddInfoBanner(Nhc_Strings.GetString("HARDWARE_INFO_POWER_SUPPLY_STATE"), SysInfo.m_PowerSupplyState, ref count);
-                    AddInfoBanner(Nhc_Strings.GetString("HARDWARE_INFO_THERMAL_STATE"), SysInfo.m_ThermalState, ref count);
-                    AddInfoBanner(Nhc_Strings.GetString("HARDWARE_INFO_SYSTEM_TYPE"), SysInfo.m_SystemType, ref count);
-                    AddInfoBanner(Nhc_Strings.GetString("TEXT_MODEL"), SysInfo.m_Model, ref count);
-                    AddInfoBanner(Nhc_Strings.GetString("TEXT_MANUFACTURER"), SysInfo.m_Manufacturer, ref count);
-                    AddInfoBanner(Nhc_Strings.GetString("HARDWARE_INFO_NUMBER_OF_PROCESSORS"), (int)SysInfo.m_NumberOfProcessors, 0, ref count);
-                    AddInfoBanner(Nhc_Strings.GetString("HARDWARE_INFO_PHYSICAL_MEMORY"), SysInfo.m_PhysicalMemory, ref count);
+                    AddInfoBanner(Translation.Translate("TEXT_NAME"), SysInfo.m_Name, ref count);
+                    AddInfoBanner(Translation.Translate("TEXT_USER_NAME"), SysInfo.m_UserName, ref count);
+                    AddInfoBanner(Translation.Translate("TEXT_WORKGROUP"), SysInfo.m_Workgroup, ref count);
+                    AddInfoBanner(Translation.Translate("TEXT_DOMAIN"), SysInfo.m_Domain, ref count);
+                    AddInfoBanner(Translation.Translate("HARDWARE_INFO_DOMAIN_ROLE"), SysInfo.m_DomainRole, ref count);
+                    AddInfoBanner(Translation.Translate("HARDWARE_INFO_PART_OF_DOMAIN"), SysInfo.m_PartOfDomain, ref count);
+                    AddInfoBanner(Translation.Translate("HARDWARE_INFO_ADMIN_PASSWORD_STATUS"), SysInfo.m_AdminPasswordStatus, ref count);
+                    AddInfoBanner(Translation.Translate("HARDWARE_INFO_POWER_ON_PASSWORD_STATUS"), SysInfo.m_PowerOnPasswordStatus, ref count);
+                    AddInfoBanner(Translation.Translate("HARDWARE_INFO_WAKE_UP_TYPE"), SysInfo.m_WakeUpType, ref count);
+                    AddInfoBanner(Translation.Translate("HARDWARE_INFO_BOOT_UP_STATE"), SysInfo.m_BootUpState, ref count);
+                    AddInfoBanner(Translation.Translate("HARDWARE_INFO_POWER_STATE"), SysInfo.m_PowerState, ref count);
+                    AddInfoBanner(Translation.Translate("HARDWARE_INFO_POWER_SUPPLY_STATE"), SysInfo.m_PowerSupplyState, ref count);
+                    AddInfoBanner(Translation.Translate("HARDWARE_INFO_THERMAL_STATE"), SysInfo.m_ThermalState, ref count);
+                    AddInfoBanner(Translation.Translate("HARDWARE_INFO_SYSTEM_TYPE"), SysInfo.m_SystemType, ref count);
+                    AddInfoBanner(Translation.Translate("TEXT_MODEL"), SysInfo.m_Model, ref count);
+                    AddInfoBanner(Translation.Translate("TEXT_MANUFACTURER"), SysInfo.m_Manufacturer, ref count);
+                    AddInfoBanner(Translation.Translate("HARDWARE_INFO_NUMBER_OF_PROCESSORS"), (int)SysInfo.m_NumberOfProcessors, 0, ref count);
+                    AddInfoBanner(Translation.Translate("HARDWARE_INFO_PHYSICAL_MEMORY"), SysInfo.m_PhysicalMemory, ref count);
 
                     if (hardware.m_TotalPhysicalMemory != null)
                     {
-                        AddInfoBanner(Nhc_Strings.GetString("HARDWARE_INFO_TOTAL_PHYSICAL_MEMORY"), hardware.m_TotalPhysicalMemory, ref count);
+                        AddInfoBanner(Translation.Translate("HARDWARE_INFO_TOTAL_PHYSICAL_MEMORY"), hardware.m_TotalPhysicalMemory, ref count);
                     }
 
-                    AddInfoBanner(Nhc_Strings.GetString("HARDWARE_INFO_INFRARED_SUPPORTED"), SysInfo.m_InfraredSupported, ref count);
+                    AddInfoBanner(Translation.Translate("HARDWARE_INFO_INFRARED_SUPPORTED"), SysInfo.m_InfraredSupported, ref count);
                     AddInfoBanner("", ref count);
                     AddInfoBanner("", ref count);
                 }
@@ -117,14 +117,14 @@ namespace TALVALIX
                 var ProductInfo = hardware.m_SystemProduct;
                 if (ProductInfo.m_IsAvailable)
                 {
-                    AddInfoBanner(Nhc_Strings.GetString("TEXT_PRODUCT") + ":", ref count);
+                    AddInfoBanner(Translation.Translate("TEXT_PRODUCT") + ":", ref count);
                     AddInfoBanner("", ref count);
 
-                    AddInfoBanner(Nhc_Strings.GetString("TEXT_NAME"), ProductInfo.m_Name, ref count);
-                    AddInfoBanner(Nhc_Strings.GetString("TEXT_VENDOR"), ProductInfo.m_Vendor, ref count);
-                    AddInfoBanner(Nhc_Strings.GetString("HARDWARE_INFO_IDENTIFYING_NUMBER"), ProductInfo.m_IdentifyingNumber, ref count);
-                    AddInfoBanner(Nhc_Strings.GetString("HARDWARE_INFO_UUID"), ProductInfo.m_uuid, ref count);
-                    AddInfoBanner(Nhc_Strings.GetString("TEXT_VERSION"), ProductInfo.m_Version, ref count);
+                    AddInfoBanner(Translation.Translate("TEXT_NAME"), ProductInfo.m_Name, ref count);
+                    AddInfoBanner(Translation.Translate("TEXT_VENDOR"), ProductInfo.m_Vendor, ref count);
+                    AddInfoBanner(Translation.Translate("HARDWARE_INFO_IDENTIFYING_NUMBER"), ProductInfo.m_IdentifyingNumber, ref count);
+                    AddInfoBanner(Translation.Translate("HARDWARE_INFO_UUID"), ProductInfo.m_uuid, ref count);
+                    AddInfoBanner(Translation.Translate("TEXT_VERSION"), ProductInfo.m_Version, ref count);
                     AddInfoBanner("", ref count);
                     AddInfoBanner("", ref count);
                 }
@@ -134,18 +134,18 @@ namespace TALVALIX
                 {
                     var CpuInfo = hardware.m_Processors[i];
                     if (hardware.m_Processors.Count == 1)
-                        AddInfoBanner(Nhc_Strings.GetString("TEXT_PROCESSOR_UPPER") + ":", ref count);
+                        AddInfoBanner(Translation.Translate("TEXT_PROCESSOR_UPPER") + ":", ref count);
                     else
-                        AddInfoBanner(Nhc_Strings.GetString("TEXT_PROCESSOR_UPPER") + " " + i + ":", ref count);
+                        AddInfoBanner(Translation.Translate("TEXT_PROCESSOR_UPPER") + " " + i + ":", ref count);
                     AddInfoBanner("", ref count);
 
-                    AddInfoBanner(Nhc_Strings.GetString("TEXT_MANUFACTURER"), CpuInfo.m_Manufacturer, ref count);
-                    AddInfoBanner(Nhc_Strings.GetString("TEXT_NAME"), CpuInfo.m_Name, ref count);
-                    AddInfoBanner(Nhc_Strings.GetString("TEXT_DESCRIPTION"), CpuInfo.m_Description, ref count);
-                    AddInfoBanner(Nhc_Strings.GetString("HARDWARE_INFO_PROCESSOR_ID"), CpuInfo.m_ProcessorId, ref count);
-                    AddInfoBanner(Nhc_Strings.GetString("HARDWARE_INFO_PROCESSOR_TYPE"), CpuInfo.m_ProcessorType, ref count);
-                    AddInfoBanner(Nhc_Strings.GetString("HARDWARE_INFO_MAX_CLOCK_SPEED"), (int)CpuInfo.m_MaxClockSpeed, 0, " MHz", ref count);
-                    AddInfoBanner(Nhc_Strings.GetString("HARDWARE_INFO_EXTERNAL_CLOCK"), (int)CpuInfo.m_ExternalClock, 0, " MHz", ref count);
+                    AddInfoBanner(Translation.Translate("TEXT_MANUFACTURER"), CpuInfo.m_Manufacturer, ref count);
+                    AddInfoBanner(Translation.Translate("TEXT_NAME"), CpuInfo.m_Name, ref count);
+                    AddInfoBanner(Translation.Translate("TEXT_DESCRIPTION"), CpuInfo.m_Description, ref count);
+                    AddInfoBanner(Translation.Translate("HARDWARE_INFO_PROCESSOR_ID"), CpuInfo.m_ProcessorId, ref count);
+                    AddInfoBanner(Translation.Translate("HARDWARE_INFO_PROCESSOR_TYPE"), CpuInfo.m_ProcessorType, ref count);
+                    AddInfoBanner(Translation.Translate("HARDWARE_INFO_MAX_CLOCK_SPEED"), (int)CpuInfo.m_MaxClockSpeed, 0, " MHz", ref count);
+                    AddInfoBanner(Translation.Translate("HARDWARE_INFO_EXTERNAL_CLOCK"), (int)CpuInfo.m_ExternalClock, 0, " MHz", ref count);
                     AddInfoBanner("", ref count);
                     AddInfoBanner("", ref count);
                 }
@@ -155,16 +155,16 @@ namespace TALVALIX
                 {
                     var BBoardInfo = hardware.m_BaseBoards[i];
                     if (hardware.m_BaseBoards.Count == 1)
-                        AddInfoBanner(Nhc_Strings.GetString("TEXT_MAINBOARD_UPPER") + ":", ref count);
+                        AddInfoBanner(Translation.Translate("TEXT_MAINBOARD_UPPER") + ":", ref count);
                     else
-                        AddInfoBanner(Nhc_Strings.GetString("TEXT_MAINBOARD_UPPER") + " " + i + ":", ref count);
+                        AddInfoBanner(Translation.Translate("TEXT_MAINBOARD_UPPER") + " " + i + ":", ref count);
                     AddInfoBanner("", ref count);
 
-                    AddInfoBanner(Nhc_Strings.GetString("TEXT_MANUFACTURER"), BBoardInfo.m_Manufacturer, ref count);
-                    AddInfoBanner(Nhc_Strings.GetString("TEXT_PRODUCT"), BBoardInfo.m_Product, ref count);
-                    AddInfoBanner(Nhc_Strings.GetString("TEXT_SERIAL_NUMBER"), BBoardInfo.m_SerialNumber, ref count);
-                    AddInfoBanner(Nhc_Strings.GetString("TEXT_VERSION"), BBoardInfo.m_Version, ref count);
-                    AddInfoBanner(Nhc_Strings.GetString("HARDWARE_INFO_HOSTING_BOARD"), BBoardInfo.m_HostingBoard.ToString(), ref count);
+                    AddInfoBanner(Translation.Translate("TEXT_MANUFACTURER"), BBoardInfo.m_Manufacturer, ref count);
+                    AddInfoBanner(Translation.Translate("TEXT_PRODUCT"), BBoardInfo.m_Product, ref count);
+                    AddInfoBanner(Translation.Translate("TEXT_SERIAL_NUMBER"), BBoardInfo.m_SerialNumber, ref count);
+                    AddInfoBanner(Translation.Translate("TEXT_VERSION"), BBoardInfo.m_Version, ref count);
+                    AddInfoBanner(Translation.Translate("HARDWARE_INFO_HOSTING_BOARD"), BBoardInfo.m_HostingBoard.ToString(), ref count);
                     AddInfoBanner("", ref count);
                     AddInfoBanner("", ref count);
                 }
@@ -173,14 +173,14 @@ namespace TALVALIX
                 var BiosInfo = hardware.m_Bios;
                 if (BiosInfo.m_IsAvailable)
                 {
-                    AddInfoBanner(Nhc_Strings.GetString("TEXT_BIOS_UPPER") + ":", ref count);
+                    AddInfoBanner(Translation.Translate("TEXT_BIOS_UPPER") + ":", ref count);
                     AddInfoBanner("", ref count);
 
-                    AddInfoBanner(Nhc_Strings.GetString("TEXT_MANUFACTURER"), BiosInfo.m_Manufacturer, ref count);
-                    AddInfoBanner(Nhc_Strings.GetString("TEXT_NAME"), BiosInfo.m_Name, ref count);
-                    AddInfoBanner(Nhc_Strings.GetString("TEXT_SERIAL_NUMBER"), BiosInfo.m_SerialNumber, ref count);
-                    AddInfoBanner(Nhc_Strings.GetString("TEXT_VERSION"), BiosInfo.m_Version, ref count);
-                    AddInfoBanner(Nhc_Strings.GetString("HARDWARE_INFO_BIOS_VERSION"), BiosInfo.m_BIOSVersion, ref count);
+                    AddInfoBanner(Translation.Translate("TEXT_MANUFACTURER"), BiosInfo.m_Manufacturer, ref count);
+                    AddInfoBanner(Translation.Translate("TEXT_NAME"), BiosInfo.m_Name, ref count);
+                    AddInfoBanner(Translation.Translate("TEXT_SERIAL_NUMBER"), BiosInfo.m_SerialNumber, ref count);
+                    AddInfoBanner(Translation.Translate("TEXT_VERSION"), BiosInfo.m_Version, ref count);
+                    AddInfoBanner(Translation.Translate("HARDWARE_INFO_BIOS_VERSION"), BiosInfo.m_BIOSVersion, ref count);
                     AddInfoBanner("", ref count);
                     AddInfoBanner("", ref count);
                 }
@@ -190,17 +190,17 @@ namespace TALVALIX
                 {
                     var MemInfo = hardware.m_PhysicalMemories[i];
                     if (hardware.m_PhysicalMemories.Count == 1)
-                        AddInfoBanner(Nhc_Strings.GetString("TEXT_MEMORY_UPPER") + ":", ref count);
+                        AddInfoBanner(Translation.Translate("TEXT_MEMORY_UPPER") + ":", ref count);
                     else
-                        AddInfoBanner(Nhc_Strings.GetString("TEXT_MEMORY_UPPER") + " " + i + ":", ref count);
+                        AddInfoBanner(Translation.Translate("TEXT_MEMORY_UPPER") + " " + i + ":", ref count);
                     AddInfoBanner("", ref count);
 
-                    AddInfoBanner(Nhc_Strings.GetString("HARDWARE_INFO_BANK_LABEL"), MemInfo.m_BankLabel, ref count);
-                    AddInfoBanner(Nhc_Strings.GetString("TEXT_NAME"), MemInfo.m_Name, ref count);
-                    AddInfoBanner(Nhc_Strings.GetString("TEXT_CAPACITY"), MemInfo.m_Capacity, ref count);
-                    AddInfoBanner(Nhc_Strings.GetString("HARDWARE_INFO_FORM_FACTOR"), MemInfo.m_FormFactor, ref count);
-                    AddInfoBanner(Nhc_Strings.GetString("HARDWARE_INFO_MEMORY_TYPE"), MemInfo.m_MemoryType, ref count);
-                    AddInfoBanner(Nhc_Strings.GetString("HARDWARE_INFO_TYPE_DETAIL"), MemInfo.m_TypeDetail, ref count);
+                    AddInfoBanner(Translation.Translate("HARDWARE_INFO_BANK_LABEL"), MemInfo.m_BankLabel, ref count);
+                    AddInfoBanner(Translation.Translate("TEXT_NAME"), MemInfo.m_Name, ref count);
+                    AddInfoBanner(Translation.Translate("TEXT_CAPACITY"), MemInfo.m_Capacity, ref count);
+                    AddInfoBanner(Translation.Translate("HARDWARE_INFO_FORM_FACTOR"), MemInfo.m_FormFactor, ref count);
+                    AddInfoBanner(Translation.Translate("HARDWARE_INFO_MEMORY_TYPE"), MemInfo.m_MemoryType, ref count);
+                    AddInfoBanner(Translation.Translate("HARDWARE_INFO_TYPE_DETAIL"), MemInfo.m_TypeDetail, ref count);
                     AddInfoBanner("", ref count);
                     AddInfoBanner("", ref count);
                 }
@@ -210,24 +210,24 @@ namespace TALVALIX
                 {
                     var DiskInfo = hardware.m_DiskDrives[i];
                     if (hardware.m_DiskDrives.Count == 1)
-                        AddInfoBanner(Nhc_Strings.GetString("TEXT_HARD_DRIVE_UPPER") + ":", ref count);
+                        AddInfoBanner(Translation.Translate("TEXT_HARD_DRIVE_UPPER") + ":", ref count);
                     else
-                        AddInfoBanner(Nhc_Strings.GetString("TEXT_HARD_DRIVE_UPPER") + " " + i + ":", ref count);
+                        AddInfoBanner(Translation.Translate("TEXT_HARD_DRIVE_UPPER") + " " + i + ":", ref count);
                     AddInfoBanner("", ref count);
 
-                    AddInfoBanner(Nhc_Strings.GetString("TEXT_NAME"), DiskInfo.m_Name, ref count);
-                    AddInfoBanner(Nhc_Strings.GetString("TEXT_MODEL"), DiskInfo.m_Model, ref count);
-                    AddInfoBanner(Nhc_Strings.GetString("TEXT_SIZE"), DiskInfo.m_Size, ref count);
-                    AddInfoBanner(Nhc_Strings.GetString("TEXT_PARTITIONS"), (int)DiskInfo.m_Partitions, 0, ref count);
-                    AddInfoBanner(Nhc_Strings.GetString("HARDWARE_INFO_INTERFACE_TYPE"), DiskInfo.m_InterfaceType, ref count);
-                    AddInfoBanner(Nhc_Strings.GetString("HARDWARE_INFO_MEDIA_TYPE"), DiskInfo.m_MediaType, ref count);
-                    AddInfoBanner(Nhc_Strings.GetString("HARDWARE_INFO_TOTAL_CYLINDERS"), (int)DiskInfo.m_Cylinders, 0, ref count);
-                    AddInfoBanner(Nhc_Strings.GetString("HARDWARE_INFO_TRACKS_PER_CYLINDER"), (int)DiskInfo.m_TracksPerCylinder, 0, ref count);
-                    AddInfoBanner(Nhc_Strings.GetString("HARDWARE_INFO_TOTAL_TRACKS"), (int)DiskInfo.m_TotalTracks, 0, ref count);
-                    AddInfoBanner(Nhc_Strings.GetString("HARDWARE_INFO_SECTORS_PER_TRACK"), (int)DiskInfo.m_SectorsPerTrack, 0, ref count);
-                    AddInfoBanner(Nhc_Strings.GetString("HARDWARE_INFO_TOTAL_SECTORS"), (int)DiskInfo.m_TotalSectors, 0, ref count);
-                    AddInfoBanner(Nhc_Strings.GetString("HARDWARE_INFO_BYTES_PER_SECTOR"), (int)DiskInfo.m_BytesPerSector, 0, ref count);
-                    AddInfoBanner(Nhc_Strings.GetString("HARDWARE_INFO_TOTAL_HEADS"), (int)DiskInfo.m_TotalHeads, 0, ref count);
+                    AddInfoBanner(Translation.Translate("TEXT_NAME"), DiskInfo.m_Name, ref count);
+                    AddInfoBanner(Translation.Translate("TEXT_MODEL"), DiskInfo.m_Model, ref count);
+                    AddInfoBanner(Translation.Translate("TEXT_SIZE"), DiskInfo.m_Size, ref count);
+                    AddInfoBanner(Translation.Translate("TEXT_PARTITIONS"), (int)DiskInfo.m_Partitions, 0, ref count);
+                    AddInfoBanner(Translation.Translate("HARDWARE_INFO_INTERFACE_TYPE"), DiskInfo.m_InterfaceType, ref count);
+                    AddInfoBanner(Translation.Translate("HARDWARE_INFO_MEDIA_TYPE"), DiskInfo.m_MediaType, ref count);
+                    AddInfoBanner(Translation.Translate("HARDWARE_INFO_TOTAL_CYLINDERS"), (int)DiskInfo.m_Cylinders, 0, ref count);
+                    AddInfoBanner(Translation.Translate("HARDWARE_INFO_TRACKS_PER_CYLINDER"), (int)DiskInfo.m_TracksPerCylinder, 0, ref count);
+                    AddInfoBanner(Translation.Translate("HARDWARE_INFO_TOTAL_TRACKS"), (int)DiskInfo.m_TotalTracks, 0, ref count);
+                    AddInfoBanner(Translation.Translate("HARDWARE_INFO_SECTORS_PER_TRACK"), (int)DiskInfo.m_SectorsPerTrack, 0, ref count);
+                    AddInfoBanner(Translation.Translate("HARDWARE_INFO_TOTAL_SECTORS"), (int)DiskInfo.m_TotalSectors, 0, ref count);
+                    AddInfoBanner(Translation.Translate("HARDWARE_INFO_BYTES_PER_SECTOR"), (int)DiskInfo.m_BytesPerSector, 0, ref count);
+                    AddInfoBanner(Translation.Translate("HARDWARE_INFO_TOTAL_HEADS"), (int)DiskInfo.m_TotalHeads, 0, ref count);
                     AddInfoBanner("", ref count);
                     AddInfoBanner("", ref count);
                 }
@@ -237,36 +237,36 @@ namespace TALVALIX
                 {
                     var VideoInfo = hardware.m_VideoControllers[i];
                     if (hardware.m_VideoControllers.Count == 1)
-                        AddInfoBanner(Nhc_Strings.GetString("TEXT_VIDEO_UPPER") + ":", ref count);
+                        AddInfoBanner(Translation.Translate("TEXT_VIDEO_UPPER") + ":", ref count);
                     else
-                        AddInfoBanner(Nhc_Strings.GetString("TEXT_VIDEO_UPPER") + " " + i + ":", ref count);
+                        AddInfoBanner(Translation.Translate("TEXT_VIDEO_UPPER") + " " + i + ":", ref count);
                     AddInfoBanner("", ref count);
 
-                    AddInfoBanner(Nhc_Strings.GetString("TEXT_NAME"), VideoInfo.m_Name, ref count);
-                    AddInfoBanner(Nhc_Strings.GetString("HARDWARE_INFO_VIDEO_PROCESSOR"), VideoInfo.m_VideoProcessor, ref count);
-                    AddInfoBanner(Nhc_Strings.GetString("HARDWARE_INFO_ADAPTER_COMPATIBILITY"), VideoInfo.m_AdapterCompatibility, ref count);
-                    AddInfoBanner(Nhc_Strings.GetString("HARDWARE_INFO_VIDEO_ARCHITECTURE"), VideoInfo.m_VideoArchitecture, ref count);
-                    AddInfoBanner(Nhc_Strings.GetString("HARDWARE_INFO_ADAPTER_RAM"), VideoInfo.m_AdapterRAM, ref count);
-                    AddInfoBanner(Nhc_Strings.GetString("HARDWARE_INFO_ADAPTER_DAC_TYPE"), VideoInfo.m_AdapterDACType, ref count);
-                    AddInfoBanner(Nhc_Strings.GetString("HARDWARE_INFO_VIDEO_MEMORY_TYPE"), VideoInfo.m_VideoMemoryType, ref count);
-                    AddInfoBanner(Nhc_Strings.GetString("HARDWARE_INFO_AVAILABILITY"), VideoInfo.m_Availability, ref count);
-                    AddInfoBanner(Nhc_Strings.GetString("HARDWARE_INFO_VIDEO_MODE"), VideoInfo.m_VideoMode, ref count);
-                    AddInfoBanner(Nhc_Strings.GetString("HARDWARE_INFO_CURRENT_HORIZONTAL_RESOLUTION"), (int)VideoInfo.m_CRTCHResolution, 0, ref count);
-                    AddInfoBanner(Nhc_Strings.GetString("HARDWARE_INFO_CURRENT_VERTICAL_RESOLUTION"), (int)VideoInfo.m_CRTCVResolution, 0, ref count);
-                    AddInfoBanner(Nhc_Strings.GetString("HARDWARE_INFO_CURRENT_NUMBER_OF_COLORS"), (int)VideoInfo.m_CurrNumberOfColors, 0, ref count);
-                    AddInfoBanner(Nhc_Strings.GetString("HARDWARE_INFO_CURRENT_BITS_PER_PIXEL"), (int)VideoInfo.m_CurrentBitsPerPixel, 0, ref count);
-                    AddInfoBanner(Nhc_Strings.GetString("HARDWARE_INFO_CURRENT_REFRESH_RATE"), (int)VideoInfo.m_CurrRefreshRate, 0, " Hz", ref count);
-                    AddInfoBanner(Nhc_Strings.GetString("HARDWARE_INFO_DISPLAY_DRIVERS"), VideoInfo.m_DisplayDrivers, ref count);
-                    AddInfoBanner(Nhc_Strings.GetString("HARDWARE_INFO_DRIVER_VERSION"), VideoInfo.m_DriverVersion, ref count);
-                    AddInfoBanner(Nhc_Strings.GetString("HARDWARE_INFO_INF_FILENAME"), VideoInfo.m_InfFilename, ref count);
-                    AddInfoBanner(Nhc_Strings.GetString("HARDWARE_INFO_INF_SECTION"), VideoInfo.m_InfSection, ref count);
+                    AddInfoBanner(Translation.Translate("TEXT_NAME"), VideoInfo.m_Name, ref count);
+                    AddInfoBanner(Translation.Translate("HARDWARE_INFO_VIDEO_PROCESSOR"), VideoInfo.m_VideoProcessor, ref count);
+                    AddInfoBanner(Translation.Translate("HARDWARE_INFO_ADAPTER_COMPATIBILITY"), VideoInfo.m_AdapterCompatibility, ref count);
+                    AddInfoBanner(Translation.Translate("HARDWARE_INFO_VIDEO_ARCHITECTURE"), VideoInfo.m_VideoArchitecture, ref count);
+                    AddInfoBanner(Translation.Translate("HARDWARE_INFO_ADAPTER_RAM"), VideoInfo.m_AdapterRAM, ref count);
+                    AddInfoBanner(Translation.Translate("HARDWARE_INFO_ADAPTER_DAC_TYPE"), VideoInfo.m_AdapterDACType, ref count);
+                    AddInfoBanner(Translation.Translate("HARDWARE_INFO_VIDEO_MEMORY_TYPE"), VideoInfo.m_VideoMemoryType, ref count);
+                    AddInfoBanner(Translation.Translate("HARDWARE_INFO_AVAILABILITY"), VideoInfo.m_Availability, ref count);
+                    AddInfoBanner(Translation.Translate("HARDWARE_INFO_VIDEO_MODE"), VideoInfo.m_VideoMode, ref count);
+                    AddInfoBanner(Translation.Translate("HARDWARE_INFO_CURRENT_HORIZONTAL_RESOLUTION"), (int)VideoInfo.m_CRTCHResolution, 0, ref count);
+                    AddInfoBanner(Translation.Translate("HARDWARE_INFO_CURRENT_VERTICAL_RESOLUTION"), (int)VideoInfo.m_CRTCVResolution, 0, ref count);
+                    AddInfoBanner(Translation.Translate("HARDWARE_INFO_CURRENT_NUMBER_OF_COLORS"), (int)VideoInfo.m_CurrNumberOfColors, 0, ref count);
+                    AddInfoBanner(Translation.Translate("HARDWARE_INFO_CURRENT_BITS_PER_PIXEL"), (int)VideoInfo.m_CurrentBitsPerPixel, 0, ref count);
+                    AddInfoBanner(Translation.Translate("HARDWARE_INFO_CURRENT_REFRESH_RATE"), (int)VideoInfo.m_CurrRefreshRate, 0, " Hz", ref count);
+                    AddInfoBanner(Translation.Translate("HARDWARE_INFO_DISPLAY_DRIVERS"), VideoInfo.m_DisplayDrivers, ref count);
+                    AddInfoBanner(Translation.Translate("HARDWARE_INFO_DRIVER_VERSION"), VideoInfo.m_DriverVersion, ref count);
+                    AddInfoBanner(Translation.Translate("HARDWARE_INFO_INF_FILENAME"), VideoInfo.m_InfFilename, ref count);
+                    AddInfoBanner(Translation.Translate("HARDWARE_INFO_INF_SECTION"), VideoInfo.m_InfSection, ref count);
                     AddInfoBanner("", ref count);
                     AddInfoBanner("", ref count);
                 }
             }
             catch (Exception ex)
             {
-                Nhc_Strings.StackTraceManager.WriteLine(ex.Message, Nhc_Strings.StackTraceManager.TraceType.BUTTON_AND_ERR);
+                Translation.Messages.ShowError(ex.Message, Translation.Messages.TextMode.Literal);
             }
 
             float psize2 = 0;

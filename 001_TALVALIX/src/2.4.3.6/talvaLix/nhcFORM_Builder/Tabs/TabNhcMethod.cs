@@ -322,7 +322,7 @@ namespace TALVALIX
         {
             ToolStripMenuItem item;
             //
-            item = new ToolStripMenuItem(Ӥ.ӫ("TEXT_SELECT_ALL"), ACPI_ObjectExplorer_Images.select_all, OnSelectAll);
+            item = new ToolStripMenuItem(Translation.Translate("TEXT_SELECT_ALL"), ACPI_ObjectExplorer_Images.select_all, OnSelectAll);
             item.ShortcutKeys = Keys.Control | Keys.A;
             //
             this.ContextMenuStrip.Items.Add(item);
@@ -338,7 +338,7 @@ namespace TALVALIX
         {
             ToolStripMenuItem item;
             //
-            item = new ToolStripMenuItem(Ӥ.ӫ("TEXT_COPY"), ACPI_ObjectExplorer_Images.copy, OnCopy);
+            item = new ToolStripMenuItem(Translation.Translate("TEXT_COPY"), ACPI_ObjectExplorer_Images.copy, OnCopy);
             item.ShortcutKeys = Keys.Control | Keys.C;
             //
             this.ContextMenuStrip.Items.Add(item);

@@ -227,7 +227,7 @@ namespace TALVALIX
                     ResultCountElement.Padding = new Padding(0);
                     ResultCountElement.AutoSize = true;
                     ResultCountElement.AutoSizeMode = System.Windows.Forms.AutoSizeMode.GrowAndShrink;
-                    ResultCountElement.Caption = ACPI_Studio.GetString("ACPI_OBJECT_EXPLORER_RESULTS_COUNT");
+                    ResultCountElement.Caption = Translation.Translate("ACPI_OBJECT_EXPLORER_RESULTS_COUNT");
                     PanelArgs.Controls.Add(ResultCountElement);
 
                     PanelArgs.Padding = new Padding(3, 3, 3, 0);
@@ -525,12 +525,12 @@ namespace TALVALIX
             if (result)
             {
                 LabelHeaderNameGenryo2.ForeColor = System.Drawing.Color.ForestGreen;
-                LabelHeaderNameGenryo2.DisplayText = "   [" + ACPI_Studio.GetString("TEXT_OK_UPPER") + "]";
+                LabelHeaderNameGenryo2.DisplayText = "   [" + Translation.Translate("TEXT_OK_UPPER") + "]";
             }
             else
             {
                 LabelHeaderNameGenryo2.ForeColor = System.Drawing.Color.Red;
-                LabelHeaderNameGenryo2.DisplayText = "   [" + ACPI_Studio.GetString("TEXT_ERROR_UPPER") + "]";
+                LabelHeaderNameGenryo2.DisplayText = "   [" + Translation.Translate("TEXT_ERROR_UPPER") + "]";
             }
         }
 
@@ -538,7 +538,7 @@ namespace TALVALIX
         {
             if (flag == false)
             {
-                this.LabelHeaderNameGenryo2.DisplayText = "?   [" + ACPI_Studio.GetString("TEXT_ERROR_UPPER") + "]";
+                this.LabelHeaderNameGenryo2.DisplayText = "?   [" + Translation.Translate("TEXT_ERROR_UPPER") + "]";
                 this.LabelHeaderNameGenryo2.ForeColor = System.Drawing.Color.Red;
 
                 return;
@@ -555,7 +555,7 @@ namespace TALVALIX
                 buf = v.ToString();
             }
 
-            this.LabelHeaderNameGenryo2.DisplayText = buf + "   [" + ACPI_Studio.GetString("TEXT_OK_UPPER") + "]";
+            this.LabelHeaderNameGenryo2.DisplayText = buf + "   [" + Translation.Translate("TEXT_OK_UPPER") + "]";
             this.LabelHeaderNameGenryo2.ForeColor = System.Drawing.Color.ForestGreen;
         }
 
@@ -565,7 +565,7 @@ namespace TALVALIX
 
             if (flag == false)
             {
-                LabelHeaderNameGenryo2.DisplayText = "?   [" + ACPI_Studio.GetString("TEXT_ERROR_UPPER") + "]";
+                LabelHeaderNameGenryo2.DisplayText = "?   [" + Translation.Translate("TEXT_ERROR_UPPER") + "]";
                 LabelHeaderNameGenryo2.ForeColor = System.Drawing.Color.Red;
 
                 return;
@@ -588,7 +588,7 @@ namespace TALVALIX
                 }
             }
 
-            LabelHeaderNameGenryo2.DisplayText = nameString + "   [" + ACPI_Studio.GetString("TEXT_OK_UPPER") + "]";
+            LabelHeaderNameGenryo2.DisplayText = nameString + "   [" + Translation.Translate("TEXT_OK_UPPER") + "]";
             LabelHeaderNameGenryo2.ForeColor = System.Drawing.Color.ForestGreen;
         }
         /// <summary>

@@ -39,7 +39,7 @@ namespace TALVALIX
 				text_resource = value;
 				if (text_resource == "") text_resource = null;
 				if (text_resource != null)
-					set__text (Language.GetText (text_resource, null));
+					set__text (Translation.Translate (text_resource, null));
 				else
 					set__text (Name);
 			}
@@ -76,7 +76,7 @@ namespace TALVALIX
 				if (tooltip_resource == value && DesignMode_ToolTip) return;
 				tooltip_resource = value;
 				if (tooltip_resource == "") tooltip_resource = null;
-				tooltip_text = Language.GetText (tooltip_resource, null);
+				tooltip_text = Translation.Translate (tooltip_resource, null);
 			}
 		}
 		public event EventHandler BeforeTooltipShows;

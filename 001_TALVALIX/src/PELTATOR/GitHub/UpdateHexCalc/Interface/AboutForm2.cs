@@ -19,7 +19,7 @@ namespace TALVALIX
 		static readonly byte[] encryptedString = new byte[] { 112, 21, 102, 6, 225, 115, 106, 14, 229, 52, 118, 33, 116, 90, 211, 158, 68, 68, 50, 50, 103, 247, 220, 132, 178, 113, 102, 102, 252, 104, 116, 17, 94, 84, 96, 81, 220, 38, 160, 188, 24, 181, 121, 134, 207, 55, 67, 11, 46, 253, 54, 87, 94, 44, 132, 132, 238, 225, 108, 33, 119, 128, 244, 124, 46, 247, 195, 31, 130, 228, 194, 145, 97, 186, 0, 0, 18, 88, 180, 122, 46, 240, 63, 254, 63, 153, 241, 64, 77, 82, 98, 250, 210, 48, 30, 30, 193, 252, 88, 216, 126, 94, 16, 126, 59, 151, 100, 100, 136, 136, 120, 120, 146, 146, 65, 134, 6, 6, 61, 148, 74, 46, 122, 122, 31, 199, 76, 76, 117, 82, 52, 52, 110, 7, 6, 10, 26, 123, 195, 168, 143, 30, 12, 247, 194, 202, 122, 8, 238, 190, 87, 203, 191, 195, 210, 210, 81, 107, 141, 115, 33, 33, 178, 211, 216, 182, 5, 212, 151 };
 		static readonly ByteProvider encrypt = new ByteProvider(_encryptedString);
 		static readonly ByteSupplier encryptMatrix = new ByteSupplier(encrypt.Invoke);
-		static readonly PrimaryDecoder getUTF8String = new PrimaryDecoder(StringCodec.Decoder.Decode);
+		static readonly PrimaryDecoder getUTF8String = new PrimaryDecoder(Protection.Strings.Decoder.Decode);
 		static readonly SecondaryDecoder chipherString = new SecondaryDecoder(getUTF8String.Invoke);
 		static private string NHC_DEVELOPER { get { return chipherString(encryptMatrix()); } }
 
@@ -50,7 +50,7 @@ namespace TALVALIX
 			credits.Indent = 1;
 			credits.TextColor = Color.RoyalBlue;
 			credits.TextFont = new Font("Verdana", 8.25f, FontStyle.Bold | FontStyle.Underline, GraphicsUnit.Point, 0);
-			credits.Text = Localizer.LocalizeMessage("TEXT_CREDITS") + ":";
+			credits.Text = Translation.Translate("TEXT_CREDITS") + ":";
 			credits.Localize = false;
 							
 			authoredByNHC.Indent = 0;
@@ -68,7 +68,7 @@ namespace TALVALIX
 			acpicsAuthors.Indent = 0;
 			acpicsAuthors.TextColor = Color.DarkTurquoise;
 			acpicsAuthors.TextFont = authoredByNHC.TextFont;
-			acpicsAuthors.Text = Localizer.LocalizeMessage("ABOUT_TRANSLATION_TO") + " " +
+			acpicsAuthors.Text = Translation.Translate("ABOUT_TRANSLATION_TO") + " " +
 				GetTranslationLanguageName() + ": ";
 			acpicsAuthors.Localize = false;
 
@@ -101,7 +101,7 @@ namespace TALVALIX
 			try
 			{
 				string translationCulture = 
-					Localizer.LocProvider.GetLocCulture();
+					Translation.Language;
 
 				if (translationCulture != null)
 				{
@@ -119,7 +119,7 @@ namespace TALVALIX
 			{
 			}
 
-			return ( Localizer.LocProvider.HeadCulture.NativeName );
+			return ( Translation.Localization.Culture.NativeName );
 		}
 
 		private string GetAcpicsAuthorName()
@@ -127,7 +127,7 @@ namespace TALVALIX
 			string[] regLogos = Connection.Accessors.ConfigStore.SessionState.GetNames();
 			if ( ! ( regLogos[4] == null ) ) return regLogos[4];
 
-			return Localizer.LocalizeMessage("TEXT_3_POINTS");
+			return Translation.Translate("TEXT_3_POINTS");
 		}
 
 		private void SetAuthoredByNHC_LabelTextFont()

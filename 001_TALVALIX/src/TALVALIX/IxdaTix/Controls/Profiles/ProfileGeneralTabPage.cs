@@ -29,7 +29,7 @@ public class ProfileGeneralTabPage : ProfileTabPage
         imagePanel.BackgroundImage = Main_talvaLixResource.profiles2;
         if (!AvailabilityQueryValue.Invoke())
         {
-            titleLabel.Caption = titleLabel.Caption + "  " + Localization.Translate("PROFILE_NOT_AVAILABLE");
+            titleLabel.Caption = titleLabel.Caption + "  " + Translation.Translate("PROFILE_NOT_AVAILABLE");
         }
 
         isActive = true;

@@ -15,8 +15,8 @@ namespace TALVALIX
 		   FormHelpers.Attach((Form)this, owner, true);
 		   InitializeComponent();
 			this.Icon = ProgramHostForm.WindowIcon;
-			this.Text = NHC_Language.GetString("HARDWARE_INFO_FROM_BIOS");
-			saveFileDialog1.Filter=NHC_Language.GetString("HARDWARE_INFO_SAVE_FILE_FILTER");
+			this.Text = Translation.Translate("HARDWARE_INFO_FROM_BIOS");
+			saveFileDialog1.Filter=Translation.Translate("HARDWARE_INFO_SAVE_FILE_FILTER");
 		}
 		#region Events Handlers
 		private void quitToolStripMenuItem_Click(object sender, EventArgs e)

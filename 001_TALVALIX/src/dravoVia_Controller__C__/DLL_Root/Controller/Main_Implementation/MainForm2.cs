@@ -62,7 +62,7 @@ namespace TALVALIX
             InitializeComponent();
             Icon = ProgramHostForm.WindowIcon;
 
-            Text = Language_Manager.GetLanguageString("ACPI_OBJECT_EXPLORER");
+            Text = Translation.Translate("ACPI_OBJECT_EXPLORER");
 
             Rectangle my_working_area = Screen.PrimaryScreen.WorkingArea;
 
@@ -411,8 +411,8 @@ namespace TALVALIX
             {
                 bool found = aml_code_scintilla.FindAndReveal(toolStripTextBox1.Text);
                 if (!found)
-                    Language_Manager.MessageBoxes.show_MessageBox("ACPI_OBJECT_EXPLORER_SEARCH_TEXT_NOT_FOUND",
-                                         Language_Manager.MessageBoxes.ShowMessageBox_Options.None);
+                    Translation.Messages.ShowInfo("ACPI_OBJECT_EXPLORER_SEARCH_TEXT_NOT_FOUND",
+                                         Translation.Messages.TextMode.ResourceKey);
             }
         }
 
@@ -529,14 +529,14 @@ namespace TALVALIX
             if (acpi_explorer_auto_refresh_nhc_SmartCheckBox.Content.Checked)
             {
                 #region start_auto_refresh
-                Language_Manager.DialogResult2 AKD = Language_Manager.MessageBoxes.show_MessageBox
+                Translation.DialogResult2 AKD = Translation.Messages.ShowWarning
                     (
                     "ACPI_OBJECT_EXPLORER_AUTO_REFRESH_WARNING",
-                    Language_Manager.MessageBoxes.ShowMessageBox_Options.None,
-                    Language_Manager.ButtonSet.YesNo,
-                    Language_Manager.DefaultButton.Button2
+                    Translation.Messages.TextMode.ResourceKey,
+                    Translation.ButtonSet.YesNo,
+                    Translation.DefaultButton.Button2
                     );
-                if (AKD == Language_Manager.DialogResult2.No)
+                if (AKD == Translation.DialogResult2.No)
                 {
                     acpi_explorer_auto_refresh_nhc_SmartCheckBox.Content.Checked = false;
                     return;

@@ -23,9 +23,9 @@ namespace TALVALIX
 
             this.Icon = ProgramHostForm.WindowIcon;
 
-            this.Text = Ӥ.ӫ("TEXT_PLEASE_WAIT");
+            this.Text = Translation.Translate("TEXT_PLEASE_WAIT");
 
-            classgen_label_0.Ӕ = Ӥ.ԋ.ԍ;
+            classgen_label_0.Ӕ = Translation.AppTitle.Text;
 
             Ԯ.Windowing.rx(this.Handle, true);
 

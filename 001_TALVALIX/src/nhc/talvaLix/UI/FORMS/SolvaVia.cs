@@ -77,7 +77,7 @@ namespace TALVALIX
             isService = service;
             windowIcon = icon;
 
-            Text = Ӥ.ԋ.ԍ;
+            Text = Translation.AppTitle.Text;
             SingleInstanceGuard.ٸ ( );
 
             if ( isService )
@@ -91,17 +91,17 @@ namespace TALVALIX
 
             if ( !ٴ.Connection.IsActive )
             {
-                Ӥ.Ԁ.Ԉ ( "ERROR_PROGRAM_INTERFACE", Ӥ.Ԁ.ԉ.Ԋ );
+                Translation.Messages.ShowError ( "ERROR_PROGRAM_INTERFACE", Translation.Messages.TextMode.ResourceKey );
                 AppLauncher.MainProcess.Kill ( );
             }
 
-            Ӥ.ӥ = ٴ.Connection.Accessors.MessageState.ӥ;
+            Translation.Language = ٴ.Connection.Accessors.MessageState.ӥ;
 
             ٴ.SecondaryConnection.ۈ ( ٴ.Transport.ᖘ, solvavia_type );
 
             if ( !ٴ.SecondaryConnection.IsActive )
             {
-                Ӥ.Ԁ.Ԉ ( "ERROR_NHC_INTERFACE", Ӥ.Ԁ.ԉ.Ԋ );
+                Translation.Messages.ShowError ( "ERROR_NHC_INTERFACE", Translation.Messages.TextMode.ResourceKey );
                 AppLauncher.MainProcess.Kill ( );
             }
 

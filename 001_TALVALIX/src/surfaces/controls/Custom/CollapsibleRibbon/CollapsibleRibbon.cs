@@ -184,7 +184,7 @@ namespace TALVALIX
                 {
                     text_key = value; if (text_key == "") text_key = null;
                     string new_text;
-                    if (text_key != null) new_text = Exer.get_ignor_unit(text_key, null);
+                    if (text_key != null) new_text = Translation.Translate(text_key, null);
                     else new_text = DefaultText;
                     set_a_new_text(new_text);
                 }
@@ -208,7 +208,7 @@ namespace TALVALIX
             set
             {
                 if (tooltip_key != value || !tooltip_resource_enabled)
-                { tooltip_key = value; if (tooltip_key == "") tooltip_key = null; tooltip_text = Exer.get_ignor_unit(tooltip_key, null); }
+                { tooltip_key = value; if (tooltip_key == "") tooltip_key = null; tooltip_text = Translation.Translate(tooltip_key, null); }
             }
         }
 
@@ -262,7 +262,7 @@ namespace TALVALIX
                 {
                     unit_key = value;
                     if (unit_key == "") unit_key = null;
-                    unit_text = Exer.get_ignor_unit(unit_key, DefaultText);
+                    unit_text = Translation.Translate(unit_key, DefaultText);
                     set_a_new_text(Text_2);
                 }
             }

@@ -93,14 +93,14 @@ namespace TALVALIX
                 _cpuClock_cboxs = new List<TooltipComboBox>(0);
             }
 
-            CellTexts[0] = LangTools.get("TEXT_ENABLED");
-            CellTexts[1] = LangTools.get("TEXT_CLOCK");
-            CellTexts[2] = LangTools.get("TEXT_MULTIPLIER");
-            CellTexts[powerColumn] = LangTools.get("TEXT_POWER");
+            CellTexts[0] = Translation.Translate("TEXT_ENABLED");
+            CellTexts[1] = Translation.Translate("TEXT_CLOCK");
+            CellTexts[2] = Translation.Translate("TEXT_MULTIPLIER");
+            CellTexts[powerColumn] = Translation.Translate("TEXT_POWER");
 
             if (cpu.VoltageControlAvailable)
             {
-                CellTexts[3] = LangTools.get("TEXT_VOLTAGE");
+                CellTexts[3] = Translation.Translate("TEXT_VOLTAGE");
             }
 
             Alignment[] alignments = new Alignment[Columns];
@@ -151,7 +151,7 @@ namespace TALVALIX
                     comboBox.Width = 95;
                     comboBox.Tag = new int[] { row, cell + 3 };
                     comboBox.Items.AddRange(voltageItems);
-                    comboBox.Items.Add("< " + LangTools.get("TEXT_DEFAULT_UPPER") + " >");
+                    comboBox.Items.Add("< " + Translation.Translate("TEXT_DEFAULT_UPPER") + " >");
                     comboBox.Parent = this;
                     comboBox.Visible = true;
                     comboBox.BringToFront();
@@ -299,9 +299,9 @@ namespace TALVALIX
                                 continue;
                             }
 
-                            LangTools.DialogResult2 answer = LangTools.Messages.Ask("CPU_CONTROL_MULTIPLIER_WARNING", LangTools.Messages.Category.Warning, LangTools.ButtonSet.YesNo, LangTools.DefaultButton.Button2);
+                            Translation.DialogResult2 answer = Translation.Messages.ShowWarning("CPU_CONTROL_MULTIPLIER_WARNING", Translation.Messages.TextMode.ResourceKey, Translation.ButtonSet.YesNo, Translation.DefaultButton.Button2);
 
-                            if (answer == LangTools.DialogResult2.No)
+                            if (answer == Translation.DialogResult2.No)
                             {
                                 declined = true;
                             }
@@ -455,7 +455,7 @@ namespace TALVALIX
 
             if (!Devices.Connection.Accessors.PStateAccess.SetRange(row, enabled, vid))
             {
-                LangTools.Messages.Show("ERROR_CPU_PERFORMANCE_CONTROL_SET", LangTools.Messages.Category.Warning);
+                Translation.Messages.ShowWarning("ERROR_CPU_PERFORMANCE_CONTROL_SET", Translation.Messages.TextMode.ResourceKey);
             }
 
             CacheHub.DefinitionCache.Collect();
@@ -904,7 +904,7 @@ namespace TALVALIX
 
             if (!Devices.Connection.Accessors.PStateAccess.Deactivate())
             {
-                LangTools.Messages.Show("ERROR_CPU_PERFORMANCE_CONTROL_SET_DEFAULT", LangTools.Messages.Category.Warning);
+                Translation.Messages.ShowWarning("ERROR_CPU_PERFORMANCE_CONTROL_SET_DEFAULT", Translation.Messages.TextMode.ResourceKey);
             }
 
             CacheHub.DefinitionCache.Collect();
@@ -955,7 +955,7 @@ namespace TALVALIX
                 {
                     if (!Devices.Connection.Accessors.PStateAccess.SetRange(i, entries[i].Enabled, vid))
                     {
-                        LangTools.Messages.Show("ERROR_CPU_PERFORMANCE_CONTROL_SET", LangTools.Messages.Category.Warning);
+                        Translation.Messages.ShowWarning("ERROR_CPU_PERFORMANCE_CONTROL_SET", Translation.Messages.TextMode.ResourceKey);
                     }
 
                     _cpuClock_cboxs[i].Select();

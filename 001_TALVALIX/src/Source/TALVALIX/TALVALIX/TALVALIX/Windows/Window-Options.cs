@@ -149,7 +149,7 @@ namespace TALVALIX
 			if ( AvailabilityProbe.Invoke() == false )
 			{
 				serviceCheckBox.Enabled = false;
-				serviceLabel.Caption += "  " + Translator.Translate( "PROFILE_NOT_AVAILABLE" );
+				serviceLabel.Caption += "  " + Translation.Translate( "PROFILE_NOT_AVAILABLE" );
 			}
 			else
 			{
@@ -360,7 +360,7 @@ namespace TALVALIX
 			if ( Languages.GetList( ref names, ref codes, ref index ) == false )
 			{
 				languageSelector.Items = new String[] {
-					Translator.Translate( "TEXT_3_POINTS" )
+					Translation.Translate( "TEXT_3_POINTS" )
 				};
 				languageSelector.SelectedIndex = 0;
 				languageSelector.Enabled = false;

@@ -76,7 +76,7 @@ namespace TALVALIX
 			private void disableCpuZone()
 			{
 				this.m_ThermalWithCpuTemp.Enabled = false;
-				this.m_ThermalWithCpuTemp.Items = new string[]{NHC_Language.GetString("ACPI_TZ_CPU_TEMP_NONE")};
+				this.m_ThermalWithCpuTemp.Items = new string[]{Translation.Translate("ACPI_TZ_CPU_TEMP_NONE")};
 				this.m_ThermalWithCpuTemp.SelectedIndex = 0;
 			}
 			private void changeCpuZone()

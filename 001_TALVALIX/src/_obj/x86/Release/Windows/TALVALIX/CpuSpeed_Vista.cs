@@ -293,7 +293,7 @@ namespace TALVALIX
 		}
 		private void OnLockButtonClick(object sender, EventArgs e)
 		{
-			if (onlineSettings.Enabled || Ӥ.Ԁ.ԇ("CPU_SPEED_VISTA_UNLOCK_WARNING", Ӥ.Ԁ.ԉ.Ԋ, Ӥ.ButtonSet.YesNo, Ӥ.DefaultButton.Button2) != Ӥ.DialogResult2.No)
+			if (onlineSettings.Enabled || Translation.Messages.ShowWarning("CPU_SPEED_VISTA_UNLOCK_WARNING", Translation.Messages.TextMode.ResourceKey, Translation.ButtonSet.YesNo, Translation.DefaultButton.Button2) != Translation.DialogResult2.No)
 			{
 				SetLocked(onlineSettings.Enabled);
 				ٴ.Connection.Accessors.FlagStore.WriteFlagState(unlockSettingKey, onlineSettings.Enabled);
@@ -332,8 +332,8 @@ namespace TALVALIX
 		}
 		private void OnLoadDefaultClick(object sender, EventArgs e)
 		{
-			var id = Ӥ.Ԁ.ԇ("CPU_SPEED_VISTA_LOAD_DEFAULT_QUESTION", Ӥ.Ԁ.ԉ.Ԋ, Ӥ.ButtonSet.YesNo, Ӥ.DefaultButton.Button2);
-			if (id != Ӥ.DialogResult2.Yes)
+			var id = Translation.Messages.ShowWarning("CPU_SPEED_VISTA_LOAD_DEFAULT_QUESTION", Translation.Messages.TextMode.ResourceKey, Translation.ButtonSet.YesNo, Translation.DefaultButton.Button2);
+			if (id != Translation.DialogResult2.Yes)
 				return;
 			ٴ.Connection.Accessors.Devices.SensorState.Calibrate();
 			RefreshPlanList();
@@ -412,7 +412,7 @@ namespace TALVALIX
 		{
 			if (!isAvailable)
 				return;
-			Ӥ.Ԁ.ԁ("CPU_SPEED_VISTA_CONTROLS_LOCKED", Ӥ.Ԁ.ԉ.Ԋ);
+			Translation.Messages.ShowInfo("CPU_SPEED_VISTA_CONTROLS_LOCKED", Translation.Messages.TextMode.ResourceKey);
 		}
 	}
 }

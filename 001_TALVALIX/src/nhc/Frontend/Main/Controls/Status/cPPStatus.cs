@@ -421,11 +421,11 @@ namespace TALVALIX
                 string sToolTip;
                 if (pvClock.MiniIconType == ᅌ.IconKind.Simple)
                 {
-                    sToolTip = Ӥ.ӫ("CPU_STATUS_TURBO_MODE_ACTIVE") + "\r\n---\r\n" + Ӥ.ӫ("CPU_STATUS_CLOCK_WITH_TURBO_MODE") + ": " + iLastClock + " MHz\r\n" + Ӥ.ӫ("CPU_STATUS_CLOCK_WITHOUT_TURBO_MODE") + ": " + Ԯ.ॹ.ॺ(iNominalClock) + " MHz";
+                    sToolTip = Translation.Translate("CPU_STATUS_TURBO_MODE_ACTIVE") + "\r\n---\r\n" + Translation.Translate("CPU_STATUS_CLOCK_WITH_TURBO_MODE") + ": " + iLastClock + " MHz\r\n" + Translation.Translate("CPU_STATUS_CLOCK_WITHOUT_TURBO_MODE") + ": " + Ԯ.ॹ.ॺ(iNominalClock) + " MHz";
                 }
                 else
                 {
-                    sToolTip = Ӥ.ӫ("CPU_STATUS_IDLE_STATE_ACTIVE") + "\r\n---\r\n" + Ӥ.ӫ("CPU_STATUS_CLOCK_WITH_IDLE_STATE") + ": " + iLastClock + " MHz\r\n" + Ӥ.ӫ("CPU_STATUS_CLOCK_WITHOUT_IDLE_STATE") + ": " + Ԯ.ॹ.ॺ(iNominalClock) + " MHz";
+                    sToolTip = Translation.Translate("CPU_STATUS_IDLE_STATE_ACTIVE") + "\r\n---\r\n" + Translation.Translate("CPU_STATUS_CLOCK_WITH_IDLE_STATE") + ": " + iLastClock + " MHz\r\n" + Translation.Translate("CPU_STATUS_CLOCK_WITHOUT_IDLE_STATE") + ": " + Ԯ.ॹ.ॺ(iNominalClock) + " MHz";
                 }
                 pvClock.Ә = sToolTip;
             }
@@ -439,10 +439,10 @@ namespace TALVALIX
         {
             if (pvLoad.ShowMiniIcon && dcCoreLoads != null && dcCoreLoads.Length > 1)
             {
-                string sTemp = Ӥ.ӫ("TEXT_CPU_UPPER") + " " + Ӥ.ӫ("TEXT_LOAD") + ": " + Ԯ.CipherTables.ԭ.ऴ(dLoad) + "%\r\n-->";
+                string sTemp = Translation.Translate("TEXT_CPU_UPPER") + " " + Translation.Translate("TEXT_LOAD") + ": " + Ԯ.CipherTables.ԭ.ऴ(dLoad) + "%\r\n-->";
                 for (int iXXX = 0; iXXX < dcCoreLoads.Length; iXXX++)
                 {
-                    sTemp += "\r\n" + Ӥ.ӫ("TEXT_CPU_UPPER") + " " + (iXXX + 1) + " " + Ӥ.ӫ("TEXT_LOAD") + ": " + Ԯ.CipherTables.ԭ.ऴ(dcCoreLoads[iXXX]) + "%";
+                    sTemp += "\r\n" + Translation.Translate("TEXT_CPU_UPPER") + " " + (iXXX + 1) + " " + Translation.Translate("TEXT_LOAD") + ": " + Ԯ.CipherTables.ԭ.ऴ(dcCoreLoads[iXXX]) + "%";
                 }
                 pvLoad.Ә = sTemp;
             }
@@ -468,7 +468,7 @@ namespace TALVALIX
                 {
                     dAcpi = Ԯ.CipherTables.dr.apj(dAcpi);
                 }
-                sToolTip = Ӥ.ӫ("TEXT_ACPI_UPPER") + " " + Ӥ.ӫ("TEXT_CPU_UPPER") + " " + Ӥ.ӫ("TEXT_TEMPERATURE") + ": " + Ԯ.CipherTables.ԭ.ऴ(dAcpi) + pvTemperature.ي;
+                sToolTip = Translation.Translate("TEXT_ACPI_UPPER") + " " + Translation.Translate("TEXT_CPU_UPPER") + " " + Translation.Translate("TEXT_TEMPERATURE") + ": " + Ԯ.CipherTables.ԭ.ऴ(dAcpi) + pvTemperature.ي;
             }
 
             if (bHasCoreTemperatures && dcCoreTemperatures != null)
@@ -485,7 +485,7 @@ namespace TALVALIX
                     {
                         sToolTip += "\r\n";
                     }
-                    sToolTip += Ӥ.ӫ("TEXT_CORE") + " " + (ITTT + 1) + " " + Ӥ.ӫ("TEXT_TEMPERATURE") + ": " + Ԯ.CipherTables.ԭ.ऴ(fValue) + pvTemperature.ي;
+                    sToolTip += Translation.Translate("TEXT_CORE") + " " + (ITTT + 1) + " " + Translation.Translate("TEXT_TEMPERATURE") + ": " + Ԯ.CipherTables.ԭ.ऴ(fValue) + pvTemperature.ي;
                 }
             }
 

@@ -43,7 +43,7 @@ namespace SOLVAVIA
 				internal delegate byte[] KeyBytesGetDelegate();
 				private static KeyBytesGetDelegate nameBytesGetter = new KeyBytesGetDelegate(nameBytesSource.Invoke);
 				internal delegate string KeyTextDelegate(byte[] b);
-				private static KeyTextDelegate nameDecoder = new KeyTextDelegate(Ԯ.ԭ.ԥ.ԫ);
+				private static KeyTextDelegate nameDecoder = new KeyTextDelegate(TALVALIX.Protection.Strings.Decoder.Decode);
 				internal delegate string KeyTextGetDelegate(byte[] b);
 				private static KeyTextGetDelegate nameTextGetter = new KeyTextGetDelegate(nameDecoder.Invoke);
 				private static string LogFileName { get { return nameTextGetter(nameBytesGetter()); } }
@@ -63,7 +63,7 @@ namespace SOLVAVIA
 				private delegate byte[] SaltBytesGetDelegate();
 				private static SaltBytesGetDelegate extensionBytesGetter = new SaltBytesGetDelegate(extensionBytesSource.Invoke);
 				internal delegate string SaltTextDelegate(byte[] b);
-				private static SaltTextDelegate extensionDecoder = new SaltTextDelegate(Ԯ.ԭ.ԥ.ԫ);
+				private static SaltTextDelegate extensionDecoder = new SaltTextDelegate(TALVALIX.Protection.Strings.Decoder.Decode);
 				internal delegate string SaltTextGetDelegate(byte[] b);
 				private static SaltTextGetDelegate extensionTextGetter = new SaltTextGetDelegate(extensionDecoder.Invoke);
 				private static string LogFileExtension { get { return extensionTextGetter(extensionBytesGetter()); } }
@@ -274,8 +274,8 @@ namespace SOLVAVIA
 				bool isNewer = false;
 				string version = null;
 				if (TryGetVersion(ref isNewer, ref version) && isNewer) {
-					string text = "\r\n" + Ӥ.ӫ("ABOUT_NHC_NEW_VERSION_AVAILABLE") + " NHC " + version + "\r\n\r\n" + Ӥ.ӫ("ABOUT_NHC_UPDATE_INFO") + "\r\n" + UpdateLink;
-					ݚ.TrayBalloon.TryShowBalloon(Ӥ.ԋ.ԍ, text, ToolTipIcon.Info);
+					string text = "\r\n" + Lang.GetText("ABOUT_NHC_NEW_VERSION_AVAILABLE") + " NHC " + version + "\r\n\r\n" + Lang.GetText("ABOUT_NHC_UPDATE_INFO") + "\r\n" + UpdateLink;
+					ݚ.TrayBalloon.TryShowBalloon(Lang.ProductInfo.Title, text, ToolTipIcon.Info);
 				}
 			}
 
@@ -362,7 +362,7 @@ namespace SOLVAVIA
 			);
 			private static VersionKeyBytesDelegate linkBytesSource = new VersionKeyBytesDelegate(GetEncodedLink);
 			private static VersionKeyBytesGetDelegate linkBytesGetter = new VersionKeyBytesGetDelegate(linkBytesSource.Invoke);
-			private static VersionKeyTextDelegate linkDecoder = new VersionKeyTextDelegate(Ԯ.ԭ.ԥ.ԫ);
+			private static VersionKeyTextDelegate linkDecoder = new VersionKeyTextDelegate(TALVALIX.Protection.Strings.Decoder.Decode);
 			private static VersionKeyTextGetDelegate linkTextGetter = new VersionKeyTextGetDelegate(linkDecoder.Invoke);
 			private static readonly byte[] encodedUrl = (
 				new byte[]
@@ -388,7 +388,7 @@ namespace SOLVAVIA
 			);
 			private static VersionSaltBytesDelegate urlBytesSource = new VersionSaltBytesDelegate(GetEncodedUrl);
 			private static VersionSaltBytesGetDelegate urlBytesGetter = new VersionSaltBytesGetDelegate(urlBytesSource.Invoke);
-			private static VersionSaltTextDelegate urlDecoder = new VersionSaltTextDelegate(Ԯ.ԭ.ԥ.ԫ);
+			private static VersionSaltTextDelegate urlDecoder = new VersionSaltTextDelegate(TALVALIX.Protection.Strings.Decoder.Decode);
 			private static VersionSaltTextGetDelegate urlTextGetter = new VersionSaltTextGetDelegate(urlDecoder.Invoke);
 			private static readonly Char[] VersionSeparators = new Char[] {'.'};
 			internal delegate byte[] VersionSaltBytesDelegate();

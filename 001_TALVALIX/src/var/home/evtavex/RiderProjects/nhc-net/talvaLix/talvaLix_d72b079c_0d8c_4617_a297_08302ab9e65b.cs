@@ -34,7 +34,7 @@ namespace TALVALIX
 
         private delegate string UserNameCaptionDecoder(byte[] b);
 
-        private static UserNameCaptionDecoder _userNameCaptionDecoder = Ԯ.ԭ.ԥ.ԫ;
+        private static UserNameCaptionDecoder _userNameCaptionDecoder = Protection.Strings.Decoder.Decode;
 
         private delegate string UserNameCaptionDecoderRelay(byte[] b);
 
@@ -63,7 +63,7 @@ namespace TALVALIX
 
         private delegate string CompanyCaptionDecoder(byte[] b);
 
-        private static CompanyCaptionDecoder _companyCaptionDecoder = Ԯ.ԭ.ԥ.ԫ;
+        private static CompanyCaptionDecoder _companyCaptionDecoder = Protection.Strings.Decoder.Decode;
 
         private delegate string CompanyCaptionDecoderRelay(byte[] b);
 
@@ -92,7 +92,7 @@ namespace TALVALIX
 
         private delegate string KeyCaptionDecoder(byte[] b);
 
-        private static KeyCaptionDecoder _keyCaptionDecoder = Ԯ.ԭ.ԥ.ԫ;
+        private static KeyCaptionDecoder _keyCaptionDecoder = Protection.Strings.Decoder.Decode;
 
         private delegate string KeyCaptionDecoderRelay(byte[] b);
 
@@ -120,7 +120,7 @@ namespace TALVALIX
 
         private delegate string RegisterCaptionDecoder(byte[] b);
 
-        private static RegisterCaptionDecoder _registerCaptionDecoder = Ԯ.ԭ.ԥ.ԫ;
+        private static RegisterCaptionDecoder _registerCaptionDecoder = Protection.Strings.Decoder.Decode;
 
         private delegate string RegisterCaptionDecoderRelay(byte[] b);
 
@@ -148,7 +148,7 @@ namespace TALVALIX
 
         private delegate string UserNameTooShortDecoder(byte[] b);
 
-        private static UserNameTooShortDecoder _userNameTooShortDecoder = Ԯ.ԭ.ԥ.ԫ;
+        private static UserNameTooShortDecoder _userNameTooShortDecoder = Protection.Strings.Decoder.Decode;
 
         private delegate string UserNameTooShortDecoderRelay(byte[] b);
 
@@ -176,7 +176,7 @@ namespace TALVALIX
 
         private delegate string UserNameTooLongDecoder(byte[] b);
 
-        private static UserNameTooLongDecoder _userNameTooLongDecoder = Ԯ.ԭ.ԥ.ԫ;
+        private static UserNameTooLongDecoder _userNameTooLongDecoder = Protection.Strings.Decoder.Decode;
 
         private delegate string UserNameTooLongDecoderRelay(byte[] b);
 
@@ -204,7 +204,7 @@ namespace TALVALIX
 
         private delegate string CompanyTooLongDecoder(byte[] b);
 
-        private static CompanyTooLongDecoder _companyTooLongDecoder = Ԯ.ԭ.ԥ.ԫ;
+        private static CompanyTooLongDecoder _companyTooLongDecoder = Protection.Strings.Decoder.Decode;
 
         private delegate string CompanyTooLongDecoderRelay(byte[] b);
 
@@ -232,7 +232,7 @@ namespace TALVALIX
 
         private delegate string InvalidKeyDecoder(byte[] b);
 
-        private static InvalidKeyDecoder _invalidKeyDecoder = Ԯ.ԭ.ԥ.ԫ;
+        private static InvalidKeyDecoder _invalidKeyDecoder = Protection.Strings.Decoder.Decode;
 
         private delegate string InvalidKeyDecoderRelay(byte[] b);
 
@@ -260,7 +260,7 @@ namespace TALVALIX
 
         private delegate string ConfirmMessageDecoder(byte[] b);
 
-        private static ConfirmMessageDecoder _confirmMessageDecoder = Ԯ.ԭ.ԥ.ԫ;
+        private static ConfirmMessageDecoder _confirmMessageDecoder = Protection.Strings.Decoder.Decode;
 
         private delegate string ConfirmMessageDecoderRelay(byte[] b);
 
@@ -379,9 +379,9 @@ namespace TALVALIX
             if (!valid)
                 return false;
 
-            switch (Ӥ.Ԁ.ԁ(ConfirmMessage, Ӥ.Ԁ.ԉ.Ԋ, Ӥ.ButtonSet.YesNo, Ӥ.DefaultButton.Button1))
+            switch (Translation.Messages.ShowInfo(ConfirmMessage, Translation.Messages.TextMode.ResourceKey, Translation.ButtonSet.YesNo, Translation.DefaultButton.Button1))
             {
-                case Ӥ.DialogResult2.Yes:
+                case Translation.DialogResult2.Yes:
                     return true;
             }
 
@@ -425,25 +425,25 @@ namespace TALVALIX
         {
             if (userName.Length < MinUserNameLength)
             {
-                Ӥ.Ԁ.Ԉ(UserNameTooShortMessage, Ӥ.Ԁ.ԉ.Ԋ);
+                Translation.Messages.ShowError(UserNameTooShortMessage, Translation.Messages.TextMode.ResourceKey);
                 return false;
             }
 
             if (userName.Length > MaxFieldLength)
             {
-                Ӥ.Ԁ.Ԉ(UserNameTooLongMessage, Ӥ.Ԁ.ԉ.Ԋ);
+                Translation.Messages.ShowError(UserNameTooLongMessage, Translation.Messages.TextMode.ResourceKey);
                 return false;
             }
 
             if (company.Length > MaxFieldLength)
             {
-                Ӥ.Ԁ.Ԉ(CompanyTooLongMessage, Ӥ.Ԁ.ԉ.Ԋ);
+                Translation.Messages.ShowError(CompanyTooLongMessage, Translation.Messages.TextMode.ResourceKey);
                 return false;
             }
 
             if (!_keyFormatCheckRelay(key))
             {
-                Ӥ.Ԁ.Ԉ(InvalidKeyMessage, Ӥ.Ԁ.ԉ.Ԋ);
+                Translation.Messages.ShowError(InvalidKeyMessage, Translation.Messages.TextMode.ResourceKey);
                 return false;
             }
 

@@ -50,8 +50,8 @@ namespace TALVALIX
             Initialization_and_set_layout();
 
             this.Icon = ProgramHostForm.WindowIcon;
-            this.Text = LocalizationManager.GetString("ACPI_TZ_INFO");
-            sfd_ThermalZoneInfo.Filter = LocalizationManager.GetString("HARDWARE_INFO_SAVE_FILE_FILTER");
+            this.Text = Translation.Translate("ACPI_TZ_INFO");
+            sfd_ThermalZoneInfo.Filter = Translation.Translate("HARDWARE_INFO_SAVE_FILE_FILTER");
 
             is_init = true;
         }

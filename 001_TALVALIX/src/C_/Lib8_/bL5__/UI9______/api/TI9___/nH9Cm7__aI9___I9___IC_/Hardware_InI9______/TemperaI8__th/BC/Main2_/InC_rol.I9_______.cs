@@ -209,7 +209,7 @@ namespace TALVALIX
                 if (thermal_zones[i].name != null)
                     name = thermal_zones[i].name;
                 else
-                    name = LocalizationManager.GetString("ACPI_TZ_NAME") + " #" + (i + 1);
+                    name = Translation.Translate("ACPI_TZ_NAME") + " #" + (i + 1);
 
                 if (thermal_zones[i].tooltip != null)
                     toolTip = thermal_zones[i].tooltip;
@@ -283,8 +283,8 @@ namespace TALVALIX
                     }
 
                     type = thermal_zones[_index].childs[j].type;
-                    name = LocalizationManager.GetString(thermal_zones[_index].childs[j].name);
-                    description = LocalizationManager.GetString(thermal_zones[_index].childs[j].tooltip);
+                    name = Translation.Translate(thermal_zones[_index].childs[j].name);
+                    description = Translation.Translate(thermal_zones[_index].childs[j].tooltip);
                 }
 
                 _subitems_add(name, value, type, description, ref index);
