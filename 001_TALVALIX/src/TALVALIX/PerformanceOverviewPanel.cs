@@ -184,9 +184,9 @@ namespace TALVALIX
         private bool SetCheckboxLists()
         {
             int checkbox_count = 0;
-            set_readable_status_control(Class_label_free_physical_memory, SCRIPT_ELEMENT.SYSTEM_STATUS_FREE_PHYSICAL_MEMORY, ref checkbox_count);
-            set_readable_status_control(Class_label_free_virtual_memory, SCRIPT_ELEMENT.SYSTEM_STATUS_FREE_VIRTUAL_MEMORY, ref checkbox_count);
-            set_readable_status_control(Class_label_free_paging_file_memory, SCRIPT_ELEMENT.SYSTEM_STATUS_FREE_PAGING_FILE_MEMORY, ref checkbox_count);
+            set_readable_status_control(Class_label_free_physical_memory, Definitions.style_data_ids.PHYSICAL_MEMORY_CAPACITY, ref checkbox_count);
+            set_readable_status_control(Class_label_free_virtual_memory, Definitions.style_data_ids.VIRTUAL_MEMORY_CAPACITY, ref checkbox_count);
+            set_readable_status_control(Class_label_free_paging_file_memory, Definitions.style_data_ids.PAGING_FILE_MEMORY_CAPACITY, ref checkbox_count);
             if (updatable)
                 return true;
             if (checkbox_count == 0)
@@ -200,14 +200,14 @@ namespace TALVALIX
             return true;
         }
 
-        private void set_readable_status_control(Class_checkbox readable_system_status, SCRIPT_ELEMENT SYSTEM_STATUS_ID, ref int checkbox_count)
+        private void set_readable_status_control(Class_checkbox readable_system_status, Definitions.style_data_ids SYSTEM_STATUS_ID, ref int checkbox_count)
         {
             for (int status_index = 0; status_index < status_monitoring.MonitorItems.Count; status_index++)
             {
-                if (status_monitoring.MonitorItems[status_index].name != SYSTEM_STATUS_ID)
+                if (status_monitoring.MonitorItems[status_index].code != SYSTEM_STATUS_ID)
                     continue;
 
-                if (status_monitoring.MonitorItems[status_index].used == NHS_SCRIPT_USED.NONE)
+                if (status_monitoring.MonitorItems[status_index].State == Monitoring.ItemState.NotAvailable)
                 {
                     if (updatable)
                         readable_system_status.Enabled = false;
@@ -218,7 +218,7 @@ namespace TALVALIX
 
                 checkbox_count++;
                 readable_system_status.Tag = status_index;
-                if (status_monitoring.MonitorItems[status_index].used == NHS_SCRIPT_USED.USED)
+                if (status_monitoring.MonitorItems[status_index].State == Monitoring.ItemState.Enabled)
                     readable_system_status.Checked = true;
                 else
                     readable_system_status.Checked = false;
@@ -236,9 +236,9 @@ namespace TALVALIX
 
             int status_index = (int)readable_system_status.Tag;
             if (readable_system_status.Checked)
-                status_monitoring.MonitorItems[status_index].used = NHS_SCRIPT_USED.USED;
+                status_monitoring.MonitorItems[status_index].State = Monitoring.ItemState.Enabled;
             else
-                status_monitoring.MonitorItems[status_index].used = NHS_SCRIPT_USED.UNUSED;
+                status_monitoring.MonitorItems[status_index].State = Monitoring.ItemState.Disabled;
             Connection.Accessors.LayoutState.SetLayout(status_monitoring.MonitorItems[status_index], true, true);
             status_monitoring.SyncMonitoringState();
         }

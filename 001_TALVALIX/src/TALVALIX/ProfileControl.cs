@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
 using DORBEZO;
-using DORBEZO.Configuration;
 
 namespace TALVALIX {
     public class ProfileControl : ExpandableTable {
@@ -264,7 +263,7 @@ namespace TALVALIX {
 
         private void ShowProfileMenu(int index, Control source) {
             menuSource = source;
-            ConfigDefinitionType.ProfileRecord entry = ProfileIcons.FindProfileEntry(index, Definition);
+            ProfileDefinitions.ProfileCatalog.ProfileEntry entry = ProfileIcons.FindProfileEntry(index, Definition);
             tsmiProfileName.DisplayText = "< " + entry.Name + " >";
             tsmiIcon.Image = ProfileIcons.GetImageById(entry.IconId);
 
@@ -378,7 +377,7 @@ namespace TALVALIX {
         private void IconItemClick(object sender, EventArgs e) {
             int iconId = (int)((TranslatedMenuItem)sender).Tag + 1;
             int position = ((int[])menuSource.Tag)[0];
-            ConfigDefinitionType.ProfileRecord entry = ProfileIcons.FindProfileEntry(position, Definition);
+            ProfileDefinitions.ProfileCatalog.ProfileEntry entry = ProfileIcons.FindProfileEntry(position, Definition);
             if (entry.IconId != iconId) {
                 entry.IconId = iconId;
                 Modified = true;
@@ -423,7 +422,7 @@ namespace TALVALIX {
 
         private void RenameClick(object sender, EventArgs e) {
             int position = ((int[])menuSource.Tag)[0];
-            ConfigDefinitionType.ProfileRecord entry = ProfileIcons.FindProfileEntry(position, Definition);
+            ProfileDefinitions.ProfileCatalog.ProfileEntry entry = ProfileIcons.FindProfileEntry(position, Definition);
             InputDialog dialog = new InputDialog();
             dialog.Caption = Translator.Translate("PROFILE_EDITOR");
             dialog.Prompt = Translator.Translate("PROFILE_ENTER_NEW_NAME");
@@ -449,7 +448,7 @@ namespace TALVALIX {
                 for (int x = 0; x < shifted.Count; x++) {
                     Definition.Profiles[shifted[x]].Position = Definition.Profiles[shifted[x]].Position + 1;
                 }
-                ConfigDefinitionType.ProfileRecord entry = new ConfigDefinitionType.ProfileRecord();
+                ProfileDefinitions.ProfileCatalog.ProfileEntry entry = new ProfileDefinitions.ProfileCatalog.ProfileEntry();
                 Definition.Profiles.Add(entry);
                 Definition.ProfileCount = Definition.ProfileCount + 1;
                 entry.Position = position + 1;
@@ -501,12 +500,12 @@ namespace TALVALIX {
             Modified = false;
 
             SaveProfiles();
-            Communication.SecondaryConnection.Bridges.Hooks.ChangeHook.SetChange(ConfigState.STATE_PROFILES);
-            ProgramHostForm.Instance.BeginRequest(ConfigState.STATE_PROFILES);
+            Communication.SecondaryConnection.Bridges.Hooks.ChangeHook.SetChange(ProfileDefinitions.ChangeKind.Profile);
+            ProgramHostForm.Instance.BeginRequest(ProfileDefinitions.ChangeKind.Profile);
         }
 
         private void RemoveDeletedProfiles() {
-            ConfigDefinitionType saved = CacheHub.ConfigCache.ConfigDefinition;
+            ProfileDefinitions.ProfileCatalog saved = CacheHub.ConfigCache.ConfigDefinition;
 
             uint oldCount = (uint)saved.ProfileCount;
             uint newCount = (uint)Definition.ProfileCount;

@@ -74,7 +74,7 @@ namespace TALVALIX
 
 			for (var i = 0; i < statusMonitoring.MonitorItems.Count; ++i)
 			{
-				if (statusMonitoring.MonitorItems[i].ࡨ == DORBEZO.ฃ.ฆ.AcpiControl)
+				if (statusMonitoring.MonitorItems[i].code == DORBEZO.Definitions.style_data_ids.FLAG_RECORD)
 				{
 					var entryIndex = statusMonitoring.MonitorItems[i].ఊ;
 					var subIndex = statusMonitoring.MonitorItems[i].ఋ;
@@ -111,7 +111,7 @@ namespace TALVALIX
 				}
 				else
 				{
-					if (statusMonitoring.MonitorItems[itemIndex].ใ == DORBEZO.ฃ.ฎ.Enabled)
+					if (statusMonitoring.MonitorItems[itemIndex].State == DORBEZO.Monitoring.ItemState.Enabled)
 						itemCheckBox.Checked = true;
 					else
 						itemCheckBox.Checked = false;
@@ -158,7 +158,7 @@ namespace TALVALIX
 			}
 			else
 			{
-				if (statusMonitoring.MonitorItems[itemIndex].ใ == DORBEZO.ฃ.ฎ.Enabled)
+				if (statusMonitoring.MonitorItems[itemIndex].State == DORBEZO.Monitoring.ItemState.Enabled)
 					checkBox.Checked = true;
 				else
 					checkBox.Checked = false;
@@ -179,11 +179,11 @@ namespace TALVALIX
 
 				if (checkBox.Checked)
 				{
-					statusMonitoring.MonitorItems[index].ใ = DORBEZO.ฃ.ฎ.Enabled;
+					statusMonitoring.MonitorItems[index].State = DORBEZO.Monitoring.ItemState.Enabled;
 				}
 				else
 				{
-					statusMonitoring.MonitorItems[index].ใ = DORBEZO.ฃ.ฎ.Disabled;
+					statusMonitoring.MonitorItems[index].State = DORBEZO.Monitoring.ItemState.Disabled;
 				}
 
 				ٴ.Connection.Accessors.LayoutState.SetLayout(statusMonitoring.MonitorItems[index], true, true);

@@ -67,10 +67,10 @@ namespace TALVALIX
 		{
 			var count = 0;
 
-			SetupCheckBox(chargeCheckBox, DORBEZO.ฃ.ฆ.BatteryCharge, ref count);
-			SetupCheckBox(capacityCheckBox, DORBEZO.ฃ.ฆ.BatteryCapacity, ref count);
-			SetupCheckBox(rateCheckBox, DORBEZO.ฃ.ฆ.BatteryRate, ref count);
-			SetupCheckBox(runtimeCheckBox, DORBEZO.ฃ.ฆ.BatteryRuntime, ref count);
+			SetupCheckBox(chargeCheckBox, DORBEZO.Definitions.style_data_ids.BATTERY_CHARGE_PERCENTAGE, ref count);
+			SetupCheckBox(capacityCheckBox, DORBEZO.Definitions.style_data_ids.BATTERY_FULL_CAPACITY, ref count);
+			SetupCheckBox(rateCheckBox, DORBEZO.Definitions.style_data_ids.BATTERY_DISCHARGE_RATE, ref count);
+			SetupCheckBox(runtimeCheckBox, DORBEZO.Definitions.style_data_ids.BATTERY_DISCHARGE_RUNTIME, ref count);
 
 			if (restricted)
 				return true;
@@ -88,15 +88,15 @@ namespace TALVALIX
 			return true;
 		}
 
-		private void SetupCheckBox(ᇩ checkBox, DORBEZO.ฃ.ฆ itemType, ref int count)
+		private void SetupCheckBox(ᇩ checkBox, DORBEZO.Definitions.style_data_ids itemType, ref int count)
 		{
 			int i;
 
 			for (i = 0; i < statusMonitoring.MonitorItems.Count; ++i)
 			{
-				if (statusMonitoring.MonitorItems[i].ࡨ == itemType)
+				if (statusMonitoring.MonitorItems[i].code == itemType)
 				{
-					if (statusMonitoring.MonitorItems[i].ใ == DORBEZO.ฃ.ฎ.NotAvailable)
+					if (statusMonitoring.MonitorItems[i].State == DORBEZO.Monitoring.ItemState.NotAvailable)
 					{
 						if (restricted)
 							checkBox.Enabled = false;
@@ -109,7 +109,7 @@ namespace TALVALIX
 					++count;
 					checkBox.Tag = i;
 
-					if (statusMonitoring.MonitorItems[i].ใ != DORBEZO.ฃ.ฎ.Enabled)
+					if (statusMonitoring.MonitorItems[i].State != DORBEZO.Monitoring.ItemState.Enabled)
 					{
 						checkBox.Checked = false;
 					}
@@ -140,11 +140,11 @@ namespace TALVALIX
 
 			if (!checkBox.Checked)
 			{
-				statusMonitoring.MonitorItems[index].ใ = DORBEZO.ฃ.ฎ.Disabled;
+				statusMonitoring.MonitorItems[index].State = DORBEZO.Monitoring.ItemState.Disabled;
 			}
 			else
 			{
-				statusMonitoring.MonitorItems[index].ใ = DORBEZO.ฃ.ฎ.Enabled;
+				statusMonitoring.MonitorItems[index].State = DORBEZO.Monitoring.ItemState.Enabled;
 			}
 
 			ٴ.Connection.Accessors.LayoutState.SetLayout(statusMonitoring.MonitorItems[index], true, true);

@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Runtime.Serialization;
 namespace DORBEZO {
-    public static class Definitions {
+    public static partial class Definitions {
         public static class Configuration {
             [Serializable()]
             public class SettingFile : ISerializable {

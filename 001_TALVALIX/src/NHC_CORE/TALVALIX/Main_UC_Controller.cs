@@ -261,14 +261,14 @@ namespace TALVALIX
         private void LoadProfiles()
         {
             profile_catalog = CacheHub.ConfigCache.ConfigDefinition;
-            string[] names = new string[profile_catalog.Count];
+            string[] names = new string[profile_catalog.ProfileCount];
             ImageList images = new ImageList();
             images.ColorDepth = ColorDepth.Depth32Bit;
-            for (int i = 0; i < profile_catalog.Count; i++)
+            for (int i = 0; i < profile_catalog.ProfileCount; i++)
             {
                 ProfileDefinitions.ProfileCatalog.ProfileEntry entry = FindProfileEntry(i, profile_catalog);
                 names[i] = entry.Name;
-                images.Images.Add(GetImageById(entry.ImageId));
+                images.Images.Add(GetImageById(entry.IconId));
             }
             profile_current_view_NComboTheme.NSorted = false;
             profile_current_view_NComboTheme.NItems = names;
@@ -316,20 +316,20 @@ namespace TALVALIX
 
         public static ProfileDefinitions.ProfileCatalog.ProfileEntry FindProfileEntry(int id, ProfileDefinitions.ProfileCatalog catalog)
         {
-            for (int i = 0; i < catalog.Count; i++)
+            for (int i = 0; i < catalog.ProfileCount; i++)
             {
-                if (catalog.Entries[i].Id == id)
-                    return catalog.Entries[i];
+                if (catalog.Profiles[i].Position == id)
+                    return catalog.Profiles[i];
             }
             return null;
         }
 
         public static string GetProfileName(int id, ProfileDefinitions.ProfileCatalog catalog)
         {
-            for (int i = 0; i < catalog.Count; i++)
+            for (int i = 0; i < catalog.ProfileCount; i++)
             {
-                if (catalog.Entries[i].Id == id)
-                    return catalog.Entries[i].Name;
+                if (catalog.Profiles[i].Position == id)
+                    return catalog.Profiles[i].Name;
             }
             return null;
         }
@@ -337,11 +337,11 @@ namespace TALVALIX
         public static Image GetProfileImage(int id, ProfileDefinitions.ProfileCatalog catalog)
         {
             int imageId = 0;
-            for (int i = 0; i < catalog.Count; i++)
+            for (int i = 0; i < catalog.ProfileCount; i++)
             {
-                if (catalog.Entries[i].Id == id)
+                if (catalog.Profiles[i].Position == id)
                 {
-                    imageId = catalog.Entries[i].ImageId;
+                    imageId = catalog.Profiles[i].ImageId;
                     break;
                 }
             }

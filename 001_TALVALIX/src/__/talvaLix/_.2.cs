@@ -409,7 +409,7 @@ namespace TALVALIX
 
       public void UpdateArrowVisibility()
       {
-         if (CacheHub.ValueCache.FirstValue == ValueDefinitions.FirstValueType.AC)
+         if (CacheHub.ValueCache.FirstValue == ValueDefinitions.FirstValueType.Online)
          {
             if (!pbxArrowAC.Visible) pbxArrowAC.Visible = true;
 

@@ -372,7 +372,7 @@ public delegate bool SupportProbeMethod();
 			{
 				entry = ProfileManager.FindProfileEntry(i, profileCatalog);
 				names[i] = entry.Name;	// get names
-				 Image profileImageItem = ProfileManager.GetImageById(entry.ImageId);	// get profile image
+				 Image profileImageItem = ProfileManager.GetImageById(entry.IconId);	// get profile image
 				 images.Images.Add(profileImageItem);
 			}
 			

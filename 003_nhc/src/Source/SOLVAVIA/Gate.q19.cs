@@ -22,7 +22,7 @@ namespace SOLVAVIA
                 ٴ.ڼ _ = request;
                 if (_ == ٴ.ڼ.ڿ)
                 {
-                    Lifecycle.ۄ((DORBEZO.ਜ.ด)value);
+                    Lifecycle.ۄ((DORBEZO.ProfileDefinitions.ChangeKind)value);
                     return true;
                 }
                 return false;
@@ -92,7 +92,7 @@ namespace SOLVAVIA
                 if (current != modeIndex)
                 {
                     Bridge.Channels.ModeSettings.WriteModeIndex(modeIndex);
-                    Lifecycle.ۄ((DORBEZO.ਜ.ด)2);
+                    Lifecycle.ۄ((DORBEZO.ProfileDefinitions.ChangeKind)2);
                 }
             }
         }

@@ -32,53 +32,53 @@ namespace SOLVAVIA
 			}
 		}
 
-		private static List<ฃ.ਮ> monitoringInfos;
+		private static List<Monitoring.MonitorItem> monitoringInfos;
 		private static List<MonitoringGraph> graphs;
 		private static Timer timer;
 
 		private static ฑ.ฐ.ฏ[] flagRecords;
 
-		public static GraphData CreateGraphData(ฃ.ਮ info)
+		public static GraphData CreateGraphData(Monitoring.MonitorItem info)
 		{
 			GraphData data = new GraphData(info);
-			uint val = (uint)info.ࡨ & 0xFF000000; // get the type;
+			uint val = (uint)info.code & 0xFF000000; // get the type;
 
 			// get type:
 			if (val == 0x01000000) // CPU
 			{
-				switch (info.ࡨ)
+				switch (info.code)
 				{
-					case ฃ.ฆ.CPU_CLOCK:
+					case Definitions.style_data_ids.CPU_CLOCK:
 						data.Style.Label = Ӥ.ӫ("MONITORING_CPU_CLOCK");
 						data.Style.Unit = "MHz";
 						data.Style.Decimals = 0;
 						break;
 
-					case ฃ.ฆ.CPU_USAGE_PERCENTAGE:
+					case Definitions.style_data_ids.CPU_USAGE_PERCENTAGE:
 						data.Style.Label = Ӥ.ӫ("MONITORING_CPU_LOAD");
 						data.Style.Unit = "%";
 						data.Style.Decimals = 2;
 						break;
 
-					case ฃ.ฆ.CPU_CLOCK_MULTIPLIER:
+					case Definitions.style_data_ids.CPU_CLOCK_MULTIPLIER:
 						data.Style.Label = Ӥ.ӫ("MONITORING_CPU_MULTIPLIER");
 						data.Style.Unit = "x";
 						data.Style.Decimals = 1;
 						break;
 
-					case ฃ.ฆ.CPU_VOLTAGE:
+					case Definitions.style_data_ids.CPU_VOLTAGE:
 						data.Style.Label = Ӥ.ӫ("MONITORING_CPU_VOLTAGE");
 						data.Style.Unit = "V";
 						data.Style.Decimals = 4;
 						break;
 
-					case ฃ.ฆ.CPU_POWER:
+					case Definitions.style_data_ids.CPU_POWER:
 						data.Style.Label = Ӥ.ӫ("MONITORING_CPU_POWER");
 						data.Style.Unit = "W";
 						data.Style.Decimals = 4;
 						break;
 
-					case ฃ.ฆ.ACPI_TEMPERATURE:
+					case Definitions.style_data_ids.ACPI_TEMPERATURE:
 						data.Style.Label = Ӥ.ӫ("MONITORING_ACPI_TEMPERATURE");
 
 						if (bt.य़.ॠ) data.Style.Unit = "°F";
@@ -87,7 +87,7 @@ namespace SOLVAVIA
 						data.Style.Decimals = 2;
 						break;
 
-					case ฃ.ฆ.CPU_CORE_TEMPERATURE:
+					case Definitions.style_data_ids.CPU_CORE_TEMPERATURE:
 						data.Style.Label = Ӥ.ӫ("MONITORING_CPU_CORE_TEMPERATURE");
 
 						if (bt.य़.ॠ) data.Style.Unit = "°F";
@@ -99,27 +99,27 @@ namespace SOLVAVIA
 			}
 			else if (val == 0x02000000) // battery
 			{
-				switch (info.ࡨ)
+				switch (info.code)
 				{
-					case ฃ.ฆ.BATTERY_CHARGE_PERCENTAGE:
+					case Definitions.style_data_ids.BATTERY_CHARGE_PERCENTAGE:
 						data.Style.Label = Ӥ.ӫ("MONITORING_BATTERY_CHARGE");
 						data.Style.Unit = "%";
 						data.Style.Decimals = 2;
 						break;
 
-					case ฃ.ฆ.BATTERY_FULL_CAPACITY:
+					case Definitions.style_data_ids.BATTERY_FULL_CAPACITY:
 						data.Style.Label = Ӥ.ӫ("MONITORING_BATTERY_CAPACITY");
 						data.Style.Unit = "Wh";
 						data.Style.Decimals = 2;
 						break;
 
-					case ฃ.ฆ.BATTERY_DISCHARGE_RATE:
+					case Definitions.style_data_ids.BATTERY_DISCHARGE_RATE:
 						data.Style.Label = Ӥ.ӫ("MONITORING_BATTERY_RATE");
 						data.Style.Unit = "W";
 						data.Style.Decimals = 2;
 						break;
 
-					case ฃ.ฆ.BATTERY_DISCHARGE_RUNTIME:
+					case Definitions.style_data_ids.BATTERY_DISCHARGE_RUNTIME:
 						data.Style.Label = Ӥ.ӫ("MONITORING_BATTERY_RUNTIME");
 
 						data.Style.Unit = Ӥ.ӫ("BATTERY_MINUTES");
@@ -133,21 +133,21 @@ namespace SOLVAVIA
 			}
 			else if (val == 0x04000000) // memory
 			{
-				switch (info.ࡨ)
+				switch (info.code)
 				{
-					case ฃ.ฆ.PHYSICAL_MEMORY_CAPACITY:
+					case Definitions.style_data_ids.PHYSICAL_MEMORY_CAPACITY:
 						data.Style.Label = Ӥ.ӫ("SYSTEM_STATUS_FREE_PHYSICAL_MEMORY");
 						data.Style.Unit = "MB";
 						data.Style.Decimals = 0;
 						break;
 
-					case ฃ.ฆ.VIRTUAL_MEMORY_CAPACITY:
+					case Definitions.style_data_ids.VIRTUAL_MEMORY_CAPACITY:
 						data.Style.Label = Ӥ.ӫ("SYSTEM_STATUS_FREE_VIRTUAL_MEMORY");
 						data.Style.Unit = "MB";
 						data.Style.Decimals = 0;
 						break;
 
-					case ฃ.ฆ.PAGING_FILE_MEMORY_CAPACITY:
+					case Definitions.style_data_ids.PAGING_FILE_MEMORY_CAPACITY:
 						data.Style.Label = Ӥ.ӫ("SYSTEM_STATUS_FREE_PAGING_FILE_MEMORY");
 						data.Style.Unit = "MB";
 						data.Style.Decimals = 0;
@@ -175,8 +175,8 @@ namespace SOLVAVIA
 
 			if (reset) Close();
 
-			List<ฃ.ਮ> previous = null;
-			List<ฃ.ਮ> latest = null;
+			List<Monitoring.MonitorItem> previous = null;
+			List<Monitoring.MonitorItem> latest = null;
 
 			LoadSettings(ref previous, ref latest);
 			monitoringInfos = latest;
@@ -187,7 +187,7 @@ namespace SOLVAVIA
 
 				for (int d = 0; d < monitoringInfos.Count; d++)
 				{
-					if (monitoringInfos[d].ใ != ฃ.ฎ.VISIBLE) continue;
+					if (monitoringInfos[d].State != Monitoring.ItemState.Enabled) continue;
 
 					graphs.Add(new MonitoringGraph(CreateGraphData(monitoringInfos[d])));
 				}
@@ -208,7 +208,7 @@ namespace SOLVAVIA
 						}
 					}
 
-					if (monitoringInfos[i].ใ == ฃ.ฎ.VISIBLE)
+					if (monitoringInfos[i].State == Monitoring.ItemState.Enabled)
 					{
 						// new monitoring:
 						if (found == -1)
@@ -269,7 +269,7 @@ namespace SOLVAVIA
 			MonitoringManager.Refresh();
 		}
 
-		private static void LoadSettings(ref List<ฃ.ਮ> current, ref List<ฃ.ਮ> latest)
+		private static void LoadSettings(ref List<Monitoring.MonitorItem> current, ref List<Monitoring.MonitorItem> latest)
 		{
 			// obtain monitoring settings:
 			current = monitoringInfos;
@@ -288,13 +288,13 @@ namespace SOLVAVIA
 				{
 					for (int c = 0; c < current.Count; c++)
 					{
-						if (current[c].ࡨ != latest[c].ࡨ)
+						if (current[c].code != latest[c].code)
 						{
 							changed = true;
 							break;
 						}
 
-						if (current[c].ࡨ == ฃ.ฆ.FLAG_RECORD && (current[c].ఊ != latest[c].ఊ || current[c].ఋ != latest[c].ఋ))
+						if (current[c].code == Definitions.style_data_ids.FLAG_RECORD && (current[c].ఊ != latest[c].ఊ || current[c].ఋ != latest[c].ఋ))
 						{
 							changed = true;
 							break;
@@ -425,7 +425,7 @@ namespace SOLVAVIA
 
 				try
 				{
-					ฃ.ਮ info = Data.MonitoringInfo;
+					Monitoring.MonitorItem info = Data.MonitoringInfo;
 
 					unchangedCount = 0;
 					double zoom = 1d;
@@ -471,7 +471,7 @@ namespace SOLVAVIA
 					{
 						GraphForm.BackColor = Color.FromArgb((int)info.ะ);
 
-						if (info.భ == ฃ.จ.TEXT)
+						if (info.భ == Monitoring.จ.TEXT)
 						{
 							int padding = Ԯ.ॹ.ॺ(4d * info.చ);
 							GraphForm.Padding = new Padding(padding, padding, padding, 0);
@@ -520,7 +520,7 @@ namespace SOLVAVIA
 					// graph image:
 					if (graphImage != null) graphImage.Dispose();
 
-					if (info.భ == ฃ.จ.CHART) graphImage = new Bitmap(Ԯ.ॹ.ॺ(layout.Width), Ԯ.ॹ.ॺ(layout.Height), PixelFormat.Format32bppArgb);
+					if (info.భ == Monitoring.จ.CHART) graphImage = new Bitmap(Ԯ.ॹ.ॺ(layout.Width), Ԯ.ॹ.ॺ(layout.Height), PixelFormat.Format32bppArgb);
 					else graphImage = new Bitmap(Ԯ.ॹ.ॺ(size.Width), Ԯ.ॹ.ॺ(size.Height), PixelFormat.Format32bppArgb);
 
 					if (graphGraphics != null) graphGraphics.Dispose();
@@ -529,7 +529,7 @@ namespace SOLVAVIA
 
 					SetBrush(ref textBrush, Data.Style.BackgroundColor);
 
-					if (info.భ == ฃ.จ.CHART)
+					if (info.భ == Monitoring.จ.CHART)
 					{
 						if (layout.Metrics.BarStep >= 2d)
 						{
@@ -559,12 +559,12 @@ namespace SOLVAVIA
 
 					GraphForm.aia(graphImage);
 
-					if (info.భ == ฃ.จ.CHART) GraphForm.aib(dp.du.CHART);
+					if (info.భ == Monitoring.จ.CHART) GraphForm.aib(dp.du.CHART);
 					else GraphForm.aib(dp.du.TEXT);
 
 					GraphForm.Show();
 
-					if (info.__n511684f570668052b1cac05f == ฃ.ค.ON_DESKTOP)
+					if (info.__n511684f570668052b1cac05f == Monitoring.ค.ON_DESKTOP)
 					{
 						if (MonitoringManager.OverlayWindow == null) MonitoringManager.OverlayWindow = new FormZOrderKeeper();
 
@@ -574,7 +574,7 @@ namespace SOLVAVIA
 					{
 						if (MonitoringManager.OverlayWindow != null) MonitoringManager.OverlayWindow.Detach(GraphForm);
 
-						if (info.__n511684f570668052b1cac05f == ฃ.ค.ALWAYS_ON_TOP)
+						if (info.__n511684f570668052b1cac05f == Monitoring.ค.ALWAYS_ON_TOP)
 						{
 							GraphForm.TopMost = true;
 							Ԯ.WindowHost.ab.ly(GraphForm);
@@ -758,7 +758,7 @@ namespace SOLVAVIA
 				{
 					Data.UpdateCount = 0;
 
-					double value = ٴ.Bridge.Channels.Overlays.ReadOverlayValue(Data.MonitoringInfo.ࡨ, Data.MonitoringInfo.ఊ, Data.MonitoringInfo.ఋ);
+					double value = ٴ.Bridge.Channels.Overlays.ReadOverlayValue(Data.MonitoringInfo.code, Data.MonitoringInfo.ఊ, Data.MonitoringInfo.ఋ);
 					AddValue(value, force);
 				}
 
@@ -798,7 +798,7 @@ namespace SOLVAVIA
 
 			private void DrawScaleLabels(Graphics graphics)
 			{
-				ฃ.ਮ info = Data.MonitoringInfo;
+				Monitoring.MonitorItem info = Data.MonitoringInfo;
 
 				string top;
 				string middle;
@@ -828,7 +828,7 @@ namespace SOLVAVIA
 			{
 				bool changed = false;
 
-				if (Data.MonitoringInfo.భ == ฃ.จ.CHART)
+				if (Data.MonitoringInfo.భ == Monitoring.จ.CHART)
 				{
 					if (values[valueIndex] == value)
 					{
@@ -870,7 +870,7 @@ namespace SOLVAVIA
 
 			private Image RenderImage()
 			{
-				ฃ.ਮ info = Data.MonitoringInfo;
+				Monitoring.MonitorItem info = Data.MonitoringInfo;
 
 				bool valid = UpdateScale();
 
@@ -879,7 +879,7 @@ namespace SOLVAVIA
 
 				graphGraphics.Clear(Data.Style.ClearColor);
 
-				if (info.భ == ฃ.จ.TEXT)
+				if (info.భ == Monitoring.จ.TEXT)
 				{
 					DrawTitle(text);
 				}
@@ -923,10 +923,10 @@ namespace SOLVAVIA
 
 			private bool UpdateScale()
 			{
-				ฃ.ਮ info = Data.MonitoringInfo;
+				Monitoring.MonitorItem info = Data.MonitoringInfo;
 				double value = values[valueIndex];
 
-				if (info.__nc260b288e70ce634423059ce == ฃ.ญ.POSITIVE_ONLY)
+				if (info.__nc260b288e70ce634423059ce == Monitoring.ญ.POSITIVE_ONLY)
 				{
 					if (value < 0d)
 					{
@@ -934,7 +934,7 @@ namespace SOLVAVIA
 						return false;
 					}
 
-					if (info.భ == ฃ.จ.TEXT) return true;
+					if (info.భ == Monitoring.จ.TEXT) return true;
 
 					if (!(value <= info.__n31ce0a914517cd75d486517c))
 					{
@@ -946,7 +946,7 @@ namespace SOLVAVIA
 					return true;
 				}
 
-				if (info.భ == ฃ.จ.TEXT) return true;
+				if (info.భ == Monitoring.จ.TEXT) return true;
 
 				if (value >= 0d)
 				{
@@ -1138,7 +1138,7 @@ namespace SOLVAVIA
 
 			private void AttachEvents()
 			{
-				if (Data.MonitoringInfo.భ == ฃ.จ.CHART)
+				if (Data.MonitoringInfo.భ == Monitoring.จ.CHART)
 				{
 					if (GraphForm.arl)
 					{
@@ -1274,7 +1274,7 @@ namespace SOLVAVIA
 
 				Interlocked.Exchange(ref busy, 1L);
 
-				Data.MonitoringInfo.ใ = ฃ.ฎ.HIDDEN;
+				Data.MonitoringInfo.State = Monitoring.ItemState.Disabled;
 				ٴ.Bridge.Channels.Overlays.ShowOverlay(Data.MonitoringInfo, false, true);
 
 				if (HardwareControlForm.Instance.IsShown)
@@ -1311,11 +1311,11 @@ namespace SOLVAVIA
 					}
 				}
 
-				public GraphLayout(int value_count, double size_x, double size_y, double zoom_level, ฃ.จ apparance)
+				public GraphLayout(int value_count, double size_x, double size_y, double zoom_level, Monitoring.จ apparance)
 				{
 					Scale = zoom_level;
 
-					if (apparance == ฃ.จ.CHART)
+					if (apparance == Monitoring.จ.CHART)
 					{
 						LeftMargin = 34d * Scale;
 						TopMargin = 34d * Scale;
@@ -1384,7 +1384,7 @@ namespace SOLVAVIA
 				{
 					private GraphLayout position;
 					private GridLines graphLines;
-					private ฃ.จ apparance;
+					private Monitoring.จ apparance;
 					public double XOffset;
 					public double YOffset;
 					public double TitleWidth;
@@ -1394,7 +1394,7 @@ namespace SOLVAVIA
 					public Font TitleFont;
 					public Font ValueFont;
 
-					public LabelLayout(GraphLayout _position, GridLines _graph_lines, ฃ.จ _apparance)
+					public LabelLayout(GraphLayout _position, GridLines _graph_lines, Monitoring.จ _apparance)
 					{
 						position = _position;
 						graphLines = _graph_lines;
@@ -1404,7 +1404,7 @@ namespace SOLVAVIA
 
 					internal void Recalculate()
 					{
-						if (apparance == ฃ.จ.CHART)
+						if (apparance == Monitoring.จ.CHART)
 						{
 							XOffset = 0d;
 							YOffset = position.Height - (position.TopMargin - 2d * position.Scale);
@@ -1487,12 +1487,12 @@ namespace SOLVAVIA
 
 		public class GraphData
 		{
-			public ฃ.ਮ MonitoringInfo;
+			public Monitoring.MonitorItem MonitoringInfo;
 			public int UpdateCount;
 			public byte Opacity = 255;
 			public GraphStyle Style = new GraphStyle();
 
-			public GraphData(ฃ.ਮ monitoring_info)
+			public GraphData(Monitoring.MonitorItem monitoring_info)
 			{
 				MonitoringInfo = monitoring_info;
 				Opacity = ToByte(monitoring_info.ห);
@@ -1950,18 +1950,18 @@ namespace SOLVAVIA
 
 			private void OnMenuOpening(object sender, CancelEventArgs e)
 			{
-				ฃ.ਮ info = graph.Data.MonitoringInfo;
+				Monitoring.MonitorItem info = graph.Data.MonitoringInfo;
 
-				if (info.__n511684f570668052b1cac05f == ฃ.ค.ON_DESKTOP) graph.GraphForm.Tag = true;
+				if (info.__n511684f570668052b1cac05f == Monitoring.ค.ON_DESKTOP) graph.GraphForm.Tag = true;
 
 				lockItem.Enabled = !graph.Data.MonitoringInfo.ฯ;
 			}
 
 			private void OnMenuClosed(object sender, ToolStripDropDownClosedEventArgs e)
 			{
-				ฃ.ਮ info = graph.Data.MonitoringInfo;
+				Monitoring.MonitorItem info = graph.Data.MonitoringInfo;
 
-				if (info.__n511684f570668052b1cac05f == ฃ.ค.ON_DESKTOP)
+				if (info.__n511684f570668052b1cac05f == Monitoring.ค.ON_DESKTOP)
 				{
 					graph.GraphForm.Tag = null;
 					graph.GraphForm.SendToBack();
@@ -1981,7 +1981,7 @@ namespace SOLVAVIA
 
 			private void OnStyleClick(object sender, EventArgs e)
 			{
-				ฃ.ਮ info = graph.Data.MonitoringInfo;
+				Monitoring.MonitorItem info = graph.Data.MonitoringInfo;
 				info.ฯ = !info.ฯ;
 
 				UpdateStyleItem((ToolStripMenuItem)sender);
@@ -1991,7 +1991,7 @@ namespace SOLVAVIA
 
 			private void UpdateStyleItem(ToolStripMenuItem item)
 			{
-				ฃ.ਮ info = graph.Data.MonitoringInfo;
+				Monitoring.MonitorItem info = graph.Data.MonitoringInfo;
 
 				if (!info.ฯ)
 				{
@@ -2006,10 +2006,10 @@ namespace SOLVAVIA
 
 			private void OnAppearanceClick(object sender, EventArgs e)
 			{
-				ฃ.ਮ info = graph.Data.MonitoringInfo;
+				Monitoring.MonitorItem info = graph.Data.MonitoringInfo;
 
-				if (info.భ == ฃ.จ.CHART) info.భ = ฃ.จ.TEXT;
-				else info.భ = ฃ.จ.CHART;
+				if (info.భ == Monitoring.จ.CHART) info.భ = Monitoring.จ.TEXT;
+				else info.భ = Monitoring.จ.CHART;
 
 				UpdateAppearanceItem((ToolStripMenuItem)sender);
 				ApplySettings(info, ApplyMode.Immediate);
@@ -2018,9 +2018,9 @@ namespace SOLVAVIA
 
 			private void UpdateAppearanceItem(ToolStripMenuItem item)
 			{
-				ฃ.ਮ info = graph.Data.MonitoringInfo;
+				Monitoring.MonitorItem info = graph.Data.MonitoringInfo;
 
-				if (info.భ != ฃ.จ.TEXT)
+				if (info.భ != Monitoring.จ.TEXT)
 				{
 					item.Image = Monitoring_Menu_Images.show_as_text;
 					item.Text = Ӥ.ӫ("MONITORING_SHOW_TEXT");
@@ -2034,7 +2034,7 @@ namespace SOLVAVIA
 
 			private void OnLockClick(object sender, EventArgs e)
 			{
-				ฃ.ਮ info = graph.Data.MonitoringInfo;
+				Monitoring.MonitorItem info = graph.Data.MonitoringInfo;
 
 				info.__n6fc2399911d20d4e82fcd88e = !info.__n6fc2399911d20d4e82fcd88e;
 
@@ -2046,7 +2046,7 @@ namespace SOLVAVIA
 
 			private void UpdateLockItem(ToolStripMenuItem item)
 			{
-				ฃ.ਮ info = graph.Data.MonitoringInfo;
+				Monitoring.MonitorItem info = graph.Data.MonitoringInfo;
 
 				if (info.__n6fc2399911d20d4e82fcd88e)
 				{
@@ -2073,7 +2073,7 @@ namespace SOLVAVIA
 
 			private void ApplyZoom(ZoomDirection direction)
 			{
-				ฃ.ਮ info = graph.Data.MonitoringInfo;
+				Monitoring.MonitorItem info = graph.Data.MonitoringInfo;
 
 				if (direction == ZoomDirection.In)
 				{
@@ -2140,7 +2140,7 @@ namespace SOLVAVIA
 				HardwareControlForm.Instance.Shutdown();
 			}
 
-			private void ApplySettings(ฃ.ਮ info, ApplyMode mode)
+			private void ApplySettings(Monitoring.MonitorItem info, ApplyMode mode)
 			{
 				if (mode == ApplyMode.Immediate) ٴ.Bridge.Channels.Overlays.ShowOverlay(info, false, true);
 				else ٴ.Bridge.Channels.Overlays.ShowOverlay(info, false, false);

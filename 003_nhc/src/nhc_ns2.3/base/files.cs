@@ -70,7 +70,7 @@ namespace SOLVAVIA
 	    // ------------------------------------------------------------------------------------------------
 	    if (!File.Exists(path))
 	    {
-	      MessageBox.Show("ERROR -> File not found: " + path, Definitions.Titles.Error,
+	      MessageBox.Show("ERROR -> File not found: " + path, DORBEZO.Definitions.Titles.Error,
 	                     MessageBoxButtons.OK, MessageBoxIcon.Error);
 
 	      Program.CurrentProcess.Kill();

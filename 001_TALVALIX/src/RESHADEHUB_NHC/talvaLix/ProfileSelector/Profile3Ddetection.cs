@@ -148,14 +148,14 @@ namespace TALVALIX
         private void LoadProfiles()
         {
             this.profileCatalog = CacheHub.ConfigCache.ConfigDefinition;
-            string[] names = new string[this.profileCatalog.EntryCount];
+            string[] names = new string[this.profileCatalog.ProfileCount];
             ImageList images = new ImageList();
             images.ColorDepth = ColorDepth.Depth32Bit;
-            for (int i = 0; i < this.profileCatalog.EntryCount; i++)
+            for (int i = 0; i < this.profileCatalog.ProfileCount; i++)
             {
                 ProfileDefinitions.ProfileCatalog.ProfileEntry entry = ProfileLookup.FindProfileEntry(i, this.profileCatalog);
-                names[i] = entry.DisplayName;
-                Image image = ProfileLookup.GetImageById(entry.ImageId);
+                names[i] = entry.Name;
+                Image image = ProfileLookup.GetImageById(entry.IconId);
                 images.Images.Add(image);
             }
             this.profileComboBox.Items.AddRange(names);

@@ -362,7 +362,7 @@ namespace TALVALIX
             Int32 nn = -1;
             while (++nn < MonitorItems.Count)
             {
-                if (MonitorItems[nn].State == DORBEZO.Monitoring.ItemState.Checked)
+                if (MonitorItems[nn].State == DORBEZO.Monitoring.ItemState.Enabled)
                     return true;
             }
 

@@ -1,7 +1,7 @@
 namespace SOLVAVIA
 {
     using SOLVAVIA.NotebookControl.Support;
-    using DORBEZO.Common;
+    using DORBEZO;
 
     public class AppHost
     {
@@ -40,7 +40,7 @@ namespace SOLVAVIA
                 Sync.ForceUnlock(hasLock);
             }
 
-            public static void Process(RefreshReason reason)
+            public static void Process(ProfileDefinitions.ChangeKind reason)
             {
                 bool hasLock = Sync.ForceUnlock();
 
@@ -48,7 +48,7 @@ namespace SOLVAVIA
                 ControlManager.Process();
                 MonitoringManager.Process();
 
-                if (reason == RefreshReason.Display && HardwareControlForm.Instance.IsShown)
+                if (reason == ProfileDefinitions.ChangeKind.Display && HardwareControlForm.Instance.IsShown)
                 {
                     HardwareControlForm.Instance.Renderer.Update(reason);
                 }

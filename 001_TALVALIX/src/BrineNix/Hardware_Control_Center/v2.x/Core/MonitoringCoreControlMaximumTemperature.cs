@@ -118,13 +118,13 @@ namespace TALVALIX
         {
             int value_checks = 0;
 
-            DataRelatedControlCheckedToParameter(this.insPROCESSOR_CLOCK, Definitions.style_data_ids.PROCESSOR_CLOCK, ref value_checks);
-            DataRelatedControlCheckedToParameter(this.insPROCESSOR_LOAD, Definitions.style_data_ids.PROCESSOR_LOAD, ref value_checks);
-            DataRelatedControlCheckedToParameter(this.insPROCESSOR_MULTIPLIER, Definitions.style_data_ids.PROCESSOR_MULTIPLIER, ref value_checks);
-            DataRelatedControlCheckedToParameter(this.insPROCESSOR_VOLTAGE, Definitions.style_data_ids.PROCESSOR_VOLTAGE, ref value_checks);
-            DataRelatedControlCheckedToParameter(this.insPROCESSOR_POWER, Definitions.style_data_ids.PROCESSOR_POWER, ref value_checks);
-            DataRelatedControlCheckedToParameter(this.insPROCESSOR_CORE_TEMPERATURE, Definitions.style_data_ids.PROCESSOR_CORE_TEMPERATURE, ref value_checks);
-            DataRelatedControlCheckedToParameter(this.insPROCESSOR_ACPI_TEMPERATURE, Definitions.style_data_ids.PROCESSOR_ACPI_TEMPERATURE, ref value_checks);
+            DataRelatedControlCheckedToParameter(this.insPROCESSOR_CLOCK, Definitions.style_data_ids.CPU_CLOCK, ref value_checks);
+            DataRelatedControlCheckedToParameter(this.insPROCESSOR_LOAD, Definitions.style_data_ids.CPU_USAGE_PERCENTAGE, ref value_checks);
+            DataRelatedControlCheckedToParameter(this.insPROCESSOR_MULTIPLIER, Definitions.style_data_ids.CPU_CLOCK_MULTIPLIER, ref value_checks);
+            DataRelatedControlCheckedToParameter(this.insPROCESSOR_VOLTAGE, Definitions.style_data_ids.CPU_VOLTAGE, ref value_checks);
+            DataRelatedControlCheckedToParameter(this.insPROCESSOR_POWER, Definitions.style_data_ids.CPU_POWER, ref value_checks);
+            DataRelatedControlCheckedToParameter(this.insPROCESSOR_CORE_TEMPERATURE, Definitions.style_data_ids.CPU_CORE_TEMPERATURE, ref value_checks);
+            DataRelatedControlCheckedToParameter(this.insPROCESSOR_ACPI_TEMPERATURE, Definitions.style_data_ids.ACPI_TEMPERATURE, ref value_checks);
 
             if (this.insExtendedMenu)
             {
@@ -172,7 +172,7 @@ namespace TALVALIX
                 return;
             }
 
-            if (this.insCOMMON_STATUS.MonitorItems[insNOTIFY_INDEX].value == Definitions.style_data_values.UNSUPPORTED)
+            if (this.insCOMMON_STATUS.MonitorItems[insNOTIFY_INDEX].State == Monitoring.ItemState.NotAvailable)
             {
                 if (this.insExtendedMenu)
                 {
@@ -188,7 +188,7 @@ namespace TALVALIX
             value_checks += 1;
 
             control.Tag = insNOTIFY_INDEX;
-            control.Checked = this.insCOMMON_STATUS.MonitorItems[insNOTIFY_INDEX].value == Definitions.style_data_values.ENABLED;
+            control.Checked = this.insCOMMON_STATUS.MonitorItems[insNOTIFY_INDEX].State == Monitoring.ItemState.Enabled;
             control.CheckedChanged += this.OnRelatedControlWasCheckedChanged;
         }
 
@@ -204,11 +204,11 @@ namespace TALVALIX
             int insID_LOADED = (int) insSENDER_RB.Tag;
             if (insSENDER_RB.Checked)
             {
-                this.insCOMMON_STATUS.MonitorItems[insID_LOADED].value = Definitions.style_data_values.ENABLED;
+                this.insCOMMON_STATUS.MonitorItems[insID_LOADED].State = Monitoring.ItemState.Enabled;
             }
             else
             {
-                this.insCOMMON_STATUS.MonitorItems[insID_LOADED].value = Definitions.style_data_values.DISABLED;
+                this.insCOMMON_STATUS.MonitorItems[insID_LOADED].State = Monitoring.ItemState.Disabled;
             }
 
             Connection.Accessors.LayoutState.SetLayout(this.insCOMMON_STATUS.MonitorItems[insID_LOADED], true, true);

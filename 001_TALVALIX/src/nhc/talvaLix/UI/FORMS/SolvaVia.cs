@@ -254,7 +254,7 @@ namespace TALVALIX
 
         public ฅ ActiveView { get { return isOpen ? mainView.า : null; } }
 
-        public void HandleRequest ( DORBEZO.ProfileDefinitions.ด request )
+        public void HandleRequest ( DORBEZO.ProfileDefinitions.ChangeKind request )
         {
             if ( isOpen )
             {
@@ -270,7 +270,7 @@ namespace TALVALIX
             }
         }
 
-        public void BeginRequest ( DORBEZO.ProfileDefinitions.ด request )
+        public void BeginRequest ( DORBEZO.ProfileDefinitions.ChangeKind request )
         {
             if ( isOpen )
             {

@@ -1,13 +1,14 @@
 namespace SOLVAVIA
 {
-    using DORBEZO.Common;
+    using DORBEZO;
+    using SOLVAVIA.ProgramInterface;
 
     public static class ServiceDispatcher
     {
-        public static bool ManageService(Ids.QueryId request, object param, ref object ret)
+        public static bool ManageService(CommandId request, object param, ref object ret)
         {
-            Ids.QueryId request2 = request;
-            if (request2 == Ids.QueryId.UpdateInfo)
+            CommandId request2 = request;
+            if (request2 == CommandId.UpdateInfo)
             {
                 ret = NotebookControl.UpdateChecker.BuildUpdateInfo();
                 return true;
@@ -15,32 +16,32 @@ namespace SOLVAVIA
             return false;
         }
 
-        public static bool HandleAction(Ids.ActionId request, object param)
+        public static bool HandleAction(RequestId request, object param)
         {
-            Ids.ActionId action = request;
-            if (action == Ids.ActionId.SetValue)
+            RequestId action = request;
+            if (action == RequestId.SetValue)
             {
                 Preferences.Value = (string) param;
-                AppHost.Lifecycle.Process(RefreshReason.SettingsChanged);
+                AppHost.Lifecycle.Process(ProfileDefinitions.ChangeKind.SettingsChanged);
                 return true;
             }
             return false;
         }
 
-        public static bool HandleMessage(Ids.RenderId message)
+        public static bool HandleMessage(RenderId message)
         {
-            Ids.RenderId id = message;
+            RenderId id = message;
             switch (id)
             {
-                case Ids.RenderId.CheckForUpdates:
+                case RenderId.CheckForUpdates:
                     NotebookControl.UpdateChecker.StartCheckIfEnabled();
                     break;
 
-                case Ids.RenderId.ExitImmediate:
+                case RenderId.ExitImmediate:
                     AppHost.Lifecycle.Exit(AppHost.Lifecycle.ShutdownMode.Immediate);
                     return true;
 
-                case Ids.RenderId.Exit:
+                case RenderId.Exit:
                     AppHost.Lifecycle.Exit();
                     return true;
 
