@@ -230,7 +230,7 @@ namespace TALVALIX
 			// lineLabel
 			// 
 			this.lineLabel.AutoSize = true;
-			this.lineLabel.Image = global::Main_Images.orange_line;
+			this.lineLabel.Image = global::TALVALIX.Main_Images.orange_line;
 			this.lineLabel.ImageAlign = System.Drawing.ContentAlignment.MiddleRight;
 			this.lineLabel.Location = new System.Drawing.Point(58, 426);
 			this.lineLabel.MaximumSize = new System.Drawing.Size(230, 46);
@@ -241,7 +241,7 @@ namespace TALVALIX
 			// 
 			// iconPictureBox
 			// 
-			this.iconPictureBox.Image = global::CPU_Control_Images.cpu_info;
+			this.iconPictureBox.Image = global::TALVALIX.CPU_Control_Images.cpu_info;
 			this.iconPictureBox.Location = new System.Drawing.Point(0, 0);
 			this.iconPictureBox.Size = new System.Drawing.Size(48, 48);
 			this.iconPictureBox.SizeMode = System.Windows.Forms.PictureBoxSizeMode.AutoSize;
@@ -259,7 +259,7 @@ namespace TALVALIX
 			this.advancedPanel.ExpandedSize = 201;
 			this.advancedPanel.HeaderColor = System.Drawing.Color.CornflowerBlue;
 			this.advancedPanel.HeaderFont = new System.Drawing.Font("Verdana", 8.25F, ((System.Drawing.FontStyle)((System.Drawing.FontStyle.Bold))), System.Drawing.GraphicsUnit.Point, 0);
-			this.advancedPanel.Icon = global::CPU_Control_Images.cpu_advanced;
+			this.advancedPanel.Icon = global::TALVALIX.CPU_Control_Images.cpu_advanced;
 			this.advancedPanel.Location = new System.Drawing.Point(57, 220);
 			this.advancedPanel.ᇬ = "ProcessorInfo";
 			this.advancedPanel.UseSettings = true;
@@ -288,14 +288,14 @@ namespace TALVALIX
 			// 
 			// copyMenuItem
 			// 
-			this.copyMenuItem.Image = global::ACPI_ObjectExplorer_Images.copy;
+			this.copyMenuItem.Image = global::TALVALIX.ACPI_ObjectExplorer_Images.copy;
 			this.copyMenuItem.Size = new System.Drawing.Size(167, 22);
 			this.copyMenuItem.ӗ = "TEXT_COPY";
 			this.copyMenuItem.ShortcutKeys = ((System.Windows.Forms.Keys)((System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.C)));
 			// 
 			// selectAllMenuItem
 			// 
-			this.selectAllMenuItem.Image = global::ACPI_ObjectExplorer_Images.select_all;
+			this.selectAllMenuItem.Image = global::TALVALIX.ACPI_ObjectExplorer_Images.select_all;
 			this.selectAllMenuItem.Size = new System.Drawing.Size(167, 22);
 			this.selectAllMenuItem.ӗ = "TEXT_SELECT_ALL";
 			this.selectAllMenuItem.ShortcutKeys = ((System.Windows.Forms.Keys)((System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.A)));

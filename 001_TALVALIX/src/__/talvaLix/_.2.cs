@@ -114,7 +114,7 @@ namespace TALVALIX
          this.lnkPowerCfg.PictureBox.OffsetX = 2;
          this.lnkPowerCfg.PictureBox.OffsetY = -1;
          this.lnkPowerCfg.PictureBox.AnchorControl = this.lnkPowerCfg.ᇘ;
-         this.lnkPowerCfg.PictureBox.Image = global::Info_Images.ArrowSeaGreen;
+         this.lnkPowerCfg.PictureBox.Image = global::TALVALIX.Info_Images.ArrowSeaGreen;
          this.lnkPowerCfg.PictureBox.Location = new System.Drawing.Point(2, 2);
          this.lnkPowerCfg.PictureBox.Margin = new System.Windows.Forms.Padding(0);
          this.lnkPowerCfg.PictureBox.Size = new System.Drawing.Size(16, 16);
@@ -138,7 +138,7 @@ namespace TALVALIX
          // 
          // pbxWarning
          // 
-         this.pbxWarning.Image = global::CPU_PerformanceControl_Images.important;
+         this.pbxWarning.Image = global::TALVALIX.CPU_PerformanceControl_Images.important;
          this.pbxWarning.Location = new System.Drawing.Point(352, 26);
          this.pbxWarning.Size = new System.Drawing.Size(32, 32);
          this.pbxWarning.SizeMode = System.Windows.Forms.PictureBoxSizeMode.AutoSize;
@@ -148,7 +148,7 @@ namespace TALVALIX
          // 
          // pbxArrowDC
          // 
-         this.pbxArrowDC.Image = global::CPU_Speed_Images.arrow_left_red_16x16;
+         this.pbxArrowDC.Image = global::TALVALIX.CPU_Speed_Images.arrow_left_red_16x16;
          this.pbxArrowDC.Location = new System.Drawing.Point(304, 58);
          this.pbxArrowDC.Size = new System.Drawing.Size(16, 16);
          this.pbxArrowDC.SizeMode = System.Windows.Forms.PictureBoxSizeMode.AutoSize;
@@ -158,7 +158,7 @@ namespace TALVALIX
          // 
          // pbxArrowAC
          // 
-         this.pbxArrowAC.Image = global::CPU_Speed_Images.arrow_left_red_16x16;
+         this.pbxArrowAC.Image = global::TALVALIX.CPU_Speed_Images.arrow_left_red_16x16;
          this.pbxArrowAC.Location = new System.Drawing.Point(304, 30);
          this.pbxArrowAC.Size = new System.Drawing.Size(16, 16);
          this.pbxArrowAC.SizeMode = System.Windows.Forms.PictureBoxSizeMode.AutoSize;
@@ -169,7 +169,7 @@ namespace TALVALIX
          // lblLine2
          // 
          this.lblLine2.AutoSize = true;
-         this.lblLine2.Image = global::Main_Images.orange_line;
+         this.lblLine2.Image = global::TALVALIX.Main_Images.orange_line;
          this.lblLine2.ImageAlign = System.Drawing.ContentAlignment.MiddleRight;
          this.lblLine2.Location = new System.Drawing.Point(58, 212);
          this.lblLine2.MaximumSize = new System.Drawing.Size(230, 46);
@@ -180,7 +180,7 @@ namespace TALVALIX
          // lblLine1
          // 
          this.lblLine1.AutoSize = true;
-         this.lblLine1.Image = global::Main_Images.orange_line;
+         this.lblLine1.Image = global::TALVALIX.Main_Images.orange_line;
          this.lblLine1.ImageAlign = System.Drawing.ContentAlignment.MiddleRight;
          this.lblLine1.Location = new System.Drawing.Point(58, 110);
          this.lblLine1.MaximumSize = new System.Drawing.Size(230, 46);
@@ -190,7 +190,7 @@ namespace TALVALIX
          // 
          // pbxPowerScheme
          // 
-         this.pbxPowerScheme.Image = global::CPU_Speed_Images.cpu_power_plan;
+         this.pbxPowerScheme.Image = global::TALVALIX.CPU_Speed_Images.cpu_power_plan;
          this.pbxPowerScheme.Location = new System.Drawing.Point(0, 159);
          this.pbxPowerScheme.Size = new System.Drawing.Size(48, 48);
          this.pbxPowerScheme.SizeMode = System.Windows.Forms.PictureBoxSizeMode.AutoSize;
@@ -200,7 +200,7 @@ namespace TALVALIX
          // 
          // pbxDC
          // 
-         this.pbxDC.Image = global::CPU_Speed_Images.battery_24x24;
+         this.pbxDC.Image = global::TALVALIX.CPU_Speed_Images.battery_24x24;
          this.pbxDC.Location = new System.Drawing.Point(24, 54);
          this.pbxDC.Size = new System.Drawing.Size(24, 24);
          this.pbxDC.SizeMode = System.Windows.Forms.PictureBoxSizeMode.AutoSize;
@@ -210,7 +210,7 @@ namespace TALVALIX
          // 
          // pbxAC
          // 
-         this.pbxAC.Image = global::CPU_Speed_Images.plug_24x24;
+         this.pbxAC.Image = global::TALVALIX.CPU_Speed_Images.plug_24x24;
          this.pbxAC.Location = new System.Drawing.Point(24, 25);
          this.pbxAC.Size = new System.Drawing.Size(24, 24);
          this.pbxAC.SizeMode = System.Windows.Forms.PictureBoxSizeMode.AutoSize;
@@ -220,7 +220,7 @@ namespace TALVALIX
          // 
          // pbxProcessor
          // 
-         this.pbxProcessor.Image = global::CPU_Speed_Images.nhc_leopard;
+         this.pbxProcessor.Image = global::TALVALIX.CPU_Speed_Images.nhc_leopard;
          this.pbxProcessor.Location = new System.Drawing.Point(0, 0);
          this.pbxProcessor.Size = new System.Drawing.Size(48, 48);
          this.pbxProcessor.SizeMode = System.Windows.Forms.PictureBoxSizeMode.AutoSize;

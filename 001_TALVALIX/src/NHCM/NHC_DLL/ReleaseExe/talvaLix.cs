@@ -358,7 +358,7 @@ namespace TALVALIX
 			voltageControlPanel.StoreGlobally = true;
 			voltageControlPanel.HeaderColor = Color.CornflowerBlue;
 			voltageControlPanel.HeaderFont = new Font("Verdana", 8.25f, FontStyle.Bold, GraphicsUnit.Point, 0);
-			voltageControlPanel.Icon = global::talvaLix.CPU_PerformanceControl_Images.flash;
+			voltageControlPanel.Icon = global::TALVALIX.CPU_PerformanceControl_Images.flash;
 			voltageControlPanel.Location = new Point(0, 277);
 			voltageControlPanel.SettingsName = "MultiplierAndVoltageControl";
 			voltageControlPanel.UseSettings = true;
@@ -430,7 +430,7 @@ namespace TALVALIX
 			warningInfoLabel.Size = new Size(403, 39);
 			warningInfoLabel.TabIndex = 25;
 			warningInfoLabel.TextKey = "CPU_CONTROL_VOLTAGE_WARNING_INFO";
-			warningPictureBox.Image = global::talvaLix.CPU_PerformanceControl_Images.cpu_warning;
+			warningPictureBox.Image = global::TALVALIX.CPU_PerformanceControl_Images.cpu_warning;
 			warningPictureBox.Location = new Point(0, 0);
 			warningPictureBox.Size = new Size(48, 48);
 			warningPictureBox.SizeMode = PictureBoxSizeMode.AutoSize;
