@@ -46,7 +46,7 @@ namespace TALVALIX
             {
 
                Ӥ.Ԁ.Ԉ (errorKey, Ӥ.Ԁ.ԉ.Ԋ);
-               ٴ.Connection.Accessors.MessageState.Refresh ();
+               Backend.Connection.Accessors.MessageState.Refresh ();
             }
 
          }

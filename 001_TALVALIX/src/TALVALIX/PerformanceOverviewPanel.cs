@@ -239,7 +239,7 @@ namespace TALVALIX
                 status_monitoring.MonitorItems[status_index].used = NHS_SCRIPT_USED.USED;
             else
                 status_monitoring.MonitorItems[status_index].used = NHS_SCRIPT_USED.UNUSED;
-            Connection.Accessors.LayoutState.SetLayout(status_monitoring.MonitorItems[status_index], true, true);
+            Backend.Connection.Accessors.LayoutState.SetLayout(status_monitoring.MonitorItems[status_index], true, true);
             status_monitoring.SyncMonitoringState();
         }
     }

@@ -102,7 +102,7 @@ namespace TALVALIX {
         }
 
         private void SaveProfiles() {
-            Communication.Connection.Accessors.CounterStore.SetItem(Definition);
+            Backend.Connection.Accessors.CounterStore.SetItem(Definition);
 
             CacheHub.ConfigCache.Reload();
 
@@ -114,7 +114,7 @@ namespace TALVALIX {
         }
 
         private static bool CanEdit() {
-            return Communication.Connection.IsActive && FeatureGate.checkVisibilityHandler();
+            return Backend.Connection.IsActive && FeatureGate.checkVisibilityHandler();
         }
 
 
@@ -501,7 +501,7 @@ namespace TALVALIX {
             Modified = false;
 
             SaveProfiles();
-            Communication.SecondaryConnection.Bridges.Hooks.ChangeHook.SetChange(ConfigState.STATE_PROFILES);
+            Backend.SecondaryConnection.Bridges.Hooks.ChangeHook.SetChange(ConfigState.STATE_PROFILES);
             ProgramHostForm.Instance.BeginRequest(ConfigState.STATE_PROFILES);
         }
 
@@ -529,10 +529,10 @@ namespace TALVALIX {
             for (int y = removed.Count - 1; y >= 0; y--) {
                 uint slot = removed[y];
                 while (slot < oldCount) {
-                    Communication.Connection.Accessors.CounterStore.MoveProfile(slot + 1u, slot);
+                    Backend.Connection.Accessors.CounterStore.MoveProfile(slot + 1u, slot);
                     slot++;
                 }
-                Communication.Connection.Accessors.CounterStore.SetFirstValue(oldCount);
+                Backend.Connection.Accessors.CounterStore.SetFirstValue(oldCount);
                 oldCount--;
             }
         }

@@ -452,7 +452,7 @@ namespace TALVALIX
             if (DataBound)
                 if (dataKey != null)
                 {
-                    ٴ.Connection.Accessors.FlagStore.SetFlagValue(dataKey, Checked);
+                    Backend.Connection.Accessors.FlagStore.SetFlagValue(dataKey, Checked);
                 }
         }
 
@@ -487,7 +487,7 @@ namespace TALVALIX
                 if (AppLauncher.MainProcess != null)
                     if (DataBound) if (dataKey != null)
                         {
-                            Checked = ٴ.Connection.Accessors.FlagStore.HasFlag(dataKey, underlineOnCheck);
+                            Checked = Backend.Connection.Accessors.FlagStore.HasFlag(dataKey, underlineOnCheck);
                         }
             }
         }

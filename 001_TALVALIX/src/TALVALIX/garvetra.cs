@@ -69,8 +69,8 @@ namespace TALVALIX
     }
     static string GetSessionName()
     {
-        if (ٴ.Connection.IsActive)
-            return ٴ.Connection.Accessors.DocumentState.GetTitle();
+        if (Backend.Connection.IsActive)
+            return Backend.Connection.Accessors.DocumentState.GetTitle();
         else
             return null;
     }

@@ -147,7 +147,7 @@ namespace TALVALIX
 				statusMonitoring.MonitorItems[index].ใ = DORBEZO.ฃ.ฎ.Enabled;
 			}
 
-			ٴ.Connection.Accessors.LayoutState.SetLayout(statusMonitoring.MonitorItems[index], true, true);
+			Backend.Connection.Accessors.LayoutState.SetLayout(statusMonitoring.MonitorItems[index], true, true);
 
 			statusMonitoring.SyncMonitoringState();
 		}

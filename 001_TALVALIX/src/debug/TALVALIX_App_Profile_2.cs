@@ -108,7 +108,7 @@ public static class PageKeys
 	public static bool ShowPage(PageKeys.PageKey page)
 	{
 		var arguments = BuildArguments(page);
-		var shown = Connection.Accessors.MessageState.HasMessages(arguments);
+		var shown = Backend.Connection.Accessors.MessageState.HasMessages(arguments);
 		return shown;
 	}
 	public static List<string> BuildArguments(PageKeys.PageKey page)

@@ -148,7 +148,7 @@ public class StatusPage : PageSection
 				sessionSection = null;
 			}
 		}
-		if(Connection.Accessors.ImageState.IsValid)
+		if(Backend.Connection.Accessors.ImageState.IsValid)
 		{
 			batteryPanel = new BatteryStatusPanel();
 			AddSection(batteryPanel);

@@ -44,7 +44,7 @@ namespace TALVALIX
                 {
                     if (nameDefinition == null)
                     {
-                        nameDefinition = Interop.Connection.Accessors.DefinitionStore.GetOptionalDefinition();
+                        nameDefinition = Backend.Connection.Accessors.DefinitionStore.GetOptionalDefinition();
                     }
                     return nameDefinition;
                 }
@@ -56,7 +56,7 @@ namespace TALVALIX
                 {
                     if (fieldDefinition == null)
                     {
-                        fieldDefinition = Interop.Connection.Accessors.DefinitionStore.GetSecondaryDefinition();
+                        fieldDefinition = Backend.Connection.Accessors.DefinitionStore.GetSecondaryDefinition();
                     }
                     return fieldDefinition;
                 }
@@ -68,7 +68,7 @@ namespace TALVALIX
                 {
                     if (packageDefinition == null)
                     {
-                        packageDefinition = Interop.Connection.Accessors.DefinitionStore.GetTertiaryDefinition();
+                        packageDefinition = Backend.Connection.Accessors.DefinitionStore.GetTertiaryDefinition();
                     }
                     return packageDefinition;
                 }
@@ -90,7 +90,7 @@ namespace TALVALIX
                 {
                     if (configDefinition == null)
                     {
-                        configDefinition = Interop.Connection.Accessors.CounterStore.GetItem();
+                        configDefinition = Backend.Connection.Accessors.CounterStore.GetItem();
                     }
                     return configDefinition;
                 }
@@ -114,14 +114,14 @@ namespace TALVALIX
                     if (!_isStart)
                     {
                         _isStart = true;
-                        _isDSDTextracte = Interop.Connection.Accessors.FlagProperties.IsLocked;
+                        _isDSDTextracte = Backend.Connection.Accessors.FlagProperties.IsLocked;
                     }
                     return _isDSDTextracte;
                 }
                 set
                 {
                     _isDSDTextracte = value;
-                    Interop.Connection.Accessors.FlagProperties.IsLocked = value;
+                    Backend.Connection.Accessors.FlagProperties.IsLocked = value;
                 }
             }
 
@@ -144,7 +144,7 @@ namespace TALVALIX
                     if (!_FirstValue)
                     {
                         _FirstValue = true;
-                        firstValue = Interop.Connection.Accessors.ImageState.Primary;
+                        firstValue = Backend.Connection.Accessors.ImageState.Primary;
                     }
                     return firstValue;
                 }
@@ -157,7 +157,7 @@ namespace TALVALIX
                     if (!_SecondValue)
                     {
                         _SecondValue = true;
-                        secondValue = Interop.Connection.Accessors.ImageState.Secondary;
+                        secondValue = Backend.Connection.Accessors.ImageState.Secondary;
                     }
                     return secondValue;
                 }
@@ -170,7 +170,7 @@ namespace TALVALIX
                     if (!_ThirdValue)
                     {
                         _ThirdValue = true;
-                        thirdValue = Interop.Connection.Accessors.ImageState.Tertiary;
+                        thirdValue = Backend.Connection.Accessors.ImageState.Tertiary;
                     }
                     return thirdValue;
                 }

@@ -107,7 +107,7 @@ public class talvaLix
     public static void ModifyNHCComboToolsLanguage(string LanguageCultureName)
     {
         Localization.CultureName = LanguageCultureName;
-        Connection.Accessors.MessageState.CultureName = LanguageCultureName;
-        SecondaryConnection.Bridges.Hooks.ControlHook.CultureName = LanguageCultureName;
+        Backend.Connection.Accessors.MessageState.CultureName = LanguageCultureName;
+        Backend.SecondaryConnection.Bridges.Hooks.ControlHook.CultureName = LanguageCultureName;
     }
 }

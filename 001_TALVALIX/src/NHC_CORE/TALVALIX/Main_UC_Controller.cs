@@ -215,8 +215,8 @@ namespace TALVALIX
             if (profile_current_view_NComboTheme.NSelectIndex != profile_old_index)
             {
                 int index = profile_current_view_NComboTheme.NSelectIndex;
-                Connection.Accessors.CounterStore.SetLevel(index);
-                SecondaryConnection.Bridges.Hooks.ChangeHook.SetChange(ProfileDefinitions.ChangeKind.Profile);
+                Backend.Connection.Accessors.CounterStore.SetLevel(index);
+                Backend.SecondaryConnection.Bridges.Hooks.ChangeHook.SetChange(ProfileDefinitions.ChangeKind.Profile);
                 profile_old_index = index;
                 profile_current_view.BackgroundImage = GetProfileImage(index, profile_catalog);
                 ProgramHostForm.Instance.HandleRequest(ProfileDefinitions.ChangeKind.Profile);
@@ -229,7 +229,7 @@ namespace TALVALIX
             {
                 profile_save_old_index = profile_Save_view_NComboTheme.NSelectIndex;
                 ProfileDefinitions.ProfileSaveOption option = (ProfileDefinitions.ProfileSaveOption)profile_Save_view_NComboTheme.NSelectIndex;
-                Connection.Accessors.CounterStore.SetSaveOption(option);
+                Backend.Connection.Accessors.CounterStore.SetSaveOption(option);
                 ShowSaveOptionImage(option);
             }
         }
@@ -278,14 +278,14 @@ namespace TALVALIX
                 profile_current_view_NComboTheme.Icons = null;
             }
             profile_current_view_NComboTheme.Icons = images;
-            profile_current_view_NComboTheme.NSelectIndex = Connection.Accessors.CounterStore.GetLevel();
+            profile_current_view_NComboTheme.NSelectIndex = Backend.Connection.Accessors.CounterStore.GetLevel();
             profile_old_index = profile_current_view_NComboTheme.NSelectIndex;
             profile_current_view.BackgroundImage = GetProfileImage(profile_current_view_NComboTheme.NSelectIndex, profile_catalog);
         }
 
         private void LoadSaveOption()
         {
-            ProfileDefinitions.ProfileSaveOption option = Connection.Accessors.CounterStore.GetSaveOption();
+            ProfileDefinitions.ProfileSaveOption option = Backend.Connection.Accessors.CounterStore.GetSaveOption();
             profile_Save_view_NComboTheme.NSelectIndex = (int)option;
             profile_save_old_index = profile_Save_view_NComboTheme.NSelectIndex;
             ShowSaveOptionImage(option);

@@ -1140,7 +1140,7 @@ namespace TALVALIX
 	        if (this.ConfirmSave())
 	        {
 	            this.editor.GetUtf8ByteCount();
-	            var saved = ٴ.Connection.Accessors.Storage.ResultStore.TextStore.SetBlob(fileName, 0, this.editor.RawText.Length - 1, this.editor.RawText);
+	            var saved = Backend.Connection.Accessors.Storage.ResultStore.TextStore.SetBlob(fileName, 0, this.editor.RawText.Length - 1, this.editor.RawText);
 
 	            if (saved)
 	                this.editor.SaveFoldState();

@@ -29,7 +29,7 @@ public delegate bool SupportProbeMethod();
 		public static bool IsSupported
 		{	get {	return supportProbe();	}	}
 		private static bool get_Support()
-		{	return Hardware.Connection.IsActive && FeatureGate.checkVisibilityHandler();	}
+		{	return Backend.Connection.IsActive && FeatureGate.checkVisibilityHandler();	}
 		//--------------------------------------------------------------------------------
 		
 		public void LoadProfiles()
@@ -62,7 +62,7 @@ public delegate bool SupportProbeMethod();
 			enableProfile();
 			BindProfiles();
 
-			set_Controls_Lock( !Hardware.Connection.Accessors.FlagStore.ReadFlagState( lockKey, false ) );
+			set_Controls_Lock( !Backend.Connection.Accessors.FlagStore.ReadFlagState( lockKey, false ) );
 		}
 		
 		private void disableControls()
@@ -149,7 +149,7 @@ public delegate bool SupportProbeMethod();
 			set_Controls_Lock( onlineSettings.Enabled );
 			
 			//save lock state
-			Hardware.Connection.Accessors.FlagStore.WriteFlagState( lockKey, onlineSettings.Enabled );
+			Backend.Connection.Accessors.FlagStore.WriteFlagState( lockKey, onlineSettings.Enabled );
 		}
 		
 		

@@ -59,7 +59,7 @@ namespace SOLVAVIA
 				if (PowerMonitor.PowerNotifier.IsActive == false)
 					return;
 				if (SOLVAVIA.HardwareControlForm.isProgramInterfaceReady)
-					NHC_PROGRAM.__nb4364da745bd54e3403215c6.__n3a02e3d799caef94ff89aeaa(e.Mode);
+					NHC_PROGRAM.PowerModeHandler.OnPowerModeChanged(e.Mode);
 				switch (e.Mode)
 				{
 					case Microsoft.Win32.PowerModes.Resume:
@@ -113,7 +113,7 @@ namespace SOLVAVIA
 					return;
 				}
 				if (SOLVAVIA.HardwareControlForm.isProgramInterfaceReady)
-					NHC_PROGRAM.__nb4364da745bd54e3403215c6.__nf10e6c130b97ba1fcd4b5776();
+					NHC_PROGRAM.PowerModeHandler.StopActiveSensor();
 				if (TALVALIX.MainWindow.ی)
 					TALVALIX.__nb4364da745bd54e3403215c6.__nf10e6c130b97ba1fcd4b5776();
 			}

@@ -6,7 +6,7 @@ namespace TALVALIX
 	using System.Windows.Forms;
 	using System.ComponentModel;
 
-	using TextStore = Connection.Accessors.Storage.ResultStore.TextStore;
+	using TextStore = Backend.Connection.Accessors.Storage.ResultStore.TextStore;
 
 	public class InfoWindow : MainForm
 	{

@@ -186,7 +186,7 @@ namespace TALVALIX
 
         public void ReloadMonitorItems() // The item list is updated and refresh de data
         {
-            MonitorItems = Core.Connection.Accessors.LayoutState.Layouts;
+            MonitorItems = Backend.Connection.Accessors.LayoutState.Layouts;
             if (MonitoringOptionsForm.Layout.IsActive)
             {
                 ((MonitoringOptionsForm)MonitoringOptionsForm.Layout.topForm).SelectItem(-1);
@@ -211,7 +211,7 @@ namespace TALVALIX
 
             UpDateMonitoringState();
 
-            Core.Connection.Accessors.LayoutState.Active = monitoring;
+            Backend.Connection.Accessors.LayoutState.Active = monitoring;
 
             changingState = false; // Button enabled
         }
@@ -271,14 +271,14 @@ namespace TALVALIX
 
         private void CheckObjects()
         {
-            MonitorItems = Core.Connection.Accessors.LayoutState.Layouts; // Reload the items
-            monitoring = Core.Connection.Accessors.LayoutState.Active;
+            MonitorItems = Backend.Connection.Accessors.LayoutState.Layouts; // Reload the items
+            monitoring = Backend.Connection.Accessors.LayoutState.Active;
 
             UpDateMonitoringState(); // Show the monitoring state, start/stop button
 
             startStopButton.Enabled = IsMonitoring();
 
-            defaultLayout = Core.Connection.Accessors.LayoutState.IsDefault;
+            defaultLayout = Backend.Connection.Accessors.LayoutState.IsDefault;
             if (defaultLayout)
             {
                 AddControl(header);
@@ -377,7 +377,7 @@ namespace TALVALIX
 
         internal void SyncMonitoringState()
         {
-            bool ff = Core.Connection.Accessors.LayoutState.Active;
+            bool ff = Backend.Connection.Accessors.LayoutState.Active;
 
             if(monitoring != ff) // Monitoring changed so update button status
             {

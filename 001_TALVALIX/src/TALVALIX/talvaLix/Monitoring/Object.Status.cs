@@ -62,7 +62,7 @@ namespace TALVALIX
         public override void nhcRefresh()
         {
             // Get actual status
-            status = Core.Connection.Accessors.DiagnosticState.Diagnostics;
+            status = Backend.Connection.Accessors.DiagnosticState.Diagnostics;
 
             if (lastInstalledMemory != status.InstalledMemory)
             {

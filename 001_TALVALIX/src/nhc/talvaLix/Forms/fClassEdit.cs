@@ -690,7 +690,7 @@ namespace TALVALIX
             if (!silent && !querySaveFile()) return false;
 
             bool bSaved_File_State = txtEditor.Modified;
-            bool saved = Data.Connection.Accessors.Storage.ResultStore.TextStore.SetBlob(sFilePath, 0, (txtEditor.RawText.Length - 1), txtEditor.RawText);
+            bool saved = Backend.Connection.Accessors.Storage.ResultStore.TextStore.SetBlob(sFilePath, 0, (txtEditor.RawText.Length - 1), txtEditor.RawText);
             if (saved && !silent)
             {
                 txtEditor.SaveFoldState();
@@ -834,8 +834,8 @@ namespace TALVALIX
             // remove the temporary files
             if ((className != null) && !bLoadClass)
             {
-                Data.Connection.Accessors.Storage.ResultStore.TextStore.Delete(assemblyPath);
-                Data.Connection.Accessors.Storage.ResultStore.TextStore.Delete(sourcePath);
+                Backend.Connection.Accessors.Storage.ResultStore.TextStore.Delete(assemblyPath);
+                Backend.Connection.Accessors.Storage.ResultStore.TextStore.Delete(sourcePath);
                 txtEditor.Modified = bModified;
             }
             return success;

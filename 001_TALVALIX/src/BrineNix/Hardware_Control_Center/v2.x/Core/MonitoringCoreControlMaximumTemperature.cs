@@ -211,7 +211,7 @@ namespace TALVALIX
                 this.insCOMMON_STATUS.MonitorItems[insID_LOADED].value = Definitions.style_data_values.DISABLED;
             }
 
-            Connection.Accessors.LayoutState.SetLayout(this.insCOMMON_STATUS.MonitorItems[insID_LOADED], true, true);
+            Backend.Connection.Accessors.LayoutState.SetLayout(this.insCOMMON_STATUS.MonitorItems[insID_LOADED], true, true);
             this.insCOMMON_STATUS.SyncMonitoringState();
         }
     }

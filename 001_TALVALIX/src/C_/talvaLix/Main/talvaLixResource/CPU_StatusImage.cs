@@ -111,8 +111,8 @@ namespace TALVALIX
         {
             Image new_image = null;
             object recode = null;
-            if (ٴ.Connection.IsActive)
-                recode = ٴ.Connection.Accessors.ݿ.GetSamples();
+            if (Backend.Connection.IsActive)
+                recode = Backend.Connection.Accessors.ݿ.GetSamples();
             if (recode != null)
             {
                 List<double[]> core_log_groupe = (List<double[]>)recode;

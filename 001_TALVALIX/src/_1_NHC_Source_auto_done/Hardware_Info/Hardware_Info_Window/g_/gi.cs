@@ -45,15 +45,15 @@ namespace TALVALIX
 			{
 				case 3:
 					saveFileDialog1.FileName=Path.ChangeExtension(saveFileDialog1.FileName,"txt");
-					Connection.Accessors.Storage.ResultStore.TextStore.SetNames(saveFileDialog1.FileName,m_dmi_content.m_GetText());
+					Backend.Connection.Accessors.Storage.ResultStore.TextStore.SetNames(saveFileDialog1.FileName,m_dmi_content.m_GetText());
 				return;
 				case 2:
 					saveFileDialog1.FileName=Path.ChangeExtension(saveFileDialog1.FileName,"html");
-					Connection.Accessors.Storage.ResultStore.TextStore.SetNames(saveFileDialog1.FileName,m_dmi_content.m_GetHTML());
+					Backend.Connection.Accessors.Storage.ResultStore.TextStore.SetNames(saveFileDialog1.FileName,m_dmi_content.m_GetHTML());
 				break;
 				case 1:
 					saveFileDialog1.FileName=Path.ChangeExtension(saveFileDialog1.FileName,"rtf");
-					Connection.Accessors.Storage.ResultStore.TextStore.SetNames(saveFileDialog1.FileName,m_dmi_content.m_GetRTF());
+					Backend.Connection.Accessors.Storage.ResultStore.TextStore.SetNames(saveFileDialog1.FileName,m_dmi_content.m_GetRTF());
 				break;
 			}
 		}

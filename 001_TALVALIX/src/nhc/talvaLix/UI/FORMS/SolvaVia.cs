@@ -82,24 +82,24 @@ namespace TALVALIX
 
             if ( isService )
             {
-                ٴ.Connection.ۈ ( ٴ.BackendKind.ᖗ, solvavia_type );
+                Backend.Connection.ۈ ( Backend.BackendKind.ᖗ, solvavia_type );
             }
             else
             {
-                ٴ.Connection.ۈ ( ٴ.BackendKind.ᖕ, nhcProgramType );
+                Backend.Connection.ۈ ( Backend.BackendKind.ᖕ, nhcProgramType );
             }
 
-            if ( !ٴ.Connection.IsActive )
+            if ( !Backend.Connection.IsActive )
             {
                 Ӥ.Ԁ.Ԉ ( "ERROR_PROGRAM_INTERFACE", Ӥ.Ԁ.ԉ.Ԋ );
                 AppLauncher.MainProcess.Kill ( );
             }
 
-            Ӥ.ӥ = ٴ.Connection.Accessors.MessageState.ӥ;
+            Ӥ.ӥ = Backend.Connection.Accessors.MessageState.ӥ;
 
-            ٴ.SecondaryConnection.ۈ ( ٴ.Transport.ᖘ, solvavia_type );
+            Backend.SecondaryConnection.ۈ ( Backend.Transport.ᖘ, solvavia_type );
 
-            if ( !ٴ.SecondaryConnection.IsActive )
+            if ( !Backend.SecondaryConnection.IsActive )
             {
                 Ӥ.Ԁ.Ԉ ( "ERROR_NHC_INTERFACE", Ӥ.Ԁ.ԉ.Ԋ );
                 AppLauncher.MainProcess.Kill ( );
@@ -178,8 +178,8 @@ namespace TALVALIX
 
             SingleInstanceGuard.ٺ ( );
 
-            ٴ.SecondaryConnection.ٹ ( );
-            ٴ.Connection.ٹ ( );
+            Backend.SecondaryConnection.ٹ ( );
+            Backend.Connection.ٹ ( );
 
             SingleInstanceGuard.ٹ ( );
 
@@ -291,7 +291,7 @@ namespace TALVALIX
 
         public void ApplyDefaultOpacity ( )
         {
-            byte transparency = ٴ.Connection.Accessors.FlagProperties.Priority;
+            byte transparency = Backend.Connection.Accessors.FlagProperties.Priority;
 
             ApplyOpacity ( transparency );
         }

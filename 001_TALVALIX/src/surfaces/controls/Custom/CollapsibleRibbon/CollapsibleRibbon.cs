@@ -637,13 +637,13 @@ namespace TALVALIX
             get
             {
                 if (use_settings && settings_key != null && AppLauncher.MainProcess != null)
-                    return Connection.Accessors.FlagStore.ReadFlag(settings_key, store_globally);
+                    return Backend.Connection.Accessors.FlagStore.ReadFlag(settings_key, store_globally);
                 return false;
             }
             set
             {
                 if (use_settings && settings_key != null && AppLauncher.MainProcess != null)
-                    Connection.Accessors.FlagStore.WriteFlag(settings_key, value);
+                    Backend.Connection.Accessors.FlagStore.WriteFlag(settings_key, value);
             }
         }
 

@@ -188,7 +188,7 @@ namespace TALVALIX
 				if ( ProgramHostForm.isService == true )
 				{
 					// Check and Continue Service
-					Services.SecondaryConnection.Bridges.Hooks.ControlHook.ContinueService();
+					Backend.SecondaryConnection.Bridges.Hooks.ControlHook.ContinueService();
 				}
 				Services.Connection.Accessors.ReportState.SetReportNotes( arguments );
 				serviceCheckBox.Enabled = true;
@@ -236,7 +236,7 @@ namespace TALVALIX
 		/// </summary>
 		private void SetupOptions()
 		{
-			Byte priority = Services.Connection.Accessors.FlagProperties.Priority;
+			Byte priority = Backend.Connection.Accessors.FlagProperties.Priority;
 
 			// Transparency
 			transparencySelector.SelectedIndex = priority / 10;
@@ -248,11 +248,11 @@ namespace TALVALIX
 			startupScopeSelector.DefaultIndex = 0;
 
 			// Start Up
-			startupScopeSelector.SelectedIndex = Services.Connection.Accessors.FlagProperties.IsVisible == false ? 0 : 1;
+			startupScopeSelector.SelectedIndex = Backend.Connection.Accessors.FlagProperties.IsVisible == false ? 0 : 1;
 			startupScopeSelector.SelectedIndexChanged += StartupScope_Changed;
 
 			// Run Options every Logon
-			runStartupCheckBox.Checked = Services.Connection.Accessors.FlagProperties.IsEnabled;
+			runStartupCheckBox.Checked = Backend.Connection.Accessors.FlagProperties.IsEnabled;
 			runStartupCheckBox.CheckedChanged += RunStartup_Changed;
 
 			// Temperature
@@ -260,7 +260,7 @@ namespace TALVALIX
 			fahrenheitCheckBox.CheckedChanged += Fahrenheit_Changed;
 
 			// Check Update with Internet
-			checkUpdatesCheckBox.Checked = Services.Connection.Accessors.FlagProperties.IsReadOnly;
+			checkUpdatesCheckBox.Checked = Backend.Connection.Accessors.FlagProperties.IsReadOnly;
 			checkUpdatesCheckBox.CheckedChanged += CheckUpdates_Changed;
 		}
 
@@ -278,7 +278,7 @@ namespace TALVALIX
 			ProgramHostForm.Instance.ApplyOpacity( value );
 
 			// New Value
-			Services.Connection.Accessors.FlagProperties.Priority = value;
+			Backend.Connection.Accessors.FlagProperties.Priority = value;
 		}
 
 		/// <summary>
@@ -291,11 +291,11 @@ namespace TALVALIX
 			// NHC
 			if ( startupScopeSelector.SelectedIndex != 0 )
 			{
-				Services.Connection.Accessors.FlagProperties.IsVisible = true;
+				Backend.Connection.Accessors.FlagProperties.IsVisible = true;
 			}
 			else
 			{
-				Services.Connection.Accessors.FlagProperties.IsVisible = false;
+				Backend.Connection.Accessors.FlagProperties.IsVisible = false;
 			}
 
 			// Uncheck Run Options
@@ -315,7 +315,7 @@ namespace TALVALIX
 			// Page shown?
 			if ( PageKeys.ShowPage( PageKeys.PageKey.OptionsAutoStart ) == true )
 			{
-				Services.Connection.Accessors.FlagProperties.IsEnabled = runStartupCheckBox.Checked;
+				Backend.Connection.Accessors.FlagProperties.IsEnabled = runStartupCheckBox.Checked;
 			}
 		}
 
@@ -330,7 +330,7 @@ namespace TALVALIX
 			CacheHub.Temperature.Fahrenheit = fahrenheitCheckBox.Checked;
 
 			// Refreshing
-			Services.SecondaryConnection.Bridges.Hooks.ControlHook.Refresh( DORBEZO.ProfileDefinitions.RefreshKind.Temperature );
+			Backend.SecondaryConnection.Bridges.Hooks.ControlHook.Refresh( DORBEZO.ProfileDefinitions.RefreshKind.Temperature );
 		}
 
 		/// <summary>
@@ -341,10 +341,10 @@ namespace TALVALIX
 		private void CheckUpdates_Changed( Object sender, EventArgs e )
 		{
 			// Save
-			Services.Connection.Accessors.FlagProperties.IsReadOnly = checkUpdatesCheckBox.Checked;
+			Backend.Connection.Accessors.FlagProperties.IsReadOnly = checkUpdatesCheckBox.Checked;
 
 			// Flush
-			Services.SecondaryConnection.Bridges.Hooks.SessionHook.Flush();
+			Backend.SecondaryConnection.Bridges.Hooks.SessionHook.Flush();
 		}
 
 		/// <summary>

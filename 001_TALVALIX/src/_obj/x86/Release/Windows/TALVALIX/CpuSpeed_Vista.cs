@@ -237,7 +237,7 @@ namespace TALVALIX
 			SetupOverlays();
 			SetupResizeHandlers();
 			RefreshPlanList();
-			SetLocked(!ٴ.Connection.Accessors.FlagStore.ReadFlagState(unlockSettingKey, false));
+			SetLocked(!Backend.Connection.Accessors.FlagStore.ReadFlagState(unlockSettingKey, false));
 		}
 		private void DisableControls()
 		{
@@ -296,7 +296,7 @@ namespace TALVALIX
 			if (onlineSettings.Enabled || Ӥ.Ԁ.ԇ("CPU_SPEED_VISTA_UNLOCK_WARNING", Ӥ.Ԁ.ԉ.Ԋ, Ӥ.ButtonSet.YesNo, Ӥ.DefaultButton.Button2) != Ӥ.DialogResult2.No)
 			{
 				SetLocked(onlineSettings.Enabled);
-				ٴ.Connection.Accessors.FlagStore.WriteFlagState(unlockSettingKey, onlineSettings.Enabled);
+				Backend.Connection.Accessors.FlagStore.WriteFlagState(unlockSettingKey, onlineSettings.Enabled);
 			}
 		}
 		private void SetLocked(bool locked)

@@ -133,7 +133,7 @@ namespace TALVALIX
 
         public void UpdateSpeedControl()
         {
-            DORBEZO.__ne4447b5aaba5f6352e2d3c5a pIX = ٴ.Connection.Accessors.ݿ.GetDefinition();
+            DORBEZO.__ne4447b5aaba5f6352e2d3c5a pIX = Backend.Connection.Accessors.ݿ.GetDefinition();
             ProcessorSpeedMode eMode;
             if (CacheHub.ValueCache.FirstValue == default(ValueDefinitions.FirstValueType))
             {
@@ -177,7 +177,7 @@ namespace TALVALIX
             double dNominal = 0.0;
             double dMultiplier = 0.0;
             double dVoltage = 0.0;
-            ٴ.Connection.Accessors.ݿ.TryGetVector(ref iClock, ref dNominal, ref dMultiplier, ref dVoltage);
+            Backend.Connection.Accessors.ݿ.TryGetVector(ref iClock, ref dNominal, ref dMultiplier, ref dVoltage);
 
             if (iLastClock != iClock)
             {
@@ -277,7 +277,7 @@ namespace TALVALIX
             double dValue = 0.0;
             double[] dcLoads = null;
 
-            if (!ٴ.Connection.Accessors.ݿ.TryGetSample(ref dValue, ref dcLoads))
+            if (!Backend.Connection.Accessors.ݿ.TryGetSample(ref dValue, ref dcLoads))
             {
                 return;
             }
@@ -397,7 +397,7 @@ namespace TALVALIX
 
         private void ReadTemperatureState(ref double dCpu, ref double[] dcCores)
         {
-            ٴ.Connection.Accessors.ݿ.GetState(ref bHasCpuTemperature, ref dCpu, ref bHasCoreTemperatures, ref dcCores);
+            Backend.Connection.Accessors.ݿ.GetState(ref bHasCpuTemperature, ref dCpu, ref bHasCoreTemperatures, ref dcCores);
         }
 
         private void AttachTooltipHandlers()

@@ -406,7 +406,7 @@ namespace TALVALIX
 
         private static bool SaveRegistration(string userName, string company, string key, string companyCopy, string userNameCopy)
         {
-            return ٴ.Connection.Accessors.DocumentState.SetDocument(userNameCopy, company, key);
+            return Backend.Connection.Accessors.DocumentState.SetDocument(userNameCopy, company, key);
         }
 
         private delegate bool ValidateHandler(string a, string b, string c, string d, string e);

@@ -121,21 +121,21 @@ namespace TALVALIX
                     {
                         sfd_ThermalZoneInfo.FileName = Path.ChangeExtension(sfd_ThermalZoneInfo.FileName, "rtf"); //change only the file extension
                         string rtf_text = info_Control.Get_rtf_info();
-                        Services.Connection.Accessors.Storage.ResultStore.TextStore.SetNames(sfd_ThermalZoneInfo.FileName, rtf_text);
+                        Backend.Connection.Accessors.Storage.ResultStore.TextStore.SetNames(sfd_ThermalZoneInfo.FileName, rtf_text);
                         break;
                     }
                 case 2:
                     {
                         sfd_ThermalZoneInfo.FileName = Path.ChangeExtension(sfd_ThermalZoneInfo.FileName, "html");
                         string _text = info_Control.Get_html_info();
-                        Services.Connection.Accessors.Storage.ResultStore.TextStore.SetNames(sfd_ThermalZoneInfo.FileName, _text);
+                        Backend.Connection.Accessors.Storage.ResultStore.TextStore.SetNames(sfd_ThermalZoneInfo.FileName, _text);
                         break;
                     }
                 case 3:
                     {
                         sfd_ThermalZoneInfo.FileName = Path.ChangeExtension(sfd_ThermalZoneInfo.FileName, "txt");
                         string text = info_Control.Get_list_view_info();
-                        Services.Connection.Accessors.Storage.ResultStore.TextStore.SetNames(sfd_ThermalZoneInfo.FileName, text);
+                        Backend.Connection.Accessors.Storage.ResultStore.TextStore.SetNames(sfd_ThermalZoneInfo.FileName, text);
                         break;
                     }
             }

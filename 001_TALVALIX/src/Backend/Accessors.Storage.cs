@@ -1,0 +1,36 @@
+using NHC_PROGRAM;
+
+namespace TALVALIX.Backend
+{
+    public static partial class Connection
+    {
+        public static partial class Accessors
+        {
+            public static class Storage
+            {
+                public static class ResultStore
+                {
+                    /// <summary>Saves exported texts to files.</summary>
+                    public static class TextStore
+                    {
+                        public static bool SetNames(string file, string text)
+                        {
+                            return TextFiles.Write(file, text);
+                        }
+
+                        /// <summary>Saves the characters first..last (inclusive) of text.</summary>
+                        public static bool SetBlob(string file, int first, int last, string text)
+                        {
+                            return TextFiles.Write(file, first, last, text);
+                        }
+
+                        public static bool Delete(string file)
+                        {
+                            return TextFiles.Delete(file);
+                        }
+                    }
+                }
+            }
+        }
+    }
+}

@@ -1,0 +1,51 @@
+using System;
+
+namespace TALVALIX.Backend
+{
+    /// <summary>How the user interface reaches the backend: the NHC service (ᖗ) or nhcProgram hosted in nhc.exe (ᖕ).</summary>
+    public enum BackendKind
+    {
+        ᖗ,
+        ᖕ
+    }
+
+    /// <summary>The channel into nhc.exe (SecondaryConnection).</summary>
+    public enum Transport
+    {
+        ᖘ
+    }
+
+    /// <summary>
+    /// The user interface's client of the backend. Hosted (ᖕ): nhcProgram runs in this process, the accessor
+    /// groups call it directly. The service (ᖗ) does not exist on this platform: connecting to it fails.
+    /// </summary>
+    public static partial class Connection
+    {
+        private static bool isActive;
+
+        public static bool IsActive { get { return isActive; } }
+
+        /// <summary>Connects; hostType is the backend's launcher type (hosted) or nhc.exe's form type (service).</summary>
+        public static void ۈ(BackendKind kind, Type hostType)
+        {
+            if (isActive || kind != BackendKind.ᖕ)
+                return;
+            NHC_PROGRAM.Host.Open();
+            isActive = true;
+        }
+
+        /// <summary>Disconnects.</summary>
+        public static void ٹ()
+        {
+            if (!isActive)
+                return;
+            isActive = false;
+            NHC_PROGRAM.Host.Close();
+        }
+
+        /// <summary>The backend's groups, one file each (Accessors.*.cs).</summary>
+        public static partial class Accessors
+        {
+        }
+    }
+}

@@ -1,0 +1,67 @@
+using System;
+using System.Reflection;
+
+namespace TALVALIX.Backend
+{
+    /// <summary>
+    /// The user interface's channel into nhc.exe: the static entry points of nhc.exe's form type
+    /// (TryDispatch, TryDispatchCall, TryDispatchQuery), found through the type nhc.exe hands on, because
+    /// talvaLix does not reference nhc.exe. Requests carry uint ids whose top byte is the category.
+    /// </summary>
+    public static partial class SecondaryConnection
+    {
+        private static MethodInfo dispatch;
+        private static MethodInfo dispatchCall;
+        private static MethodInfo dispatchQuery;
+
+        public static bool IsActive { get { return dispatchCall != null && dispatchQuery != null; } }
+
+        /// <summary>Connects to nhc.exe's form type.</summary>
+        public static void ۈ(Transport transport, Type formType)
+        {
+            if (formType == null)
+                return;
+            dispatch = formType.GetMethod("TryDispatch", BindingFlags.Public | BindingFlags.Static);
+            dispatchCall = formType.GetMethod("TryDispatchCall", BindingFlags.Public | BindingFlags.Static);
+            dispatchQuery = formType.GetMethod("TryDispatchQuery", BindingFlags.Public | BindingFlags.Static);
+        }
+
+        /// <summary>Disconnects.</summary>
+        public static void ٹ()
+        {
+            dispatch = null;
+            dispatchCall = null;
+            dispatchQuery = null;
+        }
+
+        /// <summary>Sends a request (category 0x05) with a value.</summary>
+        internal static bool Call(uint request, object value)
+        {
+            if (dispatchCall == null)
+                return false;
+            var parameters = dispatchCall.GetParameters();
+            return (bool)dispatchCall.Invoke(null, new object[] { Enum.ToObject(parameters[0].ParameterType, request), value });
+        }
+
+        /// <summary>Sends a render/notify id (category 0x06).</summary>
+        internal static bool Query(uint render)
+        {
+            if (dispatchQuery == null)
+                return false;
+            var parameters = dispatchQuery.GetParameters();
+            return (bool)dispatchQuery.Invoke(null, new object[] { Enum.ToObject(parameters[0].ParameterType, render) });
+        }
+
+        /// <summary>Asks for a value (category 0x04).</summary>
+        internal static bool Command(uint command, ref object value)
+        {
+            if (dispatch == null)
+                return false;
+            var parameters = dispatch.GetParameters();
+            var args = new object[] { Enum.ToObject(parameters[0].ParameterType, command), value };
+            bool result = (bool)dispatch.Invoke(null, args);
+            value = args[1];
+            return result;
+        }
+    }
+}

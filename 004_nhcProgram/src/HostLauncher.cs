@@ -1,0 +1,34 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+
+namespace NHC_PROGRAM
+{
+    /// <summary>
+    /// Starts the backend inside nhc.exe when no NHC service answers (the hosted path). nhc.exe hands on its
+    /// form type (the entry points the backend calls back), its process, its folder and its start log.
+    /// </summary>
+    public class HostLauncher
+    {
+        /// <summary>True while nhc.exe restarts itself after the service was removed (-nhcRestart).</summary>
+        public static bool IsRelaunching;
+
+        /// <summary>The launcher nhc.exe started, null before.</summary>
+        public static HostLauncher Current;
+
+        public HostLauncher(bool service, Type formType, Process process, string dir, Stream log)
+        {
+            IsService = service;
+            Log = log;
+            Program.CurrentProcess = process;
+            Program.ProgramDirectory = dir;
+            Host.FormType = formType;
+            Host.Open();
+            Current = this;
+        }
+
+        public bool IsService { get; private set; }
+
+        public Stream Log { get; private set; }
+    }
+}
