@@ -201,9 +201,9 @@ namespace TALVALIX
 
 		private void Initcpuctl() {
 
-			if (CacheHub.DefinitionCache.FieldDefinition.__nf097c498fae712514b2d414b.__n9c98f7347871507506bc0b15) {
+			if (CacheHub.DefinitionCache.FieldDefinition.Cpu.ControlAvailable) {
 				ctlInfo = new ᄲ();
-				if (CacheHub.DefinitionCache.FieldDefinition.__nf097c498fae712514b2d414b.__nb5e3616d25ca9595822003c4) {
+				if (CacheHub.DefinitionCache.FieldDefinition.Cpu.VoltageControlAvailable) {
 					lblCPU_Control_Title_02.ӗ = "CPU_CONTROL_TITLE";
 				}
 			} else {

@@ -22,7 +22,7 @@ namespace TALVALIX
 				this.ResumeLayout(false);
 			}
 			private void InitMainPanel() {
-				if (CacheHub.DefinitionCache.FieldDefinition.ی) {
+				if (CacheHub.DefinitionCache.FieldDefinition.IsValid) {
 					panelMain = new CpuNotSupportedPanel();
 				} else {
 					panelMain = new ᅘ();

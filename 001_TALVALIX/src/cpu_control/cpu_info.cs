@@ -83,53 +83,53 @@ namespace TALVALIX
 			string maximumClock;
 			string maximumTemperature;
 
-			AddRow(true, Ԯ.ԭ.ଢ଼.bnr(CacheHub.DefinitionCache.NameDefinition.__n4b9ce1d386c2fcc400734b6b.__nf23c88eed79f867d33da3a54), RowKind.Text,
+			AddRow(true, Ԯ.ԭ.ଢ଼.bnr(CacheHub.DefinitionCache.NameDefinition.Processor.BrandString), RowKind.Text,
 			   nameRow, null, NumberFormat.Whole, rowList);
-			AddRow(CacheHub.DefinitionCache.FieldDefinition.ی, CacheHub.DefinitionCache.FieldDefinition.__n0d4ea311ff26d56533171763.ࡩ, RowKind.Text,
+			AddRow(CacheHub.DefinitionCache.FieldDefinition.IsValid, CacheHub.DefinitionCache.FieldDefinition.Clock.Series, RowKind.Text,
 			   seriesRow, null, NumberFormat.Whole, rowList);
-			AddRow(CacheHub.DefinitionCache.FieldDefinition.ی, CacheHub.DefinitionCache.FieldDefinition.__n0d4ea311ff26d56533171763.ဧ, RowKind.Text,
+			AddRow(CacheHub.DefinitionCache.FieldDefinition.IsValid, CacheHub.DefinitionCache.FieldDefinition.Clock.CodeName, RowKind.Text,
 			   codenameRow, null, NumberFormat.Whole, rowList);
-			AddRow(CacheHub.DefinitionCache.FieldDefinition.ی, CacheHub.DefinitionCache.FieldDefinition.__n0d4ea311ff26d56533171763.__ne672e3cba5902cd9c59370fb, RowKind.Text,
+			AddRow(CacheHub.DefinitionCache.FieldDefinition.IsValid, CacheHub.DefinitionCache.FieldDefinition.Clock.Stepping, RowKind.Text,
 			   steppingRow, null, NumberFormat.Whole, rowList);
-			AddRow(CacheHub.DefinitionCache.FieldDefinition.ی, CacheHub.DefinitionCache.FieldDefinition.__n0d4ea311ff26d56533171763.__nddf8382c46bf083380f10923, RowKind.Text,
+			AddRow(CacheHub.DefinitionCache.FieldDefinition.IsValid, CacheHub.DefinitionCache.FieldDefinition.Clock.Architecture, RowKind.Text,
 			   architectureRow, null, NumberFormat.Whole, rowList);
-			AddRow(CacheHub.DefinitionCache.FieldDefinition.ی, CacheHub.DefinitionCache.FieldDefinition.__n0d4ea311ff26d56533171763.__n5ddb4007a5aa5bc88da56a20, RowKind.Text,
+			AddRow(CacheHub.DefinitionCache.FieldDefinition.IsValid, CacheHub.DefinitionCache.FieldDefinition.Clock.Cache, RowKind.Text,
 			   cacheRow, null, NumberFormat.Whole, rowList);
 
-			if ((CacheHub.DefinitionCache.FieldDefinition.ی == true) && (CacheHub.DefinitionCache.FieldDefinition.__n0d4ea311ff26d56533171763.__n9c997b8875b66c607abd3e7f != 0.0))
+			if ((CacheHub.DefinitionCache.FieldDefinition.IsValid == true) && (CacheHub.DefinitionCache.FieldDefinition.Clock.BusClock != 0.0))
 			{
 				AddRow(true, Ԯ.CipherTables.ԭ.ऴ
-				   (Math.Round(CacheHub.DefinitionCache.FieldDefinition.__n0d4ea311ff26d56533171763.__n9c997b8875b66c607abd3e7f, 2)), RowKind.Value,
+				   (Math.Round(CacheHub.DefinitionCache.FieldDefinition.Clock.BusClock, 2)), RowKind.Value,
 				   busSpeedRow, "MHz", NumberFormat.Fractional, rowList);
 			}
 
-			if ((CacheHub.DefinitionCache.FieldDefinition.ی == true) && (CacheHub.DefinitionCache.FieldDefinition.__n0d4ea311ff26d56533171763.ဪ != null)
-			   && (CacheHub.DefinitionCache.FieldDefinition.__n0d4ea311ff26d56533171763.ဪ != "0"))
+			if ((CacheHub.DefinitionCache.FieldDefinition.IsValid == true) && (CacheHub.DefinitionCache.FieldDefinition.Clock.MaxClockText != null)
+			   && (CacheHub.DefinitionCache.FieldDefinition.Clock.MaxClockText != "0"))
 			{
-				maximumClock = CacheHub.DefinitionCache.FieldDefinition.__n0d4ea311ff26d56533171763.ဪ;
+				maximumClock = CacheHub.DefinitionCache.FieldDefinition.Clock.MaxClockText;
 			}
 			else
 			{
-				maximumClock = CacheHub.DefinitionCache.NameDefinition.__n793e9d69bcfa46a3c12a3a8a.ToString();
+				maximumClock = CacheHub.DefinitionCache.NameDefinition.MaxClock.ToString();
 			}
 			AddRow(true, maximumClock, RowKind.Value,
 			   maximumClockRow, "MHz", NumberFormat.Whole, rowList);
 
-			AddRow(CacheHub.DefinitionCache.FieldDefinition.ی, CacheHub.DefinitionCache.FieldDefinition.__n0d4ea311ff26d56533171763.__n19fcd91d39c5dc938f47ef89, RowKind.Value,
+			AddRow(CacheHub.DefinitionCache.FieldDefinition.IsValid, CacheHub.DefinitionCache.FieldDefinition.Clock.ThermalDesignPower, RowKind.Value,
 			   thermalDesignPowerRow, "W", NumberFormat.Whole, rowList);
 
-			if ((CacheHub.DefinitionCache.FieldDefinition.ی == false) || (CacheHub.DefinitionCache.FieldDefinition.__n0d4ea311ff26d56533171763.maximum_temperature == null) || (CacheHub.DefinitionCache.FieldDefinition.__n0d4ea311ff26d56533171763.maximum_temperature.Length == 0))
+			if ((CacheHub.DefinitionCache.FieldDefinition.IsValid == false) || (CacheHub.DefinitionCache.FieldDefinition.Clock.maximum_temperature == null) || (CacheHub.DefinitionCache.FieldDefinition.Clock.maximum_temperature.Length == 0))
 			{
 				return rowList;
 			}
 
 			if (CacheHub.य़.ॠ)
 			{
-				maximumTemperature = string.Concat(Ԯ.CipherTables.ԭ.ऴ(Ԯ.CipherTables.dr.apj(Ԯ.CipherTables.ԭ.ल(Ԯ.CipherTables.ԭ.aja(CacheHub.DefinitionCache.FieldDefinition.__n0d4ea311ff26d56533171763.maximum_temperature)))), "°F");
+				maximumTemperature = string.Concat(Ԯ.CipherTables.ԭ.ऴ(Ԯ.CipherTables.dr.apj(Ԯ.CipherTables.ԭ.ल(Ԯ.CipherTables.ԭ.aja(CacheHub.DefinitionCache.FieldDefinition.Clock.maximum_temperature)))), "°F");
 			}
 			else
 			{
-				maximumTemperature = CacheHub.DefinitionCache.FieldDefinition.__n0d4ea311ff26d56533171763.maximum_temperature;
+				maximumTemperature = CacheHub.DefinitionCache.FieldDefinition.Clock.maximum_temperature;
 			}
 			AddRow(true, maximumTemperature, RowKind.Value,
 			   maximumTemperatureRow, "°C", NumberFormat.Whole, rowList);
@@ -209,7 +209,7 @@ namespace TALVALIX
 
 			AppendText(string.Concat(Ӥ.ӫ("CPU_INFO_FOUND"), "\r\n\r\n"), Color.MediumSeaGreen, FontStyle.Underline);
 
-			if (CacheHub.DefinitionCache.NameDefinition.__ncad697cd6f5921095a8352e8.__n4d525c4e500b69f225f1fed4 < 2)
+			if (CacheHub.DefinitionCache.NameDefinition.Topology.PhysicalProcessors < 2)
 			{
 				AppendText(string.Concat(Ӥ.ӫ("CPU_INFO_PHYSICAL_PROCESSOR"), ": "), Color.MediumSeaGreen);
 			}
@@ -217,54 +217,54 @@ namespace TALVALIX
 			{
 				AppendText(string.Concat(Ӥ.ӫ("CPU_INFO_PHYSICAL_PROCESSORS"), ": "), Color.MediumSeaGreen);
 			}
-			AppendText(string.Concat(CacheHub.DefinitionCache.NameDefinition.__ncad697cd6f5921095a8352e8.__n4d525c4e500b69f225f1fed4, "\r\n"), Color.CornflowerBlue);
+			AppendText(string.Concat(CacheHub.DefinitionCache.NameDefinition.Topology.PhysicalProcessors, "\r\n"), Color.CornflowerBlue);
 
-			if (CacheHub.DefinitionCache.NameDefinition.__ncad697cd6f5921095a8352e8.__n6c303109a5bcfc0d5f0fdad9 > 1)
+			if (CacheHub.DefinitionCache.NameDefinition.Topology.Cores > 1)
 			{
 				AppendText(string.Concat(Ӥ.ӫ("CPU_INFO_PHYSICAL_PROCESSOR_CORES"), ": "), Color.MediumSeaGreen);
-				AppendText(string.Concat(CacheHub.DefinitionCache.NameDefinition.__ncad697cd6f5921095a8352e8.__n6c303109a5bcfc0d5f0fdad9, "\r\n"), Color.CornflowerBlue);
+				AppendText(string.Concat(CacheHub.DefinitionCache.NameDefinition.Topology.Cores, "\r\n"), Color.CornflowerBlue);
 			}
-			if (CacheHub.DefinitionCache.NameDefinition.ݭ != CacheHub.DefinitionCache.NameDefinition.__ncad697cd6f5921095a8352e8.__n6c303109a5bcfc0d5f0fdad9)
+			if (CacheHub.DefinitionCache.NameDefinition.ProcessorCount != CacheHub.DefinitionCache.NameDefinition.Topology.Cores)
 			{
 				AppendText(string.Concat(Ӥ.ӫ("CPU_INFO_VIRTUAL_PROCESSORS"), ": "), Color.MediumSeaGreen);
-				AppendText(string.Concat(CacheHub.DefinitionCache.NameDefinition.ݭ, "\r\n"), Color.CornflowerBlue);
+				AppendText(string.Concat(CacheHub.DefinitionCache.NameDefinition.ProcessorCount, "\r\n"), Color.CornflowerBlue);
 			}
 
 			AppendText(string.Concat("\r\n", Ӥ.ӫ("TEXT_NAME"), ": "), Color.MediumSeaGreen);
-			AppendText(string.Concat(CacheHub.DefinitionCache.NameDefinition.__n4b9ce1d386c2fcc400734b6b.__nf23c88eed79f867d33da3a54, "\r\n"), Color.CornflowerBlue);
+			AppendText(string.Concat(CacheHub.DefinitionCache.NameDefinition.Processor.BrandString, "\r\n"), Color.CornflowerBlue);
 
 			AppendText(string.Concat(Ӥ.ӫ("CPU_INFO_VENDOR_ID"), ": "), Color.MediumSeaGreen);
-			AppendText(string.Concat(CacheHub.DefinitionCache.NameDefinition.__n4b9ce1d386c2fcc400734b6b.__nbcdebb35e980491af72a2027, "\r\n"), Color.CornflowerBlue);
+			AppendText(string.Concat(CacheHub.DefinitionCache.NameDefinition.Processor.VendorString, "\r\n"), Color.CornflowerBlue);
 
-			if (CacheHub.DefinitionCache.NameDefinition.__n4b9ce1d386c2fcc400734b6b.__n38d2d7ba913e6533c184455e != 0)
+			if (CacheHub.DefinitionCache.NameDefinition.Processor.BrandId != 0)
 			{
 				AppendText(string.Concat(Ӥ.ӫ("CPU_INFO_BRAND_ID"), " = "), Color.MediumSeaGreen);
-				AppendText(string.Concat("0x", string.Format("{0:X2}", CacheHub.DefinitionCache.NameDefinition.__n4b9ce1d386c2fcc400734b6b.__n38d2d7ba913e6533c184455e), "\r\n"), Color.CornflowerBlue);
+				AppendText(string.Concat("0x", string.Format("{0:X2}", CacheHub.DefinitionCache.NameDefinition.Processor.BrandId), "\r\n"), Color.CornflowerBlue);
 			}
 
 			AppendText("CPUID: = ", Color.MediumSeaGreen);
-			AppendText(string.Concat("0x", string.Format("{0:X8}", CacheHub.DefinitionCache.NameDefinition.__n4b9ce1d386c2fcc400734b6b.__n093142c8d759eb0894e3d074)), Color.CornflowerBlue);
+			AppendText(string.Concat("0x", string.Format("{0:X8}", CacheHub.DefinitionCache.NameDefinition.Processor.Signature)), Color.CornflowerBlue);
 			AppendText(string.Concat("  ->  ", Ӥ.ӫ("TEXT_FAMILY"), " = "), Color.MediumSeaGreen);
-			AppendText(string.Concat("0x", string.Format("{0:X2}", CacheHub.DefinitionCache.NameDefinition.__n4b9ce1d386c2fcc400734b6b.__n649a30a679cef42e1d46a792)), Color.CornflowerBlue);
+			AppendText(string.Concat("0x", string.Format("{0:X2}", CacheHub.DefinitionCache.NameDefinition.Processor.Family)), Color.CornflowerBlue);
 			AppendText(string.Concat(",  ", Ӥ.ӫ("TEXT_MODEL"), " = "), Color.MediumSeaGreen);
-			AppendText(string.Concat("0x", string.Format("{0:X2}", CacheHub.DefinitionCache.NameDefinition.__n4b9ce1d386c2fcc400734b6b.__n72c442c57248f1f21140fb72)), Color.CornflowerBlue);
+			AppendText(string.Concat("0x", string.Format("{0:X2}", CacheHub.DefinitionCache.NameDefinition.Processor.Model)), Color.CornflowerBlue);
 			AppendText(string.Concat(",  ", Ӥ.ӫ("TEXT_STEPPING"), " = "), Color.MediumSeaGreen);
-			AppendText(string.Concat("0x", string.Format("{0:X2}", CacheHub.DefinitionCache.NameDefinition.__n4b9ce1d386c2fcc400734b6b.__nfa9bd88df92ffd899762b429)), Color.CornflowerBlue);
+			AppendText(string.Concat("0x", string.Format("{0:X2}", CacheHub.DefinitionCache.NameDefinition.Processor.Stepping)), Color.CornflowerBlue);
 
-			if (CacheHub.DefinitionCache.PackageDefinition.ی)
+			if (CacheHub.DefinitionCache.PackageDefinition.IsValid)
 			{
 				AppendText(string.Concat("\r\n\r\n", Ӥ.ӫ("CPU_INFO_PERFORMANCE_STATES_OF_PROCESSOR"), ":"), Color.MediumSeaGreen);
 
-				for (int i = 0; i < CacheHub.DefinitionCache.PackageDefinition.ຍ.__n370386bd58531b144dcdd47f; ++i)
+				for (int i = 0; i < CacheHub.DefinitionCache.PackageDefinition.States.Count; ++i)
 				{
 					AppendText(string.Concat("\r\n  ", string.Format("{0:d2}", i + 1), ": "), Color.MediumSeaGreen);
-					AppendText(string.Concat(CacheHub.DefinitionCache.PackageDefinition.ຍ.__neb767da60d6465824274df91[i].__nd2a4800bb83b9acd01a5ffca, "MHz"), Color.CornflowerBlue);
+					AppendText(string.Concat(CacheHub.DefinitionCache.PackageDefinition.States.Entries[i].CoreFrequency, "MHz"), Color.CornflowerBlue);
 					AppendText("; ", Color.MediumSeaGreen);
-					AppendText(string.Concat(CacheHub.DefinitionCache.PackageDefinition.ຍ.__neb767da60d6465824274df91[i].__n51a5a4e441ab0abc18d21ef4, "mW"), Color.CornflowerBlue);
+					AppendText(string.Concat(CacheHub.DefinitionCache.PackageDefinition.States.Entries[i].Power, "mW"), Color.CornflowerBlue);
 					AppendText(string.Concat("; ", Ӥ.ӫ("CPU_INFO_CONTROL_REGISTER"), ": "), Color.MediumSeaGreen);
-					AppendText(string.Concat("0x", string.Format("{0:x8}", CacheHub.DefinitionCache.PackageDefinition.ຍ.__neb767da60d6465824274df91[i].__nf11a7bf827ec60ee84aed2e6)), Color.CornflowerBlue);
+					AppendText(string.Concat("0x", string.Format("{0:x8}", CacheHub.DefinitionCache.PackageDefinition.States.Entries[i].Control)), Color.CornflowerBlue);
 					AppendText(string.Concat("; ", Ӥ.ӫ("CPU_INFO_STATUS_REGISTER"), ": "), Color.MediumSeaGreen);
-					AppendText(string.Concat("0x", string.Format("{0:x8}", CacheHub.DefinitionCache.PackageDefinition.ຍ.__neb767da60d6465824274df91[i].__n8a54f06732713d1bf67f005f)), Color.CornflowerBlue);
+					AppendText(string.Concat("0x", string.Format("{0:x8}", CacheHub.DefinitionCache.PackageDefinition.States.Entries[i].Status)), Color.CornflowerBlue);
 				}
 			}
 

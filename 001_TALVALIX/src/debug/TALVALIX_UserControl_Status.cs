@@ -97,7 +97,7 @@ public class StatusPage : PageSection
 		this.sections = new List<PageSection>(0);
 		InitializeComponent();
 		this.graphPanel.BackgroundImage = (System.Drawing.Image)(Main_talvaLixResource.status2);
-		graphRenderer = new CpuGraphRenderer(CacheHub.DefinitionCache.NameDefinition.Value);
+		graphRenderer = new CpuGraphRenderer(CacheHub.DefinitionCache.NameDefinition.ProcessorCount);
 		BuildSections();
 		isValid = true;
 	}

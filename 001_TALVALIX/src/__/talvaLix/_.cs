@@ -120,9 +120,9 @@ namespace TALVALIX
       {
          if (cpuImage != null) return cpuImage;
 
-         if (CacheHub.DefinitionCache.FieldDefinition.__n0d4ea311ff26d56533171763.__n86ce0d5e704923b0eb4db3ea != null)
+         if (CacheHub.DefinitionCache.FieldDefinition.Clock.ImageFile != null)
          {
-            var str = AppLauncher.ProcessLabel + @"cpu\images\" + CacheHub.DefinitionCache.FieldDefinition.__n0d4ea311ff26d56533171763.__n86ce0d5e704923b0eb4db3ea;
+            var str = AppLauncher.ProcessLabel + @"cpu\images\" + CacheHub.DefinitionCache.FieldDefinition.Clock.ImageFile;
 
             if (System.IO.File.Exists(str))
             {

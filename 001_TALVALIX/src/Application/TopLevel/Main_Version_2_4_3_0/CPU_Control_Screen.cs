@@ -249,12 +249,12 @@ namespace TALVALIX
         {
 
             ى linkLabel = configFileLink.ᇘ;
-            linkLabel.Ӕ += " (" + CacheHub.DefinitionCache.NameDefinition.__n4b9ce1d386c2fcc400734b6b.__nd70f30408406ef4f96b1084e(CacheHub.DefinitionCache.NameDefinition.__n4b9ce1d386c2fcc400734b6b.__n2fc4e96e2f516bd018bb4bb4) + ".xml)";
+            linkLabel.Ӕ += " (" + CacheHub.DefinitionCache.NameDefinition.Processor.GetVendorName(CacheHub.DefinitionCache.NameDefinition.Processor.Vendor) + ".xml)";
 
 
-            if (CacheHub.DefinitionCache.FieldDefinition.__nf097c498fae712514b2d414b.__n9c98f7347871507506bc0b15)
+            if (CacheHub.DefinitionCache.FieldDefinition.Cpu.ControlAvailable)
             {
-                if (!CacheHub.DefinitionCache.FieldDefinition.__nf097c498fae712514b2d414b.__nb5e3616d25ca9595822003c4)
+                if (!CacheHub.DefinitionCache.FieldDefinition.Cpu.VoltageControlAvailable)
                 {
                     statusLabel.ӗ = "CPU_CONTROL_AVAILABLE_02";
                 }
@@ -270,7 +270,7 @@ namespace TALVALIX
                 return;
             }
 
-            if (!CacheHub.DefinitionCache.FieldDefinition.ی)
+            if (!CacheHub.DefinitionCache.FieldDefinition.IsValid)
             {
                 statusLabel.ӗ = "CPU_CONTROL_NOT_AVAILABLE";
                 statusInfoLabel.ӗ = "CPU_CONTROL_NOT_AVAILABLE_INFO_01";
@@ -314,7 +314,7 @@ namespace TALVALIX
                     return;
                 }
 
-                string fileName = CacheHub.DefinitionCache.NameDefinition.__n4b9ce1d386c2fcc400734b6b.__nd70f30408406ef4f96b1084e(CacheHub.DefinitionCache.NameDefinition.__n4b9ce1d386c2fcc400734b6b.__n2fc4e96e2f516bd018bb4bb4) + ".xml";
+                string fileName = CacheHub.DefinitionCache.NameDefinition.Processor.GetVendorName(CacheHub.DefinitionCache.NameDefinition.Processor.Vendor) + ".xml";
 
                 string filePath = AppLauncher.ProcessLabel + "cpu\\" + fileName;
 

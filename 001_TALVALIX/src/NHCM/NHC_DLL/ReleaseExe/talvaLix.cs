@@ -305,7 +305,7 @@ namespace TALVALIX
 		public CpuPerformancePanel()
 		{
 			InitializeComponent();
-			if (!CacheHub.DefinitionCache.FieldDefinition.Cpu.VoltageControlSupported)
+			if (!CacheHub.DefinitionCache.FieldDefinition.Cpu.VoltageControlAvailable)
 			{
 				voltageWarningPanel.Visible = false;
 				voltageWarningPanel.AttachedControl = null;

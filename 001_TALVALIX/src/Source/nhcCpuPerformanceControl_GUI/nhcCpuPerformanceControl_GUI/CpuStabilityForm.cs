@@ -362,7 +362,7 @@ namespace TALVALIX
 
             this.repeatPicker.Value = new decimal(QuickRepeats); 
 
-            if (CacheHub.DefinitionCache.FieldDefinition.Cpu.VoltageControl == false) 
+            if (CacheHub.DefinitionCache.FieldDefinition.Cpu.VoltageControlAvailable == false) 
             { 
                 this.defaultVoltagesCheckBox.Visible = false;               
                 this.optionsGroup.Height -= 20;
@@ -561,13 +561,13 @@ namespace TALVALIX
 
         private TestOutcome RunStateChecks() 
         { 
-            var states = CacheHub.DefinitionCache.FieldDefinition.Cpu.States.Cache.Items; 
+            var states = CacheHub.DefinitionCache.FieldDefinition.Cpu.PStates.Table.Entries; 
 
             int enabledCount = 0; 
 
             for (int index = 0; index < states.Count; index++) 
             { 
-                if (states[index].State != 0) 
+                if (states[index].Enabled != 0) 
                 { 
                     enabledCount++; 
                 } 
@@ -581,29 +581,29 @@ namespace TALVALIX
 
             for (int index = 0; index < states.Count; index++) 
             { 
-                if (states[index].State == 0) 
+                if (states[index].Enabled == 0) 
                 { 
-                    WriteCoreHeader(index, states[index].Voltage, Color.Gray); 
+                    WriteCoreHeader(index, states[index].Vid, Color.Gray); 
 
                     AppendLog("\r\n" + Language.GetText("CPU_STABILITY_SKIP") + "  ->  " + Language.GetText("CPU_STABILITY_PROCESSOR_STATE_DISABLED") + "\r\n", Color.Gray); 
 
                     continue; 
                 } 
 
-                if (this.defaultVoltagesCheckBox.Checked == false && states[index].Voltage == states[index].DefaultVoltage) 
+                if (this.defaultVoltagesCheckBox.Checked == false && states[index].Vid == states[index].DefaultVid) 
                 { 
-                    WriteCoreHeader(index, states[index].Voltage, Color.Gray); 
+                    WriteCoreHeader(index, states[index].Vid, Color.Gray); 
 
                     AppendLog("\r\n" + Language.GetText("CPU_STABILITY_SKIP") + "  ->  " + Language.GetText("CPU_STABILITY_DEFAULT_VOLTAGE_FOUND") + "\r\n", Color.Gray); 
 
                     continue; 
                 } 
 
-                WriteCoreHeader(index, states[index].Voltage); 
+                WriteCoreHeader(index, states[index].Vid); 
 
                 checkedCount++; 
 
-                outcome = RunCoreChecks(checkedCount, enabledCount, index, states[index].Voltage); 
+                outcome = RunCoreChecks(checkedCount, enabledCount, index, states[index].Vid); 
 
                 if (outcome == TestOutcome.Passed) 
                 { 
@@ -634,7 +634,7 @@ namespace TALVALIX
                 return outcome; 
             } 
 
-            bool restored = Hardware.Connection.Accessors.CpuControl.SetRange(failedIndex, states[failedIndex].State, states[failedIndex].DefaultVoltage);
+            bool restored = Hardware.Connection.Accessors.CpuControl.SetRange(failedIndex, states[failedIndex].Enabled, states[failedIndex].DefaultVid);
 
             if (restored == false) 
             { 
@@ -651,29 +651,29 @@ namespace TALVALIX
 
         private void WriteCoreHeader(int index, uint voltage, Color color) 
         { 
-            var states = CacheHub.DefinitionCache.FieldDefinition.Cpu.States.Cache.Items; 
+            var states = CacheHub.DefinitionCache.FieldDefinition.Cpu.PStates.Table.Entries; 
 
             string header = string.Concat(new object[] 
             { 
                 "\r\n-------------------------\r\n", 
                 Language.GetText("TEXT_CLOCK"), 
                 ": ", 
-                states[index].Clock, 
+                states[index].Frequency, 
                 "MHz\r\n", 
                 Language.GetText("TEXT_MULTIPLIER"), 
                 ": ", 
-                CacheHub.DefinitionCache.FieldDefinition.Cpu.Formats.Multiplier.ToText(states[index].Multiplier), 
+                CacheHub.DefinitionCache.FieldDefinition.Cpu.Scales.Multiplier.ToText(states[index].Fid), 
                 "\r\n" 
             }); 
 
-            if (CacheHub.DefinitionCache.FieldDefinition.Cpu.VoltageControl == true) 
+            if (CacheHub.DefinitionCache.FieldDefinition.Cpu.VoltageControlAvailable == true) 
             { 
                 header = string.Concat(new string[] 
                 { 
                     header, 
                     Language.GetText("TEXT_VOLTAGE"), 
                     ": ", 
-                    CacheHub.DefinitionCache.FieldDefinition.Cpu.Formats.Voltage.ToText(voltage), 
+                    CacheHub.DefinitionCache.FieldDefinition.Cpu.Scales.Voltage.ToText(voltage), 
                     "V\r\n" 
                 }); 
             } 

@@ -827,7 +827,7 @@ namespace TALVALIX
 
         private void _cpuClock_clicked_this(object x, EventArgs e)
         {
-            StabilityTestForm Cp_ = new StabilityTestForm(CacheHub.DefinitionCache.PackageDefinition.Language, null);
+            StabilityTestForm Cp_ = new StabilityTestForm(CacheHub.DefinitionCache.NameDefinition.ProcessorCount, null);
             Cp_.ShowDialog(this);
             CacheHub.DefinitionCache.Collect();
         }
@@ -970,7 +970,7 @@ namespace TALVALIX
                     Array.Resize(ref tests, count);
                 }
 
-                StabilityTestForm testForm = new StabilityTestForm(CacheHub.DefinitionCache.PackageDefinition.Language, tests);
+                StabilityTestForm testForm = new StabilityTestForm(CacheHub.DefinitionCache.NameDefinition.ProcessorCount, tests);
                 testForm.ShowDialog(this);
 
                 if (testForm.Outcome == StabilityTestForm.TestOutcome.Passed || testForm.Outcome == StabilityTestForm.TestOutcome.Accepted)

@@ -94,9 +94,9 @@ namespace TALVALIX
         private void InitializeParameters()
         {
             ReadTemperatureState();
-            if (CacheHub.DefinitionCache.FieldDefinition.__nf097c498fae712514b2d414b.__n9c98f7347871507506bc0b15)
+            if (CacheHub.DefinitionCache.FieldDefinition.Cpu.ControlAvailable)
             {
-                if (!CacheHub.DefinitionCache.FieldDefinition.__nf097c498fae712514b2d414b.__nb5e3616d25ca9595822003c4)
+                if (!CacheHub.DefinitionCache.FieldDefinition.Cpu.VoltageControlAvailable)
                 {
                     pvVoltage.Visible = false;
                 }
@@ -185,7 +185,7 @@ namespace TALVALIX
                 pvClock.Value = iClock.ToString();
             }
 
-            if (!CacheHub.DefinitionCache.FieldDefinition.__nf097c498fae712514b2d414b.__n9c98f7347871507506bc0b15)
+            if (!CacheHub.DefinitionCache.FieldDefinition.Cpu.ControlAvailable)
             {
                 pvClock.ShowMiniIcon = false;
                 return;
@@ -196,19 +196,19 @@ namespace TALVALIX
                 dLastMultiplier = dMultiplier;
                 pvMultiplier.Value = dMultiplier.ToString();
 
-                uint uiID = CacheHub.DefinitionCache.FieldDefinition.__nf097c498fae712514b2d414b.__nb64756c3758b0cf717491d3e.__n3225f1f52726772ebf698292._ဋ(dMultiplier);
+                uint uiID = CacheHub.DefinitionCache.FieldDefinition.Cpu.Scales.Multiplier.ToFid(dMultiplier);
                 double dPower = 0.0;
-                for (int i = 0; i < CacheHub.DefinitionCache.FieldDefinition.__nf097c498fae712514b2d414b.__n4720bebc3adc639152e72dac.ဗ.ఝ.Count; i++)
+                for (int i = 0; i < CacheHub.DefinitionCache.FieldDefinition.Cpu.PStates.Table.Entries.Count; i++)
                 {
-                    if (uiID == CacheHub.DefinitionCache.FieldDefinition.__nf097c498fae712514b2d414b.__n4720bebc3adc639152e72dac.ဗ.ఝ[i].ယ)
+                    if (uiID == CacheHub.DefinitionCache.FieldDefinition.Cpu.PStates.Table.Entries[i].Fid)
                     {
-                        dPower = CacheHub.DefinitionCache.FieldDefinition.__nf097c498fae712514b2d414b.__n4720bebc3adc639152e72dac.ဗ.ఝ[i].__n51a5a4e441ab0abc18d21ef4;
+                        dPower = CacheHub.DefinitionCache.FieldDefinition.Cpu.PStates.Table.Entries[i].Power;
                         dPower = Math.Round(dPower / 1000d, 3);
                         break;
                     }
-                    if (CacheHub.DefinitionCache.FieldDefinition.__nf097c498fae712514b2d414b.__n4720bebc3adc639152e72dac.ဗ.ఝ[i].ယ == CacheHub.DefinitionCache.FieldDefinition.__nf097c498fae712514b2d414b.__n302cd5a77c8bb184af4066b1.__n0de6075a783aa17ffeb4cf01)
+                    if (CacheHub.DefinitionCache.FieldDefinition.Cpu.PStates.Table.Entries[i].Fid == CacheHub.DefinitionCache.FieldDefinition.Cpu.Boost.TopFid)
                     {
-                        dPower = CacheHub.DefinitionCache.FieldDefinition.__nf097c498fae712514b2d414b.__n4720bebc3adc639152e72dac.ဗ.ఝ[i].__n51a5a4e441ab0abc18d21ef4;
+                        dPower = CacheHub.DefinitionCache.FieldDefinition.Cpu.PStates.Table.Entries[i].Power;
                         dPower = Math.Round(dPower / 1000d, 3);
                     }
                 }
@@ -220,7 +220,7 @@ namespace TALVALIX
                 pvPower.Value = Ԯ.CipherTables.ԭ.ऴ(dPower);
             }
 
-            if (CacheHub.DefinitionCache.FieldDefinition.__nf097c498fae712514b2d414b.__nb5e3616d25ca9595822003c4)
+            if (CacheHub.DefinitionCache.FieldDefinition.Cpu.VoltageControlAvailable)
             {
                 if (dLastVoltage != dVoltage)
                 {
@@ -251,16 +251,16 @@ namespace TALVALIX
         {
             get
             {
-                if (CacheHub.DefinitionCache.FieldDefinition.__nf097c498fae712514b2d414b.__n9c98f7347871507506bc0b15)
+                if (CacheHub.DefinitionCache.FieldDefinition.Cpu.ControlAvailable)
                 {
                     if (dClockScale == double.MinValue)
                     {
                         dClockScale = 0.0;
-                        for (int i = 0; i < CacheHub.DefinitionCache.FieldDefinition.__nf097c498fae712514b2d414b.__n4720bebc3adc639152e72dac.ဗ.ఝ.Count; i++)
+                        for (int i = 0; i < CacheHub.DefinitionCache.FieldDefinition.Cpu.PStates.Table.Entries.Count; i++)
                         {
-                            if (!(dClockScale >= CacheHub.DefinitionCache.FieldDefinition.__nf097c498fae712514b2d414b.__n4720bebc3adc639152e72dac.ဗ.ఝ[i].သ))
+                            if (!(dClockScale >= CacheHub.DefinitionCache.FieldDefinition.Cpu.PStates.Table.Entries[i].DefaultPower))
                             {
-                                dClockScale = CacheHub.DefinitionCache.FieldDefinition.__nf097c498fae712514b2d414b.__n4720bebc3adc639152e72dac.ဗ.ఝ[i].သ;
+                                dClockScale = CacheHub.DefinitionCache.FieldDefinition.Cpu.PStates.Table.Entries[i].DefaultPower;
                             }
                         }
                         dClockScale = Math.Round(dClockScale / 1000d, 2);
@@ -413,9 +413,9 @@ namespace TALVALIX
             {
                 double dBus = iLastClock / dLastMultiplier;
                 int iNominalClock = Ԯ.ॹ.ॺ(dNominalMultiplier * dBus);
-                if (iNominalClock > CacheHub.DefinitionCache.NameDefinition.__n793e9d69bcfa46a3c12a3a8a)
+                if (iNominalClock > CacheHub.DefinitionCache.NameDefinition.MaxClock)
                 {
-                    iNominalClock = CacheHub.DefinitionCache.NameDefinition.__n793e9d69bcfa46a3c12a3a8a;
+                    iNominalClock = CacheHub.DefinitionCache.NameDefinition.MaxClock;
                 }
 
                 string sToolTip;
