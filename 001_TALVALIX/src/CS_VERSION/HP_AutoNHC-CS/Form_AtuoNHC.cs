@@ -201,7 +201,7 @@ namespace TALVALIX
         private string _itemName;
         private string _itemPath;
         private AutoSizeContextMenuStrip _ContextMenuStrip;
-        private ar.ListEntry _Selected_Node;
+        private ListEntry _Selected_Node;
 
         /// <summary> 清理所有正在使用的资源。</summary>
         /// <param name="disposing">如果应释放托管资源，为 true；否则为 false。</param>
@@ -246,7 +246,7 @@ namespace TALVALIX
             PerformLayout();
         }
 
-        public NodeEditor(AcpiTreeControl _soure_code_tree_list_view, NodeKind _acpi_type, string _acpi_name, string _acpi_path, AutoSizeContextMenuStrip _context_menu_strip, ar.ListEntry _selected_node)
+        public NodeEditor(AcpiTreeControl _soure_code_tree_list_view, NodeKind _acpi_type, string _acpi_name, string _acpi_path, AutoSizeContextMenuStrip _context_menu_strip, ListEntry _selected_node)
         {
             _DSDT_list_ = _soure_code_tree_list_view;
             _itemType = _acpi_type;

@@ -13,10 +13,10 @@ namespace TALVALIX
         private Font boldFont;
         private Font regularFont;
         private bool isLoaded;
-        private ar.ListColumn nameColumn;
-        private ar.ListColumn valueColumn;
-        private ar.ListColumn hexColumn;
-        private ar.ListColumn descriptionColumn;
+        private ListColumn nameColumn;
+        private ListColumn valueColumn;
+        private ListColumn hexColumn;
+        private ListColumn descriptionColumn;
         private IContainer components;
         private MenuStrip mainMenu;
         private LocalizedMenuItem fileMenuItem;
@@ -31,7 +31,7 @@ namespace TALVALIX
         private Panel infoPanel;
         private Label nameLabel;
         private Label vendorLabel;
-        private ar.DetailListView listView;
+        private DetailListView listView;
         private HelpMenuItem helpMenuItem;
         #endregion
         #region actions
@@ -101,17 +101,17 @@ namespace TALVALIX
         }
         private void ShowGroupedView()
         {
-            listView.Items.Clear();
+            listView.Entries.Clear();
             listView.Columns.Clear();
-            nameColumn = new ar.ListColumn();
-            valueColumn = new ar.ListColumn();
-            descriptionColumn = new ar.ListColumn();
-            nameColumn.Text = Language.GetText("TEXT_NAME");
-            nameColumn.Width = 260f;
-            valueColumn.Text = Language.GetText("TEXT_VALUE");
-            valueColumn.Width = 180f;
-            descriptionColumn.Text = Language.GetText("TEXT_DESCRIPTION");
-            descriptionColumn.Width = 3000f;
+            nameColumn = new ListColumn();
+            valueColumn = new ListColumn();
+            descriptionColumn = new ListColumn();
+            nameColumn.TextColumnName = Language.GetText("TEXT_NAME");
+            nameColumn.TextColumnWidth = 260f;
+            valueColumn.TextColumnName = Language.GetText("TEXT_VALUE");
+            valueColumn.TextColumnWidth = 180f;
+            descriptionColumn.TextColumnName = Language.GetText("TEXT_DESCRIPTION");
+            descriptionColumn.TextColumnWidth = 3000f;
             listView.Columns.Add(nameColumn);
             listView.Columns.Add(valueColumn);
             listView.Columns.Add(descriptionColumn);
@@ -119,17 +119,17 @@ namespace TALVALIX
             {
                 for (int i = 0; i < cpuidFeatures.Functions.Count; i++)
                 {
-                    AddGroupedRegisters(listView.Items, ref cpuidFeatures.Functions[i].Registers);
+                    AddGroupedRegisters(listView.Entries, ref cpuidFeatures.Functions[i].Registers);
                 }
             }
         }
-        private void AddGroupedRegisters(ar.EntryCollection items, ref List<CpuidFeatures.CpuidFunction.Register> registers)
+        private void AddGroupedRegisters(EntryCollection items, ref List<CpuidFeatures.CpuidFunction.Register> registers)
         {
             if (registers != null)
             {
                 for (int i = 0; i < registers.Count; i++)
                 {
-                    ar.ListEntry entry = null;
+                    ListEntry entry = null;
                     bool found = false;
                     for (int j = 0; j < items.Count; j++)
                     {
@@ -142,7 +142,7 @@ namespace TALVALIX
                     }
                     if (!found)
                     {
-                        entry = new ar.ListEntry();
+                        entry = new ListEntry();
                         items.Add(entry);
                         entry.Cells.Add(nameColumn, registers[i].Name, boldFont, Color.Blue, Color.White,
                                         ACPI_ObjectExplorer_Icons.@field);
@@ -151,13 +151,13 @@ namespace TALVALIX
                 }
             }
         }
-        private void AddGroupedBits(ar.EntryCollection items, ref List<CpuidFeatures.CpuidFunction.Register.Bit> bits)
+        private void AddGroupedBits(EntryCollection items, ref List<CpuidFeatures.CpuidFunction.Register.Bit> bits)
         {
             if (bits != null)
             {
                 for (int i = 0; i < bits.Count; i++)
                 {
-                    var entry = new ar.ListEntry();
+                    var entry = new ListEntry();
                     items.Add(entry);
                     Color color = bits[i].Value == "0" ? Color.Gray : Color.Black;
                     entry.Cells.Add(nameColumn, bits[i].Name, regularFont, color, Color.White,
@@ -169,20 +169,20 @@ namespace TALVALIX
         }
         private void ShowDetailedView()
         {
-            listView.Items.Clear();
+            listView.Entries.Clear();
             listView.Columns.Clear();
-            nameColumn = new ar.ListColumn();
-            valueColumn = new ar.ListColumn();
-            hexColumn = new ar.ListColumn();
-            descriptionColumn = new ar.ListColumn();
-            nameColumn.Text = Language.GetText("TEXT_NAME");
-            nameColumn.Width = 260f;
-            valueColumn.Text = Language.GetText("TEXT_VALUE");
-            valueColumn.Width = 180f;
-            hexColumn.Text = $"{valueColumn.Text} ({Language.GetText("TEXT_HEXADECIMAL_LOWER")})";
-            hexColumn.Width = 220f;
-            descriptionColumn.Text = Language.GetText("TEXT_DESCRIPTION");
-            descriptionColumn.Width = 3000f;
+            nameColumn = new ListColumn();
+            valueColumn = new ListColumn();
+            hexColumn = new ListColumn();
+            descriptionColumn = new ListColumn();
+            nameColumn.TextColumnName = Language.GetText("TEXT_NAME");
+            nameColumn.TextColumnWidth = 260f;
+            valueColumn.TextColumnName = Language.GetText("TEXT_VALUE");
+            valueColumn.TextColumnWidth = 180f;
+            hexColumn.TextColumnName = $"{valueColumn.TextColumnName} ({Language.GetText("TEXT_HEXADECIMAL_LOWER")})";
+            hexColumn.TextColumnWidth = 220f;
+            descriptionColumn.TextColumnName = Language.GetText("TEXT_DESCRIPTION");
+            descriptionColumn.TextColumnWidth = 3000f;
             listView.Columns.Add(nameColumn);
             listView.Columns.Add(valueColumn);
             listView.Columns.Add(hexColumn);
@@ -193,8 +193,8 @@ namespace TALVALIX
             }
             for (int i = 0; i < cpuidFeatures.Functions.Count; i++)
             {
-                var entry = new ar.ListEntry();
-                listView.Items.Add(entry);
+                var entry = new ListEntry();
+                listView.Entries.Add(entry);
                 entry.Cells.Add(nameColumn, $"{cpuidFeatures.Functions[i].Id} CPUID function", boldFont, Color.Green, Color.White,
                                 ACPI_ObjectExplorer_Icons.method);
                 entry.Cells.Add(descriptionColumn, cpuidFeatures.Functions[i].Description, boldFont, Color.Green, Color.White,
@@ -202,13 +202,13 @@ namespace TALVALIX
                 AddDetailedRegisters(entry.Children, ref cpuidFeatures.Functions[i].Registers);
             }
         }
-        private void AddDetailedRegisters(ar.EntryCollection items, ref List<CpuidFeatures.CpuidFunction.Register> registers)
+        private void AddDetailedRegisters(EntryCollection items, ref List<CpuidFeatures.CpuidFunction.Register> registers)
         {
             if (registers != null)
             {
                 for (int i = 0; i < registers.Count; i++)
                 {
-                    var entry = new ar.ListEntry();
+                    var entry = new ListEntry();
                     items.Add(entry);
                     entry.Cells.Add(nameColumn, registers[i].Name, boldFont, Color.Blue, Color.White,
                                     ACPI_ObjectExplorer_Icons.@field);
@@ -220,13 +220,13 @@ namespace TALVALIX
                 }
             }
         }
-        private void AddDetailedBits(ar.EntryCollection items, ref List<CpuidFeatures.CpuidFunction.Register.Bit> bits)
+        private void AddDetailedBits(EntryCollection items, ref List<CpuidFeatures.CpuidFunction.Register.Bit> bits)
         {
             if (bits != null)
             {
                 for (int i = 0; i < bits.Count; i++)
                 {
-                    var entry = new ar.ListEntry();
+                    var entry = new ListEntry();
                     items.Add(entry);
                     Color color = bits[i].Value == "0" ? Color.Gray : Color.Black;
                     entry.Cells.Add(nameColumn, bits[i].Name, regularFont, color, Color.White,
@@ -249,10 +249,10 @@ namespace TALVALIX
         #region designer
         private void InitializeComponent()
         {
-            var nameHeader = new ar.ListColumn();
-            var valueHeader = new ar.ListColumn();
-            var hexHeader = new ar.ListColumn();
-            var descriptionHeader = new ar.ListColumn();
+            var nameHeader = new ListColumn();
+            var valueHeader = new ListColumn();
+            var hexHeader = new ListColumn();
+            var descriptionHeader = new ListColumn();
             mainMenu = new MenuStrip();
             fileMenuItem = new LocalizedMenuItem();
             exitMenuItem = new LocalizedMenuItem();
@@ -267,7 +267,7 @@ namespace TALVALIX
             infoPanel = new Panel();
             nameLabel = new Label();
             vendorLabel = new Label();
-            listView = new ar.DetailListView();
+            listView = new DetailListView();
             mainMenu.SuspendLayout();
             contentPanel.SuspendLayout();
             splitContainer.Panel1.SuspendLayout();
@@ -359,45 +359,45 @@ namespace TALVALIX
             vendorLabel.Text = "vendor";
             listView.MultiSelect = false;
             listView.BackColor = Color.White;
-            listView.ListBorderStyle = BorderStyle.Fixed3D;
+            listView.BorderStyle = BorderStyle.Fixed3D;
             listView.BorderColor = Color.LightGray;
             listView.IndentWidth = 50;
-            nameHeader.ForeColor = SystemColors.ControlText;
+            nameHeader.TextColor = SystemColors.ControlText;
             nameHeader.DisplayIndex = 0;
-            nameHeader.Text = "Name";
-            nameHeader.TextKey = "TEXT_NAME";
-            nameHeader.TextAlign = HorizontalAlignment.Left;
-            nameHeader.Width = 150f;
-            nameHeader.SizeMode = ar.ColumnMode.None;
-            valueHeader.ForeColor = SystemColors.ControlText;
+            nameHeader.TextColumnName = "Name";
+            nameHeader.TextColumnNameViaLanguageManager = "TEXT_NAME";
+            nameHeader.TextColumnTextAlign = HorizontalAlignment.Left;
+            nameHeader.TextColumnWidth = 150f;
+            nameHeader.TextColumnMode = ColumnMode.None;
+            valueHeader.TextColor = SystemColors.ControlText;
             valueHeader.DisplayIndex = 1;
-            valueHeader.Text = "";
-            valueHeader.TextAlign = HorizontalAlignment.Left;
-            valueHeader.Width = 100f;
-            valueHeader.SizeMode = ar.ColumnMode.None;
-            hexHeader.ForeColor = SystemColors.ControlText;
+            valueHeader.TextColumnName = "";
+            valueHeader.TextColumnTextAlign = HorizontalAlignment.Left;
+            valueHeader.TextColumnWidth = 100f;
+            valueHeader.TextColumnMode = ColumnMode.None;
+            hexHeader.TextColor = SystemColors.ControlText;
             hexHeader.DisplayIndex = 2;
-            hexHeader.Text = "";
-            hexHeader.TextAlign = HorizontalAlignment.Left;
-            hexHeader.Width = 100f;
-            hexHeader.SizeMode = ar.ColumnMode.None;
-            descriptionHeader.ForeColor = SystemColors.ControlText;
+            hexHeader.TextColumnName = "";
+            hexHeader.TextColumnTextAlign = HorizontalAlignment.Left;
+            hexHeader.TextColumnWidth = 100f;
+            hexHeader.TextColumnMode = ColumnMode.None;
+            descriptionHeader.TextColor = SystemColors.ControlText;
             descriptionHeader.DisplayIndex = 3;
-            descriptionHeader.Text = "Description";
-            descriptionHeader.TextKey = "TEXT_DESCRIPTION";
-            descriptionHeader.TextAlign = HorizontalAlignment.Left;
-            descriptionHeader.Width = 1000f;
-            descriptionHeader.SizeMode = ar.ColumnMode.None;
-            listView.Columns.AddRange(new ar.ListColumn[] { nameHeader, valueHeader, hexHeader, descriptionHeader });
-            listView.View = ar.ViewMode.Details;
+            descriptionHeader.TextColumnName = "Description";
+            descriptionHeader.TextColumnNameViaLanguageManager = "TEXT_DESCRIPTION";
+            descriptionHeader.TextColumnTextAlign = HorizontalAlignment.Left;
+            descriptionHeader.TextColumnWidth = 1000f;
+            descriptionHeader.TextColumnMode = ColumnMode.None;
+            listView.Columns.AddRange(new ListColumn[] { nameHeader, valueHeader, hexHeader, descriptionHeader });
+            listView.ViewStyle = ViewMode.Details;
             listView.Dock = DockStyle.Fill;
-            listView.GridLines = ar.GridStyle.Both;
+            listView.GridLineStyle = GridStyle.Both;
             listView.GridColor = Color.LightGray;
             listView.Location = new Point(0, 0);
             listView.Size = new Size(980, 602);
-            listView.HeaderMode = ar.HeaderStyle.Clickable;
+            listView.HeaderStyle = HeaderStyle.Clickable;
             listView.TabIndex = 10;
-            listView.Activation = ar.ActivationMode.Standard;
+            listView.Activation = ActivationMode.Standard;
             AutoScaleDimensions = new SizeF(6f, 13f);
             AutoScaleMode = AutoScaleMode.Font;
             ClientSize = new Size(984, 684);

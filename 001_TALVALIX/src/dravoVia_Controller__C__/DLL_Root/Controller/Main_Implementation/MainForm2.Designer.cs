@@ -118,28 +118,28 @@ namespace TALVALIX
                 System.Drawing.SystemColors.ControlLight;
             this.sourceCodeTreeListView1.ColumnRightClickMenuTransparency = ((byte)(255));
             objectExplorerTextColumns1.TextColor = System.Drawing.SystemColors.ControlText;
-            objectExplorerTextColumns1.TextColumnId = 0;
+            objectExplorerTextColumns1.DisplayIndex = 0;
             objectExplorerTextColumns1.TextColumnName = "ACPI Object";
             objectExplorerTextColumns1.TextColumnNameViaLanguageManager = "ACPI_OBJECT";
             objectExplorerTextColumns1.TextColumnTextAlign = System.Windows.Forms.HorizontalAlignment.Left;
             objectExplorerTextColumns1.TextColumnWidth = 225F;
             objectExplorerTextColumns1.TextColumnMode = ColumnMode.Text;
             objectExplorerTextColumns2.TextColor = System.Drawing.SystemColors.ControlText;
-            objectExplorerTextColumns2.TextColumnId = 1;
+            objectExplorerTextColumns2.DisplayIndex = 1;
             objectExplorerTextColumns2.TextColumnName = "Name";
             objectExplorerTextColumns2.TextColumnNameViaLanguageManager = "TEXT_NAME";
             objectExplorerTextColumns2.TextColumnTextAlign = System.Windows.Forms.HorizontalAlignment.Left;
             objectExplorerTextColumns2.TextColumnWidth = 200F;
             objectExplorerTextColumns2.TextColumnMode = ColumnMode.Text;
             objectExplorerTextColumns3.TextColor = System.Drawing.SystemColors.ControlText;
-            objectExplorerTextColumns3.TextColumnId = 2;
+            objectExplorerTextColumns3.DisplayIndex = 2;
             objectExplorerTextColumns3.TextColumnName = "Value";
             objectExplorerTextColumns3.TextColumnNameViaLanguageManager = "TEXT_VALUE";
             objectExplorerTextColumns3.TextColumnTextAlign = System.Windows.Forms.HorizontalAlignment.Left;
             objectExplorerTextColumns3.TextColumnWidth = 200F;
             objectExplorerTextColumns3.TextColumnMode = ColumnMode.Text;
             objectExplorerTextColumns4.TextColor = System.Drawing.SystemColors.ControlText;
-            objectExplorerTextColumns4.TextColumnId = 3;
+            objectExplorerTextColumns4.DisplayIndex = 3;
             objectExplorerTextColumns4.TextColumnName = "";
             objectExplorerTextColumns4.TextColumnTextAlign = System.Windows.Forms.HorizontalAlignment.Left;
             objectExplorerTextColumns4.TextColumnWidth = 500F;
@@ -151,7 +151,7 @@ namespace TALVALIX
                                                               objectExplorerTextColumns3,
                                                               objectExplorerTextColumns4
                                                           });
-            this.sourceCodeTreeListView1.ViewStyle = global::ViewMode.Item_List;
+            this.sourceCodeTreeListView1.ViewStyle = TALVALIX.ViewMode.Item_List;
             this.sourceCodeTreeListView1.ContextMenuStrip =
                 this.acpi_treeview_context_menu_strip;
             this.sourceCodeTreeListView1.Dock = System.Windows.Forms.DockStyle.Fill;
