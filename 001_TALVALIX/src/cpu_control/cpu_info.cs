@@ -207,53 +207,53 @@ namespace TALVALIX
 			detailsEditor.IsReadOnly = false;
 			((Control)detailsEditor).Text = string.Empty;
 
-			AppendText(string.Concat(Ӥ.ӫ("CPU_INFO_FOUND"), "\r\n\r\n"), Color.MediumSeaGreen, FontStyle.Underline);
+			AppendText(string.Concat(Translation.Translate("CPU_INFO_FOUND"), "\r\n\r\n"), Color.MediumSeaGreen, FontStyle.Underline);
 
 			if (CacheHub.DefinitionCache.NameDefinition.Topology.PhysicalProcessors < 2)
 			{
-				AppendText(string.Concat(Ӥ.ӫ("CPU_INFO_PHYSICAL_PROCESSOR"), ": "), Color.MediumSeaGreen);
+				AppendText(string.Concat(Translation.Translate("CPU_INFO_PHYSICAL_PROCESSOR"), ": "), Color.MediumSeaGreen);
 			}
 			else
 			{
-				AppendText(string.Concat(Ӥ.ӫ("CPU_INFO_PHYSICAL_PROCESSORS"), ": "), Color.MediumSeaGreen);
+				AppendText(string.Concat(Translation.Translate("CPU_INFO_PHYSICAL_PROCESSORS"), ": "), Color.MediumSeaGreen);
 			}
 			AppendText(string.Concat(CacheHub.DefinitionCache.NameDefinition.Topology.PhysicalProcessors, "\r\n"), Color.CornflowerBlue);
 
 			if (CacheHub.DefinitionCache.NameDefinition.Topology.Cores > 1)
 			{
-				AppendText(string.Concat(Ӥ.ӫ("CPU_INFO_PHYSICAL_PROCESSOR_CORES"), ": "), Color.MediumSeaGreen);
+				AppendText(string.Concat(Translation.Translate("CPU_INFO_PHYSICAL_PROCESSOR_CORES"), ": "), Color.MediumSeaGreen);
 				AppendText(string.Concat(CacheHub.DefinitionCache.NameDefinition.Topology.Cores, "\r\n"), Color.CornflowerBlue);
 			}
 			if (CacheHub.DefinitionCache.NameDefinition.ProcessorCount != CacheHub.DefinitionCache.NameDefinition.Topology.Cores)
 			{
-				AppendText(string.Concat(Ӥ.ӫ("CPU_INFO_VIRTUAL_PROCESSORS"), ": "), Color.MediumSeaGreen);
+				AppendText(string.Concat(Translation.Translate("CPU_INFO_VIRTUAL_PROCESSORS"), ": "), Color.MediumSeaGreen);
 				AppendText(string.Concat(CacheHub.DefinitionCache.NameDefinition.ProcessorCount, "\r\n"), Color.CornflowerBlue);
 			}
 
-			AppendText(string.Concat("\r\n", Ӥ.ӫ("TEXT_NAME"), ": "), Color.MediumSeaGreen);
+			AppendText(string.Concat("\r\n", Translation.Translate("TEXT_NAME"), ": "), Color.MediumSeaGreen);
 			AppendText(string.Concat(CacheHub.DefinitionCache.NameDefinition.Processor.BrandString, "\r\n"), Color.CornflowerBlue);
 
-			AppendText(string.Concat(Ӥ.ӫ("CPU_INFO_VENDOR_ID"), ": "), Color.MediumSeaGreen);
+			AppendText(string.Concat(Translation.Translate("CPU_INFO_VENDOR_ID"), ": "), Color.MediumSeaGreen);
 			AppendText(string.Concat(CacheHub.DefinitionCache.NameDefinition.Processor.VendorString, "\r\n"), Color.CornflowerBlue);
 
 			if (CacheHub.DefinitionCache.NameDefinition.Processor.BrandId != 0)
 			{
-				AppendText(string.Concat(Ӥ.ӫ("CPU_INFO_BRAND_ID"), " = "), Color.MediumSeaGreen);
+				AppendText(string.Concat(Translation.Translate("CPU_INFO_BRAND_ID"), " = "), Color.MediumSeaGreen);
 				AppendText(string.Concat("0x", string.Format("{0:X2}", CacheHub.DefinitionCache.NameDefinition.Processor.BrandId), "\r\n"), Color.CornflowerBlue);
 			}
 
 			AppendText("CPUID: = ", Color.MediumSeaGreen);
 			AppendText(string.Concat("0x", string.Format("{0:X8}", CacheHub.DefinitionCache.NameDefinition.Processor.Signature)), Color.CornflowerBlue);
-			AppendText(string.Concat("  ->  ", Ӥ.ӫ("TEXT_FAMILY"), " = "), Color.MediumSeaGreen);
+			AppendText(string.Concat("  ->  ", Translation.Translate("TEXT_FAMILY"), " = "), Color.MediumSeaGreen);
 			AppendText(string.Concat("0x", string.Format("{0:X2}", CacheHub.DefinitionCache.NameDefinition.Processor.Family)), Color.CornflowerBlue);
-			AppendText(string.Concat(",  ", Ӥ.ӫ("TEXT_MODEL"), " = "), Color.MediumSeaGreen);
+			AppendText(string.Concat(",  ", Translation.Translate("TEXT_MODEL"), " = "), Color.MediumSeaGreen);
 			AppendText(string.Concat("0x", string.Format("{0:X2}", CacheHub.DefinitionCache.NameDefinition.Processor.Model)), Color.CornflowerBlue);
-			AppendText(string.Concat(",  ", Ӥ.ӫ("TEXT_STEPPING"), " = "), Color.MediumSeaGreen);
+			AppendText(string.Concat(",  ", Translation.Translate("TEXT_STEPPING"), " = "), Color.MediumSeaGreen);
 			AppendText(string.Concat("0x", string.Format("{0:X2}", CacheHub.DefinitionCache.NameDefinition.Processor.Stepping)), Color.CornflowerBlue);
 
 			if (CacheHub.DefinitionCache.PackageDefinition.IsValid)
 			{
-				AppendText(string.Concat("\r\n\r\n", Ӥ.ӫ("CPU_INFO_PERFORMANCE_STATES_OF_PROCESSOR"), ":"), Color.MediumSeaGreen);
+				AppendText(string.Concat("\r\n\r\n", Translation.Translate("CPU_INFO_PERFORMANCE_STATES_OF_PROCESSOR"), ":"), Color.MediumSeaGreen);
 
 				for (int i = 0; i < CacheHub.DefinitionCache.PackageDefinition.States.Count; ++i)
 				{
@@ -261,9 +261,9 @@ namespace TALVALIX
 					AppendText(string.Concat(CacheHub.DefinitionCache.PackageDefinition.States.Entries[i].CoreFrequency, "MHz"), Color.CornflowerBlue);
 					AppendText("; ", Color.MediumSeaGreen);
 					AppendText(string.Concat(CacheHub.DefinitionCache.PackageDefinition.States.Entries[i].Power, "mW"), Color.CornflowerBlue);
-					AppendText(string.Concat("; ", Ӥ.ӫ("CPU_INFO_CONTROL_REGISTER"), ": "), Color.MediumSeaGreen);
+					AppendText(string.Concat("; ", Translation.Translate("CPU_INFO_CONTROL_REGISTER"), ": "), Color.MediumSeaGreen);
 					AppendText(string.Concat("0x", string.Format("{0:x8}", CacheHub.DefinitionCache.PackageDefinition.States.Entries[i].Control)), Color.CornflowerBlue);
-					AppendText(string.Concat("; ", Ӥ.ӫ("CPU_INFO_STATUS_REGISTER"), ": "), Color.MediumSeaGreen);
+					AppendText(string.Concat("; ", Translation.Translate("CPU_INFO_STATUS_REGISTER"), ": "), Color.MediumSeaGreen);
 					AppendText(string.Concat("0x", string.Format("{0:x8}", CacheHub.DefinitionCache.PackageDefinition.States.Entries[i].Status)), Color.CornflowerBlue);
 				}
 			}
