@@ -94,9 +94,9 @@ namespace TALVALIX
         private void InitializeParameters()
         {
             ReadTemperatureState();
-            if (CacheHub.DefinitionCache.FieldDefinition.__nf097c498fae712514b2d414b.__n9c98f7347871507506bc0b15)
+            if (CacheHub.DefinitionCache.FieldDefinition.Cpu.ControlAvailable)
             {
-                if (!CacheHub.DefinitionCache.FieldDefinition.__nf097c498fae712514b2d414b.__nb5e3616d25ca9595822003c4)
+                if (!CacheHub.DefinitionCache.FieldDefinition.Cpu.VoltageControlAvailable)
                 {
                     pvVoltage.Visible = false;
                 }
@@ -185,7 +185,7 @@ namespace TALVALIX
                 pvClock.Value = iClock.ToString();
             }
 
-            if (!CacheHub.DefinitionCache.FieldDefinition.__nf097c498fae712514b2d414b.__n9c98f7347871507506bc0b15)
+            if (!CacheHub.DefinitionCache.FieldDefinition.Cpu.ControlAvailable)
             {
                 pvClock.ShowMiniIcon = false;
                 return;
@@ -196,19 +196,19 @@ namespace TALVALIX
                 dLastMultiplier = dMultiplier;
                 pvMultiplier.Value = dMultiplier.ToString();
 
-                uint uiID = CacheHub.DefinitionCache.FieldDefinition.__nf097c498fae712514b2d414b.__nb64756c3758b0cf717491d3e.__n3225f1f52726772ebf698292._ဋ(dMultiplier);
+                uint uiID = CacheHub.DefinitionCache.FieldDefinition.Cpu.Scales.Multiplier.ToFid(dMultiplier);
                 double dPower = 0.0;
-                for (int i = 0; i < CacheHub.DefinitionCache.FieldDefinition.__nf097c498fae712514b2d414b.__n4720bebc3adc639152e72dac.ဗ.ఝ.Count; i++)
+                for (int i = 0; i < CacheHub.DefinitionCache.FieldDefinition.Cpu.PStates.Table.Entries.Count; i++)
                 {
-                    if (uiID == CacheHub.DefinitionCache.FieldDefinition.__nf097c498fae712514b2d414b.__n4720bebc3adc639152e72dac.ဗ.ఝ[i].ယ)
+                    if (uiID == CacheHub.DefinitionCache.FieldDefinition.Cpu.PStates.Table.Entries[i].Fid)
                     {
-                        dPower = CacheHub.DefinitionCache.FieldDefinition.__nf097c498fae712514b2d414b.__n4720bebc3adc639152e72dac.ဗ.ఝ[i].__n51a5a4e441ab0abc18d21ef4;
+                        dPower = CacheHub.DefinitionCache.FieldDefinition.Cpu.PStates.Table.Entries[i].Power;
                         dPower = Math.Round(dPower / 1000d, 3);
                         break;
                     }
-                    if (CacheHub.DefinitionCache.FieldDefinition.__nf097c498fae712514b2d414b.__n4720bebc3adc639152e72dac.ဗ.ఝ[i].ယ == CacheHub.DefinitionCache.FieldDefinition.__nf097c498fae712514b2d414b.__n302cd5a77c8bb184af4066b1.__n0de6075a783aa17ffeb4cf01)
+                    if (CacheHub.DefinitionCache.FieldDefinition.Cpu.PStates.Table.Entries[i].Fid == CacheHub.DefinitionCache.FieldDefinition.Cpu.Boost.TopFid)
                     {
-                        dPower = CacheHub.DefinitionCache.FieldDefinition.__nf097c498fae712514b2d414b.__n4720bebc3adc639152e72dac.ဗ.ఝ[i].__n51a5a4e441ab0abc18d21ef4;
+                        dPower = CacheHub.DefinitionCache.FieldDefinition.Cpu.PStates.Table.Entries[i].Power;
                         dPower = Math.Round(dPower / 1000d, 3);
                     }
                 }
@@ -220,7 +220,7 @@ namespace TALVALIX
                 pvPower.Value = Ԯ.CipherTables.ԭ.ऴ(dPower);
             }
 
-            if (CacheHub.DefinitionCache.FieldDefinition.__nf097c498fae712514b2d414b.__nb5e3616d25ca9595822003c4)
+            if (CacheHub.DefinitionCache.FieldDefinition.Cpu.VoltageControlAvailable)
             {
                 if (dLastVoltage != dVoltage)
                 {
@@ -251,16 +251,16 @@ namespace TALVALIX
         {
             get
             {
-                if (CacheHub.DefinitionCache.FieldDefinition.__nf097c498fae712514b2d414b.__n9c98f7347871507506bc0b15)
+                if (CacheHub.DefinitionCache.FieldDefinition.Cpu.ControlAvailable)
                 {
                     if (dClockScale == double.MinValue)
                     {
                         dClockScale = 0.0;
-                        for (int i = 0; i < CacheHub.DefinitionCache.FieldDefinition.__nf097c498fae712514b2d414b.__n4720bebc3adc639152e72dac.ဗ.ఝ.Count; i++)
+                        for (int i = 0; i < CacheHub.DefinitionCache.FieldDefinition.Cpu.PStates.Table.Entries.Count; i++)
                         {
-                            if (!(dClockScale >= CacheHub.DefinitionCache.FieldDefinition.__nf097c498fae712514b2d414b.__n4720bebc3adc639152e72dac.ဗ.ఝ[i].သ))
+                            if (!(dClockScale >= CacheHub.DefinitionCache.FieldDefinition.Cpu.PStates.Table.Entries[i].DefaultPower))
                             {
-                                dClockScale = CacheHub.DefinitionCache.FieldDefinition.__nf097c498fae712514b2d414b.__n4720bebc3adc639152e72dac.ဗ.ఝ[i].သ;
+                                dClockScale = CacheHub.DefinitionCache.FieldDefinition.Cpu.PStates.Table.Entries[i].DefaultPower;
                             }
                         }
                         dClockScale = Math.Round(dClockScale / 1000d, 2);
@@ -413,19 +413,19 @@ namespace TALVALIX
             {
                 double dBus = iLastClock / dLastMultiplier;
                 int iNominalClock = Ԯ.ॹ.ॺ(dNominalMultiplier * dBus);
-                if (iNominalClock > CacheHub.DefinitionCache.NameDefinition.__n793e9d69bcfa46a3c12a3a8a)
+                if (iNominalClock > CacheHub.DefinitionCache.NameDefinition.MaxClock)
                 {
-                    iNominalClock = CacheHub.DefinitionCache.NameDefinition.__n793e9d69bcfa46a3c12a3a8a;
+                    iNominalClock = CacheHub.DefinitionCache.NameDefinition.MaxClock;
                 }
 
                 string sToolTip;
                 if (pvClock.MiniIconType == ᅌ.IconKind.Simple)
                 {
-                    sToolTip = Ӥ.ӫ("CPU_STATUS_TURBO_MODE_ACTIVE") + "\r\n---\r\n" + Ӥ.ӫ("CPU_STATUS_CLOCK_WITH_TURBO_MODE") + ": " + iLastClock + " MHz\r\n" + Ӥ.ӫ("CPU_STATUS_CLOCK_WITHOUT_TURBO_MODE") + ": " + Ԯ.ॹ.ॺ(iNominalClock) + " MHz";
+                    sToolTip = Translation.Translate("CPU_STATUS_TURBO_MODE_ACTIVE") + "\r\n---\r\n" + Translation.Translate("CPU_STATUS_CLOCK_WITH_TURBO_MODE") + ": " + iLastClock + " MHz\r\n" + Translation.Translate("CPU_STATUS_CLOCK_WITHOUT_TURBO_MODE") + ": " + Ԯ.ॹ.ॺ(iNominalClock) + " MHz";
                 }
                 else
                 {
-                    sToolTip = Ӥ.ӫ("CPU_STATUS_IDLE_STATE_ACTIVE") + "\r\n---\r\n" + Ӥ.ӫ("CPU_STATUS_CLOCK_WITH_IDLE_STATE") + ": " + iLastClock + " MHz\r\n" + Ӥ.ӫ("CPU_STATUS_CLOCK_WITHOUT_IDLE_STATE") + ": " + Ԯ.ॹ.ॺ(iNominalClock) + " MHz";
+                    sToolTip = Translation.Translate("CPU_STATUS_IDLE_STATE_ACTIVE") + "\r\n---\r\n" + Translation.Translate("CPU_STATUS_CLOCK_WITH_IDLE_STATE") + ": " + iLastClock + " MHz\r\n" + Translation.Translate("CPU_STATUS_CLOCK_WITHOUT_IDLE_STATE") + ": " + Ԯ.ॹ.ॺ(iNominalClock) + " MHz";
                 }
                 pvClock.Ә = sToolTip;
             }
@@ -439,10 +439,10 @@ namespace TALVALIX
         {
             if (pvLoad.ShowMiniIcon && dcCoreLoads != null && dcCoreLoads.Length > 1)
             {
-                string sTemp = Ӥ.ӫ("TEXT_CPU_UPPER") + " " + Ӥ.ӫ("TEXT_LOAD") + ": " + Ԯ.CipherTables.ԭ.ऴ(dLoad) + "%\r\n-->";
+                string sTemp = Translation.Translate("TEXT_CPU_UPPER") + " " + Translation.Translate("TEXT_LOAD") + ": " + Ԯ.CipherTables.ԭ.ऴ(dLoad) + "%\r\n-->";
                 for (int iXXX = 0; iXXX < dcCoreLoads.Length; iXXX++)
                 {
-                    sTemp += "\r\n" + Ӥ.ӫ("TEXT_CPU_UPPER") + " " + (iXXX + 1) + " " + Ӥ.ӫ("TEXT_LOAD") + ": " + Ԯ.CipherTables.ԭ.ऴ(dcCoreLoads[iXXX]) + "%";
+                    sTemp += "\r\n" + Translation.Translate("TEXT_CPU_UPPER") + " " + (iXXX + 1) + " " + Translation.Translate("TEXT_LOAD") + ": " + Ԯ.CipherTables.ԭ.ऴ(dcCoreLoads[iXXX]) + "%";
                 }
                 pvLoad.Ә = sTemp;
             }
@@ -468,7 +468,7 @@ namespace TALVALIX
                 {
                     dAcpi = Ԯ.CipherTables.dr.apj(dAcpi);
                 }
-                sToolTip = Ӥ.ӫ("TEXT_ACPI_UPPER") + " " + Ӥ.ӫ("TEXT_CPU_UPPER") + " " + Ӥ.ӫ("TEXT_TEMPERATURE") + ": " + Ԯ.CipherTables.ԭ.ऴ(dAcpi) + pvTemperature.ي;
+                sToolTip = Translation.Translate("TEXT_ACPI_UPPER") + " " + Translation.Translate("TEXT_CPU_UPPER") + " " + Translation.Translate("TEXT_TEMPERATURE") + ": " + Ԯ.CipherTables.ԭ.ऴ(dAcpi) + pvTemperature.ي;
             }
 
             if (bHasCoreTemperatures && dcCoreTemperatures != null)
@@ -485,7 +485,7 @@ namespace TALVALIX
                     {
                         sToolTip += "\r\n";
                     }
-                    sToolTip += Ӥ.ӫ("TEXT_CORE") + " " + (ITTT + 1) + " " + Ӥ.ӫ("TEXT_TEMPERATURE") + ": " + Ԯ.CipherTables.ԭ.ऴ(fValue) + pvTemperature.ي;
+                    sToolTip += Translation.Translate("TEXT_CORE") + " " + (ITTT + 1) + " " + Translation.Translate("TEXT_TEMPERATURE") + ": " + Ԯ.CipherTables.ԭ.ऴ(fValue) + pvTemperature.ي;
                 }
             }
 
