@@ -46,7 +46,7 @@ namespace TALVALIX
             {
 
                Translation.Messages.ShowError (errorKey, Translation.Messages.TextMode.ResourceKey);
-               ٴ.Connection.Accessors.MessageState.Refresh ();
+               Backend.Connection.Accessors.MessageState.Refresh ();
             }
 
          }

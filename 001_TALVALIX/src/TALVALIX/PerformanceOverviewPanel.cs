@@ -239,7 +239,7 @@ namespace TALVALIX
                 status_monitoring.MonitorItems[status_index].State = Monitoring.ItemState.Enabled;
             else
                 status_monitoring.MonitorItems[status_index].State = Monitoring.ItemState.Disabled;
-            Connection.Accessors.LayoutState.SetLayout(status_monitoring.MonitorItems[status_index], true, true);
+            Backend.Connection.Accessors.LayoutState.SetLayout(status_monitoring.MonitorItems[status_index], true, true);
             status_monitoring.SyncMonitoringState();
         }
     }

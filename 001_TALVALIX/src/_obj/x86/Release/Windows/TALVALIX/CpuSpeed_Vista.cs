@@ -237,7 +237,7 @@ namespace TALVALIX
 			SetupOverlays();
 			SetupResizeHandlers();
 			RefreshPlanList();
-			SetLocked(!ٴ.Connection.Accessors.FlagStore.ReadFlagState(unlockSettingKey, false));
+			SetLocked(!Backend.Connection.Accessors.FlagStore.ReadFlagState(unlockSettingKey, false));
 		}
 		private void DisableControls()
 		{
@@ -296,7 +296,7 @@ namespace TALVALIX
 			if (onlineSettings.Enabled || Translation.Messages.ShowWarning("CPU_SPEED_VISTA_UNLOCK_WARNING", Translation.Messages.TextMode.ResourceKey, Translation.ButtonSet.YesNo, Translation.DefaultButton.Button2) != Translation.DialogResult2.No)
 			{
 				SetLocked(onlineSettings.Enabled);
-				ٴ.Connection.Accessors.FlagStore.WriteFlagState(unlockSettingKey, onlineSettings.Enabled);
+				Backend.Connection.Accessors.FlagStore.WriteFlagState(unlockSettingKey, onlineSettings.Enabled);
 			}
 		}
 		private void SetLocked(bool locked)
