@@ -12,7 +12,7 @@ using System.Security;
 using ScintillaNet;
 using System.Collections.Generic;
 
-using dorbeZo;
+using DORBEZO;
 using System.Drawing.Design;
 using System.Windows.Forms.Design;
 

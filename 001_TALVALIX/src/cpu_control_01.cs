@@ -1,7 +1,7 @@
 using System.Drawing;
 using System.Windows.Forms;
 using System.Drawing.Drawing2D;
-using dorbeZo;
+using DORBEZO;
 
 namespace TALVALIX
 {

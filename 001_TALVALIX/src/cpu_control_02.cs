@@ -2,7 +2,7 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 using System.Drawing.Drawing2D;
-using dorbeZo;
+using DORBEZO;
 
 
 namespace TALVALIX

@@ -948,7 +948,7 @@ namespace TALVALIX
         {
             List<string> methods;
             List<int> blockLines;
-            DORBEZO.ฑ.น.ธ compiled;
+            DORBEZO.ACPI.น.ธ compiled;
             ParseResult result;
 
             if (text == null || text.Length == 0)

@@ -92,17 +92,17 @@ namespace TALVALIX
 			return count != 0;
 		}
 
-		private void AddItem(int itemIndex, DORBEZO.ฑ.ฐ.ฏ entry, int subIndex, ref int count, ref int lastGroup, ref Control lastControl)
+		private void AddItem(int itemIndex, DORBEZO.Definitions.ClassTable.ClassEntry entry, int subIndex, ref int count, ref int lastGroup, ref Control lastControl)
 		{
 			++count;
 
 			if (count == 1)
 			{
 				lastGroup = entry.ވ;
-				groupLabel.ᇘ.Ӕ = entry.ๅ.ๆ;
-				groupLabel.PictureBox.Image = ᅉ.GetIcon(entry.ๅ.Ⴀ);
+				groupLabel.ᇘ.Ӕ = entry.Definition.Description;
+				groupLabel.PictureBox.Image = ᅉ.GetIcon(entry.Definition.Icon);
 
-				itemCheckBox.Ӕ = entry.ๅ.__n3af242a15d4b9d3bb2e4b13f[subIndex].ๆ;
+				itemCheckBox.Ӕ = entry.Definition.Elements[subIndex].Description;
 				itemCheckBox.Tag = itemIndex;
 
 				if (restricted)
@@ -134,8 +134,8 @@ namespace TALVALIX
 				group.ᇛ = groupLabel.ᇛ;
 				group.Top = lastControl.Top + (itemCheckBox.Top - groupLabel.Top);
 				group.Left = groupLabel.Left;
-				group.ᇘ.Ӕ = entry.ๅ.ๆ;
-				group.PictureBox.Image = ᅉ.GetIcon(entry.ๅ.Ⴀ);
+				group.ᇘ.Ӕ = entry.Definition.Description;
+				group.PictureBox.Image = ᅉ.GetIcon(entry.Definition.Icon);
 
 				this.Controls.Add(group);
 				lastControl = group;
@@ -149,7 +149,7 @@ namespace TALVALIX
 
 			checkBox.Top = lastControl.Top + (itemCheckBox.Top - groupLabel.Top);
 			checkBox.Left = itemCheckBox.Left;
-			checkBox.Ӕ = entry.ๅ.__n3af242a15d4b9d3bb2e4b13f[subIndex].ๆ;
+			checkBox.Ӕ = entry.Definition.Elements[subIndex].Description;
 			checkBox.Tag = itemIndex;
 
 			if (restricted)

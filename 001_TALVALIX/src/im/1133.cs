@@ -5,7 +5,7 @@ using System.ComponentModel;
 using System.Drawing;
 using System.IO;
 using System.Windows.Forms;
-using DORBEZO.ฑ.ฐ;
+using DORBEZO.ACPI.AcpiDebuggerCommunication;
 
 public class DebugWindow : MainForm
 {

@@ -3,10 +3,10 @@ using System.Collections.Generic;
 namespace DORBEZO {
     // Power source and battery readings the backend hands to the battery and status pages.
     public static class ValueDefinitions {
-        // AC line status (as Windows' SYSTEM_POWER_STATUS.ACLineStatus)
+        // power source: Online = on AC (the default value; cPPStatus reads default() as AC), Offline = on battery
         public enum FirstValueType : byte {
-            Offline = 0,
-            Online = 1
+            Online = 0,
+            Offline = 1
         }
         // battery state bits; 0 means no battery (BatteryDisplay draws the error image for 0 and for Critical)
         [Flags()]

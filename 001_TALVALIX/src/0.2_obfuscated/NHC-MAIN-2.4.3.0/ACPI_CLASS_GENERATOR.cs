@@ -6,7 +6,7 @@ namespace TALVALIX
 {
     public class AcpiClassGeneratorForm : MainForm
     {
-        private DORBEZO.Acpi.Classes.ClassEntry[] entries;
+        private DORBEZO.Definitions.ClassTable.ClassEntry[] entries;
         private NhcCodeGenerator.ClassSettings classSettings;
         private NhcCodeGenerator.AcpiObjectType mode;
         private IContainer components;
@@ -111,10 +111,10 @@ namespace TALVALIX
             List<String> tooltips = new List<String>(0);
             for (Int32 index = 0; index < entries.Length; index++)
             {
-                names.Add(entries[index].Header.Name);
-                descriptions.Add(entries[index].Header.Description);
-                if (entries[index].Header.Tooltip == null) { tooltips.Add("..."); continue; }
-                tooltips.Add(entries[index].Header.Tooltip);
+                names.Add(entries[index].Definition.Name);
+                descriptions.Add(entries[index].Definition.Description);
+                if (entries[index].Definition.ToolTip == null) { tooltips.Add("..."); continue; }
+                tooltips.Add(entries[index].Definition.ToolTip);
             }
             names.Add("< " + Translation.Translate("TEXT_NEW_UPPER") + " >");
             descriptions.Add(names[names.Count - 1]);
@@ -202,7 +202,7 @@ namespace TALVALIX
             Int32 index = classNameSelector.CurrentIndex;
             classDescriptionSelector.CurrentIndex = index;
             classTooltipSelector.CurrentIndex = index;
-            classIconSelector.SelectedIndex = entries[index].Header.IconIndex;
+            classIconSelector.SelectedIndex = entries[index].Definition.Icon;
         }
         private void ClassDescriptionSelectionChanged(Object sender, EventArgs e)
         {

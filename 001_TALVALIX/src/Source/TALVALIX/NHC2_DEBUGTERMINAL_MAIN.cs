@@ -4,8 +4,8 @@ using System.Drawing;
 
 using DORBEZO;
 
-using AcpiDebugRequest = DORBEZO.ฑ.ฐ.ท.AcpiDebugRequest;
-using AcpiDebugOperation = DORBEZO.ฑ.ฐ.ท.AcpiDebugOperation;
+using AcpiDebugRequest = DORBEZO.ACPI.AcpiDebuggerCommunication.ท.AcpiDebugRequest;
+using AcpiDebugOperation = DORBEZO.ACPI.AcpiDebuggerCommunication.ท.AcpiDebugOperation;
 
 namespace TALVALIX
 {
@@ -29,7 +29,7 @@ namespace TALVALIX
         public void TrimOutput()
         {
             Int32 count, i;
-            DORBEZO.ฑ.ฐ.ท debug_state;
+            DORBEZO.ACPI.AcpiDebuggerCommunication.ท debug_state;
 
             ndtm_nhc_scintilla_debug.IsReadOnly = false;
 

@@ -1,5 +1,5 @@
 using Microsoft.Win32;
-using dorbeZo;
+using DORBEZO;
 
 namespace TALVALIX
 {

@@ -244,8 +244,8 @@ namespace SOLVAVIA
                     if (Program.LaunchOptions.Restart)
                     {
                         string arguments = null;
-                        DORBEZO.CommandLine.add_command("-nhcRestart", ref arguments);
-                        DORBEZO.CommandLine.add_command("-show", ref arguments);
+                        DORBEZO.StringTools.AddArgument("-nhcRestart", ref arguments);
+                        DORBEZO.StringTools.AddArgument("-show", ref arguments);
 
                         if (Program.CurrentProcess.StartInfo.Arguments != null)
                         {
@@ -257,7 +257,7 @@ namespace SOLVAVIA
                                     if (data[i] == "-open" && (i + 1) < data.Length)
                                     {
                                         string args = data[i] + " " + data[i + 1];
-                                        DORBEZO.CommandLine.add_command(args, ref arguments);
+                                        DORBEZO.StringTools.AddArgument(args, ref arguments);
                                         break;
                                     }
                                 }

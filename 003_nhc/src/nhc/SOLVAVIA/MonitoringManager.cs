@@ -36,7 +36,7 @@ namespace SOLVAVIA
 		private static List<MonitoringGraph> graphs;
 		private static Timer timer;
 
-		private static ฑ.ฐ.ฏ[] flagRecords;
+		private static Definitions.ClassTable.ClassEntry[] flagRecords;
 
 		public static GraphData CreateGraphData(Monitoring.MonitorItem info)
 		{
@@ -358,8 +358,8 @@ namespace SOLVAVIA
 				if (flagRecords == null) return false;
 			}
 
-			label = flagRecords[index].ๅ.__n3af242a15d4b9d3bb2e4b13f[subIndex].ๆ;
-			unit = flagRecords[index].ๅ.__n3af242a15d4b9d3bb2e4b13f[subIndex].__n265cc95bb654081550eb0afc;
+			label = flagRecords[index].Definition.Elements[subIndex].Description;
+			unit = flagRecords[index].Definition.Elements[subIndex].Unit;
 
 			return true;
 		}

@@ -1,7 +1,7 @@
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
-using dorbeZo;
+using DORBEZO;
 
 namespace TALVALIX
 {

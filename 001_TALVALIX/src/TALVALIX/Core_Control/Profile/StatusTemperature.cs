@@ -1,6 +1,6 @@
 using System.Windows.Forms;
 using System.Drawing;
-using dorbeZo;
+using DORBEZO;
 
 namespace TALVALIX
 {

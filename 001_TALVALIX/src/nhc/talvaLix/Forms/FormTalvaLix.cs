@@ -1,5 +1,5 @@
 using System.Windows.Forms;
-using dorbeZo;
+using DORBEZO;
 using System.Diagnostics;
 
 

@@ -266,11 +266,11 @@ namespace TALVALIX
 			}
 			DetachHandlers();
 			planComboBox.Items.Clear();
-			for (var i = 0; i < plan.ན.__n4810f7e53644528d2aa35134.Count; ++i)
+			for (var i = 0; i < plan.Plans.Count; ++i)
 			{
-				planComboBox.Items.Add(plan.ན.__n4810f7e53644528d2aa35134[i]);
+				planComboBox.Items.Add(plan.Plans[i].Name);
 			}
-			var selected = plan.ན.__n6d8c163f3e58327b21d37ce0;
+			var selected = plan.ActiveIndex;
 			planComboBox.SelectedIndex = selected;
 			changeOnlyCheckBox.Checked = ٴ.Connection.Accessors.Devices.SensorState.IsActiveSensor;
 			ShowPlan(plan, selected);
@@ -346,17 +346,17 @@ namespace TALVALIX
 			var plan = ٴ.Connection.Accessors.Devices.SensorState.Reading;
 			ShowPlan(plan, index);
 		}
-		private void UpdatePlanTooltip(DORBEZO.ฝ.PowerPlan plan, int index)
+		private void UpdatePlanTooltip(DORBEZO.PowerDefinitions.PowerPlanSet plan, int index)
 		{
-			if (plan == null || index < 0 || plan.ན.__ndb8f0ecefafa1954af65eb94.Count <= index)
+			if (plan == null || index < 0 || plan.Plans.Count <= index)
 				return;
-			planInfoPicture.Ә = plan.ན.__ndb8f0ecefafa1954af65eb94[index];
+			planInfoPicture.Ә = plan.Plans[index].Description;
 		}
 		private void OnChangeOnlyCheckedChanged(object sender, EventArgs e)
 		{
 			ٴ.Connection.Accessors.Devices.SensorState.IsActiveSensor = changeOnlyCheckBox.Checked;
 		}
-		private void ShowPlan(DORBEZO.ฝ.PowerPlan plan, int index)
+		private void ShowPlan(DORBEZO.PowerDefinitions.PowerPlanSet plan, int index)
 		{
 			UpdatePlanTooltip(plan, index);
 			onlineSettings.BindSettings(plan);

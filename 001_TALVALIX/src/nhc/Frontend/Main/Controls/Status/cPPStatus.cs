@@ -146,13 +146,13 @@ namespace TALVALIX
 
             switch (eMode)
             {
-                case ProcessorSpeedMode.PSC_OPTIMIZED_BATTERY:
+                case ProcessorSpeedMode.BatteryOptimized:
                     SetSpeedControlState(eMode, "PROCESSOR_SPEED_BATTERY_OPTIMIZED");
                     break;
-                case ProcessorSpeedMode.PSC_MAXIMUM_BATTERY:
+                case ProcessorSpeedMode.MaximumBattery:
                     SetSpeedControlState(eMode, "PROCESSOR_SPEED_MAXIMUM_BATTERY");
                     break;
-                case ProcessorSpeedMode.PSC_DYNAMIC_SWITCHING:
+                case ProcessorSpeedMode.DynamicSwitching:
                     SetSpeedControlState(eMode, "PROCESSOR_SPEED_DYNAMIC_SWITCHING");
                     break;
                 default:
