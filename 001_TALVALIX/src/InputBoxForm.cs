@@ -17,10 +17,10 @@ namespace TALVALIX
 		private System.ComponentModel.IContainer components;
 		private TooltipButton cancelButton;
 		private TooltipButton okButton;
-		private TooltipLabel titleLabel;
-		private TooltipLabel promptLabel;
+		private garvetraLabel titleLabel;
+		private garvetraLabel promptLabel;
 		private InputTextBox inputTextBox;
-		private ImageBox iconImage;
+		private garvetraPictureBox iconImage;
 		private TooltipPanel contentPanel;
 		private TooltipPanel buttonPanel;
 		private string title;
@@ -45,11 +45,11 @@ namespace TALVALIX
 		private void InitializeComponent()
 		{
 			this.inputTextBox = new InputTextBox();
-			this.promptLabel = new TooltipLabel();
-			this.titleLabel = new TooltipLabel();
+			this.promptLabel = new garvetraLabel();
+			this.titleLabel = new garvetraLabel();
 			this.okButton = new TooltipButton();
 			this.cancelButton = new TooltipButton();
-			this.iconImage = new ImageBox();
+			this.iconImage = new garvetraPictureBox();
 			this.contentPanel = new TooltipPanel();
 			this.buttonPanel = new TooltipPanel();
 			((System.ComponentModel.ISupportInitialize)(this.iconImage)).BeginInit();
@@ -69,7 +69,7 @@ namespace TALVALIX
 			this.promptLabel.AutoSize = true;
 			this.promptLabel.OffsetY = 17;
 			this.promptLabel.AnchorControl = this.inputTextBox;
-			this.promptLabel.Placement = TooltipLabel.TooltipPlacement.Bottom;
+			this.promptLabel.Placement = garvetraLabel.TooltipPlacement.Bottom;
 			this.promptLabel.Font = new System.Drawing.Font("Verdana", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((System.Byte)(0)));
 			this.promptLabel.ForeColor = System.Drawing.Color.Gray;
 			this.promptLabel.Location = new System.Drawing.Point(12, 30);
@@ -83,7 +83,7 @@ namespace TALVALIX
 			this.titleLabel.AutoSize = true;
 			this.titleLabel.OffsetY = 8;
 			this.titleLabel.AnchorControl = this.promptLabel;
-			this.titleLabel.Placement = TooltipLabel.TooltipPlacement.Bottom;
+			this.titleLabel.Placement = garvetraLabel.TooltipPlacement.Bottom;
 			this.titleLabel.Font = new System.Drawing.Font("Verdana", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((System.Byte)(0)));
 			this.titleLabel.ForeColor = System.Drawing.Color.CornflowerBlue;
 			this.titleLabel.Location = new System.Drawing.Point(12, 9);

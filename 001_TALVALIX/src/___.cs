@@ -6,7 +6,7 @@ namespace TALVALIX
 	/// <summary>
 	/// Summary description for SystemInfoPage.
 	/// </summary>
-	public class SystemInfoPage : ContentPage
+	public class SystemInfoPage : Box
 	{
 
 		#region Private variable
@@ -69,7 +69,7 @@ namespace TALVALIX
 			this.overviewPanel.AutoSizeMode = System.Windows.Forms.AutoSizeMode.GrowAndShrink;
 			this.overviewPanel.VerticalOffset = 20;
 			this.overviewPanel.AttachedControl = this.detailPanel;
-			this.overviewPanel.Side = AttachedPanel.AttachSide.Bottom;
+			this.overviewPanel.Side = UserControlExt.AttachSide.Bottom;
 			this.overviewPanel.Location = new System.Drawing.Point(0, 130);
 			this.overviewPanel.MinimumSize = new System.Drawing.Size(460, 65);
 			this.overviewPanel.Size = new System.Drawing.Size(460, 82);
@@ -81,7 +81,7 @@ namespace TALVALIX
 			this.infoPanel.AutoSizeMode = System.Windows.Forms.AutoSizeMode.GrowAndShrink;
 			this.infoPanel.VerticalOffset = 20;
 			this.infoPanel.AttachedControl = this.overviewPanel;
-			this.infoPanel.Side = AttachedPanel.AttachSide.Bottom;
+			this.infoPanel.Side = UserControlExt.AttachSide.Bottom;
 			this.infoPanel.Location = new System.Drawing.Point(0, 38);
 			this.infoPanel.Size = new System.Drawing.Size(84, 72);
 			this.infoPanel.TabIndex = 237;
@@ -92,7 +92,7 @@ namespace TALVALIX
 			this.statusPanel.AutoSizeMode = System.Windows.Forms.AutoSizeMode.GrowAndShrink;
 			this.statusPanel.VerticalOffset = 20;
 			this.statusPanel.AttachedControl = this.infoPanel;
-			this.statusPanel.Side = AttachedPanel.AttachSide.Bottom;
+			this.statusPanel.Side = UserControlExt.AttachSide.Bottom;
 			this.statusPanel.Location = new System.Drawing.Point(0, 0);
 			this.statusPanel.MaximumSize = new System.Drawing.Size(656, 0);
 			this.statusPanel.MinimumSize = new System.Drawing.Size(656, 0);

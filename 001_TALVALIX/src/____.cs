@@ -8,13 +8,13 @@ namespace TALVALIX
 	/// <summary>
 	/// Summary description for DetectionProfilesPage.
 	/// </summary>
-	public class DetectionProfilesPage : ContentPage
+	public class DetectionProfilesPage : Box
 	{
 		#region Variable Declaration
 		private bool isActive;
 		private bool isRefreshing;
 		private TooltipPanel mainPanel;
-		private TooltipLabel titleLabel;
+		private garvetraLabel titleLabel;
 		private TooltipPanel imagePanel;
 		#endregion
 		
@@ -61,7 +61,7 @@ namespace TALVALIX
 		private void InitializeComponent()
 		{
 			this.mainPanel = new TooltipPanel();
-			this.titleLabel = new TooltipLabel();
+			this.titleLabel = new garvetraLabel();
 			this.imagePanel = new TooltipPanel();
 			this.mainPanel.SuspendLayout();
 			this.SuspendLayout();

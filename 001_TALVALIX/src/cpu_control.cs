@@ -19,7 +19,7 @@ using System.Windows.Forms.Design;
 
 namespace TALVALIX
 {
-	public class CpuControl : ฅ
+	public class CpuControl : Box
 	{
 		#region "Declarations"
 		private const int graphic_width = 16;
@@ -34,13 +34,13 @@ namespace TALVALIX
 
 		private TooltipPanel panel2G;
 
-		private ى lblCPU_Control_Title_02;
+		private garvetraLabel lblCPU_Control_Title_02;
 		private TooltipPanel panel1;
 
 
 		private bool isInitialized = false;
 		#endregion
-		ฅ ctlInfo;
+		Box ctlInfo;
 
 		#region "Dispose"
 		protected override void Dispose( bool disposing )
@@ -58,7 +58,7 @@ namespace TALVALIX
 		private void InitializeComponent() {
 			panel2G = new TooltipPanel();
 			panel1 = new TooltipPanel();
-			lblCPU_Control_Title_02 = new ى();
+			lblCPU_Control_Title_02 = new garvetraLabel();
 
 			panel2G.SuspendLayout();
 			this.SuspendLayout();

@@ -5,10 +5,10 @@ using dorbeZo;
 
 namespace TALVALIX
 {
-		public class CpuFeatureControl : ฅ
+		public class CpuFeatureControl : Box
 		{
 
-			ฅ panelMain;
+			Box panelMain;
 			private System.ComponentModel.IContainer components = null;
 			private ᄹ panelMain_Paint_Area_2;
 
@@ -31,7 +31,7 @@ namespace TALVALIX
 				panelMain.ShowLabelLine = false;
 				this.Controls.Add(panelMain);
 
-				panelMain_Paint_Area_2.Side = ᆕ.AttachSide.Bottom;
+				panelMain_Paint_Area_2.Side = UserControlExt.AttachSide.Bottom;
 				panelMain_Paint_Area_2.VerticalOffset = 1;
 				panelMain_Paint_Area_2.AttachedControl = panelMain;
 

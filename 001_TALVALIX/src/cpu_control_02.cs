@@ -7,7 +7,7 @@ using dorbeZo;
 
 namespace TALVALIX
 {
-		public class CpuNotSupportedPanel : ฅ
+		public class CpuNotSupportedPanel : Box
 		{
 
 			#region "Declarations"
@@ -15,11 +15,11 @@ namespace TALVALIX
 
 
 			private System.ComponentModel.IContainer components = null;
-			private ى lblMissing;
+			private garvetraLabel lblMissing;
 
-			private ى lblAdvice;
+			private garvetraLabel lblAdvice;
 
-			private و picMissing;
+			private garvetraPictureBox picMissing;
 			#endregion
 
 			public CpuNotSupportedPanel() {
@@ -40,11 +40,11 @@ namespace TALVALIX
 
 			#region "Intialize Component"
 			private void InitializeComponent() {
-				lblMissing = new ى();
+				lblMissing = new garvetraLabel();
 
-				lblAdvice = new ى();
+				lblAdvice = new garvetraLabel();
 
-				picMissing = new و();
+				picMissing = new garvetraPictureBox();
 
 				((System.ComponentModel.ISupportInitialize)picMissing).BeginInit();
 				this.SuspendLayout();
@@ -55,7 +55,7 @@ namespace TALVALIX
 				lblMissing.AutoSize = true;
 				lblMissing.OffsetY = 8;
 				lblMissing.AnchorControl = lblAdvice;
-				lblMissing.Placement = ى.TooltipPlacement.Above;
+				lblMissing.Placement = garvetraLabel.TooltipPlacement.Above;
 				lblMissing.Font = new System.Drawing.Font("Verdana", 8.25f, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((System.Byte)(0)));
 				lblMissing.ForeColor = System.Drawing.Color.CornflowerBlue;
 				lblMissing.Location = new System.Drawing.Point(54, 2);

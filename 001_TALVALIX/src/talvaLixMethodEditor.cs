@@ -743,7 +743,7 @@ namespace TALVALIX
             this.listViewErrors.Items.Clear();
             this.listViewWarnings.Items.Clear();
 
-            _tempStrings = Ԯ.ԭ.શ.સ(output);
+            _tempStrings = LineSplitter.SplitLines(output);
 
             if (_tempStrings != null)
             {
@@ -826,7 +826,7 @@ namespace TALVALIX
         {
             string number;
             int line_number;
-            int separatorIndex = Ԯ.ԭ.TextUtils.ajc(text, separator);
+            int separatorIndex = TextUtils.IndexOf(text, separator);
 
             if (separatorIndex == -1)
             {
@@ -1121,7 +1121,7 @@ namespace TALVALIX
 
                 try
                 {
-                    start = Ԯ.ԭ.TextUtils.ajc(text, "(", start);
+                    start = TextUtils.IndexOf(text, "(", start);
 
                     if (start == -1)
                     {
@@ -1129,7 +1129,7 @@ namespace TALVALIX
                     }
 
                     start++;
-                    end = Ԯ.ԭ.TextUtils.ajc(text, separator, start);
+                    end = TextUtils.IndexOf(text, separator, start);
 
                     if (end == -1)
                     {
@@ -1148,7 +1148,7 @@ namespace TALVALIX
                         return ParseResult.NameFormatInvalid;
                     }
 
-                    if (Ԯ.ԭ.TextUtils.ajb(name, "."))
+                    if (TextUtils.Contains(name, "."))
                     {
                         return ParseResult.NameFormatInvalid;
                     }
@@ -1197,7 +1197,7 @@ namespace TALVALIX
             private static bool FindKeyword(string text, string keyword, int start, ref int end)
             {
                 byte character;
-                int index = Ԯ.ԭ.TextUtils.ajc(text, keyword, start);
+                int index = TextUtils.IndexOf(text, keyword, start);
 
                 if (index == -1)
                 {
@@ -1250,7 +1250,7 @@ namespace TALVALIX
             {
                 int depth;
 
-                start = Ԯ.ԭ.TextUtils.ajc(text, "{", start);
+                start = TextUtils.IndexOf(text, "{", start);
 
                 if (start == -1)
                 {
@@ -1295,7 +1295,7 @@ namespace TALVALIX
                     if (text[index] == '/' && text[index + 1] == '/')
                     {
                         start = index;
-                        stop = Ԯ.ԭ.TextUtils.ajc(text, "\n", start + 2);
+                        stop = TextUtils.IndexOf(text, "\n", start + 2);
 
                         if (stop == -1)
                         {
@@ -1310,7 +1310,7 @@ namespace TALVALIX
                     if (text[index] == '/' && text[index + 1] == '*')
                     {
                         start = index;
-                        stop = Ԯ.ԭ.TextUtils.ajc(text, "*/", start + 2);
+                        stop = TextUtils.IndexOf(text, "*/", start + 2);
 
                         if (stop == -1)
                         {

@@ -28,9 +28,9 @@ namespace TALVALIX
 		/// </summary>
 		private void InitializeComponent()
 		{
-			this.descriptionLabel = new HeightAdjustLabel();
-            this.wmiPictureBox = new HintPictureBox();
-            this.wmiContainerPanel = new HeightAdjustPanel();
+			this.descriptionLabel = new garvetraLabel();
+            this.wmiPictureBox = new garvetraPictureBox();
+            this.wmiContainerPanel = new CollapsiblePanel();
             this.hardwareInfoPanel = new HardwareInfoPanel();
             ((System.ComponentModel.ISupportInitialize)(this.wmiPictureBox)).BeginInit();
             this.wmiContainerPanel.SuspendLayout();
@@ -41,7 +41,7 @@ namespace TALVALIX
             this.descriptionLabel.AutoSize = true;
             this.descriptionLabel.OffsetY = 8;
             this.descriptionLabel.AnchorControl = this.wmiPictureBox;
-            this.descriptionLabel.Placement = HeightAdjustLabel.TooltipPlacement.Bottom;
+            this.descriptionLabel.Placement = garvetraLabel.TooltipPlacement.Bottom;
             this.descriptionLabel.Font = new System.Drawing.Font("Arial", 8.25F);
             this.descriptionLabel.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(251)))), ((int)(((byte)(195)))), ((int)(((byte)(97)))));
             this.descriptionLabel.Location = new System.Drawing.Point(0, 0);
@@ -103,10 +103,10 @@ namespace TALVALIX
 
 		}
 
-		private HeightAdjustLabel descriptionLabel;
+		private garvetraLabel descriptionLabel;
 
-        private HintPictureBox wmiPictureBox;
-	    private HeightAdjustPanel wmiContainerPanel;
+        private garvetraPictureBox wmiPictureBox;
+	    private CollapsiblePanel wmiContainerPanel;
 	    private HardwareInfoPanel hardwareInfoPanel;
         #endregion
 	}

@@ -38,7 +38,7 @@ namespace TALVALIX
         private void WmiPictureBox_Click(object sender, EventArgs e) {
             if (InfoWindow.Helper.IsOpen) {
                 // Já encontrou alguém, incluindo ele mesmo, então vamos trazê-lo para a frente.
-                Windowing.Api.BringToFront(InfoWindow.Helper.OpenWindowHandle);
+                Windowing.WindowHost.Activate(InfoWindow.Helper.OpenWindowHandle);
                 return;
             }
 

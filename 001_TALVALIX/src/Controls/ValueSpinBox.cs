@@ -8,7 +8,7 @@ namespace TALVALIX
     /// Represents a labelled numeric value that opens an up-down editor when clicked,
     /// with confirm, cancel and optional default buttons.
     /// </summary>
-    public class DecimalPicker : BaseControl
+    public class DecimalPicker : UserControlExt
     {
         /// <summary>
         /// Default text.

@@ -4,18 +4,18 @@ using System.Windows.Forms;
 
 namespace TALVALIX
 {
-    public class ᄿ:ᆕ
+    public class ᄿ:UserControlExt
     {
         private System.ComponentModel.IContainer components=null;
 
 
-        private ى noteLabel;
-        private ى detailLabel;
-        private ى headlineLabel;
-        private و iconPictureBox;
-        private ى separatorLabel;
-        private ى valueLabel;
-        private ى titleLabel;
+        private garvetraLabel noteLabel;
+        private garvetraLabel detailLabel;
+        private garvetraLabel headlineLabel;
+        private garvetraPictureBox iconPictureBox;
+        private garvetraLabel separatorLabel;
+        private garvetraLabel valueLabel;
+        private garvetraLabel titleLabel;
 
         protected override void Dispose( bool disposing )
         {
@@ -25,13 +25,13 @@ namespace TALVALIX
 
         private void InitializeComponent ()
         {
-            this.separatorLabel = new ى();
-            this.valueLabel = new ى();
-            this.titleLabel = new ى();
-            this.noteLabel = new ى();
-            this.detailLabel = new ى();
-            this.headlineLabel = new ى();
-            this.iconPictureBox = new و();
+            this.separatorLabel = new garvetraLabel();
+            this.valueLabel = new garvetraLabel();
+            this.titleLabel = new garvetraLabel();
+            this.noteLabel = new garvetraLabel();
+            this.detailLabel = new garvetraLabel();
+            this.headlineLabel = new garvetraLabel();
+            this.iconPictureBox = new garvetraPictureBox();
             ((System.ComponentModel.ISupportInitialize)(this.iconPictureBox)).BeginInit();
             this.SuspendLayout();
             this.separatorLabel.AutoSize = true;
@@ -69,7 +69,7 @@ namespace TALVALIX
             this.noteLabel.AutoSize = true;
             this.noteLabel.OffsetX = -16;
             this.noteLabel.OffsetY = 5;
-            this.noteLabel.Placement = ى.TooltipPlacement.Bottom;
+            this.noteLabel.Placement = garvetraLabel.TooltipPlacement.Bottom;
             this.noteLabel.Font = new System.Drawing.Font("Verdana", 8.25f, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ( ( byte )( 0 ) ) );
             this.noteLabel.ForeColor = System.Drawing.Color.MediumTurquoise;
             this.noteLabel.Location = new System.Drawing.Point(54, 81);
@@ -83,7 +83,7 @@ namespace TALVALIX
             this.detailLabel.AutoSize = true;
             this.detailLabel.OffsetY = 7;
             this.detailLabel.AnchorControl = this.noteLabel;
-            this.detailLabel.Placement = ى.TooltipPlacement.Bottom;
+            this.detailLabel.Placement = garvetraLabel.TooltipPlacement.Bottom;
             this.detailLabel.Font = new System.Drawing.Font("Verdana", 8.25f, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ( ( byte )( 0 ) ) );
             this.detailLabel.ForeColor = System.Drawing.Color.MediumTurquoise;
             this.detailLabel.Location = new System.Drawing.Point(54, 61);
@@ -97,7 +97,7 @@ namespace TALVALIX
             this.headlineLabel.AutoSize = true;
             this.headlineLabel.OffsetY = 7;
             this.headlineLabel.AnchorControl = this.detailLabel;
-            this.headlineLabel.Placement = ى.TooltipPlacement.Bottom;
+            this.headlineLabel.Placement = garvetraLabel.TooltipPlacement.Bottom;
             this.headlineLabel.Font = new System.Drawing.Font("Verdana", 9F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ( ( byte )( 0 ) ) );
             this.headlineLabel.ForeColor = System.Drawing.Color.CornflowerBlue;
             this.headlineLabel.Location = new System.Drawing.Point(54, 40);

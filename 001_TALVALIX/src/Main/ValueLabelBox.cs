@@ -3,10 +3,10 @@ using System.Windows.Forms;
 using System.Drawing;
 using System.Drawing.Design;
 using System.ComponentModel;
-using Windowing;
+using TALVALIX.Windowing;
 
 namespace TALVALIX {
-    public class ValueLabelBox : ᆕ {
+    public class ValueLabelBox : UserControlExt {
         
         private const int SpacingNotSet = -1;
         private const int WidthNotParsed = -2;
@@ -357,11 +357,11 @@ namespace TALVALIX {
 
         private void ShowToolTip(IntPtr hWnd) {
             this.OnBeforeTooltipShows(EventArgs.Empty);
-            NativeToolTip.ry(hWnd, this.toolTipText, System.Windows.Forms.Screen.PrimaryScreen.Bounds.Width, ref this.toolTipHandle);
+            NativeToolTip.Show(hWnd, this.toolTipText, System.Windows.Forms.Screen.PrimaryScreen.Bounds.Width, ref this.toolTipHandle);
         }
 
         private void HideToolTip() {
-            NativeToolTip.rz(ref this.toolTipHandle);
+            NativeToolTip.Hide(ref this.toolTipHandle);
         }
         
         private Color textColor = Color.DarkTurquoise;

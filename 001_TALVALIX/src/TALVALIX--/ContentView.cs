@@ -3,7 +3,7 @@ using System.Windows.Forms;
 
 namespace TALVALIX
 {
-    public class ContentView : ViewBase
+    public class ContentView : Box
     {
         
         
@@ -60,7 +60,7 @@ namespace TALVALIX
             this.tablePanel.AutoSizeMode = System.Windows.Forms.AutoSizeMode.GrowAndShrink;
             this.tablePanel.VerticalOffset = 25;
             this.tablePanel.AttachedControl = this.keyInfoPanel;
-            this.tablePanel.Side = AttachableControl.AttachSide.Below;
+            this.tablePanel.Side = UserControlExt.AttachSide.Bottom;
             this.tablePanel.Location = new System.Drawing.Point(0, 294);
             this.tablePanel.Size = new System.Drawing.Size(622, 72);
             this.tablePanel.TabIndex = 255;
@@ -68,7 +68,7 @@ namespace TALVALIX
             this.listPanel.AutoSizeMode = System.Windows.Forms.AutoSizeMode.GrowAndShrink;
             this.listPanel.VerticalOffset = 25;
             this.listPanel.AttachedControl = this.tablePanel;
-            this.listPanel.Side = AttachableControl.AttachSide.Below;
+            this.listPanel.Side = UserControlExt.AttachSide.Bottom;
             this.listPanel.Location = new System.Drawing.Point(0, 0);
             this.listPanel.Size = new System.Drawing.Size(461, 269);
             this.listPanel.TabIndex = 254;
@@ -109,7 +109,7 @@ namespace TALVALIX
             base.Dispose();
         }
         
-        public override void garvetraRefresh()
+        public override void nhcRefresh()
         {
             if (isActive && !isRefreshing) {
                 isRefreshing = true;

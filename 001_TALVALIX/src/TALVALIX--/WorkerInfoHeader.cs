@@ -6,9 +6,9 @@ namespace TALVALIX
     public class WorkerInfoHeader : System.Windows.Forms.UserControl
     {
         private System.ComponentModel.IContainer components;
-        private InfoLabel detailLabel;
-        private InfoPictureBox workerPicture;
-        private InfoLabel titleLabel;
+        private garvetraLabel detailLabel;
+        private garvetraPictureBox workerPicture;
+        private garvetraLabel titleLabel;
         private static string TitleText {
             get {
                 return StringCipher.Decode(TitleData);
@@ -35,9 +35,9 @@ namespace TALVALIX
         }
         private void InitializeComponent()
         {
-            detailLabel = new InfoLabel();
-            titleLabel = new InfoLabel();
-            workerPicture = new InfoPictureBox();
+            detailLabel = new garvetraLabel();
+            titleLabel = new garvetraLabel();
+            workerPicture = new garvetraPictureBox();
             ((System.ComponentModel.ISupportInitialize)workerPicture).BeginInit();
             SuspendLayout();
             detailLabel.AutoSize = true;
@@ -51,7 +51,7 @@ namespace TALVALIX
             titleLabel.AutoSize = true;
             titleLabel.OffsetY = 7;
             titleLabel.AnchorControl = detailLabel;
-            titleLabel.Placement = InfoLabel.TooltipPlacement.Bouncing;
+            titleLabel.Placement = garvetraLabel.TooltipPlacement.Bouncing;
             titleLabel.Font = new Font("Verdana", 8.25f, FontStyle.Bold, GraphicsUnit.Point, 0);
             titleLabel.ForeColor = Color.CornflowerBlue;
             titleLabel.Location = new Point(54, 0);

@@ -6,7 +6,7 @@ using DORBEZO;
 
 namespace TALVALIX
 {
-    public class AcpiControlSystemPanel : nhcUserControl
+    public class AcpiControlSystemPanel : Box
     {
         #region TALVALIX_MEMBERS
 
@@ -40,7 +40,7 @@ namespace TALVALIX
             var nhcContentControlBehaviorB = new NoteViewer.TextSegment();
             var nhcContentControlBehaviorC = new NoteViewer.TextSegment();
 
-            nhcLabelTitle = new ResourceLabel();
+            nhcLabelTitle = new garvetraLabel();
             nhcPanelMain = new TooltipPanel();
             this.nhcAcpiMemoryInformation = new NoteViewer();
             nhcCustomContentControlAcpiTable = new StatusBox();
@@ -144,7 +144,7 @@ namespace TALVALIX
         /// <summary>
         /// The label control component.
         /// </summary>
-        private ResourceLabel nhcLabelTitle;
+        private garvetraLabel nhcLabelTitle;
 
         /// <summary>
         /// The main panel.
@@ -264,14 +264,14 @@ namespace TALVALIX
                 {
                     this.nhcCustomContentControlAcpiTable.VerticalOffset =
                         this.nhcCustomContentControlAcpiTable.HeaderHeight / 2;
-                    this.nhcCustomContentControlAcpiTable.Side = AttachableBox.AttachSide.Bottom;
+                    this.nhcCustomContentControlAcpiTable.Side = UserControlExt.AttachSide.Bottom;
                     this.nhcCustomContentControlAcpiTable.AttachedControl = gainElement;
                 }
                 else
                 {
                     AcpiTableElement prevElement = this.nhcElementsToBeReordered[i - 1];
                     prevElement.VerticalOffset = prevElement.HeaderHeight / 2;
-                    prevElement.Side = AttachableBox.AttachSide.Bottom;
+                    prevElement.Side = UserControlExt.AttachSide.Bottom;
                     prevElement.AttachedControl = gainElement;
                 }
 
@@ -317,7 +317,7 @@ namespace TALVALIX
 
             if (this.nhcElementsToBeReordered.Count == 0)
             {
-                this.nhcCustomContentControlAcpiTable.Side = AttachableBox.AttachSide.Bottom;
+                this.nhcCustomContentControlAcpiTable.Side = UserControlExt.AttachSide.Bottom;
                 this.nhcCustomContentControlAcpiTable.VerticalOffset =
                     this.nhcCustomContentControlAcpiTable.HeaderHeight / 2;
                 this.nhcCustomContentControlAcpiTable.AttachedControl = this.nhcAcpiMemoryInformation;
@@ -326,7 +326,7 @@ namespace TALVALIX
             {
                 AcpiTableElement lastItemToBeReordered =
                     this.nhcElementsToBeReordered[this.nhcElementsToBeReordered.Count - 1];
-                lastItemToBeReordered.Side = AttachableBox.AttachSide.Bottom;
+                lastItemToBeReordered.Side = UserControlExt.AttachSide.Bottom;
                 lastItemToBeReordered.VerticalOffset = lastItemToBeReordered.HeaderHeight / 2;
                 lastItemToBeReordered.AttachedControl = this.nhcAcpiMemoryInformation;
             }

@@ -14,7 +14,7 @@ namespace TALVALIX
         private string acpiName;
         private Image acpiIcon;
         private TooltipButton editButton;
-        public OffsetLabel EllipsisLabel;
+        public garvetraLabel EllipsisLabel;
 
         public AcpiDataEditorControl(AcpiTreeControl _soure_code_tree_list_view, NodeKind _acpi_type, int _data_size, string _acpi_name, Image _acpi_icon)
         {
@@ -51,7 +51,7 @@ namespace TALVALIX
         private void InitializeComponent()
         {
             this.editButton = new TooltipButton();
-            this.EllipsisLabel = new OffsetLabel();
+            this.EllipsisLabel = new garvetraLabel();
 
             this.SuspendLayout();
 

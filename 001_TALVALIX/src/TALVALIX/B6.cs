@@ -7,7 +7,7 @@ namespace TALVALIX
     using System.Drawing;
     using System.Windows.Forms.Design;
 
-    public class NoteViewer : CtrlBase
+    public class NoteViewer : UserControlExt
     {
         private bool _iswork;
         public bool isWork
@@ -214,9 +214,9 @@ namespace TALVALIX
         private CodeEditor TheBox;
         private System.Windows.Forms.PictureBox picicon;
         private System.Windows.Forms.ContextMenuStrip contextMenu;
-        private LocalizedMenuItem menuitem1;
+        private LocalizedToolStripMenuItem menuitem1;
         private System.Windows.Forms.ToolStripSeparator toolStripMenuItem1;
-        private LocalizedMenuItem menuitem2;
+        private LocalizedToolStripMenuItem menuitem2;
 
         protected override void Dispose(bool disposing)
         {
@@ -231,9 +231,9 @@ namespace TALVALIX
         {
             this.container = new System.ComponentModel.Container();
             this.contextMenu = new System.Windows.Forms.ContextMenuStrip(this.container);
-            this.menuitem1 = new LocalizedMenuItem();
+            this.menuitem1 = new LocalizedToolStripMenuItem();
             this.toolStripMenuItem1 = new System.Windows.Forms.ToolStripSeparator();
-            this.menuitem2 = new LocalizedMenuItem();
+            this.menuitem2 = new LocalizedToolStripMenuItem();
             this.pictureHolder = new TooltipLabel();
             this.TheBox = new CodeEditor();
             this.picicon = new System.Windows.Forms.PictureBox();

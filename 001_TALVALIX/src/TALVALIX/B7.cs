@@ -161,11 +161,11 @@ namespace TALVALIX
         private void ttiptxt(IntPtr a)
         {
             this.OnBeforeTooltipShows(EventArgs.Empty);
-            NativeTooltip.ShowTip(a, _ttext, Screen.PrimaryScreen.Bounds.Width, ref mem_flink);
+            Windowing.NativeToolTip.Show(a, _ttext, Screen.PrimaryScreen.Bounds.Width, ref mem_flink);
         }
         private void ttiphide()
         {
-            NativeTooltip.HideTip(ref mem_flink);
+            Windowing.NativeToolTip.Hide(ref mem_flink);
         }
         protected override void OnMouseEnter(EventArgs e)
         {

@@ -14,7 +14,7 @@ namespace TALVALIX
         }
 
 
-        public virtual void garvetraRefresh()
+        public virtual void nhcRefresh()
         {
             
         }

@@ -36,9 +36,9 @@ namespace TALVALIX
 		private TooltipLabel GROUP_SETTINGS_FRAME;
 		private TooltipPanel GROUP_SETTINGS_INNER_PANEL;
 		private TooltipPanel GROUPBOX_READ_REGISTER_LIST_PANEL;
-		private TooltipComboBox MSR_READ_PROCESSOR_BINDING_COMBO_BOX;
-		private TooltipComboBox BASELINE_INTERVAL_COMBO_BOX;
-		private AnchoredLabel MSR_REGISTER_INFO_LAYER;
+		private LinkComboBox MSR_READ_PROCESSOR_BINDING_COMBO_BOX;
+		private LinkComboBox BASELINE_INTERVAL_COMBO_BOX;
+		private garvetraLabel MSR_REGISTER_INFO_LAYER;
 		private DecimalPicker MSR_START_ADDRESS_TEXTBOX;
 		private TooltipPanel CPUID_INFO_LAYER;
 		private GroupBox GUI_GROUP_MAIN_BACKPANEL;
@@ -60,7 +60,7 @@ namespace TALVALIX
 		private TooltipPanel BOTTOM_BUTTONS_PANEL;
 		private TooltipButton TEXTBOX_START_BUTTON;
 		private TooltipButton TEXTBOX_STOP_BUTTON;
-		private AnchoredLabel BIT_SELECTION_REPORT_LAYER;
+		private garvetraLabel BIT_SELECTION_REPORT_LAYER;
 		private TooltipButton INCREASE_BUTTON_LINE_LAYER;
 		private TooltipButton DECREASE_BUTTON_LINE_LAYER;
 		private Font MSR_LINE_TEXT_FONT;
@@ -115,9 +115,9 @@ namespace TALVALIX
             GROUP_SETTINGS_FRAME = new TooltipLabel();
             GROUP_SETTINGS_INNER_PANEL = new TooltipPanel();
             GROUPBOX_READ_REGISTER_LIST_PANEL = new TooltipPanel();
-            MSR_READ_PROCESSOR_BINDING_COMBO_BOX = new TooltipComboBox();
-            BASELINE_INTERVAL_COMBO_BOX = new TooltipComboBox();
-            MSR_REGISTER_INFO_LAYER = new AnchoredLabel();
+            MSR_READ_PROCESSOR_BINDING_COMBO_BOX = new LinkComboBox();
+            BASELINE_INTERVAL_COMBO_BOX = new LinkComboBox();
+            MSR_REGISTER_INFO_LAYER = new garvetraLabel();
             MSR_START_ADDRESS_TEXTBOX = new DecimalPicker();
             GUI_GROUP_MAIN_BACKPANEL = new System.Windows.Forms.GroupBox();
             NAME_GROUP_INTERNAL_RAW_DETAIL = new TooltipPanel();
@@ -135,7 +135,7 @@ namespace TALVALIX
             BOTTOM_BUTTONS_PANEL = new TooltipPanel();
             TEXTBOX_START_BUTTON = new TooltipButton();
             TEXTBOX_STOP_BUTTON = new TooltipButton();
-            BIT_SELECTION_REPORT_LAYER = new AnchoredLabel();
+            BIT_SELECTION_REPORT_LAYER = new garvetraLabel();
             CONTROL_BOTTOM_LINE_CONTENTS = new System.Windows.Forms.Control();
             CONTROL_BOTTOM_BAR_TOOL_PANEL = new System.Windows.Forms.Control();
             CONTROL_BOTTOM_BAR_BUTTONS = new System.Windows.Forms.Control();
@@ -261,7 +261,7 @@ namespace TALVALIX
             MSR_REGISTER_INFO_LAYER.AutoSize = true;
             MSR_REGISTER_INFO_LAYER.OffsetY = 3;
             MSR_REGISTER_INFO_LAYER.AnchorControl = MSR_START_ADDRESS_TEXTBOX;
-            MSR_REGISTER_INFO_LAYER.Placement = AnchoredLabel.TooltipPlacement.Top;
+            MSR_REGISTER_INFO_LAYER.Placement = garvetraLabel.TooltipPlacement.Top;
             MSR_REGISTER_INFO_LAYER.Font = new System.Drawing.Font("Verdana", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte) (0)));
             MSR_REGISTER_INFO_LAYER.ForeColor = System.Drawing.Color.CornflowerBlue;
             MSR_REGISTER_INFO_LAYER.Location = new System.Drawing.Point(36, 3);

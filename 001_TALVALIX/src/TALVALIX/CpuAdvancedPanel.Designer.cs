@@ -36,7 +36,7 @@ namespace TALVALIX
             this.advancedFeaturesPanel = new CpuAdvancedFeaturesForm();
             this.featuresTablePanel = new ᄮ();
             this.detailsPanel = new ᅘ();
-            this.titleLabel = new ى();
+            this.titleLabel = new garvetraLabel();
             this.clockPanel = new CpuClockPanel();
             this.containerPanel.SuspendLayout();
             this.SuspendLayout();
@@ -68,7 +68,7 @@ namespace TALVALIX
             this.advancedFeaturesPanel.AutoSize = true;
             this.advancedFeaturesPanel.AutoSizeMode = System.Windows.Forms.AutoSizeMode.GrowAndShrink;
             this.advancedFeaturesPanel.BackColor = System.Drawing.Color.White;
-            this.advancedFeaturesPanel.Side = ᆕ.AttachSide.Top | ᆕ.AttachSide.Left;
+            this.advancedFeaturesPanel.Side = UserControlExt.AttachSide.Top | UserControlExt.AttachSide.Left;
             this.advancedFeaturesPanel.Location = new System.Drawing.Point(0, 575);
             this.advancedFeaturesPanel.MaximumSize = new System.Drawing.Size(480, 0);
             this.advancedFeaturesPanel.MinimumSize = new System.Drawing.Size(480, 0);
@@ -82,7 +82,7 @@ namespace TALVALIX
             this.featuresTablePanel.AutoSizeMode = System.Windows.Forms.AutoSizeMode.GrowAndShrink;
             this.featuresTablePanel.BackColor = System.Drawing.Color.White;
             this.featuresTablePanel.AttachedControl = this.advancedFeaturesPanel;
-            this.featuresTablePanel.Side = ᆕ.AttachSide.Top | ᆕ.AttachSide.Left;
+            this.featuresTablePanel.Side = UserControlExt.AttachSide.Top | UserControlExt.AttachSide.Left;
             this.featuresTablePanel.Location = new System.Drawing.Point(0, 278);
             this.featuresTablePanel.MaximumSize = new System.Drawing.Size(630, 0);
             this.featuresTablePanel.MinimumSize = new System.Drawing.Size(630, 0);
@@ -95,7 +95,7 @@ namespace TALVALIX
             this.detailsPanel.AutoSizeMode = System.Windows.Forms.AutoSizeMode.GrowAndShrink;
             this.detailsPanel.BackColor = System.Drawing.Color.White;
             this.detailsPanel.AttachedControl = this.featuresTablePanel;
-            this.detailsPanel.Side = ᆕ.AttachSide.Top | ᆕ.AttachSide.Left;
+            this.detailsPanel.Side = UserControlExt.AttachSide.Top | UserControlExt.AttachSide.Left;
             this.detailsPanel.Location = new System.Drawing.Point(0, 126);
             this.detailsPanel.MaximumSize = new System.Drawing.Size(630, 0);
             this.detailsPanel.MinimumSize = new System.Drawing.Size(630, 0);
@@ -118,7 +118,7 @@ namespace TALVALIX
             this.clockPanel.AutoSizeMode = System.Windows.Forms.AutoSizeMode.GrowAndShrink;
             this.clockPanel.BackColor = System.Drawing.Color.White;
             this.clockPanel.AttachedControl = this.detailsPanel;
-            this.clockPanel.Side = ᆕ.AttachSide.Top | ᆕ.AttachSide.Left;
+            this.clockPanel.Side = UserControlExt.AttachSide.Top | UserControlExt.AttachSide.Left;
             this.clockPanel.Location = new System.Drawing.Point(0, 38);
             this.clockPanel.MaximumSize = new System.Drawing.Size(630, 0);
             this.clockPanel.MinimumSize = new System.Drawing.Size(630, 0);
@@ -142,7 +142,7 @@ namespace TALVALIX
         #endregion
 
         private TooltipPanel containerPanel;
-        private ى titleLabel;
+        private garvetraLabel titleLabel;
         private TooltipPanel cpuImagePanel;
         private ᄮ featuresTablePanel;
         private ᅘ detailsPanel;

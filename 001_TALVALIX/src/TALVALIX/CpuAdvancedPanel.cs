@@ -5,7 +5,7 @@ namespace TALVALIX
     using System.Windows.Forms;
 
 
-    public partial class CpuAdvancedPanel : ฅ
+    public partial class CpuAdvancedPanel : Box
     {
         #region Declarations & initialisation
 

@@ -6,7 +6,7 @@ using DORBEZO;
 
 namespace TALVALIX
 {
-	public class CpuClockPanel : nhcUserControl
+	public class CpuClockPanel : Box
 	{
 		#region TALVALIX_MEMBERS
 
@@ -53,12 +53,12 @@ namespace TALVALIX
 		/// <summary>
 		/// The CPU clock picture.
 		/// </summary>
-		private ResourcePictureBox nhcPictureCPUClock;
+		private garvetraPictureBox nhcPictureCPUClock;
 
 		/// <summary>
 		/// The CPU clock title label.
 		/// </summary>
-		private ResourceLabel nhcLabelCPUClockTitle;
+		private garvetraLabel nhcLabelCPUClockTitle;
 
 		/// <summary>
 		/// The separator line.
@@ -68,12 +68,12 @@ namespace TALVALIX
 		/// <summary>
 		/// The CPU clock value label.
 		/// </summary>
-		private ResourceLabel nhcLabelCPUClockValue;
+		private garvetraLabel nhcLabelCPUClockValue;
 
 		/// <summary>
 		/// The CPU clock calculation mode selector.
 		/// </summary>
-		private OptionLabel nhcLabelCPUClockMode;
+		private LinkComboBox nhcLabelCPUClockMode;
 
 		#endregion
 
@@ -250,11 +250,11 @@ namespace TALVALIX
 		/// </summary>
 		private void nhcInitializeComponents()
 		{
-			this.nhcLabelCPUClockTitle = new ResourceLabel();
-			this.nhcLabelCPUClockValue = new ResourceLabel();
-			this.nhcLabelCPUClockMode = new OptionLabel();
+			this.nhcLabelCPUClockTitle = new garvetraLabel();
+			this.nhcLabelCPUClockValue = new garvetraLabel();
+			this.nhcLabelCPUClockMode = new LinkComboBox();
 			this.nhcLabelLine = new System.Windows.Forms.Label();
-			this.nhcPictureCPUClock = new ResourcePictureBox();
+			this.nhcPictureCPUClock = new garvetraPictureBox();
 			((System.ComponentModel.ISupportInitialize)(this.nhcPictureCPUClock)).BeginInit();
 			this.SuspendLayout();
 			// 

@@ -29,7 +29,7 @@ namespace TALVALIX
 
             for (int index = 0; index <= 325; index++)
             {
-                IconPictureBox box = CreateIconBox(AcpiIcons.GetIcon(index), index);
+                garvetraPictureBox box = CreateIconBox(AcpiIcons.GetIcon(index), index);
                 box.Tag = index;
                 box.ToolTipText = index.ToString();
                 box.Click += OnIconClick;
@@ -40,9 +40,9 @@ namespace TALVALIX
             this.ResumeLayout(false);
         }
 
-        private IconPictureBox CreateIconBox(Image image, int tabIndex)
+        private garvetraPictureBox CreateIconBox(Image image, int tabIndex)
         {
-            IconPictureBox box = new IconPictureBox();
+            garvetraPictureBox box = new garvetraPictureBox();
 
             box.TabIndex = tabIndex;
             box.Cursor = Cursors.Hand;
@@ -61,7 +61,7 @@ namespace TALVALIX
 
         private void OnIconClick(object sender, EventArgs e)
         {
-            var box = (IconPictureBox)sender;
+            var box = (garvetraPictureBox)sender;
             this.selectedIndex = (int)(box.Tag);
             this.Close();
         }

@@ -7,16 +7,16 @@ using DORBEZO;
 
 namespace TALVALIX
 {
-    public class PerformanceOverviewPanel : BufferedPanel
+    public class PerformanceOverviewPanel : Box
     {
         const int KEEP_AUTO_HEIGHT = -1;
         private System.Windows.Forms.Label label_line;
         private System.ComponentModel.IContainer components;
-        private Class_checkbox Class_label_free_physical_memory;
-        private Class_icon Class_icon_warning;
-        private Class_checkbox Class_label_free_virtual_memory;
-        private Class_checkbox Class_label_free_paging_file_memory;
-        private Class_label Class_label_title;
+        private ControlCheckBox Class_label_free_physical_memory;
+        private garvetraPictureBox Class_icon_warning;
+        private ControlCheckBox Class_label_free_virtual_memory;
+        private ControlCheckBox Class_label_free_paging_file_memory;
+        private garvetraLabel Class_label_title;
         bool updatable;
         private Status_monitoring_data status_monitoring;
         
@@ -40,11 +40,11 @@ namespace TALVALIX
         /// </summary>
         private void InitializeComponent()
         {
-            this.Class_label_free_physical_memory = new TALVALIX.Class_checkbox();
-            this.Class_label_free_virtual_memory = new TALVALIX.Class_checkbox();
-            this.Class_label_free_paging_file_memory = new TALVALIX.Class_checkbox();
-            this.Class_icon_warning = new TALVALIX.Class_icon();
-            this.Class_label_title = new TALVALIX.Class_label();
+            this.Class_label_free_physical_memory = new TALVALIX.ControlCheckBox();
+            this.Class_label_free_virtual_memory = new TALVALIX.ControlCheckBox();
+            this.Class_label_free_paging_file_memory = new TALVALIX.ControlCheckBox();
+            this.Class_icon_warning = new TALVALIX.garvetraPictureBox();
+            this.Class_label_title = new TALVALIX.garvetraLabel();
             this.label_line = new System.Windows.Forms.Label();
             ((System.ComponentModel.ISupportInitialize)(this.Class_icon_warning)).BeginInit();
             this.SuspendLayout();
@@ -200,7 +200,7 @@ namespace TALVALIX
             return true;
         }
 
-        private void set_readable_status_control(Class_checkbox readable_system_status, SCRIPT_ELEMENT SYSTEM_STATUS_ID, ref int checkbox_count)
+        private void set_readable_status_control(ControlCheckBox readable_system_status, SCRIPT_ELEMENT SYSTEM_STATUS_ID, ref int checkbox_count)
         {
             for (int status_index = 0; status_index < status_monitoring.MonitorItems.Count; status_index++)
             {
@@ -230,7 +230,7 @@ namespace TALVALIX
 
         void status_click(object sender, EventArgs e)
         {
-            Class_checkbox readable_system_status = (Class_checkbox)sender;
+            ControlCheckBox readable_system_status = (ControlCheckBox)sender;
             if (readable_system_status.Tag == null)
                 return;
 

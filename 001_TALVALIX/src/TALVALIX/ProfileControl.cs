@@ -36,16 +36,16 @@ namespace TALVALIX {
         private TooltipButton buttonApply;
         private TooltipButton buttonCancel;
         private System.Windows.Forms.ContextMenuStrip contextMenuStripProfile;
-        private TranslatedMenuItem tsmiIcon;
+        private LocalizedToolStripMenuItem tsmiIcon;
         private System.Windows.Forms.ToolStripSeparator toolStripSeparator1;
-        private TranslatedMenuItem tsmiProfileDelete;
-        private TranslatedMenuItem tsmiMoveUp;
-        private TranslatedMenuItem tsmiMoveDown;
+        private LocalizedToolStripMenuItem tsmiProfileDelete;
+        private LocalizedToolStripMenuItem tsmiMoveUp;
+        private LocalizedToolStripMenuItem tsmiMoveDown;
         private System.Windows.Forms.ToolStripSeparator toolStripSeparator3;
-        private TranslatedMenuItem tsmiProfileNew;
+        private LocalizedToolStripMenuItem tsmiProfileNew;
         private System.Windows.Forms.ToolStripSeparator toolStripSeparator2;
-        private TranslatedMenuItem tsmiProfileRename;
-        private TranslatedMenuItem tsmiProfileName;
+        private LocalizedToolStripMenuItem tsmiProfileRename;
+        private LocalizedToolStripMenuItem tsmiProfileName;
         private System.Windows.Forms.ToolStripSeparator toolStripSeparator4;
 
 
@@ -142,10 +142,10 @@ namespace TALVALIX {
         }
 
         private void BuildIconMenu() {
-            TranslatedMenuItem[] a = new TranslatedMenuItem[IconCount];
+            LocalizedToolStripMenuItem[] a = new LocalizedToolStripMenuItem[IconCount];
             for (int x = 0; x < a.Length; x++) {
                 int c = x + 1;
-                a[x] = new TranslatedMenuItem();
+                a[x] = new LocalizedToolStripMenuItem();
                 a[x].Image = ProfileIcons.GetImageById(c);
                 a[x].TextKey = GetIconTextKey(c);
             }
@@ -376,7 +376,7 @@ namespace TALVALIX {
         }
 
         private void IconItemClick(object sender, EventArgs e) {
-            int iconId = (int)((TranslatedMenuItem)sender).Tag + 1;
+            int iconId = (int)((LocalizedToolStripMenuItem)sender).Tag + 1;
             int position = ((int[])menuSource.Tag)[0];
             ConfigDefinitionType.ProfileRecord entry = ProfileIcons.FindProfileEntry(position, Definition);
             if (entry.IconId != iconId) {
@@ -424,13 +424,13 @@ namespace TALVALIX {
         private void RenameClick(object sender, EventArgs e) {
             int position = ((int[])menuSource.Tag)[0];
             ConfigDefinitionType.ProfileRecord entry = ProfileIcons.FindProfileEntry(position, Definition);
-            InputDialog dialog = new InputDialog();
-            dialog.Caption = Translator.Translate("PROFILE_EDITOR");
+            InputBoxForm dialog = new InputBoxForm();
+            dialog.Title = Translator.Translate("PROFILE_EDITOR");
             dialog.Prompt = Translator.Translate("PROFILE_ENTER_NEW_NAME");
             dialog.InputMode = 3;
             dialog.InputText = entry.Name;
             dialog.ShowDialog(ProgramHostForm.Instance);
-            if (dialog.Result == InputDialog.DialogAnswer.Ok) {
+            if (dialog.Result == InputBoxForm.InputBoxResult.Ok) {
                 entry.Name = dialog.InputText;
                 Modified = true;
                 BuildTable();
@@ -556,17 +556,17 @@ namespace TALVALIX {
             this.buttonCancel = new TooltipButton();
             this.buttonApply = new TooltipButton();
             this.contextMenuStripProfile = new System.Windows.Forms.ContextMenuStrip(this.components);
-            this.tsmiProfileName = new TranslatedMenuItem();
+            this.tsmiProfileName = new LocalizedToolStripMenuItem();
             this.toolStripSeparator4 = new System.Windows.Forms.ToolStripSeparator();
-            this.tsmiMoveUp = new TranslatedMenuItem();
-            this.tsmiMoveDown = new TranslatedMenuItem();
+            this.tsmiMoveUp = new LocalizedToolStripMenuItem();
+            this.tsmiMoveDown = new LocalizedToolStripMenuItem();
             this.toolStripSeparator3 = new System.Windows.Forms.ToolStripSeparator();
-            this.tsmiProfileNew = new TranslatedMenuItem();
+            this.tsmiProfileNew = new LocalizedToolStripMenuItem();
             this.toolStripSeparator2 = new System.Windows.Forms.ToolStripSeparator();
-            this.tsmiProfileRename = new TranslatedMenuItem();
-            this.tsmiIcon = new TranslatedMenuItem();
+            this.tsmiProfileRename = new LocalizedToolStripMenuItem();
+            this.tsmiIcon = new LocalizedToolStripMenuItem();
             this.toolStripSeparator1 = new System.Windows.Forms.ToolStripSeparator();
-            this.tsmiProfileDelete = new TranslatedMenuItem();
+            this.tsmiProfileDelete = new LocalizedToolStripMenuItem();
             this.panelBox.SuspendLayout();
             this.contextMenuStripProfile.SuspendLayout();
             this.SuspendLayout();

@@ -3,12 +3,12 @@ using System.Drawing;
 using System.ComponentModel;
 namespace TALVALIX {
 	//REGISTRATION CODE INFO WINDOW ..
-	public class KeyInfoPanel : ᆕ {
+	public class KeyInfoPanel : UserControlExt {
 		//WINDOW CONTROLS ..
 		private IContainer components = null;
-		private ى detailLabel;
-		private ى headerLabel;
-		private و keyImage;
+		private garvetraLabel detailLabel;
+		private garvetraLabel headerLabel;
+		private garvetraPictureBox keyImage;
 		private LicenseForm licenseForm;
 		//DISPOSE STUFF ..
 		protected override void Dispose(bool disposing) {
@@ -18,9 +18,9 @@ namespace TALVALIX {
 		}
 		private void InitializeComponent() {
 		    this.licenseForm = new LicenseForm();
-		    this.detailLabel = new ى();
-		    this.headerLabel = new ى();
-		    this.keyImage = new و();
+		    this.detailLabel = new garvetraLabel();
+		    this.headerLabel = new garvetraLabel();
+		    this.keyImage = new garvetraPictureBox();
 		    ((System.ComponentModel.ISupportInitialize)(this.keyImage)).BeginInit();
 		    this.SuspendLayout();
 		    // 
@@ -39,7 +39,7 @@ namespace TALVALIX {
 		    this.detailLabel.AutoSize = true;
 		    this.detailLabel.OffsetY = 15;
 		    this.detailLabel.AnchorControl = this.licenseForm;
-		    this.detailLabel.Placement = ى.TooltipPlacement.Top;
+		    this.detailLabel.Placement = garvetraLabel.TooltipPlacement.Top;
 		    this.detailLabel.Font = new System.Drawing.Font("Verdana", 8.25F, System.Drawing.FontStyle.Regular,
 		    System.Drawing.GraphicsUnit.Point, ((byte)(0)));
 		    this.detailLabel.ForeColor = System.Drawing.Color.CornflowerBlue;
@@ -54,7 +54,7 @@ namespace TALVALIX {
 		    this.headerLabel.AutoSize = true;
 		    this.headerLabel.OffsetY = 5;
 		    this.headerLabel.AnchorControl = this.detailLabel;
-		    this.headerLabel.Placement = ى.TooltipPlacement.Top;
+		    this.headerLabel.Placement = garvetraLabel.TooltipPlacement.Top;
 		    this.headerLabel.Font = new System.Drawing.Font("Verdana", 8.25F,
 		    System.Drawing.FontStyle.Bold,
 		    System.Drawing.GraphicsUnit.Point, ((byte)(0)));

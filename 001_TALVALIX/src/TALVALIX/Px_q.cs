@@ -3,7 +3,7 @@ using System.Drawing;
 using System.ComponentModel;
 namespace TALVALIX {
     //nhc info window
-    public class ScrollHostPanel : ฅ {
+    public class ScrollHostPanel : Box {
 		private bool active;
 		private bool refreshing;
 		//objs
@@ -90,7 +90,7 @@ namespace TALVALIX {
 			this.licensePanel.AutoSizeMode = System.Windows.Forms.AutoSizeMode.GrowAndShrink;
 			this.licensePanel.VerticalOffset=35;
 			this.licensePanel.AttachedControl=keyInfoPanel;
-			this.licensePanel.Side = ᆕ.AttachSide.Top;
+			this.licensePanel.Side = UserControlExt.AttachSide.Top;
 			this.licensePanel.Location = new System.Drawing.Point(0, 181);
 			this.licensePanel.Size = new System.Drawing.Size(460, 82);
 			this.licensePanel.TabIndex = 263;
@@ -101,7 +101,7 @@ namespace TALVALIX {
 			this.progressPanel.AutoSizeMode = System.Windows.Forms.AutoSizeMode.GrowAndShrink;
             this.progressPanel.VerticalOffset=35;
             this.progressPanel.AttachedControl=licensePanel;
-			this.progressPanel.Side = ᆕ.AttachSide.Top;
+			this.progressPanel.Side = UserControlExt.AttachSide.Top;
 			this.progressPanel.Location = new System.Drawing.Point(0, 0);
 			this.progressPanel.Size = new System.Drawing.Size(553, 146);
 			this.progressPanel.TabIndex = 262;

@@ -2,7 +2,7 @@ using System.Drawing;
 
 namespace TALVALIX
 {
-	public class StatusBox : CollapsibleBox
+	public class StatusBox : CollapsiblePanel
 	{
 		#region TALVALIX_MEMBERS
 

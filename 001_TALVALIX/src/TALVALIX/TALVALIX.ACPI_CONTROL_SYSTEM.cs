@@ -4,34 +4,34 @@ using System.Drawing;
 using System.Windows.Forms;
 namespace TALVALIX
 {
-	public partial class ACPI_CONTROL_SYSTEM : ACPI_CONTROL_PANEL
+	public partial class ACPI_CONTROL_SYSTEM : CollapsiblePanel
 	{
 		private System.ComponentModel.IContainer components;
 		private System.Windows.Forms.ContextMenuStrip TEXT_MENU;
-		private ACPI_DYNAMIC_TOOLSTRIPMENUITEM DEBUG_SHOW;
-		private ACPI_DYNAMIC_TOOLSTRIPMENUITEM TEXT_COPY;
+		private LocalizedToolStripMenuItem DEBUG_SHOW;
+		private LocalizedToolStripMenuItem TEXT_COPY;
 		private System.Windows.Forms.ToolStripSeparator toolStripSeparator1;
-		private ACPI_DYNAMIC_TOOLSTRIPMENUITEM TEXT_SELECT_ALL;
+		private LocalizedToolStripMenuItem TEXT_SELECT_ALL;
 		private System.Windows.Forms.ToolStripSeparator toolStripSeparator2;
-		private ACPI_DYNAMIC_TOOLSTRIPMENUITEM STATUS_RESET_ALL;
+		private LocalizedToolStripMenuItem STATUS_RESET_ALL;
 		private System.Windows.Forms.ToolStripSeparator toolStripSeparator3;
 		private TooltipPanel panel1;
-		private ACPI_ENHANCED_LABEL AUTHOR;
-		private ACPI_ENHANCED_LABEL CLASS;
-		private ACPI_ENHANCED_LABEL FILE;
-		private ACPI_ENHANCED_LABEL MANUFACTURER;
-		private ACPI_ENHANCED_LABEL PRODUCT;
+		private ValueLabelBox AUTHOR;
+		private ValueLabelBox CLASS;
+		private ValueLabelBox FILE;
+		private ValueLabelBox MANUFACTURER;
+		private ValueLabelBox PRODUCT;
 		private TooltipPanel panel3;
-		private ACPI_ENHANCED_CHECKBOX SHOW_DETAILS;
+		private ControlCheckBox SHOW_DETAILS;
 		private TooltipLabel panel4;
 		private CodeEditor TEXT_COMMAND;
-		private ACPI_ENHANCED_CHECKBOX ENABLE_DEBUG;
+		private ControlCheckBox ENABLE_DEBUG;
 		private TooltipLabel panel2;
-		private ACPI_STATUS_LABEL STATUS;
+		private garvetraLabel STATUS;
 		private TooltipPanel panel5;
-		private ACPI_ENHANCED_CHECKBOX SHOW_ONLY_ERRORS;
+		private ControlCheckBox SHOW_ONLY_ERRORS;
 		private TooltipPanel SEPERATOR_THREAD;
-		private ACPI_ENHANCED_CHECKBOX PAUSE;
+		private ControlCheckBox PAUSE;
 		private bool i_system_valid;
 		private bool i_DbgAsc_ShowDetails;
 		private bool i_DbgFlags_ShowOnlyError;
@@ -53,30 +53,30 @@ namespace TALVALIX
 		private void InitializeComponent() {
 			this.components = new System.ComponentModel.Container();
 			this.TEXT_MENU = new System.Windows.Forms.ContextMenuStrip(this.components);
-			this.DEBUG_SHOW = new ACPI_DYNAMIC_TOOLSTRIPMENUITEM();
+			this.DEBUG_SHOW = new LocalizedToolStripMenuItem();
 			this.toolStripSeparator3 = new System.Windows.Forms.ToolStripSeparator();
-			this.TEXT_COPY = new ACPI_DYNAMIC_TOOLSTRIPMENUITEM();
+			this.TEXT_COPY = new LocalizedToolStripMenuItem();
 			this.toolStripSeparator2 = new System.Windows.Forms.ToolStripSeparator();
-			this.TEXT_SELECT_ALL = new ACPI_DYNAMIC_TOOLSTRIPMENUITEM();
+			this.TEXT_SELECT_ALL = new LocalizedToolStripMenuItem();
 			this.toolStripSeparator1 = new System.Windows.Forms.ToolStripSeparator();
-			this.STATUS_RESET_ALL = new ACPI_DYNAMIC_TOOLSTRIPMENUITEM();
+			this.STATUS_RESET_ALL = new LocalizedToolStripMenuItem();
 			this.panel1 = new TooltipPanel();
-			this.AUTHOR = new ACPI_ENHANCED_LABEL();
-			this.CLASS = new ACPI_ENHANCED_LABEL();
-			this.FILE = new ACPI_ENHANCED_LABEL();
-			this.MANUFACTURER = new ACPI_ENHANCED_LABEL();
-			this.PRODUCT = new ACPI_ENHANCED_LABEL();
+			this.AUTHOR = new ValueLabelBox();
+			this.CLASS = new ValueLabelBox();
+			this.FILE = new ValueLabelBox();
+			this.MANUFACTURER = new ValueLabelBox();
+			this.PRODUCT = new ValueLabelBox();
 			this.panel3 = new TooltipPanel();
-			this.SHOW_DETAILS = new ACPI_ENHANCED_CHECKBOX();
+			this.SHOW_DETAILS = new ControlCheckBox();
 			this.panel4 = new TooltipLabel();
 			this.TEXT_COMMAND = new CodeEditor();
-			this.ENABLE_DEBUG = new ACPI_ENHANCED_CHECKBOX();
+			this.ENABLE_DEBUG = new ControlCheckBox();
 			this.panel2 = new TooltipLabel();
-			this.STATUS = new ACPI_STATUS_LABEL();
+			this.STATUS = new garvetraLabel();
 			this.panel5 = new TooltipPanel();
-			this.SHOW_ONLY_ERRORS = new ACPI_ENHANCED_CHECKBOX();
+			this.SHOW_ONLY_ERRORS = new ControlCheckBox();
 			this.SEPERATOR_THREAD = new TooltipPanel();
-			this.PAUSE = new ACPI_ENHANCED_CHECKBOX();
+			this.PAUSE = new ControlCheckBox();
 			
 			this.TEXT_MENU.SuspendLayout();
 			this.panel1.SuspendLayout();
@@ -637,7 +637,7 @@ namespace TALVALIX
 				this.Dbg_Paused = this.Dbg_Paused;
 				return;
 			}
-			Utilities.Windowing.operation_util_miscellaneous.Operation_FindAndActivateWindow(DebugWindow.Helper.top_debugger);
+			Windowing.WindowHost.Activate(DebugWindow.Helper.top_debugger);
 		}
 	}
 }

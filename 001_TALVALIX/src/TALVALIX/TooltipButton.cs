@@ -204,12 +204,12 @@ namespace TALVALIX
         private void ShowTooltip(IntPtr handle_)
         {
             this.OnBeforeTooltipShows(EventArgs.Empty);
-            NativeTooltip.Show(handle_, this.toolTipText, Screen.PrimaryScreen.Bounds.Width, ref this.tooltipHandle);
+            Windowing.NativeToolTip.Show(handle_, this.toolTipText, Screen.PrimaryScreen.Bounds.Width, ref this.tooltipHandle);
         }
 
         private void HideTooltip()
         {
-            NativeTooltip.Hide(ref this.tooltipHandle);
+            Windowing.NativeToolTip.Hide(ref this.tooltipHandle);
         }
 
 

@@ -121,12 +121,12 @@ namespace TALVALIX
         private void ShowToolTip(IntPtr handle)
         {
             OnBeforeTooltipShows(EventArgs.Empty);
-            Ԯ.n.NativeTooltip.ry(handle, toolTipText, Screen.PrimaryScreen.Bounds.Width, ref toolTipHandle);
+            Windowing.NativeToolTip.Show(handle, toolTipText, Screen.PrimaryScreen.Bounds.Width, ref toolTipHandle);
         }
 
         private void HideToolTip()
         {
-            Ԯ.n.NativeTooltip.rz(ref toolTipHandle);
+            Windowing.NativeToolTip.Hide(ref toolTipHandle);
         }
 
         private IntPtr toolTipHandle = IntPtr.Zero;

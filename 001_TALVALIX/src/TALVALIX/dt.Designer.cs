@@ -2,26 +2,26 @@ namespace TALVALIX
 {
     public partial class BatteryStatusPanel
     {
-        private TextLabel labelCapacityInfo;
-        private ValueLabel valueCharge;
-        private ValueLabel valueAcLine;
-        private ValueLabel valueRuntime;
-        private ValueLabel valueStatus;
-        private TextPictureBox pictureBoxBattery;
-        private TextLabel labelTitle;
-        private TextPictureBox pictureBoxStatusIcon;
+        private garvetraLabel labelCapacityInfo;
+        private ValueLabelBox valueCharge;
+        private ValueLabelBox valueAcLine;
+        private ValueLabelBox valueRuntime;
+        private ValueLabelBox valueStatus;
+        private garvetraPictureBox pictureBoxBattery;
+        private garvetraLabel labelTitle;
+        private garvetraPictureBox pictureBoxStatusIcon;
         private System.Windows.Forms.Label labelLine;
         private void InitializeComponent()
         {
             this.labelLine = new System.Windows.Forms.Label();
-            this.pictureBoxStatusIcon = new TextPictureBox();
-            this.labelCapacityInfo = new TextLabel();
-            this.valueAcLine = new ValueLabel();
-            this.valueRuntime = new ValueLabel();
-            this.valueCharge = new ValueLabel();
-            this.valueStatus = new ValueLabel();
-            this.pictureBoxBattery = new TextPictureBox();
-            this.labelTitle = new TextLabel();
+            this.pictureBoxStatusIcon = new garvetraPictureBox();
+            this.labelCapacityInfo = new garvetraLabel();
+            this.valueAcLine = new ValueLabelBox();
+            this.valueRuntime = new ValueLabelBox();
+            this.valueCharge = new ValueLabelBox();
+            this.valueStatus = new ValueLabelBox();
+            this.pictureBoxBattery = new garvetraPictureBox();
+            this.labelTitle = new garvetraLabel();
             ((System.ComponentModel.ISupportInitialize)(this.pictureBoxStatusIcon)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.pictureBoxBattery)).BeginInit();
             this.SuspendLayout();

@@ -1,9 +1,8 @@
 using DORBEZO;
-using Ԯ;
 
 namespace TALVALIX
 {
-    public partial class BatteryStatusPanel : UserControlEx
+    public partial class BatteryStatusPanel : Box
     {
         private const int NotSet = -1;
 
@@ -221,9 +220,9 @@ namespace TALVALIX
                     || (flags & ValueDefinitions.BatteryStatusFlags.Discharging) != 0)
                 {
                     if (batteryStatus.Rate > 0)
-                        charge = charge + "  +" + CipherTables.Formatter.FormatNumber(batteryStatus.Rate / 1000d) + "W";
+                        charge = charge + "  +" + CipherTables.Conversions.ToText(batteryStatus.Rate / 1000d) + "W";
                     else if (batteryStatus.Rate < 0)
-                        charge = charge + "  " + CipherTables.Formatter.FormatNumber(batteryStatus.Rate / 1000d) + "W";
+                        charge = charge + "  " + CipherTables.Conversions.ToText(batteryStatus.Rate / 1000d) + "W";
                 }
                 valueCharge.Value = charge;
                 valueCharge.ValueColorsCurrentData = (uint)level;

@@ -6,13 +6,13 @@ using System.Drawing;
 
 namespace TALVALIX
 {
-    public class InfoPanel : ᆕ
+    public class InfoPanel : UserControlExt
     {
         private IContainer components;
-        private ى statusLabel;
-        private ى subtitleLabel;
-        private ى titleLabel;
-        private و iconBox;
+        private garvetraLabel statusLabel;
+        private garvetraLabel subtitleLabel;
+        private garvetraLabel titleLabel;
+        private garvetraPictureBox iconBox;
         private HyperlinkControl versionLink;
         public InfoPanel()
         {
@@ -125,10 +125,10 @@ namespace TALVALIX
         /// </summary>
         private void ր()
         {
-            this.statusLabel = new ى();
-            this.subtitleLabel = new ى();
-            this.titleLabel = new ى();
-            this.iconBox = new و();
+            this.statusLabel = new garvetraLabel();
+            this.subtitleLabel = new garvetraLabel();
+            this.titleLabel = new garvetraLabel();
+            this.iconBox = new garvetraPictureBox();
             this.versionLink = new HyperlinkControl();
             ((System.ComponentModel.ISupportInitialize)(this.iconBox)).BeginInit();
             this.SuspendLayout();

@@ -5,7 +5,7 @@ using System.Windows.Forms;
 
 namespace TALVALIX
 {
-	public class AcpiMonitorPanel : ฅ
+	public class AcpiMonitorPanel : Box
 	{
 		private const int NotMeasured = -1;
 
@@ -126,7 +126,7 @@ namespace TALVALIX
 			{
 				lastGroup = entry.ވ;
 
-				var group = new ᇗ();
+				var group = new garvetraTooltip();
 				group.AutoSize = groupLabel.AutoSize;
 				group.AutoSizeMode = groupLabel.AutoSizeMode;
 				group.Font = groupLabel.Font;
@@ -141,7 +141,7 @@ namespace TALVALIX
 				lastControl = group;
 			}
 
-			var checkBox = new ᇩ();
+			var checkBox = new ControlCheckBox();
 			checkBox.Font = itemCheckBox.Font;
 			checkBox.ForeColor = itemCheckBox.ForeColor;
 			checkBox.AutoSize = itemCheckBox.AutoSize;
@@ -171,7 +171,7 @@ namespace TALVALIX
 
 		private void OnItemCheckedChanged(object sender, EventArgs e)
 		{
-			var checkBox = (ᇩ)sender;
+			var checkBox = (ControlCheckBox)sender;
 
 			if (checkBox.Tag != null)
 			{
@@ -205,18 +205,18 @@ namespace TALVALIX
 		#region Component Designer generated code
 
 		private IContainer components;
-		private و statusPicture;
+		private garvetraPictureBox statusPicture;
 		private Label separatorLabel;
-		private ى titleLabel;
-		private ᇩ itemCheckBox;
-		private ᇗ groupLabel;
+		private garvetraLabel titleLabel;
+		private ControlCheckBox itemCheckBox;
+		private garvetraTooltip groupLabel;
 
 		private void InitializeComponent()
 		{
-			this.groupLabel = new ᇗ();
-			this.itemCheckBox = new ᇩ();
-			this.titleLabel = new ى();
-			this.statusPicture = new و();
+			this.groupLabel = new garvetraTooltip();
+			this.itemCheckBox = new ControlCheckBox();
+			this.titleLabel = new garvetraLabel();
+			this.statusPicture = new garvetraPictureBox();
 			this.separatorLabel = new Label();
 			((System.ComponentModel.ISupportInitialize)(this.statusPicture)).BeginInit();
 			this.SuspendLayout();

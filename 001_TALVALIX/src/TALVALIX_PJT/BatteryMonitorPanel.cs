@@ -6,7 +6,7 @@ using DORBEZO;
 
 namespace TALVALIX
 {
-	public class BatteryMonitorPanel : ฅ
+	public class BatteryMonitorPanel : Box
 	{
 		private const int NotMeasured = -1;
 
@@ -88,7 +88,7 @@ namespace TALVALIX
 			return true;
 		}
 
-		private void SetupCheckBox(ᇩ checkBox, DORBEZO.ฃ.ฆ itemType, ref int count)
+		private void SetupCheckBox(ControlCheckBox checkBox, DORBEZO.ฃ.ฆ itemType, ref int count)
 		{
 			int i;
 
@@ -128,10 +128,10 @@ namespace TALVALIX
 
 		private void OnItemCheckedChanged(object sender, System.EventArgs e)
 		{
-			ᇩ checkBox;
+			ControlCheckBox checkBox;
 			int index;
 
-			checkBox = (ᇩ)sender;
+			checkBox = (ControlCheckBox)sender;
 
 			if (checkBox.Tag == null)
 				return;
@@ -169,22 +169,22 @@ namespace TALVALIX
 		#region Component Designer generated code
 
 		private IContainer components;
-		private ᇩ runtimeCheckBox;
-		private ᇩ capacityCheckBox;
-		private ᇩ chargeCheckBox;
+		private ControlCheckBox runtimeCheckBox;
+		private ControlCheckBox capacityCheckBox;
+		private ControlCheckBox chargeCheckBox;
 		private Label separatorLabel;
-		private ى titleLabel;
-		private و statusPicture;
-		private ᇩ rateCheckBox;
+		private garvetraLabel titleLabel;
+		private garvetraPictureBox statusPicture;
+		private ControlCheckBox rateCheckBox;
 
 		private void InitializeComponent()
 		{
-			this.runtimeCheckBox = new ᇩ();
-			this.capacityCheckBox = new ᇩ();
-			this.chargeCheckBox = new ᇩ();
-			this.titleLabel = new ى();
-			this.rateCheckBox = new ᇩ();
-			this.statusPicture = new و();
+			this.runtimeCheckBox = new ControlCheckBox();
+			this.capacityCheckBox = new ControlCheckBox();
+			this.chargeCheckBox = new ControlCheckBox();
+			this.titleLabel = new garvetraLabel();
+			this.rateCheckBox = new ControlCheckBox();
+			this.statusPicture = new garvetraPictureBox();
 			this.separatorLabel = new Label();
 			((System.ComponentModel.ISupportInitialize)(this.statusPicture)).BeginInit();
 			this.SuspendLayout();

@@ -5,7 +5,7 @@ using System.Drawing.Drawing2D;
 
 namespace TALVALIX
 {
-    public class ExpandableTable : ᅇ
+    public class ExpandableTable : CollapsiblePanel
     {
         public enum Alignment : byte
         {

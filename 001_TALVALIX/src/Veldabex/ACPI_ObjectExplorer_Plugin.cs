@@ -4,8 +4,6 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using ar;
-using Ԯ;
-using Ԯ.ԭ;
 
 namespace TALVALIX
 {

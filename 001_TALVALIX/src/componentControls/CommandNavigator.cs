@@ -188,11 +188,11 @@ namespace TALVALIX
         private void CreateWindow(IntPtr hwndParent)
         {
             OnBeforeTooltipShows(EventArgs.Empty);
-            NativeTooltip.CreateTooltip(hwndParent, _tooltiptext, System.Windows.Forms.Screen.PrimaryScreen.Bounds.Width, ref _tooltip);
+            Windowing.NativeToolTip.Show(hwndParent, _tooltiptext, System.Windows.Forms.Screen.PrimaryScreen.Bounds.Width, ref _tooltip);
         }
         private void DestroyWindow()
         {
-            NativeTooltip.DestroyTooltip(ref _tooltip);
+            Windowing.NativeToolTip.Hide(ref _tooltip);
         }
         protected override void OnMouseEnter(EventArgs e)
         {

@@ -3,28 +3,28 @@ using System.Drawing;
 
 namespace TALVALIX
 {
-	public partial class CpuInfoControl : ฅ
+	public partial class CpuInfoControl : Box
 	{
 		private System.ComponentModel.IContainer components;
-		private TALVALIX.و iconPictureBox;
+		private TALVALIX.garvetraPictureBox iconPictureBox;
 		private System.Windows.Forms.ContextMenuStrip contextMenu;
-		private TALVALIX.ӓ copyMenuItem;
+		private TALVALIX.LocalizedToolStripMenuItem copyMenuItem;
 		private System.Windows.Forms.ToolStripSeparator menuSeparator;
-		private TALVALIX.ӓ selectAllMenuItem;
-		private TALVALIX.ᅇ advancedPanel;
+		private TALVALIX.LocalizedToolStripMenuItem selectAllMenuItem;
+		private TALVALIX.CollapsiblePanel advancedPanel;
 		private TALVALIX.CodeEditor detailsEditor;
 		private System.Windows.Forms.Label lineLabel;
-		private TALVALIX.ى titleLabel;
-		private TALVALIX.ᅌ nameRow;
-		private TALVALIX.ᅌ seriesRow;
-		private TALVALIX.ᅌ codenameRow;
-		private TALVALIX.ᅌ architectureRow;
-		private TALVALIX.ᅌ steppingRow;
-		private TALVALIX.ᅌ cacheRow;
-		private TALVALIX.ᅌ maximumClockRow;
-		private TALVALIX.ᅌ thermalDesignPowerRow;
-		private TALVALIX.ᅌ maximumTemperatureRow;
-		private TALVALIX.ᅌ busSpeedRow;
+		private TALVALIX.garvetraLabel titleLabel;
+		private TALVALIX.ValueLabelBox nameRow;
+		private TALVALIX.ValueLabelBox seriesRow;
+		private TALVALIX.ValueLabelBox codenameRow;
+		private TALVALIX.ValueLabelBox architectureRow;
+		private TALVALIX.ValueLabelBox steppingRow;
+		private TALVALIX.ValueLabelBox cacheRow;
+		private TALVALIX.ValueLabelBox maximumClockRow;
+		private TALVALIX.ValueLabelBox thermalDesignPowerRow;
+		private TALVALIX.ValueLabelBox maximumTemperatureRow;
+		private TALVALIX.ValueLabelBox busSpeedRow;
 
 		protected override void Dispose(bool disposing)
 		{
@@ -40,23 +40,23 @@ namespace TALVALIX
 			components = new System.ComponentModel.Container();
 			contextMenu = new System.Windows.Forms.ContextMenuStrip(components);
 			menuSeparator = new System.Windows.Forms.ToolStripSeparator();
-			titleLabel = new TALVALIX.ى();
-			nameRow = new TALVALIX.ᅌ();
-			seriesRow = new TALVALIX.ᅌ();
-			codenameRow = new TALVALIX.ᅌ();
-			architectureRow = new TALVALIX.ᅌ();
-			steppingRow = new TALVALIX.ᅌ();
-			cacheRow = new TALVALIX.ᅌ();
-			maximumClockRow = new TALVALIX.ᅌ();
-			thermalDesignPowerRow = new TALVALIX.ᅌ();
-			maximumTemperatureRow = new TALVALIX.ᅌ();
-			busSpeedRow = new TALVALIX.ᅌ();
+			titleLabel = new TALVALIX.garvetraLabel();
+			nameRow = new TALVALIX.ValueLabelBox();
+			seriesRow = new TALVALIX.ValueLabelBox();
+			codenameRow = new TALVALIX.ValueLabelBox();
+			architectureRow = new TALVALIX.ValueLabelBox();
+			steppingRow = new TALVALIX.ValueLabelBox();
+			cacheRow = new TALVALIX.ValueLabelBox();
+			maximumClockRow = new TALVALIX.ValueLabelBox();
+			thermalDesignPowerRow = new TALVALIX.ValueLabelBox();
+			maximumTemperatureRow = new TALVALIX.ValueLabelBox();
+			busSpeedRow = new TALVALIX.ValueLabelBox();
 			lineLabel = new System.Windows.Forms.Label();
-			iconPictureBox = new TALVALIX.و();
-			advancedPanel = new TALVALIX.ᅇ();
+			iconPictureBox = new TALVALIX.garvetraPictureBox();
+			advancedPanel = new TALVALIX.CollapsiblePanel();
 			detailsEditor = new TALVALIX.CodeEditor();
-			copyMenuItem = new TALVALIX.ӓ();
-			selectAllMenuItem = new TALVALIX.ӓ();
+			copyMenuItem = new TALVALIX.LocalizedToolStripMenuItem();
+			selectAllMenuItem = new TALVALIX.LocalizedToolStripMenuItem();
 			this.contextMenu.SuspendLayout();
 			((System.ComponentModel.ISupportInitialize)(this.iconPictureBox)).BeginInit();
 			this.advancedPanel.SuspendLayout();
@@ -255,7 +255,7 @@ namespace TALVALIX
 			this.advancedPanel.HorizontalOffset = 1;
 			this.advancedPanel.VerticalOffset = 5;
 			this.advancedPanel.AttachedControl = this.lineLabel;
-			this.advancedPanel.Side = global::TALVALIX.ᆕ.AttachSide.Bottom;
+			this.advancedPanel.Side = global::TALVALIX.UserControlExt.AttachSide.Bottom;
 			this.advancedPanel.ExpandedSize = 201;
 			this.advancedPanel.HeaderColor = System.Drawing.Color.CornflowerBlue;
 			this.advancedPanel.HeaderFont = new System.Drawing.Font("Verdana", 8.25F, ((System.Drawing.FontStyle)((System.Drawing.FontStyle.Bold))), System.Drawing.GraphicsUnit.Point, 0);

@@ -6,7 +6,7 @@ using System.Windows.Forms;
 
 namespace TALVALIX
 {
-	public partial class CpuInfoControl : ฅ
+	public partial class CpuInfoControl : Box
 	{
 		public override bool ShowLabelLine
 		{
@@ -46,7 +46,7 @@ namespace TALVALIX
 		}
 
         private const int NotMeasured = -1;
-        private List<ᅌ> rows;
+        private List<ValueLabelBox> rows;
 		private int labelLineHeight = NotMeasured;
 
         public CpuInfoControl()
@@ -77,13 +77,13 @@ namespace TALVALIX
 			}
 			advancedPanel.Top = rows[rows.Count - 1].Bottom + height_diff * 2;
 		}
-		private List<ᅌ> BuildRows()
+		private List<ValueLabelBox> BuildRows()
 		{
-			List<ᅌ> rowList = new List<ᅌ>();
+			List<ValueLabelBox> rowList = new List<ValueLabelBox>();
 			string maximumClock;
 			string maximumTemperature;
 
-			AddRow(true, Ԯ.ԭ.ଢ଼.bnr(CacheHub.DefinitionCache.NameDefinition.__n4b9ce1d386c2fcc400734b6b.__nf23c88eed79f867d33da3a54), RowKind.Text,
+			AddRow(true, TextUtils.TrimSpaces(CacheHub.DefinitionCache.NameDefinition.__n4b9ce1d386c2fcc400734b6b.__nf23c88eed79f867d33da3a54), RowKind.Text,
 			   nameRow, null, NumberFormat.Whole, rowList);
 			AddRow(CacheHub.DefinitionCache.FieldDefinition.ی, CacheHub.DefinitionCache.FieldDefinition.__n0d4ea311ff26d56533171763.ࡩ, RowKind.Text,
 			   seriesRow, null, NumberFormat.Whole, rowList);
@@ -98,7 +98,7 @@ namespace TALVALIX
 
 			if ((CacheHub.DefinitionCache.FieldDefinition.ی == true) && (CacheHub.DefinitionCache.FieldDefinition.__n0d4ea311ff26d56533171763.__n9c997b8875b66c607abd3e7f != 0.0))
 			{
-				AddRow(true, Ԯ.CipherTables.ԭ.ऴ
+				AddRow(true, CipherTables.Conversions.ToText
 				   (Math.Round(CacheHub.DefinitionCache.FieldDefinition.__n0d4ea311ff26d56533171763.__n9c997b8875b66c607abd3e7f, 2)), RowKind.Value,
 				   busSpeedRow, "MHz", NumberFormat.Fractional, rowList);
 			}
@@ -125,7 +125,7 @@ namespace TALVALIX
 
 			if (CacheHub.य़.ॠ)
 			{
-				maximumTemperature = string.Concat(Ԯ.CipherTables.ԭ.ऴ(Ԯ.CipherTables.dr.apj(Ԯ.CipherTables.ԭ.ल(Ԯ.CipherTables.ԭ.aja(CacheHub.DefinitionCache.FieldDefinition.__n0d4ea311ff26d56533171763.maximum_temperature)))), "°F");
+				maximumTemperature = string.Concat(CipherTables.Conversions.ToText(CipherTables.Units.CelsiusToFahrenheit(CipherTables.Conversions.ToDouble(CipherTables.Conversions.Clean(CacheHub.DefinitionCache.FieldDefinition.__n0d4ea311ff26d56533171763.maximum_temperature)))), "°F");
 			}
 			else
 			{
@@ -137,7 +137,7 @@ namespace TALVALIX
 			return rowList;
 		}
 		private void AddRow(bool show, string text, RowKind kind,
-			ᅌ row, string unit, NumberFormat format, List<ᅌ> rowList)
+			ValueLabelBox row, string unit, NumberFormat format, List<ValueLabelBox> rowList)
 		{
 			string unitText = null;
 			string number;
@@ -148,14 +148,14 @@ namespace TALVALIX
 			}
 			if (kind == RowKind.Value)
 			{
-				number = Ԯ.CipherTables.ԭ.aja(text, ref unitText);
+				number = CipherTables.Conversions.Clean(text, ref unitText);
 				if (format == NumberFormat.Fractional)
 				{
 					unitText = unit;
 				}
 				else
 				{
-					unitText = Ԯ.ԭ.ଢ଼.bnr(unitText);
+					unitText = TextUtils.TrimSpaces(unitText);
 					if ((unitText == null) || (unitText.Length == 0) || (unitText == " "))
 					{
 						unitText = unit;

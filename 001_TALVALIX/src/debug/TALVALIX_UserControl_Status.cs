@@ -5,7 +5,7 @@ using System.Collections.Generic;
 using System.Drawing;
 namespace TALVALIX
 {
-public class StatusPage : PageSection
+public class StatusPage : Box
 {
 	private IContainer components;
 	protected override void Dispose(bool disposing)
@@ -18,16 +18,16 @@ public class StatusPage : PageSection
 	}
 
 	private TooltipPanel scrollPanel;
-	private LocalizedLabel titleLabel;
+	private garvetraLabel titleLabel;
 	private TooltipPanel graphPanel;
-	private ImageButton packageImage;
+	private garvetraPictureBox packageImage;
 	private SummarySection summarySection;
 	private void InitializeComponent()
 	{
 		this.scrollPanel = new TALVALIX.TooltipPanel();
 		this.summarySection = new SummarySection();
-		this.packageImage = new ImageButton();
-		this.titleLabel = new LocalizedLabel();
+		this.packageImage = new garvetraPictureBox();
+		this.titleLabel = new garvetraLabel();
 		this.graphPanel = new TALVALIX.TooltipPanel();
 		this.scrollPanel.SuspendLayout();
 		((System.ComponentModel.ISupportInitialize)(this.packageImage)).BeginInit();
@@ -94,7 +94,7 @@ public class StatusPage : PageSection
 	public StatusPage()
 	{
 		this.infoSection = new InfoSection();
-		this.sections = new List<PageSection>(0);
+		this.sections = new List<Box>(0);
 		InitializeComponent();
 		this.graphPanel.BackgroundImage = (System.Drawing.Image)(Main_talvaLixResource.status2);
 		graphRenderer = new CpuGraphRenderer(CacheHub.DefinitionCache.NameDefinition.Value);
@@ -112,7 +112,7 @@ public class StatusPage : PageSection
 		}
 	}
 	bool isRefreshing;
-	List<PageSection> sections;
+	List<Box> sections;
 	public override void nhcRefresh()
 	{
 		if(!isValid)
@@ -158,7 +158,7 @@ public class StatusPage : PageSection
 		sections[sections.Count - 1].ShowLabelLine = false;
 		sections[sections.Count - 1].Padding = new Padding(0, 0, 0, 20);
 	}
-	void AddSection(PageSection section)
+	void AddSection(Box section)
 	{
 		sections.Add(section);
 		if(sections.Count <= 1)
@@ -168,7 +168,7 @@ public class StatusPage : PageSection
 			section.BringToFront();
 			return;
 		}
-		PageSection previous = sections[sections.Count - 2];
+		Box previous = sections[sections.Count - 2];
 		section.Left = previous.Left;
 		section.Top = previous.Bottom + 1;
 		this.Controls.Add(section);

@@ -4,12 +4,12 @@ using dorbeZo;
 
 namespace TALVALIX
 {
-	public class BatteryPanel : RefreshablePanel
+	public class BatteryPanel : Box
 	{
 		System.ComponentModel.IContainer
 			components=null;
 		TooltipPanel mainPanel;
-		LocalizedLabel titleLabel;
+		garvetraLabel titleLabel;
 		TooltipPanel batteryImagePanel;
 		BatteryStatusPanel statusPanel;
 		BatteryDetailPanel detailPanel;
@@ -31,7 +31,7 @@ namespace TALVALIX
 			mainPanel = new TooltipPanel();
 			detailPanel = new BatteryDetailPanel();
 			statusPanel = new BatteryStatusPanel();
-			titleLabel = new LocalizedLabel();
+			titleLabel = new garvetraLabel();
 			batteryImagePanel = new TooltipPanel();
 			mainPanel.SuspendLayout();
 			this.SuspendLayout();
@@ -57,7 +57,7 @@ namespace TALVALIX
 			statusPanel.BackColor = System.Drawing.Color.White;
 			statusPanel.VerticalOffset = 4;
 			statusPanel.AttachedControl = detailPanel;
-			statusPanel.Side = AttachablePanel.AttachSide.lineSimple;
+			statusPanel.Side = UserControlExt.AttachSide.lineSimple;
 			statusPanel.Location = new System.Drawing.Point(0, 38);
 			statusPanel.MaximumSize = new System.Drawing.Size(480, 0);
 			statusPanel.MinimumSize = new System.Drawing.Size(480, 0);
@@ -103,15 +103,15 @@ namespace TALVALIX
 			this.Dispose();
 		}
 		//-------------------------------------------------
-		public override void garvetraRefresh()
+		public override void nhcRefresh()
 		{
 			if (isActive)
 			{
 				if (!isRefreshing)
 				{
 					isRefreshing=true;
-					statusPanel.garvetraRefresh();
-					detailPanel.garvetraRefresh();
+					statusPanel.nhcRefresh();
+					detailPanel.nhcRefresh();
 					isRefreshing=false;
 				}
 			}

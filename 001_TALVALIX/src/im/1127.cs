@@ -3,7 +3,7 @@ namespace TALVALIX;
 using System.Drawing;
 using System.Windows.Forms;
 
-public class HardwareInfoPage : ContentPage
+public class HardwareInfoPage : Box
 {
    private const string Indent = "    ";
 
@@ -62,7 +62,7 @@ public class HardwareInfoPage : ContentPage
 
    private System.ComponentModel.IContainer components;
    private TooltipPanel contentPanel;
-   private TooltipLabel titleLabel;
+   private garvetraLabel titleLabel;
    private MemoryInfoPanel memoryPanel;
    private CpuInfoPanel cpuPanel;
    private DiskInfoPanel diskPanel;
@@ -77,7 +77,7 @@ public class HardwareInfoPage : ContentPage
       cpuPanel = new CpuInfoPanel();
       diskPanel = new DiskInfoPanel();
 
-      titleLabel = new TooltipLabel();
+      titleLabel = new garvetraLabel();
 
       contentPanel.SuspendLayout();
       SuspendLayout();
@@ -114,7 +114,7 @@ public class HardwareInfoPage : ContentPage
       cpuPanel.BackColor = Color.White;
       cpuPanel.VerticalOffset = 20;
       cpuPanel.AttachedControl = memoryPanel;
-      cpuPanel.Side = AttachedPanel.AttachSide.Top;
+      cpuPanel.Side = UserControlExt.AttachSide.Top;
       cpuPanel.Location = new Point(0, 115);
       cpuPanel.MaximumSize = new Size(630, 0);
       cpuPanel.MinimumSize = new Size(630, 0);
@@ -128,7 +128,7 @@ public class HardwareInfoPage : ContentPage
       diskPanel.BackColor = Color.White;
       diskPanel.VerticalOffset = 20;
       diskPanel.AttachedControl = cpuPanel;
-      diskPanel.Side = AttachedPanel.AttachSide.Top;
+      diskPanel.Side = UserControlExt.AttachSide.Top;
       diskPanel.Location = new Point(0, 38);
       diskPanel.MaximumSize = new Size(630, 0);
       diskPanel.MinimumSize = new Size(630, 0);
@@ -139,7 +139,7 @@ public class HardwareInfoPage : ContentPage
       // 
       titleLabel.AutoSize = true;
       titleLabel.OffsetY = 20;
-      titleLabel.Placement = TooltipLabel.TooltipPlacement.Top;
+      titleLabel.Placement = garvetraLabel.TooltipPlacement.Top;
       titleLabel.Font = new Font("Verdana", 11.25F, FontStyle.Bold, GraphicsUnit.Point, 0);
       titleLabel.ForeColor = Color.CornflowerBlue;
 

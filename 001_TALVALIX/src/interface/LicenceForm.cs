@@ -21,7 +21,7 @@ namespace TALVALIX
 			}
 			else
 			{
-				Windowing.FormTools.Activate(binder.BoundForm);
+				Windowing.WindowHost.Activate(binder.BoundForm);
 			}
 		}
 

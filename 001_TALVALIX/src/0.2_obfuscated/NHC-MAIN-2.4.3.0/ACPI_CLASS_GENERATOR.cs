@@ -13,24 +13,24 @@ namespace TALVALIX
         private TooltipLabel valueSettingsGroup;
         private TooltipPanel valueSettingsPanel;
         private ImageSelector valueIconSelector;
-        private ItemSelector valueNameSelector;
-        private ItemSelector valueDescriptionSelector;
+        private LinkComboBox valueNameSelector;
+        private LinkComboBox valueDescriptionSelector;
         private TooltipLabel classSettingsGroup;
         private TooltipPanel classSettingsPanel;
         private ImageSelector classIconSelector;
-        private ItemSelector classNameSelector;
-        private ItemSelector classDescriptionSelector;
+        private LinkComboBox classNameSelector;
+        private LinkComboBox classDescriptionSelector;
         private ImageList iconList;
         private TooltipButton generateButton;
-        private ValueLabel objectNameLabel;
+        private ValueLabelBox objectNameLabel;
         private TooltipLabel objectNameGroup;
         private TooltipPanel objectNamePanel;
-        private TextLabel sourceCodeLabel;
+        private garvetraLabel sourceCodeLabel;
         private NoteViewer noteViewer;
         private Timer noteTimer;
-        private ImageBox magicPicture;
-        private ItemSelector classTooltipSelector;
-        private ItemSelector valueTooltipSelector;
+        private garvetraPictureBox magicPicture;
+        private LinkComboBox classTooltipSelector;
+        private LinkComboBox valueTooltipSelector;
         public AcpiClassGeneratorForm()
         {
             InitializeComponent();
@@ -169,7 +169,7 @@ namespace TALVALIX
                 if (classNameSelector.CurrentIndex == classNameSelector.Items.Length - 1)
                 {
                     String newName = null;
-                    Boolean accepted = InputDialog.Show(this, ref newName, Language.GetText("ACPI_CLASS_GENERATOR_CLASS_NAME"), Language.GetText("ACPI_CLASS_GENERATOR_ENTER_NEW_CLASS_NAME"), "1234567890ABCDEFGHIJKLMNOPQRSTUVWXYZabcdefghijklmnopqrstuvwxyz_", 3, 100);
+                    Boolean accepted = InputBoxForm.ShowInput(this, ref newName, Language.GetText("ACPI_CLASS_GENERATOR_CLASS_NAME"), Language.GetText("ACPI_CLASS_GENERATOR_ENTER_NEW_CLASS_NAME"), "1234567890ABCDEFGHIJKLMNOPQRSTUVWXYZabcdefghijklmnopqrstuvwxyz_", 3, 100);
                     if (accepted && IsClassNameFree(newName))
                     {
                         List<String> names = new List<String>();
@@ -209,7 +209,7 @@ namespace TALVALIX
             if (classDescriptionSelector.CurrentIndex == classDescriptionSelector.Items.Length - 1)
             {
                 String description = null;
-                Boolean accepted = InputDialog.Show(this, ref description, Language.GetText("ACPI_CLASS_GENERATOR_CLASS_DESCRIPTION"), Language.GetText("ACPI_CLASS_GENERATOR_ENTER_NEW_CLASS_DESCRIPTION"), null, 0, 100);
+                Boolean accepted = InputBoxForm.ShowInput(this, ref description, Language.GetText("ACPI_CLASS_GENERATOR_CLASS_DESCRIPTION"), Language.GetText("ACPI_CLASS_GENERATOR_ENTER_NEW_CLASS_DESCRIPTION"), null, 0, 100);
                 if (accepted == true)
                 {
                     List<String> descriptions = new List<String>();
@@ -230,7 +230,7 @@ namespace TALVALIX
             if (classTooltipSelector.CurrentIndex == classTooltipSelector.Items.Length - 1)
             {
                 String tooltip = null;
-                Boolean accepted = InputDialog.Show(this, ref tooltip, Language.GetText("ACPI_CLASS_GENERATOR_CLASS_TOOLTIP"), Language.GetText("ACPI_CLASS_GENERATOR_ENTER_NEW_CLASS_TOOLTIP"), null, 0, 10000);
+                Boolean accepted = InputBoxForm.ShowInput(this, ref tooltip, Language.GetText("ACPI_CLASS_GENERATOR_CLASS_TOOLTIP"), Language.GetText("ACPI_CLASS_GENERATOR_ENTER_NEW_CLASS_TOOLTIP"), null, 0, 10000);
                 if (accepted == true)
                 {
                     List<String> tooltips = new List<String>();
@@ -251,7 +251,7 @@ namespace TALVALIX
             if (valueNameSelector.CurrentIndex == valueNameSelector.Items.Length - 1)
             {
                 String valueName = null;
-                Boolean accepted = InputDialog.Show(this, ref valueName, Language.GetText("ACPI_CLASS_GENERATOR_VALUE_NAME"), Language.GetText("ACPI_CLASS_GENERATOR_ENTER_NEW_VALUE_NAME"), "1234567890ABCDEFGHIJKLMNOPQRSTUVWXYZabcdefghijklmnopqrstuvwxyz_", 3, 100);
+                Boolean accepted = InputBoxForm.ShowInput(this, ref valueName, Language.GetText("ACPI_CLASS_GENERATOR_VALUE_NAME"), Language.GetText("ACPI_CLASS_GENERATOR_ENTER_NEW_VALUE_NAME"), "1234567890ABCDEFGHIJKLMNOPQRSTUVWXYZabcdefghijklmnopqrstuvwxyz_", 3, 100);
                 if (accepted && IsValueNameFree(classNameSelector.SelectedText, valueName))
                 {
                     List<String> names = new List<String>();
@@ -272,7 +272,7 @@ namespace TALVALIX
             if (valueDescriptionSelector.CurrentIndex == valueDescriptionSelector.Items.Length - 1)
             {
                 String description = null;
-                Boolean accepted = InputDialog.Show(this, ref description, Language.GetText("ACPI_CLASS_GENERATOR_VALUE_DESCRIPTION"), Language.GetText("ACPI_CLASS_GENERATOR_ENTER_NEW_VALUE_DESCRIPTION"), null, 0, 100);
+                Boolean accepted = InputBoxForm.ShowInput(this, ref description, Language.GetText("ACPI_CLASS_GENERATOR_VALUE_DESCRIPTION"), Language.GetText("ACPI_CLASS_GENERATOR_ENTER_NEW_VALUE_DESCRIPTION"), null, 0, 100);
                 if (accepted)
                 {
                     List<String> descriptions = new List<String>();
@@ -293,7 +293,7 @@ namespace TALVALIX
             if (valueTooltipSelector.CurrentIndex == valueTooltipSelector.Items.Length - 1)
             {
                 String tooltip = null;
-                Boolean accepted = InputDialog.Show(this, ref tooltip, Language.GetText("ACPI_CLASS_GENERATOR_VALUE_TOOLTIP"), Language.GetText("ACPI_CLASS_GENERATOR_ENTER_NEW_VALUE_TOOLTIP"), null, 0, 10000);
+                Boolean accepted = InputBoxForm.ShowInput(this, ref tooltip, Language.GetText("ACPI_CLASS_GENERATOR_VALUE_TOOLTIP"), Language.GetText("ACPI_CLASS_GENERATOR_ENTER_NEW_VALUE_TOOLTIP"), null, 0, 10000);
                 if (accepted)
                 {
                     List<String> tooltips = new List<String>();
@@ -374,25 +374,25 @@ namespace TALVALIX
             components = new Container();
             objectNamePanel = new TooltipPanel();
             objectNameGroup = new TooltipLabel();
-            objectNameLabel = new ValueLabel();
+            objectNameLabel = new ValueLabelBox();
             generateButton = new TooltipButton();
             valueSettingsPanel = new TooltipPanel();
             valueSettingsGroup = new TooltipLabel();
-            valueTooltipSelector = new ItemSelector();
+            valueTooltipSelector = new LinkComboBox();
             valueIconSelector = new ImageSelector();
-            valueNameSelector = new ItemSelector();
-            valueDescriptionSelector = new ItemSelector();
+            valueNameSelector = new LinkComboBox();
+            valueDescriptionSelector = new LinkComboBox();
             classSettingsGroup = new TooltipLabel();
             classSettingsPanel = new TooltipPanel();
-            classTooltipSelector = new ItemSelector();
+            classTooltipSelector = new LinkComboBox();
             classIconSelector = new ImageSelector();
-            classNameSelector = new ItemSelector();
-            classDescriptionSelector = new ItemSelector();
+            classNameSelector = new LinkComboBox();
+            classDescriptionSelector = new LinkComboBox();
             iconList = new ImageList(components);
             noteTimer = new Timer(components);
-            magicPicture = new ImageBox();
+            magicPicture = new garvetraPictureBox();
             noteViewer = new NoteViewer();
-            sourceCodeLabel = new TextLabel();
+            sourceCodeLabel = new garvetraLabel();
             System.ComponentModel.ISupportInitialize magicPictureInit = magicPicture as System.ComponentModel.ISupportInitialize;
             magicPictureInit.BeginInit();
             objectNameGroup.SuspendLayout();

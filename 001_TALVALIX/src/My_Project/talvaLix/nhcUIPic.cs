@@ -36,7 +36,7 @@ namespace TALVALIX
 
 		private TALVALIX.LoadingPanel loadingPanel;
 
-		private TALVALIX.ViewBase activeView;
+		private TALVALIX.Box activeView;
 
 		private bool isSwitching;
 
@@ -48,7 +48,7 @@ namespace TALVALIX
 
 		public TALVALIX.NavigationBar NavBar;
 
-		public TALVALIX.ViewBase ActiveView
+		public TALVALIX.Box ActiveView
 		{
 			get
 			{
@@ -257,8 +257,8 @@ namespace TALVALIX
 				this.activeView.Dispose();
 				this.activeView = null;
 			}
-			TALVALIX.ViewBase view = null;
-			if (viewType != null && (view = (TALVALIX.ViewBase)Activator.CreateInstance(viewType)) != null)
+			TALVALIX.Box view = null;
+			if (viewType != null && (view = (TALVALIX.Box)Activator.CreateInstance(viewType)) != null)
 			{
 				view.Visible = false;
 				view.Left = this.NavBar.Left;

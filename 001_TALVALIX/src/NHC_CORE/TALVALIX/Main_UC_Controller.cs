@@ -12,8 +12,8 @@ namespace TALVALIX
         private TooltipPanel profile_current_view;
         private TooltipLabel pnl_profile_save_setting;
         private TooltipPanel profile_save_view;
-        private NComboTheme profile_Save_view_NComboTheme;
-        private NComboTheme profile_current_view_NComboTheme;
+        private LinkComboBox profile_Save_view_NComboTheme;
+        private LinkComboBox profile_current_view_NComboTheme;
 
         protected override void Dispose(bool disposing)
         {
@@ -27,10 +27,10 @@ namespace TALVALIX
         private void InitializeComponent()
         {
             pnl_profile_save_setting = new TooltipLabel();
-            profile_Save_view_NComboTheme = new NComboTheme();
+            profile_Save_view_NComboTheme = new LinkComboBox();
             profile_save_view = new TooltipPanel();
             pnl_profile_init_setting = new TooltipLabel();
-            profile_current_view_NComboTheme = new NComboTheme();
+            profile_current_view_NComboTheme = new LinkComboBox();
             profile_current_view = new TooltipPanel();
             pnl_profile_save_setting.SuspendLayout();
             pnl_profile_init_setting.SuspendLayout();

@@ -12,12 +12,12 @@ namespace TALVALIX
         private const string TAB = "    ";
 
         private System.ComponentModel.IContainer components;
-        private ӓ mnuCopy;
+        private LocalizedToolStripMenuItem mnuCopy;
         private ToolStripSeparator mnuSeparator1;
-        private ӓ mnuSelectAll;
+        private LocalizedToolStripMenuItem mnuSelectAll;
         private ToolStripSeparator mnuSeparator2;
-        private ӓ mnuCopyAsText;
-        private ӓ mnuCopyAsTable;
+        private LocalizedToolStripMenuItem mnuCopyAsText;
+        private LocalizedToolStripMenuItem mnuCopyAsTable;
         private LabeledColumnHeader colItems;
         private LabeledColumnHeader colValue;
         public ᶎ HardwareList;
@@ -36,12 +36,12 @@ namespace TALVALIX
         private void InitializeComponent()
         {
             this.components = new System.ComponentModel.Container();
-            this.mnuCopy = new ӓ();
+            this.mnuCopy = new LocalizedToolStripMenuItem();
             this.mnuSeparator1 = new ToolStripSeparator();
-            this.mnuSelectAll = new ӓ();
+            this.mnuSelectAll = new LocalizedToolStripMenuItem();
             this.mnuSeparator2 = new ToolStripSeparator();
-            this.mnuCopyAsText = new ӓ();
-            this.mnuCopyAsTable = new ӓ();
+            this.mnuCopyAsText = new LocalizedToolStripMenuItem();
+            this.mnuCopyAsTable = new LocalizedToolStripMenuItem();
             this.HardwareList = new ᶎ();
             this.colItems = new LabeledColumnHeader();
             this.colValue = new LabeledColumnHeader();

@@ -150,7 +150,7 @@ namespace TALVALIX
 
                 case AcpiDebugOperation.DNRR_METHOD_COMPLEXARGUMENT:
                     arg_length = 0;
-                    Ԯ.CipherTables.ԭ.श(nhc_debuginfo.__n8e82917a906204a1756e98d9.Substring(0, 4), ref arg_length);
+                    CipherTables.NumberParser.TryParseHex(nhc_debuginfo.__n8e82917a906204a1756e98d9.Substring(0, 4), ref arg_length);
 
                     arg_head = nhc_debuginfo.__n8e82917a906204a1756e98d9.Substring(4, arg_length);
                     arg_tail = nhc_debuginfo.__n8e82917a906204a1756e98d9.Substring(4 + arg_length, nhc_debuginfo.__n8e82917a906204a1756e98d9.Length - (4 + arg_length));
@@ -473,9 +473,9 @@ namespace TALVALIX
             byte field_options, access_value, lock_value, update_value;
 
             field_flags = 0;
-            Ԯ.CipherTables.ԭ.aiw(field_data.Substring(0, 2), ref field_flags);
+            CipherTables.NumberParser.TryParseHex(field_data.Substring(0, 2), ref field_flags);
             field_options = 0;
-            Ԯ.CipherTables.ԭ.aiw(field_data.Substring(2, 2), ref field_options);
+            CipherTables.NumberParser.TryParseHex(field_data.Substring(2, 2), ref field_options);
             access_value = (byte)(field_options & 15);
 
             switch (access_value)
@@ -510,13 +510,13 @@ namespace TALVALIX
             if (attached_path != null && attached_path.Length >= 8)
             {
                 path_length = 0;
-                Ԯ.CipherTables.ԭ.श(attached_path.Substring(0, 4), ref path_length);
+                CipherTables.NumberParser.TryParseHex(attached_path.Substring(0, 4), ref path_length);
 
                 if (path_length > 0)
                     target_path = attached_path.Substring(4, path_length);
 
                 name_length = 0;
-                Ԯ.CipherTables.ԭ.श(attached_path.Substring(path_length + 4, 4), ref name_length);
+                CipherTables.NumberParser.TryParseHex(attached_path.Substring(path_length + 4, 4), ref name_length);
 
                 if (name_length > 0)
                     target_elementname = attached_path.Substring(path_length + 8, name_length);
@@ -525,7 +525,7 @@ namespace TALVALIX
             if (attached_data != null && attached_data.Length >= 4)
             {
                 target_index = 0;
-                Ԯ.CipherTables.ԭ.श(attached_data.Substring(0, 4), ref target_index);
+                CipherTables.NumberParser.TryParseHex(attached_data.Substring(0, 4), ref target_index);
 
                 if (attached_data.Length > 4)
                     element_path = attached_data.Substring(4, attached_data.Length - 4);

@@ -49,7 +49,7 @@ namespace TALVALIX
                 if (text == "")
                     text = null;
 
-                toolTipText = Helper.GetFirstStringLines(text, null);
+                toolTipText = TextUtils.GetFirstStringLines(text, null);
             }
         }
 
@@ -63,13 +63,13 @@ namespace TALVALIX
         private void ShowToolTip(IntPtr Handle)
         {
             OnBeforeTooltipShows(EventArgs.Empty);
-            NativeTooltip.ShowQuickInfoToolTip(Handle, toolTipText,
+            Windowing.NativeToolTip.Show(Handle, toolTipText,
                 Screen.PrimaryScreen.Bounds.Width, ref tooltipShown);
         }
 
         private void HideToolTip()
         {
-            NativeTooltip.HideQuickInfoToolTip(ref tooltipShown);
+            Windowing.NativeToolTip.Hide(ref tooltipShown);
         }
 
         protected override void OnMouseEnter(EventArgs e)
@@ -432,7 +432,7 @@ namespace TALVALIX
                 AdjustWidth();
 
             if (imageHook != null)
-                imageHook.UpdateSelection();
+                imageHook.RefreshImage();
 
             SelectionLength = 0;
             SelectionStart = 0;

@@ -6,7 +6,7 @@ using System.Drawing;
 using System.ComponentModel;
 using System.Resources;    
 
-using Windowing;
+using TALVALIX.Windowing;
 
 namespace TALVALIX
 {
@@ -361,8 +361,8 @@ namespace TALVALIX
                         if (item != lastHoveredItem)
                         {
                             lastHoveredItem = item;
-                            NativeToolTip.rz(ref toolTipHandle);
-                            NativeToolTip.ry(Handle, item.ToolTipText, Screen.PrimaryScreen.Bounds.Width, ref toolTipHandle);
+                            NativeToolTip.Hide(ref toolTipHandle);
+                            NativeToolTip.Show(Handle, item.ToolTipText, Screen.PrimaryScreen.Bounds.Width, ref toolTipHandle);
                         }
                     }
                 }
@@ -370,7 +370,7 @@ namespace TALVALIX
             if (!isTouched)
             {
                 lastHoveredItem = null;
-                NativeToolTip.rz(ref toolTipHandle);
+                NativeToolTip.Hide(ref toolTipHandle);
             }
         }  
         

@@ -16,7 +16,7 @@ namespace TALVALIX
 
         public static void StopActiveSensor()
         {
-            nhcControlBase nhcControl;
+            Box nhcControl;
             ProcessorPowerPanel powerPanel;
 
             bool oldValue;

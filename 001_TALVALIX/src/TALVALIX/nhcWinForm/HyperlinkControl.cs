@@ -5,7 +5,7 @@ namespace TALVALIX
     using System.Drawing;
     using System.Windows.Forms;
 
-    internal class HyperlinkControl : LocalizedLabel
+    internal class HyperlinkControl : garvetraLabel
     {
         private bool isActive = true;
         private string url;

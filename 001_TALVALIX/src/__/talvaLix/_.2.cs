@@ -5,7 +5,7 @@ namespace TALVALIX
    using System.Drawing;
    using DORBEZO;
 
-   public class ᄾ : ฅ
+   public class ᄾ : Box
    {
       System.ComponentModel.IContainer components;
 
@@ -28,19 +28,19 @@ namespace TALVALIX
       {
          this.cbxDC = new TooltipComboBox();
          this.cbxAC = new TooltipComboBox();
-         this.lblTitle = new ى();
-         this.chkSpeedControl = new ᇩ();
-         this.lnkPowerCfg = new ᇗ();
-         this.lblPowerScheme = new ᅌ();
-         this.pbxWarning = new و();
-         this.pbxArrowDC = new و();
-         this.pbxArrowAC = new و();
+         this.lblTitle = new garvetraLabel();
+         this.chkSpeedControl = new ControlCheckBox();
+         this.lnkPowerCfg = new garvetraTooltip();
+         this.lblPowerScheme = new ValueLabelBox();
+         this.pbxWarning = new garvetraPictureBox();
+         this.pbxArrowDC = new garvetraPictureBox();
+         this.pbxArrowAC = new garvetraPictureBox();
          this.lblLine2 = new System.Windows.Forms.Label();
          this.lblLine1 = new System.Windows.Forms.Label();
-         this.pbxPowerScheme = new و();
-         this.pbxDC = new و();
-         this.pbxAC = new و();
-         this.pbxProcessor = new و();
+         this.pbxPowerScheme = new garvetraPictureBox();
+         this.pbxDC = new garvetraPictureBox();
+         this.pbxAC = new garvetraPictureBox();
+         this.pbxProcessor = new garvetraPictureBox();
          ((System.ComponentModel.ISupportInitialize)(this.pbxWarning)).BeginInit();
          ((System.ComponentModel.ISupportInitialize)(this.pbxArrowDC)).BeginInit();
          ((System.ComponentModel.ISupportInitialize)(this.pbxArrowAC)).BeginInit();
@@ -265,19 +265,19 @@ namespace TALVALIX
 
       TooltipComboBox cbxDC;
       TooltipComboBox cbxAC;
-      و pbxDC;
-      و pbxAC;
-      ى lblTitle;
-      و pbxProcessor;
-      و pbxPowerScheme;
+      garvetraPictureBox pbxDC;
+      garvetraPictureBox pbxAC;
+      garvetraLabel lblTitle;
+      garvetraPictureBox pbxProcessor;
+      garvetraPictureBox pbxPowerScheme;
       System.Windows.Forms.Label lblLine1;
-      ᇩ chkSpeedControl;
-      ᇗ lnkPowerCfg;
+      ControlCheckBox chkSpeedControl;
+      garvetraTooltip lnkPowerCfg;
       System.Windows.Forms.Label lblLine2;
-      و pbxArrowAC;
-      و pbxArrowDC;
-      و pbxWarning;
-      ᅌ lblPowerScheme;
+      garvetraPictureBox pbxArrowAC;
+      garvetraPictureBox pbxArrowDC;
+      garvetraPictureBox pbxWarning;
+      ValueLabelBox lblPowerScheme;
 
       #endregion
 

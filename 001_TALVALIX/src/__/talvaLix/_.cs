@@ -4,7 +4,7 @@ namespace TALVALIX
    using System.Drawing;
    using System.Windows.Forms;
 
-   public class ProcessorPowerPanel : ฅ
+   public class ProcessorPowerPanel : Box
    {
       const int WindowsVistaVersion = 4;
       const int Windows7Version = 5;
@@ -33,7 +33,7 @@ namespace TALVALIX
       {
          this.pnlContent = new TooltipPanel();
          this.pnlInfo = new TALVALIX.ᄹ();
-         this.lblTitle = new ى();
+         this.lblTitle = new garvetraLabel();
          this.pnlImage = new TooltipPanel();
          this.pnlContent.SuspendLayout();
          this.SuspendLayout();
@@ -93,7 +93,7 @@ namespace TALVALIX
       }
 
       TooltipPanel pnlContent;
-      ى lblTitle;
+      garvetraLabel lblTitle;
       TooltipPanel pnlImage;
       TALVALIX.ᄹ pnlInfo;
 
@@ -167,7 +167,7 @@ namespace TALVALIX
          refreshing = false;
       }
 
-      ฅ pnlPower;
+      Box pnlPower;
       public void ApplyPanelSettings()
       {
          var type = pnlPower.GetType();
@@ -205,7 +205,7 @@ namespace TALVALIX
          pnlPower.BringToFront();
          pnlPower.Location = new System.Drawing.Point(0, 38);
          pnlPower.AttachedControl = pnlInfo;
-         pnlPower.Side = ᆕ.AttachSide.Bottom;
+         pnlPower.Side = UserControlExt.AttachSide.Bottom;
       }
    }
 }

@@ -3,7 +3,7 @@ namespace TALVALIX
     using System;
     using System.Windows.Forms;
 
-    internal class ImageSelector : IconButtonBase
+    internal class ImageSelector : LinkComboBox
     {
         private int selectedIndex = -1;
 
@@ -45,7 +45,7 @@ namespace TALVALIX
 
         private void OnControlClick(object sender, EventArgs e)
         {
-            IconListForm ficonlistform = new IconListForm();
+            IconSelectionForm ficonlistform = new IconSelectionForm();
             ficonlistform.ShowDialog(this);
             if (ficonlistform.SelectedIndex != -1)
             {

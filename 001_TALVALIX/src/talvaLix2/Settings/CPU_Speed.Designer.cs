@@ -5,10 +5,10 @@ namespace TALVALIX
 		private System.ComponentModel.IContainer components = null;
 		private TooltipPanel loadDefaultButton;
 		private TooltipPanel lockButton;
-		private TooltipPictureBox planInfoPicture;
+		private garvetraPictureBox planInfoPicture;
 		private TooltipComboBox planComboBox;
-		private LanguageLabel titleLabel;
-		private TooltipPictureBox logoPicture;
+		private garvetraLabel titleLabel;
+		private garvetraPictureBox logoPicture;
 		private System.Windows.Forms.Label linkLineLabel;
 		private CollapsiblePanel batteryPanel;
 		private TransparentPanel batteryOverlay;
@@ -18,7 +18,7 @@ namespace TALVALIX
 		private ProcessorSettingsPanel onlineSettings;
 		private TooltipPanel profileLinkIcon;
 		private TooltipPanel profileLinkPanel;
-		private DropDownLink profileLink;
+		private LinkComboBox profileLink;
 		private TooltipPanel profileImage;
 		
 		/// <summary>
@@ -40,11 +40,11 @@ namespace TALVALIX
 		{
 			this.lockButton = new TooltipPanel();
 			this.planComboBox = new TooltipComboBox();
-			this.planInfoPicture = new TooltipPictureBox();
-			this.titleLabel = new LanguageLabel();
+			this.planInfoPicture = new garvetraPictureBox();
+			this.titleLabel = new garvetraLabel();
 			this.profileLinkPanel = new TooltipPanel();
 			this.profileImage = new TooltipPanel();
-			this.profileLink = new DropDownLink();
+			this.profileLink = new LinkComboBox();
 			this.profileLinkIcon = new TooltipPanel();
 			this.linkLineLabel = new System.Windows.Forms.Label();
 			this.batteryPanel = new CollapsiblePanel();
@@ -54,7 +54,7 @@ namespace TALVALIX
 			this.onlineOverlay = new TransparentPanel();
 			this.onlineSettings = new ProcessorSettingsPanel();
 			this.loadDefaultButton = new TooltipPanel();
-			this.logoPicture = new TooltipPictureBox();
+			this.logoPicture = new garvetraPictureBox();
 			((System.ComponentModel.ISupportInitialize)(this.planInfoPicture)).BeginInit();
 			this.profileLinkPanel.SuspendLayout();
 			this.batteryPanel.SuspendLayout();
@@ -180,7 +180,7 @@ namespace TALVALIX
 			this.batteryPanel.Controls.Add(this.batterySettings);
 			this.batteryPanel.VerticalOffset = 8;
 			this.batteryPanel.AttachedControl = this.profileLinkPanel;
-			this.batteryPanel.Side = AttachablePanel.AttachSide.Top;
+			this.batteryPanel.Side = UserControlExt.AttachSide.Top;
 			this.batteryPanel.ExpandedSize = 210;
 			this.batteryPanel.HeaderColor = System.Drawing.Color.CornflowerBlue;
 			this.batteryPanel.HeaderFont = new System.Drawing.Font("Verdana", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
@@ -214,7 +214,7 @@ namespace TALVALIX
 			this.onlinePanel.Controls.Add(this.onlineSettings);
 			this.onlinePanel.VerticalOffset = 8;
 			this.onlinePanel.AttachedControl = this.batteryPanel;
-			this.onlinePanel.Side = AttachablePanel.AttachSide.Top;
+			this.onlinePanel.Side = UserControlExt.AttachSide.Top;
 			this.onlinePanel.ExpandedSize = 210;
 			this.onlinePanel.HeaderColor = System.Drawing.Color.CornflowerBlue;
 			this.onlinePanel.HeaderFont = new System.Drawing.Font("Verdana", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));

@@ -7,7 +7,7 @@ using DORBEZO;
 
 namespace TALVALIX
 {
-	public partial class CPU_Speed : SettingsPage
+	public partial class CPU_Speed : Box
 	{
 		//################################################################################
 		private bool isAvailable = false;

@@ -13,10 +13,10 @@ namespace TALVALIX
 public class Hardware_Info_DMI : Panel_Backbone
 {
   private System.ComponentModel.IContainer components;
-  private TooltipPictureBox pictureBox2;
+  private garvetraPictureBox pictureBox2;
   private HardwareInfoView H_DMI;
-  private PopOutPanel H_DMI_popout;
-  private TITLE_panel Hardware_Info_DMI_Title;
+  private CollapsiblePanel H_DMI_popout;
+  private garvetraLabel Hardware_Info_DMI_Title;
   private DropDownResizer H_DMI_Resizer;
 
   protected override void Dispose(bool disposing)
@@ -30,10 +30,10 @@ public class Hardware_Info_DMI : Panel_Backbone
 
   private void InitializeComponent()
   {
-    this.Hardware_Info_DMI_Title = new TALVALIX.TITLE_panel();
+    this.Hardware_Info_DMI_Title = new TALVALIX.garvetraLabel();
     this.H_DMI = new TALVALIX.HardwareInfoView();
-    this.pictureBox2 = new TALVALIX.TooltipPictureBox();
-    this.H_DMI_popout = new TALVALIX.PopOutPanel();
+    this.pictureBox2 = new TALVALIX.garvetraPictureBox();
+    this.H_DMI_popout = new TALVALIX.CollapsiblePanel();
     ((System.ComponentModel.ISupportInitialize)(this.pictureBox2)).BeginInit();
     this.H_DMI_popout.SuspendLayout();
     this.SuspendLayout();
@@ -41,7 +41,7 @@ public class Hardware_Info_DMI : Panel_Backbone
     this.Hardware_Info_DMI_Title.AutoSize = true;
     this.Hardware_Info_DMI_Title.OffsetY = 8;
     this.Hardware_Info_DMI_Title.AnchorControl = this.pictureBox2;
-    this.Hardware_Info_DMI_Title.Placement = TITLE_panel.TooltipPlacement.Top;
+    this.Hardware_Info_DMI_Title.Placement = garvetraLabel.TooltipPlacement.Top;
     this.Hardware_Info_DMI_Title.Font = new System.Drawing.Font("Arial", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
     this.Hardware_Info_DMI_Title.ForeColor = System.Drawing.Color.Turquoise;
     this.Hardware_Info_DMI_Title.Location = new System.Drawing.Point(0, 0);
@@ -129,7 +129,7 @@ public class Hardware_Info_DMI : Panel_Backbone
   {   
       if (DmiInfoForm.FormHelpers.is_Running) 
       {  
-         Ԯ.Windowing.Helper.Activate(DmiInfoForm.FormHelpers.Current_Form); 
+         Windowing.WindowHost.Activate(DmiInfoForm.FormHelpers.Current_Form); 
          return; 
       }
       DmiInfoForm HWInfoPanel = new DmiInfoForm(this);

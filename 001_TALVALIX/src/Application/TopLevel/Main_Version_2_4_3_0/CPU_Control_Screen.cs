@@ -4,17 +4,17 @@ using System.Windows.Forms;
 
 namespace TALVALIX
 {
-    public class CpuControlScreen : ฅ
+    public class CpuControlScreen : Box
     {
 
         private const int NotMeasured = -1;
 
         private System.ComponentModel.IContainer components = null;
-        private ᇗ msrReadWriteLink;
-        private ᇗ configFileLink;
-        private ى statusLabel;
-        private ى statusInfoLabel;
-        private و configIcon;
+        private garvetraTooltip msrReadWriteLink;
+        private garvetraTooltip configFileLink;
+        private garvetraLabel statusLabel;
+        private garvetraLabel statusInfoLabel;
+        private garvetraPictureBox configIcon;
         private System.Windows.Forms.Label labelLine;
 
 
@@ -31,12 +31,12 @@ namespace TALVALIX
 
         private void InitializeComponent()
         {
-            this.msrReadWriteLink = new ᇗ();
+            this.msrReadWriteLink = new garvetraTooltip();
             this.labelLine = new System.Windows.Forms.Label();
-            this.configFileLink = new ᇗ();
-            this.statusLabel = new ى();
-            this.statusInfoLabel = new ى();
-            this.configIcon = new و();
+            this.configFileLink = new garvetraTooltip();
+            this.statusLabel = new garvetraLabel();
+            this.statusInfoLabel = new garvetraLabel();
+            this.configIcon = new garvetraPictureBox();
             ((System.ComponentModel.ISupportInitialize)(this.configIcon)).BeginInit();
             this.SuspendLayout();
             // 
@@ -47,7 +47,7 @@ namespace TALVALIX
             this.msrReadWriteLink.OffsetX = ((byte)(3));
             this.msrReadWriteLink.OffsetY = 4;
             this.msrReadWriteLink.AnchorControl = this.labelLine;
-            this.msrReadWriteLink.Placement = ᇗ.IconPlacement.ᎉ;
+            this.msrReadWriteLink.Placement = garvetraTooltip.IconPlacement.ᎉ;
             this.msrReadWriteLink.Font = new System.Drawing.Font("Verdana", 8.25F, ((System.Drawing.FontStyle)((System.Drawing.FontStyle.Bold | System.Drawing.FontStyle.Underline))), System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.msrReadWriteLink.ForeColor = System.Drawing.Color.MediumTurquoise;
             // 
@@ -98,7 +98,7 @@ namespace TALVALIX
             this.configFileLink.AutoSizeMode = System.Windows.Forms.AutoSizeMode.GrowAndShrink;
             this.configFileLink.OffsetY = 11;
             this.configFileLink.AnchorControl = this.msrReadWriteLink;
-            this.configFileLink.Placement = ᇗ.IconPlacement.ᎉ;
+            this.configFileLink.Placement = garvetraTooltip.IconPlacement.ᎉ;
             this.configFileLink.Font = new System.Drawing.Font("Verdana", 8.25F, ((System.Drawing.FontStyle)((System.Drawing.FontStyle.Bold | System.Drawing.FontStyle.Underline))), System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.configFileLink.ForeColor = System.Drawing.Color.DodgerBlue;
             // 
@@ -137,7 +137,7 @@ namespace TALVALIX
             this.statusLabel.AutoSize = true;
             this.statusLabel.OffsetY = ((byte)(8));
             this.statusLabel.AnchorControl = this.statusInfoLabel;
-            this.statusLabel.Placement = ى.TooltipPlacement.ᩇ;
+            this.statusLabel.Placement = garvetraLabel.TooltipPlacement.ᩇ;
             this.statusLabel.Font = new System.Drawing.Font("Verdana", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.statusLabel.Location = new System.Drawing.Point(54, 2);
             this.statusLabel.MaximumSize = new System.Drawing.Size(420, 0);
@@ -152,7 +152,7 @@ namespace TALVALIX
             this.statusInfoLabel.OffsetX = ((byte)(1));
             this.statusInfoLabel.OffsetY = 15;
             this.statusInfoLabel.AnchorControl = this.configFileLink;
-            this.statusInfoLabel.Placement = ى.TooltipPlacement.ᩇ;
+            this.statusInfoLabel.Placement = garvetraLabel.TooltipPlacement.ᩇ;
             this.statusInfoLabel.Font = new System.Drawing.Font("Verdana", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.statusInfoLabel.Location = new System.Drawing.Point(54, 23);
             this.statusInfoLabel.MaximumSize = new System.Drawing.Size(420, 0);
@@ -248,7 +248,7 @@ namespace TALVALIX
         private void ApplyStatus()
         {
 
-            ى linkLabel = configFileLink.ᇘ;
+            garvetraLabel linkLabel = configFileLink.ᇘ;
             linkLabel.Ӕ += " (" + CacheHub.DefinitionCache.NameDefinition.__n4b9ce1d386c2fcc400734b6b.__nd70f30408406ef4f96b1084e(CacheHub.DefinitionCache.NameDefinition.__n4b9ce1d386c2fcc400734b6b.__n2fc4e96e2f516bd018bb4bb4) + ".xml)";
 
 
@@ -310,7 +310,7 @@ namespace TALVALIX
             {
                 if (XmlEditorForm.Utilities.ی)
                 {
-                    Windowing.eg.awh(XmlEditorForm.Utilities.dja);
+                    Windowing.WindowHost.Activate(XmlEditorForm.Utilities.dja);
                     return;
                 }
 
@@ -334,7 +334,7 @@ namespace TALVALIX
         {
             if (MsrReadWriteForm.formHelper.ی)
             {
-                Windowing.eg.awh(MsrReadWriteForm.formHelper.dja);
+                Windowing.WindowHost.Activate(MsrReadWriteForm.formHelper.dja);
                 return;
             }
 
@@ -350,7 +350,7 @@ namespace TALVALIX
                 return;
             }
 
-            Windowing.eg.awh(ProgramHostForm.Instance);
+            Windowing.WindowHost.Activate(ProgramHostForm.Instance);
 
         }
 

@@ -17,19 +17,19 @@ namespace TALVALIX
         {
             this.components = new System.ComponentModel.Container();
             this.imageList = new System.Windows.Forms.ImageList(this.components);
-            this.lbTemperatureValue = new NhcValueLabel();
-            this.lbSerialNumberValue = new NhcValueLabel();
-            this.lbDateOfManufactureValue = new NhcValueLabel();
-            this.lbManufacturerValue = new NhcValueLabel();
-            this.lbChemistryValue = new NhcValueLabel();
-            this.lbTechnologyValue = new NhcValueLabel();
-            this.lbVoltageValue = new NhcValueLabel();
-            this.lbWearLevelValue = new NhcValueLabel();
+            this.lbTemperatureValue = new ValueLabelBox();
+            this.lbSerialNumberValue = new ValueLabelBox();
+            this.lbDateOfManufactureValue = new ValueLabelBox();
+            this.lbManufacturerValue = new ValueLabelBox();
+            this.lbChemistryValue = new ValueLabelBox();
+            this.lbTechnologyValue = new ValueLabelBox();
+            this.lbVoltageValue = new ValueLabelBox();
+            this.lbWearLevelValue = new ValueLabelBox();
             this.cbAvailableBatteries = new TooltipComboBox();
-            this.lbDesignedCapacityValue = new NhcValueLabel();
-            this.lbFullChargedCapacityValue = new NhcValueLabel();
-            this.lbCurrentCapacityValue = new NhcValueLabel();
-            this.pbBatteryImage = new NhcPictureBox();
+            this.lbDesignedCapacityValue = new ValueLabelBox();
+            this.lbFullChargedCapacityValue = new ValueLabelBox();
+            this.lbCurrentCapacityValue = new ValueLabelBox();
+            this.pbBatteryImage = new garvetraPictureBox();
             ((System.ComponentModel.ISupportInitialize)(this.pbBatteryImage)).BeginInit();
             this.SuspendLayout();
             // 
@@ -252,19 +252,19 @@ namespace TALVALIX
             this.PerformLayout();
         }
 
-        private NhcPictureBox pbBatteryImage;
-        private NhcValueLabel lbDesignedCapacityValue;
-        private NhcValueLabel lbFullChargedCapacityValue;
-        private NhcValueLabel lbCurrentCapacityValue;
+        private garvetraPictureBox pbBatteryImage;
+        private ValueLabelBox lbDesignedCapacityValue;
+        private ValueLabelBox lbFullChargedCapacityValue;
+        private ValueLabelBox lbCurrentCapacityValue;
         private TooltipComboBox cbAvailableBatteries;
         private System.Windows.Forms.ImageList imageList;
-        private NhcValueLabel lbWearLevelValue;
-        private NhcValueLabel lbVoltageValue;
-        private NhcValueLabel lbTechnologyValue;
-        private NhcValueLabel lbChemistryValue;
-        private NhcValueLabel lbManufacturerValue;
-        private NhcValueLabel lbDateOfManufactureValue;
-        private NhcValueLabel lbSerialNumberValue;
-        private NhcValueLabel lbTemperatureValue;
+        private ValueLabelBox lbWearLevelValue;
+        private ValueLabelBox lbVoltageValue;
+        private ValueLabelBox lbTechnologyValue;
+        private ValueLabelBox lbChemistryValue;
+        private ValueLabelBox lbManufacturerValue;
+        private ValueLabelBox lbDateOfManufactureValue;
+        private ValueLabelBox lbSerialNumberValue;
+        private ValueLabelBox lbTemperatureValue;
     }
 }

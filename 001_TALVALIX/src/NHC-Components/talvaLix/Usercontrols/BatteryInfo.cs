@@ -7,7 +7,7 @@ namespace TALVALIX
     /// <summary>
     /// Usercontrol that provides battery information. The user can select which battery is used.
     /// </summary>
-    public partial class BatteryInfo : NhcUserControl
+    public partial class BatteryInfo : Box
     {
         private bool isCreated;
         private DisplayState displayState;
@@ -254,7 +254,7 @@ namespace TALVALIX
             {
                 lbTemperatureValue.Visible = true;
                 if (CacheHub.Settings.UseFahrenheit)
-                    lbTemperatureValue.Value = Ԯ.CipherTables.Units.CelsiusToFahrenheit(battery.temperature) + "°F";
+                    lbTemperatureValue.Value = CipherTables.Units.CelsiusToFahrenheit(battery.temperature) + "°F";
                 else
                     lbTemperatureValue.Value = battery.temperature + "°C";
             }

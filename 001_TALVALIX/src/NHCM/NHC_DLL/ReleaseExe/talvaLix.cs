@@ -11,11 +11,11 @@ namespace TALVALIX
 
 		private TooltipPanel labelPanel;
 
-		private LocalizedLabel gotoLineLabel;
+		private garvetraLabel gotoLineLabel;
 
-		private LocalizedLabel maxLineLabel;
+		private garvetraLabel maxLineLabel;
 
-		private LocalizedLabel currentLineLabel;
+		private garvetraLabel currentLineLabel;
 
 		private TooltipPanel textBoxPanel;
 
@@ -58,9 +58,9 @@ namespace TALVALIX
 			maxLineTextBox = new TextBox();
 			currentLineTextBox = new TextBox();
 			labelPanel = new TooltipPanel();
-			gotoLineLabel = new LocalizedLabel();
-			maxLineLabel = new LocalizedLabel();
-			currentLineLabel = new LocalizedLabel();
+			gotoLineLabel = new garvetraLabel();
+			maxLineLabel = new garvetraLabel();
+			currentLineLabel = new garvetraLabel();
 			buttonPanel.SuspendLayout();
 			textBoxPanel.SuspendLayout();
 			labelPanel.SuspendLayout();
@@ -292,7 +292,7 @@ namespace TALVALIX
 			Location = location;
 		}
 	}
-	public class CpuPerformancePanel : RefreshablePanel
+	public class CpuPerformancePanel : Box
 	{
 		private IContainer components = null;
 
@@ -340,7 +340,7 @@ namespace TALVALIX
 			speedPanel.AutoSizeMode = AutoSizeMode.GrowAndShrink;
 			speedPanel.BackColor = Color.White;
 			speedPanel.AttachedControl = voltageWarningPanel;
-			speedPanel.Side = AttachablePanel.AttachSide.Top;
+			speedPanel.Side = UserControlExt.AttachSide.Top;
 			speedPanel.Location = new Point(0, 0);
 			speedPanel.MaximumSize = new Size(480, 0);
 			speedPanel.MinimumSize = new Size(480, 0);
@@ -351,7 +351,7 @@ namespace TALVALIX
 			voltageWarningPanel.BackColor = Color.White;
 			voltageWarningPanel.VerticalOffset = 20;
 			voltageWarningPanel.AttachedControl = voltageControlPanel;
-			voltageWarningPanel.Side = AttachablePanel.AttachSide.Top;
+			voltageWarningPanel.Side = UserControlExt.AttachSide.Top;
 			voltageWarningPanel.Location = new Point(0, 198);
 			voltageWarningPanel.Size = new Size(460, 59);
 			voltageWarningPanel.TabIndex = 21;
@@ -378,15 +378,15 @@ namespace TALVALIX
 			PerformLayout();
 		}
 	}
-	public class VoltageWarningPanel : RefreshablePanel
+	public class VoltageWarningPanel : Box
 	{
 		private IContainer components = null;
 
-		private LocalizedLabel warningTitleLabel;
+		private garvetraLabel warningTitleLabel;
 
-		private LocalizedLabel warningInfoLabel;
+		private garvetraLabel warningInfoLabel;
 
-		private LocalizedPictureBox warningPictureBox;
+		private garvetraPictureBox warningPictureBox;
 
 		public VoltageWarningPanel()
 		{
@@ -404,15 +404,15 @@ namespace TALVALIX
 
 		private void InitializeComponent()
 		{
-			warningTitleLabel = new LocalizedLabel();
-			warningInfoLabel = new LocalizedLabel();
-			warningPictureBox = new LocalizedPictureBox();
+			warningTitleLabel = new garvetraLabel();
+			warningInfoLabel = new garvetraLabel();
+			warningPictureBox = new garvetraPictureBox();
 			((System.ComponentModel.ISupportInitialize)warningPictureBox).BeginInit();
 			SuspendLayout();
 			warningTitleLabel.AutoSize = true;
 			warningTitleLabel.OffsetY = 5;
 			warningTitleLabel.AnchorControl = warningInfoLabel;
-			warningTitleLabel.Placement = LocalizedLabel.TooltipPlacement.Top;
+			warningTitleLabel.Placement = garvetraLabel.TooltipPlacement.Top;
 			warningTitleLabel.Font = new Font("Verdana", 8.25f, FontStyle.Bold, GraphicsUnit.Point, 0);
 			warningTitleLabel.ForeColor = Color.RoyalBlue;
 			warningTitleLabel.Location = new Point(54, 2);

@@ -6,20 +6,20 @@ using System.Windows.Forms;
 using SessionState = TALVALIX.Data.Connection.Accessors.ConfigStore.SessionState;
 
 namespace TALVALIX {
-    public class meter : ctrl_ACPI_Control_Base {
+    public class meter : CollapsiblePanel {
         private const int GROUP_OFFSET = 25;
         public const int ExpandedHeightLimit = 325;
         private IContainer components;
         private TreeView tree_details;
-        private LocalizedCheckBox chk_enabled;
+        private ControlCheckBox chk_enabled;
         private TooltipPanel panel_members;
-        private IconBox pic_first;
+        private garvetraPictureBox pic_first;
         private DecimalPicker picker_first;
         private bool initialized;
         private List<DecimalPicker> pickers = new List<DecimalPicker>(0);
-        private List<IconBox> icons = new List<IconBox>(0);
-        private InfoLabel label_status;
-        private IconBox pic_status;
+        private List<garvetraPictureBox> icons = new List<garvetraPictureBox>(0);
+        private garvetraLabel label_status;
+        private garvetraPictureBox pic_status;
         private DORBEZO.Definitions.ClassTable.ClassEntry class_entry;
         private int class_index;
         private bool busy;
@@ -36,9 +36,9 @@ namespace TALVALIX {
 
         private void InitializeComponent() {
             tree_details = new TreeView();
-            chk_enabled = new LocalizedCheckBox();
+            chk_enabled = new ControlCheckBox();
             panel_members = new TooltipPanel();
-            pic_first = new IconBox();
+            pic_first = new garvetraPictureBox();
             picker_first = new DecimalPicker();
             panel_members.SuspendLayout();
             ((ISupportInitialize)pic_first).BeginInit();
@@ -204,7 +204,7 @@ namespace TALVALIX {
         }
 
         private void add_status_label() {
-            label_status = new InfoLabel {
+            label_status = new garvetraLabel {
                 AutoSize = true,
                 Font = new Font("Courier New", 8.25f, FontStyle.Bold, GraphicsUnit.Point, 0)
             };
@@ -216,7 +216,7 @@ namespace TALVALIX {
             if (!update_status(true)) {
                 label_status.Caption = ". . .";
             }
-            pic_status = new IconBox();
+            pic_status = new garvetraPictureBox();
             pic_status.Size = pic_first.Size;
             pic_status.Location = pic_first.Location;
             pic_status.Image = ACPI_Controls_Images.status;
@@ -245,7 +245,7 @@ namespace TALVALIX {
 
         private void add_member_control(int _element_index) {
             DecimalPicker picker;
-            IconBox icon;
+            garvetraPictureBox icon;
             if (_element_index < 1) {
                 picker = picker_first;
                 pickers.Clear();
@@ -261,8 +261,8 @@ namespace TALVALIX {
                 picker.Left = previous.Left;
                 picker.Top = previous.Top + GROUP_OFFSET;
                 picker.Margin = previous.Margin;
-                IconBox previous_icon = icons[_element_index - 1];
-                icon = new IconBox();
+                garvetraPictureBox previous_icon = icons[_element_index - 1];
+                icon = new garvetraPictureBox();
                 icon.Size = previous_icon.Size;
                 icon.Left = previous_icon.Left;
                 icon.Top = previous_icon.Top + GROUP_OFFSET;

@@ -1,6 +1,6 @@
 namespace TALVALIX
 {
-public class LinkComboBox : ControlBase
+public class LinkComboBox : UserControlExt
 {
     const string InitialText = "Text";
     string[] items;

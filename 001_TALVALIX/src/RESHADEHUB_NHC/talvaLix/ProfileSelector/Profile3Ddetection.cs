@@ -10,8 +10,8 @@ namespace TALVALIX
     {
         private IContainer components;
         private ProfileOptionPanel addProfileSelector1;
-        private TooltipController tooltipController1;
-        private AnchoredPictureBox pictureBox1;
+        private garvetraLabel tooltipController1;
+        private garvetraPictureBox pictureBox1;
 
         public Profile3Ddetection()
         {
@@ -30,12 +30,12 @@ namespace TALVALIX
         private void InitializeComponent()
         {
             this.addProfileSelector1 = new ProfileOptionPanel();
-            this.tooltipController1 = new TooltipController();
-            this.pictureBox1 = new AnchoredPictureBox();
+            this.tooltipController1 = new garvetraLabel();
+            this.pictureBox1 = new garvetraPictureBox();
             ((ISupportInitialize) this.pictureBox1).BeginInit();
             base.SuspendLayout();
             this.addProfileSelector1.VerticalOffset = 20;
-            this.addProfileSelector1.Side = AttachablePanel.AttachSide.Top;
+            this.addProfileSelector1.Side = UserControlExt.AttachSide.Top;
             this.addProfileSelector1.ExpandedSize = 94;
             this.addProfileSelector1.HeaderColor = Color.CornflowerBlue;
             this.addProfileSelector1.HeaderFont = new Font("Verdana", 8.25f, FontStyle.Bold, GraphicsUnit.Point, 0);
@@ -50,7 +50,7 @@ namespace TALVALIX
             this.tooltipController1.AutoSize = true;
             this.tooltipController1.OffsetY = 6;
             this.tooltipController1.AnchorControl = this.pictureBox1;
-            this.tooltipController1.Placement = TooltipController.TooltipPlacement.Top;
+            this.tooltipController1.Placement = garvetraLabel.TooltipPlacement.Top;
             this.tooltipController1.Font = new Font("Arial", 8.25f, FontStyle.Regular, GraphicsUnit.Point, 0);
             this.tooltipController1.ForeColor = Color.LightSkyBlue;
             this.tooltipController1.Location = new Point(0, 0);
@@ -82,14 +82,14 @@ namespace TALVALIX
         }
     }
 
-    public partial class ProfileOptionPanel : ProfileSettingPanel
+    public partial class ProfileOptionPanel : CollapsiblePanel
     {
         public static ProfileOptionPanel.SupportProbe supportProbe = new ProfileOptionPanel.SupportProbe(IsSupported);
         public static ProfileOptionPanel.SupportCheck supportCheck = new ProfileOptionPanel.SupportCheck(supportProbe.Invoke);
 
         private int lastSelectedIndex;
         private IContainer components;
-        private ThemedCheckBox profileCheckBox;
+        private ControlCheckBox profileCheckBox;
         private TooltipComboBox profileComboBox;
 
         public delegate bool SupportProbe();
@@ -190,7 +190,7 @@ namespace TALVALIX
         private void InitializeComponent()
         {
             this.profileComboBox = new TooltipComboBox();
-            this.profileCheckBox = new ThemedCheckBox();
+            this.profileCheckBox = new ControlCheckBox();
             base.SuspendLayout();
             this.profileComboBox.AutoWidth = true;
             this.profileComboBox.DrawMode = DrawMode.OwnerDrawVariable;

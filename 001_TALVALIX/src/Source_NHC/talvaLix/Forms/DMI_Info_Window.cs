@@ -94,12 +94,12 @@ namespace TALVALIX
 		SaveFileDialog saveFileDialog1;
 		IContainer components;
 		private TooltipPanel wmi_DataGrid_Container;
-		private ToolStripTextMenuItem fileToolStripMenuItem;
+		private LocalizedToolStripMenuItem fileToolStripMenuItem;
 		private System.Windows.Forms.ToolStripSeparator toolStripMenuItem1;
-		private ToolStripTextMenuItem toolStripMenuItem2;
-		private ToolStripTextMenuItem toolStripMenuItem3;
-		private ToolStripTextMenuItem refreshToolStripMenuItem;
-		private ToolStripTextMenuItem RefreshToolStripMenuItem;
+		private LocalizedToolStripMenuItem toolStripMenuItem2;
+		private LocalizedToolStripMenuItem toolStripMenuItem3;
+		private LocalizedToolStripMenuItem refreshToolStripMenuItem;
+		private LocalizedToolStripMenuItem RefreshToolStripMenuItem;
 		private HelpMenuItem windowsToolStripMenuItem;
 		private System.Windows.Forms.ToolStrip toolStrip1;
 		private ToolStripTextButton SaveToolStripButton;
@@ -108,12 +108,12 @@ namespace TALVALIX
 		void InitializeComponent()
 		{
 			this.menuStrip1 = new System.Windows.Forms.MenuStrip();
-			this.fileToolStripMenuItem = new TALVALIX.ToolStripTextMenuItem();
-			this.toolStripMenuItem2 = new TALVALIX.ToolStripTextMenuItem();
+			this.fileToolStripMenuItem = new TALVALIX.LocalizedToolStripMenuItem();
+			this.toolStripMenuItem2 = new TALVALIX.LocalizedToolStripMenuItem();
 			this.toolStripMenuItem1 = new System.Windows.Forms.ToolStripSeparator();
-			this.toolStripMenuItem3 = new TALVALIX.ToolStripTextMenuItem();
-			this.refreshToolStripMenuItem = new TALVALIX.ToolStripTextMenuItem();
-			this.RefreshToolStripMenuItem = new TALVALIX.ToolStripTextMenuItem();
+			this.toolStripMenuItem3 = new TALVALIX.LocalizedToolStripMenuItem();
+			this.refreshToolStripMenuItem = new TALVALIX.LocalizedToolStripMenuItem();
+			this.RefreshToolStripMenuItem = new TALVALIX.LocalizedToolStripMenuItem();
 			this.windowsToolStripMenuItem = new TALVALIX.HelpMenuItem();
 			this.toolStripSeparator1 = new System.Windows.Forms.ToolStripSeparator();
 			this.toolStrip1 = new System.Windows.Forms.ToolStrip();

@@ -9,7 +9,7 @@ namespace TALVALIX
 		private int move_amount;
 		private int last_offset;
 		private bool move_controls;
-		private DropDownBox drop_down;
+		private CollapsiblePanel drop_down;
 		private int collapsed_left;
 		private int expanded_left;
 		private int collapsed_width;
@@ -18,7 +18,7 @@ namespace TALVALIX
 		private int control_collapsed_width;
 		private int control_expanded_width;
 
-		public DropDownResizer (DropDownBox drop_down_box, Control drop_down_box_control, int move_amount_x, bool move_controls_on_resize)
+		public DropDownResizer (CollapsiblePanel drop_down_box, Control drop_down_box_control, int move_amount_x, bool move_controls_on_resize)
 		{
 			last_offset = int.MinValue;
 			move_amount = move_amount_x;

@@ -5,11 +5,11 @@ using dorbeZo;
 
 namespace TALVALIX
 {
-    public class HardDiskPanel : nhcControlBase
+    public class HardDiskPanel : Box
     {
         private System.ComponentModel.IContainer components;
         private TooltipPanel Scroll_Panel;
-        private nhcLabel SetNothingYet;
+        private garvetraLabel SetNothingYet;
         private TooltipPanel nhcPanel1;
         private bool _ControlStatus = false;
         private bool _TimerStatus;
@@ -26,7 +26,7 @@ namespace TALVALIX
         private void InitializeComponent()
         {
             this.Scroll_Panel = new TALVALIX.TooltipPanel();
-            this.SetNothingYet = new TALVALIX.nhcLabel();
+            this.SetNothingYet = new TALVALIX.garvetraLabel();
             this.nhcPanel1 = new TALVALIX.TooltipPanel();
             this.Scroll_Panel.SuspendLayout();
             this.SuspendLayout();

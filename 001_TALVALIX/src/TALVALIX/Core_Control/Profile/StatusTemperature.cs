@@ -4,18 +4,18 @@ using dorbeZo;
 
 namespace TALVALIX
 {
-    public class TemperatureStatusPanel : nhcControlBase
+    public class TemperatureStatusPanel : Box
     {
         private const int AutoHeightValue = -1;
         private int _LabelLine_Min = AutoHeightValue;
         private System.ComponentModel.IContainer components;
-        private nhcPictureBox nhcPictureBox_Temperature;
+        private garvetraPictureBox nhcPictureBox_Temperature;
         private Label Label_Line;
-        private ValueLabel NHC_TemperatureInfo_Hard_Drive_;
-        private ValueLabel NHC_TemperatureInfo_Processor_ACPI_;
-        private ValueLabel NHC_TemperatureInfo_Processor_Core_0;
-        private ValueLabel NHC_TemperatureInfo_Processor_Core_1;
-        private nhcLabel nhcLabel1;
+        private ValueLabelBox NHC_TemperatureInfo_Hard_Drive_;
+        private ValueLabelBox NHC_TemperatureInfo_Processor_ACPI_;
+        private ValueLabelBox NHC_TemperatureInfo_Processor_Core_0;
+        private ValueLabelBox NHC_TemperatureInfo_Processor_Core_1;
+        private garvetraLabel nhcLabel1;
 
         protected override void Dispose(bool disposing)
         {
@@ -28,13 +28,13 @@ namespace TALVALIX
 
         private void InitializeComponent()
         {
-            this.NHC_TemperatureInfo_Processor_Core_1 = new TALVALIX.ValueLabel();
-            this.NHC_TemperatureInfo_Processor_Core_0 = new TALVALIX.ValueLabel();
-            this.NHC_TemperatureInfo_Processor_ACPI_ = new TALVALIX.ValueLabel();
-            this.NHC_TemperatureInfo_Hard_Drive_ = new TALVALIX.ValueLabel();
-            this.nhcLabel1 = new TALVALIX.nhcLabel();
+            this.NHC_TemperatureInfo_Processor_Core_1 = new TALVALIX.ValueLabelBox();
+            this.NHC_TemperatureInfo_Processor_Core_0 = new TALVALIX.ValueLabelBox();
+            this.NHC_TemperatureInfo_Processor_ACPI_ = new TALVALIX.ValueLabelBox();
+            this.NHC_TemperatureInfo_Hard_Drive_ = new TALVALIX.ValueLabelBox();
+            this.nhcLabel1 = new TALVALIX.garvetraLabel();
             this.Label_Line = new System.Windows.Forms.Label();
-            this.nhcPictureBox_Temperature = new TALVALIX.nhcPictureBox();
+            this.nhcPictureBox_Temperature = new TALVALIX.garvetraPictureBox();
             ((System.ComponentModel.ISupportInitialize)(this.nhcPictureBox_Temperature)).BeginInit();
             this.SuspendLayout();
             // 

@@ -1,19 +1,19 @@
 namespace TALVALIX {
 	using System.Windows.Forms;
 
-	public class ῢ:ᆕ {
+	public class ῢ:UserControlExt {
 		private System.ComponentModel.IContainer components;
-		private ى infolinkLabel13;
-		private ى infolinkLabel12;
-		private ى infolinkLabel11;
-		private ى infolinkLabel10;
-		private ى infolinkLabel9;
-		private ى infolinkLabel8;
-		private ى infolinkLabel7;
-		private ى infolinkLabel6;
-		private ى infolinkLabel5;
-		private و pictureBoxInfoSwitPng;
-		private ى infolinkLabel14;
+		private garvetraLabel infolinkLabel13;
+		private garvetraLabel infolinkLabel12;
+		private garvetraLabel infolinkLabel11;
+		private garvetraLabel infolinkLabel10;
+		private garvetraLabel infolinkLabel9;
+		private garvetraLabel infolinkLabel8;
+		private garvetraLabel infolinkLabel7;
+		private garvetraLabel infolinkLabel6;
+		private garvetraLabel infolinkLabel5;
+		private garvetraPictureBox pictureBoxInfoSwitPng;
+		private garvetraLabel infolinkLabel14;
 
 		protected override void Dispose(bool disposing) {
 			if (disposing) {
@@ -24,17 +24,17 @@ namespace TALVALIX {
 			base.Dispose(disposing);
 		}
 		private void InitializeComponent() { 
-			infolinkLabel14=new ى();
-			infolinkLabel13=new ى();
-			infolinkLabel12=new ى();
-			infolinkLabel11=new ى();
-			infolinkLabel10=new ى();
-			infolinkLabel9=new ى();
-			infolinkLabel8=new ى();
-			infolinkLabel7=new ى();
-			infolinkLabel6=new ى();
-			infolinkLabel5=new ى();
-			pictureBoxInfoSwitPng=new و();
+			infolinkLabel14=new garvetraLabel();
+			infolinkLabel13=new garvetraLabel();
+			infolinkLabel12=new garvetraLabel();
+			infolinkLabel11=new garvetraLabel();
+			infolinkLabel10=new garvetraLabel();
+			infolinkLabel9=new garvetraLabel();
+			infolinkLabel8=new garvetraLabel();
+			infolinkLabel7=new garvetraLabel();
+			infolinkLabel6=new garvetraLabel();
+			infolinkLabel5=new garvetraLabel();
+			pictureBoxInfoSwitPng=new garvetraPictureBox();
 			((System.ComponentModel.ISupportInitialize)(pictureBoxInfoSwitPng)).BeginInit();
 			this.SuspendLayout();
 			// infolinkLabel14
@@ -59,7 +59,7 @@ namespace TALVALIX {
 			infolinkLabel12.OffsetX=16;
 			infolinkLabel12.OffsetY=5;
 			infolinkLabel12.AnchorControl=infolinkLabel13;
-			infolinkLabel12.Placement=ى.TooltipPlacement.Bottom;
+			infolinkLabel12.Placement=garvetraLabel.TooltipPlacement.Bottom;
 			infolinkLabel12.Font=new System.Drawing.Font("Verdana", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
 			infolinkLabel12.ForeColor=System.Drawing.Color.Orange;
 			infolinkLabel12.Location=new System.Drawing.Point(54, 173);
@@ -72,7 +72,7 @@ namespace TALVALIX {
 			infolinkLabel11.OffsetX=-16;
 			infolinkLabel11.OffsetY=5;
 			infolinkLabel11.AnchorControl=infolinkLabel12;
-			infolinkLabel11.Placement=ى.TooltipPlacement.Bottom;
+			infolinkLabel11.Placement=garvetraLabel.TooltipPlacement.Bottom;
 			infolinkLabel11.Font=new System.Drawing.Font("Verdana", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
 			infolinkLabel11.ForeColor=System.Drawing.Color.CornflowerBlue;
 			infolinkLabel11.Location=new System.Drawing.Point(70, 155);
@@ -85,7 +85,7 @@ namespace TALVALIX {
 			infolinkLabel10.OffsetX=16;
 			infolinkLabel10.OffsetY=5;
 			infolinkLabel10.AnchorControl=infolinkLabel11;
-			infolinkLabel10.Placement=ى.TooltipPlacement.Bottom;
+			infolinkLabel10.Placement=garvetraLabel.TooltipPlacement.Bottom;
 			infolinkLabel10.Font=new System.Drawing.Font("Verdana", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
 			infolinkLabel10.ForeColor=System.Drawing.Color.Orange;
 			infolinkLabel10.Location=new System.Drawing.Point(54, 137);
@@ -98,7 +98,7 @@ namespace TALVALIX {
 			infolinkLabel9.OffsetX=-16;
 			infolinkLabel9.OffsetY=5;
 			infolinkLabel9.AnchorControl=infolinkLabel10;
-			infolinkLabel9.Placement=ى.TooltipPlacement.Bottom;
+			infolinkLabel9.Placement=garvetraLabel.TooltipPlacement.Bottom;
 			infolinkLabel9.Font=new System.Drawing.Font("Verdana", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
 			infolinkLabel9.ForeColor=System.Drawing.Color.CornflowerBlue;
 			infolinkLabel9.Location=new System.Drawing.Point(70, 119);
@@ -111,7 +111,7 @@ namespace TALVALIX {
 			infolinkLabel8.OffsetX=16;
 			infolinkLabel8.OffsetY=5;
 			infolinkLabel8.AnchorControl=infolinkLabel9;
-			infolinkLabel8.Placement=ى.TooltipPlacement.Bottom;
+			infolinkLabel8.Placement=garvetraLabel.TooltipPlacement.Bottom;
 			infolinkLabel8.Font=new System.Drawing.Font("Verdana", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
 			infolinkLabel8.ForeColor=System.Drawing.Color.Orange;
 			infolinkLabel8.Location=new System.Drawing.Point(54, 101);
@@ -124,7 +124,7 @@ namespace TALVALIX {
 			infolinkLabel7.OffsetX=-16;
 			infolinkLabel7.OffsetY=5;
 			infolinkLabel7.AnchorControl=infolinkLabel8;
-			infolinkLabel7.Placement=ى.TooltipPlacement.Bottom;
+			infolinkLabel7.Placement=garvetraLabel.TooltipPlacement.Bottom;
 			infolinkLabel7.Font=new System.Drawing.Font("Verdana", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
 			infolinkLabel7.ForeColor=System.Drawing.Color.CornflowerBlue;
 			infolinkLabel7.Location=new System.Drawing.Point(70, 83);
@@ -137,7 +137,7 @@ namespace TALVALIX {
 			infolinkLabel6.OffsetX=16;
 			infolinkLabel6.OffsetY=5;
 			infolinkLabel6.AnchorControl=infolinkLabel7;
-			infolinkLabel6.Placement=ى.TooltipPlacement.Bottom;
+			infolinkLabel6.Placement=garvetraLabel.TooltipPlacement.Bottom;
 			infolinkLabel6.Font=new System.Drawing.Font("Verdana", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
 			infolinkLabel6.ForeColor=System.Drawing.Color.Orange;
 			infolinkLabel6.Location=new System.Drawing.Point(54, 65);
@@ -149,7 +149,7 @@ namespace TALVALIX {
 			infolinkLabel5.AutoSize=true;
 			infolinkLabel5.OffsetY=12;
 			infolinkLabel5.AnchorControl=infolinkLabel6;
-			infolinkLabel5.Placement=ى.TooltipPlacement.Bottom;
+			infolinkLabel5.Placement=garvetraLabel.TooltipPlacement.Bottom;
 			infolinkLabel5.Font=new System.Drawing.Font("Verdana", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
 			infolinkLabel5.ForeColor=System.Drawing.Color.CornflowerBlue;
 			infolinkLabel5.Location=new System.Drawing.Point(54, 40);

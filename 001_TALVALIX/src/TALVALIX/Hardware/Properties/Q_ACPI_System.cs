@@ -14,7 +14,7 @@ namespace TALVALIX
     ///- Create or update the control system class source file
     ///- Invoke the ACPI class editor and the ACPI object explorer
     /// </summary>
-    public class Q_ACPI_System : QuestionPage
+    public class Q_ACPI_System : Box
     {
         /// <summary>
         ///  Constant string for global acpi path (for IO Operations)
@@ -27,23 +27,23 @@ namespace TALVALIX
         /// </summary>
         private System.ComponentModel.IContainer components;
         private TooltipPanel gucACPI_Config;
-        private nhcGenericControlText nLabel2;
+        private garvetraLabel nLabel2;
         private TooltipPanel pictureBox;
-        private nhcGenericControlText txtObjectExplorer;
-        private nhcPictureBox pcbArrow;
-        private nhcPictureBox pcbCSSetup;
-        private nhcGenericControlText btnSetupExample;
-        private nhcImageListButton btnObjectExplorer;
-        private nhcGenericControlText lblSleepFans;
-        private nhcPictureBox nhcAppliCSSetup;
-        private CheckBoxEx chkACPIToggle;
+        private garvetraLabel txtObjectExplorer;
+        private garvetraPictureBox pcbArrow;
+        private garvetraPictureBox pcbCSSetup;
+        private garvetraLabel btnSetupExample;
+        private garvetraTooltip btnObjectExplorer;
+        private garvetraLabel lblSleepFans;
+        private garvetraPictureBox nhcAppliCSSetup;
+        private ControlCheckBox chkACPIToggle;
         private Label lblLine1;
-        private nhcControlText cboManufacturer;
-        private nhcControlText cboACPIControlSystem;
-        private nhcImageListButton btnACPISetup;
+        private LinkComboBox cboManufacturer;
+        private LinkComboBox cboACPIControlSystem;
+        private garvetraTooltip btnACPISetup;
         private Label lblLine2;
         private TooltipButton btnApply;
-        private nhcGenericControlText nhcGenericControlText1;
+        private garvetraLabel nhcGenericControlText1;
         private NoteViewer nvConfigNote;
         private HyperlinkControl btnACPIHelp;
         #endregion
@@ -92,20 +92,20 @@ namespace TALVALIX
             this.nvConfigNote = new NoteViewer();
             this.btnApply = new TooltipButton();
             this.lblLine2 = new System.Windows.Forms.Label();
-            this.btnObjectExplorer = new nhcImageListButton();
-            this.btnSetupExample = new nhcGenericControlText();
-            this.txtObjectExplorer = new nhcGenericControlText();
-            this.btnACPISetup = new nhcImageListButton();
-            this.pcbArrow = new nhcPictureBox();
-            this.cboACPIControlSystem = new nhcControlText();
-            this.cboManufacturer = new nhcControlText();
+            this.btnObjectExplorer = new garvetraTooltip();
+            this.btnSetupExample = new garvetraLabel();
+            this.txtObjectExplorer = new garvetraLabel();
+            this.btnACPISetup = new garvetraTooltip();
+            this.pcbArrow = new garvetraPictureBox();
+            this.cboACPIControlSystem = new LinkComboBox();
+            this.cboManufacturer = new LinkComboBox();
             this.lblLine1 = new System.Windows.Forms.Label();
-            this.lblSleepFans = new nhcGenericControlText();
-            this.nhcGenericControlText1 = new nhcGenericControlText();
-            this.pcbCSSetup = new nhcPictureBox();
-            this.nhcAppliCSSetup = new nhcPictureBox();
-            this.chkACPIToggle = new CheckBoxEx();
-            this.nLabel2 = new nhcGenericControlText();
+            this.lblSleepFans = new garvetraLabel();
+            this.nhcGenericControlText1 = new garvetraLabel();
+            this.pcbCSSetup = new garvetraPictureBox();
+            this.nhcAppliCSSetup = new garvetraPictureBox();
+            this.chkACPIToggle = new ControlCheckBox();
+            this.nLabel2 = new garvetraLabel();
             this.pictureBox = new TooltipPanel();
             this.gucACPI_Config.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)(this.pcbArrow)).BeginInit();

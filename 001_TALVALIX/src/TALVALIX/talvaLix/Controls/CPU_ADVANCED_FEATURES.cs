@@ -5,12 +5,12 @@ using System.Windows.Forms;
 namespace TALVALIX
 {
     
-    public class CpuAdvancedFeaturesForm : BaseUserControl
+    public class CpuAdvancedFeaturesForm : Box
     {
         private IContainer components = null;
-        private BloodyLabel lbl_Heading;
-        private BloodyControl bloodyControl1;
-        private BloodyPictureBox pic_CpuID;
+        private garvetraLabel lbl_Heading;
+        private garvetraTooltip bloodyControl1;
+        private garvetraPictureBox pic_CpuID;
 
         public CpuAdvancedFeaturesForm()
         {
@@ -34,7 +34,7 @@ namespace TALVALIX
         {
             if (CpuidForm.FormHelper.IsOpen)
             {
-                Windowing.Current.ActivateForm(CpuidForm.FormHelper.Instance);
+                Windowing.WindowHost.Activate(CpuidForm.FormHelper.Instance);
                 return;
             }
             CpuidForm form = new CpuidForm(this);
@@ -52,9 +52,9 @@ namespace TALVALIX
 
         private void InitializeComponent()
         {
-            this.lbl_Heading = new BloodyLabel();
-            this.bloodyControl1 = new global::TALVALIX.BloodyControl();
-            this.pic_CpuID = new global::TALVALIX.BloodyPictureBox();
+            this.lbl_Heading = new garvetraLabel();
+            this.bloodyControl1 = new global::TALVALIX.garvetraTooltip();
+            this.pic_CpuID = new global::TALVALIX.garvetraPictureBox();
             ((System.ComponentModel.ISupportInitialize)(this.pic_CpuID)).BeginInit();
             this.SuspendLayout();
             lbl_Heading.AutoSize = true;

@@ -5,11 +5,11 @@ using DORBEZO;
 
 namespace TALVALIX
 {
-    public class MONITORING : nhcControl
+    public class MONITORING : Box
     {
         private System.ComponentModel.IContainer components;
 
-        List<nhcControl> controlsList = new List<nhcControl>(0); // Objects in the form
+        List<Box> controlsList = new List<Box>(0); // Objects in the form
         public List<DORBEZO.Monitoring.MonitorItem> MonitorItems; // List of monitored items
 
         bool alive; // Control still in use
@@ -41,7 +41,7 @@ namespace TALVALIX
             this.header = new TALVALIX.MonitoringHeader();
             this.startStopButton = new TALVALIX.TooltipButton();
             this.optionsButton = new TALVALIX.TooltipButton();
-            this.title = new TALVALIX.nhcTitle1();
+            this.title = new TALVALIX.garvetraLabel();
             this.PanelObjects = new TALVALIX.TooltipPanel();
             this.mainPanel.SuspendLayout();
             this.SuspendLayout();
@@ -131,7 +131,7 @@ namespace TALVALIX
         private MonitoringHeader header;
         private TooltipButton startStopButton;
         private TooltipButton optionsButton;
-        private nhcTitle1 title;
+        private garvetraLabel title;
         private TooltipPanel PanelObjects;
         #endregion
 
@@ -175,7 +175,7 @@ namespace TALVALIX
         {
             if (MonitoringOptionsForm.Layout.IsActive) // Options form is visible?
             {
-                Libraries.Windowing.nhcMessage.BringToFront(MonitoringOptionsForm.Layout.topForm); // Bring to front the options form
+                Windowing.WindowHost.Activate(MonitoringOptionsForm.Layout.topForm); // Bring to front the options form
             }
             else // It not exists, launch it
             {
@@ -259,7 +259,7 @@ namespace TALVALIX
             if (MonitoringOptionsForm.Layout.IsActive) // Window alive, put the window on first plane
             {
                 MonitoringOptionsForm.Layout.topForm.WindowState = FormWindowState.Normal; // Put the window in its own size
-                Libraries.Windowing.nhcMessage.BringToFront(MonitoringOptionsForm.Layout.topForm);
+                Windowing.WindowHost.Activate(MonitoringOptionsForm.Layout.topForm);
             }
             else // Window not exists, create de window and put all data
             {
@@ -342,13 +342,13 @@ namespace TALVALIX
             IniciarObjetos(); // Set the events
         }
 
-        private void AddControl(nhcControl cw) // Add the control to the form
+        private void AddControl(Box cw) // Add the control to the form
         {
             controlsList.Add(cw);
 
             if (controlsList.Count > 1) // Fit the control under the previous control
             {
-                nhcControl lastform = controlsList[controlsList.Count - 2];
+                Box lastform = controlsList[controlsList.Count - 2];
                 cw.Left = lastform.Left;
                 cw.Top = lastform.Bottom+1; // Avoid overlapping
             }

@@ -5,7 +5,7 @@ using DORBEZO;
 
 namespace TALVALIX
 {
-    public class SYSTEM_STATUS : nhcControl
+    public class SYSTEM_STATUS : Box
     {
         const int ShowLabelLine_Unset = -1; // Height not yet taken from the label
         int showLabelLineHeight = ShowLabelLine_Unset; // Height of the separator line
@@ -128,19 +128,19 @@ namespace TALVALIX
             {
                 Double cx = y/(double)(GB);
                 cx=Math.Round(cx,2);
-                Result = Libraries.CipherTables.LibraryTranslation.FormatNumber(cx) + " GB";
+                Result = CipherTables.Conversions.ToText(cx) + " GB";
             }
             else if (y >= MB)
             {
                 Double cx = y/(double)(MB);
                 cx=Math.Round(cx,2);
-                Result = Libraries.CipherTables.LibraryTranslation.FormatNumber(cx) + " MB";
+                Result = CipherTables.Conversions.ToText(cx) + " MB";
             }
             else if (y >= KB)
             {
                 Double cx = y/(double)(KB);
                 cx=Math.Round(cx,2);
-                Result = Libraries.CipherTables.LibraryTranslation.FormatNumber(cx) + " KB";
+                Result = CipherTables.Conversions.ToText(cx) + " KB";
             }
             else
                 Result = y+" Bytes";
@@ -183,13 +183,13 @@ namespace TALVALIX
 
         private void InitializeComponent()
         {
-            this.LblStatus = new TALVALIX.nhcTitle1();
-            this.installedMemoryValue = new TALVALIX.nhcStatusValue();
-            this.freeMemoryValue = new TALVALIX.nhcStatusValue();
-            this.powerOnTimeValue = new TALVALIX.nhcStatusValue();
+            this.LblStatus = new TALVALIX.garvetraLabel();
+            this.installedMemoryValue = new TALVALIX.ValueLabelBox();
+            this.freeMemoryValue = new TALVALIX.ValueLabelBox();
+            this.powerOnTimeValue = new TALVALIX.ValueLabelBox();
             this.label1 = new System.Windows.Forms.Label();
-            this.PicMemory = new TALVALIX.nhcPictureBox();
-            this.usableMemoryValue = new TALVALIX.nhcStatusValue();
+            this.PicMemory = new TALVALIX.garvetraPictureBox();
+            this.usableMemoryValue = new TALVALIX.ValueLabelBox();
             ((System.ComponentModel.ISupportInitialize)(this.PicMemory)).BeginInit();
             this.SuspendLayout();
             // 
@@ -329,13 +329,13 @@ namespace TALVALIX
         }
 
         #region Objetos
-        private nhcTitle1 LblStatus;
-        private nhcPictureBox PicMemory;
+        private garvetraLabel LblStatus;
+        private garvetraPictureBox PicMemory;
         private System.Windows.Forms.Label label1;
-        private nhcStatusValue installedMemoryValue;
-        private nhcStatusValue powerOnTimeValue;
-        private nhcStatusValue usableMemoryValue;
-        private nhcStatusValue freeMemoryValue;
+        private ValueLabelBox installedMemoryValue;
+        private ValueLabelBox powerOnTimeValue;
+        private ValueLabelBox usableMemoryValue;
+        private ValueLabelBox freeMemoryValue;
         #endregion
 
     }

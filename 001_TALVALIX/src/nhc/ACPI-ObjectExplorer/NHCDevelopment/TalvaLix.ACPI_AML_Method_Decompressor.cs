@@ -1,4 +1,3 @@
-using Ԯ.ԭ;
 using ScintillaNet;
 using System;
 using System.Collections.Generic;
@@ -13,44 +12,44 @@ namespace TALVALIX
     {
         private IContainer components;
         private MenuStrip ACPI_AML_Method_Decompressor_menuStrip;
-        private ToolStripTextMenuItem ToolStripMenuItem_File;
-        private ToolStripTextMenuItem ToolStripMenuItem_Exit;
-        private ToolStripTextMenuItem ToolStripMenuItem_Edit;
-        private ToolStripTextMenuItem ToolStripMenuItem_Cut_Text;
-        private ToolStripTextMenuItem ToolStripMenuItem_Copy_Text;
-        private ToolStripTextMenuItem ToolStripMenuItem_Paste_Text;
+        private LocalizedToolStripMenuItem ToolStripMenuItem_File;
+        private LocalizedToolStripMenuItem ToolStripMenuItem_Exit;
+        private LocalizedToolStripMenuItem ToolStripMenuItem_Edit;
+        private LocalizedToolStripMenuItem ToolStripMenuItem_Cut_Text;
+        private LocalizedToolStripMenuItem ToolStripMenuItem_Copy_Text;
+        private LocalizedToolStripMenuItem ToolStripMenuItem_Paste_Text;
         private ToolStripSeparator ToolStripSeparator_Edit1;
-        private ToolStripTextMenuItem ToolStripMenuItem_Undo_Text;
-        private ToolStripTextMenuItem ToolStripMenuItem_Redo_Text;
+        private LocalizedToolStripMenuItem ToolStripMenuItem_Undo_Text;
+        private LocalizedToolStripMenuItem ToolStripMenuItem_Redo_Text;
         private ToolStripSeparator ToolStripSeparator_Edit2;
-        private ToolStripTextMenuItem ToolStripMenuItem_SelectAll_Text;
+        private LocalizedToolStripMenuItem ToolStripMenuItem_SelectAll_Text;
         private ToolStripSeparator ToolStripSeparator_Edit3;
-        private ToolStripTextMenuItem ToolStripMenuItem_CommentLine;
-        private ToolStripTextMenuItem ToolStripMenuItem_UncommentLine;
+        private LocalizedToolStripMenuItem ToolStripMenuItem_CommentLine;
+        private LocalizedToolStripMenuItem ToolStripMenuItem_UncommentLine;
         private ToolStripSeparator ToolStripSeparator_Edit4;
-        private ToolStripTextMenuItem ToolStripMenuItem_FindAndReplace;
-        private ToolStripTextMenuItem ToolStripMenuItem_GotoLine;
+        private LocalizedToolStripMenuItem ToolStripMenuItem_FindAndReplace;
+        private LocalizedToolStripMenuItem ToolStripMenuItem_GotoLine;
         private ToolStripSeparator ToolStripSeparator_Edit5;
-        private ToolStripTextMenuItem ToolStripMenuItem_CollapseAllRegions;
-        private ToolStripTextMenuItem ToolStripMenuItem_ExpandAllRegions;
+        private LocalizedToolStripMenuItem ToolStripMenuItem_CollapseAllRegions;
+        private LocalizedToolStripMenuItem ToolStripMenuItem_ExpandAllRegions;
         private ContextMenuStrip ACPI_AML_Method_GlobalObjects_contextMenuStrip;
-        private ToolStripTextMenuItem ToolStripMenuItem_Cut_Text_Popup;
-        private ToolStripTextMenuItem ToolStripMenuItem_Copy_Text_Popup;
-        private ToolStripTextMenuItem ToolStripMenuItem_Paste_Text_Popup;
+        private LocalizedToolStripMenuItem ToolStripMenuItem_Cut_Text_Popup;
+        private LocalizedToolStripMenuItem ToolStripMenuItem_Copy_Text_Popup;
+        private LocalizedToolStripMenuItem ToolStripMenuItem_Paste_Text_Popup;
         private ToolStripSeparator ToolStripSeparator_Popup1;
-        private ToolStripTextMenuItem ToolStripMenuItem_Undo_Text_Popup;
-        private ToolStripTextMenuItem ToolStripMenuItem_Redo_Text_Popup;
+        private LocalizedToolStripMenuItem ToolStripMenuItem_Undo_Text_Popup;
+        private LocalizedToolStripMenuItem ToolStripMenuItem_Redo_Text_Popup;
         private ToolStripSeparator ToolStripSeparator_Popup2;
-        private ToolStripTextMenuItem ToolStripMenuItem_SelectAll_Text_Popup;
+        private LocalizedToolStripMenuItem ToolStripMenuItem_SelectAll_Text_Popup;
         private ToolStripSeparator ToolStripSeparator_Popup3;
-        private ToolStripTextMenuItem ToolStripMenuItem_CommentLine_Popup;
-        private ToolStripTextMenuItem ToolStripMenuItem_UncommentLine_Popup;
+        private LocalizedToolStripMenuItem ToolStripMenuItem_CommentLine_Popup;
+        private LocalizedToolStripMenuItem ToolStripMenuItem_UncommentLine_Popup;
         private ToolStripSeparator ToolStripSeparator_Popup4;
-        private ToolStripTextMenuItem ToolStripMenuItem_FindAndReplace_Popup;
-        private ToolStripTextMenuItem ToolStripMenuItem_GotoLine_Popup;
+        private LocalizedToolStripMenuItem ToolStripMenuItem_FindAndReplace_Popup;
+        private LocalizedToolStripMenuItem ToolStripMenuItem_GotoLine_Popup;
         private ToolStripSeparator ToolStripSeparator_Popup5;
-        private ToolStripTextMenuItem ToolStripMenuItem_CollapseAllRegions_Popup;
-        private ToolStripTextMenuItem ToolStripMenuItem_ExpandAllRegions_Popup;
+        private LocalizedToolStripMenuItem ToolStripMenuItem_CollapseAllRegions_Popup;
+        private LocalizedToolStripMenuItem ToolStripMenuItem_ExpandAllRegions_Popup;
         private ToolStrip ACPI_AML_Method_Decompressor_toolStrip;
         private ToolStripTextButton ToolStripButton_Cut;
         private ToolStripTextButton ToolStripButton_Copy;
@@ -110,8 +109,8 @@ namespace TALVALIX
         {
             components = new Container();
             ACPI_AML_Method_Decompressor_menuStrip = new MenuStrip();
-            ToolStripMenuItem_File = new ToolStripTextMenuItem();
-            ToolStripMenuItem_Edit = new ToolStripTextMenuItem();
+            ToolStripMenuItem_File = new LocalizedToolStripMenuItem();
+            ToolStripMenuItem_Edit = new LocalizedToolStripMenuItem();
             ToolStripSeparator_Edit1 = new ToolStripSeparator();
             ToolStripSeparator_Edit2 = new ToolStripSeparator();
             ToolStripSeparator_Edit3 = new ToolStripSeparator();
@@ -147,31 +146,31 @@ namespace TALVALIX
             ToolStripButton_CollapseAllRegions = new ToolStripTextButton();
             ToolStripButton_ExpandAllRegions = new ToolStripTextButton();
             toolStripButton_decompress = new ToolStripTextButton();
-            ToolStripMenuItem_Exit = new ToolStripTextMenuItem();
-            ToolStripMenuItem_Cut_Text = new ToolStripTextMenuItem();
-            ToolStripMenuItem_Copy_Text = new ToolStripTextMenuItem();
-            ToolStripMenuItem_Paste_Text = new ToolStripTextMenuItem();
-            ToolStripMenuItem_Undo_Text = new ToolStripTextMenuItem();
-            ToolStripMenuItem_Redo_Text = new ToolStripTextMenuItem();
-            ToolStripMenuItem_SelectAll_Text = new ToolStripTextMenuItem();
-            ToolStripMenuItem_CommentLine = new ToolStripTextMenuItem();
-            ToolStripMenuItem_UncommentLine = new ToolStripTextMenuItem();
-            ToolStripMenuItem_FindAndReplace = new ToolStripTextMenuItem();
-            ToolStripMenuItem_GotoLine = new ToolStripTextMenuItem();
-            ToolStripMenuItem_CollapseAllRegions = new ToolStripTextMenuItem();
-            ToolStripMenuItem_ExpandAllRegions = new ToolStripTextMenuItem();
-            ToolStripMenuItem_Cut_Text_Popup = new ToolStripTextMenuItem();
-            ToolStripMenuItem_Copy_Text_Popup = new ToolStripTextMenuItem();
-            ToolStripMenuItem_Paste_Text_Popup = new ToolStripTextMenuItem();
-            ToolStripMenuItem_Undo_Text_Popup = new ToolStripTextMenuItem();
-            ToolStripMenuItem_Redo_Text_Popup = new ToolStripTextMenuItem();
-            ToolStripMenuItem_SelectAll_Text_Popup = new ToolStripTextMenuItem();
-            ToolStripMenuItem_CommentLine_Popup = new ToolStripTextMenuItem();
-            ToolStripMenuItem_UncommentLine_Popup = new ToolStripTextMenuItem();
-            ToolStripMenuItem_FindAndReplace_Popup = new ToolStripTextMenuItem();
-            ToolStripMenuItem_GotoLine_Popup = new ToolStripTextMenuItem();
-            ToolStripMenuItem_CollapseAllRegions_Popup = new ToolStripTextMenuItem();
-            ToolStripMenuItem_ExpandAllRegions_Popup = new ToolStripTextMenuItem();
+            ToolStripMenuItem_Exit = new LocalizedToolStripMenuItem();
+            ToolStripMenuItem_Cut_Text = new LocalizedToolStripMenuItem();
+            ToolStripMenuItem_Copy_Text = new LocalizedToolStripMenuItem();
+            ToolStripMenuItem_Paste_Text = new LocalizedToolStripMenuItem();
+            ToolStripMenuItem_Undo_Text = new LocalizedToolStripMenuItem();
+            ToolStripMenuItem_Redo_Text = new LocalizedToolStripMenuItem();
+            ToolStripMenuItem_SelectAll_Text = new LocalizedToolStripMenuItem();
+            ToolStripMenuItem_CommentLine = new LocalizedToolStripMenuItem();
+            ToolStripMenuItem_UncommentLine = new LocalizedToolStripMenuItem();
+            ToolStripMenuItem_FindAndReplace = new LocalizedToolStripMenuItem();
+            ToolStripMenuItem_GotoLine = new LocalizedToolStripMenuItem();
+            ToolStripMenuItem_CollapseAllRegions = new LocalizedToolStripMenuItem();
+            ToolStripMenuItem_ExpandAllRegions = new LocalizedToolStripMenuItem();
+            ToolStripMenuItem_Cut_Text_Popup = new LocalizedToolStripMenuItem();
+            ToolStripMenuItem_Copy_Text_Popup = new LocalizedToolStripMenuItem();
+            ToolStripMenuItem_Paste_Text_Popup = new LocalizedToolStripMenuItem();
+            ToolStripMenuItem_Undo_Text_Popup = new LocalizedToolStripMenuItem();
+            ToolStripMenuItem_Redo_Text_Popup = new LocalizedToolStripMenuItem();
+            ToolStripMenuItem_SelectAll_Text_Popup = new LocalizedToolStripMenuItem();
+            ToolStripMenuItem_CommentLine_Popup = new LocalizedToolStripMenuItem();
+            ToolStripMenuItem_UncommentLine_Popup = new LocalizedToolStripMenuItem();
+            ToolStripMenuItem_FindAndReplace_Popup = new LocalizedToolStripMenuItem();
+            ToolStripMenuItem_GotoLine_Popup = new LocalizedToolStripMenuItem();
+            ToolStripMenuItem_CollapseAllRegions_Popup = new LocalizedToolStripMenuItem();
+            ToolStripMenuItem_ExpandAllRegions_Popup = new LocalizedToolStripMenuItem();
             ACPI_AML_Method_Decompressor_menuStrip.SuspendLayout();
             ACPI_AML_Method_GlobalObjects_contextMenuStrip.SuspendLayout();
             ACPI_AML_Method_Decompressor_toolStrip.SuspendLayout();
@@ -691,7 +690,7 @@ namespace TALVALIX
             if (line.Number == line_last_child.Number)
                 return;
 
-            if (!TextUtils.ContainsText(line.Text, "#region"))
+            if (!TextUtils.Contains(line.Text, "#region"))
                 return;
 
             line.FoldExpanded = false;
@@ -731,7 +730,7 @@ namespace TALVALIX
 
             bool line_is_visible = line.IsVisible;
 
-            if (!TextUtils.ContainsText(line.Text, "#region"))
+            if (!TextUtils.Contains(line.Text, "#region"))
                 return;
 
             line.FoldExpanded = true;
@@ -919,7 +918,7 @@ namespace TALVALIX
                     continue;
                 }
 
-                delta = TextUtils.FindText(text, identifier[identifier_index], char_index, identifier[identifier_index].Length);
+                delta = TextUtils.IndexOf(text, identifier[identifier_index], char_index, identifier[identifier_index].Length);
 
                 if (delta == -1)
                     return false;

@@ -148,64 +148,64 @@ namespace TALVALIX
         private ToolStripTextButton tsbCommentLine;
         private ToolStripTextButton tsbUncommentLine;
         private System.Windows.Forms.MenuStrip menuStrip;
-        private LocalizedMenuItem tmiFile;
-        private LocalizedMenuItem tmiFileOpen;
+        private LocalizedToolStripMenuItem tmiFile;
+        private LocalizedToolStripMenuItem tmiFileOpen;
         private System.Windows.Forms.ToolStripSeparator tssFile1;
-        private LocalizedMenuItem tmiFileSave;
+        private LocalizedToolStripMenuItem tmiFileSave;
         private ToolStripTextButton tsbOpen;
         private ToolStripTextButton tsbSave;
         private System.Windows.Forms.ToolStripSeparator tssFile2;
-        private LocalizedMenuItem tmiFileExit;
-        private LocalizedMenuItem tmiFilePrint;
-        private LocalizedMenuItem tmiFilePrintPreview;
+        private LocalizedToolStripMenuItem tmiFileExit;
+        private LocalizedToolStripMenuItem tmiFilePrint;
+        private LocalizedToolStripMenuItem tmiFilePrintPreview;
         private System.Windows.Forms.ToolStripSeparator tssFile3;
         private System.Windows.Forms.OpenFileDialog dOpenFile;
         private System.Windows.Forms.SaveFileDialog dSaveFile;
-        private LocalizedMenuItem tmiFileSaveAs;
+        private LocalizedToolStripMenuItem tmiFileSaveAs;
         private System.Windows.Forms.ContextMenuStrip cmsEditor;
-        private LocalizedMenuItem tmiEditContextCut;
-        private LocalizedMenuItem tmiEditContextCopy;
-        private LocalizedMenuItem tmiEditContextPaste;
+        private LocalizedToolStripMenuItem tmiEditContextCut;
+        private LocalizedToolStripMenuItem tmiEditContextCopy;
+        private LocalizedToolStripMenuItem tmiEditContextPaste;
         private System.Windows.Forms.ToolStripSeparator tssContext1;
-        private LocalizedMenuItem tmiEditContextUndo;
-        private LocalizedMenuItem tmiEditContextRedo;
+        private LocalizedToolStripMenuItem tmiEditContextUndo;
+        private LocalizedToolStripMenuItem tmiEditContextRedo;
         private System.Windows.Forms.ToolStripSeparator tssContext2;
-        private LocalizedMenuItem tmiEditContextSelectAll;
-        private LocalizedMenuItem tmiEdit;
-        private LocalizedMenuItem tmiEditCut;
-        private LocalizedMenuItem tmiEditCopy;
-        private LocalizedMenuItem tmiEditPaste;
+        private LocalizedToolStripMenuItem tmiEditContextSelectAll;
+        private LocalizedToolStripMenuItem tmiEdit;
+        private LocalizedToolStripMenuItem tmiEditCut;
+        private LocalizedToolStripMenuItem tmiEditCopy;
+        private LocalizedToolStripMenuItem tmiEditPaste;
         private System.Windows.Forms.ToolStripSeparator tssEdit1;
-        private LocalizedMenuItem tmiEditUndo;
-        private LocalizedMenuItem tmiEditRedo;
+        private LocalizedToolStripMenuItem tmiEditUndo;
+        private LocalizedToolStripMenuItem tmiEditRedo;
         private System.Windows.Forms.ToolStripSeparator tssEdit2;
-        private LocalizedMenuItem tmiEditSelectAll;
+        private LocalizedToolStripMenuItem tmiEditSelectAll;
         private System.Windows.Forms.ToolStripSeparator tssContext3;
-        private LocalizedMenuItem tmiEditContextCommentLine;
-        private LocalizedMenuItem tmiEditContextUncommentLine;
+        private LocalizedToolStripMenuItem tmiEditContextCommentLine;
+        private LocalizedToolStripMenuItem tmiEditContextUncommentLine;
         private System.Windows.Forms.ToolStripSeparator tssToolbar4;
         private ToolStripTextButton tsbGotoLine;
         private System.Windows.Forms.ToolStripSeparator tssEdit3;
-        private LocalizedMenuItem tmiEditCommentLine;
-        private LocalizedMenuItem tmiEditUncommentLine;
+        private LocalizedToolStripMenuItem tmiEditCommentLine;
+        private LocalizedToolStripMenuItem tmiEditUncommentLine;
         private System.Windows.Forms.ToolStripSeparator tssContext4;
         private ToolStripTextButton tsbFindAndReplace;
         private System.Windows.Forms.ToolStripSeparator tssEdit4;
-        private LocalizedMenuItem tmiEditFindandReplace;
-        private LocalizedMenuItem tmiEditContextSearchandReplace;
-        private LocalizedMenuItem tmiEditGotoline;
-        private LocalizedMenuItem tmiEditContextGotoline;
-        private LocalizedMenuItem tmiCompile;
-        private LocalizedMenuItem tmiCompileSource;
+        private LocalizedToolStripMenuItem tmiEditFindandReplace;
+        private LocalizedToolStripMenuItem tmiEditContextSearchandReplace;
+        private LocalizedToolStripMenuItem tmiEditGotoline;
+        private LocalizedToolStripMenuItem tmiEditContextGotoline;
+        private LocalizedToolStripMenuItem tmiCompile;
+        private LocalizedToolStripMenuItem tmiCompileSource;
         private System.Windows.Forms.ToolStripSeparator tssToolbar5;
         private ToolStripTextButton tsbCollapseAllRegions;
         private ToolStripTextButton tsbExpandAllRegions;
         private System.Windows.Forms.ToolStripSeparator tssEdit5;
-        private LocalizedMenuItem tmiEditCollapseAllRegions;
-        private LocalizedMenuItem tmiEditExpandAllRegions;
+        private LocalizedToolStripMenuItem tmiEditCollapseAllRegions;
+        private LocalizedToolStripMenuItem tmiEditExpandAllRegions;
         private System.Windows.Forms.ToolStripSeparator tssContext5;
-        private LocalizedMenuItem tmiEditContextCollapseAllRegions;
-        private LocalizedMenuItem tmiEditContextExpandAllRegions;
+        private LocalizedToolStripMenuItem tmiEditContextCollapseAllRegions;
+        private LocalizedToolStripMenuItem tmiEditContextExpandAllRegions;
         private System.Windows.Forms.SplitContainer splitContainer;
         private System.Windows.Forms.TabControl tabMessages;
         private System.Windows.Forms.ImageList imageListTabIcons;
@@ -221,39 +221,39 @@ namespace TALVALIX
         private System.Windows.Forms.ToolStripSeparator tssToolbar6;
         private CodeEditor txtOutput;
         private System.Windows.Forms.ToolStripSeparator tssEdit6;
-        private LocalizedMenuItem tmiEditInsertFunction;
-        private LocalizedMenuItem tmiEditFunctionName;
-        private LocalizedMenuItem tmiEditFunctionMethod;
-        private LocalizedMenuItem tmiEditFunctionField;
-        private LocalizedMenuItem tmiEditFunctionPackage;
-        private LocalizedMenuItem tmiEditFunctionBuffer;
+        private LocalizedToolStripMenuItem tmiEditInsertFunction;
+        private LocalizedToolStripMenuItem tmiEditFunctionName;
+        private LocalizedToolStripMenuItem tmiEditFunctionMethod;
+        private LocalizedToolStripMenuItem tmiEditFunctionField;
+        private LocalizedToolStripMenuItem tmiEditFunctionPackage;
+        private LocalizedToolStripMenuItem tmiEditFunctionBuffer;
         private System.Windows.Forms.ToolStripSeparator tssContext6;
-        private LocalizedMenuItem tmiContextInsertFunction;
-        private LocalizedMenuItem tmiContextFunctionName;
-        private LocalizedMenuItem tmiContextFunctionMethod;
-        private LocalizedMenuItem tmiContextFunctionField;
-        private LocalizedMenuItem tmiContextFunctionPackage;
-        private LocalizedMenuItem tmiContextFunctionBuffer;
-        private LocalizedMenuItem tmiEditInsertClass;
-        private LocalizedMenuItem tmiEditClassSection;
-        private LocalizedMenuItem tmiEditClassIcon;
-        private LocalizedMenuItem tmiEditClassValueRead;
-        private LocalizedMenuItem tmiContextInsertClass;
-        private LocalizedMenuItem tmiContextClassSection;
-        private LocalizedMenuItem tmiContextClassValueRead;
-        private LocalizedMenuItem tmiContextClassIcon;
-        private LocalizedMenuItem tmiEditClassInitClose;
-        private LocalizedMenuItem tmiContextClassInitClose;
+        private LocalizedToolStripMenuItem tmiContextInsertFunction;
+        private LocalizedToolStripMenuItem tmiContextFunctionName;
+        private LocalizedToolStripMenuItem tmiContextFunctionMethod;
+        private LocalizedToolStripMenuItem tmiContextFunctionField;
+        private LocalizedToolStripMenuItem tmiContextFunctionPackage;
+        private LocalizedToolStripMenuItem tmiContextFunctionBuffer;
+        private LocalizedToolStripMenuItem tmiEditInsertClass;
+        private LocalizedToolStripMenuItem tmiEditClassSection;
+        private LocalizedToolStripMenuItem tmiEditClassIcon;
+        private LocalizedToolStripMenuItem tmiEditClassValueRead;
+        private LocalizedToolStripMenuItem tmiContextInsertClass;
+        private LocalizedToolStripMenuItem tmiContextClassSection;
+        private LocalizedToolStripMenuItem tmiContextClassValueRead;
+        private LocalizedToolStripMenuItem tmiContextClassIcon;
+        private LocalizedToolStripMenuItem tmiEditClassInitClose;
+        private LocalizedToolStripMenuItem tmiContextClassInitClose;
         private TooltipPanel editorPanel;
         private FoldingEditor txtEditor;
         private HelpMenuItem tmiHelp;
         private System.Windows.Forms.Timer timer;
-        private LocalizedMenuItem tmiContextClassValueReadWrite;
-        private LocalizedMenuItem tmiContextClassValueReadWriteBool;
-        private LocalizedMenuItem tmiEditClassValueReadWrite;
-        private LocalizedMenuItem tmiEditClassValueReadWriteBool;
-        private LocalizedMenuItem tmiContextClassRefresh;
-        private LocalizedMenuItem tmiEditClassRefresh;
+        private LocalizedToolStripMenuItem tmiContextClassValueReadWrite;
+        private LocalizedToolStripMenuItem tmiContextClassValueReadWriteBool;
+        private LocalizedToolStripMenuItem tmiEditClassValueReadWrite;
+        private LocalizedToolStripMenuItem tmiEditClassValueReadWriteBool;
+        private LocalizedToolStripMenuItem tmiContextClassRefresh;
+        private LocalizedToolStripMenuItem tmiEditClassRefresh;
         #endregion controls
 
         /// <summary>
@@ -955,7 +955,7 @@ namespace TALVALIX
                     // remember the #region line
                     if (text[pos] == '#')
                     {
-                        if (Common.Strings.TextUtils.IndexOfOrdinal(text, "#region", pos) != -1)
+                        if (TextUtils.IndexOf(text, "#region", pos) != -1)
                         {
                             regionLine = line;
                             break;
@@ -966,9 +966,9 @@ namespace TALVALIX
                     // search the class declaration
                     if (regionLine == -1) continue;
                     if (text[pos] != 'c') continue;
-                    int classPos = Common.Strings.TextUtils.IndexOfOrdinal(text, "class", pos);
+                    int classPos = TextUtils.IndexOf(text, "class", pos);
                     if (classPos == -1) continue;
-                    if (Common.Strings.TextUtils.IndexOfOrdinal(text, name, classPos + 6) != -1)
+                    if (TextUtils.IndexOf(text, name, classPos + 6) != -1)
                     {
                         showClassLines(line, regionLine, toggle);
                         return true;
@@ -1039,7 +1039,7 @@ namespace TALVALIX
             if (l.Number == fold_end_line.Number) return;
 
             // if not a #region, return and track other lines
-            if (!Common.Strings.TextUtils.TrimmedStartsWith(l.Text, "#region")) return;
+            if (!TextUtils.TrimmedStartsWith(l.Text, "#region")) return;
 
             // collapse the #region
             l.FoldExpanded = false;
@@ -1080,7 +1080,7 @@ namespace TALVALIX
             if (l.Number == endLine.Number) return;
 
             bool visible = l.IsVisible;
-            if (!Common.Strings.TextUtils.TrimmedStartsWith(l.Text, "#region")) return;
+            if (!TextUtils.TrimmedStartsWith(l.Text, "#region")) return;
 
             // expand the #region
             l.FoldExpanded = true;
@@ -1203,9 +1203,9 @@ namespace TALVALIX
         /// <summary>
         /// adds a C# method template item to a menu
         /// </summary>
-        private void insertCsharpMethodItem(LocalizedMenuItem parent, string method, string method_snippet)
+        private void insertCsharpMethodItem(LocalizedToolStripMenuItem parent, string method, string method_snippet)
         {
-            LocalizedMenuItem theMethod = new LocalizedMenuItem();
+            LocalizedToolStripMenuItem theMethod = new LocalizedToolStripMenuItem();
             theMethod.Image = parent.Image;
             theMethod.DisplayText = method;
             theMethod.Tag = method_snippet;
@@ -1291,10 +1291,10 @@ namespace TALVALIX
         private void OnInsertSectionClass(object sender, EventArgs e)
         {
             string name = null;
-            InputBox.Show(this, ref name, LANGUAGE.GetPhrase("ACPI_CLASS_EDITOR_SECTION_CLASS_TEMPLATE"), LANGUAGE.GetPhrase("ACPI_CLASS_GENERATOR_ENTER_NEW_CLASS_NAME"), null, 3, 100);
+            InputBoxForm.ShowInput(this, ref name, LANGUAGE.GetPhrase("ACPI_CLASS_EDITOR_SECTION_CLASS_TEMPLATE"), LANGUAGE.GetPhrase("ACPI_CLASS_GENERATOR_ENTER_NEW_CLASS_NAME"), null, 3, 100);
             if ((name == null) || (name.Length <= 0)) return;
 
-            string identifier = Common.CipherTables.Identifiers.Sanitize(name, '_');
+            string identifier = CipherTables.Identifiers.Sanitize(name, '_');
             List<string> lines = NhcCodeGenerator.BuildSectionClassLines(null, identifier, name, name, name, 0, null, null, null, null, 0, false);
             insertCodeLines(lines);
         }
@@ -1305,10 +1305,10 @@ namespace TALVALIX
         private void OnInsertValueReadClass(object sender, EventArgs e)
         {
             string name = null;
-            InputBox.Show(this, ref name, LANGUAGE.GetPhrase("ACPI_CLASS_EDITOR_VALUE_CLASS_TEMPLATE_READ"), LANGUAGE.GetPhrase("ACPI_CLASS_GENERATOR_ENTER_NEW_VALUE_NAME"), null, 3, 100);
+            InputBoxForm.ShowInput(this, ref name, LANGUAGE.GetPhrase("ACPI_CLASS_EDITOR_VALUE_CLASS_TEMPLATE_READ"), LANGUAGE.GetPhrase("ACPI_CLASS_GENERATOR_ENTER_NEW_VALUE_NAME"), null, 3, 100);
             if ((name == null) || (name.Length <= 0)) return;
 
-            string identifier = Common.CipherTables.Identifiers.Sanitize(name, '_');
+            string identifier = CipherTables.Identifiers.Sanitize(name, '_');
             NhcCodeGenerator.ClassSettings settings = new NhcCodeGenerator.ClassSettings(null, NhcCodeGenerator.AcpiObjectType.Integer);
             List<string> lines = NhcCodeGenerator.BuildValueClassLines(settings, identifier, name, name, name, 225);
             insertCodeLines(lines);
@@ -1320,10 +1320,10 @@ namespace TALVALIX
         private void OnInsertValueReadWriteClass(object sender, EventArgs e)
         {
             string name = null;
-            InputBox.Show(this, ref name, LANGUAGE.GetPhrase("ACPI_CLASS_EDITOR_VALUE_CLASS_TEMPLATE_RW"), LANGUAGE.GetPhrase("ACPI_CLASS_GENERATOR_ENTER_NEW_VALUE_NAME"), null, 3, 100);
+            InputBoxForm.ShowInput(this, ref name, LANGUAGE.GetPhrase("ACPI_CLASS_EDITOR_VALUE_CLASS_TEMPLATE_RW"), LANGUAGE.GetPhrase("ACPI_CLASS_GENERATOR_ENTER_NEW_VALUE_NAME"), null, 3, 100);
             if ((name == null) || (name.Length <= 0)) return;
 
-            string identifier = Common.CipherTables.Identifiers.Sanitize(name, '_');
+            string identifier = CipherTables.Identifiers.Sanitize(name, '_');
             NhcCodeGenerator.ClassSettings settings = new NhcCodeGenerator.ClassSettings(null, NhcCodeGenerator.AcpiObjectType.Integer);
             settings.Range = new NhcCodeGenerator.ClassSettings.InputRange();
             settings.Range.Minimum = -1000;
@@ -1339,10 +1339,10 @@ namespace TALVALIX
         private void OnInsertValueReadWriteBoolClass(object sender, EventArgs e)
         {
             string name = null;
-            InputBox.Show(this, ref name, LANGUAGE.GetPhrase("ACPI_CLASS_EDITOR_VALUE_CLASS_TEMPLATE_RW_BOOL"), LANGUAGE.GetPhrase("ACPI_CLASS_GENERATOR_ENTER_NEW_VALUE_NAME"), null, 3, 100);
+            InputBoxForm.ShowInput(this, ref name, LANGUAGE.GetPhrase("ACPI_CLASS_EDITOR_VALUE_CLASS_TEMPLATE_RW_BOOL"), LANGUAGE.GetPhrase("ACPI_CLASS_GENERATOR_ENTER_NEW_VALUE_NAME"), null, 3, 100);
             if ((name == null) || (name.Length <= 0)) return;
 
-            string identifier = Common.CipherTables.Identifiers.Sanitize(name, '_');
+            string identifier = CipherTables.Identifiers.Sanitize(name, '_');
             NhcCodeGenerator.ClassSettings settings = new NhcCodeGenerator.ClassSettings(null, NhcCodeGenerator.AcpiObjectType.Integer);
             settings.Range = new NhcCodeGenerator.ClassSettings.InputRange();
             settings.Range.Minimum = 0;
@@ -1415,7 +1415,7 @@ namespace TALVALIX
         private void OnInsertIcon(object sender, EventArgs e)
         {
             // show the icon gallery
-            fIconGallery frmIconGallery = new fIconGallery();
+            IconSelectionForm frmIconGallery = new IconSelectionForm();
             frmIconGallery.ShowDialog(this);
             if (frmIconGallery.SelectedIndex == -1) return;    // index not set
 
@@ -1425,11 +1425,11 @@ namespace TALVALIX
             // search the property in the caret line
             int lineNumber = this.txtEditor.Caret.LineNumber;
             ScintillaNet.Line line = this.txtEditor.Lines[lineNumber];
-            int start = Common.Strings.TextUtils.IndexOfOrdinal(line.Text, iconProperty);
+            int start = TextUtils.IndexOf(line.Text, iconProperty);
             int endSemiColon = -1;
             if (start != -1)
             {
-                endSemiColon = Common.Strings.TextUtils.IndexOfOrdinal(line.Text, ";", start);
+                endSemiColon = TextUtils.IndexOf(line.Text, ";", start);
             }
 
             // replace the existing property
@@ -1491,87 +1491,87 @@ namespace TALVALIX
             this.tssToolbar6 = new System.Windows.Forms.ToolStripSeparator();
             this.tsbCompile = new ToolStripTextButton();
             this.menuStrip = new System.Windows.Forms.MenuStrip();
-            this.tmiFile = new LocalizedMenuItem();
-            this.tmiFileOpen = new LocalizedMenuItem();
+            this.tmiFile = new LocalizedToolStripMenuItem();
+            this.tmiFileOpen = new LocalizedToolStripMenuItem();
             this.tssFile1 = new System.Windows.Forms.ToolStripSeparator();
-            this.tmiFileSave = new LocalizedMenuItem();
-            this.tmiFileSaveAs = new LocalizedMenuItem();
+            this.tmiFileSave = new LocalizedToolStripMenuItem();
+            this.tmiFileSaveAs = new LocalizedToolStripMenuItem();
             this.tssFile2 = new System.Windows.Forms.ToolStripSeparator();
-            this.tmiFilePrint = new LocalizedMenuItem();
-            this.tmiFilePrintPreview = new LocalizedMenuItem();
+            this.tmiFilePrint = new LocalizedToolStripMenuItem();
+            this.tmiFilePrintPreview = new LocalizedToolStripMenuItem();
             this.tssFile3 = new System.Windows.Forms.ToolStripSeparator();
-            this.tmiFileExit = new LocalizedMenuItem();
-            this.tmiEdit = new LocalizedMenuItem();
-            this.tmiEditCut = new LocalizedMenuItem();
-            this.tmiEditCopy = new LocalizedMenuItem();
-            this.tmiEditPaste = new LocalizedMenuItem();
+            this.tmiFileExit = new LocalizedToolStripMenuItem();
+            this.tmiEdit = new LocalizedToolStripMenuItem();
+            this.tmiEditCut = new LocalizedToolStripMenuItem();
+            this.tmiEditCopy = new LocalizedToolStripMenuItem();
+            this.tmiEditPaste = new LocalizedToolStripMenuItem();
             this.tssEdit1 = new System.Windows.Forms.ToolStripSeparator();
-            this.tmiEditUndo = new LocalizedMenuItem();
-            this.tmiEditRedo = new LocalizedMenuItem();
+            this.tmiEditUndo = new LocalizedToolStripMenuItem();
+            this.tmiEditRedo = new LocalizedToolStripMenuItem();
             this.tssEdit2 = new System.Windows.Forms.ToolStripSeparator();
-            this.tmiEditSelectAll = new LocalizedMenuItem();
+            this.tmiEditSelectAll = new LocalizedToolStripMenuItem();
             this.tssEdit3 = new System.Windows.Forms.ToolStripSeparator();
-            this.tmiEditCommentLine = new LocalizedMenuItem();
-            this.tmiEditUncommentLine = new LocalizedMenuItem();
+            this.tmiEditCommentLine = new LocalizedToolStripMenuItem();
+            this.tmiEditUncommentLine = new LocalizedToolStripMenuItem();
             this.tssEdit4 = new System.Windows.Forms.ToolStripSeparator();
-            this.tmiEditFindandReplace = new LocalizedMenuItem();
-            this.tmiEditGotoline = new LocalizedMenuItem();
+            this.tmiEditFindandReplace = new LocalizedToolStripMenuItem();
+            this.tmiEditGotoline = new LocalizedToolStripMenuItem();
             this.tssEdit5 = new System.Windows.Forms.ToolStripSeparator();
-            this.tmiEditCollapseAllRegions = new LocalizedMenuItem();
-            this.tmiEditExpandAllRegions = new LocalizedMenuItem();
+            this.tmiEditCollapseAllRegions = new LocalizedToolStripMenuItem();
+            this.tmiEditExpandAllRegions = new LocalizedToolStripMenuItem();
             this.tssEdit6 = new System.Windows.Forms.ToolStripSeparator();
-            this.tmiEditInsertFunction = new LocalizedMenuItem();
-            this.tmiEditFunctionName = new LocalizedMenuItem();
-            this.tmiEditFunctionMethod = new LocalizedMenuItem();
-            this.tmiEditFunctionField = new LocalizedMenuItem();
-            this.tmiEditFunctionPackage = new LocalizedMenuItem();
-            this.tmiEditFunctionBuffer = new LocalizedMenuItem();
-            this.tmiEditInsertClass = new LocalizedMenuItem();
-            this.tmiEditClassSection = new LocalizedMenuItem();
-            this.tmiEditClassValueRead = new LocalizedMenuItem();
-            this.tmiEditClassValueReadWrite = new LocalizedMenuItem();
-            this.tmiEditClassValueReadWriteBool = new LocalizedMenuItem();
-            this.tmiEditClassRefresh = new LocalizedMenuItem();
-            this.tmiEditClassInitClose = new LocalizedMenuItem();
-            this.tmiEditClassIcon = new LocalizedMenuItem();
-            this.tmiCompile = new LocalizedMenuItem();
-            this.tmiCompileSource = new LocalizedMenuItem();
+            this.tmiEditInsertFunction = new LocalizedToolStripMenuItem();
+            this.tmiEditFunctionName = new LocalizedToolStripMenuItem();
+            this.tmiEditFunctionMethod = new LocalizedToolStripMenuItem();
+            this.tmiEditFunctionField = new LocalizedToolStripMenuItem();
+            this.tmiEditFunctionPackage = new LocalizedToolStripMenuItem();
+            this.tmiEditFunctionBuffer = new LocalizedToolStripMenuItem();
+            this.tmiEditInsertClass = new LocalizedToolStripMenuItem();
+            this.tmiEditClassSection = new LocalizedToolStripMenuItem();
+            this.tmiEditClassValueRead = new LocalizedToolStripMenuItem();
+            this.tmiEditClassValueReadWrite = new LocalizedToolStripMenuItem();
+            this.tmiEditClassValueReadWriteBool = new LocalizedToolStripMenuItem();
+            this.tmiEditClassRefresh = new LocalizedToolStripMenuItem();
+            this.tmiEditClassInitClose = new LocalizedToolStripMenuItem();
+            this.tmiEditClassIcon = new LocalizedToolStripMenuItem();
+            this.tmiCompile = new LocalizedToolStripMenuItem();
+            this.tmiCompileSource = new LocalizedToolStripMenuItem();
             this.tmiHelp = new HelpMenuItem();
             this.dOpenFile = new System.Windows.Forms.OpenFileDialog();
             this.dSaveFile = new System.Windows.Forms.SaveFileDialog();
             this.cmsEditor = new System.Windows.Forms.ContextMenuStrip(this.components);
-            this.tmiEditContextCut = new LocalizedMenuItem();
-            this.tmiEditContextCopy = new LocalizedMenuItem();
-            this.tmiEditContextPaste = new LocalizedMenuItem();
+            this.tmiEditContextCut = new LocalizedToolStripMenuItem();
+            this.tmiEditContextCopy = new LocalizedToolStripMenuItem();
+            this.tmiEditContextPaste = new LocalizedToolStripMenuItem();
             this.tssContext1 = new System.Windows.Forms.ToolStripSeparator();
-            this.tmiEditContextUndo = new LocalizedMenuItem();
-            this.tmiEditContextRedo = new LocalizedMenuItem();
+            this.tmiEditContextUndo = new LocalizedToolStripMenuItem();
+            this.tmiEditContextRedo = new LocalizedToolStripMenuItem();
             this.tssContext2 = new System.Windows.Forms.ToolStripSeparator();
-            this.tmiEditContextSelectAll = new LocalizedMenuItem();
+            this.tmiEditContextSelectAll = new LocalizedToolStripMenuItem();
             this.tssContext3 = new System.Windows.Forms.ToolStripSeparator();
-            this.tmiEditContextCommentLine = new LocalizedMenuItem();
-            this.tmiEditContextUncommentLine = new LocalizedMenuItem();
+            this.tmiEditContextCommentLine = new LocalizedToolStripMenuItem();
+            this.tmiEditContextUncommentLine = new LocalizedToolStripMenuItem();
             this.tssContext4 = new System.Windows.Forms.ToolStripSeparator();
-            this.tmiEditContextSearchandReplace = new LocalizedMenuItem();
-            this.tmiEditContextGotoline = new LocalizedMenuItem();
+            this.tmiEditContextSearchandReplace = new LocalizedToolStripMenuItem();
+            this.tmiEditContextGotoline = new LocalizedToolStripMenuItem();
             this.tssContext5 = new System.Windows.Forms.ToolStripSeparator();
-            this.tmiEditContextCollapseAllRegions = new LocalizedMenuItem();
-            this.tmiEditContextExpandAllRegions = new LocalizedMenuItem();
+            this.tmiEditContextCollapseAllRegions = new LocalizedToolStripMenuItem();
+            this.tmiEditContextExpandAllRegions = new LocalizedToolStripMenuItem();
             this.tssContext6 = new System.Windows.Forms.ToolStripSeparator();
-            this.tmiContextInsertFunction = new LocalizedMenuItem();
-            this.tmiContextFunctionName = new LocalizedMenuItem();
-            this.tmiContextFunctionMethod = new LocalizedMenuItem();
-            this.tmiContextFunctionField = new LocalizedMenuItem();
-            this.tmiContextFunctionPackage = new LocalizedMenuItem();
-            this.tmiContextFunctionBuffer = new LocalizedMenuItem();
-            this.tmiContextInsertClass = new LocalizedMenuItem();
-            this.tmiContextClassSection = new LocalizedMenuItem();
-            this.tmiContextClassValueRead = new LocalizedMenuItem();
-            this.tmiContextClassValueReadWrite = new LocalizedMenuItem();
-            this.tmiContextClassValueReadWriteBool = new LocalizedMenuItem();
-            this.tmiContextClassRefresh = new LocalizedMenuItem();
-            this.tmiContextClassInitClose = new LocalizedMenuItem();
-            this.tmiContextClassIcon = new LocalizedMenuItem();
+            this.tmiContextInsertFunction = new LocalizedToolStripMenuItem();
+            this.tmiContextFunctionName = new LocalizedToolStripMenuItem();
+            this.tmiContextFunctionMethod = new LocalizedToolStripMenuItem();
+            this.tmiContextFunctionField = new LocalizedToolStripMenuItem();
+            this.tmiContextFunctionPackage = new LocalizedToolStripMenuItem();
+            this.tmiContextFunctionBuffer = new LocalizedToolStripMenuItem();
+            this.tmiContextInsertClass = new LocalizedToolStripMenuItem();
+            this.tmiContextClassSection = new LocalizedToolStripMenuItem();
+            this.tmiContextClassValueRead = new LocalizedToolStripMenuItem();
+            this.tmiContextClassValueReadWrite = new LocalizedToolStripMenuItem();
+            this.tmiContextClassValueReadWriteBool = new LocalizedToolStripMenuItem();
+            this.tmiContextClassRefresh = new LocalizedToolStripMenuItem();
+            this.tmiContextClassInitClose = new LocalizedToolStripMenuItem();
+            this.tmiContextClassIcon = new LocalizedToolStripMenuItem();
             this.imageListTabIcons = new System.Windows.Forms.ImageList(this.components);
             this.splitContainer = new System.Windows.Forms.SplitContainer();
             this.editorPanel = new TooltipPanel();

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using ScintillaNet;
-using Ԯ.ԭ;
 using ᎈ;
 using ᐟ;
 using ᒕ;
@@ -227,7 +226,7 @@ namespace TALVALIX
             ACPI_TABLE_SOURCE += "}\r\n\r\n";
             AppendSource(ACPI_TABLE_SOURCE);
             //
-            ACPI_TABLE_SOURCE_LINES = Ԯ.ԭ.શ.સ(ACPI_TABLE_SOURCE);
+            ACPI_TABLE_SOURCE_LINES = LineSplitter.SplitLines(ACPI_TABLE_SOURCE);
             mainForm.sourceLines.AddRange(ACPI_TABLE_SOURCE_LINES);
             //
             return true;

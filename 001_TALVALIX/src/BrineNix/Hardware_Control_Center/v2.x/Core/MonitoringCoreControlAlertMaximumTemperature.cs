@@ -9,17 +9,17 @@ namespace TALVALIX
     /// Free version restriction notice control.
     /// </summary>
     
-    public class MonitoringCoreControlAlertMaximumTemperature : NHCDataMainPage
+    public class MonitoringCoreControlAlertMaximumTemperature : Box
     {
         private IContainer components;
 
         private Label insLINE;
 
-        private NHCSubTitle insSUB_TITLE;
+        private garvetraLabel insSUB_TITLE;
 
-        private NHCSubTitle insFREE_VERSION_INFO;
+        private garvetraLabel insFREE_VERSION_INFO;
 
-        private NHCPictureBox insIMAGE;
+        private garvetraPictureBox insIMAGE;
 
         public MonitoringCoreControlAlertMaximumTemperature()
         {
@@ -38,10 +38,10 @@ namespace TALVALIX
 
         private void InitializeComponent()
         {
-            this.insSUB_TITLE = new NHCSubTitle();
-            this.insIMAGE = new NHCPictureBox();
+            this.insSUB_TITLE = new garvetraLabel();
+            this.insIMAGE = new garvetraPictureBox();
             this.insLINE = new System.Windows.Forms.Label();
-            this.insFREE_VERSION_INFO = new NHCSubTitle();
+            this.insFREE_VERSION_INFO = new garvetraLabel();
             ((System.ComponentModel.ISupportInitialize)(this.insIMAGE)).BeginInit();
             this.SuspendLayout();
             // 
@@ -81,7 +81,7 @@ namespace TALVALIX
             this.insFREE_VERSION_INFO.AutoSize = true;
             this.insFREE_VERSION_INFO.OffsetX = 4;
             this.insFREE_VERSION_INFO.AnchorControl = this.insLINE;
-            this.insFREE_VERSION_INFO.Placement = NHCSubTitle.TooltipPlacement.DOWN;
+            this.insFREE_VERSION_INFO.Placement = garvetraLabel.TooltipPlacement.DOWN;
             this.insFREE_VERSION_INFO.Font = new System.Drawing.Font("Verdana", 8.25F, ((System.Drawing.FontStyle)((System.Drawing.FontStyle.Bold))), System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.insFREE_VERSION_INFO.ForeColor = System.Drawing.Color.DarkTurquoise;
             this.insFREE_VERSION_INFO.Location = new System.Drawing.Point(54, 22);

@@ -8,16 +8,16 @@ namespace TALVALIX
 	{
         private void InitializeComponent()
         {
-            insSUB_TITLE = new NHCSubTitle();
-            insIMAGE = new NHCPictureBox();
+            insSUB_TITLE = new garvetraLabel();
+            insIMAGE = new garvetraPictureBox();
             insLINE = new System.Windows.Forms.Label();
-            insPROCESSOR_CLOCK = new NHCRadioButton();
-            insPROCESSOR_LOAD = new NHCRadioButton();
-            insPROCESSOR_MULTIPLIER = new NHCRadioButton();
-            insPROCESSOR_VOLTAGE = new NHCRadioButton();
-            insPROCESSOR_POWER = new NHCRadioButton();
-            insPROCESSOR_CORE_TEMPERATURE = new NHCRadioButton();
-            insPROCESSOR_ACPI_TEMPERATURE = new NHCRadioButton();
+            insPROCESSOR_CLOCK = new ControlCheckBox();
+            insPROCESSOR_LOAD = new ControlCheckBox();
+            insPROCESSOR_MULTIPLIER = new ControlCheckBox();
+            insPROCESSOR_VOLTAGE = new ControlCheckBox();
+            insPROCESSOR_POWER = new ControlCheckBox();
+            insPROCESSOR_CORE_TEMPERATURE = new ControlCheckBox();
+            insPROCESSOR_ACPI_TEMPERATURE = new ControlCheckBox();
             ((System.ComponentModel.ISupportInitialize)insIMAGE).BeginInit();
             SuspendLayout();
             // 

@@ -10,29 +10,29 @@ namespace TALVALIX
     /// Processor monitoring selection control.
     /// </summary>
     
-    public partial class MonitoringCoreControlMaximumTemperature : NHCDataMainPage
+    public partial class MonitoringCoreControlMaximumTemperature : Box
     {
         private IContainer components;
 
-        private NHCSubTitle insSUB_TITLE;
+        private garvetraLabel insSUB_TITLE;
 
-        private NHCPictureBox insIMAGE;
+        private garvetraPictureBox insIMAGE;
 
         private Label insLINE;
 
-        private NHCRadioButton insPROCESSOR_CLOCK;
+        private ControlCheckBox insPROCESSOR_CLOCK;
 
-        private NHCRadioButton insPROCESSOR_LOAD;
+        private ControlCheckBox insPROCESSOR_LOAD;
 
-        private NHCRadioButton insPROCESSOR_VOLTAGE;
+        private ControlCheckBox insPROCESSOR_VOLTAGE;
 
-        private NHCRadioButton insPROCESSOR_POWER;
+        private ControlCheckBox insPROCESSOR_POWER;
 
-        private NHCRadioButton insPROCESSOR_CORE_TEMPERATURE;
+        private ControlCheckBox insPROCESSOR_CORE_TEMPERATURE;
 
-        private NHCRadioButton insPROCESSOR_ACPI_TEMPERATURE;
+        private ControlCheckBox insPROCESSOR_ACPI_TEMPERATURE;
 
-        private NHCRadioButton insPROCESSOR_MULTIPLIER;
+        private ControlCheckBox insPROCESSOR_MULTIPLIER;
 
         private const int DORBEZO_SIZE_NONE = -1;
 
@@ -155,7 +155,7 @@ namespace TALVALIX
             return true;
         }
 
-        private void DataRelatedControlCheckedToParameter(NHCRadioButton control, Definitions.style_data_ids code, ref int value_checks)
+        private void DataRelatedControlCheckedToParameter(ControlCheckBox control, Definitions.style_data_ids code, ref int value_checks)
         {
             int insNOTIFY_INDEX = 0;
             while (insNOTIFY_INDEX < this.insCOMMON_STATUS.MonitorItems.Count)
@@ -194,7 +194,7 @@ namespace TALVALIX
 
         private void OnRelatedControlWasCheckedChanged(object sender, EventArgs e)
         {
-            NHCRadioButton insSENDER_RB = (NHCRadioButton)sender;
+            ControlCheckBox insSENDER_RB = (ControlCheckBox)sender;
 
             if (insSENDER_RB.Tag == null)
             {

@@ -9,9 +9,9 @@ namespace TALVALIX
         System.ComponentModel.IContainer components;
 
         private TooltipLabel PanelHeader;
-        private AnchoredLabel LabelHeaderName;
-        private AnchoredLabel LabelHeaderNameGenryo1;
-        private AnchoredLabel LabelHeaderNameGenryo2;
+        private garvetraLabel LabelHeaderName;
+        private garvetraLabel LabelHeaderNameGenryo1;
+        private garvetraLabel LabelHeaderNameGenryo2;
         private TooltipButton ButtonCallMethod;
         private TooltipLabel PanelArgs;
         private AcpiTreeControl _sourceCodeTree;
@@ -44,9 +44,9 @@ namespace TALVALIX
             this.PanelArgs = new TALVALIX.TooltipLabel();
             this.ButtonCallMethod = new TALVALIX.TooltipButton();
             this.PanelHeader = new TALVALIX.TooltipLabel();
-            this.LabelHeaderNameGenryo2 = new TALVALIX.AnchoredLabel();
-            this.LabelHeaderNameGenryo1 = new TALVALIX.AnchoredLabel();
-            this.LabelHeaderName = new TALVALIX.AnchoredLabel();
+            this.LabelHeaderNameGenryo2 = new TALVALIX.garvetraLabel();
+            this.LabelHeaderNameGenryo1 = new TALVALIX.garvetraLabel();
+            this.LabelHeaderName = new TALVALIX.garvetraLabel();
             this.PanelHeader.SuspendLayout();
             this.SuspendLayout();
             // 

@@ -92,12 +92,12 @@ namespace TALVALIX
 		void ShowOurTooltip (IntPtr hWnd)
 		{
 			OnBeforeTooltipShows (EventArgs.Empty);
-			NativeTooltip.GetOrCreateToolTipWindow (hWnd, ToolTipText, Screen.PrimaryScreen.Bounds.Width, ref tooltip_window);
+			Windowing.NativeToolTip.Show(hWnd, ToolTipText, Screen.PrimaryScreen.Bounds.Width, ref tooltip_window);
 		}
 
 		private void HideOurTooltip ()
 		{
-			NativeTooltip.HideToolTip (ref tooltip_window);
+			Windowing.NativeToolTip.Hide(ref tooltip_window);
 		}
 
 		protected override void OnMouseEnter (EventArgs e)

@@ -5,7 +5,7 @@ using System.Windows.Forms;
 
 namespace TALVALIX
 {
-	public class AboutForm2 : ComponentInitializer
+	public class AboutForm2 : UserControlExt
 	{
 		private System.ComponentModel.IContainer components = null;
 		private NoteViewer __textControl;

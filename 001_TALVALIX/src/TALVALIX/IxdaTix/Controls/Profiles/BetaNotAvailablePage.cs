@@ -4,11 +4,11 @@ using System.Windows.Forms;
 
 namespace TALVALIX;
 
-public class BetaNotAvailablePage : ProfileTabPage
+public class BetaNotAvailablePage : Box
 {
     private IContainer components;
     private TooltipPanel contentPanel;
-    private InfoLabel titleLabel;
+    private garvetraLabel titleLabel;
     private TooltipPanel imagePanel;
     private bool isActive;
     private bool refreshing;
@@ -58,7 +58,7 @@ public class BetaNotAvailablePage : ProfileTabPage
     private void InitializeComponent()
     {
         contentPanel = new TooltipPanel();
-        titleLabel = new InfoLabel();
+        titleLabel = new garvetraLabel();
         imagePanel = new TooltipPanel();
         contentPanel.SuspendLayout();
         this.SuspendLayout();

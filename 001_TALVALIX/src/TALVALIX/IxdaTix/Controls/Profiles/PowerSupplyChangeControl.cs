@@ -4,12 +4,12 @@ using System.Windows.Forms;
 
 namespace TALVALIX;
 
-public class PowerSupplyChangeControl : ProfileTabPage
+public class PowerSupplyChangeControl : Box
 {
     private IContainer components;
     private nhcProfileActionlDropList actionDropList;
-    private InfoLabel infoLabel;
-    private InfoIcon infoIcon;
+    private garvetraLabel infoLabel;
+    private garvetraPictureBox infoIcon;
 
     public PowerSupplyChangeControl()
     {
@@ -33,15 +33,15 @@ public class PowerSupplyChangeControl : ProfileTabPage
 
     private void InitializeComponent()
     {
-        infoLabel = new InfoLabel();
-        infoIcon = new InfoIcon();
+        infoLabel = new garvetraLabel();
+        infoIcon = new garvetraPictureBox();
         actionDropList = new nhcProfileActionlDropList();
         ((ISupportInitialize)infoIcon).BeginInit();
         this.SuspendLayout();
         infoLabel.AutoSize = true;
         infoLabel.OffsetY = 6;
         infoLabel.AnchorControl = infoIcon;
-        infoLabel.Placement = InfoLabel.TooltipPlacement.Bottom;
+        infoLabel.Placement = garvetraLabel.TooltipPlacement.Bottom;
         infoLabel.Font = new Font("Arial", 8.25f, FontStyle.Regular, GraphicsUnit.Point, 0);
         infoLabel.ForeColor = Color.LightSkyBlue;
         infoLabel.Location = new Point(0, 0);
@@ -60,7 +60,7 @@ public class PowerSupplyChangeControl : ProfileTabPage
         infoIcon.TabStop = false;
         infoIcon.TooltipKey = "PROFILE_POWER_SUPPLY_INFO";
         actionDropList.VerticalOffset = 20;
-        actionDropList.Side = AttachableControl.AttachSide.Bottom;
+        actionDropList.Side = UserControlExt.AttachSide.Bottom;
         actionDropList.ExpandedSize = 126;
         actionDropList.HeaderColor = Color.CornflowerBlue;
         actionDropList.HeaderFont = new Font("Verdana", 8.25f, FontStyle.Bold, GraphicsUnit.Point, 0);

@@ -4,7 +4,7 @@ using System.Windows.Forms;
 
 namespace TALVALIX;
 
-public class ProfileGeneralTabPage : ProfileTabPage
+public class ProfileGeneralTabPage : Box
 {
     public static AvailabilityCheck AvailabilityCheckValue = new AvailabilityCheck(IsFeatureVisible);
     public static AvailabilityQuery AvailabilityQueryValue = new AvailabilityQuery(AvailabilityCheckValue.Invoke);
@@ -13,7 +13,7 @@ public class ProfileGeneralTabPage : ProfileTabPage
     private bool refreshing;
     private IContainer components;
     private TooltipPanel contentPanel;
-    private InfoLabel titleLabel;
+    private garvetraLabel titleLabel;
     private TooltipPanel imagePanel;
     private PowerSupplyChangeControl powerSupplyControl;
     private ProfileSwitchControl switchControl;
@@ -82,7 +82,7 @@ public class ProfileGeneralTabPage : ProfileTabPage
         optionControl = new ProfileOptionControl();
         switchControl = new ProfileSwitchControl();
         powerSupplyControl = new PowerSupplyChangeControl();
-        titleLabel = new InfoLabel();
+        titleLabel = new garvetraLabel();
         imagePanel = new TooltipPanel();
         contentPanel.SuspendLayout();
         this.SuspendLayout();
@@ -107,7 +107,7 @@ public class ProfileGeneralTabPage : ProfileTabPage
         switchControl.BackColor = Color.White;
         switchControl.VerticalOffset = 25;
         switchControl.AttachedControl = optionControl;
-        switchControl.Side = AttachableControl.AttachSide.Bottom;
+        switchControl.Side = UserControlExt.AttachSide.Bottom;
         switchControl.Location = new Point(0, 132);
         switchControl.Size = new Size(460, 55);
         switchControl.TabIndex = 17;
@@ -116,13 +116,13 @@ public class ProfileGeneralTabPage : ProfileTabPage
         powerSupplyControl.BackColor = Color.White;
         powerSupplyControl.VerticalOffset = 25;
         powerSupplyControl.AttachedControl = switchControl;
-        powerSupplyControl.Side = AttachableControl.AttachSide.Bottom;
+        powerSupplyControl.Side = UserControlExt.AttachSide.Bottom;
         powerSupplyControl.Location = new Point(0, 38);
         powerSupplyControl.Size = new Size(460, 69);
         powerSupplyControl.TabIndex = 16;
         titleLabel.AutoSize = true;
         titleLabel.OffsetY = 20;
-        titleLabel.Placement = InfoLabel.TooltipPlacement.Bottom;
+        titleLabel.Placement = garvetraLabel.TooltipPlacement.Bottom;
         titleLabel.Font = new Font("Verdana", 11.25f, FontStyle.Bold, GraphicsUnit.Point, 0);
         titleLabel.ForeColor = Color.CornflowerBlue;
         titleLabel.Location = new Point(0, 0);

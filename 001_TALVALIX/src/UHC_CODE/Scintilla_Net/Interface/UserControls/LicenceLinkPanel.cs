@@ -7,7 +7,7 @@ namespace TALVALIX
 	public class LicenceLinkPanel : UserControl
 	{
 		private IContainer components;
-		private ImageLinkLabel licenceLink;
+		private garvetraTooltip licenceLink;
 
 		public LicenceLinkPanel()
 		{
@@ -38,7 +38,7 @@ namespace TALVALIX
 
 		private void InitializeComponent()
 		{
-			this.licenceLink = new ImageLinkLabel();
+			this.licenceLink = new garvetraTooltip();
 
 			this.SuspendLayout();
 

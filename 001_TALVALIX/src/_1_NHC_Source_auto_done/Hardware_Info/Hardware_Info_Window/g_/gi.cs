@@ -69,12 +69,12 @@ namespace TALVALIX
 		#region from Designer code
 		private System.ComponentModel.IContainer components = null;
 		private MenuStrip menuStrip1;
-		private NHC_ToolStripMenuItem fileToolStripMenuItem;
+		private LocalizedToolStripMenuItem fileToolStripMenuItem;
 		private ToolStripSeparator toolStripSeparator1;
-		private NHC_ToolStripMenuItem quitToolStripMenuItem;
-		private NHC_ToolStripMenuItem refreshToolStripMenu;
-		private NHC_ToolStripMenuItem refreshToolStripMenuItem;
-		private NHC_ToolStripMenuItem saveToolStripMenuItem;
+		private LocalizedToolStripMenuItem quitToolStripMenuItem;
+		private LocalizedToolStripMenuItem refreshToolStripMenu;
+		private LocalizedToolStripMenuItem refreshToolStripMenuItem;
+		private LocalizedToolStripMenuItem saveToolStripMenuItem;
 		private ToolStripTextButton toolStripButtonSave;
 		private ToolStripSeparator toolStripSeparator2;
 		private ToolStrip toolStrip1;
@@ -86,12 +86,12 @@ namespace TALVALIX
 		private void InitializeComponent()
 		{
 			this.menuStrip1 = new MenuStrip();
-			this.fileToolStripMenuItem = new NHC_ToolStripMenuItem();
-			this.saveToolStripMenuItem = new NHC_ToolStripMenuItem();
+			this.fileToolStripMenuItem = new LocalizedToolStripMenuItem();
+			this.saveToolStripMenuItem = new LocalizedToolStripMenuItem();
 			this.toolStripSeparator1 = new ToolStripSeparator();
-			this.quitToolStripMenuItem = new NHC_ToolStripMenuItem();
-			this.refreshToolStripMenu = new NHC_ToolStripMenuItem();
-			this.refreshToolStripMenuItem = new NHC_ToolStripMenuItem();
+			this.quitToolStripMenuItem = new LocalizedToolStripMenuItem();
+			this.refreshToolStripMenu = new LocalizedToolStripMenuItem();
+			this.refreshToolStripMenuItem = new LocalizedToolStripMenuItem();
 			this.helpToolStripMenuItem = new HelpMenuItem();
 			this.toolStripSeparator2 = new ToolStripSeparator();
 			this.toolStrip1 = new ToolStrip();

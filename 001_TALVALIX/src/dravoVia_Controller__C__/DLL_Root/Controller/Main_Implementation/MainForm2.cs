@@ -109,7 +109,7 @@ namespace TALVALIX
             loading_form.Dispose();
 
             this.BringToFront();
-            Windowing.ToolStripSystemWindow_Loader.FocusToolStripItem(this);
+            Windowing.WindowHost.Activate(this);
         }
 
         /// <summary>
@@ -435,7 +435,7 @@ namespace TALVALIX
                 return;
             }
 
-            Windowing.ToolStripSystemWindow_Loader.FocusToolStripItem(AcpiTablesForm.Helper.HostForm);
+            Windowing.WindowHost.Activate(AcpiTablesForm.Helper.HostForm);
         }
 
         private void AOE_show_AcpiAmlMethodEditor(object AOE, EventArgs COOL)
@@ -453,9 +453,9 @@ namespace TALVALIX
                 }
                 else
                 {
-                    Windowing.ToolStripSystemWindow_Loader
+                    Windowing.WindowHost
                         .
-                        FocusToolStripItem(
+                        Activate(
                             acpi_aml_method_editor);
                 }
 

@@ -9,11 +9,11 @@ namespace TALVALIX
 
         private TooltipPanel tableLayoutProgressPanel;
         
-        private ى classgen_please_wait;
+        private garvetraLabel classgen_please_wait;
 
-        private ى classgen_label_0;
+        private garvetraLabel classgen_label_0;
 
-        private و pictureBox1;
+        private garvetraPictureBox pictureBox1;
         
         private System.Windows.Forms.Timer PROGRESS_LABEL_TIMER;
 
@@ -27,7 +27,7 @@ namespace TALVALIX
 
             classgen_label_0.Ӕ = Ӥ.ԋ.ԍ;
 
-            Ԯ.Windowing.rx(this.Handle, true);
+            Windowing.WindowHost.ApplyWindowStyle(this.Handle, true);
 
             this.PROGRESS_LABEL_TIMER.Tick += new EventHandler(ProgressTimer_Tick);
 
@@ -61,9 +61,9 @@ namespace TALVALIX
         private void InitializeComponent()
         {
             tableLayoutProgressPanel = new TooltipPanel();
-            classgen_label_0 = new ى();
-            pictureBox1 = new و();
-            classgen_please_wait = new ى();
+            classgen_label_0 = new garvetraLabel();
+            pictureBox1 = new garvetraPictureBox();
+            classgen_please_wait = new garvetraLabel();
             PROGRESS_LABEL_TIMER = new System.Windows.Forms.Timer();
             tableLayoutProgressPanel.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)pictureBox1).BeginInit();

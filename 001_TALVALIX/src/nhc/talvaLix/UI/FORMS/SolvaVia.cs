@@ -162,7 +162,7 @@ namespace TALVALIX
 
             BringToFront ( );
 
-            Ԯ.Windowing.eg.awh ( this );
+            Windowing.WindowHost.Activate(this );
         }
 
         protected override void OnClosing ( System.ComponentModel.CancelEventArgs e )
@@ -252,7 +252,7 @@ namespace TALVALIX
             }
         }
 
-        public ฅ ActiveView { get { return isOpen ? mainView.า : null; } }
+        public Box ActiveView { get { return isOpen ? mainView.า : null; } }
 
         public void HandleRequest ( DORBEZO.ProfileDefinitions.ด request )
         {

@@ -2,11 +2,11 @@ using System;
 using System.Windows.Forms;
 using System.Drawing;
 using System.Drawing.Drawing2D;
-using Windowing;
+using TALVALIX.Windowing;
 
 namespace TALVALIX
 {
-    public partial class CollapsiblePanel : garvetraRibbonPanel
+    public partial class CollapsiblePanel : UserControlExt
     {
         IntPtr tooltipHandle = IntPtr.Zero;
         private Color _borderColor = Color.CornflowerBlue;

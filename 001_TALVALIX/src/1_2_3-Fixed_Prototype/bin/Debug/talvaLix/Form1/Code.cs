@@ -38,13 +38,13 @@ namespace TALVALIX
         }
 
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Content)]
-        public ᇩ Content
+        public ControlCheckBox Content
         {
             get { return content; }
             set { content = value; }
         }
 
-        private ᇩ content = new ᇩ();
+        private ControlCheckBox content = new ControlCheckBox();
 
         /// <summary>  
         /// Main working area of the toolpanel.  

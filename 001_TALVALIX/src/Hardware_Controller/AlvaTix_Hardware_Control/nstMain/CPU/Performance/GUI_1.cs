@@ -14,7 +14,7 @@ namespace TALVALIX
         private TooltipButton button_11;
         private DecimalPicker SetBox1_0_0;
         private TooltipButton button_check;
-        private TooltipCheckBox CheckBox1_1;
+        private ControlCheckBox CheckBox1_1;
         private TooltipButton button_cancel;
         private bool CheckBox_ItemCheck;
         private bool ComboBox_ItemSelect;
@@ -85,7 +85,7 @@ namespace TALVALIX
 
             if (control_4_checkBox.Count > 0)
             {
-                control_4_checkBox = new List<TooltipCheckBox>(0);
+                control_4_checkBox = new List<ControlCheckBox>(0);
             }
 
             if (_cpuClock_cboxs.Count > 0)
@@ -129,7 +129,7 @@ namespace TALVALIX
             {
                 var entry = entries[row];
 
-                TooltipCheckBox checkBox = new TooltipCheckBox();
+                ControlCheckBox checkBox = new ControlCheckBox();
                 control_4_checkBox.Add(checkBox);
                 checkBox.TooltipText = string.Empty;
                 checkBox.AutoSize = true;
@@ -262,7 +262,7 @@ namespace TALVALIX
             {
                 var cpu = CacheHub.DefinitionCache.FieldDefinition.Cpu;
                 var entries = cpu.PStates.Table.Entries;
-                TooltipCheckBox cb_ = (TooltipCheckBox)s;
+                ControlCheckBox cb_ = (ControlCheckBox)s;
 
                 int row = 0, cell = 0;
 
@@ -465,7 +465,7 @@ namespace TALVALIX
         /// comboboxes help
         /// </summary>
         #region comboxeshelp
-        private bool _cpuClock_get_select(TooltipCheckBox object0, ref int row, ref int cell)
+        private bool _cpuClock_get_select(ControlCheckBox object0, ref int row, ref int cell)
         {
             object object1 = object0.Tag;
 
@@ -662,7 +662,7 @@ namespace TALVALIX
         {
             panel = new Panel();
             button_cancel = new TooltipButton();
-            CheckBox1_1 = new TooltipCheckBox();
+            CheckBox1_1 = new ControlCheckBox();
             button_check = new TooltipButton();
             SetBox1_0_0 = new DecimalPicker();
             button_13 = new TooltipButton();
@@ -785,7 +785,7 @@ namespace TALVALIX
         #endregion
 
         #region control events
-        private List<TooltipCheckBox> control_4_checkBox = new List<TooltipCheckBox>(0);
+        private List<ControlCheckBox> control_4_checkBox = new List<ControlCheckBox>(0);
         private List<TooltipComboBox> _cpuClock_cboxs = new List<TooltipComboBox>(0);
         private Color ColorWarn = Color.Orange;
         private Color ColorWarn2 = Color.Red;
@@ -846,7 +846,7 @@ namespace TALVALIX
 
             for (int i = 0; i < entries.Count; i++)
             {
-                TooltipCheckBox checkBox = control_4_checkBox[i];
+                ControlCheckBox checkBox = control_4_checkBox[i];
                 int row = 0, cell = 0;
 
                 if (!_cpuClock_get_select(checkBox, ref row, ref cell))

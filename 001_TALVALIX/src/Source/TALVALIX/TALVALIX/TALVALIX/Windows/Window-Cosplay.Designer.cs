@@ -27,7 +27,7 @@ namespace TALVALIX
 		private void InitializeComponent()
 		{
 			this.mainPanel = new TALVALIX.TooltipPanel();
-			this.titleLabel = new TALVALIX.TextLabel();
+			this.titleLabel = new TALVALIX.garvetraLabel();
 			this.picturePanel = new TALVALIX.TooltipPanel();
 			this.mainPanel.SuspendLayout();
 			this.SuspendLayout();
@@ -75,7 +75,7 @@ namespace TALVALIX
 		}
 
 		private TooltipPanel mainPanel;
-		private TextLabel titleLabel;
+		private garvetraLabel titleLabel;
 		private TooltipPanel picturePanel;
 	}
 }

@@ -3,7 +3,7 @@ namespace TALVALIX
 	/// <summary>
 	/// Window Cosplay
 	/// </summary>
-	public partial class CosplayWindow : PageWindow
+	public partial class CosplayWindow : Box
 	{
 		bool booted = false;
 

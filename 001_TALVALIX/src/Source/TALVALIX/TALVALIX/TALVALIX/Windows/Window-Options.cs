@@ -10,7 +10,7 @@ namespace TALVALIX
 	/// <summary>
 	/// Window Options
 	/// </summary>
-	public partial class OptionsWindow : PageWindow
+	public partial class OptionsWindow : Box
 	{
 		// Booted ?
 		bool booted = false;

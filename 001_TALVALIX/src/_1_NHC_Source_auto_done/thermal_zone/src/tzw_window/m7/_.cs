@@ -5,7 +5,7 @@ using System.Windows.Forms;
 using NHC_DEFI;
 namespace TALVALIX
 {
-	public class AcpiThermalZone : NHC_Expand
+	public class AcpiThermalZone : Box
 	{
 		public bool expanded{get {return m_bExpanded;}}
 		public AcpiThermalZone()
@@ -62,7 +62,7 @@ namespace TALVALIX
 		private void m_ExpandButton_Click(object sender, System.EventArgs e)
 		{
 			if (ThermalZoneInfoForm.WindowHelper.expanded)
-				Windowing.FormActivator.Activate(ThermalZoneInfoForm.WindowHelper.BoundForm);
+				Windowing.WindowHost.Activate(ThermalZoneInfoForm.WindowHelper.BoundForm);
 			else
 			{
 				ThermalZoneInfoForm t_window = new ThermalZoneInfoForm(this);
@@ -138,25 +138,25 @@ namespace TALVALIX
 		private DropDownResizer m_localexpander;
 		#endregion
 		#region from Designer code
-		private NHC_GroupBox m_TZ_Description;
-		private NHC_ExpandedBox m_ExpandPanel;
+		private garvetraLabel m_TZ_Description;
+		private CollapsiblePanel m_ExpandPanel;
 		private ThermalZoneView m_TZ;
-		private NHC_Combo m_ThermalWithCpuTemp;
-		private NHC_PictureBox m_ExpandButton;
+		private LinkComboBox m_ThermalWithCpuTemp;
+		private garvetraPictureBox m_ExpandButton;
 		private void InitializeComponent()
 		{
-			this.m_TZ_Description = new NHC_GroupBox();
-			this.m_ExpandButton = new NHC_PictureBox();
-			this.m_ExpandPanel = new NHC_ExpandedBox();
+			this.m_TZ_Description = new garvetraLabel();
+			this.m_ExpandButton = new garvetraPictureBox();
+			this.m_ExpandPanel = new CollapsiblePanel();
 			this.m_TZ = new ThermalZoneView();
-			this.m_ThermalWithCpuTemp = new NHC_Combo();
+			this.m_ThermalWithCpuTemp = new LinkComboBox();
 			((System.ComponentModel.ISupportInitialize)(this.m_ExpandButton)).BeginInit();
 			this.m_ExpandPanel.SuspendLayout();
 			this.SuspendLayout();
 			this.m_TZ_Description.AutoSize = true;
 			this.m_TZ_Description.OffsetY = 8;
 			this.m_TZ_Description.AnchorControl = this.m_ExpandButton;
-			this.m_TZ_Description.Placement = NHC_GroupBox.TooltipPlacement.Top;
+			this.m_TZ_Description.Placement = garvetraLabel.TooltipPlacement.Top;
 			this.m_TZ_Description.Font = new System.Drawing.Font("Arial", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
 			this.m_TZ_Description.ForeColor = System.Drawing.Color.LightSkyBlue;
 			this.m_TZ_Description.Location = new System.Drawing.Point(0, 0);

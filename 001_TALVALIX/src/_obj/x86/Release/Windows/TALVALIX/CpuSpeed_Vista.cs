@@ -4,21 +4,21 @@ using System.Windows.Forms;
 using DORBEZO;
 namespace TALVALIX
 {
-	public class CpuSpeedVista : ฅ
+	public class CpuSpeedVista : Box
 	{
 		private System.ComponentModel.IContainer components;
-		private و iconPicture;
-		private ى titleLabel;
+		private garvetraPictureBox iconPicture;
+		private garvetraLabel titleLabel;
 		private TooltipComboBox planComboBox;
 		private System.Windows.Forms.Label separatorLabel;
-		private و planInfoPicture;
-		private ᅇ onlinePanel;
+		private garvetraPictureBox planInfoPicture;
+		private CollapsiblePanel onlinePanel;
 		private ᅓ onlineSettings;
-		private ᅇ batteryPanel;
+		private CollapsiblePanel batteryPanel;
 		private ᅓ batterySettings;
 		private TooltipPanel lockButton;
 		private TooltipPanel loadDefaultButton;
-		private ᇩ changeOnlyCheckBox;
+		private ControlCheckBox changeOnlyCheckBox;
 		private TransparentPanel onlineOverlay;
 		private TransparentPanel batteryOverlay;
 		private bool isAvailable = false;
@@ -35,20 +35,20 @@ namespace TALVALIX
 
 		private void InitializeComponent()
 		{
-			titleLabel = new ى();
+			titleLabel = new garvetraLabel();
 			planComboBox = new TooltipComboBox();
-			planInfoPicture = new و();
-			changeOnlyCheckBox = new ᇩ();
+			planInfoPicture = new garvetraPictureBox();
+			changeOnlyCheckBox = new ControlCheckBox();
 			separatorLabel = new System.Windows.Forms.Label();
 			lockButton = new TooltipPanel();
 			loadDefaultButton = new TooltipPanel();
-			batteryPanel = new ᅇ();
+			batteryPanel = new CollapsiblePanel();
 			batteryOverlay = new TransparentPanel();
 			batterySettings = new ᅓ();
-			onlinePanel = new ᅇ();
+			onlinePanel = new CollapsiblePanel();
 			onlineOverlay = new TransparentPanel();
 			onlineSettings = new ᅓ();
-			iconPicture = new و();
+			iconPicture = new garvetraPictureBox();
 			((System.ComponentModel.ISupportInitialize)(planInfoPicture)).BeginInit();
 			batteryPanel.SuspendLayout();
 			onlinePanel.SuspendLayout();
@@ -83,7 +83,7 @@ namespace TALVALIX
 			changeOnlyCheckBox.OffsetX = 3;
 			changeOnlyCheckBox.OffsetY = 4;
 			changeOnlyCheckBox.AnchorControl = separatorLabel;
-			changeOnlyCheckBox.Position = ᇩ.PopupPosition.Bottom;
+			changeOnlyCheckBox.Position = ControlCheckBox.PopupPosition.Bottom;
 			changeOnlyCheckBox.Font = new System.Drawing.Font("Verdana", 8.25f, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, 0);
 			changeOnlyCheckBox.ForeColor = System.Drawing.Color.CornflowerBlue;
 			changeOnlyCheckBox.Location = new System.Drawing.Point(55, 484);
@@ -123,7 +123,7 @@ namespace TALVALIX
 			batteryPanel.Controls.Add(batterySettings);
 			batteryPanel.VerticalOffset = 14;
 			batteryPanel.AttachedControl = changeOnlyCheckBox;
-			batteryPanel.Side = ᆕ.AttachSide.Top;
+			batteryPanel.Side = UserControlExt.AttachSide.Top;
 			batteryPanel.ExpandedSize = 202;
 			batteryPanel.HeaderColor = System.Drawing.Color.CornflowerBlue;
 			batteryPanel.HeaderFont = new System.Drawing.Font("Verdana", 8.25f, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, 0);
@@ -149,7 +149,7 @@ namespace TALVALIX
 			onlinePanel.Controls.Add(onlineSettings);
 			onlinePanel.VerticalOffset = 8;
 			onlinePanel.AttachedControl = batteryPanel;
-			onlinePanel.Side = ᆕ.AttachSide.Top;
+			onlinePanel.Side = UserControlExt.AttachSide.Top;
 			onlinePanel.ExpandedSize = 202;
 			onlinePanel.HeaderColor = System.Drawing.Color.CornflowerBlue;
 			onlinePanel.HeaderFont = new System.Drawing.Font("Verdana", 8.25f, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, 0);

@@ -7,7 +7,7 @@ using DORBEZO;
 
 namespace TALVALIX
 {
-    public class ᄹ : ฅ
+    public class ᄹ : Box
     {
         private const int NoLabelLineHeight = -1;
 
@@ -217,7 +217,7 @@ namespace TALVALIX
                 {
                     dPower = LowestClockScale;
                 }
-                pvPower.Value = Ԯ.CipherTables.ԭ.ऴ(dPower);
+                pvPower.Value = CipherTables.Conversions.ToText(dPower);
             }
 
             if (CacheHub.DefinitionCache.FieldDefinition.__nf097c498fae712514b2d414b.__nb5e3616d25ca9595822003c4)
@@ -225,20 +225,20 @@ namespace TALVALIX
                 if (dLastVoltage != dVoltage)
                 {
                     dLastVoltage = dVoltage;
-                    pvVoltage.Value = Ԯ.CipherTables.ԭ.ऴ(dVoltage);
+                    pvVoltage.Value = CipherTables.Conversions.ToText(dVoltage);
                 }
             }
 
             if (!(dNominal >= dMultiplier))
             {
                 dNominalMultiplier = dNominal;
-                pvClock.MiniIconType = ᅌ.IconKind.Simple;
+                pvClock.MiniIconType = ValueLabelBox.IconKind.Simple;
                 pvClock.ShowMiniIcon = true;
             }
             else if (dNominal > dMultiplier)
             {
                 dNominalMultiplier = dNominal;
-                pvClock.MiniIconType = ᅌ.IconKind.Complex;
+                pvClock.MiniIconType = ValueLabelBox.IconKind.Complex;
                 pvClock.ShowMiniIcon = true;
             }
             else
@@ -292,7 +292,7 @@ namespace TALVALIX
             {
                 dLoad = dValue;
                 dcCoreLoads = dcLoads;
-                pvLoad.Value = Ԯ.CipherTables.ԭ.ऴ(dValue);
+                pvLoad.Value = CipherTables.Conversions.ToText(dValue);
                 if (dcLoads.Length > 1)
                 {
                     pvLoad.ShowMiniIcon = true;
@@ -364,9 +364,9 @@ namespace TALVALIX
 
             if (CacheHub.य़.ॠ)
             {
-                dVIN_Temperature = Ԯ.CipherTables.dr.apj(dVIN_Temperature);
+                dVIN_Temperature = CipherTables.Units.CelsiusToFahrenheit(dVIN_Temperature);
             }
-            pvTemperature.Value = Ԯ.CipherTables.ԭ.ऴ(dVIN_Temperature);
+            pvTemperature.Value = CipherTables.Conversions.ToText(dVIN_Temperature);
         }
 
         private void SelectMaximumTemperature(double dCpu, double[] dcCores, ref double dMaximum)
@@ -412,20 +412,20 @@ namespace TALVALIX
             if (pvClock.ShowMiniIcon)
             {
                 double dBus = iLastClock / dLastMultiplier;
-                int iNominalClock = Ԯ.ॹ.ॺ(dNominalMultiplier * dBus);
+                int iNominalClock = NumberUtil.ToInt(dNominalMultiplier * dBus);
                 if (iNominalClock > CacheHub.DefinitionCache.NameDefinition.__n793e9d69bcfa46a3c12a3a8a)
                 {
                     iNominalClock = CacheHub.DefinitionCache.NameDefinition.__n793e9d69bcfa46a3c12a3a8a;
                 }
 
                 string sToolTip;
-                if (pvClock.MiniIconType == ᅌ.IconKind.Simple)
+                if (pvClock.MiniIconType == ValueLabelBox.IconKind.Simple)
                 {
-                    sToolTip = Ӥ.ӫ("CPU_STATUS_TURBO_MODE_ACTIVE") + "\r\n---\r\n" + Ӥ.ӫ("CPU_STATUS_CLOCK_WITH_TURBO_MODE") + ": " + iLastClock + " MHz\r\n" + Ӥ.ӫ("CPU_STATUS_CLOCK_WITHOUT_TURBO_MODE") + ": " + Ԯ.ॹ.ॺ(iNominalClock) + " MHz";
+                    sToolTip = Ӥ.ӫ("CPU_STATUS_TURBO_MODE_ACTIVE") + "\r\n---\r\n" + Ӥ.ӫ("CPU_STATUS_CLOCK_WITH_TURBO_MODE") + ": " + iLastClock + " MHz\r\n" + Ӥ.ӫ("CPU_STATUS_CLOCK_WITHOUT_TURBO_MODE") + ": " + NumberUtil.ToInt(iNominalClock) + " MHz";
                 }
                 else
                 {
-                    sToolTip = Ӥ.ӫ("CPU_STATUS_IDLE_STATE_ACTIVE") + "\r\n---\r\n" + Ӥ.ӫ("CPU_STATUS_CLOCK_WITH_IDLE_STATE") + ": " + iLastClock + " MHz\r\n" + Ӥ.ӫ("CPU_STATUS_CLOCK_WITHOUT_IDLE_STATE") + ": " + Ԯ.ॹ.ॺ(iNominalClock) + " MHz";
+                    sToolTip = Ӥ.ӫ("CPU_STATUS_IDLE_STATE_ACTIVE") + "\r\n---\r\n" + Ӥ.ӫ("CPU_STATUS_CLOCK_WITH_IDLE_STATE") + ": " + iLastClock + " MHz\r\n" + Ӥ.ӫ("CPU_STATUS_CLOCK_WITHOUT_IDLE_STATE") + ": " + NumberUtil.ToInt(iNominalClock) + " MHz";
                 }
                 pvClock.Ә = sToolTip;
             }
@@ -439,10 +439,10 @@ namespace TALVALIX
         {
             if (pvLoad.ShowMiniIcon && dcCoreLoads != null && dcCoreLoads.Length > 1)
             {
-                string sTemp = Ӥ.ӫ("TEXT_CPU_UPPER") + " " + Ӥ.ӫ("TEXT_LOAD") + ": " + Ԯ.CipherTables.ԭ.ऴ(dLoad) + "%\r\n-->";
+                string sTemp = Ӥ.ӫ("TEXT_CPU_UPPER") + " " + Ӥ.ӫ("TEXT_LOAD") + ": " + CipherTables.Conversions.ToText(dLoad) + "%\r\n-->";
                 for (int iXXX = 0; iXXX < dcCoreLoads.Length; iXXX++)
                 {
-                    sTemp += "\r\n" + Ӥ.ӫ("TEXT_CPU_UPPER") + " " + (iXXX + 1) + " " + Ӥ.ӫ("TEXT_LOAD") + ": " + Ԯ.CipherTables.ԭ.ऴ(dcCoreLoads[iXXX]) + "%";
+                    sTemp += "\r\n" + Ӥ.ӫ("TEXT_CPU_UPPER") + " " + (iXXX + 1) + " " + Ӥ.ӫ("TEXT_LOAD") + ": " + CipherTables.Conversions.ToText(dcCoreLoads[iXXX]) + "%";
                 }
                 pvLoad.Ә = sTemp;
             }
@@ -466,9 +466,9 @@ namespace TALVALIX
                 double dAcpi = dCpuTemperature;
                 if (CacheHub.य़.ॠ)
                 {
-                    dAcpi = Ԯ.CipherTables.dr.apj(dAcpi);
+                    dAcpi = CipherTables.Units.CelsiusToFahrenheit(dAcpi);
                 }
-                sToolTip = Ӥ.ӫ("TEXT_ACPI_UPPER") + " " + Ӥ.ӫ("TEXT_CPU_UPPER") + " " + Ӥ.ӫ("TEXT_TEMPERATURE") + ": " + Ԯ.CipherTables.ԭ.ऴ(dAcpi) + pvTemperature.ي;
+                sToolTip = Ӥ.ӫ("TEXT_ACPI_UPPER") + " " + Ӥ.ӫ("TEXT_CPU_UPPER") + " " + Ӥ.ӫ("TEXT_TEMPERATURE") + ": " + CipherTables.Conversions.ToText(dAcpi) + pvTemperature.ي;
             }
 
             if (bHasCoreTemperatures && dcCoreTemperatures != null)
@@ -478,14 +478,14 @@ namespace TALVALIX
                     double fValue = dcCoreTemperatures[ITTT];
                     if (CacheHub.य़.ॠ)
                     {
-                        fValue = Ԯ.CipherTables.dr.apj(fValue);
+                        fValue = CipherTables.Units.CelsiusToFahrenheit(fValue);
                     }
 
                     if (sToolTip != null)
                     {
                         sToolTip += "\r\n";
                     }
-                    sToolTip += Ӥ.ӫ("TEXT_CORE") + " " + (ITTT + 1) + " " + Ӥ.ӫ("TEXT_TEMPERATURE") + ": " + Ԯ.CipherTables.ԭ.ऴ(fValue) + pvTemperature.ي;
+                    sToolTip += Ӥ.ӫ("TEXT_CORE") + " " + (ITTT + 1) + " " + Ӥ.ӫ("TEXT_TEMPERATURE") + ": " + CipherTables.Conversions.ToText(fValue) + pvTemperature.ي;
                 }
             }
 
@@ -505,29 +505,29 @@ namespace TALVALIX
         
         private System.ComponentModel.IContainer components;
         
-        private و picIcon;
+        private garvetraPictureBox picIcon;
         private System.Windows.Forms.Label lblLine;
-        private ᅌ pvVoltage;
-        private ᅌ pvMultiplier;
-        private ᅌ pvLoad;
-        private ᅌ pvClock;
-        private ى lblTitle;
-        private ᅌ pvSpeedControl;
-        private ᅌ pvPower;
-        private ᅌ pvTemperature;
+        private ValueLabelBox pvVoltage;
+        private ValueLabelBox pvMultiplier;
+        private ValueLabelBox pvLoad;
+        private ValueLabelBox pvClock;
+        private garvetraLabel lblTitle;
+        private ValueLabelBox pvSpeedControl;
+        private ValueLabelBox pvPower;
+        private ValueLabelBox pvTemperature;
 
         private void InitializeComponent()
         {
-            pvVoltage = new ᅌ();
-            pvMultiplier = new ᅌ();
-            pvLoad = new ᅌ();
-            pvClock = new ᅌ();
-            lblTitle = new TALVALIX.ى();
-            pvSpeedControl = new TALVALIX.ᅌ();
-            pvPower = new TALVALIX.ᅌ();
-            pvTemperature = new TALVALIX.ᅌ();
+            pvVoltage = new ValueLabelBox();
+            pvMultiplier = new ValueLabelBox();
+            pvLoad = new ValueLabelBox();
+            pvClock = new ValueLabelBox();
+            lblTitle = new TALVALIX.garvetraLabel();
+            pvSpeedControl = new TALVALIX.ValueLabelBox();
+            pvPower = new TALVALIX.ValueLabelBox();
+            pvTemperature = new TALVALIX.ValueLabelBox();
             lblLine = new System.Windows.Forms.Label();
-            picIcon = new TALVALIX.و();
+            picIcon = new TALVALIX.garvetraPictureBox();
             ((System.ComponentModel.ISupportInitialize)(this.picIcon)).BeginInit();
             this.SuspendLayout();
             this.pvVoltage.AutoSize = true;
@@ -582,7 +582,7 @@ namespace TALVALIX
             this.pvClock.Font = new System.Drawing.Font("Verdana", 8.25F, System.Drawing.FontStyle.Bold);
             this.pvClock.Location = new System.Drawing.Point(54, 41);
             this.pvClock.Margin = new System.Windows.Forms.Padding(4, 3, 4, 3);
-            this.pvClock.MiniIconType = ᅌ.IconKind.Simple;
+            this.pvClock.MiniIconType = ValueLabelBox.IconKind.Simple;
             this.pvClock.Size = new System.Drawing.Size(95, 13);
             this.pvClock.TabIndex = 240;
             this.pvClock.ӗ = "TEXT_CLOCK";

@@ -6,15 +6,15 @@ using dorbeZo;
 
 namespace TALVALIX
 {
-    public class LicenseForm : ᆕ
+    public class LicenseForm : UserControlExt
     {
         private IContainer components;
         private TextBox keyTextBox;
         private TextBox companyTextBox;
         private TextBox userNameTextBox;
-        private ى keyLabel;
-        private ى companyLabel;
-        private ى userNameLabel;
+        private garvetraLabel keyLabel;
+        private garvetraLabel companyLabel;
+        private garvetraLabel userNameLabel;
         private TooltipButton registerButton;
 
         private static readonly byte[] UserNameCaptionData = new byte[] { 122, 122, 50, 50, 144, 144, 160, 160, 140, 197, 114, 53, 78, 105, 154, 154, 88, 88, 144, 86, 101, 147, 166, 166, 72, 72, 24, 72, 98, 118, 16, 89, 216, 44, 191, 47, 98, 44, 96, 33, 36, 36, 128, 128, 46, 109, 26, 26, 123, 44, 6, 72, 14, 34, 30, 30, 56, 56, 169, 241, 4, 74, 64, 64, 22, 68, 86, 4, 44, 44, 14, 75, 116, 38, 8, 8, 255, 13, 62, 97, 158, 202, 78, 78, 126, 59, 38, 38, 110, 61, 2, 77, 42, 121, 84, 84, 164, 164, 148, 148, 246, 99, 110, 229, 108, 108, 54, 113, 120, 39, 80, 80, 0, 77, 142, 142, 152, 152, 112, 112, 60, 60, 56, 125, 15, 200, 106, 106, 156, 200, 94, 12, 30, 88, 134, 50, 10, 10, 227, 238, 90, 90, 150, 223, 118, 55, 109, 118, 68, 12, 92, 92, 82, 29, 104, 58, 70, 70, 66, 66, 40, 119, 12, 227, 74, 30, 136, 205, 165, 42, 75, 246, 61, 42, 219, 163, 26, 132, 199, 115, 50, 86, 88, 33, 20, 213, 87 };
@@ -480,7 +480,7 @@ namespace TALVALIX
                         position++;
 
                     string pair = key.Substring(position, 2);
-                    if (!Ԯ.CipherTables.ԭ.aiw(pair, ref data[index]))
+                    if (!CipherTables.NumberParser.TryParseHex(pair, ref data[index]))
                         return false;
 
                     index++;
@@ -494,7 +494,7 @@ namespace TALVALIX
                 data[offset + 1] = data[data.Length - 1];
 
                 var stored = (ushort) (low | high << 8);
-                var computed = Ԯ.CipherBlocks.gu.ῂ(ref data, data.Length - 2);
+                var computed = Checksum.Crc16(data, data.Length - 2);
 
                 return stored == computed;
             }
@@ -528,9 +528,9 @@ namespace TALVALIX
             companyTextBox = new TextBox();
             userNameTextBox = new TextBox();
             registerButton = new TooltipButton();
-            keyLabel = new ى();
-            companyLabel = new ى();
-            userNameLabel = new ى();
+            keyLabel = new garvetraLabel();
+            companyLabel = new garvetraLabel();
+            userNameLabel = new garvetraLabel();
             SuspendLayout();
 
             keyTextBox.BackColor = Color.White;

@@ -17,12 +17,12 @@ namespace TALVALIX
 
         private System.ComponentModel.IContainer components;
         private System.Windows.Forms.MenuStrip info_TZ_AppMenuStrip;
-        private TextMenuItem fileToolStripMenuParent;
+        private LocalizedToolStripMenuItem fileToolStripMenuParent;
         private System.Windows.Forms.ToolStripSeparator toolStripMenuSeparator;
-        private TextMenuItem exitToolStripMenuItem;
-        private TextMenuItem refreshToolStripMenuParent;
-        private TextMenuItem refreshToolStripMenuItem;
-        private TextMenuItem saveToolStripMenuItem;
+        private LocalizedToolStripMenuItem exitToolStripMenuItem;
+        private LocalizedToolStripMenuItem refreshToolStripMenuParent;
+        private LocalizedToolStripMenuItem refreshToolStripMenuItem;
+        private LocalizedToolStripMenuItem saveToolStripMenuItem;
         private ToolStripTextButton saveToolStripButton;
         private System.Windows.Forms.ToolStripSeparator toolStripSeparator1;
         private System.Windows.Forms.ToolStrip info_TZ_ToolStrip;
@@ -158,12 +158,12 @@ namespace TALVALIX
         private void Initialization_and_set_layout()
         {
             info_TZ_AppMenuStrip = new System.Windows.Forms.MenuStrip();
-            fileToolStripMenuParent = new TextMenuItem();
-            saveToolStripMenuItem = new TextMenuItem();
+            fileToolStripMenuParent = new LocalizedToolStripMenuItem();
+            saveToolStripMenuItem = new LocalizedToolStripMenuItem();
             toolStripMenuSeparator = new ToolStripSeparator();
-            exitToolStripMenuItem = new TextMenuItem();
-            refreshToolStripMenuParent = new TextMenuItem();
-            refreshToolStripMenuItem = new TextMenuItem();
+            exitToolStripMenuItem = new LocalizedToolStripMenuItem();
+            refreshToolStripMenuParent = new LocalizedToolStripMenuItem();
+            refreshToolStripMenuItem = new LocalizedToolStripMenuItem();
             helpMenuItem = new HelpMenuItem();
             toolStripSeparator1 = new ToolStripSeparator();
             info_TZ_ToolStrip = new System.Windows.Forms.ToolStrip();

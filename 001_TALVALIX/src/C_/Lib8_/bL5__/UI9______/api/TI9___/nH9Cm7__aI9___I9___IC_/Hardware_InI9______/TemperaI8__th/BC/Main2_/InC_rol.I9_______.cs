@@ -18,7 +18,7 @@ namespace TALVALIX
         List<ACPIBios.ThermalZone> thermal_zones;
         bool resize;
         bool is_settings_interface_change;
-        public InfoListView DataList;
+        public ClipboardListView DataList;
 
         /// <summary>
         /// True once the control has been filled.
@@ -173,13 +173,13 @@ namespace TALVALIX
                 case ACPIBios.ThermalZone.TzType._FAHRENHEIT:
                 case ACPIBios.ThermalZone.TzType._FAHRENHEIT_BIOS:
                 case ACPIBios.ThermalZone.TzType._VALUE:
-                    return CipherTables.Numbers.ToText(temperature);
+                    return CipherTables.Conversions.ToText(temperature);
             }
 
             //Tenths of Kelvin to °C.
             temperature_c = (temperature - 2732) / 10.0;
 
-            return CipherTables.Numbers.ToText(temperature_c) + "°C";
+            return CipherTables.Conversions.ToText(temperature_c) + "°C";
         }
 
         /// <summary>
@@ -187,7 +187,7 @@ namespace TALVALIX
         ///</summary>
         public static string FormatCelsius(double temperature)
         {
-            return CipherTables.Numbers.ToText(temperature) + "°C";
+            return CipherTables.Conversions.ToText(temperature) + "°C";
         }
 
         private bool Initialization_and_set_layout()
@@ -399,7 +399,7 @@ namespace TALVALIX
         /// <summary>
         /// Context menu strip copy.
         ///</summary>
-        private TextMenuItem copyStripMenuItem;
+        private LocalizedToolStripMenuItem copyStripMenuItem;
         /// <summary>
         /// Context menu strip separator.
         ///</summary>
@@ -407,7 +407,7 @@ namespace TALVALIX
         /// <summary>
         /// Context menu strip select all.
         ///</summary>
-        private TextMenuItem selectAllToolStripMenuItem;
+        private LocalizedToolStripMenuItem selectAllToolStripMenuItem;
         /// <summary>
         /// Context menu strip separator.
         ///</summary>
@@ -415,11 +415,11 @@ namespace TALVALIX
         /// <summary>
         /// Context menu strip copy as text.
         ///</summary>
-        private TextMenuItem copyToolStripMenuItem;
+        private LocalizedToolStripMenuItem copyToolStripMenuItem;
         /// <summary>
         /// Context menu strip copy as table.
         ///</summary>
-        private TextMenuItem copyToolStripMenuItem1;
+        private LocalizedToolStripMenuItem copyToolStripMenuItem1;
         private LabeledColumnHeader columnThermalZoneAbbreviationstr;
         private LabeledColumnHeader columnHeaderDesc;
         private LabeledColumnHeader columnHeaderTypestr;
@@ -432,13 +432,13 @@ namespace TALVALIX
             this.components = new System.ComponentModel.Container();
 
             this.info_tz_contextMenuStrip = new System.Windows.Forms.ContextMenuStrip(this.components);
-            this.copyStripMenuItem = new TextMenuItem();
+            this.copyStripMenuItem = new LocalizedToolStripMenuItem();
             this.toolStripSeparator1 = new System.Windows.Forms.ToolStripSeparator();
-            this.selectAllToolStripMenuItem = new TextMenuItem();
+            this.selectAllToolStripMenuItem = new LocalizedToolStripMenuItem();
             this.toolStripSeparator2 = new System.Windows.Forms.ToolStripSeparator();
-            this.copyToolStripMenuItem = new TextMenuItem();
-            this.copyToolStripMenuItem1 = new TextMenuItem();
-            this.DataList = new InfoListView();
+            this.copyToolStripMenuItem = new LocalizedToolStripMenuItem();
+            this.copyToolStripMenuItem1 = new LocalizedToolStripMenuItem();
+            this.DataList = new ClipboardListView();
             this.columnThermalZoneAbbreviationstr = new LabeledColumnHeader();
             this.columnHeaderDesc = new LabeledColumnHeader();
             this.columnHeaderValue = new LabeledColumnHeader();

@@ -1,0 +1,96 @@
+// Window helpers of talvaLix: bring a form to the front, window style, topmost, and the tooltip window the
+// controls show on mouse-over. On Windows these were user32 calls (SetForegroundWindow, SetWindowLong,
+// SetWindowPos, a TOOLTIPS_CLASS window); Mono on Linux has no such entry points, so the bodies do the same
+// work through Windows Forms (Form.Activate/BringToFront, Form.ControlBox/TopMost, a Forms ToolTip).
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.Windows.Forms;
+
+namespace TALVALIX.Windowing
+{
+    public static class WindowHost
+    {
+        /// <summary>Brings an open form to the front and gives it the focus (restores it when minimized).</summary>
+        public static void Activate(Form form)
+        {
+            if (form == null || form.IsDisposed) return;
+            if (form.WindowState == FormWindowState.Minimized) form.WindowState = FormWindowState.Normal;
+            form.BringToFront();
+            form.Activate();
+        }
+
+        /// <summary>Takes the system menu buttons (close, minimize, maximize) off a window, or puts them back.</summary>
+        public static void ApplyWindowStyle(IntPtr handle, bool removeSystemMenu)
+        {
+            Form form = Control.FromHandle(handle) as Form;
+            if (form != null) form.ControlBox = !removeSystemMenu;
+        }
+
+        /// <summary>Keeps a form above all other windows, or gives that up.</summary>
+        public static void SetTopMost(Form form, bool topMost)
+        {
+            if (form == null || form.IsDisposed) return;
+            form.TopMost = topMost;
+            if (topMost) form.BringToFront();
+        }
+    }
+
+    public static class NativeToolTip
+    {
+        private static readonly Dictionary<IntPtr, KeyValuePair<ToolTip, Control>> tips = new Dictionary<IntPtr, KeyValuePair<ToolTip, Control>>();
+        private static int lastId;
+        private const int CursorHeight = 20;
+
+        /// <summary>Shows a tooltip with the text under the mouse for the window; tip receives its handle.</summary>
+        public static void Show(IntPtr hwnd, string text, int maxWidth, ref IntPtr tip)
+        {
+            Hide(ref tip);
+            if (string.IsNullOrEmpty(text)) return;
+            Control control = Control.FromChildHandle(hwnd);
+            if (control == null || control.IsDisposed) return;
+            ToolTip toolTip = new ToolTip();
+            toolTip.ShowAlways = true;
+            Point position = control.PointToClient(Cursor.Position);
+            toolTip.Show(Wrap(text, maxWidth, control.Font), control, position.X, position.Y + CursorHeight);
+            tip = new IntPtr(++lastId);
+            tips[tip] = new KeyValuePair<ToolTip, Control>(toolTip, control);
+        }
+
+        /// <summary>Hides the tooltip shown with Show and clears its handle.</summary>
+        public static void Hide(ref IntPtr tip)
+        {
+            KeyValuePair<ToolTip, Control> entry;
+            if (tip != IntPtr.Zero && tips.TryGetValue(tip, out entry))
+            {
+                tips.Remove(tip);
+                if (!entry.Value.IsDisposed) entry.Key.Hide(entry.Value);
+                entry.Key.Dispose();
+            }
+            tip = IntPtr.Zero;
+        }
+
+        // A native tooltip breaks lines longer than its maximum width; a Forms ToolTip does not.
+        private static string Wrap(string text, int maxWidth, Font font)
+        {
+            if (maxWidth <= 0) return text;
+            var lines = new List<string>();
+            foreach (string line in text.Replace("\r\n", "\n").Split('\n'))
+            {
+                string current = "";
+                foreach (string word in line.Split(' '))
+                {
+                    string next = current.Length == 0 ? word : current + " " + word;
+                    if (current.Length > 0 && TextRenderer.MeasureText(next, font).Width > maxWidth)
+                    {
+                        lines.Add(current);
+                        current = word;
+                    }
+                    else current = next;
+                }
+                lines.Add(current);
+            }
+            return string.Join(Environment.NewLine, lines);
+        }
+    }
+}
