@@ -69,28 +69,28 @@ namespace TALVALIX
 			this.promptLabel.AutoSize = true;
 			this.promptLabel.OffsetY = 17;
 			this.promptLabel.AnchorControl = this.inputTextBox;
-			this.promptLabel.Placement = garvetraLabel.TooltipPlacement.Bottom;
+			this.promptLabel.Placement = garvetraLabel.TooltipPlacement.Below;
 			this.promptLabel.Font = new System.Drawing.Font("Verdana", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((System.Byte)(0)));
 			this.promptLabel.ForeColor = System.Drawing.Color.Gray;
 			this.promptLabel.Location = new System.Drawing.Point(12, 30);
 			this.promptLabel.MaximumSize = new System.Drawing.Size(360, 0);
 			this.promptLabel.Size = new System.Drawing.Size(27, 13);
 			this.promptLabel.TabIndex = 5;
-			this.promptLabel.Caption = ". . .";
+			this.promptLabel.Text = ". . .";
 			// 
 			// titleLabel
 			// 
 			this.titleLabel.AutoSize = true;
 			this.titleLabel.OffsetY = 8;
 			this.titleLabel.AnchorControl = this.promptLabel;
-			this.titleLabel.Placement = garvetraLabel.TooltipPlacement.Bottom;
+			this.titleLabel.Placement = garvetraLabel.TooltipPlacement.Below;
 			this.titleLabel.Font = new System.Drawing.Font("Verdana", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((System.Byte)(0)));
 			this.titleLabel.ForeColor = System.Drawing.Color.CornflowerBlue;
 			this.titleLabel.Location = new System.Drawing.Point(12, 9);
 			this.titleLabel.MaximumSize = new System.Drawing.Size(360, 0);
 			this.titleLabel.Size = new System.Drawing.Size(27, 13);
 			this.titleLabel.TabIndex = 4;
-			this.titleLabel.Caption = ". . .";
+			this.titleLabel.Text = ". . .";
 			// 
 			// okButton
 			// 
@@ -132,7 +132,7 @@ namespace TALVALIX
 			this.contentPanel.Controls.Add(this.inputTextBox);
 			this.contentPanel.VerticalOffset = 12;
 			this.contentPanel.TargetControl = this.buttonPanel;
-			this.contentPanel.Placement = TooltipPanel.TooltipPlacement.Bottom;
+			this.contentPanel.Placement = TooltipPanel.TooltipPlacement.Below;
 			this.contentPanel.Location = new System.Drawing.Point(0, 0);
 			this.contentPanel.Size = new System.Drawing.Size(434, 84);
 			this.contentPanel.TabIndex = 8;
@@ -204,7 +204,7 @@ namespace TALVALIX
 			set
 			{
 				this.title = value;
-				this.titleLabel.Caption = this.title;
+				this.titleLabel.Text = this.title;
 			}
 		}
 
@@ -214,7 +214,7 @@ namespace TALVALIX
 			set
 			{
 				this.prompt = value;
-				this.promptLabel.Caption = this.prompt;
+				this.promptLabel.Text = this.prompt;
 			}
 		}
 

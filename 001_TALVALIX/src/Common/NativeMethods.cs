@@ -100,7 +100,7 @@ namespace TALVALIX
             return true;
         }
 
-        public static partial class Kernel32
+        internal static partial class Kernel32
         {
             public const uint WAIT_OBJECT_0 = 0, WAIT_TIMEOUT = 258;
 

@@ -685,7 +685,7 @@ namespace TALVALIX
                     }
                     else
                     {
-                        localized = FallbackText;
+                        localized = Name;
                     }
 
                     headerText = localized;
@@ -879,7 +879,7 @@ namespace TALVALIX
                         unitKey = null;
                     }
 
-                    unit = Translation.Translate(unitKey, FallbackText);
+                    unit = Translation.Translate(unitKey, Name);
                     UpdateText();
                 }
             }
@@ -1344,7 +1344,7 @@ namespace TALVALIX
             okButton.BackgroundImage = Control_Images.ok;
             okButton.BackgroundImageLayout = ImageLayout.Center;
             okButton.BorderColor = Color.CornflowerBlue;
-            okButton.ToolTipKey = "TEXT_OK_UPPER";
+            okButton.Tooltips = "TEXT_OK_UPPER";
             Controls.Add(okButton);
 
             cancelButton = new TooltipPanel();
@@ -1352,7 +1352,7 @@ namespace TALVALIX
             cancelButton.BackgroundImage = Control_Images.cancel;
             cancelButton.BackgroundImageLayout = ImageLayout.Center;
             cancelButton.BorderColor = Color.CornflowerBlue;
-            cancelButton.ToolTipKey = "TEXT_CANCEL";
+            cancelButton.Tooltips = "TEXT_CANCEL";
             Controls.Add(cancelButton);
 
             if (showDefaultButton)
@@ -1362,7 +1362,7 @@ namespace TALVALIX
                 defaultButton.BackgroundImage = Control_Images._default;
                 defaultButton.BackgroundImageLayout = ImageLayout.Center;
                 defaultButton.BorderColor = Color.CornflowerBlue;
-                defaultButton.ToolTipKey = "TEXT_DEFAULT";
+                defaultButton.Tooltips = "TEXT_DEFAULT";
                 Controls.Add(defaultButton);
             }
 

@@ -211,7 +211,7 @@ namespace TALVALIX {
                 if (this.unitFormat == "")
                     this.unitFormat = null;
 
-                string valTmp = Translation.Translate(this.unitFormat, ӛ);
+                string valTmp = Translation.Translate(this.unitFormat, Name);
                 this.unit = valTmp;
                 this.UpdateText();
             }
@@ -291,7 +291,7 @@ namespace TALVALIX {
 
                 string valTmp;
                 if (this.textFormat == null) {
-                    valTmp = ӛ;
+                    valTmp = Name;
                 } else {
                     valTmp = Translation.Translate(this.textFormat, null);
                 }

@@ -29,7 +29,7 @@ namespace TALVALIX
 
             for (int index = 0; index <= 325; index++)
             {
-                garvetraPictureBox box = CreateIconBox(AcpiIcons.GetIcon(index), index);
+                garvetraPictureBox box = CreateIconBox(meter.GetIcon(index), index);
                 box.Tag = index;
                 box.ToolTipText = index.ToString();
                 box.Click += OnIconClick;

@@ -21,7 +21,7 @@ namespace TALVALIX
                 {
                     if (this.url == null)
                     {
-                        ProcessStartInfo pInfo = new ProcessStartInfo(DisplayText);
+                        ProcessStartInfo pInfo = new ProcessStartInfo(Text);
                         Process.Start(pInfo);
                     }
                     else
@@ -57,7 +57,7 @@ namespace TALVALIX
                 {
                     this.OnClick(new EventArgs());
                 }
-                else if (this.DisplayText != null)
+                else if (this.Text != null)
                 {
                     this.OnClick(new EventArgs());
                 }

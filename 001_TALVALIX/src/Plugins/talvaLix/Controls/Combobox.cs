@@ -190,7 +190,7 @@ public class LinkComboBox : UserControlExt
                 if (textKey != null)
                     text = Translation.Translate(textKey, null);
                 else
-                    text = DefaultText;
+                    text = Name;
                 SetInitText();
             }
         }
@@ -604,7 +604,7 @@ public class LinkComboBox : UserControlExt
         okButton.BackgroundImage = Control_Images.ok;
         okButton.BackgroundImageLayout = System.Windows.Forms.ImageLayout.Center;
         okButton.BorderColor = System.Drawing.Color.CornflowerBlue;
-        okButton.ToolTipKey = "TEXT_OK_UPPER";
+        okButton.Tooltips = "TEXT_OK_UPPER";
         this.Controls.Add(okButton);
 
         cancelButton = new TooltipPanel();
@@ -612,7 +612,7 @@ public class LinkComboBox : UserControlExt
         cancelButton.BackgroundImage = Control_Images.cancel;
         cancelButton.BackgroundImageLayout = System.Windows.Forms.ImageLayout.Center;
         cancelButton.BorderColor = System.Drawing.Color.CornflowerBlue;
-        cancelButton.ToolTipKey = "TEXT_CANCEL";
+        cancelButton.Tooltips = "TEXT_CANCEL";
         this.Controls.Add(cancelButton);
 
         if (showDefaultButton)
@@ -622,7 +622,7 @@ public class LinkComboBox : UserControlExt
             defaultButton.BackgroundImage = Control_Images._default;
             defaultButton.BackgroundImageLayout = System.Windows.Forms.ImageLayout.Center;
             defaultButton.BorderColor = System.Drawing.Color.CornflowerBlue;
-            defaultButton.ToolTipKey = "TEXT_DEFAULT";
+            defaultButton.Tooltips = "TEXT_DEFAULT";
             this.Controls.Add(defaultButton);
         }
         SetLocationControls();

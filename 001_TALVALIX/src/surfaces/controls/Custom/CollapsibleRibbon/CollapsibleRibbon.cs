@@ -185,7 +185,7 @@ namespace TALVALIX
                     text_key = value; if (text_key == "") text_key = null;
                     string new_text;
                     if (text_key != null) new_text = Translation.Translate(text_key, null);
-                    else new_text = DefaultText;
+                    else new_text = Name;
                     set_a_new_text(new_text);
                 }
             }
@@ -262,7 +262,7 @@ namespace TALVALIX
                 {
                     unit_key = value;
                     if (unit_key == "") unit_key = null;
-                    unit_text = Translation.Translate(unit_key, DefaultText);
+                    unit_text = Translation.Translate(unit_key, Name);
                     set_a_new_text(Text_2);
                 }
             }
