@@ -186,7 +186,7 @@ namespace TALVALIX
 					statusMonitoring.MonitorItems[index].State = DORBEZO.Monitoring.ItemState.Disabled;
 				}
 
-				ٴ.Connection.Accessors.LayoutState.SetLayout(statusMonitoring.MonitorItems[index], true, true);
+				Backend.Connection.Accessors.LayoutState.SetLayout(statusMonitoring.MonitorItems[index], true, true);
 				statusMonitoring.SyncMonitoringState();
 			}
 		}

@@ -147,7 +147,7 @@ namespace TALVALIX
 				statusMonitoring.MonitorItems[index].State = DORBEZO.Monitoring.ItemState.Enabled;
 			}
 
-			ٴ.Connection.Accessors.LayoutState.SetLayout(statusMonitoring.MonitorItems[index], true, true);
+			Backend.Connection.Accessors.LayoutState.SetLayout(statusMonitoring.MonitorItems[index], true, true);
 
 			statusMonitoring.SyncMonitoringState();
 		}

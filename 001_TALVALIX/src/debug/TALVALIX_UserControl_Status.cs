@@ -97,7 +97,7 @@ public class StatusPage : Box
 		this.sections = new List<Box>(0);
 		InitializeComponent();
 		this.graphPanel.BackgroundImage = (System.Drawing.Image)(Main_talvaLixResource.status2);
-		graphRenderer = new CpuGraphRenderer(CacheHub.DefinitionCache.NameDefinition.Value);
+		graphRenderer = new CpuGraphRenderer(CacheHub.DefinitionCache.NameDefinition.ProcessorCount);
 		BuildSections();
 		isValid = true;
 	}
@@ -148,7 +148,7 @@ public class StatusPage : Box
 				sessionSection = null;
 			}
 		}
-		if(Connection.Accessors.ImageState.IsValid)
+		if(Backend.Connection.Accessors.ImageState.IsValid)
 		{
 			batteryPanel = new BatteryStatusPanel();
 			AddSection(batteryPanel);

@@ -211,7 +211,7 @@ namespace TALVALIX
                 this.insCOMMON_STATUS.MonitorItems[insID_LOADED].State = Monitoring.ItemState.Disabled;
             }
 
-            Connection.Accessors.LayoutState.SetLayout(this.insCOMMON_STATUS.MonitorItems[insID_LOADED], true, true);
+            Backend.Connection.Accessors.LayoutState.SetLayout(this.insCOMMON_STATUS.MonitorItems[insID_LOADED], true, true);
             this.insCOMMON_STATUS.SyncMonitoringState();
         }
     }
