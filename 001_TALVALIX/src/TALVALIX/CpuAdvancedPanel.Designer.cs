@@ -34,7 +34,7 @@ namespace TALVALIX
             this.containerPanel = new TooltipPanel();
             this.cpuImagePanel = new TooltipPanel();
             this.advancedFeaturesPanel = new CpuAdvancedFeaturesForm();
-            this.featuresTablePanel = new ᄮ();
+            this.featuresTablePanel = new CpuInfoControl();
             this.detailsPanel = new ᅘ();
             this.titleLabel = new garvetraLabel();
             this.clockPanel = new CpuClockPanel();
@@ -144,7 +144,7 @@ namespace TALVALIX
         private TooltipPanel containerPanel;
         private garvetraLabel titleLabel;
         private TooltipPanel cpuImagePanel;
-        private ᄮ featuresTablePanel;
+        private CpuInfoControl featuresTablePanel;
         private ᅘ detailsPanel;
         private CpuAdvancedFeaturesForm advancedFeaturesPanel;
         private CpuClockPanel clockPanel;

@@ -9,6 +9,14 @@ namespace DORBEZO {
                 public string Name;
                 public string Description;
                 public int ProfileIndex;
+                public PowerPlanSet.ProcessorSettings Online = new PowerPlanSet.ProcessorSettings();
+                public PowerPlanSet.ProcessorSettings Battery = new PowerPlanSet.ProcessorSettings();
+            }
+            // a plan's processor power management on one power source
+            public class ProcessorSettings {
+                public int MinimumState;           // percent
+                public int MaximumState;           // percent
+                public bool PassiveCooling;
             }
         }
     }

@@ -33,6 +33,7 @@ namespace TALVALIX
         private Label vendorLabel;
         private DetailListView listView;
         private HelpMenuItem helpMenuItem;
+        private CpuidFeatures cpuidFeatures;
         #endregion
         #region actions
         public CpuidForm(Control owner)
@@ -64,7 +65,7 @@ namespace TALVALIX
         }
         private void LoadFeatures()
         {
-            cpuidFeatures = ٴ.Connection.Accessors.CpuidStore.GetOptions();
+            cpuidFeatures = Backend.Connection.Accessors.CpuidStore.GetOptions();
             if (cpuidFeatures == null)
             {
                 return;
@@ -93,8 +94,8 @@ namespace TALVALIX
         private void OnShowXmlClick(object sender, EventArgs e)
         {
             var fileName = $"{CacheHub.DefinitionCache.NameDefinition.Processor.GetVendorName(CacheHub.DefinitionCache.NameDefinition.Processor.Vendor)}_features";
-            var filePath = $"{AppLauncher.ProcessLabel}cpu\\{fileName}.xml";
-            var editor = new XmlEditorForm(XmlEditorForm.EditorType.Cpu, this);
+            var filePath = System.IO.Path.Combine(System.IO.Path.Combine(AppLauncher.ProcessLabel, "cpu"), $"{fileName}.xml");
+            var editor = new XmlEditorForm(XmlEditorForm.EditorType.Advanced, this);
             editor.OpenFile(filePath);
             editor.ShowDialog(this);
             LoadFeatures();

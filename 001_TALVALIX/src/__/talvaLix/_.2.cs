@@ -281,6 +281,8 @@ namespace TALVALIX
 
       #endregion
 
+      DORBEZO.ผ.__n5015569f0fd7101ab9f65840 ᥜ;
+
       public ᄾ()
       {
          InitializeComponent();
@@ -379,7 +381,7 @@ namespace TALVALIX
          ᥜ.__n04434f8ee512dd98b83ed8a7 = GetSpeedMode(cbxAC);
          ᥜ.__nf13206c675faab697b9fcb3c = GetSpeedMode(cbxDC);
 
-         ٴ.Connection.Accessors.Devices.DeviceBuffer.SetBytes((byte)ᥜ.__n04434f8ee512dd98b83ed8a7, (byte)ᥜ.__nf13206c675faab697b9fcb3c);
+         Backend.Connection.Accessors.Devices.DeviceBuffer.SetBytes((byte)ᥜ.__n04434f8ee512dd98b83ed8a7, (byte)ᥜ.__nf13206c675faab697b9fcb3c);
 
          updating = false;
       }
@@ -404,7 +406,7 @@ namespace TALVALIX
       {
          ᥜ.__n5c84838eda61ed4206d386f6 = chkSpeedControl.Checked;
 
-         ٴ.Connection.Accessors.Devices.DeviceBuffer.SetReady(ᥜ.__n5c84838eda61ed4206d386f6);
+         Backend.Connection.Accessors.Devices.DeviceBuffer.SetReady(ᥜ.__n5c84838eda61ed4206d386f6);
       }
 
       public void UpdateArrowVisibility()
@@ -425,7 +427,7 @@ namespace TALVALIX
 
       void LoadSpeedModes()
       {
-         DORBEZO.ผ.__n5015569f0fd7101ab9f65840 buffer = ٴ.Connection.Accessors.Devices.DeviceBuffer.GetBuffer();
+         DORBEZO.ผ.__n5015569f0fd7101ab9f65840 buffer = Backend.Connection.Accessors.Devices.DeviceBuffer.GetBuffer();
 
          if (ᥜ == null)
          {

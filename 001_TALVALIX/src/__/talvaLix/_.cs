@@ -122,7 +122,7 @@ namespace TALVALIX
 
          if (CacheHub.DefinitionCache.FieldDefinition.Clock.ImageFile != null)
          {
-            var str = AppLauncher.ProcessLabel + @"cpu\images\" + CacheHub.DefinitionCache.FieldDefinition.Clock.ImageFile;
+            var str = System.IO.Path.Combine(System.IO.Path.Combine(System.IO.Path.Combine(AppLauncher.ProcessLabel, "cpu"), "images"), CacheHub.DefinitionCache.FieldDefinition.Clock.ImageFile);
 
             if (System.IO.File.Exists(str))
             {
@@ -172,15 +172,15 @@ namespace TALVALIX
       {
          var type = pnlPower.GetType();
 
-         if (type == typeof(ᄷ))
+         if (type == typeof(CPU_Speed))
          {
-            ((ᄷ)pnlPower).BindProfiles();
+            ((CPU_Speed)pnlPower).BindProfiles();
             return;
          }
 
-         if (type == typeof(ᄸ))
+         if (type == typeof(CpuSpeedVista))
          {
-            ((ᄸ)pnlPower).RefreshPlanList();
+            ((CpuSpeedVista)pnlPower).RefreshPlanList();
          }
       }
 
@@ -194,11 +194,11 @@ namespace TALVALIX
          }
          else if ((int)OperatingSystemInfo.Version >= Windows7Version)
          {
-            pnlPower = new ᄷ();
+            pnlPower = new CPU_Speed();
          }
          else
          {
-            pnlPower = new ᄸ();
+            pnlPower = new CpuSpeedVista();
          }
 
          this.pnlContent.Controls.Add(pnlPower);

@@ -12,6 +12,7 @@ namespace TALVALIX
 		//################################################################################
 		private bool isAvailable = false;
 		public DORBEZO.PowerDefinitions.PowerPlanSet PowerProfiles;
+		private DORBEZO.ProfileDefinitions.ProfileCatalog profileCatalog;
 		
 		public bool IsAvailable
 		{
@@ -34,7 +35,7 @@ public delegate bool SupportProbeMethod();
 		
 		public void LoadProfiles()
 		{
-			PowerProfiles = Hardware.Connection.Accessors.Devices.PowerState.GetLevel();
+			PowerProfiles = Backend.Connection.Accessors.Devices.PowerState.GetLevel();
 		}
 		
 		//  INITIALISATION METHOD
@@ -79,7 +80,7 @@ public delegate bool SupportProbeMethod();
 		
 		public void BindProfiles()
 		{
-			if( Hardware.Connection.Accessors.Devices.PowerState.IsAvailable == false )
+			if( Backend.Connection.Accessors.Devices.PowerState.IsAvailable == false )
 			{
 				isAvailable = false;
 				disableControls();
@@ -203,7 +204,7 @@ public delegate bool SupportProbeMethod();
 			
 			if( result == Translation.DialogResult2.Yes )
 			{
-				Hardware.Connection.Accessors.Devices.PowerState.Reset();
+				Backend.Connection.Accessors.Devices.PowerState.Reset();
 				
 				BindProfiles();
 			}
@@ -217,7 +218,7 @@ public delegate bool SupportProbeMethod();
 			PowerProfiles.ActiveIndex = Type_Number;
 			set_PlanInfo();
 			
-			Hardware.Connection.Accessors.Devices.PowerState.SetLimit( Type_Number );
+			Backend.Connection.Accessors.Devices.PowerState.SetLimit( Type_Number );
 			
 			BindProfiles();
 		}
@@ -424,9 +425,9 @@ public delegate bool SupportProbeMethod();
 			profileImage.BackgroundImage = profileLink.Icons.Images[ selectedProfile ];
 			
 			if( profileLink.SelectedIndex >= profileLink.Items.Length-1 )
-			{	Hardware.Connection.Accessors.Devices.PowerState.SetTimeout(-1);	return;	}
+			{	Backend.Connection.Accessors.Devices.PowerState.SetTimeout(-1);	return;	}
 			
-			Hardware.Connection.Accessors.Devices.PowerState.SetTimeout( selectedProfile );
+			Backend.Connection.Accessors.Devices.PowerState.SetTimeout( selectedProfile );
 			ProgramHostForm.Instance.SetProgressValue( selectedProfile );
 		}
 

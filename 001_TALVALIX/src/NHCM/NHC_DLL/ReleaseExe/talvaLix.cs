@@ -296,7 +296,7 @@ namespace TALVALIX
 	{
 		private IContainer components = null;
 
-		private CpuSpeedPanel speedPanel;
+		private ᄹ speedPanel;
 
 		private VoltageWarningPanel voltageWarningPanel;
 
@@ -332,7 +332,7 @@ namespace TALVALIX
 
 		private void InitializeComponent()
 		{
-			speedPanel = new CpuSpeedPanel();
+			speedPanel = new ᄹ();
 			voltageWarningPanel = new VoltageWarningPanel();
 			voltageControlPanel = new VoltageControlPanel();
 			SuspendLayout();

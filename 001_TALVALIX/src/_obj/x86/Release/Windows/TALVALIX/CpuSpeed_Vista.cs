@@ -13,9 +13,9 @@ namespace TALVALIX
 		private System.Windows.Forms.Label separatorLabel;
 		private garvetraPictureBox planInfoPicture;
 		private CollapsiblePanel onlinePanel;
-		private ᅓ onlineSettings;
+		private ProcessorSettingsPanel onlineSettings;
 		private CollapsiblePanel batteryPanel;
-		private ᅓ batterySettings;
+		private ProcessorSettingsPanel batterySettings;
 		private TooltipPanel lockButton;
 		private TooltipPanel loadDefaultButton;
 		private ControlCheckBox changeOnlyCheckBox;
@@ -44,10 +44,10 @@ namespace TALVALIX
 			loadDefaultButton = new TooltipPanel();
 			batteryPanel = new CollapsiblePanel();
 			batteryOverlay = new TransparentPanel();
-			batterySettings = new ᅓ();
+			batterySettings = new ProcessorSettingsPanel();
 			onlinePanel = new CollapsiblePanel();
 			onlineOverlay = new TransparentPanel();
-			onlineSettings = new ᅓ();
+			onlineSettings = new ProcessorSettingsPanel();
 			iconPicture = new garvetraPictureBox();
 			((System.ComponentModel.ISupportInitialize)(planInfoPicture)).BeginInit();
 			batteryPanel.SuspendLayout();
@@ -223,7 +223,7 @@ namespace TALVALIX
 				return;
 			int index = -1;
 			long stamp = -1L;
-			if (!ٴ.Connection.Accessors.Devices.SensorState.TryGetReading(ref index, ref stamp))
+			if (!Backend.Connection.Accessors.Devices.SensorState.TryGetReading(ref index, ref stamp))
 				return;
 			if (lastIndex != index || lastStamp != stamp)
 			{
@@ -251,13 +251,13 @@ namespace TALVALIX
 		}
 		public void RefreshPlanList()
 		{
-			if (!ٴ.Connection.Accessors.Devices.SensorState.ی || !ٴ.Connection.Accessors.Devices.SensorState.TryGetReading(ref lastIndex, ref lastStamp))
+			if (!Backend.Connection.Accessors.Devices.SensorState.ی || !Backend.Connection.Accessors.Devices.SensorState.TryGetReading(ref lastIndex, ref lastStamp))
 			{
 				isAvailable = false;
 				DisableControls();
 				return;
 			}
-			var plan = ٴ.Connection.Accessors.Devices.SensorState.Reading;
+			var plan = Backend.Connection.Accessors.Devices.SensorState.Reading;
 			if (plan == null)
 			{
 				isAvailable = false;
@@ -272,7 +272,7 @@ namespace TALVALIX
 			}
 			var selected = plan.ActiveIndex;
 			planComboBox.SelectedIndex = selected;
-			changeOnlyCheckBox.Checked = ٴ.Connection.Accessors.Devices.SensorState.IsActiveSensor;
+			changeOnlyCheckBox.Checked = Backend.Connection.Accessors.Devices.SensorState.IsActiveSensor;
 			ShowPlan(plan, selected);
 			AttachHandlers();
 			isAvailable = true;
@@ -335,15 +335,15 @@ namespace TALVALIX
 			var id = Translation.Messages.ShowWarning("CPU_SPEED_VISTA_LOAD_DEFAULT_QUESTION", Translation.Messages.TextMode.ResourceKey, Translation.ButtonSet.YesNo, Translation.DefaultButton.Button2);
 			if (id != Translation.DialogResult2.Yes)
 				return;
-			ٴ.Connection.Accessors.Devices.SensorState.Calibrate();
+			Backend.Connection.Accessors.Devices.SensorState.Calibrate();
 			RefreshPlanList();
 		}
 		private void OnPlanSelected(object sender, EventArgs e)
 		{
 			int index = planComboBox.SelectedIndex;
 			lastIndex = index;
-			ٴ.Connection.Accessors.Devices.SensorState.SetSampleRate(index);
-			var plan = ٴ.Connection.Accessors.Devices.SensorState.Reading;
+			Backend.Connection.Accessors.Devices.SensorState.SetSampleRate(index);
+			var plan = Backend.Connection.Accessors.Devices.SensorState.Reading;
 			ShowPlan(plan, index);
 		}
 		private void UpdatePlanTooltip(DORBEZO.PowerDefinitions.PowerPlanSet plan, int index)
@@ -354,7 +354,7 @@ namespace TALVALIX
 		}
 		private void OnChangeOnlyCheckedChanged(object sender, EventArgs e)
 		{
-			ٴ.Connection.Accessors.Devices.SensorState.IsActiveSensor = changeOnlyCheckBox.Checked;
+			Backend.Connection.Accessors.Devices.SensorState.IsActiveSensor = changeOnlyCheckBox.Checked;
 		}
 		private void ShowPlan(DORBEZO.PowerDefinitions.PowerPlanSet plan, int index)
 		{

@@ -1,0 +1,122 @@
+using System;
+using System.Globalization;
+using System.IO;
+using System.Text;
+using System.Xml;
+using System.Xml.Linq;
+using DORBEZO;
+using NHC_PROGRAM.Devices;
+
+namespace NHC_PROGRAM
+{
+    /// <summary>
+    /// The CPUID window's table: the processor vendor's feature file (cpu/&lt;Vendor&gt;_features.xml in the
+    /// program folder) names CPUID functions, their registers and the bit fields in them; each function is executed
+    /// on the processor and every register and field gets its value. Functions the processor does not support are left out.
+    /// </summary>
+    public static class CpuidFeatureTable
+    {
+        public const string Folder = "cpu";
+
+        /// <summary>The vendor's name as the files in the cpu folder are named ("Intel", "AMD"; "Unknown").</summary>
+        public static string VendorName(INotebookDevice device)
+        {
+            uint eax, ebx, ecx, edx;
+            if (device == null || !device.Cpuid(0, out eax, out ebx, out ecx, out edx))
+                return "Unknown";
+            var vendor = new StringBuilder();
+            foreach (uint part in new[] { ebx, edx, ecx })
+                vendor.Append(Encoding.ASCII.GetString(BitConverter.GetBytes(part)));
+            switch (vendor.ToString())
+            {
+                case "GenuineIntel":
+                    return "Intel";
+                case "AuthenticAMD":
+                    return "AMD";
+                default:
+                    return "Unknown";
+            }
+        }
+
+        public static string FilePath(INotebookDevice device)
+        {
+            return Path.Combine(Path.Combine(Host.Directory, Folder), VendorName(device) + "_features.xml");
+        }
+
+        /// <summary>The table for this processor; null without a device, without a feature file, or when it cannot be read.</summary>
+        public static CpuidFeatures Read()
+        {
+            INotebookDevice device = NotebookDevice.Current;
+            if (device == null)
+                return null;
+            XElement root;
+            try
+            {
+                root = XDocument.Load(FilePath(device)).Root;
+            }
+            catch (Exception ex) when (ex is IOException || ex is XmlException || ex is UnauthorizedAccessException)
+            {
+                return null;
+            }
+            var features = new CpuidFeatures();
+            foreach (XElement function in root.Elements("function"))
+            {
+                uint number;
+                if (!TryParse((string)function.Attribute("id"), out number))
+                    continue;
+                uint[] registers = new uint[4];
+                if (!device.Cpuid(number, out registers[0], out registers[1], out registers[2], out registers[3]))
+                    continue;
+                var entry = new CpuidFeatures.CpuidFunction();
+                entry.Id = "0x" + number.ToString("X8");
+                entry.Description = (string)function.Attribute("description");
+                foreach (XElement register in function.Elements("register"))
+                {
+                    int which = Array.IndexOf(new[] { "EAX", "EBX", "ECX", "EDX" }, ((string)register.Attribute("id") ?? "").ToUpperInvariant());
+                    if (which < 0)
+                        continue;
+                    uint value = registers[which];
+                    var item = new CpuidFeatures.CpuidFunction.Register();
+                    item.Id = ((string)register.Attribute("id")).ToUpperInvariant();
+                    item.Name = (string)register.Attribute("name") ?? item.Id;
+                    item.Value = value.ToString(CultureInfo.InvariantCulture);
+                    item.HexValue = "0x" + value.ToString("X8");
+                    foreach (XElement bit in register.Elements("bit"))
+                        item.Bits.Add(Field(bit, value));
+                    entry.Registers.Add(item);
+                }
+                features.Functions.Add(entry);
+            }
+            return features;
+        }
+
+        /// <summary>A bit field: index = its lowest bit, count = its width (1 when not given).</summary>
+        private static CpuidFeatures.CpuidFunction.Register.Bit Field(XElement bit, uint register)
+        {
+            uint index, count;
+            if (!TryParse((string)bit.Attribute("index"), out index) || index > 31)
+                index = 0;
+            if (!TryParse((string)bit.Attribute("count"), out count) || count < 1 || index + count > 32)
+                count = 1;
+            uint value = (uint)((register >> (int)index) & (count == 32 ? uint.MaxValue : (1u << (int)count) - 1));
+            var field = new CpuidFeatures.CpuidFunction.Register.Bit();
+            field.Index = (int)index;
+            field.Name = (string)bit.Attribute("name");
+            field.Description = (string)bit.Attribute("description");
+            field.Value = value.ToString(CultureInfo.InvariantCulture);
+            field.HexValue = "0x" + value.ToString("X");
+            return field;
+        }
+
+        private static bool TryParse(string text, out uint value)
+        {
+            value = 0;
+            if (text == null)
+                return false;
+            text = text.Trim();
+            if (text.StartsWith("0x", StringComparison.OrdinalIgnoreCase))
+                return uint.TryParse(text.Substring(2), NumberStyles.HexNumber, CultureInfo.InvariantCulture, out value);
+            return uint.TryParse(text, NumberStyles.Integer, CultureInfo.InvariantCulture, out value);
+        }
+    }
+}

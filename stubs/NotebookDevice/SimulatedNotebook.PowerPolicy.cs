@@ -1,0 +1,136 @@
+// Stand-in, power policy area: the operating system's power settings for the processor, held in memory. The power
+// scheme's speed mode on AC and on battery (Windows XP) and the power plans with their processor settings
+// (Windows Vista and 7). Section <powerpolicy> of notebook.xml gives the start values and the plans' defaults;
+// writes change the state.
+using System;
+using System.Collections.Generic;
+using System.Xml.Linq;
+using NHC_PROGRAM.Devices;
+
+namespace NotebookDevice
+{
+    public partial class SimulatedNotebook
+    {
+        private byte[] speedModes;
+        private List<PowerPlan> plans;
+        private int activePlan;
+        private long planChanges;
+
+        private void EnsurePowerPolicy()
+        {
+            if (plans != null)
+                return;
+            XElement section = Section("powerpolicy");
+            speedModes = new byte[] { (byte)Unsigned(section, "ac", 0), (byte)Unsigned(section, "dc", 0) };
+            plans = new List<PowerPlan>();
+            foreach (XElement plan in section.Elements("plan"))
+                plans.Add(DefaultPlan(plan));
+            activePlan = Math.Min((int)Unsigned(section, "plan", 0), Math.Max(plans.Count - 1, 0));
+        }
+
+        private static PowerPlan DefaultPlan(XElement plan)
+        {
+            var result = new PowerPlan();
+            result.Name = Text(plan, "name", "");
+            result.Description = Text(plan, "description", "");
+            result.Ac = PlanSettings(plan, "ac");
+            result.Dc = PlanSettings(plan, "dc");
+            return result;
+        }
+
+        private static PlanProcessorSettings PlanSettings(XElement plan, string source)
+        {
+            var settings = new PlanProcessorSettings();
+            settings.MinimumState = (int)Unsigned(plan, source + "min", 5);
+            settings.MaximumState = (int)Unsigned(plan, source + "max", 100);
+            settings.PassiveCooling = Text(plan, source + "cooling", "active") == "passive";
+            return settings;
+        }
+
+        private static PlanProcessorSettings Copy(PlanProcessorSettings settings)
+        {
+            return new PlanProcessorSettings { MinimumState = settings.MinimumState, MaximumState = settings.MaximumState, PassiveCooling = settings.PassiveCooling };
+        }
+
+        public byte GetSpeedMode(bool ac)
+        {
+            lock (sync) { EnsurePowerPolicy(); return speedModes[ac ? 0 : 1]; }
+        }
+
+        public void SetSpeedMode(bool ac, byte mode)
+        {
+            if (mode > 3)
+                throw new ArgumentOutOfRangeException("mode");
+            lock (sync) { EnsurePowerPolicy(); speedModes[ac ? 0 : 1] = mode; }
+        }
+
+        public PowerPlan[] PowerPlans
+        {
+            get
+            {
+                lock (sync)
+                {
+                    EnsurePowerPolicy();
+                    var copy = new PowerPlan[plans.Count];
+                    for (int i = 0; i < copy.Length; i++)
+                        copy[i] = new PowerPlan { Name = plans[i].Name, Description = plans[i].Description, Ac = Copy(plans[i].Ac), Dc = Copy(plans[i].Dc) };
+                    return copy;
+                }
+            }
+        }
+
+        public int ActivePowerPlan
+        {
+            get { lock (sync) { EnsurePowerPolicy(); return activePlan; } }
+            set
+            {
+                lock (sync)
+                {
+                    EnsurePowerPolicy();
+                    if (value < 0 || value >= plans.Count)
+                        throw new ArgumentOutOfRangeException("value");
+                    if (activePlan != value)
+                        planChanges++;
+                    activePlan = value;
+                }
+            }
+        }
+
+        public long PowerPlanChanges
+        {
+            get { lock (sync) { EnsurePowerPolicy(); return planChanges; } }
+        }
+
+        public void SetPlanProcessor(int plan, bool ac, PlanProcessorSettings settings)
+        {
+            lock (sync)
+            {
+                EnsurePowerPolicy();
+                if (settings.MinimumState < 0 || settings.MaximumState > 100 || settings.MinimumState > settings.MaximumState)
+                    throw new ArgumentOutOfRangeException("settings");
+                if (ac)
+                    plans[plan].Ac = Copy(settings);
+                else
+                    plans[plan].Dc = Copy(settings);
+                planChanges++;
+            }
+        }
+
+        public void RestorePlanDefaults(int plan)
+        {
+            lock (sync)
+            {
+                EnsurePowerPolicy();
+                int index = 0;
+                foreach (XElement element in Section("powerpolicy").Elements("plan"))
+                {
+                    if (index++ == plan)
+                    {
+                        plans[plan] = DefaultPlan(element);
+                        planChanges++;
+                    }
+                }
+            }
+        }
+    }
+}
