@@ -81,6 +81,16 @@ namespace NHC_PROGRAM
         /// <summary>Raised when the last client closed the backend: parts drop what they hold.</summary>
         public static event Action Released;
 
+        /// <summary>Sends a request (Ids, category 0x05) into nhc.exe; false when nhc.exe is not there or declines.</summary>
+        public static bool Dispatch(uint request, object value)
+        {
+            MethodInfo method = FormType == null ? null : FormType.GetMethod("TryDispatchCall", BindingFlags.Public | BindingFlags.Static);
+            if (method == null)
+                return false;
+            object id = Enum.ToObject(method.GetParameters()[0].ParameterType, request);
+            return (bool)method.Invoke(null, new object[] { id, value });
+        }
+
         /// <summary>Lets nhc.exe pump its window messages during long work (SOLVAVIA Program.Callbacks.ProcessMessages).</summary>
         public static void ProcessMessages()
         {

@@ -54,6 +54,35 @@ namespace NHC_PROGRAM
             }
         }
 
+        /// <summary>The keys that start with prefix.</summary>
+        public static List<string> Keys(string prefix)
+        {
+            lock (sync)
+            {
+                var keys = new List<string>();
+                foreach (string key in Values.Keys)
+                {
+                    if (key.StartsWith(prefix, StringComparison.Ordinal))
+                        keys.Add(key);
+                }
+                return keys;
+            }
+        }
+
+        /// <summary>A deep copy (what a client receives is its own, as from a service).</summary>
+        public static T Copy<T>(T value)
+        {
+            if (value == null)
+                return value;
+            var formatter = new BinaryFormatter();
+            using (var stream = new MemoryStream())
+            {
+                formatter.Serialize(stream, value);
+                stream.Position = 0;
+                return (T)formatter.Deserialize(stream);
+            }
+        }
+
         private static Dictionary<string, object> Values
         {
             get
