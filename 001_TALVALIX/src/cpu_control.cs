@@ -12,14 +12,14 @@ using System.Security;
 using ScintillaNet;
 using System.Collections.Generic;
 
-using dorbeZo;
+using DORBEZO;
 using System.Drawing.Design;
 using System.Windows.Forms.Design;
 
 
 namespace TALVALIX
 {
-	public class CpuControl : ฅ
+	public class CpuControl : Box
 	{
 		#region "Declarations"
 		private const int graphic_width = 16;
@@ -34,13 +34,13 @@ namespace TALVALIX
 
 		private TooltipPanel panel2G;
 
-		private ى lblCPU_Control_Title_02;
+		private garvetraLabel lblCPU_Control_Title_02;
 		private TooltipPanel panel1;
 
 
 		private bool isInitialized = false;
 		#endregion
-		ฅ ctlInfo;
+		Box ctlInfo;
 
 		#region "Dispose"
 		protected override void Dispose( bool disposing )
@@ -58,7 +58,7 @@ namespace TALVALIX
 		private void InitializeComponent() {
 			panel2G = new TooltipPanel();
 			panel1 = new TooltipPanel();
-			lblCPU_Control_Title_02 = new ى();
+			lblCPU_Control_Title_02 = new garvetraLabel();
 
 			panel2G.SuspendLayout();
 			this.SuspendLayout();
@@ -201,9 +201,9 @@ namespace TALVALIX
 
 		private void Initcpuctl() {
 
-			if (CacheHub.DefinitionCache.FieldDefinition.__nf097c498fae712514b2d414b.__n9c98f7347871507506bc0b15) {
+			if (CacheHub.DefinitionCache.FieldDefinition.Cpu.ControlAvailable) {
 				ctlInfo = new ᄲ();
-				if (CacheHub.DefinitionCache.FieldDefinition.__nf097c498fae712514b2d414b.__nb5e3616d25ca9595822003c4) {
+				if (CacheHub.DefinitionCache.FieldDefinition.Cpu.VoltageControlAvailable) {
 					lblCPU_Control_Title_02.ӗ = "CPU_CONTROL_TITLE";
 				}
 			} else {

@@ -121,12 +121,12 @@ namespace TALVALIX
         private void ShowToolTip(IntPtr handle)
         {
             OnBeforeTooltipShows(EventArgs.Empty);
-            Ԯ.n.NativeTooltip.ry(handle, toolTipText, Screen.PrimaryScreen.Bounds.Width, ref toolTipHandle);
+            Windowing.NativeToolTip.Show(handle, toolTipText, Screen.PrimaryScreen.Bounds.Width, ref toolTipHandle);
         }
 
         private void HideToolTip()
         {
-            Ԯ.n.NativeTooltip.rz(ref toolTipHandle);
+            Windowing.NativeToolTip.Hide(ref toolTipHandle);
         }
 
         private IntPtr toolTipHandle = IntPtr.Zero;
@@ -452,7 +452,7 @@ namespace TALVALIX
             if (DataBound)
                 if (dataKey != null)
                 {
-                    ٴ.Connection.Accessors.FlagStore.SetFlagValue(dataKey, Checked);
+                    Backend.Connection.Accessors.FlagStore.SetFlagValue(dataKey, Checked);
                 }
         }
 
@@ -487,7 +487,7 @@ namespace TALVALIX
                 if (AppLauncher.MainProcess != null)
                     if (DataBound) if (dataKey != null)
                         {
-                            Checked = ٴ.Connection.Accessors.FlagStore.HasFlag(dataKey, underlineOnCheck);
+                            Checked = Backend.Connection.Accessors.FlagStore.HasFlag(dataKey, underlineOnCheck);
                         }
             }
         }

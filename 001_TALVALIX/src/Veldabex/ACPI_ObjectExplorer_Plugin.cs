@@ -3,8 +3,6 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
-using Ԯ;
-using Ԯ.ԭ;
 
 namespace TALVALIX
 {

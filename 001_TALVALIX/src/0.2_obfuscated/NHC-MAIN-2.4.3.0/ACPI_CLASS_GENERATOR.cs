@@ -6,31 +6,31 @@ namespace TALVALIX
 {
     public class AcpiClassGeneratorForm : MainForm
     {
-        private DORBEZO.Acpi.Classes.ClassEntry[] entries;
+        private DORBEZO.Definitions.ClassTable.ClassEntry[] entries;
         private NhcCodeGenerator.ClassSettings classSettings;
         private NhcCodeGenerator.AcpiObjectType mode;
         private IContainer components;
         private TooltipLabel valueSettingsGroup;
         private TooltipPanel valueSettingsPanel;
         private ImageSelector valueIconSelector;
-        private ItemSelector valueNameSelector;
-        private ItemSelector valueDescriptionSelector;
+        private LinkComboBox valueNameSelector;
+        private LinkComboBox valueDescriptionSelector;
         private TooltipLabel classSettingsGroup;
         private TooltipPanel classSettingsPanel;
         private ImageSelector classIconSelector;
-        private ItemSelector classNameSelector;
-        private ItemSelector classDescriptionSelector;
+        private LinkComboBox classNameSelector;
+        private LinkComboBox classDescriptionSelector;
         private ImageList iconList;
         private TooltipButton generateButton;
-        private ValueLabel objectNameLabel;
+        private ValueLabelBox objectNameLabel;
         private TooltipLabel objectNameGroup;
         private TooltipPanel objectNamePanel;
-        private TextLabel sourceCodeLabel;
+        private garvetraLabel sourceCodeLabel;
         private NoteViewer noteViewer;
         private Timer noteTimer;
-        private ImageBox magicPicture;
-        private ItemSelector classTooltipSelector;
-        private ItemSelector valueTooltipSelector;
+        private garvetraPictureBox magicPicture;
+        private LinkComboBox classTooltipSelector;
+        private LinkComboBox valueTooltipSelector;
         public AcpiClassGeneratorForm()
         {
             InitializeComponent();
@@ -111,10 +111,10 @@ namespace TALVALIX
             List<String> tooltips = new List<String>(0);
             for (Int32 index = 0; index < entries.Length; index++)
             {
-                names.Add(entries[index].Header.Name);
-                descriptions.Add(entries[index].Header.Description);
-                if (entries[index].Header.Tooltip == null) { tooltips.Add("..."); continue; }
-                tooltips.Add(entries[index].Header.Tooltip);
+                names.Add(entries[index].Definition.Name);
+                descriptions.Add(entries[index].Definition.Description);
+                if (entries[index].Definition.ToolTip == null) { tooltips.Add("..."); continue; }
+                tooltips.Add(entries[index].Definition.ToolTip);
             }
             names.Add("< " + Translation.Translate("TEXT_NEW_UPPER") + " >");
             descriptions.Add(names[names.Count - 1]);
@@ -169,7 +169,7 @@ namespace TALVALIX
                 if (classNameSelector.CurrentIndex == classNameSelector.Items.Length - 1)
                 {
                     String newName = null;
-                    Boolean accepted = InputDialog.Show(this, ref newName, Translation.Translate("ACPI_CLASS_GENERATOR_CLASS_NAME"), Translation.Translate("ACPI_CLASS_GENERATOR_ENTER_NEW_CLASS_NAME"), "1234567890ABCDEFGHIJKLMNOPQRSTUVWXYZabcdefghijklmnopqrstuvwxyz_", 3, 100);
+                    Boolean accepted = InputBoxForm.ShowInput(this, ref newName, Translation.Translate("ACPI_CLASS_GENERATOR_CLASS_NAME"), Translation.Translate("ACPI_CLASS_GENERATOR_ENTER_NEW_CLASS_NAME"), "1234567890ABCDEFGHIJKLMNOPQRSTUVWXYZabcdefghijklmnopqrstuvwxyz_", 3, 100);
                     if (accepted && IsClassNameFree(newName))
                     {
                         List<String> names = new List<String>();
@@ -202,14 +202,14 @@ namespace TALVALIX
             Int32 index = classNameSelector.CurrentIndex;
             classDescriptionSelector.CurrentIndex = index;
             classTooltipSelector.CurrentIndex = index;
-            classIconSelector.SelectedIndex = entries[index].Header.IconIndex;
+            classIconSelector.SelectedIndex = entries[index].Definition.Icon;
         }
         private void ClassDescriptionSelectionChanged(Object sender, EventArgs e)
         {
             if (classDescriptionSelector.CurrentIndex == classDescriptionSelector.Items.Length - 1)
             {
                 String description = null;
-                Boolean accepted = InputDialog.Show(this, ref description, Translation.Translate("ACPI_CLASS_GENERATOR_CLASS_DESCRIPTION"), Translation.Translate("ACPI_CLASS_GENERATOR_ENTER_NEW_CLASS_DESCRIPTION"), null, 0, 100);
+                Boolean accepted = InputBoxForm.ShowInput(this, ref description, Translation.Translate("ACPI_CLASS_GENERATOR_CLASS_DESCRIPTION"), Translation.Translate("ACPI_CLASS_GENERATOR_ENTER_NEW_CLASS_DESCRIPTION"), null, 0, 100);
                 if (accepted == true)
                 {
                     List<String> descriptions = new List<String>();
@@ -230,7 +230,7 @@ namespace TALVALIX
             if (classTooltipSelector.CurrentIndex == classTooltipSelector.Items.Length - 1)
             {
                 String tooltip = null;
-                Boolean accepted = InputDialog.Show(this, ref tooltip, Translation.Translate("ACPI_CLASS_GENERATOR_CLASS_TOOLTIP"), Translation.Translate("ACPI_CLASS_GENERATOR_ENTER_NEW_CLASS_TOOLTIP"), null, 0, 10000);
+                Boolean accepted = InputBoxForm.ShowInput(this, ref tooltip, Translation.Translate("ACPI_CLASS_GENERATOR_CLASS_TOOLTIP"), Translation.Translate("ACPI_CLASS_GENERATOR_ENTER_NEW_CLASS_TOOLTIP"), null, 0, 10000);
                 if (accepted == true)
                 {
                     List<String> tooltips = new List<String>();
@@ -251,7 +251,7 @@ namespace TALVALIX
             if (valueNameSelector.CurrentIndex == valueNameSelector.Items.Length - 1)
             {
                 String valueName = null;
-                Boolean accepted = InputDialog.Show(this, ref valueName, Translation.Translate("ACPI_CLASS_GENERATOR_VALUE_NAME"), Translation.Translate("ACPI_CLASS_GENERATOR_ENTER_NEW_VALUE_NAME"), "1234567890ABCDEFGHIJKLMNOPQRSTUVWXYZabcdefghijklmnopqrstuvwxyz_", 3, 100);
+                Boolean accepted = InputBoxForm.ShowInput(this, ref valueName, Translation.Translate("ACPI_CLASS_GENERATOR_VALUE_NAME"), Translation.Translate("ACPI_CLASS_GENERATOR_ENTER_NEW_VALUE_NAME"), "1234567890ABCDEFGHIJKLMNOPQRSTUVWXYZabcdefghijklmnopqrstuvwxyz_", 3, 100);
                 if (accepted && IsValueNameFree(classNameSelector.SelectedText, valueName))
                 {
                     List<String> names = new List<String>();
@@ -272,7 +272,7 @@ namespace TALVALIX
             if (valueDescriptionSelector.CurrentIndex == valueDescriptionSelector.Items.Length - 1)
             {
                 String description = null;
-                Boolean accepted = InputDialog.Show(this, ref description, Translation.Translate("ACPI_CLASS_GENERATOR_VALUE_DESCRIPTION"), Translation.Translate("ACPI_CLASS_GENERATOR_ENTER_NEW_VALUE_DESCRIPTION"), null, 0, 100);
+                Boolean accepted = InputBoxForm.ShowInput(this, ref description, Translation.Translate("ACPI_CLASS_GENERATOR_VALUE_DESCRIPTION"), Translation.Translate("ACPI_CLASS_GENERATOR_ENTER_NEW_VALUE_DESCRIPTION"), null, 0, 100);
                 if (accepted)
                 {
                     List<String> descriptions = new List<String>();
@@ -293,7 +293,7 @@ namespace TALVALIX
             if (valueTooltipSelector.CurrentIndex == valueTooltipSelector.Items.Length - 1)
             {
                 String tooltip = null;
-                Boolean accepted = InputDialog.Show(this, ref tooltip, Translation.Translate("ACPI_CLASS_GENERATOR_VALUE_TOOLTIP"), Translation.Translate("ACPI_CLASS_GENERATOR_ENTER_NEW_VALUE_TOOLTIP"), null, 0, 10000);
+                Boolean accepted = InputBoxForm.ShowInput(this, ref tooltip, Translation.Translate("ACPI_CLASS_GENERATOR_VALUE_TOOLTIP"), Translation.Translate("ACPI_CLASS_GENERATOR_ENTER_NEW_VALUE_TOOLTIP"), null, 0, 10000);
                 if (accepted)
                 {
                     List<String> tooltips = new List<String>();
@@ -374,25 +374,25 @@ namespace TALVALIX
             components = new Container();
             objectNamePanel = new TooltipPanel();
             objectNameGroup = new TooltipLabel();
-            objectNameLabel = new ValueLabel();
+            objectNameLabel = new ValueLabelBox();
             generateButton = new TooltipButton();
             valueSettingsPanel = new TooltipPanel();
             valueSettingsGroup = new TooltipLabel();
-            valueTooltipSelector = new ItemSelector();
+            valueTooltipSelector = new LinkComboBox();
             valueIconSelector = new ImageSelector();
-            valueNameSelector = new ItemSelector();
-            valueDescriptionSelector = new ItemSelector();
+            valueNameSelector = new LinkComboBox();
+            valueDescriptionSelector = new LinkComboBox();
             classSettingsGroup = new TooltipLabel();
             classSettingsPanel = new TooltipPanel();
-            classTooltipSelector = new ItemSelector();
+            classTooltipSelector = new LinkComboBox();
             classIconSelector = new ImageSelector();
-            classNameSelector = new ItemSelector();
-            classDescriptionSelector = new ItemSelector();
+            classNameSelector = new LinkComboBox();
+            classDescriptionSelector = new LinkComboBox();
             iconList = new ImageList(components);
             noteTimer = new Timer(components);
-            magicPicture = new ImageBox();
+            magicPicture = new garvetraPictureBox();
             noteViewer = new NoteViewer();
-            sourceCodeLabel = new TextLabel();
+            sourceCodeLabel = new garvetraLabel();
             System.ComponentModel.ISupportInitialize magicPictureInit = magicPicture as System.ComponentModel.ISupportInitialize;
             magicPictureInit.BeginInit();
             objectNameGroup.SuspendLayout();

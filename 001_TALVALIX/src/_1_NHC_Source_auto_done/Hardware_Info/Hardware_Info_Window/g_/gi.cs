@@ -45,15 +45,15 @@ namespace TALVALIX
 			{
 				case 3:
 					saveFileDialog1.FileName=Path.ChangeExtension(saveFileDialog1.FileName,"txt");
-					Connection.Accessors.Storage.ResultStore.TextStore.SetNames(saveFileDialog1.FileName,m_dmi_content.m_GetText());
+					Backend.Connection.Accessors.Storage.ResultStore.TextStore.SetNames(saveFileDialog1.FileName,m_dmi_content.m_GetText());
 				return;
 				case 2:
 					saveFileDialog1.FileName=Path.ChangeExtension(saveFileDialog1.FileName,"html");
-					Connection.Accessors.Storage.ResultStore.TextStore.SetNames(saveFileDialog1.FileName,m_dmi_content.m_GetHTML());
+					Backend.Connection.Accessors.Storage.ResultStore.TextStore.SetNames(saveFileDialog1.FileName,m_dmi_content.m_GetHTML());
 				break;
 				case 1:
 					saveFileDialog1.FileName=Path.ChangeExtension(saveFileDialog1.FileName,"rtf");
-					Connection.Accessors.Storage.ResultStore.TextStore.SetNames(saveFileDialog1.FileName,m_dmi_content.m_GetRTF());
+					Backend.Connection.Accessors.Storage.ResultStore.TextStore.SetNames(saveFileDialog1.FileName,m_dmi_content.m_GetRTF());
 				break;
 			}
 		}
@@ -69,12 +69,12 @@ namespace TALVALIX
 		#region from Designer code
 		private System.ComponentModel.IContainer components = null;
 		private MenuStrip menuStrip1;
-		private NHC_ToolStripMenuItem fileToolStripMenuItem;
+		private LocalizedToolStripMenuItem fileToolStripMenuItem;
 		private ToolStripSeparator toolStripSeparator1;
-		private NHC_ToolStripMenuItem quitToolStripMenuItem;
-		private NHC_ToolStripMenuItem refreshToolStripMenu;
-		private NHC_ToolStripMenuItem refreshToolStripMenuItem;
-		private NHC_ToolStripMenuItem saveToolStripMenuItem;
+		private LocalizedToolStripMenuItem quitToolStripMenuItem;
+		private LocalizedToolStripMenuItem refreshToolStripMenu;
+		private LocalizedToolStripMenuItem refreshToolStripMenuItem;
+		private LocalizedToolStripMenuItem saveToolStripMenuItem;
 		private ToolStripTextButton toolStripButtonSave;
 		private ToolStripSeparator toolStripSeparator2;
 		private ToolStrip toolStrip1;
@@ -86,12 +86,12 @@ namespace TALVALIX
 		private void InitializeComponent()
 		{
 			this.menuStrip1 = new MenuStrip();
-			this.fileToolStripMenuItem = new NHC_ToolStripMenuItem();
-			this.saveToolStripMenuItem = new NHC_ToolStripMenuItem();
+			this.fileToolStripMenuItem = new LocalizedToolStripMenuItem();
+			this.saveToolStripMenuItem = new LocalizedToolStripMenuItem();
 			this.toolStripSeparator1 = new ToolStripSeparator();
-			this.quitToolStripMenuItem = new NHC_ToolStripMenuItem();
-			this.refreshToolStripMenu = new NHC_ToolStripMenuItem();
-			this.refreshToolStripMenuItem = new NHC_ToolStripMenuItem();
+			this.quitToolStripMenuItem = new LocalizedToolStripMenuItem();
+			this.refreshToolStripMenu = new LocalizedToolStripMenuItem();
+			this.refreshToolStripMenuItem = new LocalizedToolStripMenuItem();
 			this.helpToolStripMenuItem = new HelpMenuItem();
 			this.toolStripSeparator2 = new ToolStripSeparator();
 			this.toolStrip1 = new ToolStrip();

@@ -82,24 +82,24 @@ namespace TALVALIX
 
             if ( isService )
             {
-                ٴ.Connection.ۈ ( ٴ.BackendKind.ᖗ, solvavia_type );
+                Backend.Connection.ۈ ( Backend.BackendKind.ᖗ, solvavia_type );
             }
             else
             {
-                ٴ.Connection.ۈ ( ٴ.BackendKind.ᖕ, nhcProgramType );
+                Backend.Connection.ۈ ( Backend.BackendKind.ᖕ, nhcProgramType );
             }
 
-            if ( !ٴ.Connection.IsActive )
+            if ( !Backend.Connection.IsActive )
             {
                 Translation.Messages.ShowError ( "ERROR_PROGRAM_INTERFACE", Translation.Messages.TextMode.ResourceKey );
                 AppLauncher.MainProcess.Kill ( );
             }
 
-            Translation.Language = ٴ.Connection.Accessors.MessageState.ӥ;
+            Translation.Language = Backend.Connection.Accessors.MessageState.ӥ;
 
-            ٴ.SecondaryConnection.ۈ ( ٴ.Transport.ᖘ, solvavia_type );
+            Backend.SecondaryConnection.ۈ ( Backend.Transport.ᖘ, solvavia_type );
 
-            if ( !ٴ.SecondaryConnection.IsActive )
+            if ( !Backend.SecondaryConnection.IsActive )
             {
                 Translation.Messages.ShowError ( "ERROR_NHC_INTERFACE", Translation.Messages.TextMode.ResourceKey );
                 AppLauncher.MainProcess.Kill ( );
@@ -162,7 +162,7 @@ namespace TALVALIX
 
             BringToFront ( );
 
-            Ԯ.Windowing.eg.awh ( this );
+            Windowing.WindowHost.Activate(this );
         }
 
         protected override void OnClosing ( System.ComponentModel.CancelEventArgs e )
@@ -178,8 +178,8 @@ namespace TALVALIX
 
             SingleInstanceGuard.ٺ ( );
 
-            ٴ.SecondaryConnection.ٹ ( );
-            ٴ.Connection.ٹ ( );
+            Backend.SecondaryConnection.ٹ ( );
+            Backend.Connection.ٹ ( );
 
             SingleInstanceGuard.ٹ ( );
 
@@ -252,7 +252,7 @@ namespace TALVALIX
             }
         }
 
-        public ฅ ActiveView { get { return isOpen ? mainView.า : null; } }
+        public Box ActiveView { get { return isOpen ? mainView.า : null; } }
 
         public void HandleRequest ( DORBEZO.ProfileDefinitions.ChangeKind request )
         {
@@ -291,7 +291,7 @@ namespace TALVALIX
 
         public void ApplyDefaultOpacity ( )
         {
-            byte transparency = ٴ.Connection.Accessors.FlagProperties.Priority;
+            byte transparency = Backend.Connection.Accessors.FlagProperties.Priority;
 
             ApplyOpacity ( transparency );
         }

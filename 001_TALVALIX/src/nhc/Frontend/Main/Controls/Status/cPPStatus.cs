@@ -7,7 +7,7 @@ using DORBEZO;
 
 namespace TALVALIX
 {
-    public class ᄹ : ฅ
+    public class ᄹ : Box
     {
         private const int NoLabelLineHeight = -1;
 
@@ -94,9 +94,9 @@ namespace TALVALIX
         private void InitializeParameters()
         {
             ReadTemperatureState();
-            if (CacheHub.DefinitionCache.FieldDefinition.__nf097c498fae712514b2d414b.__n9c98f7347871507506bc0b15)
+            if (CacheHub.DefinitionCache.FieldDefinition.Cpu.ControlAvailable)
             {
-                if (!CacheHub.DefinitionCache.FieldDefinition.__nf097c498fae712514b2d414b.__nb5e3616d25ca9595822003c4)
+                if (!CacheHub.DefinitionCache.FieldDefinition.Cpu.VoltageControlAvailable)
                 {
                     pvVoltage.Visible = false;
                 }
@@ -133,7 +133,7 @@ namespace TALVALIX
 
         public void UpdateSpeedControl()
         {
-            DORBEZO.__ne4447b5aaba5f6352e2d3c5a pIX = ٴ.Connection.Accessors.ݿ.GetDefinition();
+            DORBEZO.__ne4447b5aaba5f6352e2d3c5a pIX = Backend.Connection.Accessors.ݿ.GetDefinition();
             ProcessorSpeedMode eMode;
             if (CacheHub.ValueCache.FirstValue == default(ValueDefinitions.FirstValueType))
             {
@@ -146,13 +146,13 @@ namespace TALVALIX
 
             switch (eMode)
             {
-                case ProcessorSpeedMode.PSC_OPTIMIZED_BATTERY:
+                case ProcessorSpeedMode.BatteryOptimized:
                     SetSpeedControlState(eMode, "PROCESSOR_SPEED_BATTERY_OPTIMIZED");
                     break;
-                case ProcessorSpeedMode.PSC_MAXIMUM_BATTERY:
+                case ProcessorSpeedMode.MaximumBattery:
                     SetSpeedControlState(eMode, "PROCESSOR_SPEED_MAXIMUM_BATTERY");
                     break;
-                case ProcessorSpeedMode.PSC_DYNAMIC_SWITCHING:
+                case ProcessorSpeedMode.DynamicSwitching:
                     SetSpeedControlState(eMode, "PROCESSOR_SPEED_DYNAMIC_SWITCHING");
                     break;
                 default:
@@ -177,7 +177,7 @@ namespace TALVALIX
             double dNominal = 0.0;
             double dMultiplier = 0.0;
             double dVoltage = 0.0;
-            ٴ.Connection.Accessors.ݿ.TryGetVector(ref iClock, ref dNominal, ref dMultiplier, ref dVoltage);
+            Backend.Connection.Accessors.ݿ.TryGetVector(ref iClock, ref dNominal, ref dMultiplier, ref dVoltage);
 
             if (iLastClock != iClock)
             {
@@ -185,7 +185,7 @@ namespace TALVALIX
                 pvClock.Value = iClock.ToString();
             }
 
-            if (!CacheHub.DefinitionCache.FieldDefinition.__nf097c498fae712514b2d414b.__n9c98f7347871507506bc0b15)
+            if (!CacheHub.DefinitionCache.FieldDefinition.Cpu.ControlAvailable)
             {
                 pvClock.ShowMiniIcon = false;
                 return;
@@ -196,19 +196,19 @@ namespace TALVALIX
                 dLastMultiplier = dMultiplier;
                 pvMultiplier.Value = dMultiplier.ToString();
 
-                uint uiID = CacheHub.DefinitionCache.FieldDefinition.__nf097c498fae712514b2d414b.__nb64756c3758b0cf717491d3e.__n3225f1f52726772ebf698292._ဋ(dMultiplier);
+                uint uiID = CacheHub.DefinitionCache.FieldDefinition.Cpu.Scales.Multiplier.ToFid(dMultiplier);
                 double dPower = 0.0;
-                for (int i = 0; i < CacheHub.DefinitionCache.FieldDefinition.__nf097c498fae712514b2d414b.__n4720bebc3adc639152e72dac.ဗ.ఝ.Count; i++)
+                for (int i = 0; i < CacheHub.DefinitionCache.FieldDefinition.Cpu.PStates.Table.Entries.Count; i++)
                 {
-                    if (uiID == CacheHub.DefinitionCache.FieldDefinition.__nf097c498fae712514b2d414b.__n4720bebc3adc639152e72dac.ဗ.ఝ[i].ယ)
+                    if (uiID == CacheHub.DefinitionCache.FieldDefinition.Cpu.PStates.Table.Entries[i].Fid)
                     {
-                        dPower = CacheHub.DefinitionCache.FieldDefinition.__nf097c498fae712514b2d414b.__n4720bebc3adc639152e72dac.ဗ.ఝ[i].__n51a5a4e441ab0abc18d21ef4;
+                        dPower = CacheHub.DefinitionCache.FieldDefinition.Cpu.PStates.Table.Entries[i].Power;
                         dPower = Math.Round(dPower / 1000d, 3);
                         break;
                     }
-                    if (CacheHub.DefinitionCache.FieldDefinition.__nf097c498fae712514b2d414b.__n4720bebc3adc639152e72dac.ဗ.ఝ[i].ယ == CacheHub.DefinitionCache.FieldDefinition.__nf097c498fae712514b2d414b.__n302cd5a77c8bb184af4066b1.__n0de6075a783aa17ffeb4cf01)
+                    if (CacheHub.DefinitionCache.FieldDefinition.Cpu.PStates.Table.Entries[i].Fid == CacheHub.DefinitionCache.FieldDefinition.Cpu.Boost.TopFid)
                     {
-                        dPower = CacheHub.DefinitionCache.FieldDefinition.__nf097c498fae712514b2d414b.__n4720bebc3adc639152e72dac.ဗ.ఝ[i].__n51a5a4e441ab0abc18d21ef4;
+                        dPower = CacheHub.DefinitionCache.FieldDefinition.Cpu.PStates.Table.Entries[i].Power;
                         dPower = Math.Round(dPower / 1000d, 3);
                     }
                 }
@@ -217,28 +217,28 @@ namespace TALVALIX
                 {
                     dPower = LowestClockScale;
                 }
-                pvPower.Value = Ԯ.CipherTables.ԭ.ऴ(dPower);
+                pvPower.Value = CipherTables.Conversions.ToText(dPower);
             }
 
-            if (CacheHub.DefinitionCache.FieldDefinition.__nf097c498fae712514b2d414b.__nb5e3616d25ca9595822003c4)
+            if (CacheHub.DefinitionCache.FieldDefinition.Cpu.VoltageControlAvailable)
             {
                 if (dLastVoltage != dVoltage)
                 {
                     dLastVoltage = dVoltage;
-                    pvVoltage.Value = Ԯ.CipherTables.ԭ.ऴ(dVoltage);
+                    pvVoltage.Value = CipherTables.Conversions.ToText(dVoltage);
                 }
             }
 
             if (!(dNominal >= dMultiplier))
             {
                 dNominalMultiplier = dNominal;
-                pvClock.MiniIconType = ᅌ.IconKind.Simple;
+                pvClock.MiniIconType = ValueLabelBox.IconKind.Simple;
                 pvClock.ShowMiniIcon = true;
             }
             else if (dNominal > dMultiplier)
             {
                 dNominalMultiplier = dNominal;
-                pvClock.MiniIconType = ᅌ.IconKind.Complex;
+                pvClock.MiniIconType = ValueLabelBox.IconKind.Complex;
                 pvClock.ShowMiniIcon = true;
             }
             else
@@ -251,16 +251,16 @@ namespace TALVALIX
         {
             get
             {
-                if (CacheHub.DefinitionCache.FieldDefinition.__nf097c498fae712514b2d414b.__n9c98f7347871507506bc0b15)
+                if (CacheHub.DefinitionCache.FieldDefinition.Cpu.ControlAvailable)
                 {
                     if (dClockScale == double.MinValue)
                     {
                         dClockScale = 0.0;
-                        for (int i = 0; i < CacheHub.DefinitionCache.FieldDefinition.__nf097c498fae712514b2d414b.__n4720bebc3adc639152e72dac.ဗ.ఝ.Count; i++)
+                        for (int i = 0; i < CacheHub.DefinitionCache.FieldDefinition.Cpu.PStates.Table.Entries.Count; i++)
                         {
-                            if (!(dClockScale >= CacheHub.DefinitionCache.FieldDefinition.__nf097c498fae712514b2d414b.__n4720bebc3adc639152e72dac.ဗ.ఝ[i].သ))
+                            if (!(dClockScale >= CacheHub.DefinitionCache.FieldDefinition.Cpu.PStates.Table.Entries[i].DefaultPower))
                             {
-                                dClockScale = CacheHub.DefinitionCache.FieldDefinition.__nf097c498fae712514b2d414b.__n4720bebc3adc639152e72dac.ဗ.ఝ[i].သ;
+                                dClockScale = CacheHub.DefinitionCache.FieldDefinition.Cpu.PStates.Table.Entries[i].DefaultPower;
                             }
                         }
                         dClockScale = Math.Round(dClockScale / 1000d, 2);
@@ -277,7 +277,7 @@ namespace TALVALIX
             double dValue = 0.0;
             double[] dcLoads = null;
 
-            if (!ٴ.Connection.Accessors.ݿ.TryGetSample(ref dValue, ref dcLoads))
+            if (!Backend.Connection.Accessors.ݿ.TryGetSample(ref dValue, ref dcLoads))
             {
                 return;
             }
@@ -292,7 +292,7 @@ namespace TALVALIX
             {
                 dLoad = dValue;
                 dcCoreLoads = dcLoads;
-                pvLoad.Value = Ԯ.CipherTables.ԭ.ऴ(dValue);
+                pvLoad.Value = CipherTables.Conversions.ToText(dValue);
                 if (dcLoads.Length > 1)
                 {
                     pvLoad.ShowMiniIcon = true;
@@ -364,9 +364,9 @@ namespace TALVALIX
 
             if (CacheHub.य़.ॠ)
             {
-                dVIN_Temperature = Ԯ.CipherTables.dr.apj(dVIN_Temperature);
+                dVIN_Temperature = CipherTables.Units.CelsiusToFahrenheit(dVIN_Temperature);
             }
-            pvTemperature.Value = Ԯ.CipherTables.ԭ.ऴ(dVIN_Temperature);
+            pvTemperature.Value = CipherTables.Conversions.ToText(dVIN_Temperature);
         }
 
         private void SelectMaximumTemperature(double dCpu, double[] dcCores, ref double dMaximum)
@@ -397,7 +397,7 @@ namespace TALVALIX
 
         private void ReadTemperatureState(ref double dCpu, ref double[] dcCores)
         {
-            ٴ.Connection.Accessors.ݿ.GetState(ref bHasCpuTemperature, ref dCpu, ref bHasCoreTemperatures, ref dcCores);
+            Backend.Connection.Accessors.ݿ.GetState(ref bHasCpuTemperature, ref dCpu, ref bHasCoreTemperatures, ref dcCores);
         }
 
         private void AttachTooltipHandlers()
@@ -412,20 +412,20 @@ namespace TALVALIX
             if (pvClock.ShowMiniIcon)
             {
                 double dBus = iLastClock / dLastMultiplier;
-                int iNominalClock = Ԯ.ॹ.ॺ(dNominalMultiplier * dBus);
-                if (iNominalClock > CacheHub.DefinitionCache.NameDefinition.__n793e9d69bcfa46a3c12a3a8a)
+                int iNominalClock = NumberUtil.ToInt(dNominalMultiplier * dBus);
+                if (iNominalClock > CacheHub.DefinitionCache.NameDefinition.MaxClock)
                 {
-                    iNominalClock = CacheHub.DefinitionCache.NameDefinition.__n793e9d69bcfa46a3c12a3a8a;
+                    iNominalClock = CacheHub.DefinitionCache.NameDefinition.MaxClock;
                 }
 
                 string sToolTip;
-                if (pvClock.MiniIconType == ᅌ.IconKind.Simple)
+                if (pvClock.MiniIconType == ValueLabelBox.IconKind.Simple)
                 {
-                    sToolTip = Translation.Translate("CPU_STATUS_TURBO_MODE_ACTIVE") + "\r\n---\r\n" + Translation.Translate("CPU_STATUS_CLOCK_WITH_TURBO_MODE") + ": " + iLastClock + " MHz\r\n" + Translation.Translate("CPU_STATUS_CLOCK_WITHOUT_TURBO_MODE") + ": " + Ԯ.ॹ.ॺ(iNominalClock) + " MHz";
+                    sToolTip = Translation.Translate("CPU_STATUS_TURBO_MODE_ACTIVE") + "\r\n---\r\n" + Translation.Translate("CPU_STATUS_CLOCK_WITH_TURBO_MODE") + ": " + iLastClock + " MHz\r\n" + Translation.Translate("CPU_STATUS_CLOCK_WITHOUT_TURBO_MODE") + ": " + NumberUtil.ToInt(iNominalClock) + " MHz";
                 }
                 else
                 {
-                    sToolTip = Translation.Translate("CPU_STATUS_IDLE_STATE_ACTIVE") + "\r\n---\r\n" + Translation.Translate("CPU_STATUS_CLOCK_WITH_IDLE_STATE") + ": " + iLastClock + " MHz\r\n" + Translation.Translate("CPU_STATUS_CLOCK_WITHOUT_IDLE_STATE") + ": " + Ԯ.ॹ.ॺ(iNominalClock) + " MHz";
+                    sToolTip = Translation.Translate("CPU_STATUS_IDLE_STATE_ACTIVE") + "\r\n---\r\n" + Translation.Translate("CPU_STATUS_CLOCK_WITH_IDLE_STATE") + ": " + iLastClock + " MHz\r\n" + Translation.Translate("CPU_STATUS_CLOCK_WITHOUT_IDLE_STATE") + ": " + NumberUtil.ToInt(iNominalClock) + " MHz";
                 }
                 pvClock.Ә = sToolTip;
             }
@@ -439,10 +439,10 @@ namespace TALVALIX
         {
             if (pvLoad.ShowMiniIcon && dcCoreLoads != null && dcCoreLoads.Length > 1)
             {
-                string sTemp = Translation.Translate("TEXT_CPU_UPPER") + " " + Translation.Translate("TEXT_LOAD") + ": " + Ԯ.CipherTables.ԭ.ऴ(dLoad) + "%\r\n-->";
+                string sTemp = Translation.Translate("TEXT_CPU_UPPER") + " " + Translation.Translate("TEXT_LOAD") + ": " + CipherTables.Conversions.ToText(dLoad) + "%\r\n-->";
                 for (int iXXX = 0; iXXX < dcCoreLoads.Length; iXXX++)
                 {
-                    sTemp += "\r\n" + Translation.Translate("TEXT_CPU_UPPER") + " " + (iXXX + 1) + " " + Translation.Translate("TEXT_LOAD") + ": " + Ԯ.CipherTables.ԭ.ऴ(dcCoreLoads[iXXX]) + "%";
+                    sTemp += "\r\n" + Translation.Translate("TEXT_CPU_UPPER") + " " + (iXXX + 1) + " " + Translation.Translate("TEXT_LOAD") + ": " + CipherTables.Conversions.ToText(dcCoreLoads[iXXX]) + "%";
                 }
                 pvLoad.Ә = sTemp;
             }
@@ -466,9 +466,9 @@ namespace TALVALIX
                 double dAcpi = dCpuTemperature;
                 if (CacheHub.य़.ॠ)
                 {
-                    dAcpi = Ԯ.CipherTables.dr.apj(dAcpi);
+                    dAcpi = CipherTables.Units.CelsiusToFahrenheit(dAcpi);
                 }
-                sToolTip = Translation.Translate("TEXT_ACPI_UPPER") + " " + Translation.Translate("TEXT_CPU_UPPER") + " " + Translation.Translate("TEXT_TEMPERATURE") + ": " + Ԯ.CipherTables.ԭ.ऴ(dAcpi) + pvTemperature.ي;
+                sToolTip = Translation.Translate("TEXT_ACPI_UPPER") + " " + Translation.Translate("TEXT_CPU_UPPER") + " " + Translation.Translate("TEXT_TEMPERATURE") + ": " + CipherTables.Conversions.ToText(dAcpi) + pvTemperature.ي;
             }
 
             if (bHasCoreTemperatures && dcCoreTemperatures != null)
@@ -478,14 +478,14 @@ namespace TALVALIX
                     double fValue = dcCoreTemperatures[ITTT];
                     if (CacheHub.य़.ॠ)
                     {
-                        fValue = Ԯ.CipherTables.dr.apj(fValue);
+                        fValue = CipherTables.Units.CelsiusToFahrenheit(fValue);
                     }
 
                     if (sToolTip != null)
                     {
                         sToolTip += "\r\n";
                     }
-                    sToolTip += Translation.Translate("TEXT_CORE") + " " + (ITTT + 1) + " " + Translation.Translate("TEXT_TEMPERATURE") + ": " + Ԯ.CipherTables.ԭ.ऴ(fValue) + pvTemperature.ي;
+                    sToolTip += Translation.Translate("TEXT_CORE") + " " + (ITTT + 1) + " " + Translation.Translate("TEXT_TEMPERATURE") + ": " + CipherTables.Conversions.ToText(fValue) + pvTemperature.ي;
                 }
             }
 
@@ -505,29 +505,29 @@ namespace TALVALIX
         
         private System.ComponentModel.IContainer components;
         
-        private و picIcon;
+        private garvetraPictureBox picIcon;
         private System.Windows.Forms.Label lblLine;
-        private ᅌ pvVoltage;
-        private ᅌ pvMultiplier;
-        private ᅌ pvLoad;
-        private ᅌ pvClock;
-        private ى lblTitle;
-        private ᅌ pvSpeedControl;
-        private ᅌ pvPower;
-        private ᅌ pvTemperature;
+        private ValueLabelBox pvVoltage;
+        private ValueLabelBox pvMultiplier;
+        private ValueLabelBox pvLoad;
+        private ValueLabelBox pvClock;
+        private garvetraLabel lblTitle;
+        private ValueLabelBox pvSpeedControl;
+        private ValueLabelBox pvPower;
+        private ValueLabelBox pvTemperature;
 
         private void InitializeComponent()
         {
-            pvVoltage = new ᅌ();
-            pvMultiplier = new ᅌ();
-            pvLoad = new ᅌ();
-            pvClock = new ᅌ();
-            lblTitle = new TALVALIX.ى();
-            pvSpeedControl = new TALVALIX.ᅌ();
-            pvPower = new TALVALIX.ᅌ();
-            pvTemperature = new TALVALIX.ᅌ();
+            pvVoltage = new ValueLabelBox();
+            pvMultiplier = new ValueLabelBox();
+            pvLoad = new ValueLabelBox();
+            pvClock = new ValueLabelBox();
+            lblTitle = new TALVALIX.garvetraLabel();
+            pvSpeedControl = new TALVALIX.ValueLabelBox();
+            pvPower = new TALVALIX.ValueLabelBox();
+            pvTemperature = new TALVALIX.ValueLabelBox();
             lblLine = new System.Windows.Forms.Label();
-            picIcon = new TALVALIX.و();
+            picIcon = new TALVALIX.garvetraPictureBox();
             ((System.ComponentModel.ISupportInitialize)(this.picIcon)).BeginInit();
             this.SuspendLayout();
             this.pvVoltage.AutoSize = true;
@@ -582,7 +582,7 @@ namespace TALVALIX
             this.pvClock.Font = new System.Drawing.Font("Verdana", 8.25F, System.Drawing.FontStyle.Bold);
             this.pvClock.Location = new System.Drawing.Point(54, 41);
             this.pvClock.Margin = new System.Windows.Forms.Padding(4, 3, 4, 3);
-            this.pvClock.MiniIconType = ᅌ.IconKind.Simple;
+            this.pvClock.MiniIconType = ValueLabelBox.IconKind.Simple;
             this.pvClock.Size = new System.Drawing.Size(95, 13);
             this.pvClock.TabIndex = 240;
             this.pvClock.ӗ = "TEXT_CLOCK";
