@@ -5,7 +5,7 @@ using System.ComponentModel;
 using System.Drawing;
 using System.IO;
 using System.Windows.Forms;
-using DORBEZO.ฑ.ฐ;
+using DORBEZO.ACPI.AcpiDebuggerCommunication;
 
 public class DebugWindow : MainForm
 {
@@ -251,29 +251,29 @@ public class DebugWindow : MainForm
 
    private System.ComponentModel.IContainer components;
    private MenuStrip menuStrip;
-   private LocalizedMenuItem tsmiFile;
-   private LocalizedMenuItem tsmiSaveAs;
+   private LocalizedToolStripMenuItem tsmiFile;
+   private LocalizedToolStripMenuItem tsmiSaveAs;
    private ToolStripSeparator tssFile;
-   private LocalizedMenuItem tsmiExit;
-   private LocalizedMenuItem tsmiEdit;
-   private LocalizedMenuItem tsmiCopy;
+   private LocalizedToolStripMenuItem tsmiExit;
+   private LocalizedToolStripMenuItem tsmiEdit;
+   private LocalizedToolStripMenuItem tsmiCopy;
    private ToolStripSeparator tssEdit1;
-   private LocalizedMenuItem tsmiSelectAll;
+   private LocalizedToolStripMenuItem tsmiSelectAll;
    private ToolStrip toolStrip;
    private ToolStripTextButton tsbCopy;
    private ToolStripSeparator tssToolbar2;
    private ToolStripTextButton tsbSearch;
    private CodeEditor editor;
    private ToolStripSeparator tssEdit2;
-   private LocalizedMenuItem tsmiClearWindow;
+   private LocalizedToolStripMenuItem tsmiClearWindow;
    private ToolStripTextButton tsbClearWindow;
    private ToolStripSeparator tssToolbar3;
    private ContextMenuStrip contextMenu;
-   private LocalizedMenuItem cmsCopy;
+   private LocalizedToolStripMenuItem cmsCopy;
    private ToolStripSeparator cmsSeparator1;
-   private LocalizedMenuItem cmsSelectAll;
+   private LocalizedToolStripMenuItem cmsSelectAll;
    private ToolStripSeparator cmsSeparator2;
-   private LocalizedMenuItem cmsClearWindow;
+   private LocalizedToolStripMenuItem cmsClearWindow;
    private ToolStripTextBox tstbSearch;
    private Timer tmrCheckDebugAndErrors;
    private SaveFileDialog dialogSaveAs;
@@ -281,7 +281,7 @@ public class DebugWindow : MainForm
    private ToolStripTextButton tsbSave;
    private ToolStripSeparator tssToolbar1;
    private HelpMenuItem helpMenuItem;
-   private LocalizedMenuItem nhcMenuItem;
+   private LocalizedToolStripMenuItem nhcMenuItem;
    private ToolStripMenuItem toolStripMenuItem1;
    private ToolStripMenuItem toolStripMenuItem2;
    private ToolStripMenuItem toolStripMenuItem3;
@@ -292,16 +292,16 @@ public class DebugWindow : MainForm
    {
       components = new System.ComponentModel.Container();
       menuStrip = new MenuStrip();
-      tsmiFile = new LocalizedMenuItem();
-      tsmiSaveAs = new LocalizedMenuItem();
+      tsmiFile = new LocalizedToolStripMenuItem();
+      tsmiSaveAs = new LocalizedToolStripMenuItem();
       tssFile = new ToolStripSeparator();
-      tsmiExit = new LocalizedMenuItem();
-      tsmiEdit = new LocalizedMenuItem();
-      tsmiCopy = new LocalizedMenuItem();
+      tsmiExit = new LocalizedToolStripMenuItem();
+      tsmiEdit = new LocalizedToolStripMenuItem();
+      tsmiCopy = new LocalizedToolStripMenuItem();
       tssEdit1 = new ToolStripSeparator();
-      tsmiSelectAll = new LocalizedMenuItem();
+      tsmiSelectAll = new LocalizedToolStripMenuItem();
       tssEdit2 = new ToolStripSeparator();
-      tsmiClearWindow = new LocalizedMenuItem();
+      tsmiClearWindow = new LocalizedToolStripMenuItem();
       tsmiHelp = new HelpMenuItem();
       toolStrip = new ToolStrip();
       tsbSave = new ToolStripTextButton();
@@ -314,11 +314,11 @@ public class DebugWindow : MainForm
       tstbSearch = new ToolStripTextBox();
       tslStatus = new ToolStripTextButton();
       contextMenu = new ContextMenuStrip(components);
-      cmsCopy = new LocalizedMenuItem();
+      cmsCopy = new LocalizedToolStripMenuItem();
       cmsSeparator1 = new ToolStripSeparator();
-      cmsSelectAll = new LocalizedMenuItem();
+      cmsSelectAll = new LocalizedToolStripMenuItem();
       cmsSeparator2 = new ToolStripSeparator();
-      cmsClearWindow = new LocalizedMenuItem();
+      cmsClearWindow = new LocalizedToolStripMenuItem();
       tmrCheckDebugAndErrors = new Timer(components);
       dialogSaveAs = new SaveFileDialog();
       toolStripMenuItem1 = new ToolStripMenuItem();
@@ -327,7 +327,7 @@ public class DebugWindow : MainForm
       toolStripMenuItem4 = new ToolStripMenuItem();
       editor = new CodeEditor();
       helpMenuItem = new HelpMenuItem();
-      nhcMenuItem = new LocalizedMenuItem();
+      nhcMenuItem = new LocalizedToolStripMenuItem();
       menuStrip.SuspendLayout();
       toolStrip.SuspendLayout();
       contextMenu.SuspendLayout();
