@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Reflection;
 
 namespace NHC_PROGRAM
@@ -80,6 +81,9 @@ namespace NHC_PROGRAM
 
         /// <summary>Raised when the last client closed the backend: parts drop what they hold.</summary>
         public static event Action Released;
+
+        /// <summary>Backend functions by id that parts offer to nhc.exe's forwarding (Bridge.Client.Call).</summary>
+        public static readonly Dictionary<uint, Func<bool>> Functions = new Dictionary<uint, Func<bool>>();
 
         /// <summary>Sends a request (Ids, category 0x05) into nhc.exe; false when nhc.exe is not there or declines.</summary>
         public static bool Dispatch(uint request, object value)

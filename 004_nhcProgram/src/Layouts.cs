@@ -8,8 +8,8 @@ namespace NHC_PROGRAM
     /// <summary>
     /// Monitoring: whether the desktop monitoring windows run, and one item per value that can be shown (its
     /// state, appearance and window place). Changes made in the main window are handed on to nhc.exe's
-    /// monitoring windows (Ids.MonitoringRefresh). The ACPI part adds the flag record items (FlagRecordItems)
-    /// and their values (FlagRecordValue).
+    /// monitoring windows (Ids.MonitoringRefresh). The ACPI part adds the flag records, the ACPI control
+    /// classes (FlagRecords), and their values (FlagRecordValue).
     /// </summary>
     public static class Layouts
     {
@@ -27,8 +27,8 @@ namespace NHC_PROGRAM
             Definitions.style_data_ids.VIRTUAL_MEMORY_CAPACITY, Definitions.style_data_ids.PAGING_FILE_MEMORY_CAPACITY
         };
 
-        /// <summary>The flag record (ACPI control value) items: record index and element index of each.</summary>
-        public static Func<IEnumerable<int[]>> FlagRecordItems;
+        /// <summary>The flag records (ACPI control classes) whose values can be monitored; null: none loaded.</summary>
+        public static Func<Definitions.ClassTable.ClassEntry[]> FlagRecords;
 
         /// <summary>The value of a flag record item.</summary>
         public static Func<int, int, double> FlagRecordValue;
@@ -97,10 +97,12 @@ namespace NHC_PROGRAM
             var items = new List<Monitoring.MonitorItem>();
             foreach (Definitions.style_data_ids code in codes)
                 items.Add(NewItem(code, 0, 0, Available(device, code), Maximum(device, code)));
-            if (FlagRecordItems != null)
+            Definitions.ClassTable.ClassEntry[] records = FlagRecords == null ? null : FlagRecords();
+            for (int record = 0; records != null && record < records.Length; record++)
             {
-                foreach (int[] record in FlagRecordItems())
-                    items.Add(NewItem(Definitions.style_data_ids.FLAG_RECORD, record[0], record[1], true, 100));
+                Definitions.ClassTable.ClassEntry.ClassDefinition.Element[] elements = records[record].Definition.Elements;
+                for (int element = 0; element < elements.Length; element++)
+                    items.Add(NewItem(Definitions.style_data_ids.FLAG_RECORD, record, element, records[record].Definition.Enabled, elements[element].Limits.Maximum));
             }
             for (int i = 0; i < items.Count; i++)
                 items[i].__nb80ba9ff06412149ee713b9f = i;

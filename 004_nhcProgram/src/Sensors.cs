@@ -47,9 +47,13 @@ namespace NHC_PROGRAM
             }
         }
 
+        /// <summary>The processor now, in the speed mode of the power source it runs on.</summary>
         public static ProcessorReading Read()
         {
-            return Device == null ? null : Device.ReadProcessor();
+            if (Device == null)
+                return null;
+            SpeedControl.Apply();
+            return Device.ReadProcessor();
         }
 
         /// <summary>Total load (average of the cores) and the load of each core, percent.</summary>

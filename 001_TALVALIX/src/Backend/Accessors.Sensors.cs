@@ -9,6 +9,12 @@ namespace TALVALIX.Backend
             /// <summary>The processor sensors: load, clock, temperatures and their history.</summary>
             public static class ݿ
             {
+                /// <summary>The processor speed mode on AC and on battery.</summary>
+                public static DORBEZO.__ne4447b5aaba5f6352e2d3c5a GetDefinition()
+                {
+                    return SpeedControl.Read();
+                }
+
                 /// <summary>The per-core temperature history (List&lt;double[]&gt;: one array per core, then [next position]).</summary>
                 public static object GetSamples()
                 {

@@ -123,7 +123,7 @@ namespace TALVALIX
 				return rowList;
 			}
 
-			if (CacheHub.य़.ॠ)
+			if (CacheHub.Temperature.Fahrenheit)
 			{
 				maximumTemperature = string.Concat(CipherTables.Conversions.ToText(CipherTables.Units.CelsiusToFahrenheit(CipherTables.Conversions.ToDouble(CipherTables.Conversions.Clean(CacheHub.DefinitionCache.FieldDefinition.Clock.maximum_temperature)))), "°F");
 			}

@@ -3,6 +3,7 @@ using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
+using SOLVAVIA.ProgramInterface;
 
 namespace SOLVAVIA
 {
@@ -296,7 +297,7 @@ namespace SOLVAVIA
                     {
                         if (coreCount == -1)
                         {
-                            coreCount = Hardware.Bridge.Channels.SensorData.ReadFirstCount();
+                            coreCount = Bridge.Channels.SensorData.ReadFirstCount();
                             if (coreCount < 1)
                                 coreCount = 1;
                         }
@@ -364,7 +365,7 @@ namespace SOLVAVIA
                         double[] coreLoads = null;
                         bool changed;
                         load = 0d;
-                        if (!Hardware.Bridge.Channels.SensorData.ReadOptionalArray(ref load, ref coreLoads))
+                        if (!Bridge.Channels.SensorData.ReadOptionalArray(ref load, ref coreLoads))
                             return;
 
                         #region Several cores
@@ -442,7 +443,7 @@ namespace SOLVAVIA
                         get
                         {
                             if (maxMhz == Unset)
-                                maxMhz = Hardware.Bridge.Channels.SensorData.ReadSecondCount();
+                                maxMhz = Bridge.Channels.SensorData.ReadSecondCount();
                             return maxMhz;
                         }
                     }
@@ -463,7 +464,7 @@ namespace SOLVAVIA
                     static void ReadValues()
                     {
                         double first = 0d, second = 0d, third = 0d;
-                        Hardware.Bridge.Channels.SensorData.ReadTripleVector(ref mhz, ref first, ref second, ref third);
+                        Bridge.Channels.SensorData.ReadTripleVector(ref mhz, ref first, ref second, ref third);
                         if (mhz <= 0)
                             mhz = MaxMhz;
                         if (lastMhz != mhz)
@@ -535,7 +536,7 @@ namespace SOLVAVIA
                         List<string> coreTexts = null;
                         int coreTextCount;
 
-                        if (!Hardware.Bridge.Channels.SensorData.ReadFlaggedArray(ref acpiAvailable, ref acpiTemperature, ref coresAvailable, ref coreTemperatures))
+                        if (!Bridge.Channels.SensorData.ReadFlaggedArray(ref acpiAvailable, ref acpiTemperature, ref coresAvailable, ref coreTemperatures))
                             return;
 
                         #region ACPI temperature

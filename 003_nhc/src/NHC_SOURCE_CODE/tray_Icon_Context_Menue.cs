@@ -3,6 +3,7 @@ using System;
 using System.Windows.Forms;
 using System.Drawing;
 using System.ComponentModel;
+using SOLVAVIA.ProgramInterface;
 
 namespace SOLVAVIA
 {
@@ -62,7 +63,7 @@ namespace SOLVAVIA
                 }
                 else
                 {
-                    Lang.Language = Hardware.Bridge.Channels.Messages._GL;
+                    Lang.Language = Bridge.Channels.Messages._GL;
                     close_menue_item.MITextValue = "TEXT_EXIT";
                 }
                 close_menue_item.Image = NotifyIcons_Images.exit;

@@ -1,5 +1,6 @@
 using System;
 using System.ComponentModel;
+using System.IO;
 using System.Drawing;
 using System.Windows.Forms;
 
@@ -28,7 +29,7 @@ namespace TALVALIX
                 {
                     if (_AppData == null)
                     {
-                        _AppData = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + @"\" + NHC.Config_Folder_Name + @"\";
+                        _AppData = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), NHC.Config_Folder_Name) + Path.DirectorySeparatorChar;
                     }
 
                     return _AppData;
@@ -38,6 +39,10 @@ namespace TALVALIX
 
         public static partial class DefinitionCache
         {
+            private static global::DORBEZO.NameDefinitionType nameDefinition;
+            private static global::DORBEZO.FieldDefinitionType fieldDefinition;
+            private static global::DORBEZO.PackageDefinitionType packageDefinition;
+
             public static global::DORBEZO.NameDefinitionType NameDefinition
             {
                 get
@@ -80,10 +85,18 @@ namespace TALVALIX
                 fieldDefinition = null;
                 packageDefinition = null;
             }
+
+            /// <summary>Drops the cached definitions: the next read takes the backend's current ones.</summary>
+            public static void Collect()
+            {
+                Reset_Global();
+            }
         }
 
         public static partial class ConfigCache
         {
+            private static DORBEZO.ProfileDefinitions.ProfileCatalog configDefinition;
+
             public static DORBEZO.ProfileDefinitions.ProfileCatalog ConfigDefinition
             {
                 get
@@ -99,6 +112,12 @@ namespace TALVALIX
             public static void Reset_Global()
             {
                 configDefinition = null;
+            }
+
+            /// <summary>Drops the cached profile catalog: the next read takes the stored one.</summary>
+            public static void Reload()
+            {
+                Reset_Global();
             }
         }
 
@@ -131,11 +150,24 @@ namespace TALVALIX
             }
         }
 
+        /// <summary>Temperatures are shown in degrees Fahrenheit (an option kept by the backend).</summary>
+        public static class Temperature
+        {
+            public static bool Fahrenheit
+            {
+                get { return Backend.Connection.Accessors.FlagStore.ReadFlagState("Fahrenheit", false); }
+                set { Backend.Connection.Accessors.FlagStore.WriteFlagState("Fahrenheit", value); }
+            }
+        }
+
         public static partial class ValueCache
         {
             private static bool _FirstValue;
             private static bool _SecondValue;
             private static bool _ThirdValue;
+            private static global::DORBEZO.ValueDefinitions.FirstValueType firstValue;
+            private static global::DORBEZO.ValueDefinitions.SecondValueType secondValue;
+            private static global::DORBEZO.ValueDefinitions.ThirdValueType thirdValue;
 
             public static global::DORBEZO.ValueDefinitions.FirstValueType FirstValue
             {
@@ -182,173 +214,6 @@ namespace TALVALIX
                 _SecondValue = false;
                 _ThirdValue = false;
             }
-        }
-    }
-
-    public class NodeData
-    {
-        public string Text;
-        public NodeData[] Children;
-        public int Index = -1;
-    }
-
-    public class NodeEditor : UserControl
-    {
-        private System.ComponentModel.IContainer components;
-        public DecimalPicker ValueBox;
-        private AcpiTreeControl _DSDT_list_;
-        private NodeKind _itemType;
-        private string _itemName;
-        private string _itemPath;
-        private AutoSizeContextMenuStrip _ContextMenuStrip;
-        private ListEntry _Selected_Node;
-
-        /// <summary> 清理所有正在使用的资源。</summary>
-        /// <param name="disposing">如果应释放托管资源，为 true；否则为 false。</param>
-        protected override void Dispose(bool disposing)
-        {
-            if (disposing && (components != null))
-            {
-                components.Dispose();
-            }
-            base.Dispose(disposing);
-        }
-        private void InitializeComponent()
-        {
-            ValueBox = new DecimalPicker();
-            SuspendLayout();
-            //
-            // ValueBox
-            //
-            ValueBox.AutoSize = true;
-            ValueBox.AutoSizeMode = AutoSizeMode.GrowAndShrink;
-            ValueBox.DefaultValue = new decimal(new int[] { 0, 0, 0, 0 });
-            ValueBox.Increment = new decimal(new int[] { 1, 0, 0, 0 });
-            ValueBox.Location = new Point(0, 0);
-            ValueBox.Margin = new Padding(0);
-            ValueBox.Maximum = new decimal(new int[] { -1, 0, 0, 0 });
-            ValueBox.Minimum = new decimal(new int[] { 0, 0, 0, 0 });
-            ValueBox.Size = new Size(47, 20);
-            ValueBox.TabIndex = 0;
-            ValueBox.Caption = "Text";
-            ValueBox.Value = new decimal(new int[] { 0, 0, 0, 0 });
-            //
-            // NodeEditor
-            //
-            base.AutoScaleMode = AutoScaleMode.Inherit;
-            this.AutoSize = true;
-            base.AutoSizeMode = AutoSizeMode.GrowAndShrink;
-            this.BackColor = System.Drawing.Color.Transparent;
-            Controls.Add(ValueBox);
-            this.Margin = new Padding(0);
-            this.Size = new System.Drawing.Size(47, 20);
-            ResumeLayout(false);
-            PerformLayout();
-        }
-
-        public NodeEditor(AcpiTreeControl _soure_code_tree_list_view, NodeKind _acpi_type, string _acpi_name, string _acpi_path, AutoSizeContextMenuStrip _context_menu_strip, ListEntry _selected_node)
-        {
-            _DSDT_list_ = _soure_code_tree_list_view;
-            _itemType = _acpi_type;
-            _itemName = _acpi_name;
-            _itemPath = _acpi_path;
-            _ContextMenuStrip = _context_menu_strip;
-            _Selected_Node = _selected_node;
-
-            InitializeComponent();
-
-            ValueBox.ValueChanged += TB_TXT_ValueChanged;
-            ValueBox.InnerMouseEnter += TB_TXT_MouseEnter;
-            ValueBox.InnerMouseLeave += TB_TXT_MouseLeave;
-            ValueBox.Load += AXT_TB_Load;
-
-        }
-
-        private void TB_TXT_ValueChanged(object sender, EventArgs e)
-        {
-            int _int_ = (int)(uint)ValueBox.Value;
-
-            if (_itemType == NodeKind.Name)
-            {
-                Interop.Connection.Accessors.ConfigStore.NativeConfig.IntegerStore.Set(_itemName, _int_);
-            }
-            else if (_itemType == NodeKind.Field)
-            {
-                Interop.Connection.Accessors.ConfigStore.NativeConfig.IntSlotStore.Set(_itemName, _int_);
-            }
-            else if (_itemType == NodeKind.Package)
-            {
-                string txt01 = _itemName.Substring(0, _itemName.Length - _itemPath.Length - 1);
-                Interop.Connection.Accessors.ConfigStore.NativeConfig.StringIntStore.Set(txt01, _itemPath, _int_);
-            }
-
-            _DSDT_list_.RefreshNode(_Selected_Node);
-        }
-
-        private void TB_TXT_MouseEnter(object sender, EventArgs e)
-        {
-            _ContextMenuStrip.Close();
-        }
-
-        private void TB_TXT_MouseLeave(object sender, EventArgs e)
-        {
-            _ContextMenuStrip.Close();
-        }
-
-        private void AXT_TB_Load(object sender, EventArgs e)
-        {
-            ValueBox.Resize += _Resize_;
-        }
-
-        private void _Resize_(object sender, EventArgs e)
-        {
-            _ContextMenuStrip.ResizeItems();
-        }
-        public NhcCodeGenerator.ClassSettings BuildMethod()
-        {
-            NhcCodeGenerator.AcpiObjectType _type_;
-            string n01 = null;
-            string _Device_Name = null;
-
-            switch (_itemType)
-            {
-                case NodeKind.Package:
-                    _type_ = NhcCodeGenerator.AcpiObjectType.Package;
-                    n01 = _itemName.Replace("[", "").Replace("]", "");
-                    _Device_Name = _itemName.Substring(0, _itemName.Length - _itemPath.Length - 1);
-                    break;
-                case NodeKind.Name:
-                    _type_ = NhcCodeGenerator.AcpiObjectType.Name;
-                    n01 = _itemName;
-                    break;
-                case NodeKind.Field:
-                    _type_ = NhcCodeGenerator.AcpiObjectType.Field;
-                    n01 = _itemName;
-                    break;
-                default:
-                    return null;
-            }
-
-            NhcCodeGenerator.ClassSettings t = new NhcCodeGenerator.ClassSettings(n01, _type_);
-            t.Range = new NhcCodeGenerator.ClassSettings.InputRange();
-            t.Range.Minimum = int.MinValue;
-            t.Range.Maximum = int.MaxValue;
-            t.Range.Value = (int)(ulong)ValueBox.Value;
-
-            if (_itemType == NodeKind.Field)
-            {
-                t.Range.WriteLines.Add("return ACPI.FIELD.Write(\"" + _itemName + "\", @);");
-            }
-            else if (_itemType == NodeKind.Name)
-            {
-                t.Range.WriteLines.Add("return ACPI.NAME.Write(\"" + _itemName + "\", @);");
-            }
-            else
-            {
-                t.Range.WriteLines.Add("return ACPI.PACKAGE.Write(\"" + _Device_Name + "\", \"" + _itemPath + "\", @);");
-            }
-
-            return t;
         }
     }
 }

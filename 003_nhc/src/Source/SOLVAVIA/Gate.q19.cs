@@ -1,4 +1,5 @@
 using System.Windows.Forms;
+using SOLVAVIA.ProgramInterface;
 
 namespace SOLVAVIA
 {
@@ -17,10 +18,10 @@ namespace SOLVAVIA
             /// </summary>
             /// <param name="request"></param>
             /// <param name="value"></param>
-            public static bool _HandleRequest(ٴ.ڼ request, object value)
+            public static bool _HandleRequest(RequestId request, object value)
             {
-                ٴ.ڼ _ = request;
-                if (_ == ٴ.ڼ.ڿ)
+                RequestId _ = request;
+                if (_ == RequestId.ڿ)
                 {
                     Lifecycle.ۄ((DORBEZO.ProfileDefinitions.ChangeKind)value);
                     return true;

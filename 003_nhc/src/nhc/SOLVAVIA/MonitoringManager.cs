@@ -13,6 +13,7 @@ using TALVALIX;
 using DORBEZO;
 
 using Timer = System.Windows.Forms.Timer;
+using SOLVAVIA.ProgramInterface;
 
 namespace SOLVAVIA
 {
@@ -165,7 +166,7 @@ namespace SOLVAVIA
 
 		public static void Refresh(bool reset)
 		{
-			isActive = ٴ.Bridge.Channels.Overlays.ݢ;
+			isActive = Bridge.Channels.Overlays.ݢ;
 
 			if (!isActive)
 			{
@@ -260,7 +261,7 @@ namespace SOLVAVIA
 				graphs = null;
 				monitoringInfos = null;
 
-				ٴ.Bridge.Channels.Overlays.ݢ = false;
+				Bridge.Channels.Overlays.ݢ = false;
 			}
 		}
 
@@ -273,7 +274,7 @@ namespace SOLVAVIA
 		{
 			// obtain monitoring settings:
 			current = monitoringInfos;
-			latest = ٴ.Bridge.Channels.Overlays.aru;
+			latest = Bridge.Channels.Overlays.aru;
 
 			bool changed = false;
 
@@ -353,7 +354,7 @@ namespace SOLVAVIA
 
 			if (flagRecords == null)
 			{
-				flagRecords = ٴ.Bridge.Channels.Records.Flags2.ReadFlagRecords();
+				flagRecords = Bridge.Channels.Records.Flags2.ReadFlagRecords();
 
 				if (flagRecords == null) return false;
 			}
@@ -758,7 +759,7 @@ namespace SOLVAVIA
 				{
 					Data.UpdateCount = 0;
 
-					double value = ٴ.Bridge.Channels.Overlays.ReadOverlayValue(Data.MonitoringInfo.code, Data.MonitoringInfo.ఊ, Data.MonitoringInfo.ఋ);
+					double value = Bridge.Channels.Overlays.ReadOverlayValue(Data.MonitoringInfo.code, Data.MonitoringInfo.ఊ, Data.MonitoringInfo.ఋ);
 					AddValue(value, force);
 				}
 
@@ -1256,7 +1257,7 @@ namespace SOLVAVIA
 				}
 
 				dragState = DragState.Idle;
-				ٴ.Bridge.Channels.Overlays.ShowOverlay(Data.MonitoringInfo, false, false);
+				Bridge.Channels.Overlays.ShowOverlay(Data.MonitoringInfo, false, false);
 			}
 
 			private void OnFormClosing(object sender, FormClosingEventArgs e)
@@ -1275,7 +1276,7 @@ namespace SOLVAVIA
 				Interlocked.Exchange(ref busy, 1L);
 
 				Data.MonitoringInfo.State = Monitoring.ItemState.Disabled;
-				ٴ.Bridge.Channels.Overlays.ShowOverlay(Data.MonitoringInfo, false, true);
+				Bridge.Channels.Overlays.ShowOverlay(Data.MonitoringInfo, false, true);
 
 				if (HardwareControlForm.Instance.IsShown)
 				{
@@ -2125,7 +2126,7 @@ namespace SOLVAVIA
 
 			private void OnStopClick(object sender, EventArgs e)
 			{
-				ٴ.Bridge.Channels.Overlays.ݢ = false;
+				Bridge.Channels.Overlays.ݢ = false;
 
 				if (HardwareControlForm.Instance.IsShown)
 				{
@@ -2142,8 +2143,8 @@ namespace SOLVAVIA
 
 			private void ApplySettings(Monitoring.MonitorItem info, ApplyMode mode)
 			{
-				if (mode == ApplyMode.Immediate) ٴ.Bridge.Channels.Overlays.ShowOverlay(info, false, true);
-				else ٴ.Bridge.Channels.Overlays.ShowOverlay(info, false, false);
+				if (mode == ApplyMode.Immediate) Bridge.Channels.Overlays.ShowOverlay(info, false, true);
+				else Bridge.Channels.Overlays.ShowOverlay(info, false, false);
 			}
 
 			private void RefreshSettingsPage()
@@ -2195,11 +2196,11 @@ namespace SOLVAVIA
 		/// </summary>
 		public class ModeHandler
 		{
-			public static bool HandleMode(ٴ.ڼ mode, object value)
+			public static bool HandleMode(RequestId mode, object value)
 			{
 				switch (mode)
 				{
-					case ٴ.ڼ.ۀ:
+					case RequestId.ۀ:
 
 						MonitoringManager.Refresh((bool)value);
 

@@ -253,7 +253,7 @@ namespace TALVALIX
             if (battery.temperature != 4294967295.0)                        // check battery temperature
             {
                 lbTemperatureValue.Visible = true;
-                if (CacheHub.Settings.UseFahrenheit)
+                if (CacheHub.Temperature.Fahrenheit)
                     lbTemperatureValue.Value = CipherTables.Units.CelsiusToFahrenheit(battery.temperature) + "°F";
                 else
                     lbTemperatureValue.Value = battery.temperature + "°C";

@@ -110,7 +110,7 @@ namespace TALVALIX
 
             if (bHasCpuTemperature || bHasCoreTemperatures)
             {
-                if (CacheHub.य़.ॠ)
+                if (CacheHub.Temperature.Fahrenheit)
                 {
                     pvTemperature.ي = "°F";
                 }
@@ -362,7 +362,7 @@ namespace TALVALIX
                 pvTemperature.ShowMiniIcon = true;
             }
 
-            if (CacheHub.य़.ॠ)
+            if (CacheHub.Temperature.Fahrenheit)
             {
                 dVIN_Temperature = CipherTables.Units.CelsiusToFahrenheit(dVIN_Temperature);
             }
@@ -464,7 +464,7 @@ namespace TALVALIX
             if (bHasCpuTemperature)
             {
                 double dAcpi = dCpuTemperature;
-                if (CacheHub.य़.ॠ)
+                if (CacheHub.Temperature.Fahrenheit)
                 {
                     dAcpi = CipherTables.Units.CelsiusToFahrenheit(dAcpi);
                 }
@@ -476,7 +476,7 @@ namespace TALVALIX
                 for (int ITTT = 0; ITTT < dcCoreTemperatures.Length; ITTT++)
                 {
                     double fValue = dcCoreTemperatures[ITTT];
-                    if (CacheHub.य़.ॠ)
+                    if (CacheHub.Temperature.Fahrenheit)
                     {
                         fValue = CipherTables.Units.CelsiusToFahrenheit(fValue);
                     }

@@ -5,6 +5,7 @@ using System.Runtime.InteropServices;
 using System.Threading;
 using System.IO;
 using System.Windows.Forms;
+using SOLVAVIA.ProgramInterface;
 #endregion
 
 namespace SOLVAVIA
@@ -252,7 +253,7 @@ namespace SOLVAVIA
 			private static string UpdateLink { get { return (linkTextGetter(linkBytesGetter())); } }
 			private static byte[] GetEncodedUrl() { return encodedUrl; }
 			private static string VersionCheckUrl { get { return (urlTextGetter(urlBytesGetter())); } }
-			private static bool IsCheckEnabled { get { return (ٴ.Bridge.Channels.Toggles.IsActive); } }
+			private static bool IsCheckEnabled { get { return (Bridge.Channels.Toggles.IsActive); } }
 
 			public static bool Initialize()
 			{

@@ -1,0 +1,60 @@
+using DORBEZO;
+using NHC_PROGRAM.Devices;
+
+namespace NHC_PROGRAM
+{
+    /// <summary>
+    /// The processor speed mode on AC and on battery (the power scheme's throttle policy) and what it allows the
+    /// processor: maximum performance = fastest state only, maximum battery = slowest only, battery optimized =
+    /// all but the fastest, dynamic switching = all states.
+    /// </summary>
+    public static class SpeedControl
+    {
+        private const string AcKey = "Speed.Ac";
+        private const string BatteryKey = "Speed.Battery";
+
+        public static ProcessorSpeedMode AcMode
+        {
+            get { return Settings.Get(AcKey, ProcessorSpeedMode.DynamicSwitching); }
+            set { Settings.Set(AcKey, value); Apply(); }
+        }
+
+        public static ProcessorSpeedMode BatteryMode
+        {
+            get { return Settings.Get(BatteryKey, ProcessorSpeedMode.DynamicSwitching); }
+            set { Settings.Set(BatteryKey, value); Apply(); }
+        }
+
+        public static __ne4447b5aaba5f6352e2d3c5a Read()
+        {
+            var modes = new __ne4447b5aaba5f6352e2d3c5a();
+            modes.__n04434f8ee512dd98b83ed8a7 = AcMode;
+            modes.__nf13206c675faab697b9fcb3c = BatteryMode;
+            return modes;
+        }
+
+        /// <summary>Sets the processor's states to the mode of the power source it runs on.</summary>
+        public static void Apply()
+        {
+            INotebookDevice device = NotebookDevice.Current;
+            if (device == null)
+                return;
+            int slowest = device.States.Length - 1;
+            switch (device.AcOnline ? AcMode : BatteryMode)
+            {
+                case ProcessorSpeedMode.MaximumPerformance:
+                    device.SetStateRange(0, 0);
+                    break;
+                case ProcessorSpeedMode.MaximumBattery:
+                    device.SetStateRange(slowest, slowest);
+                    break;
+                case ProcessorSpeedMode.BatteryOptimized:
+                    device.SetStateRange(slowest > 0 ? 1 : 0, slowest);
+                    break;
+                default:
+                    device.SetStateRange(0, slowest);
+                    break;
+            }
+        }
+    }
+}
