@@ -75,7 +75,7 @@ if (result != 258)
 {
 break;
 }
-AppLauncher.MessagePump.Pump();
+AppLauncher.Startup.Run();
 }
 return result == 0;
 }
@@ -127,7 +127,7 @@ if (result != 258)
 {
 break;
 }
-AppLauncher.MessagePump.Pump();
+AppLauncher.Startup.Run();
 }
 return result == 0;
 }

@@ -17,7 +17,8 @@ public static class PageKeys
 		HardwareAcpiObjectExplorer,
 		HardwareInfo,
 		Options,
-		OptionsAutoStart
+		OptionsAutoStart,
+		ProfileService
 	}
 
 	private static string s_currentKey = null;
@@ -29,6 +30,7 @@ public static class PageKeys
 	{
 		switch(page)
 		{
+			case PageKeys.PageKey.ProfileService: return "Options_ProfileService";
 			case PageKeys.PageKey.OptionsAutoStart: return "Options_AutoStart";
 			case PageKeys.PageKey.HardwareAcpiObjectExplorer: return "Hardware_AcpiObjectExplorer";
 			case PageKeys.PageKey.HardwareInfo: return "HardwareInfo";

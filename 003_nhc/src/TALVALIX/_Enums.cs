@@ -2,26 +2,26 @@ namespace SOLVAVIA
 {
     public enum LogLevel
     {
-        Info = 0,
-        Warning = 1,
-        Error = 2
+        Unknown = 0,
+        X86_32 = 1,
+        X64 = 2
     }
 
     public enum ProgressStep
     {
         Cancelled = -1,
-        None = 0,
-        Started = 1,
-        Running = 2,
-        Paused = 3,
-        Stopping = 4,
-        Finished = 5
+        Unknown = 0,
+        Windows2000 = 1,
+        WindowsXP = 2,
+        WindowsServer2003 = 3,
+        WindowsVista = 4,
+        Windows7 = 5
     }
 
     public enum Milestone
     {
         Invalid = -1,
-        Initial = 0,
+        None = 0,
         Loaded = 1,
         Validated = 2,
         Prepared = 3,

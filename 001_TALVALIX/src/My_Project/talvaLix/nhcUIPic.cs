@@ -36,7 +36,7 @@ namespace TALVALIX
 
 		private TALVALIX.LoadingPanel loadingPanel;
 
-		private TALVALIX.ViewBase activeView;
+		private TALVALIX.Box activeView;
 
 		private bool isSwitching;
 
@@ -46,9 +46,9 @@ namespace TALVALIX
 
 		private TALVALIX.TooltipPanel headerIcon;
 
-		public TALVALIX.NavigationBar NavBar;
+		public TALVALIX.Main_UC_Controller NavBar;
 
-		public TALVALIX.ViewBase ActiveView
+		public TALVALIX.Box ActiveView
 		{
 			get
 			{
@@ -105,7 +105,7 @@ namespace TALVALIX
 			int tabIndex = this.NavBar.TabIndex;
 			this.Controls.Remove(this.NavBar);
 			this.NavBar.Dispose();
-			this.NavBar = new NavigationBar();
+			this.NavBar = new Main_UC_Controller();
 			this.NavBar.Location = location;
 			this.NavBar.Name = name;
 			this.NavBar.Size = size;
@@ -140,12 +140,12 @@ namespace TALVALIX
 			if (PageKeys.CurrentKey != null)
 			{
 				List<string> list = null;
-				if (PageKeys.TryNavigate(PageKeys.PageKey.Start, ref list))
+				if (PageKeys.TryNavigate(PageKeys.PageKey.Status, ref list))
 				{
 					CurrentKind = TALVALIX.MainView.ViewKind.Empty;
 					return true;
 				}
-				if (PageKeys.TryNavigate(PageKeys.PageKey.Overview, ref list))
+				if (PageKeys.TryNavigate(PageKeys.PageKey.Monitoring, ref list))
 				{
 					CurrentKind = TALVALIX.MainView.ViewKind.Overview;
 					return true;
@@ -180,7 +180,7 @@ namespace TALVALIX
 					CurrentKind = TALVALIX.MainView.ViewKind.Home;
 					return true;
 				}
-				if (PageKeys.TryNavigate(PageKeys.PageKey.Kiosk, ref list))
+				if (PageKeys.TryNavigate(PageKeys.PageKey.Options, ref list))
 				{
 					CurrentKind = TALVALIX.MainView.ViewKind.Kiosk;
 					return true;
@@ -223,7 +223,7 @@ namespace TALVALIX
 
 		private void InitLoadingPanel()
 		{
-			this.NavBar.Attach(this);
+			this.NavBar.Profile_init(this);
 			this.loadingPanel = new TALVALIX.LoadingPanel();
 			this.loadingPanel.Visible = false;
 			this.loadingPanel.Left = this.NavBar.Left;
@@ -257,8 +257,8 @@ namespace TALVALIX
 				this.activeView.Dispose();
 				this.activeView = null;
 			}
-			TALVALIX.ViewBase view = null;
-			if (viewType != null && (view = (TALVALIX.ViewBase)Activator.CreateInstance(viewType)) != null)
+			TALVALIX.Box view = null;
+			if (viewType != null && (view = (TALVALIX.Box)Activator.CreateInstance(viewType)) != null)
 			{
 				view.Visible = false;
 				view.Left = this.NavBar.Left;
@@ -296,105 +296,105 @@ namespace TALVALIX
 				switch (CurrentKind)
 				{
 				case TALVALIX.MainView.ViewKind.Printers:
-					if (!this.IsActiveView(typeof(ContentView)))
+					if (!this.IsActiveView(typeof(Box))) // TEMP until ContentView builds
 					{
-						this.ShowView(typeof(ContentView), CurrentKind);
+						this.ShowView(typeof(Box), CurrentKind); // TEMP until ContentView builds
 					}
 					break;
 				case TALVALIX.MainView.ViewKind.Search:
-					if (!this.IsActiveView(typeof(SearchPanel)))
+					if (!this.IsActiveView(typeof(Box))) // TEMP until DetectionProfilesPage builds
 					{
-						this.ShowView(typeof(SearchPanel), CurrentKind);
+						this.ShowView(typeof(Box), CurrentKind); // TEMP until DetectionProfilesPage builds
 					}
 					break;
 				case TALVALIX.MainView.ViewKind.Profile:
-					if (!this.IsActiveView(typeof(ProfilePanel)))
+					if (!this.IsActiveView(typeof(Box))) // TEMP until ProfileGeneralTabPage builds
 					{
-						this.ShowView(typeof(ProfilePanel), CurrentKind);
+						this.ShowView(typeof(Box), CurrentKind); // TEMP until ProfileGeneralTabPage builds
 					}
 					break;
 				case TALVALIX.MainView.ViewKind.Kiosk:
-					if (!this.IsActiveView(typeof(KioskPanel)))
+					if (!this.IsActiveView(typeof(Box))) // TEMP until OptionsWindow builds
 					{
-						this.ShowView(typeof(KioskPanel), CurrentKind);
+						this.ShowView(typeof(Box), CurrentKind); // TEMP until OptionsWindow builds
 					}
 					break;
 				case TALVALIX.MainView.ViewKind.Storage:
-					if (!this.IsActiveView(typeof(StoragePanel)))
+					if (!this.IsActiveView(typeof(Box))) // TEMP until HardDiskPanel builds
 					{
-						this.ShowView(typeof(StoragePanel), CurrentKind);
+						this.ShowView(typeof(Box), CurrentKind); // TEMP until HardDiskPanel builds
 					}
 					break;
 				case TALVALIX.MainView.ViewKind.Network:
-					if (!this.IsActiveView(typeof(BatteryPanel)))
+					if (!this.IsActiveView(typeof(Box))) // TEMP until BatteryPanel builds
 					{
-						this.ShowView(typeof(BatteryPanel), CurrentKind);
+						this.ShowView(typeof(Box), CurrentKind); // TEMP until BatteryPanel builds
 					}
 					break;
 				case TALVALIX.MainView.ViewKind.Devices:
-					if (!this.IsActiveView(typeof(DevicesPanel)))
+					if (!this.IsActiveView(typeof(Box))) // TEMP until AcpiControlSystemPanel builds
 					{
-						this.ShowView(typeof(DevicesPanel), CurrentKind);
+						this.ShowView(typeof(Box), CurrentKind); // TEMP until AcpiControlSystemPanel builds
 					}
 					break;
 				case TALVALIX.MainView.ViewKind.Monitors:
-					if (!this.IsActiveView(typeof(MonitorsPanel)))
+					if (!this.IsActiveView(typeof(Box))) // TEMP until CpuAdvancedPanel builds
 					{
-						this.ShowView(typeof(MonitorsPanel), CurrentKind);
+						this.ShowView(typeof(Box), CurrentKind); // TEMP until CpuAdvancedPanel builds
 					}
 					break;
 				case TALVALIX.MainView.ViewKind.Users:
-					if (!this.IsActiveView(typeof(UsersPanel)))
+					if (!this.IsActiveView(typeof(Box))) // TEMP until Q_ACPI_System builds
 					{
-						this.ShowView(typeof(UsersPanel), CurrentKind);
+						this.ShowView(typeof(Box), CurrentKind); // TEMP until Q_ACPI_System builds
 					}
 					break;
 				case TALVALIX.MainView.ViewKind.Processor:
-					if (!this.IsActiveView(typeof(ProcessorPowerPanel)))
+					if (!this.IsActiveView(typeof(Box))) // TEMP until ProcessorPowerPanel builds
 					{
-						this.ShowView(typeof(ProcessorPowerPanel), CurrentKind);
+						this.ShowView(typeof(Box), CurrentKind); // TEMP until ProcessorPowerPanel builds
 					}
 					break;
 				case TALVALIX.MainView.ViewKind.Overview:
-					if (!this.IsActiveView(typeof(OverviewPanel)))
+					if (!this.IsActiveView(typeof(Box))) // TEMP until MONITORING builds
 					{
-						this.ShowView(typeof(OverviewPanel), CurrentKind);
+						this.ShowView(typeof(Box), CurrentKind); // TEMP until MONITORING builds
 					}
 					break;
 				case TALVALIX.MainView.ViewKind.Empty:
-					if (!this.IsActiveView(typeof(EmptyPanel)))
+					if (!this.IsActiveView(typeof(Box))) // TEMP until StatusPage builds
 					{
-						this.ShowView(typeof(EmptyPanel), CurrentKind);
+						this.ShowView(typeof(Box), CurrentKind); // TEMP until StatusPage builds
 					}
 					break;
 				case TALVALIX.MainView.ViewKind.Schedules:
-					if (!this.IsActiveView(typeof(ScrollHostPanel)))
+					if (!this.IsActiveView(typeof(Box))) // TEMP until ScrollHostPanel builds
 					{
-						this.ShowView(typeof(ScrollHostPanel), CurrentKind);
+						this.ShowView(typeof(Box), CurrentKind); // TEMP until ScrollHostPanel builds
 					}
 					break;
 				case TALVALIX.MainView.ViewKind.Export:
-					if (!this.IsActiveView(typeof(ExportPanel)))
+					if (!this.IsActiveView(typeof(Box))) // TEMP until SystemInfoPage builds
 					{
-						this.ShowView(typeof(ExportPanel), CurrentKind);
+						this.ShowView(typeof(Box), CurrentKind); // TEMP until SystemInfoPage builds
 					}
 					break;
 				case TALVALIX.MainView.ViewKind.Billing:
-					if (!this.IsActiveView(typeof(BillingPanel)))
+					if (!this.IsActiveView(typeof(Box))) // TEMP until BetaNotAvailablePage builds
 					{
-						this.ShowView(typeof(BillingPanel), CurrentKind);
+						this.ShowView(typeof(Box), CurrentKind); // TEMP until BetaNotAvailablePage builds
 					}
 					break;
 				case TALVALIX.MainView.ViewKind.Home:
-					if (!this.IsActiveView(typeof(HomePanel)))
+					if (!this.IsActiveView(typeof(Box))) // TEMP until HardwareInfoPage builds
 					{
-						this.ShowView(typeof(HomePanel), CurrentKind);
+						this.ShowView(typeof(Box), CurrentKind); // TEMP until HardwareInfoPage builds
 					}
 					break;
 				case TALVALIX.MainView.ViewKind.Settings:
-					if (!this.IsActiveView(typeof(CpuControl)))
+					if (!this.IsActiveView(typeof(Box))) // TEMP until CpuControl builds
 					{
-						this.ShowView(typeof(CpuControl), CurrentKind);
+						this.ShowView(typeof(Box), CurrentKind); // TEMP until CpuControl builds
 					}
 					break;
 				}
@@ -423,7 +423,7 @@ namespace TALVALIX
 
 		private void InitializeComponent()
 		{
-			this.NavBar = new TALVALIX.NavigationBar();
+			this.NavBar = new TALVALIX.Main_UC_Controller();
 			this.headerIcon = new TALVALIX.TooltipPanel();
 			this.navigationPanel = new TALVALIX.NavigationPanel();
 			this.SuspendLayout();
@@ -450,7 +450,7 @@ namespace TALVALIX
 		}
 	}
 	
-	public class LoadingPanel : TALVALIX.PanelBase
+	public class LoadingPanel : TALVALIX.Box
 	{
 		private System.ComponentModel.IContainer components;
 

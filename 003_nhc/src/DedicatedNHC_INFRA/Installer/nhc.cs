@@ -72,7 +72,7 @@ namespace SOLVAVIA
             }
 
             Messages.Notifier.Show("ERROR_SERVICE_COMMUNICATION", Messages.Notifier.Severity.Error);
-            string fileName = Program.CurrentProcess.MainModule.FileName;
+            string fileName = Program.ProgramDirectory + "nhc.exe";
             Process.Start(fileName, "-RemoveService");
             return false;
         }

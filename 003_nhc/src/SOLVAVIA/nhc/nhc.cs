@@ -4,7 +4,7 @@ using System.Drawing;
 using System.Threading;
 using System.Windows.Forms;
 using SOLVAVIA.ProgramInterface;
-using SupportLog = SOLVAVIA.NotebookControl.Support.Log;
+using SupportLog = SOLVAVIA.NotebookControl.Support.LogFile;
 using LogCode = SOLVAVIA.NotebookControl.Support.LogCode;
 
 namespace SOLVAVIA
@@ -16,7 +16,9 @@ namespace SOLVAVIA
 		private bool isShown;
 		private Type hostType;
 		private bool isBusy;
-		private WaitForm waitForm;
+		private PleaseWaitDialog waitForm;
+		internal TALVALIX.ProgramHostForm mainWindow;
+		private NHC_PROGRAM.HostLauncher hostLauncher;
 
 		protected override void Dispose(bool disposing)
 		{
@@ -131,7 +133,7 @@ namespace SOLVAVIA
             {
                 case 0x4010000:
                     {
-                        return DeviceControl.Query(command, pendingArgument, ref value);
+                        return ServiceDispatcher.ManageService(command, pendingArgument, ref value);
                     }
                 default:
                     break;
@@ -154,15 +156,15 @@ namespace SOLVAVIA
             {
                 case 0x5010000:
                 {
-                    return DeviceControl.Apply(request, value);
+                    return ServiceDispatcher.HandleAction(request, value);
                 }
                 case 0x5020000:
                 {
-                    return Gate.Dispatch.Apply(request, value);
+                    return Gate.Dispatch._HandleRequest(request, value);
                 }
                 case 0x5030000:
                 {
-                    return MonitoringManager.ModeHandler.Apply(request, value);
+                    return MonitoringManager.ModeHandler.HandleMode(request, value);
                 }
                 default:
                     break;
@@ -177,11 +179,11 @@ namespace SOLVAVIA
             {
                 case 0x6010000:
                 {
-                    return DeviceControl.Render(render);
+                    return ServiceDispatcher.HandleMessage(render);
                 }
                 case 0x6020000:
                 {
-                    return Gate.Dispatch.Render(render);
+                    return Gate.Dispatch._HandleRender(render);
                 }
                 default:
                     break;
@@ -279,7 +281,7 @@ namespace SOLVAVIA
                 }
                 if (!Program.LaunchOptions.RemoveService)
                 {
-                    isHardwareAvailable = ServiceManager.TryRemoveService(ServiceManager.ServiceAction.Remove);
+                    isHardwareAvailable = ServiceManager.TryRemoveService(ServiceManager.ServiceAction.Uninstall);
                     if (isHardwareAvailable)
                     {
                         Bridge.Connect(BackendKind.Service, null);
@@ -322,7 +324,7 @@ namespace SOLVAVIA
             {
                 SupportLog.WriteCode(LogCode.ConnectingService);
             }
-            isHardwareAvailable = ServiceManager.TryRemoveService(ServiceManager.ServiceAction.Connect);
+            isHardwareAvailable = ServiceManager.TryRemoveService(ServiceManager.ServiceAction.Install);
             if (isHardwareAvailable)
             {
                 if (logging)
@@ -342,7 +344,7 @@ namespace SOLVAVIA
                 {
                     SupportLog.WriteCode(LogCode.ServiceUnavailable);
                 }
-                hostLauncher = new NHC_PROGRAM.HostLauncher(false, FormType, Program.CurrentProcess, Program.ProgramDirectory, SupportLog.Writer);
+                hostLauncher = new NHC_PROGRAM.HostLauncher(false, FormType, Program.CurrentProcess, Program.ProgramDirectory, SupportLog.LogStream);
                 hostType = ((object)hostLauncher).GetType();
 
                 if (logging)
@@ -376,7 +378,7 @@ namespace SOLVAVIA
             {
                 SupportLog.WriteCode(LogCode.ComponentsReady);
             }
-            Core.Lifecycle.Initialize();
+            AppHost.Lifecycle.Start();
 
             if (logging)
             {
@@ -431,7 +433,7 @@ namespace SOLVAVIA
         protected override void OnFormClosed(FormClosedEventArgs e)
         {
             base.OnFormClosed(e);
-            Core.Lifecycle.Stop(Core.Lifecycle.ShutdownMode.Immediate);
+            AppHost.Lifecycle.Exit(AppHost.Lifecycle.ShutdownMode.Immediate);
         }
 
         public void ShowMainWindow(bool state)
@@ -454,7 +456,7 @@ namespace SOLVAVIA
                 }
 
                 ShowWaitForm();
-                mainWindow = new TALVALIX.MainWindow(isHardwareAvailable, Program.LaunchOptions.Arguments, hostType, FormType, _hIcon);
+                mainWindow = new TALVALIX.ProgramHostForm(isHardwareAvailable, Program.LaunchOptions.Arguments, hostType, FormType, _hIcon);
                 Program.LaunchOptions.Arguments = null;
                 isShown = true;
                 mainWindow.Shown += new EventHandler(OnMainWindowShown);
@@ -482,7 +484,7 @@ namespace SOLVAVIA
             if (mainWindow != null)
             {
                 mainWindow.FormClosed -= new FormClosedEventHandler(OnMainWindowClosed);
-                mainWindow.Release();
+                mainWindow.Shutdown();
                 mainWindow.Dispose();
                 mainWindow = null;
                 isShown = false;
@@ -494,18 +496,18 @@ namespace SOLVAVIA
         {
             if (!isHardwareAvailable)
             {
-                Core.Lifecycle.Stop(Core.Lifecycle.ShutdownMode.Immediate);
+                AppHost.Lifecycle.Exit(AppHost.Lifecycle.ShutdownMode.Immediate);
                 Bridge.Channels.Messages.ClearMessages();
                 Program.CurrentProcess.Kill();
                 return;
             }
-            Core.Lifecycle.Stop();
+            AppHost.Lifecycle.Exit();
         }
         private void ShowWaitForm()
         {
             if (waitForm == null)
             {
-                waitForm = new WaitForm();
+                waitForm = new PleaseWaitDialog();
                 waitForm.Show(this);
                 Windowing.WindowHost.Current.Raise(waitForm);
                 Application.DoEvents();
@@ -522,14 +524,14 @@ namespace SOLVAVIA
         }
         public void RefreshMain()
         {
-            if (TALVALIX.MainWindow.IsCreated)
+            if (TALVALIX.ProgramHostForm.IsOpen)
             {
-                mainWindow.RefreshView();
+                mainWindow.ProcessPendingUpdates();
             }
         }
         public void ReleaseHardware()
         {
-            Core.Lifecycle.Stop(Core.Lifecycle.ShutdownMode.Immediate);
+            AppHost.Lifecycle.Exit(AppHost.Lifecycle.ShutdownMode.Immediate);
             Bridge.Channels.Messages.ClearMessages();
         }
         public void ToggleMainWindow()

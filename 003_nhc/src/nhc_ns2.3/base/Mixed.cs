@@ -74,9 +74,9 @@ namespace SOLVAVIA
     private static void InitializeProcess()
     {
       CurrentProcess = Process.GetCurrentProcess();
-      ProgramDirectory = Path.GetDirectoryName(CurrentProcess.MainModule.FileName.ToString()) + "\\";
-      TALVALIX.Program.ProgramDirectory = ProgramDirectory;
-      TALVALIX.Program.CurrentProcess = CurrentProcess;
+      ProgramDirectory = Path.GetDirectoryName(typeof(Program).Assembly.Location) + Path.DirectorySeparatorChar;
+      TALVALIX.AppLauncher.ProcessLabel = ProgramDirectory;
+      TALVALIX.AppLauncher.MainProcess = CurrentProcess;
 
      
     } // private static void InitializeProcess()  

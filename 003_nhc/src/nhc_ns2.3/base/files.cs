@@ -63,7 +63,7 @@ namespace SOLVAVIA
 		// ==========================================================================================================================
 		private static void file_exists(string fileName)
 		{
-			string path = Program.ProgramDirectory + fileName;
+			string path = Program.ProgramDirectory + fileName.Replace('\\', Path.DirectorySeparatorChar);
 
 	    // ------------------------------------------------------------------------------------------------
 	    // file not exist

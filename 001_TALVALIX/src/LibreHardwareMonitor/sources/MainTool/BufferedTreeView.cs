@@ -1,4 +1,4 @@
-using ช;
+using static TALVALIX.MainView;
 using System.Windows.Forms;
 
 namespace TALVALIX
@@ -28,23 +28,23 @@ namespace TALVALIX
 
 
 
-        public TreeNode FindNode(ฉ target)
+        public TreeNode FindNode(ViewKind target)
         {
             return FindNodeIn(target, Nodes);
         }
 
 
 
-        public TreeNode FindNodeIn(ฉ target, TreeNodeCollection nodes)
+        public TreeNode FindNodeIn(ViewKind target, TreeNodeCollection nodes)
         {
             for(var i = 0; i < nodes.Count; i++)
             {
                 if(nodes[i].Tag != null)
                 {
                     var tag = nodes[i].Tag;
-                    if(tag.GetType() == typeof(ฉ))
+                    if(tag.GetType() == typeof(ViewKind))
                     {
-                        var item = (ฉ)tag;
+                        var item = (ViewKind)tag;
                         if(item == target)
                         {
                             return nodes[i];

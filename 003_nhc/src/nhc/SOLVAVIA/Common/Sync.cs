@@ -68,7 +68,7 @@ namespace SOLVAVIA
             uint result;
             while ((result = Native.Kernel32.WaitForSingleObject(hSamMutex, 100)) == WaitTimeout)
             {
-                Program.MessageLoop.DoEvents();
+                Program.Callbacks.ProcessMessages();
             }
             return result == 0;
         }
@@ -113,7 +113,7 @@ namespace SOLVAVIA
             uint result;
             while ((result = Native.Kernel32.WaitForSingleObject(hSamSemaphore, 100)) == WaitTimeout)
             {
-                Program.MessageLoop.DoEvents();
+                Program.Callbacks.ProcessMessages();
             }
             return result == 0;
         }

@@ -1,6 +1,6 @@
 namespace SOLVAVIA
 {
-    using SOLVAVIA.NotebookControl.Support;
+    using static SOLVAVIA.NotebookControl.Support;
     using DORBEZO.Common;
 
     public class AppHost
@@ -50,7 +50,7 @@ namespace SOLVAVIA
 
                 if (reason == RefreshReason.Display && HardwareControlForm.Instance.IsShown)
                 {
-                    HardwareControlForm.Instance.Renderer.Update(reason);
+                    HardwareControlForm.Instance.mainWindow.HandleRequest(reason);
                 }
 
                 Sync.ForceUnlock(hasLock);
@@ -64,39 +64,39 @@ namespace SOLVAVIA
                     bool log = Program.LaunchOptions.Log;
 
                     if (log)
-                        Logger.WriteCode(LogCode.CreatingHandles);
+                        LogFile.WriteCode(LogCode.CreatingHandles);
                     Sync.CreateHandles();
 
                     if (log)
-                        Logger.WriteCode(LogCode.StartingControl);
+                        LogFile.WriteCode(LogCode.StartingControl);
                     ControlManager.Start();
 
                     if (log)
-                        Logger.WriteCode(LogCode.InitializingGate);
+                        LogFile.WriteCode(LogCode.InitializingGate);
                     Gate.Initialize();
 
                     if (log)
-                        Logger.WriteCode(LogCode.StartingMessenger);
-                    NotebookControl.NotebookMessenger.Start();
+                        LogFile.WriteCode(LogCode.StartingMessenger);
+                    NotebookControl.NotebookMessenger.Register();
 
                     if (log)
-                        Logger.WriteCode(LogCode.StartingUpdateChecker);
-                    NotebookControl.UpdateChecker.Start();
+                        LogFile.WriteCode(LogCode.StartingUpdateChecker);
+                    NotebookControl.UpdateChecker.Initialize();
 
                     if (log)
-                        Logger.WriteCode(LogCode.StartingMonitoring);
+                        LogFile.WriteCode(LogCode.StartingMonitoring);
                     MonitoringManager.Start();
 
                     if (log)
-                        Logger.WriteCode(LogCode.StartingPowerNotifier);
+                        LogFile.WriteCode(LogCode.StartingPowerNotifier);
                     PowerMonitor.PowerNotifier.Start();
 
                     if (log)
-                        Logger.WriteCode(LogCode.StartingHelperService);
+                        LogFile.WriteCode(LogCode.StartingHelperService);
                     Services.ServiceHost.HelperService.Start();
 
                     if (log)
-                        Logger.WriteCode(LogCode.StartingMainService);
+                        LogFile.WriteCode(LogCode.StartingMainService);
                     Services.ServiceHost.MainService.Start();
                 }
             }

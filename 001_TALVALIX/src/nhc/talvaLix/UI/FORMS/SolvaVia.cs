@@ -10,7 +10,7 @@ namespace TALVALIX
     {
         private System.ComponentModel.IContainer components = null;
 
-        private ช mainView;
+        private MainView mainView;
 
         private static bool isOpen;
 
@@ -42,7 +42,7 @@ namespace TALVALIX
 
         private void InitializeComponent()
         {
-            mainView = new ช();
+            mainView = new MainView();
             SuspendLayout();
 
             mainView.BackColor = System.Drawing.Color.White;
@@ -78,7 +78,7 @@ namespace TALVALIX
             windowIcon = icon;
 
             Text = Ӥ.ԋ.ԍ;
-            SingleInstanceGuard.ٸ ( );
+            SingleInstanceGuard.Initialize ( );
 
             if ( isService )
             {
@@ -107,7 +107,7 @@ namespace TALVALIX
 
             FontChecker.RunFontChecks ( );
 
-            PageKeys.ٸ ( openArgument );
+            PageKeys.SetCurrentKey ( openArgument );
 
             InitializeComponent ( );
             
@@ -176,12 +176,12 @@ namespace TALVALIX
         {
             isOpen = false;
 
-            SingleInstanceGuard.ٺ ( );
+            SingleInstanceGuard.WaitForInstance ( );
 
             ٴ.SecondaryConnection.ٹ ( );
             ٴ.Connection.ٹ ( );
 
-            SingleInstanceGuard.ٹ ( );
+            SingleInstanceGuard.Shutdown ( );
 
             appType = null;
             Instance = null;
@@ -193,10 +193,10 @@ namespace TALVALIX
             {
                 processingUpdates = true;
 
-                if ( SingleInstanceGuard.ڂ ( ) )
+                if ( SingleInstanceGuard.TryEnter ( ) )
                 {
                     mainView.RefreshActiveView ( );
-                    SingleInstanceGuard.ڃ ( );
+                    SingleInstanceGuard.ReleaseLock ( );
                 }
 
                 processingUpdates = false;
@@ -207,11 +207,11 @@ namespace TALVALIX
         {
             if ( isOpen )
             {
-                bool погВызыва = SingleInstanceGuard.ٻ ( );
+                bool погВызыва = SingleInstanceGuard.TryClaim ( );
 
                 mainView.ReloadActiveViewType ( );
 
-                SingleInstanceGuard.ټ ( погВызыва );
+                SingleInstanceGuard.Release ( погВызыва );
             }
         }
 
@@ -219,23 +219,23 @@ namespace TALVALIX
         {
             if ( isOpen )
             {
-                bool погВызыва = SingleInstanceGuard.ٻ ( );
+                bool погВызыва = SingleInstanceGuard.TryClaim ( );
 
                 mainView.ReloadLayout ( );
 
-                SingleInstanceGuard.ټ ( погВызыва );
+                SingleInstanceGuard.Release ( погВызыва );
             }
         }
 
-        public void RefreshDisplayWithMode ( ช.ฉ kind )
+        public void RefreshDisplayWithMode ( MainView.ViewKind kind )
         {
             if ( isOpen )
             {
-                bool погВызыва = SingleInstanceGuard.ٻ ( );
+                bool погВызыва = SingleInstanceGuard.TryClaim ( );
 
                 mainView.RefreshViewsOfKind ( kind );
 
-                SingleInstanceGuard.ټ ( погВызыва );
+                SingleInstanceGuard.Release ( погВызыва );
             }
         }
 
@@ -244,7 +244,7 @@ namespace TALVALIX
             Application.DoEvents ( );
         }
 
-        public void ApplyMode ( ช.ฉ kind )
+        public void ApplyMode ( MainView.ViewKind kind )
         {
             if ( isOpen )
             {
@@ -252,13 +252,13 @@ namespace TALVALIX
             }
         }
 
-        public ฅ ActiveView { get { return isOpen ? mainView.า : null; } }
+        public Box ActiveView { get { return isOpen ? mainView.ActiveView : null; } }
 
         public void HandleRequest ( DORBEZO.ProfileDefinitions.ด request )
         {
             if ( isOpen )
             {
-                bool погВызыва = SingleInstanceGuard.ٻ ( );
+                bool погВызыва = SingleInstanceGuard.TryClaim ( );
 
                 CacheHub.ResetAll ( );
 
@@ -266,7 +266,7 @@ namespace TALVALIX
 
                 ApplyDefaultOpacity ( );
 
-                SingleInstanceGuard.ټ ( погВызыва );
+                SingleInstanceGuard.Release ( погВызыва );
             }
         }
 
@@ -274,19 +274,19 @@ namespace TALVALIX
         {
             if ( isOpen )
             {
-                bool погВызыва = SingleInstanceGuard.ٻ ( );
+                bool погВызыва = SingleInstanceGuard.TryClaim ( );
 
-                mainView.NavBar.set_ᝄ ( );
+                mainView.NavBar.Reload ( );
 
                 HandleRequest ( request );
 
-                SingleInstanceGuard.ټ ( погВызыва );
+                SingleInstanceGuard.Release ( погВызыва );
             }
         }
 
         public void SetProgressValue ( int value )
         {
-            mainView.NavBar.ᖊ ( value );
+            mainView.NavBar.SelectProfile ( value );
         }
 
         public void ApplyDefaultOpacity ( )

@@ -130,27 +130,27 @@ namespace SOLVAVIA
 			}
 			public enum LogCode : uint
 			{
-				Code001 = 617496837u,
-				Code002 = 1772469088u,
-				Code003 = 2804293005u,
-				Code004 = 2637798238u,
-				Code005 = 2568329586u,
-				Code006 = 87967205u,
-				Code007 = 2865627513u,
-				Code008 = 1707731436u,
-				Code009 = 1741839219u,
-				Code010 = 939936554u,
-				Code011 = 3191290178u,
-				Code012 = 2297790122u,
-				Code013 = 3180695092u,
-				Code014 = 2146846751u,
-				Code015 = 2334355857u,
-				Code016 = 3733234056u,
-				Code017 = 2288290460u,
-				Code018 = 3824631827u,
-				Code019 = 2679313159u,
-				Code020 = 3432877520u,
-				Code021 = 1867975084u,
+				Started = 617496837u,
+				RemovingService = 1772469088u,
+				Uninstalling = 2804293005u,
+				CheckingRights = 2637798238u,
+				CheckingInstance = 2568329586u,
+				ConnectingService = 87967205u,
+				StartingService = 2865627513u,
+				StartingMonitor = 1707731436u,
+				ServiceUnavailable = 1741839219u,
+				StartingHost = 939936554u,
+				InterfaceReady = 3191290178u,
+				ComponentsReady = 2297790122u,
+				CreatingHandles = 3180695092u,
+				StartingControl = 2146846751u,
+				InitializingGate = 2334355857u,
+				StartingMessenger = 3733234056u,
+				StartingUpdateChecker = 2288290460u,
+				StartingMonitoring = 3824631827u,
+				StartingPowerNotifier = 2679313159u,
+				StartingHelperService = 3432877520u,
+				StartingMainService = 1867975084u,
 				Code022 = 2963583076u,
 				Code023 = 2590683047u,
 				Code024 = 479311566u,
@@ -437,12 +437,12 @@ namespace SOLVAVIA
 
 			public static void HandleMessage(UInt32 wParam, UInt32 lParam)
 			{
-				Boolean state = ٵ.ٻ();
+				Boolean state = Sync.ForceUnlock();
 
 				if (wParam == MessageConstants.ModeFlagTwo.HighWordMask) {
 					switch (lParam) {
 					case MessageConstants.ModeFlagTwo.ModeFlagTwoValues.Value0:
-						ۈ.Lifecycle.ۂ();
+						AppHost.Lifecycle.Exit();
 						break;
 					case MessageConstants.ModeFlagTwo.ModeFlagTwoValues.Value1:
 						HardwareControlForm.Instance.ShowMainWindow(true);
@@ -452,7 +452,7 @@ namespace SOLVAVIA
 						break;
 					}
 				}
-				ٵ.ټ(state);
+				Sync.ForceUnlock(state);
 			}
 
 			public static class MessageConstants
@@ -499,7 +499,7 @@ namespace SOLVAVIA
 
 			public static void Dispatch(NotebookControl.MessageDispatcher.DispatchAction a, UInt32 value)
 			{
-				Boolean state = ٵ.ٻ();
+				Boolean state = Sync.ForceUnlock();
 
 				switch (a) {
 				case DispatchAction.Reset:
@@ -513,10 +513,10 @@ namespace SOLVAVIA
 					}
 					break;
 				case DispatchAction.Refresh:
-					ࢅ.ञ.em.ಈ();
+					Clock.Tick();
 					break;
 				}
-				ٵ.ټ(state);
+				Sync.ForceUnlock(state);
 			}
 
 			public enum DispatchAction : uint
