@@ -12,8 +12,8 @@ namespace TALVALIX
         private TooltipPanel profile_current_view;
         private TooltipLabel pnl_profile_save_setting;
         private TooltipPanel profile_save_view;
-        private NComboTheme profile_Save_view_NComboTheme;
-        private NComboTheme profile_current_view_NComboTheme;
+        private LinkComboBox profile_Save_view_NComboTheme;
+        private LinkComboBox profile_current_view_NComboTheme;
 
         protected override void Dispose(bool disposing)
         {
@@ -27,10 +27,10 @@ namespace TALVALIX
         private void InitializeComponent()
         {
             pnl_profile_save_setting = new TooltipLabel();
-            profile_Save_view_NComboTheme = new NComboTheme();
+            profile_Save_view_NComboTheme = new LinkComboBox();
             profile_save_view = new TooltipPanel();
             pnl_profile_init_setting = new TooltipLabel();
-            profile_current_view_NComboTheme = new NComboTheme();
+            profile_current_view_NComboTheme = new LinkComboBox();
             profile_current_view = new TooltipPanel();
             pnl_profile_save_setting.SuspendLayout();
             pnl_profile_init_setting.SuspendLayout();
@@ -215,8 +215,8 @@ namespace TALVALIX
             if (profile_current_view_NComboTheme.NSelectIndex != profile_old_index)
             {
                 int index = profile_current_view_NComboTheme.NSelectIndex;
-                Connection.Accessors.CounterStore.SetLevel(index);
-                SecondaryConnection.Bridges.Hooks.ChangeHook.SetChange(ProfileDefinitions.ChangeKind.Profile);
+                Backend.Connection.Accessors.CounterStore.SetLevel(index);
+                Backend.SecondaryConnection.Bridges.Hooks.ChangeHook.SetChange(ProfileDefinitions.ChangeKind.Profile);
                 profile_old_index = index;
                 profile_current_view.BackgroundImage = GetProfileImage(index, profile_catalog);
                 ProgramHostForm.Instance.HandleRequest(ProfileDefinitions.ChangeKind.Profile);
@@ -229,7 +229,7 @@ namespace TALVALIX
             {
                 profile_save_old_index = profile_Save_view_NComboTheme.NSelectIndex;
                 ProfileDefinitions.ProfileSaveOption option = (ProfileDefinitions.ProfileSaveOption)profile_Save_view_NComboTheme.NSelectIndex;
-                Connection.Accessors.CounterStore.SetSaveOption(option);
+                Backend.Connection.Accessors.CounterStore.SetSaveOption(option);
                 ShowSaveOptionImage(option);
             }
         }
@@ -278,14 +278,14 @@ namespace TALVALIX
                 profile_current_view_NComboTheme.Icons = null;
             }
             profile_current_view_NComboTheme.Icons = images;
-            profile_current_view_NComboTheme.NSelectIndex = Connection.Accessors.CounterStore.GetLevel();
+            profile_current_view_NComboTheme.NSelectIndex = Backend.Connection.Accessors.CounterStore.GetLevel();
             profile_old_index = profile_current_view_NComboTheme.NSelectIndex;
             profile_current_view.BackgroundImage = GetProfileImage(profile_current_view_NComboTheme.NSelectIndex, profile_catalog);
         }
 
         private void LoadSaveOption()
         {
-            ProfileDefinitions.ProfileSaveOption option = Connection.Accessors.CounterStore.GetSaveOption();
+            ProfileDefinitions.ProfileSaveOption option = Backend.Connection.Accessors.CounterStore.GetSaveOption();
             profile_Save_view_NComboTheme.NSelectIndex = (int)option;
             profile_save_old_index = profile_Save_view_NComboTheme.NSelectIndex;
             ShowSaveOptionImage(option);

@@ -4,7 +4,6 @@ using System.Windows.Forms;
 using System.Drawing;
 using System.IO;
 using ScintillaNet;
-using Ԯ.ԭ;
 
 namespace TALVALIX
 {
@@ -53,49 +52,49 @@ namespace TALVALIX
 			this.collapseToolButton = new ToolStripTextButton();
 			this.expandToolButton = new ToolStripTextButton();
 			this.menuStrip = new System.Windows.Forms.MenuStrip();
-			this.fileMenuItem = new LocalizedMenuItem();
-			this.openMenuItem = new LocalizedMenuItem();
+			this.fileMenuItem = new LocalizedToolStripMenuItem();
+			this.openMenuItem = new LocalizedToolStripMenuItem();
 			this.fileSeparator1 = new System.Windows.Forms.ToolStripSeparator();
-			this.saveMenuItem = new LocalizedMenuItem();
-			this.saveAsMenuItem = new LocalizedMenuItem();
+			this.saveMenuItem = new LocalizedToolStripMenuItem();
+			this.saveAsMenuItem = new LocalizedToolStripMenuItem();
 			this.fileSeparator2 = new System.Windows.Forms.ToolStripSeparator();
-			this.printMenuItem = new LocalizedMenuItem();
-			this.printPreviewMenuItem = new LocalizedMenuItem();
+			this.printMenuItem = new LocalizedToolStripMenuItem();
+			this.printPreviewMenuItem = new LocalizedToolStripMenuItem();
 			this.fileSeparator3 = new System.Windows.Forms.ToolStripSeparator();
-			this.exitMenuItem = new LocalizedMenuItem();
-			this.editMenuItem = new LocalizedMenuItem();
-			this.cutMenuItem = new LocalizedMenuItem();
-			this.copyMenuItem = new LocalizedMenuItem();
-			this.pasteMenuItem = new LocalizedMenuItem();
+			this.exitMenuItem = new LocalizedToolStripMenuItem();
+			this.editMenuItem = new LocalizedToolStripMenuItem();
+			this.cutMenuItem = new LocalizedToolStripMenuItem();
+			this.copyMenuItem = new LocalizedToolStripMenuItem();
+			this.pasteMenuItem = new LocalizedToolStripMenuItem();
 			this.editSeparator1 = new System.Windows.Forms.ToolStripSeparator();
-			this.undoMenuItem = new LocalizedMenuItem();
-			this.redoMenuItem = new LocalizedMenuItem();
+			this.undoMenuItem = new LocalizedToolStripMenuItem();
+			this.redoMenuItem = new LocalizedToolStripMenuItem();
 			this.editSeparator2 = new System.Windows.Forms.ToolStripSeparator();
-			this.selectAllMenuItem = new LocalizedMenuItem();
+			this.selectAllMenuItem = new LocalizedToolStripMenuItem();
 			this.editSeparator3 = new System.Windows.Forms.ToolStripSeparator();
-			this.findMenuItem = new LocalizedMenuItem();
-			this.gotoLineMenuItem = new LocalizedMenuItem();
+			this.findMenuItem = new LocalizedToolStripMenuItem();
+			this.gotoLineMenuItem = new LocalizedToolStripMenuItem();
 			this.editSeparator4 = new System.Windows.Forms.ToolStripSeparator();
-			this.collapseMenuItem = new LocalizedMenuItem();
-			this.expandMenuItem = new LocalizedMenuItem();
+			this.collapseMenuItem = new LocalizedToolStripMenuItem();
+			this.expandMenuItem = new LocalizedToolStripMenuItem();
 			this.helpMenuItem = new HelpMenuItem ();
 			this.openFileDialog = new System.Windows.Forms.OpenFileDialog();
 			this.saveFileDialog = new System.Windows.Forms.SaveFileDialog();
 			this.contextMenu = new System.Windows.Forms.ContextMenuStrip(this.components);
-			this.cutContextItem = new LocalizedMenuItem();
-			this.copyContextItem = new LocalizedMenuItem();
-			this.pasteContextItem = new LocalizedMenuItem();
+			this.cutContextItem = new LocalizedToolStripMenuItem();
+			this.copyContextItem = new LocalizedToolStripMenuItem();
+			this.pasteContextItem = new LocalizedToolStripMenuItem();
 			this.contextSeparator1 = new System.Windows.Forms.ToolStripSeparator();
-			this.undoContextItem = new LocalizedMenuItem();
-			this.redoContextItem = new LocalizedMenuItem();
+			this.undoContextItem = new LocalizedToolStripMenuItem();
+			this.redoContextItem = new LocalizedToolStripMenuItem();
 			this.contextSeparator2 = new System.Windows.Forms.ToolStripSeparator();
-			this.selectAllContextItem = new LocalizedMenuItem();
+			this.selectAllContextItem = new LocalizedToolStripMenuItem();
 			this.contextSeparator3 = new System.Windows.Forms.ToolStripSeparator();
-			this.findContextItem = new LocalizedMenuItem();
-			this.gotoLineContextItem = new LocalizedMenuItem();
+			this.findContextItem = new LocalizedToolStripMenuItem();
+			this.gotoLineContextItem = new LocalizedToolStripMenuItem();
 			this.contextSeparator4 = new System.Windows.Forms.ToolStripSeparator();
-			this.collapseContextItem = new LocalizedMenuItem();
-			this.expandContextItem = new LocalizedMenuItem();
+			this.collapseContextItem = new LocalizedToolStripMenuItem();
+			this.expandContextItem = new LocalizedToolStripMenuItem();
 			this.editorPanel = new System.Windows.Forms.Panel();
 			this.editor = new FoldingEditor();
 
@@ -623,55 +622,55 @@ namespace TALVALIX
 		private System.Windows.Forms.ToolStripSeparator toolSeparator1;
 		private System.Windows.Forms.ToolStripSeparator toolSeparator3;
 		private System.Windows.Forms.MenuStrip menuStrip;
-		private LocalizedMenuItem fileMenuItem;
-		private LocalizedMenuItem openMenuItem;
+		private LocalizedToolStripMenuItem fileMenuItem;
+		private LocalizedToolStripMenuItem openMenuItem;
 		private System.Windows.Forms.ToolStripSeparator fileSeparator1;
-		private LocalizedMenuItem saveMenuItem;
+		private LocalizedToolStripMenuItem saveMenuItem;
 		private ToolStripTextButton openToolButton;
 		private ToolStripTextButton saveToolButton;
 		private System.Windows.Forms.ToolStripSeparator fileSeparator2;
-		private LocalizedMenuItem exitMenuItem;
-		private LocalizedMenuItem printMenuItem;
-		private LocalizedMenuItem printPreviewMenuItem;
+		private LocalizedToolStripMenuItem exitMenuItem;
+		private LocalizedToolStripMenuItem printMenuItem;
+		private LocalizedToolStripMenuItem printPreviewMenuItem;
 		private System.Windows.Forms.ToolStripSeparator fileSeparator3;
 		private System.Windows.Forms.OpenFileDialog openFileDialog;
 		private System.Windows.Forms.SaveFileDialog saveFileDialog;
-		private LocalizedMenuItem saveAsMenuItem;
+		private LocalizedToolStripMenuItem saveAsMenuItem;
 		private System.Windows.Forms.ContextMenuStrip contextMenu;
-		private LocalizedMenuItem cutContextItem;
-		private LocalizedMenuItem copyContextItem;
-		private LocalizedMenuItem pasteContextItem;
+		private LocalizedToolStripMenuItem cutContextItem;
+		private LocalizedToolStripMenuItem copyContextItem;
+		private LocalizedToolStripMenuItem pasteContextItem;
 		private System.Windows.Forms.ToolStripSeparator contextSeparator1;
-		private LocalizedMenuItem undoContextItem;
-		private LocalizedMenuItem redoContextItem;
+		private LocalizedToolStripMenuItem undoContextItem;
+		private LocalizedToolStripMenuItem redoContextItem;
 		private System.Windows.Forms.ToolStripSeparator contextSeparator2;
-		private LocalizedMenuItem selectAllContextItem;
-		private LocalizedMenuItem editMenuItem;
-		private LocalizedMenuItem cutMenuItem;
-		private LocalizedMenuItem copyMenuItem;
-		private LocalizedMenuItem pasteMenuItem;
+		private LocalizedToolStripMenuItem selectAllContextItem;
+		private LocalizedToolStripMenuItem editMenuItem;
+		private LocalizedToolStripMenuItem cutMenuItem;
+		private LocalizedToolStripMenuItem copyMenuItem;
+		private LocalizedToolStripMenuItem pasteMenuItem;
 		private System.Windows.Forms.ToolStripSeparator editSeparator1;
-		private LocalizedMenuItem undoMenuItem;
-		private LocalizedMenuItem redoMenuItem;
+		private LocalizedToolStripMenuItem undoMenuItem;
+		private LocalizedToolStripMenuItem redoMenuItem;
 		private System.Windows.Forms.ToolStripSeparator editSeparator2;
-        private LocalizedMenuItem selectAllMenuItem;
+        private LocalizedToolStripMenuItem selectAllMenuItem;
 		private System.Windows.Forms.ToolStripSeparator contextSeparator3;
 		private ToolStripTextButton gotoLineToolButton;
 		private System.Windows.Forms.ToolStripSeparator editSeparator3;
 		private ToolStripTextButton findToolButton;
-		private LocalizedMenuItem findMenuItem;
-		private LocalizedMenuItem findContextItem;
-		private LocalizedMenuItem gotoLineMenuItem;
-		private LocalizedMenuItem gotoLineContextItem;
+		private LocalizedToolStripMenuItem findMenuItem;
+		private LocalizedToolStripMenuItem findContextItem;
+		private LocalizedToolStripMenuItem gotoLineMenuItem;
+		private LocalizedToolStripMenuItem gotoLineContextItem;
 		private System.Windows.Forms.ToolStripSeparator toolSeparator4;
 		private System.Windows.Forms.ToolStripSeparator editSeparator4;
 		private System.Windows.Forms.ToolStripSeparator contextSeparator4;
-		private LocalizedMenuItem collapseContextItem;
-		private LocalizedMenuItem expandContextItem;
+		private LocalizedToolStripMenuItem collapseContextItem;
+		private LocalizedToolStripMenuItem expandContextItem;
 		private ToolStripTextButton collapseToolButton;
 		private ToolStripTextButton expandToolButton;
-		private LocalizedMenuItem collapseMenuItem;
-		private LocalizedMenuItem expandMenuItem;
+		private LocalizedToolStripMenuItem collapseMenuItem;
+		private LocalizedToolStripMenuItem expandMenuItem;
 		private System.Windows.Forms.Panel editorPanel;
 		private FoldingEditor editor;
 		private HelpMenuItem helpMenuItem;
@@ -1140,7 +1139,7 @@ namespace TALVALIX
 	        if (this.ConfirmSave())
 	        {
 	            this.editor.GetUtf8ByteCount();
-	            var saved = ٴ.Connection.Accessors.Storage.ResultStore.TextStore.SetBlob(fileName, 0, this.editor.RawText.Length - 1, this.editor.RawText);
+	            var saved = Backend.Connection.Accessors.Storage.ResultStore.TextStore.SetBlob(fileName, 0, this.editor.RawText.Length - 1, this.editor.RawText);
 
 	            if (saved)
 	                this.editor.SaveFoldState();
@@ -1222,7 +1221,7 @@ namespace TALVALIX
         {
             for (var i = 0; i < this.editor.Lines.Count; i++)
             {
-                if (TextUtils.ContainsText(this.editor.Lines[i].Text, tag))
+                if (TextUtils.Contains(this.editor.Lines[i].Text, tag))
                 {
                     var id = this.editor.Lines[i];
                     var last = id.GetLastFoldChild();

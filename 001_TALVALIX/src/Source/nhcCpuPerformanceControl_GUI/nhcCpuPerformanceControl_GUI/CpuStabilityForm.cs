@@ -25,27 +25,27 @@ namespace TALVALIX
 
         private System.ComponentModel.IContainer            components; 
         private System.Windows.Forms.ContextMenuStrip       contextMenu; 
-        private TranslatedMenuItem                          copyMenuItem; 
+        private LocalizedToolStripMenuItem                          copyMenuItem; 
         private System.Windows.Forms.ToolStripSeparator     menuSeparator; 
-        private TranslatedMenuItem                          selectAllMenuItem; 
+        private LocalizedToolStripMenuItem                          selectAllMenuItem; 
         private System.Windows.Forms.SplitContainer         splitContainer; 
-        private ValueLabel                                  remainingTimeLabel; 
-        private ValueLabel                                  elapsedTimeLabel; 
+        private ValueLabelBox                                  remainingTimeLabel; 
+        private ValueLabelBox                                  elapsedTimeLabel; 
         private TooltipLabel                                optionsGroup; 
         private System.Windows.Forms.ProgressBar            progressBar; 
-        private TranslatedLabel                             infoLabel; 
+        private garvetraLabel                             infoLabel; 
         private TooltipLabel                                statusGroup; 
         private TooltipPanel                                statusPanel; 
         private TooltipPanel                                editorPanel; 
         private CodeEditor                                  logEditor; 
-        private TranslatedLabel                             titleLabel; 
+        private garvetraLabel                             titleLabel; 
         private TooltipButton                               skipButton; 
         private TooltipButton                               startButton; 
-        private TooltipPictureBox                           iconPicture; 
+        private garvetraPictureBox                           iconPicture; 
         private DecimalPicker                               repeatPicker; 
-        private ChoiceBox                                   modeChoice; 
+        private LinkComboBox                                   modeChoice; 
         private TooltipPanel                                optionsPanel;
-        private TranslatedCheckBox                          defaultVoltagesCheckBox;
+        private ControlCheckBox                          defaultVoltagesCheckBox;
 
         public TestOutcome                                  Outcome; 
         public VoltageTest[]                                VoltageTests; 
@@ -86,25 +86,25 @@ namespace TALVALIX
         { 
             this.components                 = new System.ComponentModel.Container(); 
             this.contextMenu                = new System.Windows.Forms.ContextMenuStrip(this.components); 
-            this.copyMenuItem               = new TALVALIX.TranslatedMenuItem(); 
+            this.copyMenuItem               = new TALVALIX.LocalizedToolStripMenuItem(); 
             this.menuSeparator              = new System.Windows.Forms.ToolStripSeparator(); 
-            this.selectAllMenuItem          = new TALVALIX.TranslatedMenuItem(); 
+            this.selectAllMenuItem          = new TALVALIX.LocalizedToolStripMenuItem(); 
             this.splitContainer             = new System.Windows.Forms.SplitContainer(); 
-            this.iconPicture                = new TooltipPictureBox(); 
-            this.remainingTimeLabel         = new ValueLabel(); 
-            this.elapsedTimeLabel           = new ValueLabel(); 
+            this.iconPicture                = new garvetraPictureBox(); 
+            this.remainingTimeLabel         = new ValueLabelBox(); 
+            this.elapsedTimeLabel           = new ValueLabelBox(); 
             this.optionsGroup               = new TooltipLabel(); 
             this.optionsPanel               = new TooltipPanel();
-            this.defaultVoltagesCheckBox    = new TranslatedCheckBox();
+            this.defaultVoltagesCheckBox    = new ControlCheckBox();
             this.repeatPicker               = new DecimalPicker();
-            this.modeChoice                 = new ChoiceBox();
+            this.modeChoice                 = new LinkComboBox();
             this.progressBar                = new System.Windows.Forms.ProgressBar(); 
-            this.infoLabel                  = new TranslatedLabel(); 
+            this.infoLabel                  = new garvetraLabel(); 
             this.statusGroup                = new TooltipLabel(); 
             this.statusPanel                = new TooltipPanel(); 
             this.editorPanel                = new TooltipPanel(); 
             this.logEditor                  = new CodeEditor(); 
-            this.titleLabel                 = new TranslatedLabel(); 
+            this.titleLabel                 = new garvetraLabel(); 
             this.skipButton                 = new TooltipButton(); 
             this.startButton                = new TooltipButton(); 
             
@@ -362,7 +362,7 @@ namespace TALVALIX
 
             this.repeatPicker.Value = new decimal(QuickRepeats); 
 
-            if (CacheHub.DefinitionCache.FieldDefinition.Cpu.VoltageControl == false) 
+            if (CacheHub.DefinitionCache.FieldDefinition.Cpu.VoltageControlAvailable == false) 
             { 
                 this.defaultVoltagesCheckBox.Visible = false;               
                 this.optionsGroup.Height -= 20;
@@ -561,13 +561,13 @@ namespace TALVALIX
 
         private TestOutcome RunStateChecks() 
         { 
-            var states = CacheHub.DefinitionCache.FieldDefinition.Cpu.States.Cache.Items; 
+            var states = CacheHub.DefinitionCache.FieldDefinition.Cpu.PStates.Table.Entries; 
 
             int enabledCount = 0; 
 
             for (int index = 0; index < states.Count; index++) 
             { 
-                if (states[index].State != 0) 
+                if (states[index].Enabled != 0) 
                 { 
                     enabledCount++; 
                 } 
@@ -581,29 +581,29 @@ namespace TALVALIX
 
             for (int index = 0; index < states.Count; index++) 
             { 
-                if (states[index].State == 0) 
+                if (states[index].Enabled == 0) 
                 { 
-                    WriteCoreHeader(index, states[index].Voltage, Color.Gray); 
+                    WriteCoreHeader(index, states[index].Vid, Color.Gray); 
 
                     AppendLog("\r\n" + Translation.Translate("CPU_STABILITY_SKIP") + "  ->  " + Translation.Translate("CPU_STABILITY_PROCESSOR_STATE_DISABLED") + "\r\n", Color.Gray); 
 
                     continue; 
                 } 
 
-                if (this.defaultVoltagesCheckBox.Checked == false && states[index].Voltage == states[index].DefaultVoltage) 
+                if (this.defaultVoltagesCheckBox.Checked == false && states[index].Vid == states[index].DefaultVid) 
                 { 
-                    WriteCoreHeader(index, states[index].Voltage, Color.Gray); 
+                    WriteCoreHeader(index, states[index].Vid, Color.Gray); 
 
                     AppendLog("\r\n" + Translation.Translate("CPU_STABILITY_SKIP") + "  ->  " + Translation.Translate("CPU_STABILITY_DEFAULT_VOLTAGE_FOUND") + "\r\n", Color.Gray); 
 
                     continue; 
                 } 
 
-                WriteCoreHeader(index, states[index].Voltage); 
+                WriteCoreHeader(index, states[index].Vid); 
 
                 checkedCount++; 
 
-                outcome = RunCoreChecks(checkedCount, enabledCount, index, states[index].Voltage); 
+                outcome = RunCoreChecks(checkedCount, enabledCount, index, states[index].Vid); 
 
                 if (outcome == TestOutcome.Passed) 
                 { 
@@ -634,7 +634,7 @@ namespace TALVALIX
                 return outcome; 
             } 
 
-            bool restored = Hardware.Connection.Accessors.CpuControl.SetRange(failedIndex, states[failedIndex].State, states[failedIndex].DefaultVoltage);
+            bool restored = Hardware.Connection.Accessors.CpuControl.SetRange(failedIndex, states[failedIndex].Enabled, states[failedIndex].DefaultVid);
 
             if (restored == false) 
             { 
@@ -651,29 +651,29 @@ namespace TALVALIX
 
         private void WriteCoreHeader(int index, uint voltage, Color color) 
         { 
-            var states = CacheHub.DefinitionCache.FieldDefinition.Cpu.States.Cache.Items; 
+            var states = CacheHub.DefinitionCache.FieldDefinition.Cpu.PStates.Table.Entries; 
 
             string header = string.Concat(new object[] 
             { 
                 "\r\n-------------------------\r\n", 
                 Translation.Translate("TEXT_CLOCK"), 
                 ": ", 
-                states[index].Clock, 
+                states[index].Frequency, 
                 "MHz\r\n", 
                 Translation.Translate("TEXT_MULTIPLIER"), 
                 ": ", 
-                CacheHub.DefinitionCache.FieldDefinition.Cpu.Formats.Multiplier.ToText(states[index].Multiplier), 
+                CacheHub.DefinitionCache.FieldDefinition.Cpu.Scales.Multiplier.ToText(states[index].Fid), 
                 "\r\n" 
             }); 
 
-            if (CacheHub.DefinitionCache.FieldDefinition.Cpu.VoltageControl == true) 
+            if (CacheHub.DefinitionCache.FieldDefinition.Cpu.VoltageControlAvailable == true) 
             { 
                 header = string.Concat(new string[] 
                 { 
                     header, 
                     Translation.Translate("TEXT_VOLTAGE"), 
                     ": ", 
-                    CacheHub.DefinitionCache.FieldDefinition.Cpu.Formats.Voltage.ToText(voltage), 
+                    CacheHub.DefinitionCache.FieldDefinition.Cpu.Scales.Voltage.ToText(voltage), 
                     "V\r\n" 
                 }); 
             } 

@@ -4,21 +4,21 @@ using System.Windows.Forms;
 using DORBEZO;
 namespace TALVALIX
 {
-	public class CpuSpeedVista : ฅ
+	public class CpuSpeedVista : Box
 	{
 		private System.ComponentModel.IContainer components;
-		private و iconPicture;
-		private ى titleLabel;
+		private garvetraPictureBox iconPicture;
+		private garvetraLabel titleLabel;
 		private TooltipComboBox planComboBox;
 		private System.Windows.Forms.Label separatorLabel;
-		private و planInfoPicture;
-		private ᅇ onlinePanel;
+		private garvetraPictureBox planInfoPicture;
+		private CollapsiblePanel onlinePanel;
 		private ᅓ onlineSettings;
-		private ᅇ batteryPanel;
+		private CollapsiblePanel batteryPanel;
 		private ᅓ batterySettings;
 		private TooltipPanel lockButton;
 		private TooltipPanel loadDefaultButton;
-		private ᇩ changeOnlyCheckBox;
+		private ControlCheckBox changeOnlyCheckBox;
 		private TransparentPanel onlineOverlay;
 		private TransparentPanel batteryOverlay;
 		private bool isAvailable = false;
@@ -35,20 +35,20 @@ namespace TALVALIX
 
 		private void InitializeComponent()
 		{
-			titleLabel = new ى();
+			titleLabel = new garvetraLabel();
 			planComboBox = new TooltipComboBox();
-			planInfoPicture = new و();
-			changeOnlyCheckBox = new ᇩ();
+			planInfoPicture = new garvetraPictureBox();
+			changeOnlyCheckBox = new ControlCheckBox();
 			separatorLabel = new System.Windows.Forms.Label();
 			lockButton = new TooltipPanel();
 			loadDefaultButton = new TooltipPanel();
-			batteryPanel = new ᅇ();
+			batteryPanel = new CollapsiblePanel();
 			batteryOverlay = new TransparentPanel();
 			batterySettings = new ᅓ();
-			onlinePanel = new ᅇ();
+			onlinePanel = new CollapsiblePanel();
 			onlineOverlay = new TransparentPanel();
 			onlineSettings = new ᅓ();
-			iconPicture = new و();
+			iconPicture = new garvetraPictureBox();
 			((System.ComponentModel.ISupportInitialize)(planInfoPicture)).BeginInit();
 			batteryPanel.SuspendLayout();
 			onlinePanel.SuspendLayout();
@@ -83,7 +83,7 @@ namespace TALVALIX
 			changeOnlyCheckBox.OffsetX = 3;
 			changeOnlyCheckBox.OffsetY = 4;
 			changeOnlyCheckBox.AnchorControl = separatorLabel;
-			changeOnlyCheckBox.Position = ᇩ.PopupPosition.Bottom;
+			changeOnlyCheckBox.Position = ControlCheckBox.PopupPosition.Bottom;
 			changeOnlyCheckBox.Font = new System.Drawing.Font("Verdana", 8.25f, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, 0);
 			changeOnlyCheckBox.ForeColor = System.Drawing.Color.CornflowerBlue;
 			changeOnlyCheckBox.Location = new System.Drawing.Point(55, 484);
@@ -123,7 +123,7 @@ namespace TALVALIX
 			batteryPanel.Controls.Add(batterySettings);
 			batteryPanel.VerticalOffset = 14;
 			batteryPanel.AttachedControl = changeOnlyCheckBox;
-			batteryPanel.Side = ᆕ.AttachSide.Top;
+			batteryPanel.Side = UserControlExt.AttachSide.Top;
 			batteryPanel.ExpandedSize = 202;
 			batteryPanel.HeaderColor = System.Drawing.Color.CornflowerBlue;
 			batteryPanel.HeaderFont = new System.Drawing.Font("Verdana", 8.25f, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, 0);
@@ -149,7 +149,7 @@ namespace TALVALIX
 			onlinePanel.Controls.Add(onlineSettings);
 			onlinePanel.VerticalOffset = 8;
 			onlinePanel.AttachedControl = batteryPanel;
-			onlinePanel.Side = ᆕ.AttachSide.Top;
+			onlinePanel.Side = UserControlExt.AttachSide.Top;
 			onlinePanel.ExpandedSize = 202;
 			onlinePanel.HeaderColor = System.Drawing.Color.CornflowerBlue;
 			onlinePanel.HeaderFont = new System.Drawing.Font("Verdana", 8.25f, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, 0);
@@ -237,7 +237,7 @@ namespace TALVALIX
 			SetupOverlays();
 			SetupResizeHandlers();
 			RefreshPlanList();
-			SetLocked(!ٴ.Connection.Accessors.FlagStore.ReadFlagState(unlockSettingKey, false));
+			SetLocked(!Backend.Connection.Accessors.FlagStore.ReadFlagState(unlockSettingKey, false));
 		}
 		private void DisableControls()
 		{
@@ -266,11 +266,11 @@ namespace TALVALIX
 			}
 			DetachHandlers();
 			planComboBox.Items.Clear();
-			for (var i = 0; i < plan.ན.__n4810f7e53644528d2aa35134.Count; ++i)
+			for (var i = 0; i < plan.Plans.Count; ++i)
 			{
-				planComboBox.Items.Add(plan.ན.__n4810f7e53644528d2aa35134[i]);
+				planComboBox.Items.Add(plan.Plans[i].Name);
 			}
-			var selected = plan.ན.__n6d8c163f3e58327b21d37ce0;
+			var selected = plan.ActiveIndex;
 			planComboBox.SelectedIndex = selected;
 			changeOnlyCheckBox.Checked = ٴ.Connection.Accessors.Devices.SensorState.IsActiveSensor;
 			ShowPlan(plan, selected);
@@ -296,7 +296,7 @@ namespace TALVALIX
 			if (onlineSettings.Enabled || Translation.Messages.ShowWarning("CPU_SPEED_VISTA_UNLOCK_WARNING", Translation.Messages.TextMode.ResourceKey, Translation.ButtonSet.YesNo, Translation.DefaultButton.Button2) != Translation.DialogResult2.No)
 			{
 				SetLocked(onlineSettings.Enabled);
-				ٴ.Connection.Accessors.FlagStore.WriteFlagState(unlockSettingKey, onlineSettings.Enabled);
+				Backend.Connection.Accessors.FlagStore.WriteFlagState(unlockSettingKey, onlineSettings.Enabled);
 			}
 		}
 		private void SetLocked(bool locked)
@@ -346,17 +346,17 @@ namespace TALVALIX
 			var plan = ٴ.Connection.Accessors.Devices.SensorState.Reading;
 			ShowPlan(plan, index);
 		}
-		private void UpdatePlanTooltip(DORBEZO.ฝ.PowerPlan plan, int index)
+		private void UpdatePlanTooltip(DORBEZO.PowerDefinitions.PowerPlanSet plan, int index)
 		{
-			if (plan == null || index < 0 || plan.ན.__ndb8f0ecefafa1954af65eb94.Count <= index)
+			if (plan == null || index < 0 || plan.Plans.Count <= index)
 				return;
-			planInfoPicture.Ә = plan.ན.__ndb8f0ecefafa1954af65eb94[index];
+			planInfoPicture.Ә = plan.Plans[index].Description;
 		}
 		private void OnChangeOnlyCheckedChanged(object sender, EventArgs e)
 		{
 			ٴ.Connection.Accessors.Devices.SensorState.IsActiveSensor = changeOnlyCheckBox.Checked;
 		}
-		private void ShowPlan(DORBEZO.ฝ.PowerPlan plan, int index)
+		private void ShowPlan(DORBEZO.PowerDefinitions.PowerPlanSet plan, int index)
 		{
 			UpdatePlanTooltip(plan, index);
 			onlineSettings.BindSettings(plan);
