@@ -33,22 +33,43 @@ namespace TALVALIX
 
     public static class ServiceControl
     {
-        /// <summary>True when no process of that name runs.</summary>
+        /// <summary>True when the service's process runs (its caller, ServiceManager, then connects to the service).</summary>
         public static bool IsStopped(string processName)
         {
-            if (string.IsNullOrEmpty(processName)) return true;
+            if (string.IsNullOrEmpty(processName)) return false;
             Process[] processes = Process.GetProcessesByName(Path.GetFileNameWithoutExtension(processName));
             foreach (Process process in processes) process.Dispose();
-            return processes.Length == 0;
+            return processes.Length != 0;
         }
 
-        /// <summary>Opens or creates the named mutex; owned tells whether this call created and owns it.</summary>
+        /// <summary>Opens or creates the named mutex; owned tells whether this process owns it. Named mutexes are
+        /// process-local on Mono, so ownership across processes is a lock on the file &lt;temp&gt;/&lt;name&gt;.lock,
+        /// held until the process ends.</summary>
         public static Mutex CreateMutex(string name, ref bool owned)
         {
             bool created;
             Mutex mutex = new Mutex(true, name, out created);
-            owned = created;
+            owned = LockFile(name);
             return mutex;
+        }
+
+        private static readonly System.Collections.Generic.Dictionary<string, FileStream> locks = new System.Collections.Generic.Dictionary<string, FileStream>();
+
+        private static bool LockFile(string name)
+        {
+            if (locks.ContainsKey(name)) return true;
+            FileStream stream = new FileStream(Path.Combine(Path.GetTempPath(), name + ".lock"), FileMode.OpenOrCreate, FileAccess.ReadWrite, FileShare.ReadWrite);
+            try
+            {
+                stream.Lock(0, 1);
+            }
+            catch (IOException)
+            {
+                stream.Dispose();
+                return false;
+            }
+            locks[name] = stream;
+            return true;
         }
     }
 

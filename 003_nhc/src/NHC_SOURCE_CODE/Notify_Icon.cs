@@ -218,7 +218,7 @@ namespace SOLVAVIA
                         if (lastusage != usage)
                         {
                             lastusage = usage;
-                            byte level = (byte)(Miscellaneous_Math.Round_Unsigned(usage / 20d) + 1u);
+                            byte level = (byte)(TALVALIX.NumberUtil.ToUInt(usage / 20d) + 1u);
                             if (level > 5)
                                 level = 5;
                             if (usagemem == level)
@@ -412,7 +412,7 @@ namespace SOLVAVIA
                     }
                     static string FormatText()
                     {
-                        return string.Concat(Lang.GetText("TEXT_CPU_UPPER"), " ", Lang.GetText("TEXT_LOAD"), ": ", Miscellaneous_NumberFormat.Format_Value(load), "%");
+                        return string.Concat(Lang.GetText("TEXT_CPU_UPPER"), " ", Lang.GetText("TEXT_LOAD"), ": ", TALVALIX.CipherTables.Conversions.ToText(load), "%");
                     }
                 }
 
@@ -625,7 +625,7 @@ namespace SOLVAVIA
                     {
                         if (!bt_CPU_Temperature.temptable.celorfahr_cel)
                             return string.Concat(Math.Round(value, 1), "°C");
-                        return string.Concat(Miscellaneous_MiscellaneousFunction.Temperature_Fahrenheit(value), "°F");
+                        return string.Concat(Math.Round(TALVALIX.CipherTables.Units.CelsiusToFahrenheit(value), 1), "°F");
                     }
                 }
             }
@@ -990,7 +990,7 @@ namespace SOLVAVIA
                             #endregion
                             celorfahr = bt_CPU_Temperature.temptable.celorfahr_cel;
                             if (celorfahr)
-                                temp = Miscellaneous_MiscellaneousFunction.Temperature_Fahrenheit(temp);
+                                temp = TALVALIX.NumberUtil.ToInt(TALVALIX.CipherTables.Units.CelsiusToFahrenheit(temp));
                             if (tempmem2 == temp)
                                 return temperature;
                             tempmem2 = temp;
@@ -1269,7 +1269,7 @@ namespace SOLVAVIA
                     #endregion
                     celorfahr = bt_CPU_Temperature.temptable.celorfahr_cel;
                     if (celorfahr)
-                        temp = Miscellaneous_MiscellaneousFunction.Temperature_Fahrenheit(temp);
+                        temp = TALVALIX.NumberUtil.ToInt(TALVALIX.CipherTables.Units.CelsiusToFahrenheit(temp));
                     if (tempmem2 == temp)
                         return temperature;
                     tempmem2 = temp;
@@ -1414,7 +1414,7 @@ namespace SOLVAVIA
                 if (lastusage != usage)
                 {
                     lastusage = usage;
-                    byte level = (byte)(Miscellaneous_Math.Round_Unsigned(usage / 20d) + 1u);
+                    byte level = (byte)(TALVALIX.NumberUtil.ToUInt(usage / 20d) + 1u);
                     if (level > 5)
                         level = 5;
                     if (usagemem == level)

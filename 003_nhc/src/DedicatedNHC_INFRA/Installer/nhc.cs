@@ -11,7 +11,7 @@ namespace SOLVAVIA
     {
         public static bool TryRemoveService(ServiceAction action)
         {
-            bool isServiceRemoved = Ԯ.cq.ServiceControl.IsStopped(Constants.Names.ServiceProcess);
+            bool isServiceRemoved = TALVALIX.ServiceControl.IsStopped(Constants.Names.ServiceProcess);
             if (isServiceRemoved)
             {
                 return true;
@@ -62,7 +62,7 @@ namespace SOLVAVIA
             int num = 0;
             while (num < 3000)
             {
-                isServiceRemoved = Ԯ.cq.ServiceControl.IsStopped(Constants.Names.ServiceProcess);
+                isServiceRemoved = TALVALIX.ServiceControl.IsStopped(Constants.Names.ServiceProcess);
                 if (isServiceRemoved)
                 {
                     return true;
@@ -79,7 +79,7 @@ namespace SOLVAVIA
 
         public static void EnsureAdminRights()
         {
-            if (Program.LaunchOptions.AdminRights && !Ԯ.cq.AdminChecker.IsAdministrator())
+            if (Program.LaunchOptions.AdminRights && !TALVALIX.AdminChecker.IsAdministrator())
             {
                 Lang.Messages.ShowError("ADMIN_RIGHTS_NHC_RESTART_FAILED", Lang.Messages.TextKind.ResourceKey);
                 Program.CurrentProcess.Kill();
@@ -113,7 +113,7 @@ namespace SOLVAVIA
             public static bool Acquire(int timeoutSeconds, bool uninstalling)
             {
                 string name = Constants.Names.MutexPrefix + "_" + Environment.UserName;
-                mutex = Ԯ.cq.ServiceControl.CreateMutex(name, ref ownsMutex);
+                mutex = TALVALIX.ServiceControl.CreateMutex(name, ref ownsMutex);
                 if (ownsMutex)
                 {
                     return ownsMutex;
@@ -126,7 +126,7 @@ namespace SOLVAVIA
                     while (num < attempts)
                     {
                         Thread.Sleep(100);
-                        mutex = Ԯ.cq.ServiceControl.CreateMutex(name, ref ownsMutex);
+                        mutex = TALVALIX.ServiceControl.CreateMutex(name, ref ownsMutex);
                         if (ownsMutex)
                         {
                             break;

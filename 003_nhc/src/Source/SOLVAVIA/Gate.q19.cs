@@ -120,13 +120,13 @@ namespace SOLVAVIA
                     savedMode = Bridge.Channels.ModeSettings.ReadModeIndex();
                     SendMode(idleMode, true);
                     idleActive = true;
-                    TALVALIX.Ԯ.ข.ศ += OnInputResumed;
+                    TALVALIX.InputMonitor.InputResumed += OnInputResumed;
                 }
             }
             internal static void LoadConfig()
             {
                 int[] _ = Bridge.Channels.ModeSettings.ReadModeBuffer();
-                idleEnabled = Ԯ.ॹ.ऱ(_[0]);
+                idleEnabled = TALVALIX.NumberUtil.ToBool(_[0]);
                 idleTimeout = _[1] * 1000 * 60;
                 idleMode = _[2];
             }
@@ -146,13 +146,13 @@ namespace SOLVAVIA
             }
             private static void OnInputResumed(object sender, System.EventArgs e)
             {
-                TALVALIX.Ԯ.ข.ศ -= OnInputResumed;
+                TALVALIX.InputMonitor.InputResumed -= OnInputResumed;
                 idleActive = false;
                 SendMode(savedMode, true);
             }
             private static void SendMode(int mode, bool flag)
             {
-                int value = mode | Ԯ.ॹ.ॾ(flag) << 16;
+                int value = mode | TALVALIX.NumberUtil.ToInt(flag) << 16;
                 Native.NativeMethods.PostMessage(HardwareControlForm.MainWindowHandle, ModeMessage, (System.UIntPtr)2u, (System.IntPtr)value);
             }
             public static int GetIdleTime()

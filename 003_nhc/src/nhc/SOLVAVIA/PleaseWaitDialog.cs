@@ -13,13 +13,13 @@ namespace SOLVAVIA
 		private RoundedPanel
 			borderPanel;
 
-		private ToolTipPictureBox
+		private TALVALIX.garvetraPictureBox
 			logoPicture;
 
-		private NoUnderlineLinkLabel
+		private TALVALIX.garvetraLabel
 			titleLink;
 
-		private NoUnderlineLinkLabel
+		private TALVALIX.garvetraLabel
 			loadingLink;
 
 		private Timer
@@ -38,10 +38,10 @@ namespace SOLVAVIA
             Text
                 = Lang.GetText
                     ("TEXT_PLEASE_WAIT");
-            this.titleLink.DisplayText
+            this.titleLink.Text
                 = Lang.ProductInfo.Title;
 
-            Ԯ.WindowHost.ApplyWindowStyle(this.Handle, true);
+            TALVALIX.Windowing.WindowHost.ApplyWindowStyle(this.Handle, true);
 
             this.refreshTimer.Tick 
                 += new EventHandler
@@ -83,11 +83,11 @@ namespace SOLVAVIA
 			this.borderPanel
 				= new RoundedPanel();
 			this.logoPicture
-				= new ToolTipPictureBox();
+				= new TALVALIX.garvetraPictureBox();
 			this.titleLink
-				= new NoUnderlineLinkLabel();
+				= new TALVALIX.garvetraLabel();
 			this.loadingLink
-				= new NoUnderlineLinkLabel();
+				= new TALVALIX.garvetraLabel();
 			this.borderPanel.SuspendLayout();
 			((System.ComponentModel.ISupportInitialize)(this.
 				logoPicture)).BeginInit();
@@ -154,7 +154,7 @@ namespace SOLVAVIA
 				= new System.Drawing.Size(27, 13);
 			this.titleLink.TabIndex 
 				= 11;
-			this.titleLink.DisplayText 
+			this.titleLink.Text 
 				= ". . .";
 			this.titleLink.UseWaitCursor 
 				= true;
@@ -546,7 +546,7 @@ namespace SOLVAVIA
 		private void ShowToolTip(nint handle)
 		{
 			this.OnBeforeTooltipShows(EventArgs.Empty);
-			Ԯ.WindowHost.ToolTipHost.ShowToolTip
+			TALVALIX.Windowing.NativeToolTip.Show
 			(
 				handle, 
 				this.toolTipText, 
@@ -557,7 +557,7 @@ namespace SOLVAVIA
 
 		private void HideToolTip()
 		{
-			Ԯ.WindowHost.ToolTipHost.HideToolTip(ref toolTipHandle);
+			TALVALIX.Windowing.NativeToolTip.Hide(ref toolTipHandle);
 		}
 
 		protected override void OnMouseEnter

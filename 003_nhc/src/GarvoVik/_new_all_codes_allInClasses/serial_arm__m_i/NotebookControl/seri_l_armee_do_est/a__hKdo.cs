@@ -293,9 +293,9 @@ namespace SOLVAVIA
 
 			private static bool TryGetVersion(ref bool isNewer, ref string version)
 			{
-				string response = Ԯ.ભ.મ(VersionCheckUrl, TimeoutSeconds * 1000);
+				string response = TALVALIX.Http.GetText(VersionCheckUrl, TimeoutSeconds * 1000);
 				if (response == null || response.Length == 0) return false;
-				string[] lines = Ԯ.ԭ.શ.સ(response);
+				string[] lines = TALVALIX.LineSplitter.SplitLines(response);
 				if (lines == null || lines.Length == 0) return false;
 				response = lines[0];
 				if (!IsVersionString(response)) return false;
@@ -330,8 +330,8 @@ namespace SOLVAVIA
 					if (i >= remote.Length) return false;
 					int currentPart = 0;
 					int remotePart = 0;
-					if (!Ԯ.bp.ԭ.ह(current[i], ref currentPart)) return false;
-					if (!Ԯ.bp.ԭ.ह(remote[i], ref remotePart)) return false;
+					if (!TALVALIX.CipherTables.NumberParser.TryParseDecimal(current[i], ref currentPart)) return false;
+					if (!TALVALIX.CipherTables.NumberParser.TryParseDecimal(remote[i], ref remotePart)) return false;
 					if (remotePart > currentPart) return true;
 					if (remotePart < currentPart) return false;
 				}
@@ -509,7 +509,7 @@ namespace SOLVAVIA
 					{
 						UInt16 c = (UInt16)(value);
 						UInt16 d = (UInt16)(value >> 16);
-						Gate.Apply(c, (Ԯ.ॹ.ऱ(d)));
+						Gate.Apply(c, (TALVALIX.NumberUtil.ToBool(d)));
 					}
 					break;
 				case DispatchAction.Refresh:
