@@ -1,0 +1,172 @@
+using System;
+using System.CodeDom.Compiler;
+using System.Collections.Generic;
+using System.IO;
+using System.Security.Principal;
+using System.Xml;
+using DORBEZO;
+using NHC_PROGRAM.Devices;
+
+namespace NHC_PROGRAM.Acpi
+{
+    /// <summary>
+    /// The ACPI control system's setup: on/off, the manufacturer/product setup chosen on the hardware page (its
+    /// class file and class), compiling the class file, the arguments the program restarts with to load a new
+    /// setup, and the values of the loaded control classes.
+    /// </summary>
+    public static partial class AcpiControlSystem
+    {
+        private const string EnabledKey = "AcpiControl.Enabled";
+        private const string ManufacturerKey = "AcpiControl.Manufacturer";
+        private const string ProductKey = "AcpiControl.Product";
+        private const string GroupKey = "AcpiControl.Group";
+        private const string ClassKey = "AcpiControl.Class";
+        private const string FileKey = "AcpiControl.File";
+        private const string SetupKey = "AcpiControl.Setup";
+
+        /// <summary>The control classes loaded from the class file (their elements hold the values).</summary>
+        public static List<Definitions.ClassTable.ClassEntry> Entries = new List<Definitions.ClassTable.ClassEntry>();
+
+        /// <summary>The command line the program restarts with after a new setup (SetWarnings).</summary>
+        public static List<string> RestartArguments;
+
+        public static bool Enabled
+        {
+            get { return Settings.Get(EnabledKey, false); }
+            set { Settings.Set(EnabledKey, value); }
+        }
+
+        public static bool IsAdministrator
+        {
+            get
+            {
+                try
+                {
+                    return new WindowsPrincipal(WindowsIdentity.GetCurrent()).IsInRole(WindowsBuiltInRole.Administrator);
+                }
+                catch (Exception ex) when (ex is System.Security.SecurityException || ex is NotSupportedException)
+                {
+                    return false;
+                }
+            }
+        }
+
+        /// <summary>
+        /// The names the notebook identifies itself with, from its firmware tables: [0] OEM, [1] OEM_model, [2] model
+        /// (manufacturer entries), [3] model, [4] model_revision, [5] none (setup entries).
+        /// </summary>
+        public static string[] Aliases()
+        {
+            var aliases = new string[6];
+            INotebookDevice device = NotebookDevice.Current;
+            AcpiTable[] tables = device == null ? null : device.AcpiTables;
+            if (tables == null || tables.Length == 0 || tables[0].Data.Length < 36)
+                return aliases;
+            byte[] header = tables[0].Data;
+            string oem = System.Text.Encoding.ASCII.GetString(header, 10, 6).TrimEnd('\0', ' ');
+            string model = System.Text.Encoding.ASCII.GetString(header, 16, 8).TrimEnd('\0', ' ');
+            uint revision = BitConverter.ToUInt32(header, 24);
+            aliases[0] = oem;
+            aliases[1] = oem + "_" + model;
+            aliases[2] = model;
+            aliases[3] = model;
+            aliases[4] = model + "_" + revision.ToString("X");
+            return aliases;
+        }
+
+        /// <summary>[0] manufacturer, [1] product, [2] class file name, [3] class name of the chosen setup (null: none).</summary>
+        public static string[] Names()
+        {
+            return new[]
+            {
+                Settings.Get<string>(ManufacturerKey, null),
+                Settings.Get<string>(ProductKey, null),
+                Settings.Get<string>(FileKey, null),
+                Settings.Get<string>(ClassKey, null)
+            };
+        }
+
+        /// <summary>Stores the chosen setup and writes it to the setup file (acpi/&lt;manufacturer&gt;.xml).</summary>
+        public static void SetSetup(string setupFile, string manufacturer, string product, string group, string className, string classFile)
+        {
+            Settings.Set(ManufacturerKey, manufacturer);
+            Settings.Set(ProductKey, product);
+            Settings.Set(GroupKey, group);
+            Settings.Set(ClassKey, className);
+            Settings.Set(FileKey, classFile);
+            Settings.Set(SetupKey, setupFile);
+            if (string.IsNullOrEmpty(setupFile))
+                return;
+            try
+            {
+                Directory.CreateDirectory(Path.GetDirectoryName(setupFile));
+                var settings = new XmlWriterSettings { Indent = true };
+                using (XmlWriter writer = XmlWriter.Create(setupFile, settings))
+                {
+                    writer.WriteStartElement("acpiControlSystem");
+                    writer.WriteAttributeString("manufacturer", manufacturer ?? "");
+                    writer.WriteStartElement("product");
+                    writer.WriteAttributeString("name", product ?? "");
+                    writer.WriteAttributeString("group", group ?? "");
+                    writer.WriteAttributeString("class", className ?? "");
+                    writer.WriteAttributeString("file", classFile ?? "");
+                    writer.WriteEndElement();
+                    writer.WriteEndElement();
+                }
+            }
+            catch (IOException)
+            {
+            }
+            catch (UnauthorizedAccessException)
+            {
+            }
+        }
+
+        /// <summary>
+        /// Compiles a class file into a library beside it; false when the compiler could not run, else the errors
+        /// and warnings (none: compiled).
+        /// </summary>
+        public static bool TryCompile(string source, string library, out List<CompilerError> errors)
+        {
+            errors = new List<CompilerError>();
+            if (!File.Exists(source))
+                return false;
+            try
+            {
+                using (CodeDomProvider compiler = CodeDomProvider.CreateProvider("CSharp"))
+                {
+                    var parameters = new CompilerParameters
+                    {
+                        OutputAssembly = Path.Combine(Path.GetDirectoryName(source), Path.GetFileName(library)),
+                        GenerateInMemory = false,
+                        GenerateExecutable = false
+                    };
+                    parameters.ReferencedAssemblies.Add("System.dll");
+                    parameters.ReferencedAssemblies.Add(typeof(AcpiControlSystem).Assembly.Location);
+                    parameters.ReferencedAssemblies.Add(typeof(Definitions).Assembly.Location);
+                    CompilerResults results = compiler.CompileAssemblyFromFile(parameters, source);
+                    foreach (CompilerError error in results.Errors)
+                        errors.Add(error);
+                    return true;
+                }
+            }
+            catch (Exception ex) when (ex is IOException || ex is InvalidOperationException || ex is System.ComponentModel.Win32Exception)
+            {
+                return false;
+            }
+        }
+
+        /// <summary>A value of a loaded control class: element index of class group.</summary>
+        public static bool TryGetValue(int index, int group, out double value)
+        {
+            value = 0;
+            if (group < 0 || group >= Entries.Count)
+                return false;
+            Definitions.ClassTable.ClassEntry.ClassDefinition.Element[] elements = Entries[group].Definition.Elements;
+            if (index < 0 || elements == null || index >= elements.Length)
+                return false;
+            value = elements[index].Value;
+            return true;
+        }
+    }
+}
