@@ -1,0 +1,1025 @@
+// Stand-in for ScintillaNet 2.x (stubs/ScintillaNet, builds ScintillaNet.dll).
+// The real control wraps the native Win32 SciLexer window, which does not exist on this platform and no
+// package serves. This is a small working editor written from NHC's callers: the document (text, lines,
+// undo, folds, styles) lives here, and a Windows Forms RichTextBox shows it. Positions are UTF-8 byte
+// offsets as in Scintilla; lines end in "\r\n", "\n" or "\r"; the view holds only the visible (unfolded)
+// lines with "\n" endings. Typing reaches the document through the key handling below, so read-only,
+// undo and the text events work for the user as for the program. Only the members NHC uses are here.
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Drawing;
+using System.Text;
+using System.Windows.Forms;
+using ScintillaNet.Configuration;
+
+namespace ScintillaNet
+{
+    public class Scintilla : Control, ISupportInitialize
+    {
+        internal readonly EditorView View;
+        internal readonly MarginArea MarginBar;
+
+        // Document
+        private string _text = "";
+        private readonly List<bool> _visible = new List<bool> { true };
+        private readonly List<bool> _expanded = new List<bool> { true };
+        private readonly List<byte> _styles = new List<byte>();
+        private bool _readOnly;
+
+        // Line tables, rebuilt after each change: start char, start byte, start in the view, content length
+        private int _lineCount = 1;
+        private int[] _ls = new int[1], _lsb = new int[1], _lsv = new int[1], _len = new int[1];
+        private bool _ascii = true;
+        private int _byteLength;
+
+        // Fold levels (depth at line start) and header flags, computed when asked
+        private int[] _level;
+        private bool[] _header;
+
+        // View state
+        private string _viewText = "";
+        private bool _viewDirty, _syncPosted, _syncing;
+        private int _styleDirtyFrom = int.MaxValue, _styleDirtyTo = -1;
+        private bool _anyStyled;
+
+        public Scintilla()
+        {
+            Lines = new LineCollection(this);
+            Selection = new Selection(this);
+            Caret = new Caret(this);
+            UndoRedo = new UndoRedo(this);
+            FindReplace = new FindReplace(this);
+            Commands = new Commands(this);
+            Clipboard = new ClipboardCommands(this);
+            Margins = new MarginCollection(this);
+            Styles = new StyleCollection(this);
+            Folding = new Folding(this);
+            Indentation = new Indentation();
+            LineWrap = new LineWrap(this);
+            Printing = new Printing(this);
+            ConfigurationManager = new ConfigurationManager(this);
+
+            View = new EditorView(this);
+            MarginBar = new MarginArea(this);
+            Controls.Add(View);
+            Controls.Add(MarginBar);
+            Size = new Size(200, 100);
+            View.Font = Font;
+            View.BackColor = Color.White;
+            UpdateMarginWidth();
+        }
+
+        #region Public members used by NHC
+
+        public LineCollection Lines { get; private set; }
+        public Selection Selection { get; private set; }
+        public Caret Caret { get; private set; }
+        public UndoRedo UndoRedo { get; private set; }
+        public FindReplace FindReplace { get; private set; }
+        public Commands Commands { get; private set; }
+        public ClipboardCommands Clipboard { get; private set; }
+        public MarginCollection Margins { get; private set; }
+        public StyleCollection Styles { get; private set; }
+        public Folding Folding { get; private set; }
+        public Indentation Indentation { get; private set; }
+        public LineWrap LineWrap { get; private set; }
+        public Printing Printing { get; private set; }
+        public ConfigurationManager ConfigurationManager { get; private set; }
+
+        /// <summary>Whether the control's Font is used instead of the styles' fonts (kept; the view shows Font).</summary>
+        public bool UseFont { get; set; }
+        public bool IsBraceMatching { get; set; }
+        public bool Modified { get; set; }
+
+        /// <summary>Blocks every change of the text, by the user and by the program.</summary>
+        public bool IsReadOnly
+        {
+            get { return _readOnly; }
+            set { _readOnly = value; }
+        }
+
+        public override string Text
+        {
+            get { return _text; }
+            set
+            {
+                if (_readOnly) return;
+                UndoRedo.BeginUndoAction();
+                ReplaceChars(0, _text.Length, value ?? "");
+                UndoRedo.EndUndoAction();
+            }
+        }
+
+        /// <summary>Length of the text in bytes (UTF-8).</summary>
+        public int TextLength { get { return _byteLength; } }
+
+        /// <summary>The text as UTF-8 bytes with a closing zero byte.</summary>
+        public byte[] RawText
+        {
+            get
+            {
+                byte[] text = Encoding.UTF8.GetBytes(_text);
+                Array.Resize(ref text, text.Length + 1);
+                return text;
+            }
+        }
+
+        public new event EventHandler<EventArgs> TextChanged;
+        public event EventHandler SelectionChanged;
+
+        public Range AppendText(string text)
+        {
+            return InsertText(_byteLength, text);
+        }
+
+        public Range InsertText(int position, string text)
+        {
+            int ci = ByteToChar(position);
+            int start = CharToByte(ci);
+            if (string.IsNullOrEmpty(text) || !InsertChars(ci, text))
+                return new Range(start, start, this);
+            return new Range(start, start + Encoding.UTF8.GetByteCount(text), this);
+        }
+
+        public void RemoveText(int position, int length)
+        {
+            int cs = ByteToChar(position);
+            int ce = ByteToChar(position + length);
+            DeleteChars(cs, ce - cs);
+        }
+
+        public int PointXFromPosition(int position)
+        {
+            EnsureViewSynced();
+            return View.GetPositionFromCharIndex(CharToView(ByteToChar(position))).X + View.Left;
+        }
+
+        public int PointYFromPosition(int position)
+        {
+            EnsureViewSynced();
+            return View.GetPositionFromCharIndex(CharToView(ByteToChar(position))).Y + View.Top;
+        }
+
+        public void BeginInit() { }
+
+        public void EndInit() { }
+
+        protected virtual void OnBeforeTextInsert(TextModifiedEventArgs e) { }
+        protected virtual void OnTextInserted(TextModifiedEventArgs e) { }
+        protected virtual void OnBeforeTextDelete(TextModifiedEventArgs e) { }
+        protected virtual void OnTextDeleted(TextModifiedEventArgs e) { }
+
+        /// <summary>A click in a clickable margin: a fold margin toggles the fold of the line.</summary>
+        protected virtual void OnMarginClick(MarginClickEventArgs e)
+        {
+            if (e.Margin.IsFoldMargin && e.Line.IsFoldPoint)
+                e.Line.ToggleFoldExpanded();
+        }
+
+        protected virtual void OnSelectionChanged(EventArgs e)
+        {
+            if (SelectionChanged != null) SelectionChanged(this, e);
+        }
+
+        #endregion
+
+        #region Editing
+
+        internal bool InsertChars(int ci, string text)
+        {
+            if (_readOnly || text.Length == 0) return false;
+            var e = new TextModifiedEventArgs(CharToByte(ci), text);
+            OnBeforeTextInsert(e);
+            if (_readOnly) return false;        // a handler may refuse the change
+            Apply(ci, 0, text);
+            UndoRedo.Record(ci, "", text);
+            OnTextInserted(e);
+            RaiseTextChanged();
+            return true;
+        }
+
+        internal bool DeleteChars(int ci, int count)
+        {
+            if (_readOnly || count <= 0) return false;
+            string removed = _text.Substring(ci, count);
+            var e = new TextModifiedEventArgs(CharToByte(ci), removed);
+            OnBeforeTextDelete(e);
+            if (_readOnly) return false;
+            Apply(ci, count, "");
+            UndoRedo.Record(ci, removed, "");
+            OnTextDeleted(e);
+            RaiseTextChanged();
+            return true;
+        }
+
+        /// <summary>Replaces chars as two changes (delete, insert), as Scintilla reports them.</summary>
+        internal bool ReplaceChars(int ci, int count, string text)
+        {
+            if (_readOnly) return false;
+            bool deleted = count == 0 || DeleteChars(ci, count);
+            if (deleted && text.Length > 0) return InsertChars(ci, text);
+            return deleted;
+        }
+
+        private void RaiseTextChanged()
+        {
+            if (TextChanged != null) TextChanged(this, EventArgs.Empty);
+        }
+
+        /// <summary>Changes the document and the view; keeps the selection where Scintilla keeps it.</summary>
+        private void Apply(int ci, int count, string text)
+        {
+            EnsureViewSynced(false);
+            if (_styleDirtyTo >= 0)
+            {
+                _styleDirtyFrom = Math.Min(_styleDirtyFrom, ci);
+                _styleDirtyTo = Math.Max(_styleDirtyFrom, Math.Max(_styleDirtyTo, ci) + text.Length - count);
+            }
+            int selStart, selEnd;
+            GetSelectionChars(out selStart, out selEnd);
+
+            int oldCount = _lineCount, line = LineOfChar(ci);
+            int remove = Math.Min(CountLineBreaks(_text, ci, count), oldCount - line - 1);
+            _text = _text.Substring(0, ci) + text + _text.Substring(ci + count);
+            RebuildLines();
+            // Per-line state (visible, expanded) follows the lines; new lines are visible and expanded.
+            int insert = remove + _lineCount - oldCount;
+            if (insert < 0) { remove = Math.Min(oldCount - line - 1, remove - insert); insert = Math.Max(0, remove + _lineCount - oldCount); }
+            _visible.RemoveRange(line + 1, remove);
+            _expanded.RemoveRange(line + 1, remove);
+            for (int i = 0; i < insert; i++) { _visible.Insert(line + 1, true); _expanded.Insert(line + 1, true); }
+            while (_visible.Count < _lineCount) { _visible.Add(true); _expanded.Add(true); }
+            if (_visible.Count > _lineCount) { _visible.RemoveRange(_lineCount, _visible.Count - _lineCount); _expanded.RemoveRange(_lineCount, _expanded.Count - _lineCount); }
+            RebuildViewStarts();
+            _styles.RemoveRange(ci, Math.Min(count, _styles.Count - ci));
+            _styles.InsertRange(ci, new byte[text.Length]);
+            _level = null;
+            Modified = true;
+
+            selStart = ShiftPosition(selStart, ci, count, text.Length);
+            selEnd = ShiftPosition(selEnd, ci, count, text.Length);
+            PushView();
+            SetSelectionChars(selStart, selEnd, false);
+        }
+
+        private static int ShiftPosition(int p, int ci, int count, int inserted)
+        {
+            // A position at an insertion point stays before the inserted text, as in Scintilla.
+            if (p > ci + count || (p == ci + count && count > 0)) return p - count + inserted;
+            if (p > ci) return ci;
+            return p;
+        }
+
+        private static int CountLineBreaks(string s, int start, int count)
+        {
+            int n = 0;
+            for (int i = start; i < start + count; i++)
+            {
+                if (s[i] == '\n') n++;
+                else if (s[i] == '\r' && !(i + 1 < s.Length && s[i + 1] == '\n')) n++;
+            }
+            return n;
+        }
+
+        #endregion
+
+        #region Line tables and position conversion
+
+        private void RebuildLines()
+        {
+            var ls = new List<int>(_lineCount + 16) { 0 };
+            for (int i = 0; i < _text.Length; i++)
+            {
+                char c = _text[i];
+                if (c == '\r')
+                {
+                    if (i + 1 < _text.Length && _text[i + 1] == '\n') i++;
+                    ls.Add(i + 1);
+                }
+                else if (c == '\n')
+                    ls.Add(i + 1);
+            }
+            _lineCount = ls.Count;
+            _ls = ls.ToArray();
+            _lsb = new int[_lineCount];
+            _lsv = new int[_lineCount];
+            _len = new int[_lineCount];
+            _ascii = true;
+            int bytes = 0;
+            for (int k = 0; k < _lineCount; k++)
+            {
+                int start = _ls[k], end = k + 1 < _lineCount ? _ls[k + 1] : _text.Length;
+                _lsb[k] = bytes;
+                for (int i = start; i < end; i++)
+                {
+                    int b = Utf8Length(_text[i]);
+                    if (b != 1) _ascii = false;
+                    bytes += b;
+                }
+                int content = end;
+                if (k + 1 < _lineCount)
+                {
+                    if (_text[content - 1] == '\n' && content - 1 > start && _text[content - 2] == '\r') content -= 2;
+                    else content--;
+                }
+                _len[k] = content - start;
+            }
+            _byteLength = bytes;
+        }
+
+        private void RebuildViewStarts()
+        {
+            int v = 0;
+            for (int k = 0; k < _lineCount; k++)
+            {
+                _lsv[k] = v;
+                if (k < _visible.Count && !_visible[k]) continue;
+                v += _len[k];
+                if (k + 1 < _lineCount) v++;
+            }
+        }
+
+        private static int Utf8Length(char c)
+        {
+            if (c < 0x80) return 1;
+            if (c < 0x800) return 2;
+            if (char.IsSurrogate(c)) return 2;
+            return 3;
+        }
+
+        internal int LineCount { get { return _lineCount; } }
+        internal int LineStartChar(int line) { return _ls[line]; }
+        internal int LineEndChar(int line) { return _ls[line] + _len[line]; }
+        internal int LineNextChar(int line) { return line + 1 < _lineCount ? _ls[line + 1] : _text.Length; }
+        internal string DocumentText { get { return _text; } }
+
+        internal int LineOfChar(int ci)
+        {
+            int lo = 0, hi = _lineCount - 1;
+            while (lo < hi)
+            {
+                int mid = (lo + hi + 1) / 2;
+                if (_ls[mid] <= ci) lo = mid; else hi = mid - 1;
+            }
+            return lo;
+        }
+
+        internal int CharToByte(int ci)
+        {
+            ci = Math.Max(0, Math.Min(ci, _text.Length));
+            if (_ascii) return ci;
+            int k = LineOfChar(ci);
+            int b = _lsb[k];
+            for (int i = _ls[k]; i < ci; i++) b += Utf8Length(_text[i]);
+            return b;
+        }
+
+        internal int ByteToChar(int b)
+        {
+            b = Math.Max(0, Math.Min(b, _byteLength));
+            if (_ascii) return b;
+            int lo = 0, hi = _lineCount - 1;
+            while (lo < hi)
+            {
+                int mid = (lo + hi + 1) / 2;
+                if (_lsb[mid] <= b) lo = mid; else hi = mid - 1;
+            }
+            int ci = _ls[lo], at = _lsb[lo];
+            while (ci < _text.Length && at + Utf8Length(_text[ci]) <= b) { at += Utf8Length(_text[ci]); ci++; }
+            return ci;
+        }
+
+        internal int CharToView(int ci)
+        {
+            int k = LineOfChar(ci);
+            if (!_visible[k]) return _lsv[k];
+            return _lsv[k] + Math.Min(ci - _ls[k], _len[k]);
+        }
+
+        internal int ViewToChar(int v)
+        {
+            int lo = 0, hi = _lineCount - 1;
+            while (lo < hi)
+            {
+                int mid = (lo + hi + 1) / 2;
+                if (_lsv[mid] <= v) lo = mid; else hi = mid - 1;
+            }
+            if (!_visible[lo])
+            {
+                // Hidden lines share the view start of the next visible line; v is past the last visible line before them.
+                int j = lo;
+                while (j > 0 && !_visible[j]) j--;
+                if (!_visible[j] || v > _lsv[j] + _len[j]) return j + 1 < _lineCount && _visible[j] ? _ls[j + 1] : _ls[lo];
+                lo = j;
+            }
+            return _ls[lo] + Math.Max(0, Math.Min(v - _lsv[lo], _len[lo]));
+        }
+
+        #endregion
+
+        #region View synchronisation
+
+        private string BuildViewText()
+        {
+            var sb = new StringBuilder(_text.Length);
+            for (int k = 0; k < _lineCount; k++)
+            {
+                if (!_visible[k]) continue;
+                sb.Append(_text, _ls[k], _len[k]);
+                if (k + 1 < _lineCount) sb.Append('\n');
+            }
+            return sb.ToString();
+        }
+
+        /// <summary>Puts the difference between the view and the document into the view.</summary>
+        private void PushView()
+        {
+            string wanted = BuildViewText();
+            string old = _viewText;
+            if (wanted == old) { _viewDirty = false; return; }
+            int p = 0, max = Math.Min(old.Length, wanted.Length);
+            while (p < max && old[p] == wanted[p]) p++;
+            int s = 0;
+            while (s < max - p && old[old.Length - 1 - s] == wanted[wanted.Length - 1 - s]) s++;
+            _syncing = true;
+            try
+            {
+                // Mono lays out every inserted line (slow for big texts): a whole new text goes in at once.
+                if (p == 0 && s == 0)
+                    View.Text = wanted;
+                else
+                {
+                    SetViewSelection(p, old.Length - s);
+                    View.SelectedText = wanted.Substring(p, wanted.Length - s - p);
+                    if (View.TextLength != wanted.Length)
+                        View.Text = wanted;
+                }
+            }
+            finally { _syncing = false; }
+            _viewText = wanted;
+            _viewDirty = false;
+            if (_anyStyled) MarkStyles(ViewToChar(p), ViewToChar(wanted.Length - s));
+        }
+
+        /// <summary>Fold visibility changed: the view is brought up to date before it is next read, or when idle.</summary>
+        internal void InvalidateView()
+        {
+            _viewDirty = true;
+            PostSync();
+            MarginBar.Invalidate();
+        }
+
+        private void PostSync()
+        {
+            if (_syncPosted || !IsHandleCreated) return;
+            _syncPosted = true;
+            BeginInvoke((MethodInvoker)delegate { _syncPosted = false; if (!IsDisposed) EnsureViewSynced(); });
+        }
+
+        internal void EnsureViewSynced()
+        {
+            EnsureViewSynced(true);
+        }
+
+        private void EnsureViewSynced(bool showStyles)
+        {
+            if (_syncing) return;
+            if (_viewDirty)
+            {
+                // The selection is read with the old view starts and set again with the new ones.
+                int a, b;
+                GetSelectionChars(out a, out b);
+                RebuildViewStarts();
+                PushView();
+                SetSelectionChars(a, b, false);
+            }
+            if (showStyles) FlushStyles();
+        }
+
+        internal void SetViewSelection(int vs, int ve)
+        {
+            // Mono's Select misplaces the end when the old selection crosses a line end: collapse first.
+            View.Select(vs, 0);
+            View.SelectionLength = Math.Max(0, ve - vs);
+        }
+
+        internal void GetViewSelection(out int vs, out int ve)
+        {
+            vs = Math.Min(View.SelectionStart, _viewText.Length);
+            string selected = View.SelectedText;
+            if (vs + selected.Length <= _viewText.Length && string.CompareOrdinal(_viewText, vs, selected, 0, selected.Length) == 0)
+            {
+                ve = vs + selected.Length;
+                return;
+            }
+            // Mono's SelectionLength counts a line end as two characters.
+            int units = View.SelectionLength;
+            ve = vs;
+            while (units > 0 && ve < _viewText.Length) { units -= _viewText[ve] == '\n' ? 2 : 1; ve++; }
+        }
+
+        internal void GetSelectionChars(out int start, out int end)
+        {
+            int vs, ve;
+            GetViewSelection(out vs, out ve);
+            start = ViewToChar(vs);
+            end = ViewToChar(ve);
+        }
+
+        internal void SetSelectionChars(int start, int end, bool scroll)
+        {
+            start = Math.Max(0, Math.Min(start, _text.Length));
+            end = Math.Max(start, Math.Min(end, _text.Length));
+            _syncing = true;
+            try
+            {
+                SetViewSelection(CharToView(start), CharToView(end));
+                if (scroll) View.ScrollToCaret();
+            }
+            finally { _syncing = false; }
+            OnSelectionChanged(EventArgs.Empty);
+            MarginBar.Invalidate();
+        }
+
+        internal int CaretChar
+        {
+            get
+            {
+                EnsureViewSynced();
+                int a, b;
+                GetSelectionChars(out a, out b);
+                return b;
+            }
+        }
+
+        /// <summary>The user changed the view by a way the key handling does not see (drag and drop...).</summary>
+        internal void OnViewTextChanged()
+        {
+            if (_syncing) return;
+            string now = View.Text;
+            string old = _viewText;
+            if (now == old) return;
+            int p = 0, max = Math.Min(old.Length, now.Length);
+            while (p < max && old[p] == now[p]) p++;
+            int s = 0;
+            while (s < max - p && old[old.Length - 1 - s] == now[now.Length - 1 - s]) s++;
+            int cs = ViewToChar(p), ce = ViewToChar(old.Length - s);
+            string inserted = now.Substring(p, now.Length - s - p).Replace("\n", "\r\n");
+            _viewText = now;
+            if (!ReplaceChars(cs, ce - cs, inserted))
+            {
+                _viewText = now;
+                PushView();
+            }
+        }
+
+        #endregion
+
+        #region Styles in the view
+
+        internal byte GetStyleChar(int ci)
+        {
+            return ci >= 0 && ci < _styles.Count ? _styles[ci] : (byte)0;
+        }
+
+        internal void SetStyleChar(int ci, byte style)
+        {
+            if (ci < 0 || ci >= _styles.Count) return;
+            _styles[ci] = style;
+            if (style != 0) _anyStyled = true;
+            MarkStyles(ci, ci + 1);
+            PostSync();
+        }
+
+        internal void MarkStyles(int from, int to)
+        {
+            _styleDirtyFrom = Math.Min(_styleDirtyFrom, from);
+            _styleDirtyTo = Math.Max(_styleDirtyTo, to);
+        }
+
+        /// <summary>Shows the fore colour and font of the styles set on ranges of the text.</summary>
+        private void FlushStyles()
+        {
+            if (_styleDirtyTo < 0) return;
+            int from = Math.Max(0, _styleDirtyFrom), to = Math.Min(_styleDirtyTo, _styles.Count);
+            _styleDirtyFrom = int.MaxValue;
+            _styleDirtyTo = -1;
+            int a, b;
+            GetSelectionChars(out a, out b);
+            bool changed = false;
+            _syncing = true;
+            try
+            {
+                int i = from;
+                while (i < to)
+                {
+                    byte style = _styles[i];
+                    int j = i + 1;
+                    while (j < to && _styles[j] == style) j++;
+                    // Style 0 shows as the control's text; set styles with their colour and font.
+                    int vs = CharToView(i), ve = CharToView(j);
+                    if (ve > vs)
+                    {
+                        SetViewSelection(vs, ve);
+                        View.SelectionColor = style == 0 ? View.ForeColor : Styles[style].ForeColor;
+                        View.SelectionFont = style == 0 ? View.Font : Styles[style].Font;
+                        changed = true;
+                    }
+                    i = j;
+                }
+                if (changed) SetViewSelection(CharToView(a), CharToView(b));
+            }
+            finally { _syncing = false; }
+        }
+
+        #endregion
+
+        #region Folds
+
+        private void EnsureFolds()
+        {
+            if (_level != null && _level.Length == _lineCount) return;
+            _level = new int[_lineCount];
+            _header = new bool[_lineCount];
+            if (!Folding.IsEnabled) return;
+            string lang = (ConfigurationManager.Language ?? "").ToLowerInvariant();
+            if (lang == "xml" || lang == "html" || lang == "hypertext")
+                FoldLevels.Markup(this, _level, _header);
+            else
+                FoldLevels.Braces(this, _level, _header, Folding.FoldComment, Folding.FoldPreprocessor);
+        }
+
+        internal void InvalidateFolds()
+        {
+            _level = null;
+            MarginBar.Invalidate();
+        }
+
+        internal bool IsHeader(int line) { EnsureFolds(); return _header[line]; }
+
+        internal int FoldLevel(int line) { EnsureFolds(); return _level[line]; }
+
+        internal int LastChild(int line)
+        {
+            EnsureFolds();
+            if (!_header[line]) return line;
+            int last = line;
+            while (last + 1 < _lineCount && _level[last + 1] > _level[line]) last++;
+            return last;
+        }
+
+        internal int FoldParent(int line)
+        {
+            EnsureFolds();
+            for (int j = line - 1; j >= 0; j--)
+                if (_header[j] && _level[j] < _level[line]) return j;
+            return -1;
+        }
+
+        internal bool IsLineVisible(int line) { return _visible[line]; }
+
+        internal void SetLineVisible(int line, bool visible)
+        {
+            if (_visible[line] == visible) return;
+            _visible[line] = visible;
+            InvalidateView();
+        }
+
+        internal bool IsExpanded(int line) { return _expanded[line]; }
+
+        internal void SetExpanded(int line, bool expanded)
+        {
+            _expanded[line] = expanded;
+            MarginBar.Invalidate();
+        }
+
+        internal void ToggleFold(int line)
+        {
+            if (!IsHeader(line)) return;
+            int last = LastChild(line);
+            bool expand = !_expanded[line];
+            _expanded[line] = expand;
+            for (int j = line + 1; j <= last; j++)
+            {
+                _visible[j] = expand;
+                // A collapsed fold inside keeps its children hidden.
+                if (expand && _header[j] && !_expanded[j]) j = LastChild(j);
+            }
+            InvalidateView();
+        }
+
+        internal void EnsureLineVisible(int line)
+        {
+            for (int p = FoldParent(line); p >= 0; p = FoldParent(p))
+                if (!_expanded[p]) ToggleFold(p);
+            SetLineVisible(line, true);
+        }
+
+        #endregion
+
+        #region Keys from the view
+
+        internal bool HandleKey(Keys keys)
+        {
+            switch (keys)
+            {
+                case Keys.Back: Backspace(); return true;
+                case Keys.Delete: DeleteForward(); return true;
+                case Keys.Enter: TypeText("\r\n"); return true;
+                case Keys.Tab: TypeText(Indentation.UseTabs ? "\t" : TabSpaces()); return true;
+                case Keys.Control | Keys.X:
+                case Keys.Shift | Keys.Delete: Clipboard.Cut(); return true;
+                case Keys.Control | Keys.C:
+                case Keys.Control | Keys.Insert: Clipboard.Copy(); return true;
+                case Keys.Control | Keys.V:
+                case Keys.Shift | Keys.Insert: Clipboard.Paste(); return true;
+                case Keys.Control | Keys.Z: UndoRedo.Undo(); return true;
+                case Keys.Control | Keys.Y: UndoRedo.Redo(); return true;
+                case Keys.Control | Keys.A: Selection.SelectAll(); return true;
+            }
+            return false;
+        }
+
+        /// <summary>Shortcut keys of the editor's context menu and of the form's menus.</summary>
+        internal bool ProcessKeyAsControl(ref Message msg, Keys keys)
+        {
+            if (ContextMenuStrip != null && ClickShortcut(ContextMenuStrip.Items, keys)) return true;
+            return base.ProcessCmdKey(ref msg, keys);
+        }
+
+        private static bool ClickShortcut(ToolStripItemCollection items, Keys keys)
+        {
+            foreach (ToolStripItem item in items)
+            {
+                var menuItem = item as ToolStripMenuItem;
+                if (menuItem == null || !menuItem.Enabled) continue;
+                if (menuItem.ShortcutKeys == keys) { menuItem.PerformClick(); return true; }
+                if (ClickShortcut(menuItem.DropDownItems, keys)) return true;
+            }
+            return false;
+        }
+
+        internal void TypeText(string text)
+        {
+            EnsureViewSynced();
+            int a, b;
+            GetSelectionChars(out a, out b);
+            UndoRedo.BeginUndoAction();
+            bool done = ReplaceChars(a, b - a, text);
+            UndoRedo.EndUndoAction();
+            if (done) SetSelectionChars(a + text.Length, a + text.Length, true);
+        }
+
+        private string TabSpaces()
+        {
+            int a, b;
+            EnsureViewSynced();
+            GetSelectionChars(out a, out b);
+            int line = LineOfChar(a), col = 0, width = Math.Max(1, Indentation.TabWidth);
+            for (int i = _ls[line]; i < a; i++) col = _text[i] == '\t' ? (col / width + 1) * width : col + 1;
+            return new string(' ', width - col % width);
+        }
+
+        private void Backspace()
+        {
+            EnsureViewSynced();
+            int a, b;
+            GetSelectionChars(out a, out b);
+            if (a == b)
+            {
+                if (a == 0) return;
+                a--;
+                if (a > 0 && _text[a] == '\n' && _text[a - 1] == '\r') a--;
+                else if (char.IsLowSurrogate(_text[a]) && a > 0) a--;
+            }
+            if (DeleteChars(a, b - a)) SetSelectionChars(a, a, true);
+        }
+
+        private void DeleteForward()
+        {
+            EnsureViewSynced();
+            int a, b;
+            GetSelectionChars(out a, out b);
+            if (a == b)
+            {
+                if (b >= _text.Length) return;
+                b = a < LineEndChar(LineOfChar(a)) ? a + 1 : LineNextChar(LineOfChar(a));
+                if (b < _text.Length && char.IsLowSurrogate(_text[b])) b++;
+            }
+            if (DeleteChars(a, b - a)) SetSelectionChars(a, a, true);
+        }
+
+        #endregion
+
+        #region Control
+
+        internal void UpdateMarginWidth()
+        {
+            MarginBar.Width = Margins.TotalWidth;
+            MarginBar.Visible = MarginBar.Width > 0;
+            MarginBar.Invalidate();
+        }
+
+        protected override void OnFontChanged(EventArgs e)
+        {
+            base.OnFontChanged(e);
+            View.Font = Font;
+            MarginBar.Invalidate();
+        }
+
+        protected override void OnForeColorChanged(EventArgs e)
+        {
+            base.OnForeColorChanged(e);
+            View.ForeColor = ForeColor;
+        }
+
+        protected override void OnContextMenuStripChanged(EventArgs e)
+        {
+            base.OnContextMenuStripChanged(e);
+            View.ContextMenuStrip = ContextMenuStrip;
+        }
+
+        protected override void OnGotFocus(EventArgs e)
+        {
+            base.OnGotFocus(e);
+            View.Focus();
+        }
+
+        protected override void OnHandleCreated(EventArgs e)
+        {
+            base.OnHandleCreated(e);
+            if (_viewDirty || _styleDirtyTo >= 0) PostSync();
+        }
+
+        internal void OnViewSelectionChanged()
+        {
+            if (_syncing) return;
+            OnSelectionChanged(EventArgs.Empty);
+            MarginBar.Invalidate();
+        }
+
+        /// <summary>Height of a text line in the view.</summary>
+        internal int LineHeight()
+        {
+            EnsureViewSynced();
+            int height = View.Font.Height;
+            if (View.IsHandleCreated && _viewText.IndexOf('\n') >= 0 && !View.WordWrap)
+            {
+                int second = View.GetPositionFromCharIndex(_viewText.IndexOf('\n') + 1).Y - View.GetPositionFromCharIndex(0).Y;
+                if (second > 0) height = second;
+            }
+            return height;
+        }
+
+        internal int WrapCount(int line)
+        {
+            if (!View.WordWrap || !_visible[line] || !View.IsHandleCreated || _len[line] == 0) return 1;
+            EnsureViewSynced();
+            int top = View.GetPositionFromCharIndex(_lsv[line]).Y;
+            int bottom = View.GetPositionFromCharIndex(_lsv[line] + _len[line] - 1).Y;
+            return Math.Max(1, (bottom - top) / Math.Max(1, View.Font.Height) + 1);
+        }
+
+        /// <summary>First and last line shown in the window.</summary>
+        internal void ScreenLines(out int first, out int last)
+        {
+            EnsureViewSynced();
+            if (!View.IsHandleCreated || View.ClientSize.Height <= 0)
+            {
+                first = 0;
+                last = _lineCount - 1;
+                return;
+            }
+            first = LineOfChar(ViewToChar(View.GetCharIndexFromPosition(new Point(1, 1))));
+            last = LineOfChar(ViewToChar(View.GetCharIndexFromPosition(new Point(1, View.ClientSize.Height - 1))));
+        }
+
+        internal void ForwardMarginClick(int line, Margin margin)
+        {
+            OnMarginClick(new MarginClickEventArgs(Lines[line], margin));
+        }
+
+        #endregion
+    }
+
+    /// <summary>The RichTextBox that shows the document; editing keys go to the document.</summary>
+    internal class EditorView : RichTextBox
+    {
+        private readonly Scintilla _owner;
+
+        public EditorView(Scintilla owner)
+        {
+            _owner = owner;
+            Dock = DockStyle.Fill;
+            BorderStyle = BorderStyle.None;
+            WordWrap = false;
+            HideSelection = false;
+            DetectUrls = false;
+            AcceptsTab = true;
+            ScrollBars = RichTextBoxScrollBars.Both;
+            TextChanged += delegate { _owner.OnViewTextChanged(); };
+            SelectionChanged += delegate { _owner.OnViewSelectionChanged(); };
+            VScroll += delegate { _owner.MarginBar.Invalidate(); };
+            Resize += delegate { _owner.MarginBar.Invalidate(); };
+        }
+
+        protected override bool ProcessCmdKey(ref Message msg, Keys keyData)
+        {
+            // Shortcuts of the editor's menus first (they call the program's Copy/Cut/Paste), then editing keys.
+            if (_owner.ProcessKeyAsControl(ref msg, keyData)) return true;
+            if (_owner.HandleKey(keyData)) return true;
+            return base.ProcessCmdKey(ref msg, keyData);
+        }
+
+        protected override void OnKeyPress(KeyPressEventArgs e)
+        {
+            base.OnKeyPress(e);
+            if (!e.Handled && e.KeyChar >= ' ' && e.KeyChar != (char)127)
+                _owner.TypeText(e.KeyChar.ToString());
+            e.Handled = true;
+        }
+
+        protected override void OnMouseUp(MouseEventArgs mevent)
+        {
+            base.OnMouseUp(mevent);
+            _owner.MarginBar.Invalidate();
+        }
+    }
+
+    /// <summary>The margins left of the text: line numbers in margin 0, fold boxes in fold margins.</summary>
+    internal class MarginArea : Control
+    {
+        private readonly Scintilla _owner;
+
+        public MarginArea(Scintilla owner)
+        {
+            _owner = owner;
+            Dock = DockStyle.Left;
+            SetStyle(ControlStyles.OptimizedDoubleBuffer | ControlStyles.AllPaintingInWmPaint | ControlStyles.UserPaint, true);
+            BackColor = Color.FromArgb(240, 240, 240);
+        }
+
+        private int TopViewChar()
+        {
+            return _owner.View.GetCharIndexFromPosition(new Point(1, 1));
+        }
+
+        protected override void OnPaint(PaintEventArgs e)
+        {
+            base.OnPaint(e);
+            var view = _owner.View;
+            if (_owner.LineCount == 0 || !view.IsHandleCreated) return;
+            int line = _owner.LineOfChar(_owner.ViewToChar(TopViewChar()));
+            using (var brush = new SolidBrush(Color.Gray))
+            using (var pen = new Pen(Color.Gray))
+            {
+                for (; line < _owner.LineCount; line++)
+                {
+                    if (!_owner.IsLineVisible(line)) continue;
+                    int y = view.GetPositionFromCharIndex(_owner.CharToView(_owner.LineStartChar(line))).Y + view.Top;
+                    if (y > Height) break;
+                    int x = 0;
+                    for (int m = 0; m < 4; m++)
+                    {
+                        Margin margin = _owner.Margins[m];
+                        if (margin.Width <= 0) continue;
+                        if (m == 0)
+                            TextRenderer.DrawText(e.Graphics, (line + 1).ToString(), _owner.Font, new Rectangle(x, y, margin.Width - 2, _owner.Font.Height),
+                                Color.Gray, TextFormatFlags.Right | TextFormatFlags.NoPadding);
+                        else if (margin.IsFoldMargin && _owner.IsHeader(line))
+                        {
+                            int size = Math.Min(8, margin.Width - 2), bx = x + (margin.Width - size) / 2, by = y + (_owner.Font.Height - size) / 2;
+                            e.Graphics.DrawRectangle(pen, bx, by, size, size);
+                            e.Graphics.DrawLine(pen, bx + 2, by + size / 2, bx + size - 2, by + size / 2);
+                            if (!_owner.IsExpanded(line))
+                                e.Graphics.DrawLine(pen, bx + size / 2, by + 2, bx + size / 2, by + size - 2);
+                        }
+                        x += margin.Width;
+                    }
+                }
+            }
+        }
+
+        protected override void OnMouseDown(MouseEventArgs e)
+        {
+            base.OnMouseDown(e);
+            var view = _owner.View;
+            int vc = view.GetCharIndexFromPosition(new Point(1, Math.Max(1, e.Y - view.Top)));
+            int line = _owner.LineOfChar(_owner.ViewToChar(vc));
+            int x = 0;
+            for (int m = 0; m < 4; m++)
+            {
+                Margin margin = _owner.Margins[m];
+                if (margin.Width <= 0) continue;
+                if (e.X >= x && e.X < x + margin.Width)
+                {
+                    if (margin.IsClickable) _owner.ForwardMarginClick(line, margin);
+                    break;
+                }
+                x += margin.Width;
+            }
+            Invalidate();
+        }
+    }
+}
