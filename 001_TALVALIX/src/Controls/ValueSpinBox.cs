@@ -8,7 +8,7 @@ namespace TALVALIX
     /// Represents a labelled numeric value that opens an up-down editor when clicked,
     /// with confirm, cancel and optional default buttons.
     /// </summary>
-    public class DecimalPicker : BaseControl
+    public class DecimalPicker : UserControlExt
     {
         /// <summary>
         /// Default text.
@@ -681,11 +681,11 @@ namespace TALVALIX
                     string localized;
                     if (textKey != null)
                     {
-                        localized = Localization.GetText(textKey, null);
+                        localized = Translation.Translate(textKey, null);
                     }
                     else
                     {
-                        localized = FallbackText;
+                        localized = Name;
                     }
 
                     headerText = localized;
@@ -774,7 +774,7 @@ namespace TALVALIX
                         toolTipKey = null;
                     }
 
-                    toolTipText = Localization.GetText(toolTipKey, null);
+                    toolTipText = Translation.Translate(toolTipKey, null);
                 }
             }
             get { return toolTipKey; }
@@ -879,7 +879,7 @@ namespace TALVALIX
                         unitKey = null;
                     }
 
-                    unit = Localization.GetText(unitKey, FallbackText);
+                    unit = Translation.Translate(unitKey, Name);
                     UpdateText();
                 }
             }
@@ -1344,7 +1344,7 @@ namespace TALVALIX
             okButton.BackgroundImage = Control_Images.ok;
             okButton.BackgroundImageLayout = ImageLayout.Center;
             okButton.BorderColor = Color.CornflowerBlue;
-            okButton.ToolTipKey = "TEXT_OK_UPPER";
+            okButton.Tooltips = "TEXT_OK_UPPER";
             Controls.Add(okButton);
 
             cancelButton = new TooltipPanel();
@@ -1352,7 +1352,7 @@ namespace TALVALIX
             cancelButton.BackgroundImage = Control_Images.cancel;
             cancelButton.BackgroundImageLayout = ImageLayout.Center;
             cancelButton.BorderColor = Color.CornflowerBlue;
-            cancelButton.ToolTipKey = "TEXT_CANCEL";
+            cancelButton.Tooltips = "TEXT_CANCEL";
             Controls.Add(cancelButton);
 
             if (showDefaultButton)
@@ -1362,7 +1362,7 @@ namespace TALVALIX
                 defaultButton.BackgroundImage = Control_Images._default;
                 defaultButton.BackgroundImageLayout = ImageLayout.Center;
                 defaultButton.BorderColor = Color.CornflowerBlue;
-                defaultButton.ToolTipKey = "TEXT_DEFAULT";
+                defaultButton.Tooltips = "TEXT_DEFAULT";
                 Controls.Add(defaultButton);
             }
 

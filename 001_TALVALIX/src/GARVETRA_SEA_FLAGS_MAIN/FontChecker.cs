@@ -45,8 +45,8 @@ namespace TALVALIX
             catch
             {
 
-               Ӥ.Ԁ.Ԉ (errorKey, Ӥ.Ԁ.ԉ.Ԋ);
-               ٴ.Connection.Accessors.MessageState.Refresh ();
+               Translation.Messages.ShowError (errorKey, Translation.Messages.TextMode.ResourceKey);
+               Backend.Connection.Accessors.MessageState.Refresh ();
             }
 
          }

@@ -3,10 +3,10 @@ using System.Windows.Forms;
 using System.Drawing;
 using System.Drawing.Design;
 using System.ComponentModel;
-using Windowing;
+using TALVALIX.Windowing;
 
 namespace TALVALIX {
-    public class ValueLabelBox : ᆕ {
+    public class ValueLabelBox : UserControlExt {
         
         private const int SpacingNotSet = -1;
         private const int WidthNotParsed = -2;
@@ -116,7 +116,7 @@ namespace TALVALIX {
                 if (this.valueDefault == null)
                     valTmp = "value";
                 else
-                    valTmp = Ӥ.ӫ(this.valueDefault, null);
+                    valTmp = Translation.Translate(this.valueDefault, null);
 
                 this._value = valTmp;
                 this.UpdateText();
@@ -211,7 +211,7 @@ namespace TALVALIX {
                 if (this.unitFormat == "")
                     this.unitFormat = null;
 
-                string valTmp = Ӥ.ӫ(this.unitFormat, ӛ);
+                string valTmp = Translation.Translate(this.unitFormat, Name);
                 this.unit = valTmp;
                 this.UpdateText();
             }
@@ -291,9 +291,9 @@ namespace TALVALIX {
 
                 string valTmp;
                 if (this.textFormat == null) {
-                    valTmp = ӛ;
+                    valTmp = Name;
                 } else {
-                    valTmp = Ӥ.ӫ(this.textFormat, null);
+                    valTmp = Translation.Translate(this.textFormat, null);
                 }
                 this.text = valTmp;
                 this.UpdateText();
@@ -342,7 +342,7 @@ namespace TALVALIX {
                     if (this.toolTipTextFormat == "")
                         this.toolTipTextFormat = null;
 
-                    string valTmp = Ӥ.ӫ(this.toolTipTextFormat, null);
+                    string valTmp = Translation.Translate(this.toolTipTextFormat, null);
                     this.toolTipText = valTmp;
                 }
             }
@@ -357,11 +357,11 @@ namespace TALVALIX {
 
         private void ShowToolTip(IntPtr hWnd) {
             this.OnBeforeTooltipShows(EventArgs.Empty);
-            NativeToolTip.ry(hWnd, this.toolTipText, System.Windows.Forms.Screen.PrimaryScreen.Bounds.Width, ref this.toolTipHandle);
+            NativeToolTip.Show(hWnd, this.toolTipText, System.Windows.Forms.Screen.PrimaryScreen.Bounds.Width, ref this.toolTipHandle);
         }
 
         private void HideToolTip() {
-            NativeToolTip.rz(ref this.toolTipHandle);
+            NativeToolTip.Hide(ref this.toolTipHandle);
         }
         
         private Color textColor = Color.DarkTurquoise;
@@ -505,7 +505,7 @@ namespace TALVALIX {
                 if (this.parsedWidth == WidthNotParsed) {
                     this.parsedWidth = SpacingNotSet;
                     if (this.widthText != null && this.widthText.Length != 0) {
-                        string valTmp = Ӥ.ӫ(this.widthText);
+                        string valTmp = Translation.Translate(this.widthText);
                         try {
                             this.parsedWidth = Convert.ToInt32(valTmp);
                         }

@@ -7,16 +7,16 @@ using DORBEZO;
 
 namespace TALVALIX
 {
-    public class PerformanceOverviewPanel : BufferedPanel
+    public class PerformanceOverviewPanel : Box
     {
         const int KEEP_AUTO_HEIGHT = -1;
         private System.Windows.Forms.Label label_line;
         private System.ComponentModel.IContainer components;
-        private Class_checkbox Class_label_free_physical_memory;
-        private Class_icon Class_icon_warning;
-        private Class_checkbox Class_label_free_virtual_memory;
-        private Class_checkbox Class_label_free_paging_file_memory;
-        private Class_label Class_label_title;
+        private ControlCheckBox Class_label_free_physical_memory;
+        private garvetraPictureBox Class_icon_warning;
+        private ControlCheckBox Class_label_free_virtual_memory;
+        private ControlCheckBox Class_label_free_paging_file_memory;
+        private garvetraLabel Class_label_title;
         bool updatable;
         private Status_monitoring_data status_monitoring;
         
@@ -40,11 +40,11 @@ namespace TALVALIX
         /// </summary>
         private void InitializeComponent()
         {
-            this.Class_label_free_physical_memory = new TALVALIX.Class_checkbox();
-            this.Class_label_free_virtual_memory = new TALVALIX.Class_checkbox();
-            this.Class_label_free_paging_file_memory = new TALVALIX.Class_checkbox();
-            this.Class_icon_warning = new TALVALIX.Class_icon();
-            this.Class_label_title = new TALVALIX.Class_label();
+            this.Class_label_free_physical_memory = new TALVALIX.ControlCheckBox();
+            this.Class_label_free_virtual_memory = new TALVALIX.ControlCheckBox();
+            this.Class_label_free_paging_file_memory = new TALVALIX.ControlCheckBox();
+            this.Class_icon_warning = new TALVALIX.garvetraPictureBox();
+            this.Class_label_title = new TALVALIX.garvetraLabel();
             this.label_line = new System.Windows.Forms.Label();
             ((System.ComponentModel.ISupportInitialize)(this.Class_icon_warning)).BeginInit();
             this.SuspendLayout();
@@ -184,9 +184,9 @@ namespace TALVALIX
         private bool SetCheckboxLists()
         {
             int checkbox_count = 0;
-            set_readable_status_control(Class_label_free_physical_memory, SCRIPT_ELEMENT.SYSTEM_STATUS_FREE_PHYSICAL_MEMORY, ref checkbox_count);
-            set_readable_status_control(Class_label_free_virtual_memory, SCRIPT_ELEMENT.SYSTEM_STATUS_FREE_VIRTUAL_MEMORY, ref checkbox_count);
-            set_readable_status_control(Class_label_free_paging_file_memory, SCRIPT_ELEMENT.SYSTEM_STATUS_FREE_PAGING_FILE_MEMORY, ref checkbox_count);
+            set_readable_status_control(Class_label_free_physical_memory, Definitions.style_data_ids.PHYSICAL_MEMORY_CAPACITY, ref checkbox_count);
+            set_readable_status_control(Class_label_free_virtual_memory, Definitions.style_data_ids.VIRTUAL_MEMORY_CAPACITY, ref checkbox_count);
+            set_readable_status_control(Class_label_free_paging_file_memory, Definitions.style_data_ids.PAGING_FILE_MEMORY_CAPACITY, ref checkbox_count);
             if (updatable)
                 return true;
             if (checkbox_count == 0)
@@ -200,14 +200,14 @@ namespace TALVALIX
             return true;
         }
 
-        private void set_readable_status_control(Class_checkbox readable_system_status, SCRIPT_ELEMENT SYSTEM_STATUS_ID, ref int checkbox_count)
+        private void set_readable_status_control(ControlCheckBox readable_system_status, Definitions.style_data_ids SYSTEM_STATUS_ID, ref int checkbox_count)
         {
             for (int status_index = 0; status_index < status_monitoring.MonitorItems.Count; status_index++)
             {
-                if (status_monitoring.MonitorItems[status_index].name != SYSTEM_STATUS_ID)
+                if (status_monitoring.MonitorItems[status_index].code != SYSTEM_STATUS_ID)
                     continue;
 
-                if (status_monitoring.MonitorItems[status_index].used == NHS_SCRIPT_USED.NONE)
+                if (status_monitoring.MonitorItems[status_index].State == Monitoring.ItemState.NotAvailable)
                 {
                     if (updatable)
                         readable_system_status.Enabled = false;
@@ -218,7 +218,7 @@ namespace TALVALIX
 
                 checkbox_count++;
                 readable_system_status.Tag = status_index;
-                if (status_monitoring.MonitorItems[status_index].used == NHS_SCRIPT_USED.USED)
+                if (status_monitoring.MonitorItems[status_index].State == Monitoring.ItemState.Enabled)
                     readable_system_status.Checked = true;
                 else
                     readable_system_status.Checked = false;
@@ -230,16 +230,16 @@ namespace TALVALIX
 
         void status_click(object sender, EventArgs e)
         {
-            Class_checkbox readable_system_status = (Class_checkbox)sender;
+            ControlCheckBox readable_system_status = (ControlCheckBox)sender;
             if (readable_system_status.Tag == null)
                 return;
 
             int status_index = (int)readable_system_status.Tag;
             if (readable_system_status.Checked)
-                status_monitoring.MonitorItems[status_index].used = NHS_SCRIPT_USED.USED;
+                status_monitoring.MonitorItems[status_index].State = Monitoring.ItemState.Enabled;
             else
-                status_monitoring.MonitorItems[status_index].used = NHS_SCRIPT_USED.UNUSED;
-            Connection.Accessors.LayoutState.SetLayout(status_monitoring.MonitorItems[status_index], true, true);
+                status_monitoring.MonitorItems[status_index].State = Monitoring.ItemState.Disabled;
+            Backend.Connection.Accessors.LayoutState.SetLayout(status_monitoring.MonitorItems[status_index], true, true);
             status_monitoring.SyncMonitoringState();
         }
     }

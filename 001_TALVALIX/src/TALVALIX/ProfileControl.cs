@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
 using DORBEZO;
-using DORBEZO.Configuration;
 
 namespace TALVALIX {
     public class ProfileControl : ExpandableTable {
@@ -36,16 +35,16 @@ namespace TALVALIX {
         private TooltipButton buttonApply;
         private TooltipButton buttonCancel;
         private System.Windows.Forms.ContextMenuStrip contextMenuStripProfile;
-        private TranslatedMenuItem tsmiIcon;
+        private LocalizedToolStripMenuItem tsmiIcon;
         private System.Windows.Forms.ToolStripSeparator toolStripSeparator1;
-        private TranslatedMenuItem tsmiProfileDelete;
-        private TranslatedMenuItem tsmiMoveUp;
-        private TranslatedMenuItem tsmiMoveDown;
+        private LocalizedToolStripMenuItem tsmiProfileDelete;
+        private LocalizedToolStripMenuItem tsmiMoveUp;
+        private LocalizedToolStripMenuItem tsmiMoveDown;
         private System.Windows.Forms.ToolStripSeparator toolStripSeparator3;
-        private TranslatedMenuItem tsmiProfileNew;
+        private LocalizedToolStripMenuItem tsmiProfileNew;
         private System.Windows.Forms.ToolStripSeparator toolStripSeparator2;
-        private TranslatedMenuItem tsmiProfileRename;
-        private TranslatedMenuItem tsmiProfileName;
+        private LocalizedToolStripMenuItem tsmiProfileRename;
+        private LocalizedToolStripMenuItem tsmiProfileName;
         private System.Windows.Forms.ToolStripSeparator toolStripSeparator4;
 
 
@@ -102,7 +101,7 @@ namespace TALVALIX {
         }
 
         private void SaveProfiles() {
-            Communication.Connection.Accessors.CounterStore.SetItem(Definition);
+            Backend.Connection.Accessors.CounterStore.SetItem(Definition);
 
             CacheHub.ConfigCache.Reload();
 
@@ -114,7 +113,7 @@ namespace TALVALIX {
         }
 
         private static bool CanEdit() {
-            return Communication.Connection.IsActive && FeatureGate.checkVisibilityHandler();
+            return Backend.Connection.IsActive && FeatureGate.checkVisibilityHandler();
         }
 
 
@@ -142,10 +141,10 @@ namespace TALVALIX {
         }
 
         private void BuildIconMenu() {
-            TranslatedMenuItem[] a = new TranslatedMenuItem[IconCount];
+            LocalizedToolStripMenuItem[] a = new LocalizedToolStripMenuItem[IconCount];
             for (int x = 0; x < a.Length; x++) {
                 int c = x + 1;
-                a[x] = new TranslatedMenuItem();
+                a[x] = new LocalizedToolStripMenuItem();
                 a[x].Image = ProfileIcons.GetImageById(c);
                 a[x].TextKey = GetIconTextKey(c);
             }
@@ -202,8 +201,8 @@ namespace TALVALIX {
                 nameLabels = new System.Collections.Generic.List<CaptionLabel>(0);
             }
 
-            CellTexts[0] = Translator.Translate("PROFILE_NAME");
-            CellTexts[1] = Translator.Translate("TEXT_ICON");
+            CellTexts[0] = Translation.Translate("PROFILE_NAME");
+            CellTexts[1] = Translation.Translate("TEXT_ICON");
 
             this.SuspendLayout();
             int profile = 0;
@@ -264,7 +263,7 @@ namespace TALVALIX {
 
         private void ShowProfileMenu(int index, Control source) {
             menuSource = source;
-            ConfigDefinitionType.ProfileRecord entry = ProfileIcons.FindProfileEntry(index, Definition);
+            ProfileDefinitions.ProfileCatalog.ProfileEntry entry = ProfileIcons.FindProfileEntry(index, Definition);
             tsmiProfileName.DisplayText = "< " + entry.Name + " >";
             tsmiIcon.Image = ProfileIcons.GetImageById(entry.IconId);
 
@@ -376,9 +375,9 @@ namespace TALVALIX {
         }
 
         private void IconItemClick(object sender, EventArgs e) {
-            int iconId = (int)((TranslatedMenuItem)sender).Tag + 1;
+            int iconId = (int)((LocalizedToolStripMenuItem)sender).Tag + 1;
             int position = ((int[])menuSource.Tag)[0];
-            ConfigDefinitionType.ProfileRecord entry = ProfileIcons.FindProfileEntry(position, Definition);
+            ProfileDefinitions.ProfileCatalog.ProfileEntry entry = ProfileIcons.FindProfileEntry(position, Definition);
             if (entry.IconId != iconId) {
                 entry.IconId = iconId;
                 Modified = true;
@@ -423,14 +422,14 @@ namespace TALVALIX {
 
         private void RenameClick(object sender, EventArgs e) {
             int position = ((int[])menuSource.Tag)[0];
-            ConfigDefinitionType.ProfileRecord entry = ProfileIcons.FindProfileEntry(position, Definition);
-            InputDialog dialog = new InputDialog();
-            dialog.Caption = Translator.Translate("PROFILE_EDITOR");
-            dialog.Prompt = Translator.Translate("PROFILE_ENTER_NEW_NAME");
+            ProfileDefinitions.ProfileCatalog.ProfileEntry entry = ProfileIcons.FindProfileEntry(position, Definition);
+            InputBoxForm dialog = new InputBoxForm();
+            dialog.Title = Translation.Translate("PROFILE_EDITOR");
+            dialog.Prompt = Translation.Translate("PROFILE_ENTER_NEW_NAME");
             dialog.InputMode = 3;
             dialog.InputText = entry.Name;
             dialog.ShowDialog(ProgramHostForm.Instance);
-            if (dialog.Result == InputDialog.DialogAnswer.Ok) {
+            if (dialog.Result == InputBoxForm.InputBoxResult.Ok) {
                 entry.Name = dialog.InputText;
                 Modified = true;
                 BuildTable();
@@ -449,11 +448,11 @@ namespace TALVALIX {
                 for (int x = 0; x < shifted.Count; x++) {
                     Definition.Profiles[shifted[x]].Position = Definition.Profiles[shifted[x]].Position + 1;
                 }
-                ConfigDefinitionType.ProfileRecord entry = new ConfigDefinitionType.ProfileRecord();
+                ProfileDefinitions.ProfileCatalog.ProfileEntry entry = new ProfileDefinitions.ProfileCatalog.ProfileEntry();
                 Definition.Profiles.Add(entry);
                 Definition.ProfileCount = Definition.ProfileCount + 1;
                 entry.Position = position + 1;
-                entry.Name = Translator.Translate("TEXT_PROFILE") + " " + Definition.Profiles.Count;
+                entry.Name = Translation.Translate("TEXT_PROFILE") + " " + Definition.Profiles.Count;
                 entry.IconId = Definition.Profiles.Count;
                 if (entry.IconId > IconCount) {
                     entry.IconId = IconCount;
@@ -501,12 +500,12 @@ namespace TALVALIX {
             Modified = false;
 
             SaveProfiles();
-            Communication.SecondaryConnection.Bridges.Hooks.ChangeHook.SetChange(ConfigState.STATE_PROFILES);
-            ProgramHostForm.Instance.BeginRequest(ConfigState.STATE_PROFILES);
+            Backend.SecondaryConnection.Bridges.Hooks.ChangeHook.SetChange(ProfileDefinitions.ChangeKind.Profile);
+            ProgramHostForm.Instance.BeginRequest(ProfileDefinitions.ChangeKind.Profile);
         }
 
         private void RemoveDeletedProfiles() {
-            ConfigDefinitionType saved = CacheHub.ConfigCache.ConfigDefinition;
+            ProfileDefinitions.ProfileCatalog saved = CacheHub.ConfigCache.ConfigDefinition;
 
             uint oldCount = (uint)saved.ProfileCount;
             uint newCount = (uint)Definition.ProfileCount;
@@ -529,10 +528,10 @@ namespace TALVALIX {
             for (int y = removed.Count - 1; y >= 0; y--) {
                 uint slot = removed[y];
                 while (slot < oldCount) {
-                    Communication.Connection.Accessors.CounterStore.MoveProfile(slot + 1u, slot);
+                    Backend.Connection.Accessors.CounterStore.MoveProfile(slot + 1u, slot);
                     slot++;
                 }
-                Communication.Connection.Accessors.CounterStore.SetFirstValue(oldCount);
+                Backend.Connection.Accessors.CounterStore.SetFirstValue(oldCount);
                 oldCount--;
             }
         }
@@ -556,17 +555,17 @@ namespace TALVALIX {
             this.buttonCancel = new TooltipButton();
             this.buttonApply = new TooltipButton();
             this.contextMenuStripProfile = new System.Windows.Forms.ContextMenuStrip(this.components);
-            this.tsmiProfileName = new TranslatedMenuItem();
+            this.tsmiProfileName = new LocalizedToolStripMenuItem();
             this.toolStripSeparator4 = new System.Windows.Forms.ToolStripSeparator();
-            this.tsmiMoveUp = new TranslatedMenuItem();
-            this.tsmiMoveDown = new TranslatedMenuItem();
+            this.tsmiMoveUp = new LocalizedToolStripMenuItem();
+            this.tsmiMoveDown = new LocalizedToolStripMenuItem();
             this.toolStripSeparator3 = new System.Windows.Forms.ToolStripSeparator();
-            this.tsmiProfileNew = new TranslatedMenuItem();
+            this.tsmiProfileNew = new LocalizedToolStripMenuItem();
             this.toolStripSeparator2 = new System.Windows.Forms.ToolStripSeparator();
-            this.tsmiProfileRename = new TranslatedMenuItem();
-            this.tsmiIcon = new TranslatedMenuItem();
+            this.tsmiProfileRename = new LocalizedToolStripMenuItem();
+            this.tsmiIcon = new LocalizedToolStripMenuItem();
             this.toolStripSeparator1 = new System.Windows.Forms.ToolStripSeparator();
-            this.tsmiProfileDelete = new TranslatedMenuItem();
+            this.tsmiProfileDelete = new LocalizedToolStripMenuItem();
             this.panelBox.SuspendLayout();
             this.contextMenuStripProfile.SuspendLayout();
             this.SuspendLayout();

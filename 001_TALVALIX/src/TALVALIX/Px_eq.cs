@@ -3,12 +3,12 @@ using System.Drawing;
 using System.ComponentModel;
 namespace TALVALIX {
 	//REGISTRATION CODE INFO WINDOW ..
-	public class KeyInfoPanel : ᆕ {
+	public class KeyInfoPanel : UserControlExt {
 		//WINDOW CONTROLS ..
 		private IContainer components = null;
-		private ى detailLabel;
-		private ى headerLabel;
-		private و keyImage;
+		private garvetraLabel detailLabel;
+		private garvetraLabel headerLabel;
+		private garvetraPictureBox keyImage;
 		private LicenseForm licenseForm;
 		//DISPOSE STUFF ..
 		protected override void Dispose(bool disposing) {
@@ -18,9 +18,9 @@ namespace TALVALIX {
 		}
 		private void InitializeComponent() {
 		    this.licenseForm = new LicenseForm();
-		    this.detailLabel = new ى();
-		    this.headerLabel = new ى();
-		    this.keyImage = new و();
+		    this.detailLabel = new garvetraLabel();
+		    this.headerLabel = new garvetraLabel();
+		    this.keyImage = new garvetraPictureBox();
 		    ((System.ComponentModel.ISupportInitialize)(this.keyImage)).BeginInit();
 		    this.SuspendLayout();
 		    // 
@@ -39,7 +39,7 @@ namespace TALVALIX {
 		    this.detailLabel.AutoSize = true;
 		    this.detailLabel.OffsetY = 15;
 		    this.detailLabel.AnchorControl = this.licenseForm;
-		    this.detailLabel.Placement = ى.TooltipPlacement.Top;
+		    this.detailLabel.Placement = garvetraLabel.TooltipPlacement.Top;
 		    this.detailLabel.Font = new System.Drawing.Font("Verdana", 8.25F, System.Drawing.FontStyle.Regular,
 		    System.Drawing.GraphicsUnit.Point, ((byte)(0)));
 		    this.detailLabel.ForeColor = System.Drawing.Color.CornflowerBlue;
@@ -54,7 +54,7 @@ namespace TALVALIX {
 		    this.headerLabel.AutoSize = true;
 		    this.headerLabel.OffsetY = 5;
 		    this.headerLabel.AnchorControl = this.detailLabel;
-		    this.headerLabel.Placement = ى.TooltipPlacement.Top;
+		    this.headerLabel.Placement = garvetraLabel.TooltipPlacement.Top;
 		    this.headerLabel.Font = new System.Drawing.Font("Verdana", 8.25F,
 		    System.Drawing.FontStyle.Bold,
 		    System.Drawing.GraphicsUnit.Point, ((byte)(0)));
@@ -113,7 +113,7 @@ namespace TALVALIX {
 		private delegate byte[] FallbackHeaderBytesDelegate();
 		private static FallbackHeaderBytesDelegate fallbackHeaderBytes = new FallbackHeaderBytesDelegate(fallbackHeaderSource.Invoke);
 		private delegate string FallbackHeaderDecoderDelegate(byte[] b);
-		private static FallbackHeaderDecoderDelegate fallbackHeaderDecoder = new FallbackHeaderDecoderDelegate(Ԯ.ԭ.ԥ.ԫ);
+		private static FallbackHeaderDecoderDelegate fallbackHeaderDecoder = new FallbackHeaderDecoderDelegate(Protection.Strings.Decoder.Decode);
 		private delegate string FallbackHeaderTextDelegate(byte[] b);
 		private static FallbackHeaderTextDelegate fallbackHeaderText = new FallbackHeaderTextDelegate(fallbackHeaderDecoder.Invoke);
 		private static byte[] GetFallbackDetailData() { return fallbackDetailData; }
@@ -138,7 +138,7 @@ namespace TALVALIX {
 		private delegate byte[] FallbackDetailBytesDelegate();
 		private static FallbackDetailBytesDelegate fallbackDetailBytes = new FallbackDetailBytesDelegate(fallbackDetailSource.Invoke);
 		private delegate string FallbackDetailDecoderDelegate(byte[] b);
-		private static FallbackDetailDecoderDelegate fallbackDetailDecoder = new FallbackDetailDecoderDelegate(Ԯ.ԭ.ԥ.ԫ);
+		private static FallbackDetailDecoderDelegate fallbackDetailDecoder = new FallbackDetailDecoderDelegate(Protection.Strings.Decoder.Decode);
 		private delegate string FallbackDetailTextDelegate(byte[] b);
 		private static FallbackDetailTextDelegate fallbackDetailText = new FallbackDetailTextDelegate(fallbackDetailDecoder.Invoke);
 		private static byte[] GetHeaderData() { return headerData; }
@@ -165,7 +165,7 @@ namespace TALVALIX {
 		private delegate byte[] HeaderBytesDelegate();
 		private static HeaderBytesDelegate headerBytes = new HeaderBytesDelegate(headerSource.Invoke);
 		private delegate string HeaderDecoderDelegate(byte[] b);
-		private static HeaderDecoderDelegate headerDecoder = new HeaderDecoderDelegate(Ԯ.ԭ.ԥ.ԫ);
+		private static HeaderDecoderDelegate headerDecoder = new HeaderDecoderDelegate(Protection.Strings.Decoder.Decode);
 		private delegate string HeaderTextDelegate(byte[] b);
 		private static HeaderTextDelegate headerText = new HeaderTextDelegate(headerDecoder.Invoke);
 		private static byte[] GetDetailData() { return detailData; }
@@ -192,7 +192,7 @@ namespace TALVALIX {
 		private delegate byte[] DetailBytesDelegate();
 		private static DetailBytesDelegate detailBytes = new DetailBytesDelegate(detailSource.Invoke);
 		private delegate string DetailDecoderDelegate(byte[] b);
-		private static DetailDecoderDelegate detailDecoder = new DetailDecoderDelegate(Ԯ.ԭ.ԥ.ԫ);
+		private static DetailDecoderDelegate detailDecoder = new DetailDecoderDelegate(Protection.Strings.Decoder.Decode);
 		private delegate string DetailTextDelegate(byte[] b);
 		private static DetailTextDelegate detailText = new DetailTextDelegate(detailDecoder.Invoke);
 		public static ActivationSourceDelegate ActivationSource = QueryActivation;

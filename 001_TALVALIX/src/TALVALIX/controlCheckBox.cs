@@ -63,7 +63,7 @@ namespace TALVALIX
                 if (metaField == value && useMetaField)
                     return;
                 metaField = (value == "" ? null : value);
-                SetText(metaField != null ? Ӥ.ӫ(metaField, null) : FormMetaField);
+                SetText(metaField != null ? Translation.Translate(metaField, null) : FormMetaField);
             }
         }
 
@@ -100,7 +100,7 @@ namespace TALVALIX
                 if (toolTipMetaField == value && filterToolTipText)
                     return;
                 toolTipMetaField = (value == "" ? null : value);
-                toolTipText = Ӥ.ӫ(toolTipMetaField, null);
+                toolTipText = Translation.Translate(toolTipMetaField, null);
             }
         }
 
@@ -121,12 +121,12 @@ namespace TALVALIX
         private void ShowToolTip(IntPtr handle)
         {
             OnBeforeTooltipShows(EventArgs.Empty);
-            Ԯ.n.NativeTooltip.ry(handle, toolTipText, Screen.PrimaryScreen.Bounds.Width, ref toolTipHandle);
+            Windowing.NativeToolTip.Show(handle, toolTipText, Screen.PrimaryScreen.Bounds.Width, ref toolTipHandle);
         }
 
         private void HideToolTip()
         {
-            Ԯ.n.NativeTooltip.rz(ref toolTipHandle);
+            Windowing.NativeToolTip.Hide(ref toolTipHandle);
         }
 
         private IntPtr toolTipHandle = IntPtr.Zero;
@@ -302,7 +302,7 @@ namespace TALVALIX
             set
             {
                 if (unitFormat == value && useUnit) return;
-                unit = Ӥ.ӫ((unitFormat = (value == "" ? null : value)), FormMetaField); // 유지되는 단위와 Meta Field를 연동
+                unit = Translation.Translate((unitFormat = (value == "" ? null : value)), FormMetaField); // 유지되는 단위와 Meta Field를 연동
                 SetText(pureText);
             }
         }
@@ -452,7 +452,7 @@ namespace TALVALIX
             if (DataBound)
                 if (dataKey != null)
                 {
-                    ٴ.Connection.Accessors.FlagStore.SetFlagValue(dataKey, Checked);
+                    Backend.Connection.Accessors.FlagStore.SetFlagValue(dataKey, Checked);
                 }
         }
 
@@ -487,7 +487,7 @@ namespace TALVALIX
                 if (AppLauncher.MainProcess != null)
                     if (DataBound) if (dataKey != null)
                         {
-                            Checked = ٴ.Connection.Accessors.FlagStore.HasFlag(dataKey, underlineOnCheck);
+                            Checked = Backend.Connection.Accessors.FlagStore.HasFlag(dataKey, underlineOnCheck);
                         }
             }
         }

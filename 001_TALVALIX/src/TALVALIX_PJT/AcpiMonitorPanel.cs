@@ -5,7 +5,7 @@ using System.Windows.Forms;
 
 namespace TALVALIX
 {
-	public class AcpiMonitorPanel : ฅ
+	public class AcpiMonitorPanel : Box
 	{
 		private const int NotMeasured = -1;
 
@@ -74,7 +74,7 @@ namespace TALVALIX
 
 			for (var i = 0; i < statusMonitoring.MonitorItems.Count; ++i)
 			{
-				if (statusMonitoring.MonitorItems[i].ࡨ == DORBEZO.ฃ.ฆ.AcpiControl)
+				if (statusMonitoring.MonitorItems[i].code == DORBEZO.Definitions.style_data_ids.FLAG_RECORD)
 				{
 					var entryIndex = statusMonitoring.MonitorItems[i].ఊ;
 					var subIndex = statusMonitoring.MonitorItems[i].ఋ;
@@ -92,17 +92,17 @@ namespace TALVALIX
 			return count != 0;
 		}
 
-		private void AddItem(int itemIndex, DORBEZO.ฑ.ฐ.ฏ entry, int subIndex, ref int count, ref int lastGroup, ref Control lastControl)
+		private void AddItem(int itemIndex, DORBEZO.Definitions.ClassTable.ClassEntry entry, int subIndex, ref int count, ref int lastGroup, ref Control lastControl)
 		{
 			++count;
 
 			if (count == 1)
 			{
 				lastGroup = entry.ވ;
-				groupLabel.ᇘ.Ӕ = entry.ๅ.ๆ;
-				groupLabel.PictureBox.Image = ᅉ.GetIcon(entry.ๅ.Ⴀ);
+				groupLabel.ᇘ.Ӕ = entry.Definition.Description;
+				groupLabel.PictureBox.Image = ᅉ.GetIcon(entry.Definition.Icon);
 
-				itemCheckBox.Ӕ = entry.ๅ.__n3af242a15d4b9d3bb2e4b13f[subIndex].ๆ;
+				itemCheckBox.Ӕ = entry.Definition.Elements[subIndex].Description;
 				itemCheckBox.Tag = itemIndex;
 
 				if (restricted)
@@ -111,7 +111,7 @@ namespace TALVALIX
 				}
 				else
 				{
-					if (statusMonitoring.MonitorItems[itemIndex].ใ == DORBEZO.ฃ.ฎ.Enabled)
+					if (statusMonitoring.MonitorItems[itemIndex].State == DORBEZO.Monitoring.ItemState.Enabled)
 						itemCheckBox.Checked = true;
 					else
 						itemCheckBox.Checked = false;
@@ -126,7 +126,7 @@ namespace TALVALIX
 			{
 				lastGroup = entry.ވ;
 
-				var group = new ᇗ();
+				var group = new garvetraTooltip();
 				group.AutoSize = groupLabel.AutoSize;
 				group.AutoSizeMode = groupLabel.AutoSizeMode;
 				group.Font = groupLabel.Font;
@@ -134,14 +134,14 @@ namespace TALVALIX
 				group.ᇛ = groupLabel.ᇛ;
 				group.Top = lastControl.Top + (itemCheckBox.Top - groupLabel.Top);
 				group.Left = groupLabel.Left;
-				group.ᇘ.Ӕ = entry.ๅ.ๆ;
-				group.PictureBox.Image = ᅉ.GetIcon(entry.ๅ.Ⴀ);
+				group.ᇘ.Ӕ = entry.Definition.Description;
+				group.PictureBox.Image = ᅉ.GetIcon(entry.Definition.Icon);
 
 				this.Controls.Add(group);
 				lastControl = group;
 			}
 
-			var checkBox = new ᇩ();
+			var checkBox = new ControlCheckBox();
 			checkBox.Font = itemCheckBox.Font;
 			checkBox.ForeColor = itemCheckBox.ForeColor;
 			checkBox.AutoSize = itemCheckBox.AutoSize;
@@ -149,7 +149,7 @@ namespace TALVALIX
 
 			checkBox.Top = lastControl.Top + (itemCheckBox.Top - groupLabel.Top);
 			checkBox.Left = itemCheckBox.Left;
-			checkBox.Ӕ = entry.ๅ.__n3af242a15d4b9d3bb2e4b13f[subIndex].ๆ;
+			checkBox.Ӕ = entry.Definition.Elements[subIndex].Description;
 			checkBox.Tag = itemIndex;
 
 			if (restricted)
@@ -158,7 +158,7 @@ namespace TALVALIX
 			}
 			else
 			{
-				if (statusMonitoring.MonitorItems[itemIndex].ใ == DORBEZO.ฃ.ฎ.Enabled)
+				if (statusMonitoring.MonitorItems[itemIndex].State == DORBEZO.Monitoring.ItemState.Enabled)
 					checkBox.Checked = true;
 				else
 					checkBox.Checked = false;
@@ -171,7 +171,7 @@ namespace TALVALIX
 
 		private void OnItemCheckedChanged(object sender, EventArgs e)
 		{
-			var checkBox = (ᇩ)sender;
+			var checkBox = (ControlCheckBox)sender;
 
 			if (checkBox.Tag != null)
 			{
@@ -179,14 +179,14 @@ namespace TALVALIX
 
 				if (checkBox.Checked)
 				{
-					statusMonitoring.MonitorItems[index].ใ = DORBEZO.ฃ.ฎ.Enabled;
+					statusMonitoring.MonitorItems[index].State = DORBEZO.Monitoring.ItemState.Enabled;
 				}
 				else
 				{
-					statusMonitoring.MonitorItems[index].ใ = DORBEZO.ฃ.ฎ.Disabled;
+					statusMonitoring.MonitorItems[index].State = DORBEZO.Monitoring.ItemState.Disabled;
 				}
 
-				ٴ.Connection.Accessors.LayoutState.SetLayout(statusMonitoring.MonitorItems[index], true, true);
+				Backend.Connection.Accessors.LayoutState.SetLayout(statusMonitoring.MonitorItems[index], true, true);
 				statusMonitoring.SyncMonitoringState();
 			}
 		}
@@ -205,18 +205,18 @@ namespace TALVALIX
 		#region Component Designer generated code
 
 		private IContainer components;
-		private و statusPicture;
+		private garvetraPictureBox statusPicture;
 		private Label separatorLabel;
-		private ى titleLabel;
-		private ᇩ itemCheckBox;
-		private ᇗ groupLabel;
+		private garvetraLabel titleLabel;
+		private ControlCheckBox itemCheckBox;
+		private garvetraTooltip groupLabel;
 
 		private void InitializeComponent()
 		{
-			this.groupLabel = new ᇗ();
-			this.itemCheckBox = new ᇩ();
-			this.titleLabel = new ى();
-			this.statusPicture = new و();
+			this.groupLabel = new garvetraTooltip();
+			this.itemCheckBox = new ControlCheckBox();
+			this.titleLabel = new garvetraLabel();
+			this.statusPicture = new garvetraPictureBox();
 			this.separatorLabel = new Label();
 			((System.ComponentModel.ISupportInitialize)(this.statusPicture)).BeginInit();
 			this.SuspendLayout();

@@ -6,7 +6,7 @@ using DORBEZO;
 
 namespace TALVALIX
 {
-	public class BatteryMonitorPanel : ฅ
+	public class BatteryMonitorPanel : Box
 	{
 		private const int NotMeasured = -1;
 
@@ -67,10 +67,10 @@ namespace TALVALIX
 		{
 			var count = 0;
 
-			SetupCheckBox(chargeCheckBox, DORBEZO.ฃ.ฆ.BatteryCharge, ref count);
-			SetupCheckBox(capacityCheckBox, DORBEZO.ฃ.ฆ.BatteryCapacity, ref count);
-			SetupCheckBox(rateCheckBox, DORBEZO.ฃ.ฆ.BatteryRate, ref count);
-			SetupCheckBox(runtimeCheckBox, DORBEZO.ฃ.ฆ.BatteryRuntime, ref count);
+			SetupCheckBox(chargeCheckBox, DORBEZO.Definitions.style_data_ids.BATTERY_CHARGE_PERCENTAGE, ref count);
+			SetupCheckBox(capacityCheckBox, DORBEZO.Definitions.style_data_ids.BATTERY_FULL_CAPACITY, ref count);
+			SetupCheckBox(rateCheckBox, DORBEZO.Definitions.style_data_ids.BATTERY_DISCHARGE_RATE, ref count);
+			SetupCheckBox(runtimeCheckBox, DORBEZO.Definitions.style_data_ids.BATTERY_DISCHARGE_RUNTIME, ref count);
 
 			if (restricted)
 				return true;
@@ -88,15 +88,15 @@ namespace TALVALIX
 			return true;
 		}
 
-		private void SetupCheckBox(ᇩ checkBox, DORBEZO.ฃ.ฆ itemType, ref int count)
+		private void SetupCheckBox(ControlCheckBox checkBox, DORBEZO.Definitions.style_data_ids itemType, ref int count)
 		{
 			int i;
 
 			for (i = 0; i < statusMonitoring.MonitorItems.Count; ++i)
 			{
-				if (statusMonitoring.MonitorItems[i].ࡨ == itemType)
+				if (statusMonitoring.MonitorItems[i].code == itemType)
 				{
-					if (statusMonitoring.MonitorItems[i].ใ == DORBEZO.ฃ.ฎ.NotAvailable)
+					if (statusMonitoring.MonitorItems[i].State == DORBEZO.Monitoring.ItemState.NotAvailable)
 					{
 						if (restricted)
 							checkBox.Enabled = false;
@@ -109,7 +109,7 @@ namespace TALVALIX
 					++count;
 					checkBox.Tag = i;
 
-					if (statusMonitoring.MonitorItems[i].ใ != DORBEZO.ฃ.ฎ.Enabled)
+					if (statusMonitoring.MonitorItems[i].State != DORBEZO.Monitoring.ItemState.Enabled)
 					{
 						checkBox.Checked = false;
 					}
@@ -128,10 +128,10 @@ namespace TALVALIX
 
 		private void OnItemCheckedChanged(object sender, System.EventArgs e)
 		{
-			ᇩ checkBox;
+			ControlCheckBox checkBox;
 			int index;
 
-			checkBox = (ᇩ)sender;
+			checkBox = (ControlCheckBox)sender;
 
 			if (checkBox.Tag == null)
 				return;
@@ -140,14 +140,14 @@ namespace TALVALIX
 
 			if (!checkBox.Checked)
 			{
-				statusMonitoring.MonitorItems[index].ใ = DORBEZO.ฃ.ฎ.Disabled;
+				statusMonitoring.MonitorItems[index].State = DORBEZO.Monitoring.ItemState.Disabled;
 			}
 			else
 			{
-				statusMonitoring.MonitorItems[index].ใ = DORBEZO.ฃ.ฎ.Enabled;
+				statusMonitoring.MonitorItems[index].State = DORBEZO.Monitoring.ItemState.Enabled;
 			}
 
-			ٴ.Connection.Accessors.LayoutState.SetLayout(statusMonitoring.MonitorItems[index], true, true);
+			Backend.Connection.Accessors.LayoutState.SetLayout(statusMonitoring.MonitorItems[index], true, true);
 
 			statusMonitoring.SyncMonitoringState();
 		}
@@ -169,22 +169,22 @@ namespace TALVALIX
 		#region Component Designer generated code
 
 		private IContainer components;
-		private ᇩ runtimeCheckBox;
-		private ᇩ capacityCheckBox;
-		private ᇩ chargeCheckBox;
+		private ControlCheckBox runtimeCheckBox;
+		private ControlCheckBox capacityCheckBox;
+		private ControlCheckBox chargeCheckBox;
 		private Label separatorLabel;
-		private ى titleLabel;
-		private و statusPicture;
-		private ᇩ rateCheckBox;
+		private garvetraLabel titleLabel;
+		private garvetraPictureBox statusPicture;
+		private ControlCheckBox rateCheckBox;
 
 		private void InitializeComponent()
 		{
-			this.runtimeCheckBox = new ᇩ();
-			this.capacityCheckBox = new ᇩ();
-			this.chargeCheckBox = new ᇩ();
-			this.titleLabel = new ى();
-			this.rateCheckBox = new ᇩ();
-			this.statusPicture = new و();
+			this.runtimeCheckBox = new ControlCheckBox();
+			this.capacityCheckBox = new ControlCheckBox();
+			this.chargeCheckBox = new ControlCheckBox();
+			this.titleLabel = new garvetraLabel();
+			this.rateCheckBox = new ControlCheckBox();
+			this.statusPicture = new garvetraPictureBox();
 			this.separatorLabel = new Label();
 			((System.ComponentModel.ISupportInitialize)(this.statusPicture)).BeginInit();
 			this.SuspendLayout();

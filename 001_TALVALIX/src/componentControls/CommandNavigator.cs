@@ -166,7 +166,7 @@ namespace TALVALIX
                     _tooltipsname = value;
                     if ("" == _tooltipsname)
                     { _tooltipsname = null; }
-                    _tooltiptext = TooltipResources.GetText(_tooltipsname, null);
+                    _tooltiptext = Translation.Translate(_tooltipsname, null);
                 }
             }
         }
@@ -188,11 +188,11 @@ namespace TALVALIX
         private void CreateWindow(IntPtr hwndParent)
         {
             OnBeforeTooltipShows(EventArgs.Empty);
-            NativeTooltip.CreateTooltip(hwndParent, _tooltiptext, System.Windows.Forms.Screen.PrimaryScreen.Bounds.Width, ref _tooltip);
+            Windowing.NativeToolTip.Show(hwndParent, _tooltiptext, System.Windows.Forms.Screen.PrimaryScreen.Bounds.Width, ref _tooltip);
         }
         private void DestroyWindow()
         {
-            NativeTooltip.DestroyTooltip(ref _tooltip);
+            Windowing.NativeToolTip.Hide(ref _tooltip);
         }
         protected override void OnMouseEnter(EventArgs e)
         {

@@ -17,7 +17,8 @@ public static class PageKeys
 		HardwareAcpiObjectExplorer,
 		HardwareInfo,
 		Options,
-		OptionsAutoStart
+		OptionsAutoStart,
+		ProfileService
 	}
 
 	private static string s_currentKey = null;
@@ -29,6 +30,7 @@ public static class PageKeys
 	{
 		switch(page)
 		{
+			case PageKeys.PageKey.ProfileService: return "Options_ProfileService";
 			case PageKeys.PageKey.OptionsAutoStart: return "Options_AutoStart";
 			case PageKeys.PageKey.HardwareAcpiObjectExplorer: return "Hardware_AcpiObjectExplorer";
 			case PageKeys.PageKey.HardwareInfo: return "HardwareInfo";
@@ -108,7 +110,7 @@ public static class PageKeys
 	public static bool ShowPage(PageKeys.PageKey page)
 	{
 		var arguments = BuildArguments(page);
-		var shown = Connection.Accessors.MessageState.HasMessages(arguments);
+		var shown = Backend.Connection.Accessors.MessageState.HasMessages(arguments);
 		return shown;
 	}
 	public static List<string> BuildArguments(PageKeys.PageKey page)

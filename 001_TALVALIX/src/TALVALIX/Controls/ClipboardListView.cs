@@ -6,7 +6,7 @@ using System.Drawing;
 using System.ComponentModel;
 using System.Resources;    
 
-using Windowing;
+using TALVALIX.Windowing;
 
 namespace TALVALIX
 {
@@ -77,7 +77,7 @@ namespace TALVALIX
             }
             catch (Exception e)
             {
-                Ӥ.Ԁ.Ԉ(e.Message, Ӥ.Ԁ.ԉ.Ӕ);
+                Translation.Messages.ShowError(e.Message, Translation.Messages.TextMode.Literal);
             }
         }
         /// <SUMMARY VERB="Copy" CONTEXT="Listview Object">
@@ -165,7 +165,7 @@ namespace TALVALIX
 			}
 			catch (Exception e)
 			{
-				Ӥ.Ԁ.Ԉ(e.Message, Ӥ.Ԁ.ԉ.Ӕ);
+				Translation.Messages.ShowError(e.Message, Translation.Messages.TextMode.Literal);
                 flag = false;
 			}
             return flag;
@@ -194,7 +194,7 @@ namespace TALVALIX
             }
             catch (Exception e)
             {
-                Ӥ.Ԁ.Ԉ(e.Message, Ӥ.Ԁ.ԉ.Ӕ);
+                Translation.Messages.ShowError(e.Message, Translation.Messages.TextMode.Literal);
             }
         }    
         /// <SUMMARY VERB="Copy" CONTEXT="Listview Object">
@@ -265,7 +265,7 @@ namespace TALVALIX
             }
             catch (Exception e)
             {
-                Ӥ.Ԁ.Ԉ(e.Message, Ӥ.Ԁ.ԉ.Ӕ);
+                Translation.Messages.ShowError(e.Message, Translation.Messages.TextMode.Literal);
                 return false;
             }
         }
@@ -290,7 +290,7 @@ namespace TALVALIX
             }
             catch (Exception e)
             {
-                Ӥ.Ԁ.Ԉ(e.Message, Ӥ.Ԁ.ԉ.Ӕ);                
+                Translation.Messages.ShowError(e.Message, Translation.Messages.TextMode.Literal);                
             }
         }
         /// <SUMMARY VERB="Copy" CONTEXT="Listview Object">
@@ -361,8 +361,8 @@ namespace TALVALIX
                         if (item != lastHoveredItem)
                         {
                             lastHoveredItem = item;
-                            NativeToolTip.rz(ref toolTipHandle);
-                            NativeToolTip.ry(Handle, item.ToolTipText, Screen.PrimaryScreen.Bounds.Width, ref toolTipHandle);
+                            NativeToolTip.Hide(ref toolTipHandle);
+                            NativeToolTip.Show(Handle, item.ToolTipText, Screen.PrimaryScreen.Bounds.Width, ref toolTipHandle);
                         }
                     }
                 }
@@ -370,7 +370,7 @@ namespace TALVALIX
             if (!isTouched)
             {
                 lastHoveredItem = null;
-                NativeToolTip.rz(ref toolTipHandle);
+                NativeToolTip.Hide(ref toolTipHandle);
             }
         }  
         

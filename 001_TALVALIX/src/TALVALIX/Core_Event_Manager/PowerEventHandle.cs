@@ -1,5 +1,5 @@
 using Microsoft.Win32;
-using dorbeZo;
+using DORBEZO;
 
 namespace TALVALIX
 {
@@ -16,7 +16,7 @@ namespace TALVALIX
 
         public static void StopActiveSensor()
         {
-            nhcControlBase nhcControl;
+            Box nhcControl;
             ProcessorPowerPanel powerPanel;
 
             bool oldValue;

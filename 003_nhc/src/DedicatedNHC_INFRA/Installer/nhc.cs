@@ -11,7 +11,7 @@ namespace SOLVAVIA
     {
         public static bool TryRemoveService(ServiceAction action)
         {
-            bool isServiceRemoved = Ԯ.cq.ServiceControl.IsStopped(Constants.Names.ServiceProcess);
+            bool isServiceRemoved = TALVALIX.ServiceControl.IsStopped(Constants.Names.ServiceProcess);
             if (isServiceRemoved)
             {
                 return true;
@@ -62,7 +62,7 @@ namespace SOLVAVIA
             int num = 0;
             while (num < 3000)
             {
-                isServiceRemoved = Ԯ.cq.ServiceControl.IsStopped(Constants.Names.ServiceProcess);
+                isServiceRemoved = TALVALIX.ServiceControl.IsStopped(Constants.Names.ServiceProcess);
                 if (isServiceRemoved)
                 {
                     return true;
@@ -71,17 +71,17 @@ namespace SOLVAVIA
                 num++;
             }
 
-            Messages.Notifier.Show("ERROR_SERVICE_COMMUNICATION", Messages.Notifier.Severity.Error);
-            string fileName = Program.CurrentProcess.MainModule.FileName;
+            Lang.Messages.ShowError("ERROR_SERVICE_COMMUNICATION", Lang.Messages.TextKind.ResourceKey);
+            string fileName = Program.ProgramDirectory + "nhc.exe";
             Process.Start(fileName, "-RemoveService");
             return false;
         }
 
         public static void EnsureAdminRights()
         {
-            if (Program.LaunchOptions.AdminRights && !Ԯ.cq.AdminChecker.IsAdministrator())
+            if (Program.LaunchOptions.AdminRights && !TALVALIX.AdminChecker.IsAdministrator())
             {
-                Messages.Notifier.Show("ADMIN_RIGHTS_NHC_RESTART_FAILED", Messages.Notifier.Severity.Error);
+                Lang.Messages.ShowError("ADMIN_RIGHTS_NHC_RESTART_FAILED", Lang.Messages.TextKind.ResourceKey);
                 Program.CurrentProcess.Kill();
             }
         }
@@ -113,7 +113,7 @@ namespace SOLVAVIA
             public static bool Acquire(int timeoutSeconds, bool uninstalling)
             {
                 string name = Constants.Names.MutexPrefix + "_" + Environment.UserName;
-                mutex = Ԯ.cq.ServiceControl.CreateMutex(name, ref ownsMutex);
+                mutex = TALVALIX.ServiceControl.CreateMutex(name, ref ownsMutex);
                 if (ownsMutex)
                 {
                     return ownsMutex;
@@ -126,7 +126,7 @@ namespace SOLVAVIA
                     while (num < attempts)
                     {
                         Thread.Sleep(100);
-                        mutex = Ԯ.cq.ServiceControl.CreateMutex(name, ref ownsMutex);
+                        mutex = TALVALIX.ServiceControl.CreateMutex(name, ref ownsMutex);
                         if (ownsMutex)
                         {
                             break;
@@ -142,11 +142,11 @@ namespace SOLVAVIA
                     {
                         if (uninstalling)
                         {
-                            Messages.Notifier.Show("ERROR_NHC_UNINSTALL_RUNNING", Messages.Notifier.Severity.Error);
+                            Lang.Messages.ShowError("ERROR_NHC_UNINSTALL_RUNNING", Lang.Messages.TextKind.ResourceKey);
                         }
                         else
                         {
-                            Messages.Notifier.Show("ERROR_NHC_ALREADY_RUNNING", Messages.Notifier.Severity.Error);
+                            Lang.Messages.ShowError("ERROR_NHC_ALREADY_RUNNING", Lang.Messages.TextKind.ResourceKey);
                         }
                     }
                 }

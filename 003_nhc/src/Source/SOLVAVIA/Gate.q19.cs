@@ -1,4 +1,5 @@
 using System.Windows.Forms;
+using SOLVAVIA.ProgramInterface;
 
 namespace SOLVAVIA
 {
@@ -17,12 +18,12 @@ namespace SOLVAVIA
             /// </summary>
             /// <param name="request"></param>
             /// <param name="value"></param>
-            public static bool _HandleRequest(ٴ.ڼ request, object value)
+            public static bool _HandleRequest(RequestId request, object value)
             {
-                ٴ.ڼ _ = request;
-                if (_ == ٴ.ڼ.ڿ)
+                RequestId _ = request;
+                if (_ == RequestId.ڿ)
                 {
-                    Lifecycle.ۄ((DORBEZO.ਜ.ด)value);
+                    Lifecycle.ۄ((DORBEZO.ProfileDefinitions.ChangeKind)value);
                     return true;
                 }
                 return false;
@@ -92,7 +93,7 @@ namespace SOLVAVIA
                 if (current != modeIndex)
                 {
                     Bridge.Channels.ModeSettings.WriteModeIndex(modeIndex);
-                    Lifecycle.ۄ((DORBEZO.ਜ.ด)2);
+                    Lifecycle.ۄ((DORBEZO.ProfileDefinitions.ChangeKind)2);
                 }
             }
         }
@@ -120,13 +121,13 @@ namespace SOLVAVIA
                     savedMode = Bridge.Channels.ModeSettings.ReadModeIndex();
                     SendMode(idleMode, true);
                     idleActive = true;
-                    TALVALIX.Ԯ.ข.ศ += OnInputResumed;
+                    TALVALIX.InputMonitor.InputResumed += OnInputResumed;
                 }
             }
             internal static void LoadConfig()
             {
                 int[] _ = Bridge.Channels.ModeSettings.ReadModeBuffer();
-                idleEnabled = Ԯ.ॹ.ऱ(_[0]);
+                idleEnabled = TALVALIX.NumberUtil.ToBool(_[0]);
                 idleTimeout = _[1] * 1000 * 60;
                 idleMode = _[2];
             }
@@ -146,13 +147,13 @@ namespace SOLVAVIA
             }
             private static void OnInputResumed(object sender, System.EventArgs e)
             {
-                TALVALIX.Ԯ.ข.ศ -= OnInputResumed;
+                TALVALIX.InputMonitor.InputResumed -= OnInputResumed;
                 idleActive = false;
                 SendMode(savedMode, true);
             }
             private static void SendMode(int mode, bool flag)
             {
-                int value = mode | Ԯ.ॹ.ॾ(flag) << 16;
+                int value = mode | TALVALIX.NumberUtil.ToInt(flag) << 16;
                 Native.NativeMethods.PostMessage(HardwareControlForm.MainWindowHandle, ModeMessage, (System.UIntPtr)2u, (System.IntPtr)value);
             }
             public static int GetIdleTime()

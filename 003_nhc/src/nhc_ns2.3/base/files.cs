@@ -63,14 +63,14 @@ namespace SOLVAVIA
 		// ==========================================================================================================================
 		private static void file_exists(string fileName)
 		{
-			string path = Program.ProgramDirectory + fileName;
+			string path = Program.ProgramDirectory + fileName.Replace('\\', Path.DirectorySeparatorChar);
 
 	    // ------------------------------------------------------------------------------------------------
 	    // file not exist
 	    // ------------------------------------------------------------------------------------------------
 	    if (!File.Exists(path))
 	    {
-	      MessageBox.Show("ERROR -> File not found: " + path, Definitions.Titles.Error,
+	      MessageBox.Show("ERROR -> File not found: " + path, DORBEZO.Definitions.Titles.Error,
 	                     MessageBoxButtons.OK, MessageBoxIcon.Error);
 
 	      Program.CurrentProcess.Kill();

@@ -15,17 +15,17 @@ namespace TALVALIX
         string lastSearch;
         private IContainer components;
         private MenuStrip menuStrip1;
-        private ӓ fileToolStripMenuItem;
-        private ӓ toolStripPrint;
-        private ӓ toolStripPrintPreview;
+        private LocalizedToolStripMenuItem fileToolStripMenuItem;
+        private LocalizedToolStripMenuItem toolStripPrint;
+        private LocalizedToolStripMenuItem toolStripPrintPreview;
         private ToolStripSeparator toolStripMenuItem1;
-        private ӓ toolStripExit;
-        private ӓ editToolStripMenuItem;
-        private ӓ toolStripCopy;
+        private LocalizedToolStripMenuItem toolStripExit;
+        private LocalizedToolStripMenuItem editToolStripMenuItem;
+        private LocalizedToolStripMenuItem toolStripCopy;
         private ToolStripSeparator toolStripMenuItem2;
-        private ӓ toolStripSelectAll;
+        private LocalizedToolStripMenuItem toolStripSelectAll;
         private ToolStripSeparator toolStripMenuItem3;
-        private ӓ toolStripGoto;
+        private LocalizedToolStripMenuItem toolStripGoto;
         private HelpMenuItem helpToolStripMenuItem;
         private ToolStrip toolStrip1;
         private ToolStripTextButton toolStripButtonCopy;
@@ -40,11 +40,11 @@ namespace TALVALIX
         private ToolStripSeparator toolStripSeparator2;
         private ToolStripTextBox toolStripTextBox1;
         private ContextMenuStrip contextMenuEditor;
-        private ӓ contextCopy;
+        private LocalizedToolStripMenuItem contextCopy;
         private ToolStripSeparator contextSeparator1;
-        private ӓ contextSelectAll;
+        private LocalizedToolStripMenuItem contextSelectAll;
         private ToolStripSeparator contextSeparator2;
-        private ӓ contextGoto;
+        private LocalizedToolStripMenuItem contextGoto;
 
         List<FoldingEditor> tabs = new List<FoldingEditor>(0);
         List<int> searchProgress = new List<int>(0);//стадия поиска для каждой вкладки: 0 - совпадение не найдено, 1 - текущее совпадение, 2 - совпадение пройдено, 3 - искать с начала вкладки
@@ -60,8 +60,8 @@ namespace TALVALIX
 
 
             Icon = ProgramHostForm.WindowIcon;
-            Text = Ӥ.ӫ("ACPI_TABLES");
-            tabsText.TabPages[0].Text = Ӥ.ӫ("TEXT_PLEASE_WAIT") + "...";
+            Text = Translation.Translate("ACPI_TABLES");
+            tabsText.TabPages[0].Text = Translation.Translate("TEXT_PLEASE_WAIT") + "...";
 
             //form size should fit to the primary monotor. workingArea for taskbars etc;
             System.Drawing.Rectangle workingArea = System.Windows.Forms.Screen.PrimaryScreen.WorkingArea;
@@ -416,17 +416,17 @@ namespace TALVALIX
         {
             this.components = new System.ComponentModel.Container();
             this.menuStrip1 = new System.Windows.Forms.MenuStrip();
-            this.fileToolStripMenuItem = new ӓ();
-            this.toolStripPrint = new ӓ();
-            this.toolStripPrintPreview = new ӓ();
+            this.fileToolStripMenuItem = new LocalizedToolStripMenuItem();
+            this.toolStripPrint = new LocalizedToolStripMenuItem();
+            this.toolStripPrintPreview = new LocalizedToolStripMenuItem();
             this.toolStripMenuItem1 = new System.Windows.Forms.ToolStripSeparator();
-            this.toolStripExit = new ӓ();
-            this.editToolStripMenuItem = new ӓ();
-            this.toolStripCopy = new ӓ();
+            this.toolStripExit = new LocalizedToolStripMenuItem();
+            this.editToolStripMenuItem = new LocalizedToolStripMenuItem();
+            this.toolStripCopy = new LocalizedToolStripMenuItem();
             this.toolStripMenuItem2 = new System.Windows.Forms.ToolStripSeparator();
-            this.toolStripSelectAll = new ӓ();
+            this.toolStripSelectAll = new LocalizedToolStripMenuItem();
             this.toolStripMenuItem3 = new System.Windows.Forms.ToolStripSeparator();
-            this.toolStripGoto = new ӓ();
+            this.toolStripGoto = new LocalizedToolStripMenuItem();
             this.helpToolStripMenuItem = new HelpMenuItem();
             this.toolStrip1 = new System.Windows.Forms.ToolStrip();
             this.toolStripButtonCopy = new ToolStripTextButton();
@@ -441,11 +441,11 @@ namespace TALVALIX
             this.tab_Text = new System.Windows.Forms.TabPage();
             this.aml = new FoldingEditor();
             this.contextMenuEditor = new System.Windows.Forms.ContextMenuStrip(this.components);
-            this.contextCopy = new ӓ();
+            this.contextCopy = new LocalizedToolStripMenuItem();
             this.contextSeparator1 = new System.Windows.Forms.ToolStripSeparator();
-            this.contextSelectAll = new ӓ();
+            this.contextSelectAll = new LocalizedToolStripMenuItem();
             this.contextSeparator2 = new System.Windows.Forms.ToolStripSeparator();
-            this.contextGoto = new ӓ();
+            this.contextGoto = new LocalizedToolStripMenuItem();
             this.menuStrip1.SuspendLayout();
             this.toolStrip1.SuspendLayout();
             this.tabsText.SuspendLayout();

@@ -1,6 +1,6 @@
 namespace TALVALIX
 {
-public class LinkComboBox : ControlBase
+public class LinkComboBox : UserControlExt
 {
     const string InitialText = "Text";
     string[] items;
@@ -188,9 +188,9 @@ public class LinkComboBox : ControlBase
                 if (textKey == "")
                     textKey = null;
                 if (textKey != null)
-                    text = Localization.Translate(textKey, null);
+                    text = Translation.Translate(textKey, null);
                 else
-                    text = DefaultText;
+                    text = Name;
                 SetInitText();
             }
         }
@@ -236,7 +236,7 @@ public class LinkComboBox : ControlBase
                 toolTipKey = value;
                 if (toolTipKey == "")
                     toolTipKey = null;
-                toolTipText = Localization.Translate(toolTipKey, null);
+                toolTipText = Translation.Translate(toolTipKey, null);
             }
         }
     }
@@ -351,7 +351,7 @@ public class LinkComboBox : ControlBase
         if (items != null && itemIndex >= 0 && itemIndex < items.Length)
         {
             if (translateItems)
-                linkCombo.Text = Localization.Translate(items[itemIndex]);
+                linkCombo.Text = Translation.Translate(items[itemIndex]);
             else
                 linkCombo.Text = items[itemIndex];
             if (showImage && Icons != null && itemIndex < Icons.Images.Count && itemIndex > -1)
@@ -586,7 +586,7 @@ public class LinkComboBox : ControlBase
             if (translateItems)
             {
                 for (int i = 0; i < items.Length; i++)
-                    comboBox.Items.Add(Localization.Translate(items[i]));
+                    comboBox.Items.Add(Translation.Translate(items[i]));
             }
             else
             {
@@ -604,7 +604,7 @@ public class LinkComboBox : ControlBase
         okButton.BackgroundImage = Control_Images.ok;
         okButton.BackgroundImageLayout = System.Windows.Forms.ImageLayout.Center;
         okButton.BorderColor = System.Drawing.Color.CornflowerBlue;
-        okButton.ToolTipKey = "TEXT_OK_UPPER";
+        okButton.Tooltips = "TEXT_OK_UPPER";
         this.Controls.Add(okButton);
 
         cancelButton = new TooltipPanel();
@@ -612,7 +612,7 @@ public class LinkComboBox : ControlBase
         cancelButton.BackgroundImage = Control_Images.cancel;
         cancelButton.BackgroundImageLayout = System.Windows.Forms.ImageLayout.Center;
         cancelButton.BorderColor = System.Drawing.Color.CornflowerBlue;
-        cancelButton.ToolTipKey = "TEXT_CANCEL";
+        cancelButton.Tooltips = "TEXT_CANCEL";
         this.Controls.Add(cancelButton);
 
         if (showDefaultButton)
@@ -622,7 +622,7 @@ public class LinkComboBox : ControlBase
             defaultButton.BackgroundImage = Control_Images._default;
             defaultButton.BackgroundImageLayout = System.Windows.Forms.ImageLayout.Center;
             defaultButton.BorderColor = System.Drawing.Color.CornflowerBlue;
-            defaultButton.ToolTipKey = "TEXT_DEFAULT";
+            defaultButton.Tooltips = "TEXT_DEFAULT";
             this.Controls.Add(defaultButton);
         }
         SetLocationControls();

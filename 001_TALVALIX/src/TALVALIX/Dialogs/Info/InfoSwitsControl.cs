@@ -1,19 +1,19 @@
 namespace TALVALIX {
 	using System.Windows.Forms;
 
-	public class ῢ:ᆕ {
+	public class ῢ:UserControlExt {
 		private System.ComponentModel.IContainer components;
-		private ى infolinkLabel13;
-		private ى infolinkLabel12;
-		private ى infolinkLabel11;
-		private ى infolinkLabel10;
-		private ى infolinkLabel9;
-		private ى infolinkLabel8;
-		private ى infolinkLabel7;
-		private ى infolinkLabel6;
-		private ى infolinkLabel5;
-		private و pictureBoxInfoSwitPng;
-		private ى infolinkLabel14;
+		private garvetraLabel infolinkLabel13;
+		private garvetraLabel infolinkLabel12;
+		private garvetraLabel infolinkLabel11;
+		private garvetraLabel infolinkLabel10;
+		private garvetraLabel infolinkLabel9;
+		private garvetraLabel infolinkLabel8;
+		private garvetraLabel infolinkLabel7;
+		private garvetraLabel infolinkLabel6;
+		private garvetraLabel infolinkLabel5;
+		private garvetraPictureBox pictureBoxInfoSwitPng;
+		private garvetraLabel infolinkLabel14;
 
 		protected override void Dispose(bool disposing) {
 			if (disposing) {
@@ -24,17 +24,17 @@ namespace TALVALIX {
 			base.Dispose(disposing);
 		}
 		private void InitializeComponent() { 
-			infolinkLabel14=new ى();
-			infolinkLabel13=new ى();
-			infolinkLabel12=new ى();
-			infolinkLabel11=new ى();
-			infolinkLabel10=new ى();
-			infolinkLabel9=new ى();
-			infolinkLabel8=new ى();
-			infolinkLabel7=new ى();
-			infolinkLabel6=new ى();
-			infolinkLabel5=new ى();
-			pictureBoxInfoSwitPng=new و();
+			infolinkLabel14=new garvetraLabel();
+			infolinkLabel13=new garvetraLabel();
+			infolinkLabel12=new garvetraLabel();
+			infolinkLabel11=new garvetraLabel();
+			infolinkLabel10=new garvetraLabel();
+			infolinkLabel9=new garvetraLabel();
+			infolinkLabel8=new garvetraLabel();
+			infolinkLabel7=new garvetraLabel();
+			infolinkLabel6=new garvetraLabel();
+			infolinkLabel5=new garvetraLabel();
+			pictureBoxInfoSwitPng=new garvetraPictureBox();
 			((System.ComponentModel.ISupportInitialize)(pictureBoxInfoSwitPng)).BeginInit();
 			this.SuspendLayout();
 			// infolinkLabel14
@@ -59,7 +59,7 @@ namespace TALVALIX {
 			infolinkLabel12.OffsetX=16;
 			infolinkLabel12.OffsetY=5;
 			infolinkLabel12.AnchorControl=infolinkLabel13;
-			infolinkLabel12.Placement=ى.TooltipPlacement.Bottom;
+			infolinkLabel12.Placement=garvetraLabel.TooltipPlacement.Bottom;
 			infolinkLabel12.Font=new System.Drawing.Font("Verdana", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
 			infolinkLabel12.ForeColor=System.Drawing.Color.Orange;
 			infolinkLabel12.Location=new System.Drawing.Point(54, 173);
@@ -72,7 +72,7 @@ namespace TALVALIX {
 			infolinkLabel11.OffsetX=-16;
 			infolinkLabel11.OffsetY=5;
 			infolinkLabel11.AnchorControl=infolinkLabel12;
-			infolinkLabel11.Placement=ى.TooltipPlacement.Bottom;
+			infolinkLabel11.Placement=garvetraLabel.TooltipPlacement.Bottom;
 			infolinkLabel11.Font=new System.Drawing.Font("Verdana", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
 			infolinkLabel11.ForeColor=System.Drawing.Color.CornflowerBlue;
 			infolinkLabel11.Location=new System.Drawing.Point(70, 155);
@@ -85,7 +85,7 @@ namespace TALVALIX {
 			infolinkLabel10.OffsetX=16;
 			infolinkLabel10.OffsetY=5;
 			infolinkLabel10.AnchorControl=infolinkLabel11;
-			infolinkLabel10.Placement=ى.TooltipPlacement.Bottom;
+			infolinkLabel10.Placement=garvetraLabel.TooltipPlacement.Bottom;
 			infolinkLabel10.Font=new System.Drawing.Font("Verdana", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
 			infolinkLabel10.ForeColor=System.Drawing.Color.Orange;
 			infolinkLabel10.Location=new System.Drawing.Point(54, 137);
@@ -98,7 +98,7 @@ namespace TALVALIX {
 			infolinkLabel9.OffsetX=-16;
 			infolinkLabel9.OffsetY=5;
 			infolinkLabel9.AnchorControl=infolinkLabel10;
-			infolinkLabel9.Placement=ى.TooltipPlacement.Bottom;
+			infolinkLabel9.Placement=garvetraLabel.TooltipPlacement.Bottom;
 			infolinkLabel9.Font=new System.Drawing.Font("Verdana", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
 			infolinkLabel9.ForeColor=System.Drawing.Color.CornflowerBlue;
 			infolinkLabel9.Location=new System.Drawing.Point(70, 119);
@@ -111,7 +111,7 @@ namespace TALVALIX {
 			infolinkLabel8.OffsetX=16;
 			infolinkLabel8.OffsetY=5;
 			infolinkLabel8.AnchorControl=infolinkLabel9;
-			infolinkLabel8.Placement=ى.TooltipPlacement.Bottom;
+			infolinkLabel8.Placement=garvetraLabel.TooltipPlacement.Bottom;
 			infolinkLabel8.Font=new System.Drawing.Font("Verdana", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
 			infolinkLabel8.ForeColor=System.Drawing.Color.Orange;
 			infolinkLabel8.Location=new System.Drawing.Point(54, 101);
@@ -124,7 +124,7 @@ namespace TALVALIX {
 			infolinkLabel7.OffsetX=-16;
 			infolinkLabel7.OffsetY=5;
 			infolinkLabel7.AnchorControl=infolinkLabel8;
-			infolinkLabel7.Placement=ى.TooltipPlacement.Bottom;
+			infolinkLabel7.Placement=garvetraLabel.TooltipPlacement.Bottom;
 			infolinkLabel7.Font=new System.Drawing.Font("Verdana", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
 			infolinkLabel7.ForeColor=System.Drawing.Color.CornflowerBlue;
 			infolinkLabel7.Location=new System.Drawing.Point(70, 83);
@@ -137,7 +137,7 @@ namespace TALVALIX {
 			infolinkLabel6.OffsetX=16;
 			infolinkLabel6.OffsetY=5;
 			infolinkLabel6.AnchorControl=infolinkLabel7;
-			infolinkLabel6.Placement=ى.TooltipPlacement.Bottom;
+			infolinkLabel6.Placement=garvetraLabel.TooltipPlacement.Bottom;
 			infolinkLabel6.Font=new System.Drawing.Font("Verdana", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
 			infolinkLabel6.ForeColor=System.Drawing.Color.Orange;
 			infolinkLabel6.Location=new System.Drawing.Point(54, 65);
@@ -149,7 +149,7 @@ namespace TALVALIX {
 			infolinkLabel5.AutoSize=true;
 			infolinkLabel5.OffsetY=12;
 			infolinkLabel5.AnchorControl=infolinkLabel6;
-			infolinkLabel5.Placement=ى.TooltipPlacement.Bottom;
+			infolinkLabel5.Placement=garvetraLabel.TooltipPlacement.Bottom;
 			infolinkLabel5.Font=new System.Drawing.Font("Verdana", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
 			infolinkLabel5.ForeColor=System.Drawing.Color.CornflowerBlue;
 			infolinkLabel5.Location=new System.Drawing.Point(54, 40);
@@ -210,7 +210,7 @@ namespace TALVALIX {
 		private static BlobInvoker1 invokeBlob1=new BlobInvoker1(getBlob1);
 		private static string InfoText1 { get { return invokeText1.Invoke(invokeBlob1.Invoke()); } }
 		private delegate string TextInvoker1(byte[] b);
-		private static TextProvider1 decodeText1=new TextProvider1(Ԯ.ԭ.ԥ.ԫ);
+		private static TextProvider1 decodeText1=new TextProvider1(Protection.Strings.Decoder.Decode);
 		private static TextInvoker1 invokeText1=new TextInvoker1(decodeText1);
 		private static byte[] GetEncryptedText2() { return encryptedText2; }
 		private delegate byte[] BlobProvider2();
@@ -221,7 +221,7 @@ namespace TALVALIX {
 		private static string InfoText2 { get { return invokeText2.Invoke(invokeBlob2.Invoke()); } }
 		private delegate string TextProvider2(byte[] b);
 		private delegate string TextInvoker2(byte[] b);
-		private static TextProvider2 decodeText2=new TextProvider2(Ԯ.ԭ.ԥ.ԫ);
+		private static TextProvider2 decodeText2=new TextProvider2(Protection.Strings.Decoder.Decode);
 		private static TextInvoker2 invokeText2=new TextInvoker2(decodeText2);
 		private static byte[] GetEncryptedText3() { return encryptedText3; }
 		private delegate byte[] BlobProvider3();
@@ -232,7 +232,7 @@ namespace TALVALIX {
 		private static string InfoText3 { get { return invokeText3.Invoke(invokeBlob3.Invoke()); } }
 		private delegate string TextProvider3(byte[] b);
 		private delegate string TextInvoker3(byte[] b);
-		private static TextProvider3 decodeText3=new TextProvider3(Ԯ.ԭ.ԥ.ԫ);
+		private static TextProvider3 decodeText3=new TextProvider3(Protection.Strings.Decoder.Decode);
 		private static TextInvoker3 invokeText3=new TextInvoker3(decodeText3);
 		private static byte[] GetEncryptedText4() { return encryptedText4; }
 		private delegate byte[] BlobProvider4();
@@ -243,7 +243,7 @@ namespace TALVALIX {
 		private static string InfoText4 { get { return invokeText4.Invoke(invokeBlob4.Invoke()); } }
 		private delegate string TextProvider4(byte[] b);
 		private delegate string TextInvoker4(byte[] b);
-		private static TextProvider4 decodeText4=new TextProvider4(Ԯ.ԭ.ԥ.ԫ);
+		private static TextProvider4 decodeText4=new TextProvider4(Protection.Strings.Decoder.Decode);
 		private static TextInvoker4 invokeText4=new TextInvoker4(decodeText4);
 		private static byte[] GetEncryptedText5() { return encryptedText5; }
 		private delegate byte[] BlobProvider5();
@@ -254,7 +254,7 @@ namespace TALVALIX {
 		private static string InfoText5 { get { return invokeText5.Invoke(invokeBlob5.Invoke()); } }
 		private delegate string TextProvider5(byte[] b);
 		private delegate string TextInvoker5(byte[] b);
-		private static TextProvider5 decodeText5=new TextProvider5(Ԯ.ԭ.ԥ.ԫ);
+		private static TextProvider5 decodeText5=new TextProvider5(Protection.Strings.Decoder.Decode);
 		private static TextInvoker5 invokeText5=new TextInvoker5(decodeText5);
 		private static byte[] GetEncryptedText6() { return encryptedText6; }
 		private delegate byte[] BlobProvider6();
@@ -265,7 +265,7 @@ namespace TALVALIX {
 		private static string InfoText6 { get { return invokeText6.Invoke(invokeBlob6.Invoke()); } }
 		private delegate string TextProvider6(byte[] b);
 		private delegate string TextInvoker6(byte[] b);
-		private static TextProvider6 decodeText6=new TextProvider6(Ԯ.ԭ.ԥ.ԫ);
+		private static TextProvider6 decodeText6=new TextProvider6(Protection.Strings.Decoder.Decode);
 		private static TextInvoker6 invokeText6=new TextInvoker6(decodeText6);
 		private static byte[] GetEncryptedText7() { return encryptedText7; }
 		private delegate byte[] BlobProvider7();
@@ -276,7 +276,7 @@ namespace TALVALIX {
 		private static string InfoText7 { get { return invokeText7.Invoke(invokeBlob7.Invoke()); } }
 		private delegate string TextProvider7(byte[] b);
 		private delegate string TextInvoker7(byte[] b);
-		private static TextProvider7 decodeText7=new TextProvider7(Ԯ.ԭ.ԥ.ԫ);
+		private static TextProvider7 decodeText7=new TextProvider7(Protection.Strings.Decoder.Decode);
 		private static TextInvoker7 invokeText7=new TextInvoker7(decodeText7);
 		private static byte[] GetEncryptedText8() { return encryptedText8; }
 		private delegate byte[] BlobProvider8();
@@ -287,7 +287,7 @@ namespace TALVALIX {
 		private static string InfoText8 { get { return invokeText8.Invoke(invokeBlob8.Invoke()); } }
 		private delegate string TextProvider8(byte[] b);
 		private delegate string TextInvoker8(byte[] b);
-		private static TextProvider8 decodeText8=new TextProvider8(Ԯ.ԭ.ԥ.ԫ);
+		private static TextProvider8 decodeText8=new TextProvider8(Protection.Strings.Decoder.Decode);
 		private static TextInvoker8 invokeText8=new TextInvoker8(decodeText8);
 		private static byte[] GetEncryptedText9() { return encryptedText9; }
 		private delegate byte[] BlobProvider9();
@@ -298,7 +298,7 @@ namespace TALVALIX {
 		private static string InfoText9 { get { return invokeText9.Invoke(invokeBlob9.Invoke()); } }
 		private delegate string TextProvider9(byte[] b);
 		private delegate string TextInvoker9(byte[] b);
-		private static TextProvider9 decodeText9=new TextProvider9(Ԯ.ԭ.ԥ.ԫ);
+		private static TextProvider9 decodeText9=new TextProvider9(Protection.Strings.Decoder.Decode);
 		private static TextInvoker9 invokeText9=new TextInvoker9(decodeText9);
 		private static byte[] GetEncryptedText10() { return encryptedText10; }
 		private delegate byte[] BlobProvider10();
@@ -309,7 +309,7 @@ namespace TALVALIX {
 		private static string InfoText10 { get { return invokeText10.Invoke(invokeBlob10.Invoke()); } }
 		private delegate string TextProvider10(byte[] b);
 		private delegate string TextInvoker10(byte[] b);
-		private static TextProvider10 decodeText10=new TextProvider10(Ԯ.ԭ.ԥ.ԫ);
+		private static TextProvider10 decodeText10=new TextProvider10(Protection.Strings.Decoder.Decode);
 		private static TextInvoker10 invokeText10=new TextInvoker10(decodeText10);
 	}
 }

@@ -14,7 +14,7 @@ namespace TALVALIX
     ///- Create or update the control system class source file
     ///- Invoke the ACPI class editor and the ACPI object explorer
     /// </summary>
-    public class Q_ACPI_System : QuestionPage
+    public class Q_ACPI_System : Box
     {
         /// <summary>
         ///  Constant string for global acpi path (for IO Operations)
@@ -27,23 +27,23 @@ namespace TALVALIX
         /// </summary>
         private System.ComponentModel.IContainer components;
         private TooltipPanel gucACPI_Config;
-        private nhcGenericControlText nLabel2;
+        private garvetraLabel nLabel2;
         private TooltipPanel pictureBox;
-        private nhcGenericControlText txtObjectExplorer;
-        private nhcPictureBox pcbArrow;
-        private nhcPictureBox pcbCSSetup;
-        private nhcGenericControlText btnSetupExample;
-        private nhcImageListButton btnObjectExplorer;
-        private nhcGenericControlText lblSleepFans;
-        private nhcPictureBox nhcAppliCSSetup;
-        private CheckBoxEx chkACPIToggle;
+        private garvetraLabel txtObjectExplorer;
+        private garvetraPictureBox pcbArrow;
+        private garvetraPictureBox pcbCSSetup;
+        private garvetraLabel btnSetupExample;
+        private garvetraTooltip btnObjectExplorer;
+        private garvetraLabel lblSleepFans;
+        private garvetraPictureBox nhcAppliCSSetup;
+        private ControlCheckBox chkACPIToggle;
         private Label lblLine1;
-        private nhcControlText cboManufacturer;
-        private nhcControlText cboACPIControlSystem;
-        private nhcImageListButton btnACPISetup;
+        private LinkComboBox cboManufacturer;
+        private LinkComboBox cboACPIControlSystem;
+        private garvetraTooltip btnACPISetup;
         private Label lblLine2;
         private TooltipButton btnApply;
-        private nhcGenericControlText nhcGenericControlText1;
+        private garvetraLabel nhcGenericControlText1;
         private NoteViewer nvConfigNote;
         private HyperlinkControl btnACPIHelp;
         #endregion
@@ -92,20 +92,20 @@ namespace TALVALIX
             this.nvConfigNote = new NoteViewer();
             this.btnApply = new TooltipButton();
             this.lblLine2 = new System.Windows.Forms.Label();
-            this.btnObjectExplorer = new nhcImageListButton();
-            this.btnSetupExample = new nhcGenericControlText();
-            this.txtObjectExplorer = new nhcGenericControlText();
-            this.btnACPISetup = new nhcImageListButton();
-            this.pcbArrow = new nhcPictureBox();
-            this.cboACPIControlSystem = new nhcControlText();
-            this.cboManufacturer = new nhcControlText();
+            this.btnObjectExplorer = new garvetraTooltip();
+            this.btnSetupExample = new garvetraLabel();
+            this.txtObjectExplorer = new garvetraLabel();
+            this.btnACPISetup = new garvetraTooltip();
+            this.pcbArrow = new garvetraPictureBox();
+            this.cboACPIControlSystem = new LinkComboBox();
+            this.cboManufacturer = new LinkComboBox();
             this.lblLine1 = new System.Windows.Forms.Label();
-            this.lblSleepFans = new nhcGenericControlText();
-            this.nhcGenericControlText1 = new nhcGenericControlText();
-            this.pcbCSSetup = new nhcPictureBox();
-            this.nhcAppliCSSetup = new nhcPictureBox();
-            this.chkACPIToggle = new CheckBoxEx();
-            this.nLabel2 = new nhcGenericControlText();
+            this.lblSleepFans = new garvetraLabel();
+            this.nhcGenericControlText1 = new garvetraLabel();
+            this.pcbCSSetup = new garvetraPictureBox();
+            this.nhcAppliCSSetup = new garvetraPictureBox();
+            this.chkACPIToggle = new ControlCheckBox();
+            this.nLabel2 = new garvetraLabel();
             this.pictureBox = new TooltipPanel();
             this.gucACPI_Config.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)(this.pcbArrow)).BeginInit();
@@ -838,7 +838,7 @@ namespace TALVALIX
         {
             if((CSSetupFileName != null) && (CSSetupFileName != "") && (m_ClassName != null) && (m_ClassName != ""))
             {
-                btnSetupExample.PlainText = "[" + LanguageText.GetText("TEXT_FILE") + ": " + Path.GetFileName(CSSetupFileName) + ", " + LanguageText.GetText("TEXT_CLASS") + ": " + m_ClassName + "]";
+                btnSetupExample.PlainText = "[" + Translation.Translate("TEXT_FILE") + ": " + Path.GetFileName(CSSetupFileName) + ", " + Translation.Translate("TEXT_CLASS") + ": " + m_ClassName + "]";
                 return;
             }
             btnSetupExample.PlainText = "(...)";
@@ -876,14 +876,14 @@ namespace TALVALIX
         private void btnApply_Click(object sender, EventArgs e)
         {
             bool applied = false;
-            LanguageText.DialogResult2 result = LanguageText.MessageDialog.Show("ACPI_CONTROL_SYSTEM_SETUP_SET_NEW_SETTINGS", LanguageText.MessageDialog.TextSource.ResourceKey, LanguageText.ButtonSet.YesNo, LanguageText.DefaultButton.Button2);
-            if((result == LanguageText.DialogResult2.Yes) && m_AdminAccess)
+            Translation.DialogResult2 result = Translation.Messages.ShowInfo("ACPI_CONTROL_SYSTEM_SETUP_SET_NEW_SETTINGS", Translation.Messages.TextMode.ResourceKey, Translation.ButtonSet.YesNo, Translation.DefaultButton.Button2);
+            if((result == Translation.DialogResult2.Yes) && m_AdminAccess)
             {
-                result = LanguageText.MessageDialog.ShowWarning("ACPI_CONTROL_SYSTEM_SETUP_CHANGE_CONFIG", LanguageText.MessageDialog.TextSource.ResourceKey, LanguageText.ButtonSet.YesNo, LanguageText.DefaultButton.Button2);
+                result = Translation.Messages.ShowWarning("ACPI_CONTROL_SYSTEM_SETUP_CHANGE_CONFIG", Translation.Messages.TextMode.ResourceKey, Translation.ButtonSet.YesNo, Translation.DefaultButton.Button2);
             }
-            if(result == LanguageText.DialogResult2.Yes)
+            if(result == Translation.DialogResult2.Yes)
             {
-                bool addExample = LanguageText.MessageDialog.Show("ACPI_CONTROL_SYSTEM_SETUP_ADD_EXAMPLE_CLASS", LanguageText.MessageDialog.TextSource.ResourceKey, LanguageText.ButtonSet.YesNo, LanguageText.DefaultButton.Button2) == LanguageText.DialogResult2.Yes;
+                bool addExample = Translation.Messages.ShowInfo("ACPI_CONTROL_SYSTEM_SETUP_ADD_EXAMPLE_CLASS", Translation.Messages.TextMode.ResourceKey, Translation.ButtonSet.YesNo, Translation.DefaultButton.Button2) == Translation.DialogResult2.Yes;
                 m_ManufacturerName = cboManufacturer.SelectedText;
                 m_ProductName = cboACPIControlSystem.SelectedText;
                 CSSetupFileName = m_ManufacturerName + ".cs";
@@ -926,8 +926,8 @@ namespace TALVALIX
                 NhcCodeGenerator.WriteNodeTextToFile(ref acpiCSetup, CSSetupFilePath);
                 wait.Close();
                 wait.Dispose();
-                LanguageText.DialogResult2 result = LanguageText.MessageDialog.Show("ACPI_AML_METHOD_RELOAD_ACPICS", LanguageText.MessageDialog.TextSource.ResourceKey, LanguageText.ButtonSet.YesNo, LanguageText.MessageIcon.Question, LanguageText.DefaultButton.Button1);
-                if(result != LanguageText.DialogResult2.Yes)
+                Translation.DialogResult2 result = Translation.Messages.ShowInfo("ACPI_AML_METHOD_RELOAD_ACPICS", Translation.Messages.TextMode.ResourceKey, Translation.ButtonSet.YesNo, Translation.MessageIcon.Question, Translation.DefaultButton.Button1);
+                if(result != Translation.DialogResult2.Yes)
                     return;
                 bool compiled = false;
                 string dllName = Path.GetFileNameWithoutExtension(CSSetupFilePath) + ".dll";
@@ -939,8 +939,8 @@ namespace TALVALIX
                 }
                 if(!compiled)
                 {
-                    string msg = LanguageText.GetText("ERROR_COMPILER_SOURCE_CODE") + "\r\n\r\n" + LanguageText.GetText("ERROR_COMPILER_LOAD_MODIFIED_CLASS_ACPICS");
-                    LanguageText.MessageDialog.ShowMessage(msg, LanguageText.MessageDialog.TextSource.PlainText);
+                    string msg = Translation.Translate("ERROR_COMPILER_SOURCE_CODE") + "\r\n\r\n" + Translation.Translate("ERROR_COMPILER_LOAD_MODIFIED_CLASS_ACPICS");
+                    Translation.Messages.ShowError(msg, Translation.Messages.TextMode.Literal);
                 }
                 AcpiClassEditor.IsCloseAllowed(sender);
             }

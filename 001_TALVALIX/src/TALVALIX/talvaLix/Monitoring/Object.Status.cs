@@ -5,7 +5,7 @@ using DORBEZO;
 
 namespace TALVALIX
 {
-    public class SYSTEM_STATUS : nhcControl
+    public class SYSTEM_STATUS : Box
     {
         const int ShowLabelLine_Unset = -1; // Height not yet taken from the label
         int showLabelLineHeight = ShowLabelLine_Unset; // Height of the separator line
@@ -62,7 +62,7 @@ namespace TALVALIX
         public override void nhcRefresh()
         {
             // Get actual status
-            status = Core.Connection.Accessors.DiagnosticState.Diagnostics;
+            status = Backend.Connection.Accessors.DiagnosticState.Diagnostics;
 
             if (lastInstalledMemory != status.InstalledMemory)
             {
@@ -93,20 +93,20 @@ namespace TALVALIX
         private void ShowMemoryTooltip(Object sender, EventArgs e)
         {
             String MemoryTooltip = // Prepare the tootip with memory status
-                UserText.Get("SYSTEM_STATUS_MEMORY_TOOLTIP")+":\r\n"+
-                "---\r\n"+UserText.Get("SYSTEM_STATUS_INSTALLED_PHYSICAL_MEMORY")+": "+
+                Translation.Translate("SYSTEM_STATUS_MEMORY_TOOLTIP")+":\r\n"+
+                "---\r\n"+Translation.Translate("SYSTEM_STATUS_INSTALLED_PHYSICAL_MEMORY")+": "+
                 this.FormatBytes(status.InstalledMemory)+"\r\n"+
-                UserText.Get("SYSTEM_STATUS_USABLE_PHYSICAL_MEMORY")+": "+
+                Translation.Translate("SYSTEM_STATUS_USABLE_PHYSICAL_MEMORY")+": "+
                 this.FormatBytes(status.UsablePhysicalMemory)+"\r\n"+
-                UserText.Get("SYSTEM_STATUS_FREE_PHYSICAL_MEMORY")+": "+
+                Translation.Translate("SYSTEM_STATUS_FREE_PHYSICAL_MEMORY")+": "+
                 this.FormatPercent(status.UsablePhysicalMemory, status.FreePhysicalMemory) + "\r\n---\r\n" +
-                UserText.Get("SYSTEM_STATUS_TOTAL_VIRTUAL_MEMORY")+": " +
+                Translation.Translate("SYSTEM_STATUS_TOTAL_VIRTUAL_MEMORY")+": " +
                 this.FormatBytes(status.TotalVirtualMemory) + "\r\n" +
-                UserText.Get("SYSTEM_STATUS_FREE_VIRTUAL_MEMORY")+": " +
+                Translation.Translate("SYSTEM_STATUS_FREE_VIRTUAL_MEMORY")+": " +
                 this.FormatPercent(status.TotalVirtualMemory, status.FreeVirtualMemory) + "\r\n---\r\n" +
-                UserText.Get("SYSTEM_STATUS_TOTAL_PAGING_FILE_MEMORY")+": "+
+                Translation.Translate("SYSTEM_STATUS_TOTAL_PAGING_FILE_MEMORY")+": "+
                 this.FormatBytes(status.TotalPagingFileMemory) + "\r\n" +
-                UserText.Get("SYSTEM_STATUS_FREE_PAGING_FILE_MEMORY")+": "+
+                Translation.Translate("SYSTEM_STATUS_FREE_PAGING_FILE_MEMORY")+": "+
                 this.FormatPercent(status.TotalPagingFileMemory, status.FreePagingFileMemory);
             PicMemory.ToolTipText = MemoryTooltip; // Show the tooltip
         }
@@ -128,19 +128,19 @@ namespace TALVALIX
             {
                 Double cx = y/(double)(GB);
                 cx=Math.Round(cx,2);
-                Result = Libraries.CipherTables.LibraryTranslation.FormatNumber(cx) + " GB";
+                Result = CipherTables.Conversions.ToText(cx) + " GB";
             }
             else if (y >= MB)
             {
                 Double cx = y/(double)(MB);
                 cx=Math.Round(cx,2);
-                Result = Libraries.CipherTables.LibraryTranslation.FormatNumber(cx) + " MB";
+                Result = CipherTables.Conversions.ToText(cx) + " MB";
             }
             else if (y >= KB)
             {
                 Double cx = y/(double)(KB);
                 cx=Math.Round(cx,2);
-                Result = Libraries.CipherTables.LibraryTranslation.FormatNumber(cx) + " KB";
+                Result = CipherTables.Conversions.ToText(cx) + " KB";
             }
             else
                 Result = y+" Bytes";
@@ -183,13 +183,13 @@ namespace TALVALIX
 
         private void InitializeComponent()
         {
-            this.LblStatus = new TALVALIX.nhcTitle1();
-            this.installedMemoryValue = new TALVALIX.nhcStatusValue();
-            this.freeMemoryValue = new TALVALIX.nhcStatusValue();
-            this.powerOnTimeValue = new TALVALIX.nhcStatusValue();
+            this.LblStatus = new TALVALIX.garvetraLabel();
+            this.installedMemoryValue = new TALVALIX.ValueLabelBox();
+            this.freeMemoryValue = new TALVALIX.ValueLabelBox();
+            this.powerOnTimeValue = new TALVALIX.ValueLabelBox();
             this.label1 = new System.Windows.Forms.Label();
-            this.PicMemory = new TALVALIX.nhcPictureBox();
-            this.usableMemoryValue = new TALVALIX.nhcStatusValue();
+            this.PicMemory = new TALVALIX.garvetraPictureBox();
+            this.usableMemoryValue = new TALVALIX.ValueLabelBox();
             ((System.ComponentModel.ISupportInitialize)(this.PicMemory)).BeginInit();
             this.SuspendLayout();
             // 
@@ -329,13 +329,13 @@ namespace TALVALIX
         }
 
         #region Objetos
-        private nhcTitle1 LblStatus;
-        private nhcPictureBox PicMemory;
+        private garvetraLabel LblStatus;
+        private garvetraPictureBox PicMemory;
         private System.Windows.Forms.Label label1;
-        private nhcStatusValue installedMemoryValue;
-        private nhcStatusValue powerOnTimeValue;
-        private nhcStatusValue usableMemoryValue;
-        private nhcStatusValue freeMemoryValue;
+        private ValueLabelBox installedMemoryValue;
+        private ValueLabelBox powerOnTimeValue;
+        private ValueLabelBox usableMemoryValue;
+        private ValueLabelBox freeMemoryValue;
         #endregion
 
     }

@@ -1,7 +1,7 @@
 namespace SOLVAVIA
 {
-    using SOLVAVIA.NotebookControl.Support;
-    using DORBEZO.Common;
+    using static SOLVAVIA.NotebookControl.Support;
+    using DORBEZO;
 
     public class AppHost
     {
@@ -40,7 +40,7 @@ namespace SOLVAVIA
                 Sync.ForceUnlock(hasLock);
             }
 
-            public static void Process(RefreshReason reason)
+            public static void Process(ProfileDefinitions.ChangeKind reason)
             {
                 bool hasLock = Sync.ForceUnlock();
 
@@ -48,9 +48,9 @@ namespace SOLVAVIA
                 ControlManager.Process();
                 MonitoringManager.Process();
 
-                if (reason == RefreshReason.Display && HardwareControlForm.Instance.IsShown)
+                if (reason == ProfileDefinitions.ChangeKind.Display && HardwareControlForm.Instance.IsShown)
                 {
-                    HardwareControlForm.Instance.Renderer.Update(reason);
+                    HardwareControlForm.Instance.mainWindow.HandleRequest(reason);
                 }
 
                 Sync.ForceUnlock(hasLock);
@@ -64,39 +64,39 @@ namespace SOLVAVIA
                     bool log = Program.LaunchOptions.Log;
 
                     if (log)
-                        Logger.WriteCode(LogCode.CreatingHandles);
+                        LogFile.WriteCode(LogCode.CreatingHandles);
                     Sync.CreateHandles();
 
                     if (log)
-                        Logger.WriteCode(LogCode.StartingControl);
+                        LogFile.WriteCode(LogCode.StartingControl);
                     ControlManager.Start();
 
                     if (log)
-                        Logger.WriteCode(LogCode.InitializingGate);
+                        LogFile.WriteCode(LogCode.InitializingGate);
                     Gate.Initialize();
 
                     if (log)
-                        Logger.WriteCode(LogCode.StartingMessenger);
-                    NotebookControl.NotebookMessenger.Start();
+                        LogFile.WriteCode(LogCode.StartingMessenger);
+                    NotebookControl.NotebookMessenger.Register();
 
                     if (log)
-                        Logger.WriteCode(LogCode.StartingUpdateChecker);
-                    NotebookControl.UpdateChecker.Start();
+                        LogFile.WriteCode(LogCode.StartingUpdateChecker);
+                    NotebookControl.UpdateChecker.Initialize();
 
                     if (log)
-                        Logger.WriteCode(LogCode.StartingMonitoring);
+                        LogFile.WriteCode(LogCode.StartingMonitoring);
                     MonitoringManager.Start();
 
                     if (log)
-                        Logger.WriteCode(LogCode.StartingPowerNotifier);
+                        LogFile.WriteCode(LogCode.StartingPowerNotifier);
                     PowerMonitor.PowerNotifier.Start();
 
                     if (log)
-                        Logger.WriteCode(LogCode.StartingHelperService);
+                        LogFile.WriteCode(LogCode.StartingHelperService);
                     Services.ServiceHost.HelperService.Start();
 
                     if (log)
-                        Logger.WriteCode(LogCode.StartingMainService);
+                        LogFile.WriteCode(LogCode.StartingMainService);
                     Services.ServiceHost.MainService.Start();
                 }
             }

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using ScintillaNet;
-using Ԯ.ԭ;
 using ᎈ;
 using ᐟ;
 using ᒕ;
@@ -227,7 +226,7 @@ namespace TALVALIX
             ACPI_TABLE_SOURCE += "}\r\n\r\n";
             AppendSource(ACPI_TABLE_SOURCE);
             //
-            ACPI_TABLE_SOURCE_LINES = Ԯ.ԭ.શ.સ(ACPI_TABLE_SOURCE);
+            ACPI_TABLE_SOURCE_LINES = LineSplitter.SplitLines(ACPI_TABLE_SOURCE);
             mainForm.sourceLines.AddRange(ACPI_TABLE_SOURCE_LINES);
             //
             return true;
@@ -322,7 +321,7 @@ namespace TALVALIX
         {
             ToolStripMenuItem item;
             //
-            item = new ToolStripMenuItem(Ӥ.ӫ("TEXT_SELECT_ALL"), ACPI_ObjectExplorer_Images.select_all, OnSelectAll);
+            item = new ToolStripMenuItem(Translation.Translate("TEXT_SELECT_ALL"), ACPI_ObjectExplorer_Images.select_all, OnSelectAll);
             item.ShortcutKeys = Keys.Control | Keys.A;
             //
             this.ContextMenuStrip.Items.Add(item);
@@ -338,7 +337,7 @@ namespace TALVALIX
         {
             ToolStripMenuItem item;
             //
-            item = new ToolStripMenuItem(Ӥ.ӫ("TEXT_COPY"), ACPI_ObjectExplorer_Images.copy, OnCopy);
+            item = new ToolStripMenuItem(Translation.Translate("TEXT_COPY"), ACPI_ObjectExplorer_Images.copy, OnCopy);
             item.ShortcutKeys = Keys.Control | Keys.C;
             //
             this.ContextMenuStrip.Items.Add(item);

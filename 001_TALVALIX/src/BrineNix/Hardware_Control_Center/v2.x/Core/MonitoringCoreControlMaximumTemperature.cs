@@ -10,29 +10,29 @@ namespace TALVALIX
     /// Processor monitoring selection control.
     /// </summary>
     
-    public partial class MonitoringCoreControlMaximumTemperature : NHCDataMainPage
+    public partial class MonitoringCoreControlMaximumTemperature : Box
     {
         private IContainer components;
 
-        private NHCSubTitle insSUB_TITLE;
+        private garvetraLabel insSUB_TITLE;
 
-        private NHCPictureBox insIMAGE;
+        private garvetraPictureBox insIMAGE;
 
         private Label insLINE;
 
-        private NHCRadioButton insPROCESSOR_CLOCK;
+        private ControlCheckBox insPROCESSOR_CLOCK;
 
-        private NHCRadioButton insPROCESSOR_LOAD;
+        private ControlCheckBox insPROCESSOR_LOAD;
 
-        private NHCRadioButton insPROCESSOR_VOLTAGE;
+        private ControlCheckBox insPROCESSOR_VOLTAGE;
 
-        private NHCRadioButton insPROCESSOR_POWER;
+        private ControlCheckBox insPROCESSOR_POWER;
 
-        private NHCRadioButton insPROCESSOR_CORE_TEMPERATURE;
+        private ControlCheckBox insPROCESSOR_CORE_TEMPERATURE;
 
-        private NHCRadioButton insPROCESSOR_ACPI_TEMPERATURE;
+        private ControlCheckBox insPROCESSOR_ACPI_TEMPERATURE;
 
-        private NHCRadioButton insPROCESSOR_MULTIPLIER;
+        private ControlCheckBox insPROCESSOR_MULTIPLIER;
 
         private const int DORBEZO_SIZE_NONE = -1;
 
@@ -118,13 +118,13 @@ namespace TALVALIX
         {
             int value_checks = 0;
 
-            DataRelatedControlCheckedToParameter(this.insPROCESSOR_CLOCK, Definitions.style_data_ids.PROCESSOR_CLOCK, ref value_checks);
-            DataRelatedControlCheckedToParameter(this.insPROCESSOR_LOAD, Definitions.style_data_ids.PROCESSOR_LOAD, ref value_checks);
-            DataRelatedControlCheckedToParameter(this.insPROCESSOR_MULTIPLIER, Definitions.style_data_ids.PROCESSOR_MULTIPLIER, ref value_checks);
-            DataRelatedControlCheckedToParameter(this.insPROCESSOR_VOLTAGE, Definitions.style_data_ids.PROCESSOR_VOLTAGE, ref value_checks);
-            DataRelatedControlCheckedToParameter(this.insPROCESSOR_POWER, Definitions.style_data_ids.PROCESSOR_POWER, ref value_checks);
-            DataRelatedControlCheckedToParameter(this.insPROCESSOR_CORE_TEMPERATURE, Definitions.style_data_ids.PROCESSOR_CORE_TEMPERATURE, ref value_checks);
-            DataRelatedControlCheckedToParameter(this.insPROCESSOR_ACPI_TEMPERATURE, Definitions.style_data_ids.PROCESSOR_ACPI_TEMPERATURE, ref value_checks);
+            DataRelatedControlCheckedToParameter(this.insPROCESSOR_CLOCK, Definitions.style_data_ids.CPU_CLOCK, ref value_checks);
+            DataRelatedControlCheckedToParameter(this.insPROCESSOR_LOAD, Definitions.style_data_ids.CPU_USAGE_PERCENTAGE, ref value_checks);
+            DataRelatedControlCheckedToParameter(this.insPROCESSOR_MULTIPLIER, Definitions.style_data_ids.CPU_CLOCK_MULTIPLIER, ref value_checks);
+            DataRelatedControlCheckedToParameter(this.insPROCESSOR_VOLTAGE, Definitions.style_data_ids.CPU_VOLTAGE, ref value_checks);
+            DataRelatedControlCheckedToParameter(this.insPROCESSOR_POWER, Definitions.style_data_ids.CPU_POWER, ref value_checks);
+            DataRelatedControlCheckedToParameter(this.insPROCESSOR_CORE_TEMPERATURE, Definitions.style_data_ids.CPU_CORE_TEMPERATURE, ref value_checks);
+            DataRelatedControlCheckedToParameter(this.insPROCESSOR_ACPI_TEMPERATURE, Definitions.style_data_ids.ACPI_TEMPERATURE, ref value_checks);
 
             if (this.insExtendedMenu)
             {
@@ -155,7 +155,7 @@ namespace TALVALIX
             return true;
         }
 
-        private void DataRelatedControlCheckedToParameter(NHCRadioButton control, Definitions.style_data_ids code, ref int value_checks)
+        private void DataRelatedControlCheckedToParameter(ControlCheckBox control, Definitions.style_data_ids code, ref int value_checks)
         {
             int insNOTIFY_INDEX = 0;
             while (insNOTIFY_INDEX < this.insCOMMON_STATUS.MonitorItems.Count)
@@ -172,7 +172,7 @@ namespace TALVALIX
                 return;
             }
 
-            if (this.insCOMMON_STATUS.MonitorItems[insNOTIFY_INDEX].value == Definitions.style_data_values.UNSUPPORTED)
+            if (this.insCOMMON_STATUS.MonitorItems[insNOTIFY_INDEX].State == Monitoring.ItemState.NotAvailable)
             {
                 if (this.insExtendedMenu)
                 {
@@ -188,13 +188,13 @@ namespace TALVALIX
             value_checks += 1;
 
             control.Tag = insNOTIFY_INDEX;
-            control.Checked = this.insCOMMON_STATUS.MonitorItems[insNOTIFY_INDEX].value == Definitions.style_data_values.ENABLED;
+            control.Checked = this.insCOMMON_STATUS.MonitorItems[insNOTIFY_INDEX].State == Monitoring.ItemState.Enabled;
             control.CheckedChanged += this.OnRelatedControlWasCheckedChanged;
         }
 
         private void OnRelatedControlWasCheckedChanged(object sender, EventArgs e)
         {
-            NHCRadioButton insSENDER_RB = (NHCRadioButton)sender;
+            ControlCheckBox insSENDER_RB = (ControlCheckBox)sender;
 
             if (insSENDER_RB.Tag == null)
             {
@@ -204,14 +204,14 @@ namespace TALVALIX
             int insID_LOADED = (int) insSENDER_RB.Tag;
             if (insSENDER_RB.Checked)
             {
-                this.insCOMMON_STATUS.MonitorItems[insID_LOADED].value = Definitions.style_data_values.ENABLED;
+                this.insCOMMON_STATUS.MonitorItems[insID_LOADED].State = Monitoring.ItemState.Enabled;
             }
             else
             {
-                this.insCOMMON_STATUS.MonitorItems[insID_LOADED].value = Definitions.style_data_values.DISABLED;
+                this.insCOMMON_STATUS.MonitorItems[insID_LOADED].State = Monitoring.ItemState.Disabled;
             }
 
-            Connection.Accessors.LayoutState.SetLayout(this.insCOMMON_STATUS.MonitorItems[insID_LOADED], true, true);
+            Backend.Connection.Accessors.LayoutState.SetLayout(this.insCOMMON_STATUS.MonitorItems[insID_LOADED], true, true);
             this.insCOMMON_STATUS.SyncMonitoringState();
         }
     }

@@ -10,7 +10,7 @@ namespace TALVALIX
     {
         private System.ComponentModel.IContainer components = null;
 
-        private ช mainView;
+        private MainView mainView;
 
         private static bool isOpen;
 
@@ -42,7 +42,7 @@ namespace TALVALIX
 
         private void InitializeComponent()
         {
-            mainView = new ช();
+            mainView = new MainView();
             SuspendLayout();
 
             mainView.BackColor = System.Drawing.Color.White;
@@ -77,37 +77,37 @@ namespace TALVALIX
             isService = service;
             windowIcon = icon;
 
-            Text = Ӥ.ԋ.ԍ;
-            SingleInstanceGuard.ٸ ( );
+            Text = Translation.AppTitle.Text;
+            SingleInstanceGuard.Initialize ( );
 
             if ( isService )
             {
-                ٴ.Connection.ۈ ( ٴ.BackendKind.ᖗ, solvavia_type );
+                Backend.Connection.ۈ ( Backend.BackendKind.ᖗ, solvavia_type );
             }
             else
             {
-                ٴ.Connection.ۈ ( ٴ.BackendKind.ᖕ, nhcProgramType );
+                Backend.Connection.ۈ ( Backend.BackendKind.ᖕ, nhcProgramType );
             }
 
-            if ( !ٴ.Connection.IsActive )
+            if ( !Backend.Connection.IsActive )
             {
-                Ӥ.Ԁ.Ԉ ( "ERROR_PROGRAM_INTERFACE", Ӥ.Ԁ.ԉ.Ԋ );
+                Translation.Messages.ShowError ( "ERROR_PROGRAM_INTERFACE", Translation.Messages.TextMode.ResourceKey );
                 AppLauncher.MainProcess.Kill ( );
             }
 
-            Ӥ.ӥ = ٴ.Connection.Accessors.MessageState.ӥ;
+            Translation.Language = Backend.Connection.Accessors.MessageState.ӥ;
 
-            ٴ.SecondaryConnection.ۈ ( ٴ.Transport.ᖘ, solvavia_type );
+            Backend.SecondaryConnection.ۈ ( Backend.Transport.ᖘ, solvavia_type );
 
-            if ( !ٴ.SecondaryConnection.IsActive )
+            if ( !Backend.SecondaryConnection.IsActive )
             {
-                Ӥ.Ԁ.Ԉ ( "ERROR_NHC_INTERFACE", Ӥ.Ԁ.ԉ.Ԋ );
+                Translation.Messages.ShowError ( "ERROR_NHC_INTERFACE", Translation.Messages.TextMode.ResourceKey );
                 AppLauncher.MainProcess.Kill ( );
             }
 
             FontChecker.RunFontChecks ( );
 
-            PageKeys.ٸ ( openArgument );
+            PageKeys.SetCurrentKey ( openArgument );
 
             InitializeComponent ( );
             
@@ -162,7 +162,7 @@ namespace TALVALIX
 
             BringToFront ( );
 
-            Ԯ.Windowing.eg.awh ( this );
+            Windowing.WindowHost.Activate(this );
         }
 
         protected override void OnClosing ( System.ComponentModel.CancelEventArgs e )
@@ -176,12 +176,12 @@ namespace TALVALIX
         {
             isOpen = false;
 
-            SingleInstanceGuard.ٺ ( );
+            SingleInstanceGuard.WaitForInstance ( );
 
-            ٴ.SecondaryConnection.ٹ ( );
-            ٴ.Connection.ٹ ( );
+            Backend.SecondaryConnection.ٹ ( );
+            Backend.Connection.ٹ ( );
 
-            SingleInstanceGuard.ٹ ( );
+            SingleInstanceGuard.Shutdown ( );
 
             appType = null;
             Instance = null;
@@ -193,10 +193,10 @@ namespace TALVALIX
             {
                 processingUpdates = true;
 
-                if ( SingleInstanceGuard.ڂ ( ) )
+                if ( SingleInstanceGuard.TryEnter ( ) )
                 {
                     mainView.RefreshActiveView ( );
-                    SingleInstanceGuard.ڃ ( );
+                    SingleInstanceGuard.ReleaseLock ( );
                 }
 
                 processingUpdates = false;
@@ -207,11 +207,11 @@ namespace TALVALIX
         {
             if ( isOpen )
             {
-                bool погВызыва = SingleInstanceGuard.ٻ ( );
+                bool погВызыва = SingleInstanceGuard.TryClaim ( );
 
                 mainView.ReloadActiveViewType ( );
 
-                SingleInstanceGuard.ټ ( погВызыва );
+                SingleInstanceGuard.Release ( погВызыва );
             }
         }
 
@@ -219,23 +219,23 @@ namespace TALVALIX
         {
             if ( isOpen )
             {
-                bool погВызыва = SingleInstanceGuard.ٻ ( );
+                bool погВызыва = SingleInstanceGuard.TryClaim ( );
 
                 mainView.ReloadLayout ( );
 
-                SingleInstanceGuard.ټ ( погВызыва );
+                SingleInstanceGuard.Release ( погВызыва );
             }
         }
 
-        public void RefreshDisplayWithMode ( ช.ฉ kind )
+        public void RefreshDisplayWithMode ( MainView.ViewKind kind )
         {
             if ( isOpen )
             {
-                bool погВызыва = SingleInstanceGuard.ٻ ( );
+                bool погВызыва = SingleInstanceGuard.TryClaim ( );
 
                 mainView.RefreshViewsOfKind ( kind );
 
-                SingleInstanceGuard.ټ ( погВызыва );
+                SingleInstanceGuard.Release ( погВызыва );
             }
         }
 
@@ -244,7 +244,7 @@ namespace TALVALIX
             Application.DoEvents ( );
         }
 
-        public void ApplyMode ( ช.ฉ kind )
+        public void ApplyMode ( MainView.ViewKind kind )
         {
             if ( isOpen )
             {
@@ -252,13 +252,13 @@ namespace TALVALIX
             }
         }
 
-        public ฅ ActiveView { get { return isOpen ? mainView.า : null; } }
+        public Box ActiveView { get { return isOpen ? mainView.ActiveView : null; } }
 
-        public void HandleRequest ( DORBEZO.ProfileDefinitions.ด request )
+        public void HandleRequest ( DORBEZO.ProfileDefinitions.ChangeKind request )
         {
             if ( isOpen )
             {
-                bool погВызыва = SingleInstanceGuard.ٻ ( );
+                bool погВызыва = SingleInstanceGuard.TryClaim ( );
 
                 CacheHub.ResetAll ( );
 
@@ -266,32 +266,32 @@ namespace TALVALIX
 
                 ApplyDefaultOpacity ( );
 
-                SingleInstanceGuard.ټ ( погВызыва );
+                SingleInstanceGuard.Release ( погВызыва );
             }
         }
 
-        public void BeginRequest ( DORBEZO.ProfileDefinitions.ด request )
+        public void BeginRequest ( DORBEZO.ProfileDefinitions.ChangeKind request )
         {
             if ( isOpen )
             {
-                bool погВызыва = SingleInstanceGuard.ٻ ( );
+                bool погВызыва = SingleInstanceGuard.TryClaim ( );
 
-                mainView.NavBar.set_ᝄ ( );
+                mainView.NavBar.Reload ( );
 
                 HandleRequest ( request );
 
-                SingleInstanceGuard.ټ ( погВызыва );
+                SingleInstanceGuard.Release ( погВызыва );
             }
         }
 
         public void SetProgressValue ( int value )
         {
-            mainView.NavBar.ᖊ ( value );
+            mainView.NavBar.SelectProfile ( value );
         }
 
         public void ApplyDefaultOpacity ( )
         {
-            byte transparency = ٴ.Connection.Accessors.FlagProperties.Priority;
+            byte transparency = Backend.Connection.Accessors.FlagProperties.Priority;
 
             ApplyOpacity ( transparency );
         }

@@ -2,11 +2,11 @@ using System;
 using System.Windows.Forms;
 using System.Drawing;
 using System.Drawing.Drawing2D;
-using Windowing;
+using TALVALIX.Windowing;
 
 namespace TALVALIX
 {
-    public partial class CollapsiblePanel : garvetraRibbonPanel
+    public partial class CollapsiblePanel : UserControlExt
     {
         IntPtr tooltipHandle = IntPtr.Zero;
         private Color _borderColor = Color.CornflowerBlue;
@@ -184,8 +184,8 @@ namespace TALVALIX
                 {
                     text_key = value; if (text_key == "") text_key = null;
                     string new_text;
-                    if (text_key != null) new_text = Exer.get_ignor_unit(text_key, null);
-                    else new_text = DefaultText;
+                    if (text_key != null) new_text = Translation.Translate(text_key, null);
+                    else new_text = Name;
                     set_a_new_text(new_text);
                 }
             }
@@ -208,7 +208,7 @@ namespace TALVALIX
             set
             {
                 if (tooltip_key != value || !tooltip_resource_enabled)
-                { tooltip_key = value; if (tooltip_key == "") tooltip_key = null; tooltip_text = Exer.get_ignor_unit(tooltip_key, null); }
+                { tooltip_key = value; if (tooltip_key == "") tooltip_key = null; tooltip_text = Translation.Translate(tooltip_key, null); }
             }
         }
 
@@ -262,7 +262,7 @@ namespace TALVALIX
                 {
                     unit_key = value;
                     if (unit_key == "") unit_key = null;
-                    unit_text = Exer.get_ignor_unit(unit_key, DefaultText);
+                    unit_text = Translation.Translate(unit_key, Name);
                     set_a_new_text(Text_2);
                 }
             }
@@ -637,13 +637,13 @@ namespace TALVALIX
             get
             {
                 if (use_settings && settings_key != null && AppLauncher.MainProcess != null)
-                    return Connection.Accessors.FlagStore.ReadFlag(settings_key, store_globally);
+                    return Backend.Connection.Accessors.FlagStore.ReadFlag(settings_key, store_globally);
                 return false;
             }
             set
             {
                 if (use_settings && settings_key != null && AppLauncher.MainProcess != null)
-                    Connection.Accessors.FlagStore.WriteFlag(settings_key, value);
+                    Backend.Connection.Accessors.FlagStore.WriteFlag(settings_key, value);
             }
         }
 

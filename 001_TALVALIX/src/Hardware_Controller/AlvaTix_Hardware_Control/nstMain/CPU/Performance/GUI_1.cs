@@ -14,7 +14,7 @@ namespace TALVALIX
         private TooltipButton button_11;
         private DecimalPicker SetBox1_0_0;
         private TooltipButton button_check;
-        private TooltipCheckBox CheckBox1_1;
+        private ControlCheckBox CheckBox1_1;
         private TooltipButton button_cancel;
         private bool CheckBox_ItemCheck;
         private bool ComboBox_ItemSelect;
@@ -85,7 +85,7 @@ namespace TALVALIX
 
             if (control_4_checkBox.Count > 0)
             {
-                control_4_checkBox = new List<TooltipCheckBox>(0);
+                control_4_checkBox = new List<ControlCheckBox>(0);
             }
 
             if (_cpuClock_cboxs.Count > 0)
@@ -93,14 +93,14 @@ namespace TALVALIX
                 _cpuClock_cboxs = new List<TooltipComboBox>(0);
             }
 
-            CellTexts[0] = LangTools.get("TEXT_ENABLED");
-            CellTexts[1] = LangTools.get("TEXT_CLOCK");
-            CellTexts[2] = LangTools.get("TEXT_MULTIPLIER");
-            CellTexts[powerColumn] = LangTools.get("TEXT_POWER");
+            CellTexts[0] = Translation.Translate("TEXT_ENABLED");
+            CellTexts[1] = Translation.Translate("TEXT_CLOCK");
+            CellTexts[2] = Translation.Translate("TEXT_MULTIPLIER");
+            CellTexts[powerColumn] = Translation.Translate("TEXT_POWER");
 
             if (cpu.VoltageControlAvailable)
             {
-                CellTexts[3] = LangTools.get("TEXT_VOLTAGE");
+                CellTexts[3] = Translation.Translate("TEXT_VOLTAGE");
             }
 
             Alignment[] alignments = new Alignment[Columns];
@@ -129,7 +129,7 @@ namespace TALVALIX
             {
                 var entry = entries[row];
 
-                TooltipCheckBox checkBox = new TooltipCheckBox();
+                ControlCheckBox checkBox = new ControlCheckBox();
                 control_4_checkBox.Add(checkBox);
                 checkBox.TooltipText = string.Empty;
                 checkBox.AutoSize = true;
@@ -151,7 +151,7 @@ namespace TALVALIX
                     comboBox.Width = 95;
                     comboBox.Tag = new int[] { row, cell + 3 };
                     comboBox.Items.AddRange(voltageItems);
-                    comboBox.Items.Add("< " + LangTools.get("TEXT_DEFAULT_UPPER") + " >");
+                    comboBox.Items.Add("< " + Translation.Translate("TEXT_DEFAULT_UPPER") + " >");
                     comboBox.Parent = this;
                     comboBox.Visible = true;
                     comboBox.BringToFront();
@@ -262,7 +262,7 @@ namespace TALVALIX
             {
                 var cpu = CacheHub.DefinitionCache.FieldDefinition.Cpu;
                 var entries = cpu.PStates.Table.Entries;
-                TooltipCheckBox cb_ = (TooltipCheckBox)s;
+                ControlCheckBox cb_ = (ControlCheckBox)s;
 
                 int row = 0, cell = 0;
 
@@ -299,9 +299,9 @@ namespace TALVALIX
                                 continue;
                             }
 
-                            LangTools.DialogResult2 answer = LangTools.Messages.Ask("CPU_CONTROL_MULTIPLIER_WARNING", LangTools.Messages.Category.Warning, LangTools.ButtonSet.YesNo, LangTools.DefaultButton.Button2);
+                            Translation.DialogResult2 answer = Translation.Messages.ShowWarning("CPU_CONTROL_MULTIPLIER_WARNING", Translation.Messages.TextMode.ResourceKey, Translation.ButtonSet.YesNo, Translation.DefaultButton.Button2);
 
-                            if (answer == LangTools.DialogResult2.No)
+                            if (answer == Translation.DialogResult2.No)
                             {
                                 declined = true;
                             }
@@ -455,7 +455,7 @@ namespace TALVALIX
 
             if (!Devices.Connection.Accessors.PStateAccess.SetRange(row, enabled, vid))
             {
-                LangTools.Messages.Show("ERROR_CPU_PERFORMANCE_CONTROL_SET", LangTools.Messages.Category.Warning);
+                Translation.Messages.ShowWarning("ERROR_CPU_PERFORMANCE_CONTROL_SET", Translation.Messages.TextMode.ResourceKey);
             }
 
             CacheHub.DefinitionCache.Collect();
@@ -465,7 +465,7 @@ namespace TALVALIX
         /// comboboxes help
         /// </summary>
         #region comboxeshelp
-        private bool _cpuClock_get_select(TooltipCheckBox object0, ref int row, ref int cell)
+        private bool _cpuClock_get_select(ControlCheckBox object0, ref int row, ref int cell)
         {
             object object1 = object0.Tag;
 
@@ -662,7 +662,7 @@ namespace TALVALIX
         {
             panel = new Panel();
             button_cancel = new TooltipButton();
-            CheckBox1_1 = new TooltipCheckBox();
+            CheckBox1_1 = new ControlCheckBox();
             button_check = new TooltipButton();
             SetBox1_0_0 = new DecimalPicker();
             button_13 = new TooltipButton();
@@ -785,7 +785,7 @@ namespace TALVALIX
         #endregion
 
         #region control events
-        private List<TooltipCheckBox> control_4_checkBox = new List<TooltipCheckBox>(0);
+        private List<ControlCheckBox> control_4_checkBox = new List<ControlCheckBox>(0);
         private List<TooltipComboBox> _cpuClock_cboxs = new List<TooltipComboBox>(0);
         private Color ColorWarn = Color.Orange;
         private Color ColorWarn2 = Color.Red;
@@ -827,7 +827,7 @@ namespace TALVALIX
 
         private void _cpuClock_clicked_this(object x, EventArgs e)
         {
-            StabilityTestForm Cp_ = new StabilityTestForm(CacheHub.DefinitionCache.PackageDefinition.Language, null);
+            StabilityTestForm Cp_ = new StabilityTestForm(CacheHub.DefinitionCache.NameDefinition.ProcessorCount, null);
             Cp_.ShowDialog(this);
             CacheHub.DefinitionCache.Collect();
         }
@@ -846,7 +846,7 @@ namespace TALVALIX
 
             for (int i = 0; i < entries.Count; i++)
             {
-                TooltipCheckBox checkBox = control_4_checkBox[i];
+                ControlCheckBox checkBox = control_4_checkBox[i];
                 int row = 0, cell = 0;
 
                 if (!_cpuClock_get_select(checkBox, ref row, ref cell))
@@ -904,7 +904,7 @@ namespace TALVALIX
 
             if (!Devices.Connection.Accessors.PStateAccess.Deactivate())
             {
-                LangTools.Messages.Show("ERROR_CPU_PERFORMANCE_CONTROL_SET_DEFAULT", LangTools.Messages.Category.Warning);
+                Translation.Messages.ShowWarning("ERROR_CPU_PERFORMANCE_CONTROL_SET_DEFAULT", Translation.Messages.TextMode.ResourceKey);
             }
 
             CacheHub.DefinitionCache.Collect();
@@ -955,7 +955,7 @@ namespace TALVALIX
                 {
                     if (!Devices.Connection.Accessors.PStateAccess.SetRange(i, entries[i].Enabled, vid))
                     {
-                        LangTools.Messages.Show("ERROR_CPU_PERFORMANCE_CONTROL_SET", LangTools.Messages.Category.Warning);
+                        Translation.Messages.ShowWarning("ERROR_CPU_PERFORMANCE_CONTROL_SET", Translation.Messages.TextMode.ResourceKey);
                     }
 
                     _cpuClock_cboxs[i].Select();
@@ -970,7 +970,7 @@ namespace TALVALIX
                     Array.Resize(ref tests, count);
                 }
 
-                StabilityTestForm testForm = new StabilityTestForm(CacheHub.DefinitionCache.PackageDefinition.Language, tests);
+                StabilityTestForm testForm = new StabilityTestForm(CacheHub.DefinitionCache.NameDefinition.ProcessorCount, tests);
                 testForm.ShowDialog(this);
 
                 if (testForm.Outcome == StabilityTestForm.TestOutcome.Passed || testForm.Outcome == StabilityTestForm.TestOutcome.Accepted)

@@ -5,6 +5,7 @@ using System.Runtime.InteropServices;
 using System.Threading;
 using System.IO;
 using System.Windows.Forms;
+using SOLVAVIA.ProgramInterface;
 #endregion
 
 namespace SOLVAVIA
@@ -43,7 +44,7 @@ namespace SOLVAVIA
 				internal delegate byte[] KeyBytesGetDelegate();
 				private static KeyBytesGetDelegate nameBytesGetter = new KeyBytesGetDelegate(nameBytesSource.Invoke);
 				internal delegate string KeyTextDelegate(byte[] b);
-				private static KeyTextDelegate nameDecoder = new KeyTextDelegate(Ԯ.ԭ.ԥ.ԫ);
+				private static KeyTextDelegate nameDecoder = new KeyTextDelegate(TALVALIX.Protection.Strings.Decoder.Decode);
 				internal delegate string KeyTextGetDelegate(byte[] b);
 				private static KeyTextGetDelegate nameTextGetter = new KeyTextGetDelegate(nameDecoder.Invoke);
 				private static string LogFileName { get { return nameTextGetter(nameBytesGetter()); } }
@@ -63,7 +64,7 @@ namespace SOLVAVIA
 				private delegate byte[] SaltBytesGetDelegate();
 				private static SaltBytesGetDelegate extensionBytesGetter = new SaltBytesGetDelegate(extensionBytesSource.Invoke);
 				internal delegate string SaltTextDelegate(byte[] b);
-				private static SaltTextDelegate extensionDecoder = new SaltTextDelegate(Ԯ.ԭ.ԥ.ԫ);
+				private static SaltTextDelegate extensionDecoder = new SaltTextDelegate(TALVALIX.Protection.Strings.Decoder.Decode);
 				internal delegate string SaltTextGetDelegate(byte[] b);
 				private static SaltTextGetDelegate extensionTextGetter = new SaltTextGetDelegate(extensionDecoder.Invoke);
 				private static string LogFileExtension { get { return extensionTextGetter(extensionBytesGetter()); } }
@@ -130,27 +131,27 @@ namespace SOLVAVIA
 			}
 			public enum LogCode : uint
 			{
-				Code001 = 617496837u,
-				Code002 = 1772469088u,
-				Code003 = 2804293005u,
-				Code004 = 2637798238u,
-				Code005 = 2568329586u,
-				Code006 = 87967205u,
-				Code007 = 2865627513u,
-				Code008 = 1707731436u,
-				Code009 = 1741839219u,
-				Code010 = 939936554u,
-				Code011 = 3191290178u,
-				Code012 = 2297790122u,
-				Code013 = 3180695092u,
-				Code014 = 2146846751u,
-				Code015 = 2334355857u,
-				Code016 = 3733234056u,
-				Code017 = 2288290460u,
-				Code018 = 3824631827u,
-				Code019 = 2679313159u,
-				Code020 = 3432877520u,
-				Code021 = 1867975084u,
+				Started = 617496837u,
+				RemovingService = 1772469088u,
+				Uninstalling = 2804293005u,
+				CheckingRights = 2637798238u,
+				CheckingInstance = 2568329586u,
+				ConnectingService = 87967205u,
+				StartingService = 2865627513u,
+				StartingMonitor = 1707731436u,
+				ServiceUnavailable = 1741839219u,
+				StartingHost = 939936554u,
+				InterfaceReady = 3191290178u,
+				ComponentsReady = 2297790122u,
+				CreatingHandles = 3180695092u,
+				StartingControl = 2146846751u,
+				InitializingGate = 2334355857u,
+				StartingMessenger = 3733234056u,
+				StartingUpdateChecker = 2288290460u,
+				StartingMonitoring = 3824631827u,
+				StartingPowerNotifier = 2679313159u,
+				StartingHelperService = 3432877520u,
+				StartingMainService = 1867975084u,
 				Code022 = 2963583076u,
 				Code023 = 2590683047u,
 				Code024 = 479311566u,
@@ -252,7 +253,7 @@ namespace SOLVAVIA
 			private static string UpdateLink { get { return (linkTextGetter(linkBytesGetter())); } }
 			private static byte[] GetEncodedUrl() { return encodedUrl; }
 			private static string VersionCheckUrl { get { return (urlTextGetter(urlBytesGetter())); } }
-			private static bool IsCheckEnabled { get { return (ٴ.Bridge.Channels.Toggles.IsActive); } }
+			private static bool IsCheckEnabled { get { return (Bridge.Channels.Toggles.IsActive); } }
 
 			public static bool Initialize()
 			{
@@ -274,8 +275,8 @@ namespace SOLVAVIA
 				bool isNewer = false;
 				string version = null;
 				if (TryGetVersion(ref isNewer, ref version) && isNewer) {
-					string text = "\r\n" + Ӥ.ӫ("ABOUT_NHC_NEW_VERSION_AVAILABLE") + " NHC " + version + "\r\n\r\n" + Ӥ.ӫ("ABOUT_NHC_UPDATE_INFO") + "\r\n" + UpdateLink;
-					ݚ.TrayBalloon.TryShowBalloon(Ӥ.ԋ.ԍ, text, ToolTipIcon.Info);
+					string text = "\r\n" + Lang.GetText("ABOUT_NHC_NEW_VERSION_AVAILABLE") + " NHC " + version + "\r\n\r\n" + Lang.GetText("ABOUT_NHC_UPDATE_INFO") + "\r\n" + UpdateLink;
+					ݚ.TrayBalloon.TryShowBalloon(Lang.ProductInfo.Title, text, ToolTipIcon.Info);
 				}
 			}
 
@@ -293,9 +294,9 @@ namespace SOLVAVIA
 
 			private static bool TryGetVersion(ref bool isNewer, ref string version)
 			{
-				string response = Ԯ.ભ.મ(VersionCheckUrl, TimeoutSeconds * 1000);
+				string response = TALVALIX.Http.GetText(VersionCheckUrl, TimeoutSeconds * 1000);
 				if (response == null || response.Length == 0) return false;
-				string[] lines = Ԯ.ԭ.શ.સ(response);
+				string[] lines = TALVALIX.LineSplitter.SplitLines(response);
 				if (lines == null || lines.Length == 0) return false;
 				response = lines[0];
 				if (!IsVersionString(response)) return false;
@@ -330,8 +331,8 @@ namespace SOLVAVIA
 					if (i >= remote.Length) return false;
 					int currentPart = 0;
 					int remotePart = 0;
-					if (!Ԯ.bp.ԭ.ह(current[i], ref currentPart)) return false;
-					if (!Ԯ.bp.ԭ.ह(remote[i], ref remotePart)) return false;
+					if (!TALVALIX.CipherTables.NumberParser.TryParseDecimal(current[i], ref currentPart)) return false;
+					if (!TALVALIX.CipherTables.NumberParser.TryParseDecimal(remote[i], ref remotePart)) return false;
 					if (remotePart > currentPart) return true;
 					if (remotePart < currentPart) return false;
 				}
@@ -362,7 +363,7 @@ namespace SOLVAVIA
 			);
 			private static VersionKeyBytesDelegate linkBytesSource = new VersionKeyBytesDelegate(GetEncodedLink);
 			private static VersionKeyBytesGetDelegate linkBytesGetter = new VersionKeyBytesGetDelegate(linkBytesSource.Invoke);
-			private static VersionKeyTextDelegate linkDecoder = new VersionKeyTextDelegate(Ԯ.ԭ.ԥ.ԫ);
+			private static VersionKeyTextDelegate linkDecoder = new VersionKeyTextDelegate(TALVALIX.Protection.Strings.Decoder.Decode);
 			private static VersionKeyTextGetDelegate linkTextGetter = new VersionKeyTextGetDelegate(linkDecoder.Invoke);
 			private static readonly byte[] encodedUrl = (
 				new byte[]
@@ -388,7 +389,7 @@ namespace SOLVAVIA
 			);
 			private static VersionSaltBytesDelegate urlBytesSource = new VersionSaltBytesDelegate(GetEncodedUrl);
 			private static VersionSaltBytesGetDelegate urlBytesGetter = new VersionSaltBytesGetDelegate(urlBytesSource.Invoke);
-			private static VersionSaltTextDelegate urlDecoder = new VersionSaltTextDelegate(Ԯ.ԭ.ԥ.ԫ);
+			private static VersionSaltTextDelegate urlDecoder = new VersionSaltTextDelegate(TALVALIX.Protection.Strings.Decoder.Decode);
 			private static VersionSaltTextGetDelegate urlTextGetter = new VersionSaltTextGetDelegate(urlDecoder.Invoke);
 			private static readonly Char[] VersionSeparators = new Char[] {'.'};
 			internal delegate byte[] VersionSaltBytesDelegate();
@@ -437,12 +438,12 @@ namespace SOLVAVIA
 
 			public static void HandleMessage(UInt32 wParam, UInt32 lParam)
 			{
-				Boolean state = ٵ.ٻ();
+				Boolean state = Sync.ForceUnlock();
 
 				if (wParam == MessageConstants.ModeFlagTwo.HighWordMask) {
 					switch (lParam) {
 					case MessageConstants.ModeFlagTwo.ModeFlagTwoValues.Value0:
-						ۈ.Lifecycle.ۂ();
+						AppHost.Lifecycle.Exit();
 						break;
 					case MessageConstants.ModeFlagTwo.ModeFlagTwoValues.Value1:
 						HardwareControlForm.Instance.ShowMainWindow(true);
@@ -452,7 +453,7 @@ namespace SOLVAVIA
 						break;
 					}
 				}
-				ٵ.ټ(state);
+				Sync.ForceUnlock(state);
 			}
 
 			public static class MessageConstants
@@ -499,7 +500,7 @@ namespace SOLVAVIA
 
 			public static void Dispatch(NotebookControl.MessageDispatcher.DispatchAction a, UInt32 value)
 			{
-				Boolean state = ٵ.ٻ();
+				Boolean state = Sync.ForceUnlock();
 
 				switch (a) {
 				case DispatchAction.Reset:
@@ -509,14 +510,14 @@ namespace SOLVAVIA
 					{
 						UInt16 c = (UInt16)(value);
 						UInt16 d = (UInt16)(value >> 16);
-						Gate.Apply(c, (Ԯ.ॹ.ऱ(d)));
+						Gate.Apply(c, (TALVALIX.NumberUtil.ToBool(d)));
 					}
 					break;
 				case DispatchAction.Refresh:
-					ࢅ.ञ.em.ಈ();
+					Clock.Tick();
 					break;
 				}
-				ٵ.ټ(state);
+				Sync.ForceUnlock(state);
 			}
 
 			public enum DispatchAction : uint

@@ -2,19 +2,19 @@ using System;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
-using dorbeZo;
+using DORBEZO;
 
 namespace TALVALIX
 {
-    public class LicenseForm : ᆕ
+    public class LicenseForm : UserControlExt
     {
         private IContainer components;
         private TextBox keyTextBox;
         private TextBox companyTextBox;
         private TextBox userNameTextBox;
-        private ى keyLabel;
-        private ى companyLabel;
-        private ى userNameLabel;
+        private garvetraLabel keyLabel;
+        private garvetraLabel companyLabel;
+        private garvetraLabel userNameLabel;
         private TooltipButton registerButton;
 
         private static readonly byte[] UserNameCaptionData = new byte[] { 122, 122, 50, 50, 144, 144, 160, 160, 140, 197, 114, 53, 78, 105, 154, 154, 88, 88, 144, 86, 101, 147, 166, 166, 72, 72, 24, 72, 98, 118, 16, 89, 216, 44, 191, 47, 98, 44, 96, 33, 36, 36, 128, 128, 46, 109, 26, 26, 123, 44, 6, 72, 14, 34, 30, 30, 56, 56, 169, 241, 4, 74, 64, 64, 22, 68, 86, 4, 44, 44, 14, 75, 116, 38, 8, 8, 255, 13, 62, 97, 158, 202, 78, 78, 126, 59, 38, 38, 110, 61, 2, 77, 42, 121, 84, 84, 164, 164, 148, 148, 246, 99, 110, 229, 108, 108, 54, 113, 120, 39, 80, 80, 0, 77, 142, 142, 152, 152, 112, 112, 60, 60, 56, 125, 15, 200, 106, 106, 156, 200, 94, 12, 30, 88, 134, 50, 10, 10, 227, 238, 90, 90, 150, 223, 118, 55, 109, 118, 68, 12, 92, 92, 82, 29, 104, 58, 70, 70, 66, 66, 40, 119, 12, 227, 74, 30, 136, 205, 165, 42, 75, 246, 61, 42, 219, 163, 26, 132, 199, 115, 50, 86, 88, 33, 20, 213, 87 };
@@ -34,7 +34,7 @@ namespace TALVALIX
 
         private delegate string UserNameCaptionDecoder(byte[] b);
 
-        private static UserNameCaptionDecoder _userNameCaptionDecoder = Ԯ.ԭ.ԥ.ԫ;
+        private static UserNameCaptionDecoder _userNameCaptionDecoder = Protection.Strings.Decoder.Decode;
 
         private delegate string UserNameCaptionDecoderRelay(byte[] b);
 
@@ -63,7 +63,7 @@ namespace TALVALIX
 
         private delegate string CompanyCaptionDecoder(byte[] b);
 
-        private static CompanyCaptionDecoder _companyCaptionDecoder = Ԯ.ԭ.ԥ.ԫ;
+        private static CompanyCaptionDecoder _companyCaptionDecoder = Protection.Strings.Decoder.Decode;
 
         private delegate string CompanyCaptionDecoderRelay(byte[] b);
 
@@ -92,7 +92,7 @@ namespace TALVALIX
 
         private delegate string KeyCaptionDecoder(byte[] b);
 
-        private static KeyCaptionDecoder _keyCaptionDecoder = Ԯ.ԭ.ԥ.ԫ;
+        private static KeyCaptionDecoder _keyCaptionDecoder = Protection.Strings.Decoder.Decode;
 
         private delegate string KeyCaptionDecoderRelay(byte[] b);
 
@@ -120,7 +120,7 @@ namespace TALVALIX
 
         private delegate string RegisterCaptionDecoder(byte[] b);
 
-        private static RegisterCaptionDecoder _registerCaptionDecoder = Ԯ.ԭ.ԥ.ԫ;
+        private static RegisterCaptionDecoder _registerCaptionDecoder = Protection.Strings.Decoder.Decode;
 
         private delegate string RegisterCaptionDecoderRelay(byte[] b);
 
@@ -148,7 +148,7 @@ namespace TALVALIX
 
         private delegate string UserNameTooShortDecoder(byte[] b);
 
-        private static UserNameTooShortDecoder _userNameTooShortDecoder = Ԯ.ԭ.ԥ.ԫ;
+        private static UserNameTooShortDecoder _userNameTooShortDecoder = Protection.Strings.Decoder.Decode;
 
         private delegate string UserNameTooShortDecoderRelay(byte[] b);
 
@@ -176,7 +176,7 @@ namespace TALVALIX
 
         private delegate string UserNameTooLongDecoder(byte[] b);
 
-        private static UserNameTooLongDecoder _userNameTooLongDecoder = Ԯ.ԭ.ԥ.ԫ;
+        private static UserNameTooLongDecoder _userNameTooLongDecoder = Protection.Strings.Decoder.Decode;
 
         private delegate string UserNameTooLongDecoderRelay(byte[] b);
 
@@ -204,7 +204,7 @@ namespace TALVALIX
 
         private delegate string CompanyTooLongDecoder(byte[] b);
 
-        private static CompanyTooLongDecoder _companyTooLongDecoder = Ԯ.ԭ.ԥ.ԫ;
+        private static CompanyTooLongDecoder _companyTooLongDecoder = Protection.Strings.Decoder.Decode;
 
         private delegate string CompanyTooLongDecoderRelay(byte[] b);
 
@@ -232,7 +232,7 @@ namespace TALVALIX
 
         private delegate string InvalidKeyDecoder(byte[] b);
 
-        private static InvalidKeyDecoder _invalidKeyDecoder = Ԯ.ԭ.ԥ.ԫ;
+        private static InvalidKeyDecoder _invalidKeyDecoder = Protection.Strings.Decoder.Decode;
 
         private delegate string InvalidKeyDecoderRelay(byte[] b);
 
@@ -260,7 +260,7 @@ namespace TALVALIX
 
         private delegate string ConfirmMessageDecoder(byte[] b);
 
-        private static ConfirmMessageDecoder _confirmMessageDecoder = Ԯ.ԭ.ԥ.ԫ;
+        private static ConfirmMessageDecoder _confirmMessageDecoder = Protection.Strings.Decoder.Decode;
 
         private delegate string ConfirmMessageDecoderRelay(byte[] b);
 
@@ -379,9 +379,9 @@ namespace TALVALIX
             if (!valid)
                 return false;
 
-            switch (Ӥ.Ԁ.ԁ(ConfirmMessage, Ӥ.Ԁ.ԉ.Ԋ, Ӥ.ButtonSet.YesNo, Ӥ.DefaultButton.Button1))
+            switch (Translation.Messages.ShowInfo(ConfirmMessage, Translation.Messages.TextMode.ResourceKey, Translation.ButtonSet.YesNo, Translation.DefaultButton.Button1))
             {
-                case Ӥ.DialogResult2.Yes:
+                case Translation.DialogResult2.Yes:
                     return true;
             }
 
@@ -406,7 +406,7 @@ namespace TALVALIX
 
         private static bool SaveRegistration(string userName, string company, string key, string companyCopy, string userNameCopy)
         {
-            return ٴ.Connection.Accessors.DocumentState.SetDocument(userNameCopy, company, key);
+            return Backend.Connection.Accessors.DocumentState.SetDocument(userNameCopy, company, key);
         }
 
         private delegate bool ValidateHandler(string a, string b, string c, string d, string e);
@@ -425,25 +425,25 @@ namespace TALVALIX
         {
             if (userName.Length < MinUserNameLength)
             {
-                Ӥ.Ԁ.Ԉ(UserNameTooShortMessage, Ӥ.Ԁ.ԉ.Ԋ);
+                Translation.Messages.ShowError(UserNameTooShortMessage, Translation.Messages.TextMode.ResourceKey);
                 return false;
             }
 
             if (userName.Length > MaxFieldLength)
             {
-                Ӥ.Ԁ.Ԉ(UserNameTooLongMessage, Ӥ.Ԁ.ԉ.Ԋ);
+                Translation.Messages.ShowError(UserNameTooLongMessage, Translation.Messages.TextMode.ResourceKey);
                 return false;
             }
 
             if (company.Length > MaxFieldLength)
             {
-                Ӥ.Ԁ.Ԉ(CompanyTooLongMessage, Ӥ.Ԁ.ԉ.Ԋ);
+                Translation.Messages.ShowError(CompanyTooLongMessage, Translation.Messages.TextMode.ResourceKey);
                 return false;
             }
 
             if (!_keyFormatCheckRelay(key))
             {
-                Ӥ.Ԁ.Ԉ(InvalidKeyMessage, Ӥ.Ԁ.ԉ.Ԋ);
+                Translation.Messages.ShowError(InvalidKeyMessage, Translation.Messages.TextMode.ResourceKey);
                 return false;
             }
 
@@ -480,7 +480,7 @@ namespace TALVALIX
                         position++;
 
                     string pair = key.Substring(position, 2);
-                    if (!Ԯ.CipherTables.ԭ.aiw(pair, ref data[index]))
+                    if (!CipherTables.NumberParser.TryParseHex(pair, ref data[index]))
                         return false;
 
                     index++;
@@ -494,7 +494,7 @@ namespace TALVALIX
                 data[offset + 1] = data[data.Length - 1];
 
                 var stored = (ushort) (low | high << 8);
-                var computed = Ԯ.CipherBlocks.gu.ῂ(ref data, data.Length - 2);
+                var computed = Checksum.Crc16(data, data.Length - 2);
 
                 return stored == computed;
             }
@@ -528,9 +528,9 @@ namespace TALVALIX
             companyTextBox = new TextBox();
             userNameTextBox = new TextBox();
             registerButton = new TooltipButton();
-            keyLabel = new ى();
-            companyLabel = new ى();
-            userNameLabel = new ى();
+            keyLabel = new garvetraLabel();
+            companyLabel = new garvetraLabel();
+            userNameLabel = new garvetraLabel();
             SuspendLayout();
 
             keyTextBox.BackColor = Color.White;

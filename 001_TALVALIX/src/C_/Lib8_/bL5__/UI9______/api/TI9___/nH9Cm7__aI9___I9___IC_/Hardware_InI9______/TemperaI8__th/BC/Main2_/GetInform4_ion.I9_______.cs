@@ -17,12 +17,12 @@ namespace TALVALIX
 
         private System.ComponentModel.IContainer components;
         private System.Windows.Forms.MenuStrip info_TZ_AppMenuStrip;
-        private TextMenuItem fileToolStripMenuParent;
+        private LocalizedToolStripMenuItem fileToolStripMenuParent;
         private System.Windows.Forms.ToolStripSeparator toolStripMenuSeparator;
-        private TextMenuItem exitToolStripMenuItem;
-        private TextMenuItem refreshToolStripMenuParent;
-        private TextMenuItem refreshToolStripMenuItem;
-        private TextMenuItem saveToolStripMenuItem;
+        private LocalizedToolStripMenuItem exitToolStripMenuItem;
+        private LocalizedToolStripMenuItem refreshToolStripMenuParent;
+        private LocalizedToolStripMenuItem refreshToolStripMenuItem;
+        private LocalizedToolStripMenuItem saveToolStripMenuItem;
         private ToolStripTextButton saveToolStripButton;
         private System.Windows.Forms.ToolStripSeparator toolStripSeparator1;
         private System.Windows.Forms.ToolStrip info_TZ_ToolStrip;
@@ -50,8 +50,8 @@ namespace TALVALIX
             Initialization_and_set_layout();
 
             this.Icon = ProgramHostForm.WindowIcon;
-            this.Text = LocalizationManager.GetString("ACPI_TZ_INFO");
-            sfd_ThermalZoneInfo.Filter = LocalizationManager.GetString("HARDWARE_INFO_SAVE_FILE_FILTER");
+            this.Text = Translation.Translate("ACPI_TZ_INFO");
+            sfd_ThermalZoneInfo.Filter = Translation.Translate("HARDWARE_INFO_SAVE_FILE_FILTER");
 
             is_init = true;
         }
@@ -121,21 +121,21 @@ namespace TALVALIX
                     {
                         sfd_ThermalZoneInfo.FileName = Path.ChangeExtension(sfd_ThermalZoneInfo.FileName, "rtf"); //change only the file extension
                         string rtf_text = info_Control.Get_rtf_info();
-                        Services.Connection.Accessors.Storage.ResultStore.TextStore.SetNames(sfd_ThermalZoneInfo.FileName, rtf_text);
+                        Backend.Connection.Accessors.Storage.ResultStore.TextStore.SetNames(sfd_ThermalZoneInfo.FileName, rtf_text);
                         break;
                     }
                 case 2:
                     {
                         sfd_ThermalZoneInfo.FileName = Path.ChangeExtension(sfd_ThermalZoneInfo.FileName, "html");
                         string _text = info_Control.Get_html_info();
-                        Services.Connection.Accessors.Storage.ResultStore.TextStore.SetNames(sfd_ThermalZoneInfo.FileName, _text);
+                        Backend.Connection.Accessors.Storage.ResultStore.TextStore.SetNames(sfd_ThermalZoneInfo.FileName, _text);
                         break;
                     }
                 case 3:
                     {
                         sfd_ThermalZoneInfo.FileName = Path.ChangeExtension(sfd_ThermalZoneInfo.FileName, "txt");
                         string text = info_Control.Get_list_view_info();
-                        Services.Connection.Accessors.Storage.ResultStore.TextStore.SetNames(sfd_ThermalZoneInfo.FileName, text);
+                        Backend.Connection.Accessors.Storage.ResultStore.TextStore.SetNames(sfd_ThermalZoneInfo.FileName, text);
                         break;
                     }
             }
@@ -158,12 +158,12 @@ namespace TALVALIX
         private void Initialization_and_set_layout()
         {
             info_TZ_AppMenuStrip = new System.Windows.Forms.MenuStrip();
-            fileToolStripMenuParent = new TextMenuItem();
-            saveToolStripMenuItem = new TextMenuItem();
+            fileToolStripMenuParent = new LocalizedToolStripMenuItem();
+            saveToolStripMenuItem = new LocalizedToolStripMenuItem();
             toolStripMenuSeparator = new ToolStripSeparator();
-            exitToolStripMenuItem = new TextMenuItem();
-            refreshToolStripMenuParent = new TextMenuItem();
-            refreshToolStripMenuItem = new TextMenuItem();
+            exitToolStripMenuItem = new LocalizedToolStripMenuItem();
+            refreshToolStripMenuParent = new LocalizedToolStripMenuItem();
+            refreshToolStripMenuItem = new LocalizedToolStripMenuItem();
             helpMenuItem = new HelpMenuItem();
             toolStripSeparator1 = new ToolStripSeparator();
             info_TZ_ToolStrip = new System.Windows.Forms.ToolStrip();
