@@ -3,6 +3,7 @@ using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
+using SOLVAVIA.ProgramInterface;
 
 namespace SOLVAVIA
 {
@@ -218,7 +219,7 @@ namespace SOLVAVIA
                         if (lastusage != usage)
                         {
                             lastusage = usage;
-                            byte level = (byte)(Miscellaneous_Math.Round_Unsigned(usage / 20d) + 1u);
+                            byte level = (byte)(TALVALIX.NumberUtil.ToUInt(usage / 20d) + 1u);
                             if (level > 5)
                                 level = 5;
                             if (usagemem == level)
@@ -296,7 +297,7 @@ namespace SOLVAVIA
                     {
                         if (coreCount == -1)
                         {
-                            coreCount = Hardware.Bridge.Channels.SensorData.ReadFirstCount();
+                            coreCount = Bridge.Channels.SensorData.ReadFirstCount();
                             if (coreCount < 1)
                                 coreCount = 1;
                         }
@@ -364,7 +365,7 @@ namespace SOLVAVIA
                         double[] coreLoads = null;
                         bool changed;
                         load = 0d;
-                        if (!Hardware.Bridge.Channels.SensorData.ReadOptionalArray(ref load, ref coreLoads))
+                        if (!Bridge.Channels.SensorData.ReadOptionalArray(ref load, ref coreLoads))
                             return;
 
                         #region Several cores
@@ -412,7 +413,7 @@ namespace SOLVAVIA
                     }
                     static string FormatText()
                     {
-                        return string.Concat(Lang.GetText("TEXT_CPU_UPPER"), " ", Lang.GetText("TEXT_LOAD"), ": ", Miscellaneous_NumberFormat.Format_Value(load), "%");
+                        return string.Concat(Lang.GetText("TEXT_CPU_UPPER"), " ", Lang.GetText("TEXT_LOAD"), ": ", TALVALIX.CipherTables.Conversions.ToText(load), "%");
                     }
                 }
 
@@ -442,7 +443,7 @@ namespace SOLVAVIA
                         get
                         {
                             if (maxMhz == Unset)
-                                maxMhz = Hardware.Bridge.Channels.SensorData.ReadSecondCount();
+                                maxMhz = Bridge.Channels.SensorData.ReadSecondCount();
                             return maxMhz;
                         }
                     }
@@ -463,7 +464,7 @@ namespace SOLVAVIA
                     static void ReadValues()
                     {
                         double first = 0d, second = 0d, third = 0d;
-                        Hardware.Bridge.Channels.SensorData.ReadTripleVector(ref mhz, ref first, ref second, ref third);
+                        Bridge.Channels.SensorData.ReadTripleVector(ref mhz, ref first, ref second, ref third);
                         if (mhz <= 0)
                             mhz = MaxMhz;
                         if (lastMhz != mhz)
@@ -535,7 +536,7 @@ namespace SOLVAVIA
                         List<string> coreTexts = null;
                         int coreTextCount;
 
-                        if (!Hardware.Bridge.Channels.SensorData.ReadFlaggedArray(ref acpiAvailable, ref acpiTemperature, ref coresAvailable, ref coreTemperatures))
+                        if (!Bridge.Channels.SensorData.ReadFlaggedArray(ref acpiAvailable, ref acpiTemperature, ref coresAvailable, ref coreTemperatures))
                             return;
 
                         #region ACPI temperature
@@ -625,7 +626,7 @@ namespace SOLVAVIA
                     {
                         if (!bt_CPU_Temperature.temptable.celorfahr_cel)
                             return string.Concat(Math.Round(value, 1), "°C");
-                        return string.Concat(Miscellaneous_MiscellaneousFunction.Temperature_Fahrenheit(value), "°F");
+                        return string.Concat(Math.Round(TALVALIX.CipherTables.Units.CelsiusToFahrenheit(value), 1), "°F");
                     }
                 }
             }
@@ -990,7 +991,7 @@ namespace SOLVAVIA
                             #endregion
                             celorfahr = bt_CPU_Temperature.temptable.celorfahr_cel;
                             if (celorfahr)
-                                temp = Miscellaneous_MiscellaneousFunction.Temperature_Fahrenheit(temp);
+                                temp = TALVALIX.NumberUtil.ToInt(TALVALIX.CipherTables.Units.CelsiusToFahrenheit(temp));
                             if (tempmem2 == temp)
                                 return temperature;
                             tempmem2 = temp;
@@ -1269,7 +1270,7 @@ namespace SOLVAVIA
                     #endregion
                     celorfahr = bt_CPU_Temperature.temptable.celorfahr_cel;
                     if (celorfahr)
-                        temp = Miscellaneous_MiscellaneousFunction.Temperature_Fahrenheit(temp);
+                        temp = TALVALIX.NumberUtil.ToInt(TALVALIX.CipherTables.Units.CelsiusToFahrenheit(temp));
                     if (tempmem2 == temp)
                         return temperature;
                     tempmem2 = temp;
@@ -1414,7 +1415,7 @@ namespace SOLVAVIA
                 if (lastusage != usage)
                 {
                     lastusage = usage;
-                    byte level = (byte)(Miscellaneous_Math.Round_Unsigned(usage / 20d) + 1u);
+                    byte level = (byte)(TALVALIX.NumberUtil.ToUInt(usage / 20d) + 1u);
                     if (level > 5)
                         level = 5;
                     if (usagemem == level)
