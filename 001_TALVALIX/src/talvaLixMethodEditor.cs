@@ -579,7 +579,7 @@ namespace TALVALIX
         {
             int line = 0;
 
-            using (ᅁ form = new ᅁ())
+            using (ACPI_AML_Method_Decompressor form = new ACPI_AML_Method_Decompressor())
             {
                 form.ShowDialog();
 
@@ -967,7 +967,7 @@ namespace TALVALIX
 
             // Konvertiere die Quelldaten zu AML.
             blockLines = GetLinePositions(text, _linePositions);
-            compiled = ٴ.Connection.Accessors.ConfigStore.PathState.GetResult(methods, blockLines);
+            compiled = Backend.Connection.Accessors.ConfigStore.PathState.GetResult(methods, blockLines);
 
             if ((object)compiled == null)
             {

@@ -55,10 +55,7 @@ namespace TALVALIX.Backend
                     {
                         public static bool TryRead(string name, int index, ref byte value)
                         {
-                            int read;
-                            bool ok = AcpiObjects.TryReadUnits(name, 1, index, 8, out read);
-                            value = (byte)read;
-                            return ok;
+                            return ACPI.BUFFER.Read(name, index, ref value);
                         }
 
                         public static bool Write(string name, int index, byte value)
@@ -86,33 +83,27 @@ namespace TALVALIX.Backend
                     {
                         public static bool CallMethod(string name)
                         {
-                            return AcpiObjects.Call(name, null, 0, null, 0);
+                            return ACPI.METHOD.Call(name);
                         }
 
                         public static bool CallMethodWithArguments(string name, int[] arguments, int argumentCount, ref int[] results, int resultCount)
                         {
-                            return AcpiObjects.Call(name, arguments, argumentCount, results, resultCount);
+                            return ACPI.METHOD.Call(name, arguments, argumentCount, ref results, resultCount);
                         }
 
                         public static bool GetValue(string name, ref int value)
                         {
-                            var results = new int[1];
-                            bool ok = AcpiObjects.Call(name, null, 0, results, 1);
-                            value = results[0];
-                            return ok;
+                            return ACPI.METHOD.GetValue(name, ref value);
                         }
 
                         public static bool SetValue(string name, int value)
                         {
-                            return AcpiObjects.Call(name, new[] { value }, 1, null, 0);
+                            return ACPI.METHOD.SetValue(name, value);
                         }
 
                         public static bool SetValueWithReturn(string name, int value, ref int result)
                         {
-                            var results = new int[1];
-                            bool ok = AcpiObjects.Call(name, new[] { value }, 1, results, 1);
-                            result = results[0];
-                            return ok;
+                            return ACPI.METHOD.SetValueWithReturn(name, value, ref result);
                         }
 
                         /// <summary>The integer value of object (as "_TMP") in scope (as "_TZ_.TZ00").</summary>

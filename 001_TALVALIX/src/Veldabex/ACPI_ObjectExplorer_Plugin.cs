@@ -1433,7 +1433,7 @@ namespace TALVALIX
 
 						for (int i = 0; i < count; i++)
 						{
-							if (!ٴ.Connection.Accessors.ConfigStore.NativeConfig.IntSlotStore.TryReadSlot(name, ref values[i], 1, i, 8))
+							if (!Backend.Connection.Accessors.ConfigStore.NativeConfig.IntSlotStore.TryReadSlot(name, ref values[i], 1, i, 8))
 							{
 								values[i] = 0;
 							}
@@ -1459,7 +1459,7 @@ namespace TALVALIX
 					{
 						int				value			= 0;
 						string			name			= entry.Cells[_valueColumn].Text;
-						bool			valid			= ٴ.Connection.Accessors.ConfigStore.NativeConfig.IntSlotStore.TryRead(name, ref value);
+						bool			valid			= Backend.Connection.Accessors.ConfigStore.NativeConfig.IntSlotStore.TryRead(name, ref value);
 
 						ShowValue(entry, value, valid);
 					}
@@ -1475,7 +1475,7 @@ namespace TALVALIX
 					{
 						int				value			= 0;
 						string			name			= entry.Cells[_valueColumn].Text;
-						bool			valid			= ٴ.Connection.Accessors.ConfigStore.NativeConfig.IntegerStore.TryRead(name, ref value);
+						bool			valid			= Backend.Connection.Accessors.ConfigStore.NativeConfig.IntegerStore.TryRead(name, ref value);
 
 						ShowValue(entry, value, valid);
 					}
@@ -1525,7 +1525,7 @@ namespace TALVALIX
 
 						for (int i = 0; i < count; i++)
 						{
-							if (!ٴ.Connection.Accessors.ConfigStore.NativeConfig.StringIntStore.TryRead(name, names[i], ref values[i]))
+							if (!Backend.Connection.Accessors.ConfigStore.NativeConfig.StringIntStore.TryRead(name, names[i], ref values[i]))
 							{
 								values[i] = 0;
 							}
@@ -1547,7 +1547,7 @@ namespace TALVALIX
 						string			text			= entry.Cells[_valueColumn].Text;
 						NodeData		data			= (NodeData)entry.Cells[_tagColumn].Tag;
 						string			name			= text.Substring(0, text.Length - data.Text.Length - 1);
-						bool			valid			= ٴ.Connection.Accessors.ConfigStore.NativeConfig.StringIntStore.TryRead(name, data.Text, ref value);
+						bool			valid			= Backend.Connection.Accessors.ConfigStore.NativeConfig.StringIntStore.TryRead(name, data.Text, ref value);
 
 						ShowValue(entry, value, valid);
 					}
@@ -1575,7 +1575,7 @@ namespace TALVALIX
 
 						for (int i = 0; i < count; i++)
 						{
-							if (!ٴ.Connection.Accessors.ConfigStore.NativeConfig.ByteSlotStore.TryRead(name, i, ref values[i]))
+							if (!Backend.Connection.Accessors.ConfigStore.NativeConfig.ByteSlotStore.TryRead(name, i, ref values[i]))
 							{
 								values[i] = 0;
 							}
@@ -1610,7 +1610,7 @@ namespace TALVALIX
 								int		value			= 0;
 								string	name			= entry.Children[i].Cells[_valueColumn].Text;
 
-								ٴ.Connection.Accessors.ConfigStore.NativeConfig.IntegerStore.TryRead(name, ref value);
+								Backend.Connection.Accessors.ConfigStore.NativeConfig.IntegerStore.TryRead(name, ref value);
 
 								values.Add(value);
 							}
@@ -1934,7 +1934,7 @@ namespace TALVALIX
 					_contextMenu.Items.Add(item);
 					_contextMenu.Items.Add(new ToolStripSeparator());
 
-					if (ProjectHost.Current.Project != null)
+					if (ClassDocument.Current != null)
 					{
 						AddMethodItem(entry.Cells[_valueColumn].Text, kind == NodeKind.NhcMethod, (LayoutOptions)entry.Cells[_tagColumn].Tag);
 
@@ -1982,7 +1982,7 @@ namespace TALVALIX
 					_contextMenu.Items.Clear();
 					_contextMenu.Items.Add(item);
 
-					if (ProjectHost.Current.Project != null)
+					if (ClassDocument.Current != null)
 					{
 						_contextMenu.Items.Add(new ToolStripSeparator());
 
@@ -2071,9 +2071,9 @@ namespace TALVALIX
 				settings.Value			= new object[] { source, data };
 			}
 
-			ClassCodeDialog				dialog			= new ClassCodeDialog();
+			AcpiClassGeneratorForm		dialog			= new AcpiClassGeneratorForm();
 
-			dialog.Initialize(settings);
+			dialog.LoadSettings(settings);
 			dialog.ShowDialog();
 		}
 
@@ -2117,9 +2117,9 @@ namespace TALVALIX
 				return;
 			}
 
-			ClassCodeDialog				dialog			= new ClassCodeDialog();
+			AcpiClassGeneratorForm		dialog			= new AcpiClassGeneratorForm();
 
-			dialog.Initialize(settings);
+			dialog.LoadSettings(settings);
 			dialog.ShowDialog();
 		}
 
@@ -2185,7 +2185,7 @@ namespace TALVALIX
 				ListEntry				root			= null;
 				ListEntry				rootEntry		= null;
 
-				AddEntry(ref root, ref rootEntry, Localization.Texts.NhcMethods, ACPI_ObjectExplorer_Icons.nhc, Translation.Translate("ACPI_AML_METHOD_NHC"), NodeKind.HardwareId, null, methodLines[0] - 5);
+				AddEntry(ref root, ref rootEntry, ACPI_OBEX_NHC_METHODS, ACPI_ObjectExplorer_Icons.nhc, Translation.Translate("ACPI_AML_METHOD_NHC"), NodeKind.HardwareId, null, methodLines[0] - 5);
 
 				for (int i = 0; i < methodLines.Length; i++)
 				{

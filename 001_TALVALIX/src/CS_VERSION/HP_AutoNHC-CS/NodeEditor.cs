@@ -90,16 +90,16 @@ namespace TALVALIX
 
             if (_itemType == NodeKind.Name)
             {
-                Interop.Connection.Accessors.ConfigStore.NativeConfig.IntegerStore.Set(_itemName, _int_);
+                Backend.Connection.Accessors.ConfigStore.NativeConfig.IntegerStore.Set(_itemName, _int_);
             }
             else if (_itemType == NodeKind.Field)
             {
-                Interop.Connection.Accessors.ConfigStore.NativeConfig.IntSlotStore.Set(_itemName, _int_);
+                Backend.Connection.Accessors.ConfigStore.NativeConfig.IntSlotStore.Set(_itemName, _int_);
             }
             else if (_itemType == NodeKind.Package)
             {
                 string txt01 = _itemName.Substring(0, _itemName.Length - _itemPath.Length - 1);
-                Interop.Connection.Accessors.ConfigStore.NativeConfig.StringIntStore.Set(txt01, _itemPath, _int_);
+                Backend.Connection.Accessors.ConfigStore.NativeConfig.StringIntStore.Set(txt01, _itemPath, _int_);
             }
 
             _DSDT_list_.RefreshNode(_Selected_Node);

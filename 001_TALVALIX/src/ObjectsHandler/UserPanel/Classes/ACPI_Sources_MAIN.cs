@@ -99,7 +99,7 @@ namespace TALVALIX
 
             List<string> tabnames = null;
             List<string> filestext = null;
-            bool loaded = ٴ.Connection.Accessors.ConfigStore.PathState.TryGetStateLists(false, ref tabnames, ref filestext);
+            bool loaded = Backend.Connection.Accessors.ConfigStore.PathState.TryGetStateLists(false, ref tabnames, ref filestext);
 
             //check for hanging
             System.Windows.Forms.Application.DoEvents();

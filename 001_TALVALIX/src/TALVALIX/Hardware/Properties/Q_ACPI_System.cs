@@ -466,7 +466,7 @@ namespace TALVALIX
                 {
                     m_Active = true;
                     if (m_ObjectExplorer != null)
-                        m_ObjectExplorer.RefreshTexts();
+                        m_ObjectExplorer.init_ACPI_ObjectExplorer_Methods();
 
                     nvConfigNote.RefreshTexts();
                     m_Active = false;
@@ -523,7 +523,7 @@ namespace TALVALIX
         void SetUpCSWidgets()
         {
             /// Quick check for Administrator access
-            m_AdminAccess = Connection.Accessors.ConfigStore.SessionState.IsAdmin;
+            m_AdminAccess = Backend.Connection.Accessors.ConfigStore.SessionState.IsAdmin;
 
             if (!m_AdminAccess)
             {
@@ -533,7 +533,7 @@ namespace TALVALIX
             {
                 /// Enable CheckBox
                 chkACPIToggle.Enabled = true;
-                chkACPIToggle.Checked = Connection.Accessors.ConfigStore.SessionState.AcpiControlEnabled;
+                chkACPIToggle.Checked = Backend.Connection.Accessors.ConfigStore.SessionState.AcpiControlEnabled;
             }
             btnACPIHelp.Url = HelpMenuItem.OnlineHelpUrl;
             btnACPIHelp.TooltipText = btnACPIHelp.Url;
@@ -550,7 +550,7 @@ namespace TALVALIX
 
         private void chkACPIToggle_CheckedChanged(object sender, EventArgs e)
         {
-            Connection.Accessors.ConfigStore.SessionState.AcpiControlEnabled = chkACPIToggle.Checked;
+            Backend.Connection.Accessors.ConfigStore.SessionState.AcpiControlEnabled = chkACPIToggle.Checked;
         }
 
         private void Invoke_CS_EventHandler(object sender, EventArgs e)
@@ -576,7 +576,7 @@ namespace TALVALIX
         {
             if(PageKeys.ShowPage(PageKeys.PageKey.HardwareAcpiClassEditor))
             {
-                AcpiClassEditor a = new AcpiClassEditor(this);
+                fClassEditor a = new fClassEditor(this);
                 a.OpenDefaultDocument();
                 a.ShowDialog(this);
             }
@@ -600,7 +600,7 @@ namespace TALVALIX
             set
             {
                 m_CSSetupFileName = value;
-                m_CSSetupFilePath = AppLauncher.ProcessLabel + ACPIPath + "\\" + m_CSSetupFileName;
+                m_CSSetupFilePath = Path.Combine(Path.Combine(AppLauncher.ProcessLabel, ACPIPath), m_CSSetupFileName);
             }
         }
 
@@ -615,7 +615,7 @@ namespace TALVALIX
         private void LoadAndReadCSSetupFiles()
         {
             Get_CSSetupNameTextHeader();
-            string[] lSetup = Connection.Accessors.ConfigStore.SessionState.GetAliases();
+            string[] lSetup = Backend.Connection.Accessors.ConfigStore.SessionState.GetAliases();
             string sa_PCName = lSetup[0];
             string sa_Manufacturer = lSetup[1];
             string sa_Product = lSetup[2];
@@ -752,7 +752,7 @@ namespace TALVALIX
 
         private void Get_CSSetupNameTextHeader()
         {
-            string[] laman = Connection.Accessors.ConfigStore.SessionState.GetNames();
+            string[] laman = Backend.Connection.Accessors.ConfigStore.SessionState.GetNames();
             if(laman[0] != null)
                 m_ManufacturerName = laman[0];
             if(laman[1] != null)
@@ -887,20 +887,20 @@ namespace TALVALIX
                 m_ManufacturerName = cboManufacturer.SelectedText;
                 m_ProductName = cboACPIControlSystem.SelectedText;
                 CSSetupFileName = m_ManufacturerName + ".cs";
-                string xmlPath = AppLauncher.ProcessLabel + ACPIPath + "\\" + m_ManufacturerName + ".xml";
+                string xmlPath = Path.Combine(Path.Combine(AppLauncher.ProcessLabel, ACPIPath), m_ManufacturerName + ".xml");
                 string groupName = GetGroupName(cboACPIControlSystem.SelectedIndex);
                 if(m_ConfigState == ConfigState.Missing)
                     NhcCodeGenerator.WriteClassFile(addExample, CSSetupFilePath, m_ManufacturerName, m_ProductName, ref m_GeneratedClassName);
                 else if(m_ConfigState == ConfigState.Invalid)
                     NhcCodeGenerator.UpdateClassFile(addExample, CSSetupFilePath, m_ManufacturerName, m_ProductName, ref m_GeneratedClassName);
-                Connection.Accessors.ConfigStore.SessionState.SetPaths(xmlPath, m_ManufacturerName, m_ProductName, groupName, m_GeneratedClassName, Path.GetFileName(CSSetupFilePath));
+                Backend.Connection.Accessors.ConfigStore.SessionState.SetPaths(xmlPath, m_ManufacturerName, m_ProductName, groupName, m_GeneratedClassName, Path.GetFileName(CSSetupFilePath));
                 applied = true;
             }
             SelectConfiguredEntries();
             btnApply.Visible = false;
             if(applied)
             {
-                Connection.Accessors.ConfigStore.SessionState.SetWarnings(PageKeys.BuildArguments(PageKeys.PageKey.Hardware));
+                Backend.Connection.Accessors.ConfigStore.SessionState.SetWarnings(PageKeys.BuildArguments(PageKeys.PageKey.Hardware));
                 RestartHost();
             }
         }
@@ -920,7 +920,7 @@ namespace TALVALIX
         {
             if(m_ConfigState == ConfigState.Valid)
             {
-                WaitForm wait = new WaitForm();
+                ClassGeneratorWaitForm wait = new ClassGeneratorWaitForm();
                 wait.Show();
                 Application.DoEvents();
                 NhcCodeGenerator.WriteNodeTextToFile(ref acpiCSetup, CSSetupFilePath);
@@ -932,7 +932,7 @@ namespace TALVALIX
                 bool compiled = false;
                 string dllName = Path.GetFileNameWithoutExtension(CSSetupFilePath) + ".dll";
                 List<CompilerError> errors = new List<CompilerError>(0);
-                if(Connection.Accessors.ConfigStore.SessionState.TryGetErrors(CSSetupFilePath, dllName, ref errors))
+                if(Backend.Connection.Accessors.ConfigStore.SessionState.TryGetErrors(CSSetupFilePath, dllName, ref errors))
                 {
                     if((errors != null) && (errors.Count == 0))
                         compiled = true;
@@ -942,7 +942,7 @@ namespace TALVALIX
                     string msg = Translation.Translate("ERROR_COMPILER_SOURCE_CODE") + "\r\n\r\n" + Translation.Translate("ERROR_COMPILER_LOAD_MODIFIED_CLASS_ACPICS");
                     Translation.Messages.ShowError(msg, Translation.Messages.TextMode.Literal);
                 }
-                AcpiClassEditor.IsCloseAllowed(sender);
+                fClassEditor.IsCloseAllowed(sender);
             }
         }
 

@@ -2,9 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using ScintillaNet;
-using ᎈ;
-using ᐟ;
-using ᒕ;
 
 namespace TALVALIX
 {

@@ -13,7 +13,7 @@ namespace TALVALIX
     {
        public DecimalPicker ValueBox;
        private IContainer components;
-       private DataEditor dataEditor;
+       private AcpiDataEditorForm dataEditor;
 
        private void InitializeComponent()
        {
@@ -78,7 +78,7 @@ namespace TALVALIX
             base.Dispose(disposing);
         }
 
-        public AcpiValueControl(DataEditor _data_editor, NodeKind _acpi_type, int _position, string _acpi_name, Label _value_label, AutoSizeContextMenuStrip _context_menu_strip)
+        public AcpiValueControl(AcpiDataEditorForm _data_editor, NodeKind _acpi_type, int _position, string _acpi_name, Label _value_label, AutoSizeContextMenuStrip _context_menu_strip)
         {
             dataEditor = _data_editor;
             acpiType = _acpi_type;
@@ -105,11 +105,11 @@ namespace TALVALIX
 
             if (acpiType == NodeKind.Buffer)
             {
-                Connection.Accessors.ConfigStore.NativeConfig.ByteSlotStore.Write(acpiName, position, _i);
+                Backend.Connection.Accessors.ConfigStore.NativeConfig.ByteSlotStore.Write(acpiName, position, _i);
             }
             else if (acpiType == NodeKind.Field)
             {
-                Connection.Accessors.ConfigStore.NativeConfig.IntSlotStore.WriteByOffset(acpiName, _i, 1, position, 8);
+                Backend.Connection.Accessors.ConfigStore.NativeConfig.IntSlotStore.WriteByOffset(acpiName, _i, 1, position, 8);
             }
 
             dataEditor.RefreshData();

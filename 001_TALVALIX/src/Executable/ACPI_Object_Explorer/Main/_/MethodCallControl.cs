@@ -295,7 +295,7 @@ namespace TALVALIX
                         else
                         {
                             int result = 0;
-                            bool succeeded = ٴ.Connection.Accessors.ConfigStore.NativeConfig.MiscStore.GetValue(MethodAcpiName, ref result);
+                            bool succeeded = Backend.Connection.Accessors.ConfigStore.NativeConfig.MiscStore.GetValue(MethodAcpiName, ref result);
                             SetLabelResultOfCallingFunction(succeeded, (uint)result);
                         }
                     }
@@ -316,7 +316,7 @@ namespace TALVALIX
                         else
                         {
                             int result = 0;
-                            bool succeeded = ٴ.Connection.Accessors.ConfigStore.NativeConfig.MiscStore.SetValueWithReturn(MethodAcpiName, (int)value, ref result);
+                            bool succeeded = Backend.Connection.Accessors.ConfigStore.NativeConfig.MiscStore.SetValueWithReturn(MethodAcpiName, (int)value, ref result);
                             SetLabelResultOfCallingFunction(succeeded, (uint)result);
                         }
                     }
@@ -365,7 +365,7 @@ namespace TALVALIX
                         else
                         {
                             int[] outArg = new int[1];
-                            bool succeeded = ٴ.Connection.Accessors.ConfigStore.NativeConfig.MiscStore.CallMethodWithArguments(MethodAcpiName, inArg, inArg.Length, ref outArg, outArg.Length);
+                            bool succeeded = Backend.Connection.Accessors.ConfigStore.NativeConfig.MiscStore.CallMethodWithArguments(MethodAcpiName, inArg, inArg.Length, ref outArg, outArg.Length);
                             SetLabelResultOfCallingFunction(succeeded, (uint)outArg[0]);
                         }
                     }
@@ -415,7 +415,7 @@ namespace TALVALIX
                     else
                     {
                         int[] CompiledOutArg = new int[(int)ResultCountElement.Value];
-                        bool succeeded = ٴ.Connection.Accessors.ConfigStore.NativeConfig.MiscStore.CallMethodWithArguments(MethodAcpiName, inArg, inArg.Length, ref CompiledOutArg, CompiledOutArg.Length);
+                        bool succeeded = Backend.Connection.Accessors.ConfigStore.NativeConfig.MiscStore.CallMethodWithArguments(MethodAcpiName, inArg, inArg.Length, ref CompiledOutArg, CompiledOutArg.Length);
                         SetLabelResultOfCallingFunction(succeeded, CompiledOutArg);
                     }
                 }
@@ -442,7 +442,7 @@ namespace TALVALIX
                     }
                     else
                     {
-                        bool result = ٴ.Connection.Accessors.ConfigStore.NativeConfig.MiscStore.CallMethod(MethodAcpiName);
+                        bool result = Backend.Connection.Accessors.ConfigStore.NativeConfig.MiscStore.CallMethod(MethodAcpiName);
                         SetLabelResultOfCallingMethod(result);
                     }
                 }
@@ -461,7 +461,7 @@ namespace TALVALIX
                     }
                     else
                     {
-                        bool result = ٴ.Connection.Accessors.ConfigStore.NativeConfig.MiscStore.SetValue(MethodAcpiName, (int)value);
+                        bool result = Backend.Connection.Accessors.ConfigStore.NativeConfig.MiscStore.SetValue(MethodAcpiName, (int)value);
                         SetLabelResultOfCallingMethod(result);
                     }
                 }
@@ -510,7 +510,7 @@ namespace TALVALIX
                     else
                     {
                         int[] outArg = null;
-                        bool result = ٴ.Connection.Accessors.ConfigStore.NativeConfig.MiscStore.CallMethodWithArguments(MethodAcpiName, inArg, inArg.Length, ref outArg, 0);
+                        bool result = Backend.Connection.Accessors.ConfigStore.NativeConfig.MiscStore.CallMethodWithArguments(MethodAcpiName, inArg, inArg.Length, ref outArg, 0);
                         SetLabelResultOfCallingMethod(result);
                     }
                 }

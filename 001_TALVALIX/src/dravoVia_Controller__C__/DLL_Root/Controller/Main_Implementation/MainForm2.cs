@@ -21,7 +21,7 @@ namespace TALVALIX
         private bool NumberBase_logical_value;
         private bool show_or_hide_hex_CODE_bool;
         private bool expand_collapse_hex_code_bool;
-        private CodeEditor acpi_aml_method_editor;
+        private garvetraMethodEditor acpi_aml_method_editor;
         private bool acpi_aml_method_show_editor_bool;
 
         public List<string> pairNames;
@@ -82,7 +82,7 @@ namespace TALVALIX
                 if(init_locker)
                     return;
                 init_locker = true;
-                sourceCodeTreeListView1.init_everything();
+                sourceCodeTreeListView1.UpdateValues();
                 init_locker = false;
             }
         }
@@ -95,7 +95,7 @@ namespace TALVALIX
         {
             base.OnLoad(e);
 
-            LoadingCompiler_Form loading_form = new LoadingCompiler_Form();
+            ClassGeneratorWaitForm loading_form = new ClassGeneratorWaitForm();
             loading_form.Show(this);
             Application.DoEvents();
             SuspendLayout();
@@ -157,8 +157,8 @@ namespace TALVALIX
                 sourceCodeTreeListView1.DetachHandlers();
                 aml_code_scintilla.UnsubscribeSelection();
 
-                sourceCodeTreeListView1.initialize(Instance, aml_code_scintilla, acpi_treeview_context_menu_strip);
-                aml_code_scintilla.initialize(Instance, sourceCodeTreeListView1, source_code);
+                sourceCodeTreeListView1.Initialize(Instance, aml_code_scintilla, acpi_treeview_context_menu_strip);
+                aml_code_scintilla.Initialize(Instance, sourceCodeTreeListView1, source_code);
 
                 copyMethods_and_MethodNames();
 
@@ -209,13 +209,13 @@ namespace TALVALIX
         {
             if(sourceCodeTreeListView1 != null)
             {
-                sourceCodeTreeListView1.DisposeTreeListView();
+                sourceCodeTreeListView1.Release();
                 sourceCodeTreeListView1 = null;
             }
 
             if(aml_code_scintilla != null)
             {
-                aml_code_scintilla.RemoveEverything();
+                aml_code_scintilla.Release();
                 aml_code_scintilla = null;
             }
 
@@ -236,7 +236,7 @@ namespace TALVALIX
             List<string> names = null;
             List<string> codes = null;
 
-            if(Connection.Accessors.ConfigStore.PathState.TryGetStateLists(true, ref names, ref codes) &&
+            if(Backend.Connection.Accessors.ConfigStore.PathState.TryGetStateLists(true, ref names, ref codes) &&
                names != null && names.Count > 0)
             {
                 sourceNames = names;
@@ -268,7 +268,7 @@ namespace TALVALIX
             }
 
             string path = null;
-            if(!Connection.Accessors.ConfigStore.PathState.TryGetPath(ref path))
+            if(!Backend.Connection.Accessors.ConfigStore.PathState.TryGetPath(ref path))
                 return (null);
 
             sourceNames.Clear();
@@ -304,7 +304,7 @@ namespace TALVALIX
             List<string> names = null;
             List<string> codes = null;
 
-            if(Connection.Accessors.ConfigStore.PathState.TryGetLists(ref names, ref codes, ref pairData) &&
+            if(Backend.Connection.Accessors.ConfigStore.PathState.TryGetLists(ref names, ref codes, ref pairData) &&
                names != null && codes != null && pairData != null)
             {
                 pairNames = new List<string>(0);
@@ -349,12 +349,12 @@ namespace TALVALIX
                 expand_collapse_acpi_bin_code_bool = true;
                 if (expand_collapse_buttom_logical_value)
                 {
-                    sourceCodeTreeListView1.expand_all();
+                    sourceCodeTreeListView1.ExpandAll();
                     expand_collapse_buttom_logical_value = false;
                 }
                 else
                 {
-                    sourceCodeTreeListView1.collapse_all();
+                    sourceCodeTreeListView1.CollapseAll();
                     expand_collapse_buttom_logical_value = true;
                 }
                 init_ACPI_ObjectExplorer_Methods();
@@ -446,7 +446,7 @@ namespace TALVALIX
 
                 if (acpi_aml_method_editor == null)
                 {
-                    acpi_aml_method_editor = new CodeEditor(pairNames);
+                    acpi_aml_method_editor = new garvetraMethodEditor(pairNames);
                     acpi_aml_method_editor.FormClosed += AOE_handle_opened_aml_method_editors;
                     acpi_aml_method_editor.Show(this);
                     acpi_aml_method_editor.BringToFront();
@@ -495,7 +495,7 @@ namespace TALVALIX
                         codes.Add(pairNames[i + 1]);
                     }
 
-                    if (!Connection.Accessors.ConfigStore.PathState.TrySetLists(names, codes, pairData))
+                    if (!Backend.Connection.Accessors.ConfigStore.PathState.TrySetLists(names, codes, pairData))
                     {
                         pairNames = null;
                         pairData = null;

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Windows.Forms;
-using NHC_DEFI;
 namespace TALVALIX
 {
 	public class AcpiThermalZone : Box
@@ -45,7 +44,7 @@ namespace TALVALIX
 				this.m_TZ.Height += height;
 				this.m_ExpandPanel.ExpandedSize  += height;
 				this.m_ThermalWithCpuTemp.Top += height;
-				if (Connection.Accessors.ConfigStore.ListState.HasItems)
+				if (Backend.Connection.Accessors.ConfigStore.ListState.HasItems)
 					changeCpuZone();
 				else
 					disableCpuZone();
@@ -81,10 +80,10 @@ namespace TALVALIX
 			}
 			private void changeCpuZone()
 			{
-				int index = Connection.Accessors.ConfigStore.ListState.Count;
+				int index = Backend.Connection.Accessors.ConfigStore.ListState.Count;
 				if (index < m_TZ.copiedLines.Count)
 				{
-					var sel = Connection.Accessors.ConfigStore.ListState.Flags;
+					var sel = Backend.Connection.Accessors.ConfigStore.ListState.Flags;
 					if (sel == null || sel.Count != m_TZ.copiedLines.Count)
 					{
 						disableCpuZone();
@@ -116,7 +115,7 @@ namespace TALVALIX
 			while (index < m_TZ.copiedLines.Count)
 			{
 				if (selected_item != m_TZ.copiedLines[index]) { index++; continue; }
-				Connection.Accessors.ConfigStore.ListState.Count = index;
+				Backend.Connection.Accessors.ConfigStore.ListState.Count = index;
 				break;
 			}
 			return;

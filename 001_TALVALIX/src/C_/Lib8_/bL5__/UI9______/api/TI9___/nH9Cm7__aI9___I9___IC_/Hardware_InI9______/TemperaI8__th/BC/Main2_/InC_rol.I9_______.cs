@@ -199,7 +199,7 @@ namespace TALVALIX
 
             DataList.Items.Clear();
             copiedLines.Clear();
-            thermal_zones = Services.Connection.Accessors.ConfigStore.ListState.Items;
+            thermal_zones = Backend.Connection.Accessors.ConfigStore.ListState.Items;
 
             if (thermal_zones.Count == 0)
                 return false;
@@ -255,7 +255,7 @@ namespace TALVALIX
                 if (thermal_zones[_index].childs[j].degree_type == ACPIBios.ThermalZone.TzType._NONE)
                 {
                     double v = 0;
-                    if (Services.Connection.Accessors.ConfigStore.SessionState.TryGetValue(thermal_zones[_index].childs[j].value_index, thermal_zones[_index].childs[j].value_group, ref v))
+                    if (Backend.Connection.Accessors.ConfigStore.SessionState.TryGetValue(thermal_zones[_index].childs[j].value_index, thermal_zones[_index].childs[j].value_group, ref v))
                     {
                         thermal_zones[_index].childs[j].temperature = v;
                         value = FormatCelsius(thermal_zones[_index].childs[j].temperature);
@@ -272,7 +272,7 @@ namespace TALVALIX
                 else
                 {
                     int m = 0;
-                    if (Services.Connection.Accessors.ConfigStore.NativeConfig.MiscStore.TryReadValue(thermal_zones[_index].childs[j].found_value, thermal_zones[_index].object_path, ref m))
+                    if (Backend.Connection.Accessors.ConfigStore.NativeConfig.MiscStore.TryReadValue(thermal_zones[_index].childs[j].found_value, thermal_zones[_index].object_path, ref m))
                     {
                         thermal_zones[_index].childs[j].temperature = m;
                         value = FormatTemperature(thermal_zones[_index].childs[j].temperature, thermal_zones[_index].childs[j].degree_type);
