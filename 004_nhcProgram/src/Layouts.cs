@@ -129,6 +129,7 @@ namespace NHC_PROGRAM
             item.ฬ = 0.5;
             item.อ = 0xFF32CD32;
             item.ฮ = 0xFF000000;
+            item.ะ = 0xFFFF00FF;
             return item;
         }
 

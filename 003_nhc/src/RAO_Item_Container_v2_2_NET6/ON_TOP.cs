@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Threading;
 using System.Windows.Forms;
-using static Native.NativeMethods;
+using static SOLVAVIA.Native.NativeMethods;
 
 namespace SOLVAVIA {
 	public class FormZOrderKeeper {

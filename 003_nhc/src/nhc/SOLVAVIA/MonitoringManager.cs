@@ -82,7 +82,7 @@ namespace SOLVAVIA
 					case Definitions.style_data_ids.ACPI_TEMPERATURE:
 						data.Style.Label = Lang.GetText("MONITORING_ACPI_TEMPERATURE");
 
-						if (bt.य़.ॠ) data.Style.Unit = "°F";
+						if (CacheHub.Temperature.Fahrenheit) data.Style.Unit = "°F";
 						else data.Style.Unit = "°C";
 
 						data.Style.Decimals = 2;
@@ -91,7 +91,7 @@ namespace SOLVAVIA
 					case Definitions.style_data_ids.CPU_CORE_TEMPERATURE:
 						data.Style.Label = Lang.GetText("MONITORING_CPU_CORE_TEMPERATURE");
 
-						if (bt.य़.ॠ) data.Style.Unit = "°F";
+						if (CacheHub.Temperature.Fahrenheit) data.Style.Unit = "°F";
 						else data.Style.Unit = "°C";
 
 						data.Style.Decimals = 2;
@@ -270,6 +270,24 @@ namespace SOLVAVIA
 			MonitoringManager.Refresh();
 		}
 
+		// program start: the monitoring windows of the stored settings open
+		public static void Start()
+		{
+			Refresh(false);
+		}
+
+		// after a settings change: the windows follow the stored settings
+		public static void Process()
+		{
+			Refresh(false);
+		}
+
+		// program end: all monitoring windows close
+		public static void Stop()
+		{
+			Close();
+		}
+
 		private static void LoadSettings(ref List<Monitoring.MonitorItem> current, ref List<Monitoring.MonitorItem> latest)
 		{
 			// obtain monitoring settings:
@@ -340,7 +358,7 @@ namespace SOLVAVIA
 
 		private static void OnTimerTick(object sender, EventArgs e)
 		{
-			if (OverlayWindow != null) OverlayWindow.ݫ();
+			if (OverlayWindow != null) OverlayWindow.Refresh();
 
 			if (graphs != null) for (int f = 0; f < graphs.Count; f++)
 				{
@@ -474,13 +492,13 @@ namespace SOLVAVIA
 
 						if (info.భ == Monitoring.จ.TEXT)
 						{
-							int padding = Ԯ.ॹ.ॺ(4d * info.చ);
+							int padding = NumberUtil.ToInt(4d * info.చ);
 							GraphForm.Padding = new Padding(padding, padding, padding, 0);
 						}
 						else
 						{
-							int left = Ԯ.ॹ.ॺ(34d * info.చ);
-							int top = Ԯ.ॹ.ॺ(34d * info.చ);
+							int left = NumberUtil.ToInt(34d * info.చ);
+							int top = NumberUtil.ToInt(34d * info.చ);
 
 							if (info.เ && info.__n3893a9c7543cf59d610a08ed)
 							{
@@ -488,7 +506,7 @@ namespace SOLVAVIA
 							}
 							else
 							{
-								int bottom = Ԯ.ॹ.ॺ(34d * info.చ / 2d);
+								int bottom = NumberUtil.ToInt(34d * info.చ / 2d);
 								GraphForm.Padding = new Padding(left, top, 0, bottom);
 							}
 						}
@@ -500,7 +518,7 @@ namespace SOLVAVIA
 					if (textImage != null) textImage.Dispose();
 
 					SizeF size = MeasureText();
-					textImage = new Bitmap(Ԯ.ॹ.ॺ(size.Width), Ԯ.ॹ.ॺ(size.Height), PixelFormat.Format32bppArgb);
+					textImage = new Bitmap(NumberUtil.ToInt(size.Width), NumberUtil.ToInt(size.Height), PixelFormat.Format32bppArgb);
 
 					if (textGraphics != null) textGraphics.Dispose();
 
@@ -521,8 +539,8 @@ namespace SOLVAVIA
 					// graph image:
 					if (graphImage != null) graphImage.Dispose();
 
-					if (info.భ == Monitoring.จ.CHART) graphImage = new Bitmap(Ԯ.ॹ.ॺ(layout.Width), Ԯ.ॹ.ॺ(layout.Height), PixelFormat.Format32bppArgb);
-					else graphImage = new Bitmap(Ԯ.ॹ.ॺ(size.Width), Ԯ.ॹ.ॺ(size.Height), PixelFormat.Format32bppArgb);
+					if (info.భ == Monitoring.จ.CHART) graphImage = new Bitmap(NumberUtil.ToInt(layout.Width), NumberUtil.ToInt(layout.Height), PixelFormat.Format32bppArgb);
+					else graphImage = new Bitmap(NumberUtil.ToInt(size.Width), NumberUtil.ToInt(size.Height), PixelFormat.Format32bppArgb);
 
 					if (graphGraphics != null) graphGraphics.Dispose();
 
@@ -578,12 +596,12 @@ namespace SOLVAVIA
 						if (info.__n511684f570668052b1cac05f == Monitoring.ค.ALWAYS_ON_TOP)
 						{
 							GraphForm.TopMost = true;
-							Ԯ.WindowHost.ab.ly(GraphForm);
+							TALVALIX.Windowing.WindowHost.SetTopMost(GraphForm, true);
 						}
 						else
 						{
 							GraphForm.TopMost = false;
-							Ԯ.WindowHost.ab.lz(GraphForm);
+							TALVALIX.Windowing.WindowHost.SetTopMost(GraphForm, false);
 						}
 					}
 				}
@@ -772,7 +790,7 @@ namespace SOLVAVIA
 			{
 				if (backgroundImage != null) backgroundImage.Dispose();
 
-				backgroundImage = new Bitmap(Ԯ.ॹ.ॺ(layout.Width), Ԯ.ॹ.ॺ(layout.Height), PixelFormat.Format32bppArgb);
+				backgroundImage = new Bitmap(NumberUtil.ToInt(layout.Width), NumberUtil.ToInt(layout.Height), PixelFormat.Format32bppArgb);
 
 				Graphics graphics = GraphicsHelper.CreateGraphics(backgroundImage);
 				graphics.Clear(Color.Transparent);
@@ -918,7 +936,7 @@ namespace SOLVAVIA
 				double width = graphImage.Width * Zoom;
 				double height = graphImage.Height * Zoom;
 
-				zoomedImage = GraphicsHelper.ResizeImage(graphImage, new Size(Ԯ.ॹ.ॺ(width), Ԯ.ॹ.ॺ(height)));
+				zoomedImage = GraphicsHelper.ResizeImage(graphImage, new Size(NumberUtil.ToInt(width), NumberUtil.ToInt(height)));
 				return zoomedImage;
 			}
 
@@ -1072,7 +1090,7 @@ namespace SOLVAVIA
 				textGraphics.DrawString(text, font, Brushes.Black, (float)(offsetX - 1d), (float)(offsetY + 1d), format);
 				textGraphics.DrawString(text, font, Brushes.Black, (float)(offsetX + 1d), (float)(offsetY + 1d), format);
 
-				graphics.DrawImage(textImage, new Rectangle(Ԯ.ॹ.ॺ(left - offsetX), Ԯ.ॹ.ॺ(top - offsetY), textImage.Width, textImage.Height), 0, 0, textImage.Width, textImage.Height, GraphicsUnit.Pixel, textAttributes);
+				graphics.DrawImage(textImage, new Rectangle(NumberUtil.ToInt(left - offsetX), NumberUtil.ToInt(top - offsetY), textImage.Width, textImage.Height), 0, 0, textImage.Width, textImage.Height, GraphicsUnit.Pixel, textAttributes);
 
 				graphics.DrawString(text, font, Brushes.White, (float)left, (float)top, format);
 
@@ -1197,7 +1215,7 @@ namespace SOLVAVIA
 
 						GetBarBounds(value, ref height, ref top);
 
-						if (location.Y >= Ԯ.ॹ.ॺ(top * Zoom))
+						if (location.Y >= NumberUtil.ToInt(top * Zoom))
 						{
 							if (hoverIndex == index) return;
 
@@ -1280,9 +1298,9 @@ namespace SOLVAVIA
 
 				if (HardwareControlForm.Instance.IsShown)
 				{
-					TALVALIX.ฅ page = HardwareControlForm.Instance.պ.า;
+					TALVALIX.Box page = HardwareControlForm.Instance.mainWindow.ActiveView;
 
-					if (page != null && page.GetType() == typeof(TALVALIX.ง)) HardwareControlForm.Instance.պ.ำ();
+					if (page != null && page.GetType() == typeof(TALVALIX.MONITORING)) HardwareControlForm.Instance.mainWindow.ReloadViewType();
 				}
 			}
 
@@ -1507,7 +1525,7 @@ namespace SOLVAVIA
 
 			private static byte ToByte(double value)
 			{
-				uint result = Ԯ.ॹ.ॻ(value * 255d);
+				uint result = NumberUtil.ToUInt(value * 255d);
 
 				if (result > 255u) result = 255u;
 
@@ -1847,16 +1865,16 @@ namespace SOLVAVIA
 				Menu.Opening += OnMenuOpening;
 				Menu.Closed += OnMenuClosed;
 
-				ӓ showItem = new ӓ();
-				showItem.ӗ = "NOTIFY_ICON_SHOW_NHC";
+				LocalizedToolStripMenuItem showItem = new LocalizedToolStripMenuItem();
+				showItem.LanguageKey = "NOTIFY_ICON_SHOW_NHC";
 				showItem.Image = NotifyIcons_Images.nhc2;
 				showItem.Click += OnShowClick;
 				Menu.Items.Add(showItem);
 
 				Menu.Items.Add(new ToolStripSeparator());
 
-				ӓ aboutItem = new ӓ();
-				aboutItem.ӗ = "NOTIFY_ICON_ABOUT";
+				LocalizedToolStripMenuItem aboutItem = new LocalizedToolStripMenuItem();
+				aboutItem.LanguageKey = "NOTIFY_ICON_ABOUT";
 				aboutItem.Image = NotifyIcons_Images.nhc;
 				aboutItem.Click += OnAboutClick;
 				Menu.Items.Add(aboutItem);
@@ -1977,7 +1995,7 @@ namespace SOLVAVIA
 			private static void OnAboutClick(object sender, EventArgs e)
 			{
 				HardwareControlForm.Instance.ShowMainWindow(true);
-				TALVALIX.__nca9ce38a3e5ddf891b654d8f.ว(HardwareControlForm.Instance.պ);
+				TALVALIX.NHC_MessageBoxs.If_MessageBox_Yes_NoOn(HardwareControlForm.Instance.mainWindow);
 			}
 
 			private void OnStyleClick(object sender, EventArgs e)
@@ -2130,9 +2148,9 @@ namespace SOLVAVIA
 
 				if (HardwareControlForm.Instance.IsShown)
 				{
-					TALVALIX.ฅ page = HardwareControlForm.Instance.պ.า;
+					TALVALIX.Box page = HardwareControlForm.Instance.mainWindow.ActiveView;
 
-					if (page != null && page.GetType() == typeof(TALVALIX.ง)) HardwareControlForm.Instance.պ.ำ();
+					if (page != null && page.GetType() == typeof(TALVALIX.MONITORING)) HardwareControlForm.Instance.mainWindow.ReloadViewType();
 				}
 			}
 
@@ -2151,12 +2169,12 @@ namespace SOLVAVIA
 			{
 				if (!HardwareControlForm.Instance.IsShown) return;
 
-				TALVALIX.ฅ page = HardwareControlForm.Instance.պ.า;
+				TALVALIX.Box page = HardwareControlForm.Instance.mainWindow.ActiveView;
 
-				if (page != null && page.GetType() == typeof(TALVALIX.ง))
+				if (page != null && page.GetType() == typeof(TALVALIX.MONITORING))
 				{
-					TALVALIX.ง settingsPage = (TALVALIX.ง)page;
-					settingsPage.__n31f607c4d5184de55e297af7();
+					TALVALIX.MONITORING settingsPage = (TALVALIX.MONITORING)page;
+					settingsPage.ReloadMonitorItems();
 				}
 			}
 
@@ -2165,15 +2183,15 @@ namespace SOLVAVIA
 				HardwareControlForm.Instance.ShowMainWindow(true);
 				Application.DoEvents();
 
-				HardwareControlForm.Instance.պ.__n9ea636335cee06064a6241b0(TALVALIX.ช.ฉ.MONITORING);
+				HardwareControlForm.Instance.mainWindow.ApplyMode(TALVALIX.MainView.ViewKind.Overview);
 				Application.DoEvents();
 
-				TALVALIX.ฅ page = HardwareControlForm.Instance.պ.า;
+				TALVALIX.Box page = HardwareControlForm.Instance.mainWindow.ActiveView;
 
-				if (page != null && page.GetType() == typeof(TALVALIX.ง))
+				if (page != null && page.GetType() == typeof(TALVALIX.MONITORING))
 				{
-					TALVALIX.ง settingsPage = (TALVALIX.ง)page;
-					settingsPage.__nc9b94ed1b465673138bd3edf(graph.Data.MonitoringInfo.__nb80ba9ff06412149ee713b9f);
+					TALVALIX.MONITORING settingsPage = (TALVALIX.MONITORING)page;
+					settingsPage.OpenMonitorWindow(graph.Data.MonitoringInfo.__nb80ba9ff06412149ee713b9f);
 				}
 			}
 

@@ -1,0 +1,169 @@
+// user32 window-order functions of the monitoring windows (FormZOrderKeeper): SetWinEventHook, UnhookWinEvent,
+// GetParent, IsWindow, FindWindowEx, GetDesktopWindow, GetShellWindow, SetWindowPos. Mono on Linux has no user32,
+// so the bodies do the same work through Windows Forms, which sees only this program's windows: the foreground
+// event hook watches Form.ActiveForm once every 250 ms and reports the foreground leaving the program (the window
+// it went to is not known: hWnd 0); FindWindowEx finds the program's windows (the window class of a form is its
+// .NET type name); there is no Windows shell, so GetShellWindow answers 0 as user32 does without a shell;
+// SetWindowPos sets the z-order with Form.TopMost, BringToFront and SendToBack.
+using System;
+using System.Collections.Generic;
+using System.Windows.Forms;
+
+namespace SOLVAVIA
+{
+	static partial class Native
+	{
+		internal static partial class NativeMethods
+		{
+			public delegate void WinEventDelegate(nint hWinEventHook, uint eventType, nint hwnd, int idObject, int idChild, uint dwEventThread, uint dwmsEventTime);
+
+			private const uint EVENT_SYSTEM_FOREGROUND = 3;
+			private const uint WINEVENT_SKIPOWNPROCESS = 2;
+			private const uint SWP_NOSIZE = 0x1, SWP_NOMOVE = 0x2, SWP_NOACTIVATE = 0x10, SWP_SHOWWINDOW = 0x40, SWP_HIDEWINDOW = 0x80;
+
+			private static readonly Dictionary<nint, ForegroundHook> hooks = new Dictionary<nint, ForegroundHook>();
+			private static int lastHook;
+
+			private sealed class ForegroundHook
+			{
+				public Timer Timer;
+				public Form Foreground;
+			}
+
+			public static nint SetWinEventHook(uint eventMin, uint eventMax, IntPtr hmodWinEventProc, WinEventDelegate lpfnWinEventProc, uint idProcess, uint idThread, uint dwFlags)
+			{
+				if (lpfnWinEventProc == null || eventMin > EVENT_SYSTEM_FOREGROUND || eventMax < EVENT_SYSTEM_FOREGROUND)
+					return IntPtr.Zero;
+				nint handle = ++lastHook;
+				ForegroundHook hook = new ForegroundHook();
+				hook.Foreground = Form.ActiveForm;
+				hook.Timer = new Timer();
+				hook.Timer.Interval = 250;
+				hook.Timer.Tick += delegate
+				{
+					Form foreground = Form.ActiveForm;
+					if (foreground == hook.Foreground)
+						return;
+					hook.Foreground = foreground;
+					if (foreground != null && (dwFlags & WINEVENT_SKIPOWNPROCESS) != 0)
+						return;
+					lpfnWinEventProc(handle, EVENT_SYSTEM_FOREGROUND, foreground == null ? IntPtr.Zero : foreground.Handle, 0, 0, 0, (uint)Environment.TickCount);
+				};
+				hook.Timer.Start();
+				hooks[handle] = hook;
+				return handle;
+			}
+
+			public static bool UnhookWinEvent(nint hWinEventHook)
+			{
+				ForegroundHook hook;
+				if (!hooks.TryGetValue(hWinEventHook, out hook))
+					return false;
+				hooks.Remove(hWinEventHook);
+				hook.Timer.Dispose();
+				return true;
+			}
+
+			public static nint GetParent(nint hWnd)
+			{
+				Control control = Control.FromHandle(hWnd);
+				if (control == null)
+					return IntPtr.Zero;
+				Control parent = control.Parent;
+				if (parent == null && control is Form)
+					parent = ((Form)control).Owner;
+				return parent == null ? IntPtr.Zero : parent.Handle;
+			}
+
+			public static bool IsWindow(nint hWnd)
+			{
+				Control control = Control.FromHandle(hWnd);
+				return control != null && !control.IsDisposed;
+			}
+
+			public static nint GetDesktopWindow()
+			{
+				return IntPtr.Zero;
+			}
+
+			public static nint GetShellWindow()
+			{
+				return IntPtr.Zero;
+			}
+
+			// hwndParent 0: the top-level windows; the search starts after hwndChildAfter; null matches any class/text.
+			public static nint FindWindowEx(nint hwndParent, nint hwndChildAfter, string lpszClass, string lpszWindow)
+			{
+				List<Control> windows = new List<Control>();
+				Control parent = Control.FromHandle(hwndParent);
+				if (hwndParent == IntPtr.Zero)
+				{
+					foreach (Form form in Application.OpenForms)
+						windows.Add(form);
+				}
+				else if (parent != null)
+				{
+					foreach (Control child in parent.Controls)
+						windows.Add(child);
+				}
+				bool started = hwndChildAfter == IntPtr.Zero;
+				foreach (Control window in windows)
+				{
+					if (!started)
+					{
+						started = window.IsHandleCreated && window.Handle == hwndChildAfter;
+						continue;
+					}
+					if (!window.IsHandleCreated || window.IsDisposed)
+						continue;
+					if (lpszClass != null && !string.Equals(window.GetType().Name, lpszClass, StringComparison.OrdinalIgnoreCase))
+						continue;
+					if (lpszWindow != null && window.Text != lpszWindow)
+						continue;
+					return window.Handle;
+				}
+				return IntPtr.Zero;
+			}
+
+			// hWndInsertAfter: -1 topmost, -2 not topmost, 0 top, 1 bottom.
+			public static bool SetWindowPos(nint hWnd, nint hWndInsertAfter, int X, int Y, int cx, int cy, uint uFlags)
+			{
+				Control control = Control.FromHandle(hWnd);
+				if (control == null || control.IsDisposed)
+					return false;
+				Form form = control as Form;
+				if ((uFlags & SWP_NOMOVE) == 0)
+					control.Location = new System.Drawing.Point(X, Y);
+				if ((uFlags & SWP_NOSIZE) == 0)
+					control.Size = new System.Drawing.Size(cx, cy);
+				if ((uFlags & SWP_SHOWWINDOW) != 0)
+					control.Visible = true;
+				if ((uFlags & SWP_HIDEWINDOW) != 0)
+					control.Visible = false;
+				switch ((long)hWndInsertAfter)
+				{
+					case -1:
+						if (form != null)
+							form.TopMost = true;
+						control.BringToFront();
+						break;
+					case -2:
+						if (form != null)
+							form.TopMost = false;
+						break;
+					case 0:
+						control.BringToFront();
+						break;
+					case 1:
+						if (form != null)
+							form.TopMost = false;
+						control.SendToBack();
+						break;
+				}
+				if (form != null && (uFlags & SWP_NOACTIVATE) == 0 && (long)hWndInsertAfter != 1)
+					form.Activate();
+				return true;
+			}
+		}
+	}
+}
