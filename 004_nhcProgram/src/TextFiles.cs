@@ -39,5 +39,21 @@ namespace NHC_PROGRAM
                 return false;
             }
         }
+
+        /// <summary>Reads the texts the editors show (the licence agreement); null when the file cannot be read.</summary>
+        public static class Reader
+        {
+            public static string ReadAllText(string path)
+            {
+                try
+                {
+                    return File.ReadAllText(path);
+                }
+                catch (Exception ex) when (ex is IOException || ex is UnauthorizedAccessException || ex is ArgumentException || ex is NotSupportedException)
+                {
+                    return null;
+                }
+            }
+        }
     }
 }

@@ -114,15 +114,10 @@ namespace ScintillaNet
         /// <summary>Length of the text in bytes (UTF-8).</summary>
         public int TextLength { get { return _byteLength; } }
 
-        /// <summary>The text as UTF-8 bytes with a closing zero byte.</summary>
+        /// <summary>The text as UTF-8 bytes (callers save bytes 0..Length - 1).</summary>
         public byte[] RawText
         {
-            get
-            {
-                byte[] text = Encoding.UTF8.GetBytes(_text);
-                Array.Resize(ref text, text.Length + 1);
-                return text;
-            }
+            get { return Encoding.UTF8.GetBytes(_text); }
         }
 
         public new event EventHandler<EventArgs> TextChanged;

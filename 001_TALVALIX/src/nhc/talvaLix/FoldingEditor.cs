@@ -50,7 +50,7 @@ namespace TALVALIX
                 if (_DocumentFilename == null)
                     _DocumentsPath = null;
                 else if (_DocumentsPath == null)
-                    _DocumentsPath = CacheHub.AppDataPaths.BasePath + "Editor\\";
+                    _DocumentsPath = Path.Combine(CacheHub.AppDataPaths.BasePath, "Editor") + Path.DirectorySeparatorChar;
                 return _DocumentsPath;
             }
         }
