@@ -13,6 +13,7 @@ using TALVALIX;
 using DORBEZO;
 
 using Timer = System.Windows.Forms.Timer;
+using SOLVAVIA.ProgramInterface;
 
 namespace SOLVAVIA
 {
@@ -81,7 +82,7 @@ namespace SOLVAVIA
 					case Definitions.style_data_ids.ACPI_TEMPERATURE:
 						data.Style.Label = Lang.GetText("MONITORING_ACPI_TEMPERATURE");
 
-						if (bt.य़.ॠ) data.Style.Unit = "°F";
+						if (CacheHub.Temperature.Fahrenheit) data.Style.Unit = "°F";
 						else data.Style.Unit = "°C";
 
 						data.Style.Decimals = 2;
@@ -90,7 +91,7 @@ namespace SOLVAVIA
 					case Definitions.style_data_ids.CPU_CORE_TEMPERATURE:
 						data.Style.Label = Lang.GetText("MONITORING_CPU_CORE_TEMPERATURE");
 
-						if (bt.य़.ॠ) data.Style.Unit = "°F";
+						if (CacheHub.Temperature.Fahrenheit) data.Style.Unit = "°F";
 						else data.Style.Unit = "°C";
 
 						data.Style.Decimals = 2;
@@ -165,7 +166,7 @@ namespace SOLVAVIA
 
 		public static void Refresh(bool reset)
 		{
-			isActive = ٴ.Bridge.Channels.Overlays.ݢ;
+			isActive = Bridge.Channels.Overlays.ݢ;
 
 			if (!isActive)
 			{
@@ -260,7 +261,7 @@ namespace SOLVAVIA
 				graphs = null;
 				monitoringInfos = null;
 
-				ٴ.Bridge.Channels.Overlays.ݢ = false;
+				Bridge.Channels.Overlays.ݢ = false;
 			}
 		}
 
@@ -269,11 +270,29 @@ namespace SOLVAVIA
 			MonitoringManager.Refresh();
 		}
 
+		// program start: the monitoring windows of the stored settings open
+		public static void Start()
+		{
+			Refresh(false);
+		}
+
+		// after a settings change: the windows follow the stored settings
+		public static void Process()
+		{
+			Refresh(false);
+		}
+
+		// program end: all monitoring windows close
+		public static void Stop()
+		{
+			Close();
+		}
+
 		private static void LoadSettings(ref List<Monitoring.MonitorItem> current, ref List<Monitoring.MonitorItem> latest)
 		{
 			// obtain monitoring settings:
 			current = monitoringInfos;
-			latest = ٴ.Bridge.Channels.Overlays.aru;
+			latest = Bridge.Channels.Overlays.aru;
 
 			bool changed = false;
 
@@ -339,7 +358,7 @@ namespace SOLVAVIA
 
 		private static void OnTimerTick(object sender, EventArgs e)
 		{
-			if (OverlayWindow != null) OverlayWindow.ݫ();
+			if (OverlayWindow != null) OverlayWindow.Refresh();
 
 			if (graphs != null) for (int f = 0; f < graphs.Count; f++)
 				{
@@ -353,7 +372,7 @@ namespace SOLVAVIA
 
 			if (flagRecords == null)
 			{
-				flagRecords = ٴ.Bridge.Channels.Records.Flags2.ReadFlagRecords();
+				flagRecords = Bridge.Channels.Records.Flags2.ReadFlagRecords();
 
 				if (flagRecords == null) return false;
 			}
@@ -473,13 +492,13 @@ namespace SOLVAVIA
 
 						if (info.భ == Monitoring.จ.TEXT)
 						{
-							int padding = Ԯ.ॹ.ॺ(4d * info.చ);
+							int padding = NumberUtil.ToInt(4d * info.చ);
 							GraphForm.Padding = new Padding(padding, padding, padding, 0);
 						}
 						else
 						{
-							int left = Ԯ.ॹ.ॺ(34d * info.చ);
-							int top = Ԯ.ॹ.ॺ(34d * info.చ);
+							int left = NumberUtil.ToInt(34d * info.చ);
+							int top = NumberUtil.ToInt(34d * info.చ);
 
 							if (info.เ && info.__n3893a9c7543cf59d610a08ed)
 							{
@@ -487,7 +506,7 @@ namespace SOLVAVIA
 							}
 							else
 							{
-								int bottom = Ԯ.ॹ.ॺ(34d * info.చ / 2d);
+								int bottom = NumberUtil.ToInt(34d * info.చ / 2d);
 								GraphForm.Padding = new Padding(left, top, 0, bottom);
 							}
 						}
@@ -499,7 +518,7 @@ namespace SOLVAVIA
 					if (textImage != null) textImage.Dispose();
 
 					SizeF size = MeasureText();
-					textImage = new Bitmap(Ԯ.ॹ.ॺ(size.Width), Ԯ.ॹ.ॺ(size.Height), PixelFormat.Format32bppArgb);
+					textImage = new Bitmap(NumberUtil.ToInt(size.Width), NumberUtil.ToInt(size.Height), PixelFormat.Format32bppArgb);
 
 					if (textGraphics != null) textGraphics.Dispose();
 
@@ -520,8 +539,8 @@ namespace SOLVAVIA
 					// graph image:
 					if (graphImage != null) graphImage.Dispose();
 
-					if (info.భ == Monitoring.จ.CHART) graphImage = new Bitmap(Ԯ.ॹ.ॺ(layout.Width), Ԯ.ॹ.ॺ(layout.Height), PixelFormat.Format32bppArgb);
-					else graphImage = new Bitmap(Ԯ.ॹ.ॺ(size.Width), Ԯ.ॹ.ॺ(size.Height), PixelFormat.Format32bppArgb);
+					if (info.భ == Monitoring.จ.CHART) graphImage = new Bitmap(NumberUtil.ToInt(layout.Width), NumberUtil.ToInt(layout.Height), PixelFormat.Format32bppArgb);
+					else graphImage = new Bitmap(NumberUtil.ToInt(size.Width), NumberUtil.ToInt(size.Height), PixelFormat.Format32bppArgb);
 
 					if (graphGraphics != null) graphGraphics.Dispose();
 
@@ -577,12 +596,12 @@ namespace SOLVAVIA
 						if (info.__n511684f570668052b1cac05f == Monitoring.ค.ALWAYS_ON_TOP)
 						{
 							GraphForm.TopMost = true;
-							Ԯ.WindowHost.ab.ly(GraphForm);
+							TALVALIX.Windowing.WindowHost.SetTopMost(GraphForm, true);
 						}
 						else
 						{
 							GraphForm.TopMost = false;
-							Ԯ.WindowHost.ab.lz(GraphForm);
+							TALVALIX.Windowing.WindowHost.SetTopMost(GraphForm, false);
 						}
 					}
 				}
@@ -758,7 +777,7 @@ namespace SOLVAVIA
 				{
 					Data.UpdateCount = 0;
 
-					double value = ٴ.Bridge.Channels.Overlays.ReadOverlayValue(Data.MonitoringInfo.code, Data.MonitoringInfo.ఊ, Data.MonitoringInfo.ఋ);
+					double value = Bridge.Channels.Overlays.ReadOverlayValue(Data.MonitoringInfo.code, Data.MonitoringInfo.ఊ, Data.MonitoringInfo.ఋ);
 					AddValue(value, force);
 				}
 
@@ -771,7 +790,7 @@ namespace SOLVAVIA
 			{
 				if (backgroundImage != null) backgroundImage.Dispose();
 
-				backgroundImage = new Bitmap(Ԯ.ॹ.ॺ(layout.Width), Ԯ.ॹ.ॺ(layout.Height), PixelFormat.Format32bppArgb);
+				backgroundImage = new Bitmap(NumberUtil.ToInt(layout.Width), NumberUtil.ToInt(layout.Height), PixelFormat.Format32bppArgb);
 
 				Graphics graphics = GraphicsHelper.CreateGraphics(backgroundImage);
 				graphics.Clear(Color.Transparent);
@@ -917,7 +936,7 @@ namespace SOLVAVIA
 				double width = graphImage.Width * Zoom;
 				double height = graphImage.Height * Zoom;
 
-				zoomedImage = GraphicsHelper.ResizeImage(graphImage, new Size(Ԯ.ॹ.ॺ(width), Ԯ.ॹ.ॺ(height)));
+				zoomedImage = GraphicsHelper.ResizeImage(graphImage, new Size(NumberUtil.ToInt(width), NumberUtil.ToInt(height)));
 				return zoomedImage;
 			}
 
@@ -1071,7 +1090,7 @@ namespace SOLVAVIA
 				textGraphics.DrawString(text, font, Brushes.Black, (float)(offsetX - 1d), (float)(offsetY + 1d), format);
 				textGraphics.DrawString(text, font, Brushes.Black, (float)(offsetX + 1d), (float)(offsetY + 1d), format);
 
-				graphics.DrawImage(textImage, new Rectangle(Ԯ.ॹ.ॺ(left - offsetX), Ԯ.ॹ.ॺ(top - offsetY), textImage.Width, textImage.Height), 0, 0, textImage.Width, textImage.Height, GraphicsUnit.Pixel, textAttributes);
+				graphics.DrawImage(textImage, new Rectangle(NumberUtil.ToInt(left - offsetX), NumberUtil.ToInt(top - offsetY), textImage.Width, textImage.Height), 0, 0, textImage.Width, textImage.Height, GraphicsUnit.Pixel, textAttributes);
 
 				graphics.DrawString(text, font, Brushes.White, (float)left, (float)top, format);
 
@@ -1196,7 +1215,7 @@ namespace SOLVAVIA
 
 						GetBarBounds(value, ref height, ref top);
 
-						if (location.Y >= Ԯ.ॹ.ॺ(top * Zoom))
+						if (location.Y >= NumberUtil.ToInt(top * Zoom))
 						{
 							if (hoverIndex == index) return;
 
@@ -1256,7 +1275,7 @@ namespace SOLVAVIA
 				}
 
 				dragState = DragState.Idle;
-				ٴ.Bridge.Channels.Overlays.ShowOverlay(Data.MonitoringInfo, false, false);
+				Bridge.Channels.Overlays.ShowOverlay(Data.MonitoringInfo, false, false);
 			}
 
 			private void OnFormClosing(object sender, FormClosingEventArgs e)
@@ -1275,13 +1294,13 @@ namespace SOLVAVIA
 				Interlocked.Exchange(ref busy, 1L);
 
 				Data.MonitoringInfo.State = Monitoring.ItemState.Disabled;
-				ٴ.Bridge.Channels.Overlays.ShowOverlay(Data.MonitoringInfo, false, true);
+				Bridge.Channels.Overlays.ShowOverlay(Data.MonitoringInfo, false, true);
 
 				if (HardwareControlForm.Instance.IsShown)
 				{
-					TALVALIX.ฅ page = HardwareControlForm.Instance.պ.า;
+					TALVALIX.Box page = HardwareControlForm.Instance.mainWindow.ActiveView;
 
-					if (page != null && page.GetType() == typeof(TALVALIX.ง)) HardwareControlForm.Instance.պ.ำ();
+					if (page != null && page.GetType() == typeof(TALVALIX.MONITORING)) HardwareControlForm.Instance.mainWindow.ReloadViewType();
 				}
 			}
 
@@ -1506,7 +1525,7 @@ namespace SOLVAVIA
 
 			private static byte ToByte(double value)
 			{
-				uint result = Ԯ.ॹ.ॻ(value * 255d);
+				uint result = NumberUtil.ToUInt(value * 255d);
 
 				if (result > 255u) result = 255u;
 
@@ -1846,16 +1865,16 @@ namespace SOLVAVIA
 				Menu.Opening += OnMenuOpening;
 				Menu.Closed += OnMenuClosed;
 
-				ӓ showItem = new ӓ();
-				showItem.ӗ = "NOTIFY_ICON_SHOW_NHC";
+				LocalizedToolStripMenuItem showItem = new LocalizedToolStripMenuItem();
+				showItem.LanguageKey = "NOTIFY_ICON_SHOW_NHC";
 				showItem.Image = NotifyIcons_Images.nhc2;
 				showItem.Click += OnShowClick;
 				Menu.Items.Add(showItem);
 
 				Menu.Items.Add(new ToolStripSeparator());
 
-				ӓ aboutItem = new ӓ();
-				aboutItem.ӗ = "NOTIFY_ICON_ABOUT";
+				LocalizedToolStripMenuItem aboutItem = new LocalizedToolStripMenuItem();
+				aboutItem.LanguageKey = "NOTIFY_ICON_ABOUT";
 				aboutItem.Image = NotifyIcons_Images.nhc;
 				aboutItem.Click += OnAboutClick;
 				Menu.Items.Add(aboutItem);
@@ -1976,7 +1995,7 @@ namespace SOLVAVIA
 			private static void OnAboutClick(object sender, EventArgs e)
 			{
 				HardwareControlForm.Instance.ShowMainWindow(true);
-				TALVALIX.__nca9ce38a3e5ddf891b654d8f.ว(HardwareControlForm.Instance.պ);
+				TALVALIX.NHC_MessageBoxs.If_MessageBox_Yes_NoOn(HardwareControlForm.Instance.mainWindow);
 			}
 
 			private void OnStyleClick(object sender, EventArgs e)
@@ -2125,13 +2144,13 @@ namespace SOLVAVIA
 
 			private void OnStopClick(object sender, EventArgs e)
 			{
-				ٴ.Bridge.Channels.Overlays.ݢ = false;
+				Bridge.Channels.Overlays.ݢ = false;
 
 				if (HardwareControlForm.Instance.IsShown)
 				{
-					TALVALIX.ฅ page = HardwareControlForm.Instance.պ.า;
+					TALVALIX.Box page = HardwareControlForm.Instance.mainWindow.ActiveView;
 
-					if (page != null && page.GetType() == typeof(TALVALIX.ง)) HardwareControlForm.Instance.պ.ำ();
+					if (page != null && page.GetType() == typeof(TALVALIX.MONITORING)) HardwareControlForm.Instance.mainWindow.ReloadViewType();
 				}
 			}
 
@@ -2142,20 +2161,20 @@ namespace SOLVAVIA
 
 			private void ApplySettings(Monitoring.MonitorItem info, ApplyMode mode)
 			{
-				if (mode == ApplyMode.Immediate) ٴ.Bridge.Channels.Overlays.ShowOverlay(info, false, true);
-				else ٴ.Bridge.Channels.Overlays.ShowOverlay(info, false, false);
+				if (mode == ApplyMode.Immediate) Bridge.Channels.Overlays.ShowOverlay(info, false, true);
+				else Bridge.Channels.Overlays.ShowOverlay(info, false, false);
 			}
 
 			private void RefreshSettingsPage()
 			{
 				if (!HardwareControlForm.Instance.IsShown) return;
 
-				TALVALIX.ฅ page = HardwareControlForm.Instance.պ.า;
+				TALVALIX.Box page = HardwareControlForm.Instance.mainWindow.ActiveView;
 
-				if (page != null && page.GetType() == typeof(TALVALIX.ง))
+				if (page != null && page.GetType() == typeof(TALVALIX.MONITORING))
 				{
-					TALVALIX.ง settingsPage = (TALVALIX.ง)page;
-					settingsPage.__n31f607c4d5184de55e297af7();
+					TALVALIX.MONITORING settingsPage = (TALVALIX.MONITORING)page;
+					settingsPage.ReloadMonitorItems();
 				}
 			}
 
@@ -2164,15 +2183,15 @@ namespace SOLVAVIA
 				HardwareControlForm.Instance.ShowMainWindow(true);
 				Application.DoEvents();
 
-				HardwareControlForm.Instance.պ.__n9ea636335cee06064a6241b0(TALVALIX.ช.ฉ.MONITORING);
+				HardwareControlForm.Instance.mainWindow.ApplyMode(TALVALIX.MainView.ViewKind.Overview);
 				Application.DoEvents();
 
-				TALVALIX.ฅ page = HardwareControlForm.Instance.պ.า;
+				TALVALIX.Box page = HardwareControlForm.Instance.mainWindow.ActiveView;
 
-				if (page != null && page.GetType() == typeof(TALVALIX.ง))
+				if (page != null && page.GetType() == typeof(TALVALIX.MONITORING))
 				{
-					TALVALIX.ง settingsPage = (TALVALIX.ง)page;
-					settingsPage.__nc9b94ed1b465673138bd3edf(graph.Data.MonitoringInfo.__nb80ba9ff06412149ee713b9f);
+					TALVALIX.MONITORING settingsPage = (TALVALIX.MONITORING)page;
+					settingsPage.OpenMonitorWindow(graph.Data.MonitoringInfo.__nb80ba9ff06412149ee713b9f);
 				}
 			}
 
@@ -2195,11 +2214,11 @@ namespace SOLVAVIA
 		/// </summary>
 		public class ModeHandler
 		{
-			public static bool HandleMode(ٴ.ڼ mode, object value)
+			public static bool HandleMode(RequestId mode, object value)
 			{
 				switch (mode)
 				{
-					case ٴ.ڼ.ۀ:
+					case RequestId.ۀ:
 
 						MonitoringManager.Refresh((bool)value);
 
