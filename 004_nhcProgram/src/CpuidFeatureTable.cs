@@ -1,7 +1,6 @@
 using System;
 using System.Globalization;
 using System.IO;
-using System.Text;
 using System.Xml;
 using System.Xml.Linq;
 using DORBEZO;
@@ -16,31 +15,11 @@ namespace NHC_PROGRAM
     /// </summary>
     public static class CpuidFeatureTable
     {
-        public const string Folder = "cpu";
-
-        /// <summary>The vendor's name as the files in the cpu folder are named ("Intel", "AMD"; "Unknown").</summary>
-        public static string VendorName(INotebookDevice device)
+        /// <summary>The vendor's feature file (named as the processor definition file, "Intel" + "_features.xml").</summary>
+        public static string FilePath()
         {
-            uint eax, ebx, ecx, edx;
-            if (device == null || !device.Cpuid(0, out eax, out ebx, out ecx, out edx))
-                return "Unknown";
-            var vendor = new StringBuilder();
-            foreach (uint part in new[] { ebx, edx, ecx })
-                vendor.Append(Encoding.ASCII.GetString(BitConverter.GetBytes(part)));
-            switch (vendor.ToString())
-            {
-                case "GenuineIntel":
-                    return "Intel";
-                case "AuthenticAMD":
-                    return "AMD";
-                default:
-                    return "Unknown";
-            }
-        }
-
-        public static string FilePath(INotebookDevice device)
-        {
-            return Path.Combine(Path.Combine(Host.Directory, Folder), VendorName(device) + "_features.xml");
+            NameDefinitionType.ProcessorIdentity processor = Identification.ReadName().Processor;
+            return Path.Combine(Path.Combine(Host.Directory, Identification.DefinitionFolder), processor.GetVendorName(processor.Vendor) + "_features.xml");
         }
 
         /// <summary>The table for this processor; null without a device, without a feature file, or when it cannot be read.</summary>
@@ -52,7 +31,7 @@ namespace NHC_PROGRAM
             XElement root;
             try
             {
-                root = XDocument.Load(FilePath(device)).Root;
+                root = XDocument.Load(FilePath()).Root;
             }
             catch (Exception ex) when (ex is IOException || ex is XmlException || ex is UnauthorizedAccessException)
             {

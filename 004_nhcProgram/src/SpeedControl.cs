@@ -12,6 +12,14 @@ namespace NHC_PROGRAM
     {
         private const string AcKey = "Speed.Ac";
         private const string BatteryKey = "Speed.Battery";
+        private const string ControlKey = "Speed.Controlled";
+
+        /// <summary>NHC controls the processor speed; when it does not, the processor may use all its states.</summary>
+        public static bool Controlled
+        {
+            get { return Settings.Get(ControlKey, true); }
+            set { Settings.Set(ControlKey, value); Apply(); }
+        }
 
         public static ProcessorSpeedMode AcMode
         {
@@ -40,7 +48,7 @@ namespace NHC_PROGRAM
             if (device == null)
                 return;
             int slowest = device.States.Length - 1;
-            switch (device.AcOnline ? AcMode : BatteryMode)
+            switch (!Controlled ? ProcessorSpeedMode.DynamicSwitching : device.AcOnline ? AcMode : BatteryMode)
             {
                 case ProcessorSpeedMode.MaximumPerformance:
                     device.SetStateRange(0, 0);

@@ -17,23 +17,24 @@ namespace TALVALIX.Backend
                     public static ผ.__n5015569f0fd7101ab9f65840 GetBuffer()
                     {
                         var buffer = new ผ.__n5015569f0fd7101ab9f65840();
-                        buffer.__n04434f8ee512dd98b83ed8a7 = ProcessorSpeed.GetMode(true);
-                        buffer.__nf13206c675faab697b9fcb3c = ProcessorSpeed.GetMode(false);
-                        buffer.__n5c84838eda61ed4206d386f6 = ProcessorSpeed.Controlled;
-                        buffer.__n1e27af21e3a69c8f782c1401 = ProcessorSpeed.Available;
+                        buffer.__n04434f8ee512dd98b83ed8a7 = SpeedControl.AcMode;
+                        buffer.__nf13206c675faab697b9fcb3c = SpeedControl.BatteryMode;
+                        buffer.__n5c84838eda61ed4206d386f6 = SpeedControl.Controlled;
+                        buffer.__n1e27af21e3a69c8f782c1401 = NHC_PROGRAM.Devices.NotebookDevice.Current != null;
                         return buffer;
                     }
 
                     /// <summary>Sets the speed modes on AC and on battery (ProcessorSpeedMode values).</summary>
                     public static void SetBytes(byte ac, byte dc)
                     {
-                        ProcessorSpeed.SetModes((ProcessorSpeedMode)ac, (ProcessorSpeedMode)dc);
+                        SpeedControl.AcMode = (ProcessorSpeedMode)ac;
+                        SpeedControl.BatteryMode = (ProcessorSpeedMode)dc;
                     }
 
                     /// <summary>NHC controls the processor speed (or not).</summary>
                     public static void SetReady(bool controlled)
                     {
-                        ProcessorSpeed.Controlled = controlled;
+                        SpeedControl.Controlled = controlled;
                     }
                 }
 

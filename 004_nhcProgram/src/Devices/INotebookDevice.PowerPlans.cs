@@ -1,16 +1,8 @@
 namespace NHC_PROGRAM.Devices
 {
-    /// <summary>
-    /// The operating system's power settings for the processor: the power scheme's processor speed mode on AC and
-    /// on battery (Windows XP), and the power plans with their processor settings (Windows Vista and 7).
-    /// </summary>
+    /// <summary>The operating system's power plans with their processor settings (Windows Vista and 7).</summary>
     public partial interface INotebookDevice
     {
-        /// <summary>The power scheme's speed mode: 0 maximum performance, 1 dynamic switching, 2 battery optimized, 3 maximum battery.</summary>
-        byte GetSpeedMode(bool ac);
-
-        void SetSpeedMode(bool ac, byte mode);
-
         /// <summary>The power plans, a copy.</summary>
         PowerPlan[] PowerPlans { get; }
 

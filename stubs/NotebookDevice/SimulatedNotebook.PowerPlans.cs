@@ -1,6 +1,5 @@
-// Stand-in, power policy area: the operating system's power settings for the processor, held in memory. The power
-// scheme's speed mode on AC and on battery (Windows XP) and the power plans with their processor settings
-// (Windows Vista and 7). Section <powerpolicy> of notebook.xml gives the start values and the plans' defaults;
+// Stand-in, power plan area: the operating system's power plans with their processor settings (Windows Vista and
+// 7), held in memory. Section <powerplans> of notebook.xml gives the plans, their defaults and the active one;
 // writes change the state.
 using System;
 using System.Collections.Generic;
@@ -11,17 +10,15 @@ namespace NotebookDevice
 {
     public partial class SimulatedNotebook
     {
-        private byte[] speedModes;
         private List<PowerPlan> plans;
         private int activePlan;
         private long planChanges;
 
-        private void EnsurePowerPolicy()
+        private void EnsurePowerPlans()
         {
             if (plans != null)
                 return;
-            XElement section = Section("powerpolicy");
-            speedModes = new byte[] { (byte)Unsigned(section, "ac", 0), (byte)Unsigned(section, "dc", 0) };
+            XElement section = Section("powerplans");
             plans = new List<PowerPlan>();
             foreach (XElement plan in section.Elements("plan"))
                 plans.Add(DefaultPlan(plan));
@@ -52,25 +49,13 @@ namespace NotebookDevice
             return new PlanProcessorSettings { MinimumState = settings.MinimumState, MaximumState = settings.MaximumState, PassiveCooling = settings.PassiveCooling };
         }
 
-        public byte GetSpeedMode(bool ac)
-        {
-            lock (sync) { EnsurePowerPolicy(); return speedModes[ac ? 0 : 1]; }
-        }
-
-        public void SetSpeedMode(bool ac, byte mode)
-        {
-            if (mode > 3)
-                throw new ArgumentOutOfRangeException("mode");
-            lock (sync) { EnsurePowerPolicy(); speedModes[ac ? 0 : 1] = mode; }
-        }
-
         public PowerPlan[] PowerPlans
         {
             get
             {
                 lock (sync)
                 {
-                    EnsurePowerPolicy();
+                    EnsurePowerPlans();
                     var copy = new PowerPlan[plans.Count];
                     for (int i = 0; i < copy.Length; i++)
                         copy[i] = new PowerPlan { Name = plans[i].Name, Description = plans[i].Description, Ac = Copy(plans[i].Ac), Dc = Copy(plans[i].Dc) };
@@ -81,12 +66,12 @@ namespace NotebookDevice
 
         public int ActivePowerPlan
         {
-            get { lock (sync) { EnsurePowerPolicy(); return activePlan; } }
+            get { lock (sync) { EnsurePowerPlans(); return activePlan; } }
             set
             {
                 lock (sync)
                 {
-                    EnsurePowerPolicy();
+                    EnsurePowerPlans();
                     if (value < 0 || value >= plans.Count)
                         throw new ArgumentOutOfRangeException("value");
                     if (activePlan != value)
@@ -98,14 +83,14 @@ namespace NotebookDevice
 
         public long PowerPlanChanges
         {
-            get { lock (sync) { EnsurePowerPolicy(); return planChanges; } }
+            get { lock (sync) { EnsurePowerPlans(); return planChanges; } }
         }
 
         public void SetPlanProcessor(int plan, bool ac, PlanProcessorSettings settings)
         {
             lock (sync)
             {
-                EnsurePowerPolicy();
+                EnsurePowerPlans();
                 if (settings.MinimumState < 0 || settings.MaximumState > 100 || settings.MinimumState > settings.MaximumState)
                     throw new ArgumentOutOfRangeException("settings");
                 if (ac)
@@ -120,9 +105,9 @@ namespace NotebookDevice
         {
             lock (sync)
             {
-                EnsurePowerPolicy();
+                EnsurePowerPlans();
                 int index = 0;
-                foreach (XElement element in Section("powerpolicy").Elements("plan"))
+                foreach (XElement element in Section("powerplans").Elements("plan"))
                 {
                     if (index++ == plan)
                     {
