@@ -10,7 +10,7 @@ namespace System.Runtime.CompilerServices
 }
 
 // The program folder, as nhc.exe sets it at its start (Program.InitializeProcess): the build output out/,
-// where lang/lang.resources lies beside talvaLix.dll.
+// where lang/lang.resources lies beside talvaLix.dll and nhc.exe.
 internal static class ProgramFolder
 {
     [System.Runtime.CompilerServices.ModuleInitializer]
@@ -20,7 +20,10 @@ internal static class ProgramFolder
         while (dir != null && !File.Exists(Path.Combine(dir.FullName, "out", "lang", "lang.resources")))
             dir = dir.Parent;
         if (dir != null)
+        {
             AppLauncher.ProcessLabel = Path.Combine(dir.FullName, "out") + Path.DirectorySeparatorChar;
+            SOLVAVIA.Program.ProgramDirectory = AppLauncher.ProcessLabel;
+        }
     }
 }
 

@@ -9,7 +9,7 @@ using TALVALIX;
 
 namespace SOLVAVIA
 {
-  public static class Program
+  public static partial class Program
   {
     public const ulong MemoryLimit = 1024 * 1024 * 15;  // 15 MB
 
@@ -32,8 +32,6 @@ namespace SOLVAVIA
     // ==========================================================================================================================
     // =====================================================
 
-    public static Process CurrentProcess;    // process
-    public static string ProgramDirectory;  // path to program
     public static int ExitCode;
     // =====================================================
 
