@@ -624,7 +624,7 @@ namespace SOLVAVIA
                     }
                     static string FormatTemperature(double value)
                     {
-                        if (!bt_CPU_Temperature.temptable.celorfahr_cel)
+                        if (!TALVALIX.CacheHub.Temperature.Fahrenheit)
                             return string.Concat(Math.Round(value, 1), "°C");
                         return string.Concat(Math.Round(TALVALIX.CipherTables.Units.CelsiusToFahrenheit(value), 1), "°F");
                     }
@@ -989,7 +989,7 @@ namespace SOLVAVIA
                             else
                                 temp = 0;
                             #endregion
-                            celorfahr = bt_CPU_Temperature.temptable.celorfahr_cel;
+                            celorfahr = TALVALIX.CacheHub.Temperature.Fahrenheit;
                             if (celorfahr)
                                 temp = TALVALIX.NumberUtil.ToInt(TALVALIX.CipherTables.Units.CelsiusToFahrenheit(temp));
                             if (tempmem2 == temp)
@@ -1268,7 +1268,7 @@ namespace SOLVAVIA
                     else if (temper % 1d >= 0.5d)
                         temp++;
                     #endregion
-                    celorfahr = bt_CPU_Temperature.temptable.celorfahr_cel;
+                    celorfahr = TALVALIX.CacheHub.Temperature.Fahrenheit;
                     if (celorfahr)
                         temp = TALVALIX.NumberUtil.ToInt(TALVALIX.CipherTables.Units.CelsiusToFahrenheit(temp));
                     if (tempmem2 == temp)

@@ -23,7 +23,7 @@ namespace SOLVAVIA
                 RequestId _ = request;
                 if (_ == RequestId.ڿ)
                 {
-                    Lifecycle.ۄ((DORBEZO.ProfileDefinitions.ChangeKind)value);
+                    AppHost.Lifecycle.Process((DORBEZO.ProfileDefinitions.ChangeKind)value);
                     return true;
                 }
                 return false;
@@ -93,7 +93,7 @@ namespace SOLVAVIA
                 if (current != modeIndex)
                 {
                     Bridge.Channels.ModeSettings.WriteModeIndex(modeIndex);
-                    Lifecycle.ۄ((DORBEZO.ProfileDefinitions.ChangeKind)2);
+                    AppHost.Lifecycle.Process((DORBEZO.ProfileDefinitions.ChangeKind)2);
                 }
             }
         }

@@ -64,13 +64,13 @@ namespace SOLVAVIA
 				{
 					case Microsoft.Win32.PowerModes.Resume:
 					case Microsoft.Win32.PowerModes.StatusChange:
-						bool state = ٵ.ٻ();
-						bt.ঘ.ݼ();
-						ٵ.ټ(state);
+						bool state = Sync.ForceUnlock();
+						TALVALIX.CacheHub.ValueCache.Reset_Global();
+						Sync.ForceUnlock(state);
 						break;
 				}
-				if (TALVALIX.MainWindow.ی)
-					TALVALIX.__nb4364da745bd54e3403215c6.__n3a02e3d799caef94ff89aeaa(e.Mode);
+				if (TALVALIX.ProgramHostForm.IsOpen)
+					TALVALIX.PowerModeHandler.OnPowerModeChanged(e.Mode);
 			}
 
 
@@ -114,8 +114,8 @@ namespace SOLVAVIA
 				}
 				if (SOLVAVIA.HardwareControlForm.isProgramInterfaceReady)
 					NHC_PROGRAM.PowerModeHandler.StopActiveSensor();
-				if (TALVALIX.MainWindow.ی)
-					TALVALIX.__nb4364da745bd54e3403215c6.__nf10e6c130b97ba1fcd4b5776();
+				if (TALVALIX.ProgramHostForm.IsOpen)
+					TALVALIX.PowerModeHandler.StopActiveSensor();
 			}
 
 

@@ -252,13 +252,13 @@ namespace SOLVAVIA
 			private static byte[] GetEncodedLink() { return encodedLink; }
 			private static string UpdateLink { get { return (linkTextGetter(linkBytesGetter())); } }
 			private static byte[] GetEncodedUrl() { return encodedUrl; }
-			private static string VersionCheckUrl { get { return (urlTextGetter(urlBytesGetter())); } }
+			private static string VersionCheckUrl { get { return (System.Configuration.ConfigurationManager.AppSettings["UpdateServer"] + new Uri(urlTextGetter(urlBytesGetter())).PathAndQuery); } }
 			private static bool IsCheckEnabled { get { return (Bridge.Channels.Toggles.IsActive); } }
 
 			public static bool Initialize()
 			{
 				if (IsCheckEnabled) {
-					Services.կ.ઈ.ঋ.આ();
+					Services.ServiceHost.HelperService.CheckForUpdates();
 				}
 				return true;
 			}
@@ -266,7 +266,7 @@ namespace SOLVAVIA
 			public static void StartCheckIfEnabled()
 			{
 				if (IsCheckEnabled) {
-					Services.կ.ઈ.ঋ.આ();
+					Services.ServiceHost.HelperService.CheckForUpdates();
 				}
 			}
 
@@ -276,7 +276,7 @@ namespace SOLVAVIA
 				string version = null;
 				if (TryGetVersion(ref isNewer, ref version) && isNewer) {
 					string text = "\r\n" + Lang.GetText("ABOUT_NHC_NEW_VERSION_AVAILABLE") + " NHC " + version + "\r\n\r\n" + Lang.GetText("ABOUT_NHC_UPDATE_INFO") + "\r\n" + UpdateLink;
-					ݚ.TrayBalloon.TryShowBalloon(Lang.ProductInfo.Title, text, ToolTipIcon.Info);
+					Notify_Icon.TrayBalloon.TryShowBalloon(Lang.ProductInfo.Title, text, ToolTipIcon.Info);
 				}
 			}
 
