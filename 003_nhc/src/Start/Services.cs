@@ -56,7 +56,7 @@ namespace SOLVAVIA.Services
 	}
 }
 
-namespace SOLVAVIA.Sensors
+namespace SOLVAVIA
 {
 	// Service mode: the tray reads the service's sensor channel; the engine reads the processor's core count and
 	// highest clock once, so the first tray icons have their scale.

@@ -336,7 +336,7 @@ namespace SOLVAVIA
                 {
                     SupportLog.WriteCode(LogCode.StartingMonitor);
                 }
-                Sensors.SensorHub.Engine.Initialize();
+                SensorHub.Engine.Initialize();
             }
             else
             {
