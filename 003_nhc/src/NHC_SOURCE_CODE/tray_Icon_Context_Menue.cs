@@ -26,15 +26,15 @@ namespace SOLVAVIA
                 #endregion
 
                 #region Add tray menu items: "Hide/Show", separators
-                TALVALIX.NHCMenuItem hide_show_tray_Icon_menue_item = new TALVALIX.NHCMenuItem();
+                TALVALIX.LocalizedToolStripMenuItem hide_show_tray_Icon_menue_item = new TALVALIX.LocalizedToolStripMenuItem();
                 hide_show_tray_Icon_menue_item.Image = NotifyIcons_Images.nhc2;
                 hide_show_tray_Icon_menue_item.Click += new EventHandler(hide_show_tray_Icon_menue_item_Click);
                 tray_Context_Menue.Items.Add(hide_show_tray_Icon_menue_item);
 
                 tray_Context_Menue.Items.Add(new ToolStripSeparator());
 
-                TALVALIX.NHCMenuItem about_menue_item = new TALVALIX.NHCMenuItem();
-                about_menue_item.MITextValue = "NOTIFY_ICON_ABOUT";
+                TALVALIX.LocalizedToolStripMenuItem about_menue_item = new TALVALIX.LocalizedToolStripMenuItem();
+                about_menue_item.LanguageKey = "NOTIFY_ICON_ABOUT";
                 about_menue_item.Image = NotifyIcons_Images.nhc;
                 about_menue_item.Click += new EventHandler(about_menue_item_Click);
                 tray_Context_Menue.Items.Add(about_menue_item);
@@ -46,8 +46,8 @@ namespace SOLVAVIA
                 if (HardwareControlForm.isHardwareAvailable == true)
                 {
                     #region Options: Terminate the service
-                    TALVALIX.NHCMenuItem service_mgt_menue_item = new TALVALIX.NHCMenuItem();
-                    service_mgt_menue_item.MITextValue = "SERVICE_TERMINATE";
+                    TALVALIX.LocalizedToolStripMenuItem service_mgt_menue_item = new TALVALIX.LocalizedToolStripMenuItem();
+                    service_mgt_menue_item.LanguageKey = "SERVICE_TERMINATE";
                     service_mgt_menue_item.Image = NotifyIcons_Images.service;
                     service_mgt_menue_item.Click += new EventHandler(service_mgt_menue_item_Click);
                     tray_Context_Menue.Items.Add(service_mgt_menue_item);
@@ -55,16 +55,16 @@ namespace SOLVAVIA
                 }
 
                 #region Options: Close the user interface or terminate the program
-                TALVALIX.NHCMenuItem close_menue_item = new TALVALIX.NHCMenuItem();
+                TALVALIX.LocalizedToolStripMenuItem close_menue_item = new TALVALIX.LocalizedToolStripMenuItem();
                 if (HardwareControlForm.isHardwareAvailable == true)
                 {
-                    close_menue_item.MITextValue = "NOTIFY_ICON_CLOSE_USER_INTERFACE";
-                    close_menue_item.MITextToolTip = "NOTIFY_ICON_CLOSE_USER_INTERFACE_TOOLTIP";
+                    close_menue_item.LanguageKey = "NOTIFY_ICON_CLOSE_USER_INTERFACE";
+                    close_menue_item.ToolTipLanguageKey = "NOTIFY_ICON_CLOSE_USER_INTERFACE_TOOLTIP";
                 }
                 else
                 {
                     Lang.Language = Bridge.Channels.Messages._GL;
-                    close_menue_item.MITextValue = "TEXT_EXIT";
+                    close_menue_item.LanguageKey = "TEXT_EXIT";
                 }
                 close_menue_item.Image = NotifyIcons_Images.exit;
                 close_menue_item.Click += new EventHandler(close_menue_item_Click);
@@ -108,7 +108,7 @@ namespace SOLVAVIA
             static void about_menue_item_Click(object sender, EventArgs e)
             {
                 HardwareControlForm.Instance.ShowMainWindow(true);
-                TALVALIX.NHC_MessageBoxs.If_MessageBox_Yes_NoOn((Control)HardwareControlForm.Instance.notifyicon_menue_about_text);
+                TALVALIX.NHC_MessageBoxs.If_MessageBox_Yes_NoOn((Control)HardwareControlForm.Instance.mainWindow);
             }
             #endregion
 

@@ -29,10 +29,14 @@ namespace SOLVAVIA
                     Type type = typeof(NotifyIcon);
                     BindingFlags bindingflags = BindingFlags.Instance | BindingFlags.NonPublic;
                     type.GetField("text", bindingflags).SetValue(notifyicon, tooltip);
-                    if ((bool)type.GetField("added", bindingflags).GetValue(notifyicon))
+                    FieldInfo added = type.GetField("added", bindingflags) ?? type.GetField("systray_active", bindingflags);  //# Mono: systray_active
+                    if ((bool)added.GetValue(notifyicon))
                     {
                         MethodInfo updateicon = type.GetMethod("UpdateIcon", bindingflags);
-                        updateicon.Invoke(notifyicon, new object[] { true });
+                        if (updateicon != null)
+                            updateicon.Invoke(notifyicon, new object[] { true });
+                        else
+                            type.GetMethod("UpdateSystray", bindingflags).Invoke(notifyicon, null);  //# Mono
                     }
                 }
                 catch

@@ -123,7 +123,7 @@ namespace TALVALIX
         }
         #endregion
 
-        Main_Design_View mdv;
+        MainView mdv;
         int selected_index;
         int profile_old_index;
         int profile_save_old_index;
@@ -147,8 +147,8 @@ namespace TALVALIX
         }
         #endregion
 
-        #region method Profile_init(Main_Design_View vd_)
-        public void Profile_init(Main_Design_View vd_)
+        #region method Profile_init(MainView vd_)
+        public void Profile_init(MainView vd_)
         {
             mdv = vd_;
             if (EnabledHandler.Invoke())

@@ -9,7 +9,7 @@ namespace TALVALIX
         {
             if (sender == PowerModes.StatusChange)
             {
-                ProgramHostForm.Instance.RefreshDisplayWithMode(PanelTypes.PanelType.Network);
+                ProgramHostForm.Instance.RefreshDisplayWithMode(MainView.ViewKind.Network);
             }
             return;
         }
@@ -21,10 +21,10 @@ namespace TALVALIX
 
             bool oldValue;
 
-            nhcControl = ProgramHostForm.Instance.ActivePanel;
-            if ((PanelTypes.PanelType)nhcControl.Tag == PanelTypes.PanelType.ProcessorPower)
+            nhcControl = ProgramHostForm.Instance.ActiveView;
+            if ((MainView.ViewKind)nhcControl.Tag == MainView.ViewKind.Processor)
             {
-                oldValue = SingleInstanceGuard.Acquire();
+                oldValue = SingleInstanceGuard.TryClaim();
                 powerPanel = (ProcessorPowerPanel)(object)nhcControl;
                 powerPanel.ApplyPanelSettings();
                 SingleInstanceGuard.Release(oldValue);

@@ -63,11 +63,11 @@ namespace SOLVAVIA
             {
                 if (((uint)command & 0xFF000000u) == (uint)CommandId.Category)
                 {
-                    bool previous = CallGuard.Enter();
+                    bool previous = Sync.ForceUnlock();
 
                     bool result = Instance.DispatchCommand(command, ref value);
 
-                    CallGuard.Leave(previous);
+                    Sync.ForceUnlock(previous);
 
                     return result;
                 }
@@ -80,11 +80,11 @@ namespace SOLVAVIA
             {
                 if (((uint)request & 0xFF000000u) == (uint)RequestId.Category)
                 {
-                    bool previous = CallGuard.Enter();
+                    bool previous = Sync.ForceUnlock();
 
                     bool result = Instance.DispatchRequest(request, value);
 
-                    CallGuard.Leave(previous);
+                    Sync.ForceUnlock(previous);
 
                     return result;
                 }
@@ -97,11 +97,11 @@ namespace SOLVAVIA
             {
                 if (((uint)render & 0xFF000000u) == (uint)RenderId.Category)
                 {
-                    bool previous = CallGuard.Enter();
+                    bool previous = Sync.ForceUnlock();
 
                     bool result = Instance.DispatchQuery(render);
 
-                    CallGuard.Leave(previous);
+                    Sync.ForceUnlock(previous);
 
                     return result;
                 }
@@ -450,7 +450,7 @@ namespace SOLVAVIA
                 {
                     mainWindow.BringToFront();
                     mainWindow.Activate();
-                    Windowing.WindowHost.Current.Raise(mainWindow);
+                    TALVALIX.Windowing.WindowHost.Activate(mainWindow);
                     isBusy = false;
                     return;
                 }
@@ -475,7 +475,7 @@ namespace SOLVAVIA
         }
         private void OnMainWindowShown(object sender, EventArgs e)
         {
-            Windowing.WindowHost.Current.Raise(mainWindow);
+            TALVALIX.Windowing.WindowHost.Activate(mainWindow);
             isBusy = false;
             CloseWaitForm();
         }
@@ -509,7 +509,7 @@ namespace SOLVAVIA
             {
                 waitForm = new PleaseWaitDialog();
                 waitForm.Show(this);
-                Windowing.WindowHost.Current.Raise(waitForm);
+                TALVALIX.Windowing.WindowHost.Activate(waitForm);
                 Application.DoEvents();
             }
         }

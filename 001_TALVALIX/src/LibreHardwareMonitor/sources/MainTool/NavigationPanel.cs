@@ -94,6 +94,8 @@ namespace TALVALIX
             this.navTree.ImageList = this.menuImages;
             this.navTree.ItemHeight = 22;
             this.navTree.ShowLines = false;
+            this.navTree.ShowPlusMinus = false;
+            this.navTree.ShowRootLines = false;
             this.navTree.ShowNodeToolTips = true;
             this.navTree.TabIndex = 0;
             this.AutoScaleDimensions = new System.Drawing.SizeF(6f, 13f);

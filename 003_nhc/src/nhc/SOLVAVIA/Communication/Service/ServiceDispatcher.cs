@@ -21,7 +21,7 @@ namespace SOLVAVIA
             RequestId action = request;
             if (action == RequestId.SetValue)
             {
-                Preferences.Value = (string) param;
+                Lang.Language = (string) param;
                 AppHost.Lifecycle.Process(ProfileDefinitions.ChangeKind.SettingsChanged);
                 return true;
             }
