@@ -52,7 +52,19 @@ namespace TALVALIX
 		public ColumnMode TextColumnMode { get; set; }
 		public Color TextColor { get; set; }
 
-		internal string Caption => TextColumnName;
+		/// <summary>The header text: the translation of the text key, else the name.</summary>
+		internal string Caption
+		{
+			get
+			{
+				if (string.IsNullOrEmpty(TextColumnNameViaLanguageManager))
+				{
+					return TextColumnName;
+				}
+
+				return Translation.Translate(TextColumnNameViaLanguageManager, TextColumnName);
+			}
+		}
 	}
 
 	/// <summary>
