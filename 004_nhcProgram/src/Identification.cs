@@ -81,17 +81,20 @@ namespace NHC_PROGRAM
                 return field;
             NameDefinitionType name = ReadName();
             field.Clock.BusClock = device.BusClock;
-            ProcessorState[] states = device.States;
-            foreach (ProcessorState state in states)
+            PerformanceControl.Restore();
+            ProcessorState[] states = device.States, defaults = device.DefaultStates;
+            for (int i = 0; i < states.Length; i++)
             {
+                ProcessorState state = states[i];
                 var entry = new FieldDefinitionType.ControlDefinition.PStateSet.PStateTable.PState();
-                entry.Enabled = 1;
+                entry.Enabled = device.IsStateEnabled(i) ? 1u : 0u;
+                entry.DefaultEnabled = 1;
                 entry.Fid = state.Fid;
                 entry.Vid = state.Vid;
-                entry.DefaultVid = state.Vid;
+                entry.DefaultVid = defaults[i].Vid;
                 entry.Frequency = (uint)Math.Round(device.BusClock * state.Multiplier);
                 entry.Power = state.Power;
-                entry.DefaultPower = state.Power;
+                entry.DefaultPower = defaults[i].Power;
                 field.Cpu.PStates.Table.Entries.Add(entry);
             }
             if (states.Length > 0)

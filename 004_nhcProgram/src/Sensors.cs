@@ -53,6 +53,7 @@ namespace NHC_PROGRAM
             if (Device == null)
                 return null;
             SpeedControl.Apply();
+            PerformanceControl.Restore();
             return Device.ReadProcessor();
         }
 
@@ -77,7 +78,7 @@ namespace NHC_PROGRAM
             ProcessorReading reading = Read();
             if (reading == null)
                 return false;
-            mhz = (int)Math.Round(device.BusClock * reading.Multiplier);
+            mhz = ClockMeasurement.Clock(device, reading);
             nominal = device.States[reading.State].Multiplier;
             multiplier = reading.Multiplier;
             voltage = reading.Voltage;

@@ -122,6 +122,7 @@ namespace NotebookDevice
                         break;
                     }
                 }
+                state = UsableState(state);
                 reading.State = state;
                 ProcessorState current = states[state];
                 double hottest = 0;
@@ -129,7 +130,7 @@ namespace NotebookDevice
                     hottest = Math.Max(hottest, t);
                 reading.Multiplier = current.Multiplier;
                 reading.Voltage = current.Voltage;
-                if (maxLoad < 5)
+                if (maxLoad < 5 && !Held)
                 {
                     // idle state (C1E): the cores drop to the slowest state
                     ProcessorState slowest = states[states.Length - 1];

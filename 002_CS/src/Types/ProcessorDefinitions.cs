@@ -75,6 +75,7 @@ namespace DORBEZO {
                     public List<PStateTable.PState> Entries = new List<PStateTable.PState>(0);
                     public class PState {
                         public uint Enabled;       // 0 = off
+                        public uint DefaultEnabled;
                         public uint Fid;
                         public uint Vid;
                         public uint DefaultVid;

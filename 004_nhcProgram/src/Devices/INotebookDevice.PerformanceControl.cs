@@ -1,0 +1,30 @@
+namespace NHC_PROGRAM.Devices
+{
+    /// <summary>
+    /// Processor performance control: the model specific registers (MSR) and what the driver writes through them,
+    /// the P-states' voltages (VID) and which states the processor may use, and the state a stability test holds.
+    /// </summary>
+    public partial interface INotebookDevice
+    {
+        /// <summary>Reads an MSR of one logical processor; false when there is no such processor.</summary>
+        bool ReadMsr(int cpu, uint address, out ulong value);
+
+        /// <summary>The P-states as the processor came: default VIDs and power.</summary>
+        ProcessorState[] DefaultStates { get; }
+
+        /// <summary>The voltage a VID stands for, V.</summary>
+        double VidToVoltage(uint vid);
+
+        bool IsStateEnabled(int index);
+
+        /// <summary>Sets a P-state's VID and whether the processor may use it; false when there is no such state, the VID is
+        /// out of range or no state would be left enabled.</summary>
+        bool SetState(int index, bool enabled, uint vid);
+
+        /// <summary>All P-states enabled at their default VIDs.</summary>
+        void ResetStates();
+
+        /// <summary>Holds the processor in one P-state at a test VID (a stability test); index -1 ends the test.</summary>
+        bool HoldState(int index, uint vid);
+    }
+}

@@ -1,0 +1,242 @@
+using System;
+using DORBEZO;
+using NHC_PROGRAM.Devices;
+
+namespace NHC_PROGRAM
+{
+    /// <summary>
+    /// Processor performance control: which P-states the processor may use and their voltages (VID), kept in the
+    /// settings and applied to the processor again on the next start; the state a stability test holds; the
+    /// voltages a passed test applies.
+    /// </summary>
+    public static class PerformanceControl
+    {
+        private const string EnabledKey = "PerformanceControl.Enabled";
+        private const string VidKey = "PerformanceControl.Vids";
+
+        private static INotebookDevice restoredOn;
+
+        private static INotebookDevice Device { get { return NotebookDevice.Current; } }
+
+        /// <summary>Applies the saved states once to the processor.</summary>
+        public static void Restore()
+        {
+            INotebookDevice device = Device;
+            if (device == null || restoredOn == device)
+                return;
+            restoredOn = device;
+            bool[] enabled = Settings.Get<bool[]>(EnabledKey, null);
+            uint[] vids = Settings.Get<uint[]>(VidKey, null);
+            if (enabled == null || vids == null || enabled.Length != device.States.Length || vids.Length != enabled.Length)
+                return;
+            for (int i = 0; i < enabled.Length; i++)
+                device.SetState(i, enabled[i], vids[i]);
+        }
+
+        /// <summary>The power (mW) a state whose default VID needs defaultPower takes at vid.</summary>
+        public static uint PowerAt(uint vid, uint defaultVid, uint defaultPower)
+        {
+            INotebookDevice device = Device;
+            if (device == null)
+                return defaultPower;
+            double ratio = device.VidToVoltage(vid) / device.VidToVoltage(defaultVid);
+            return (uint)Math.Round(defaultPower * ratio * ratio);
+        }
+
+        /// <summary>Sets a state's VID and whether it is used (enabled != 0), and saves the states.</summary>
+        public static bool SetState(int index, uint enabled, uint vid)
+        {
+            INotebookDevice device = Device;
+            if (device == null)
+                return false;
+            Restore();
+            if (!device.SetState(index, enabled != 0, vid))
+                return false;
+            Save(device);
+            return true;
+        }
+
+        /// <summary>Applies the voltages a stability test found stable.</summary>
+        public static bool Apply(Performance.Requests.VoltageRecord record)
+        {
+            INotebookDevice device = Device;
+            if (device == null || record == null)
+                return false;
+            Restore();
+            bool applied = true;
+            foreach (Performance.Requests.VoltageRecord.Node node in record.Nodes)
+                applied &= device.SetState(node.CoreId, device.IsStateEnabled(node.CoreId), node.Voltage);
+            Save(device);
+            return applied;
+        }
+
+        /// <summary>All states enabled at their default voltages; nothing saved.</summary>
+        public static bool Reset()
+        {
+            INotebookDevice device = Device;
+            if (device == null)
+                return false;
+            Restore();
+            device.ResetStates();
+            Settings.Remove(EnabledKey);
+            Settings.Remove(VidKey);
+            return true;
+        }
+
+        /// <summary>Holds the processor in state index at vid for a test (index -1: normal control again).</summary>
+        public static bool Hold(int index, uint vid)
+        {
+            INotebookDevice device = Device;
+            return device != null && device.HoldState(index, vid);
+        }
+
+        private static void Save(INotebookDevice device)
+        {
+            ProcessorState[] states = device.States;
+            var enabled = new bool[states.Length];
+            var vids = new uint[states.Length];
+            for (int i = 0; i < states.Length; i++)
+            {
+                enabled[i] = device.IsStateEnabled(i);
+                vids[i] = states[i].Vid;
+            }
+            Settings.Set(EnabledKey, enabled);
+            Settings.Set(VidKey, vids);
+        }
+    }
+
+    /// <summary>Model specific registers: consecutive MSRs of one logical processor, split into EAX (low) and EDX (high).</summary>
+    public static class Msr
+    {
+        public static bool TryRead(uint address, int count, ref uint[] eax, ref uint[] edx, int cpu)
+        {
+            INotebookDevice device = NotebookDevice.Current;
+            if (device == null || count < 0)
+                return false;
+            var low = new uint[count];
+            var high = new uint[count];
+            for (int i = 0; i < count; i++)
+            {
+                ulong value;
+                if (!device.ReadMsr(cpu, unchecked(address + (uint)i), out value))
+                    return false;
+                low[i] = (uint)value;
+                high[i] = (uint)(value >> 32);
+            }
+            eax = low;
+            edx = high;
+            return true;
+        }
+    }
+
+    /// <summary>
+    /// How the processor clock is calculated: multiplier (PERF_STATUS) x bus clock, or the time stamp counter's rate
+    /// measured against the performance counter or over a stall of fixed length. Processors whose multiplier cannot
+    /// be read have only the two measured modes (the "NoMultiplier" ones).
+    /// </summary>
+    public static class ClockMeasurement
+    {
+        private const string ModeKey = "Clock.Mode";
+        private const uint TimeStampCounter = 0x10, Mperf = 0xE7, Aperf = 0xE8, PerfStatus = 0x198;
+        private const int StallMicroseconds = 10000;
+
+        private static readonly object sync = new object();
+        private static readonly System.Diagnostics.Stopwatch counter = System.Diagnostics.Stopwatch.StartNew();
+        private static double lastTime;
+        private static ulong lastTsc, lastMperf, lastAperf;
+        private static double tscRate, averageRatio;
+
+        private static INotebookDevice Device { get { return NotebookDevice.Current; } }
+
+        public static bool MultiplierReadable
+        {
+            get
+            {
+                ulong status;
+                INotebookDevice device = Device;
+                return device != null && device.ReadMsr(0, PerfStatus, out status) && ((status >> 8) & 0xFF) != 0;
+            }
+        }
+
+        public static Enumerations.CpuClockMode Mode
+        {
+            get
+            {
+                Enumerations.CpuClockMode mode = Settings.Get(ModeKey, Enumerations.CpuClockMode.Multiplier);
+                bool stall = mode == Enumerations.CpuClockMode.StallFunction || mode == Enumerations.CpuClockMode.StallFunctionNoMultiplier;
+                if (!MultiplierReadable)
+                    return stall ? Enumerations.CpuClockMode.StallFunctionNoMultiplier : Enumerations.CpuClockMode.PerformanceCounterNoMultiplier;
+                if (mode == Enumerations.CpuClockMode.PerformanceCounterNoMultiplier)
+                    return Enumerations.CpuClockMode.PerformanceCounter;
+                return stall ? Enumerations.CpuClockMode.StallFunction : mode;
+            }
+            set { Settings.Set(ModeKey, value); }
+        }
+
+        /// <summary>The clock in the chosen mode (MHz), the multiplier, the time stamp counter's rate (MHz) and the
+        /// average clock while busy (APERF/MPERF x time stamp counter rate, MHz).</summary>
+        public static bool TryGetVector(ref int mhz, ref double multiplier, ref double tsc, ref double average)
+        {
+            INotebookDevice device = Device;
+            if (device == null)
+                return false;
+            Enumerations.CpuClockMode mode = Mode;
+            bool stall = mode == Enumerations.CpuClockMode.StallFunction || mode == Enumerations.CpuClockMode.StallFunctionNoMultiplier;
+            lock (sync)
+            {
+                if (!Measure(device, stall))
+                    return false;
+                ulong status;
+                device.ReadMsr(0, PerfStatus, out status);
+                multiplier = (status >> 8) & 0xFF;
+                tsc = tscRate;
+                average = tscRate * averageRatio;
+                mhz = (int)Math.Round(mode == Enumerations.CpuClockMode.Multiplier ? multiplier * device.BusClock : tscRate);
+                return true;
+            }
+        }
+
+        /// <summary>The clock the processor runs at now in the chosen mode, MHz.</summary>
+        public static int Clock(INotebookDevice device, ProcessorReading reading)
+        {
+            if (Mode == Enumerations.CpuClockMode.Multiplier)
+                return (int)Math.Round(device.BusClock * reading.Multiplier);
+            int mhz = 0;
+            double multiplier = 0, tsc = 0, average = 0;
+            TryGetVector(ref mhz, ref multiplier, ref tsc, ref average);
+            return mhz;
+        }
+
+        /// <summary>Time stamp counter rate: over the time since the last measurement (at least 20 ms) by the
+        /// performance counter, or over a stall taken to last exactly StallMicroseconds.</summary>
+        private static bool Measure(INotebookDevice device, bool stall)
+        {
+            ulong tsc, mperf, aperf;
+            double now = counter.Elapsed.TotalSeconds;
+            if (stall || lastTsc == 0 || now - lastTime < 0.02)
+            {
+                if (!device.ReadMsr(0, TimeStampCounter, out lastTsc))
+                    return false;
+                device.ReadMsr(0, Mperf, out lastMperf);
+                device.ReadMsr(0, Aperf, out lastAperf);
+                lastTime = counter.Elapsed.TotalSeconds;
+                double until = lastTime + (stall ? StallMicroseconds / 1e6 : 0.02);
+                while (counter.Elapsed.TotalSeconds < until)
+                    System.Threading.Thread.SpinWait(100);
+            }
+            device.ReadMsr(0, TimeStampCounter, out tsc);
+            device.ReadMsr(0, Mperf, out mperf);
+            device.ReadMsr(0, Aperf, out aperf);
+            now = counter.Elapsed.TotalSeconds;
+            double seconds = stall ? StallMicroseconds / 1e6 : now - lastTime;
+            tscRate = (tsc - lastTsc) / seconds / 1e6;
+            if (mperf > lastMperf)
+                averageRatio = (double)(aperf - lastAperf) / (mperf - lastMperf);
+            lastTsc = tsc;
+            lastMperf = mperf;
+            lastAperf = aperf;
+            lastTime = now;
+            return true;
+        }
+    }
+}
