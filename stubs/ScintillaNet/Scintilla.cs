@@ -449,6 +449,8 @@ namespace ScintillaNet
                     View.SelectedText = wanted.Substring(p, wanted.Length - s - p);
                     if (View.TextLength != wanted.Length)
                         View.Text = wanted;
+                    // Mono repaints only the changed lines, not the lines that moved below them.
+                    View.Invalidate();
                 }
             }
             finally { _syncing = false; }
