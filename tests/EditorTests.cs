@@ -56,4 +56,24 @@ public class EditorTests
         Assert.True(editor.Lines[3].IsVisible);
         Assert.True(block.FoldExpanded);
     }
+
+    // Find and replace (Ctrl+F in the editors): a match inside a collapsed fold is found and unfolded,
+    // and replace all is undone in one step.
+    [Fact]
+    public void FindUnfoldsTheMatchAndReplaceAllIsOneUndoStep()
+    {
+        var editor = new FoldingEditor();
+        editor.ConfigurationManager.Language = "aml";
+        editor.Text = Source;
+        editor.Lines[1].ToggleFoldExpanded();
+        var dialog = new FindReplaceHelper(editor) { FindText = "local0", ReplaceText = "Local1" };
+        Assert.True(dialog.FindNext());
+        Assert.Equal(2, editor.Lines.Current.Number);
+        Assert.True(editor.Lines[2].IsVisible);
+        Assert.Equal("Local0", editor.Selection.Text);
+        Assert.Equal(2, dialog.ReplaceAll());
+        Assert.Equal("    Return (Local1)\r\n", editor.Lines[3].Text);
+        editor.UndoRedo.Undo();
+        Assert.Equal(Source, editor.Text);
+    }
 }
