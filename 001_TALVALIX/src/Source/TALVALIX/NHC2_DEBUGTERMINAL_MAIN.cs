@@ -33,7 +33,7 @@ namespace TALVALIX
 
             ndtm_nhc_scintilla_debug.IsReadOnly = false;
 
-            debug_state = ٴ.Connection.Accessors.ConfigStore.SessionState.StateFlags.GetStateEntry(ndtm_last_select);
+            debug_state = Backend.Connection.Accessors.ConfigStore.SessionState.StateFlags.GetStateEntry(ndtm_last_select);
 
             if (debug_state.Ⴖ != null)
             {
