@@ -85,7 +85,7 @@ namespace TALVALIX
 			this.titleLabel.Location = new System.Drawing.Point(54, 2);
 			this.titleLabel.Size = new System.Drawing.Size(154, 13);
 			this.titleLabel.TabIndex = 277;
-			this.titleLabel.ӗ = "CPU_CONTROL_PROCESSOR_INFO";
+			this.titleLabel.TextKey = "CPU_CONTROL_PROCESSOR_INFO";
 			// 
 			// nameRow
 			// 
@@ -96,8 +96,8 @@ namespace TALVALIX
 			this.nameRow.Margin = new System.Windows.Forms.Padding(4, 3, 4, 3);
 			this.nameRow.Size = new System.Drawing.Size(67, 13);
 			this.nameRow.TabIndex = 278;
-			this.nameRow.ӗ = "TEXT_NAME";
-			this.nameRow.Ӛ = "CPU_INFO_NAME_TOOLTIP";
+			this.nameRow.TextFormat = "TEXT_NAME";
+			this.nameRow.ToolTipTextFormat = "CPU_INFO_NAME_TOOLTIP";
 			this.nameRow.Value = "0";
 			this.nameRow.Visible = false;
 			// 
@@ -110,8 +110,8 @@ namespace TALVALIX
 			this.seriesRow.Margin = new System.Windows.Forms.Padding(4, 3, 4, 3);
 			this.seriesRow.Size = new System.Drawing.Size(71, 13);
 			this.seriesRow.TabIndex = 279;
-			this.seriesRow.ӗ = "TEXT_SERIES";
-			this.seriesRow.Ӛ = "CPU_INFO_SERIES_TOOLTIP";
+			this.seriesRow.TextFormat = "TEXT_SERIES";
+			this.seriesRow.ToolTipTextFormat = "CPU_INFO_SERIES_TOOLTIP";
 			this.seriesRow.Value = "0";
 			this.seriesRow.Visible = false;
 			// 
@@ -124,8 +124,8 @@ namespace TALVALIX
 			this.codenameRow.Margin = new System.Windows.Forms.Padding(4, 3, 4, 3);
 			this.codenameRow.Size = new System.Drawing.Size(98, 13);
 			this.codenameRow.TabIndex = 280;
-			this.codenameRow.ӗ = "TEXT_CODENAME";
-			this.codenameRow.Ӛ = "CPU_INFO_CODENAME_TOOLTIP";
+			this.codenameRow.TextFormat = "TEXT_CODENAME";
+			this.codenameRow.ToolTipTextFormat = "CPU_INFO_CODENAME_TOOLTIP";
 			this.codenameRow.Value = "0";
 			this.codenameRow.Visible = false;
 			// 
@@ -138,8 +138,8 @@ namespace TALVALIX
 			this.architectureRow.Margin = new System.Windows.Forms.Padding(4, 3, 4, 3);
 			this.architectureRow.Size = new System.Drawing.Size(111, 13);
 			this.architectureRow.TabIndex = 281;
-			this.architectureRow.ӗ = "TEXT_ARCHITECTURE";
-			this.architectureRow.Ӛ = "CPU_INFO_ARCHITECTURE_TOOLTIP";
+			this.architectureRow.TextFormat = "TEXT_ARCHITECTURE";
+			this.architectureRow.ToolTipTextFormat = "CPU_INFO_ARCHITECTURE_TOOLTIP";
 			this.architectureRow.Value = "0";
 			this.architectureRow.Visible = false;
 			// 
@@ -152,8 +152,8 @@ namespace TALVALIX
 			this.steppingRow.Margin = new System.Windows.Forms.Padding(4, 3, 4, 3);
 			this.steppingRow.Size = new System.Drawing.Size(87, 13);
 			this.steppingRow.TabIndex = 282;
-			this.steppingRow.ӗ = "TEXT_STEPPING";
-			this.steppingRow.Ӛ = "CPU_INFO_STEPPING_TOOLTIP";
+			this.steppingRow.TextFormat = "TEXT_STEPPING";
+			this.steppingRow.ToolTipTextFormat = "CPU_INFO_STEPPING_TOOLTIP";
 			this.steppingRow.Value = "0";
 			this.steppingRow.Visible = false;
 			// 
@@ -166,8 +166,8 @@ namespace TALVALIX
 			this.cacheRow.Margin = new System.Windows.Forms.Padding(4, 3, 4, 3);
 			this.cacheRow.Size = new System.Drawing.Size(69, 13);
 			this.cacheRow.TabIndex = 283;
-			this.cacheRow.ӗ = "TEXT_CACHE";
-			this.cacheRow.Ӛ = "CPU_INFO_CACHE_TOOLTIP";
+			this.cacheRow.TextFormat = "TEXT_CACHE";
+			this.cacheRow.ToolTipTextFormat = "CPU_INFO_CACHE_TOOLTIP";
 			this.cacheRow.Value = "0";
 			this.cacheRow.Visible = false;
 			// 
@@ -180,8 +180,8 @@ namespace TALVALIX
 			this.maximumClockRow.Margin = new System.Windows.Forms.Padding(4, 3, 4, 3);
 			this.maximumClockRow.Size = new System.Drawing.Size(131, 13);
 			this.maximumClockRow.TabIndex = 284;
-			this.maximumClockRow.ӗ = "CPU_INFO_MAXIMUM_CLOCK";
-			this.maximumClockRow.Ӛ = "CPU_INFO_MAXIMUM_CLOCK_TOOLTIP";
+			this.maximumClockRow.TextFormat = "CPU_INFO_MAXIMUM_CLOCK";
+			this.maximumClockRow.ToolTipTextFormat = "CPU_INFO_MAXIMUM_CLOCK_TOOLTIP";
 			this.maximumClockRow.Value = "0";
 			this.maximumClockRow.Visible = false;
 			// 
@@ -194,8 +194,8 @@ namespace TALVALIX
 			this.thermalDesignPowerRow.Margin = new System.Windows.Forms.Padding(4, 3, 4, 3);
 			this.thermalDesignPowerRow.Size = new System.Drawing.Size(525, 13);
 			this.thermalDesignPowerRow.TabIndex = 285;
-			this.thermalDesignPowerRow.ӗ = "CPU_INFO_THERMAL_DESIGN_POWER";
-			this.thermalDesignPowerRow.Ӛ = "CPU_INFO_THERMAL_DESIGN_POWER_TOOLTIP";
+			this.thermalDesignPowerRow.TextFormat = "CPU_INFO_THERMAL_DESIGN_POWER";
+			this.thermalDesignPowerRow.ToolTipTextFormat = "CPU_INFO_THERMAL_DESIGN_POWER_TOOLTIP";
 			this.thermalDesignPowerRow.Value = "0";
 			this.thermalDesignPowerRow.Visible = false;
 			// 
@@ -208,8 +208,8 @@ namespace TALVALIX
 			this.maximumTemperatureRow.Margin = new System.Windows.Forms.Padding(4, 3, 4, 3);
 			this.maximumTemperatureRow.Size = new System.Drawing.Size(181, 13);
 			this.maximumTemperatureRow.TabIndex = 286;
-			this.maximumTemperatureRow.ӗ = "CPU_INFO_MAXIMUM_TEMPERATURE";
-			this.maximumTemperatureRow.Ӛ = "CPU_INFO_MAXIMUM_TEMPERATURE_TOOLTIP";
+			this.maximumTemperatureRow.TextFormat = "CPU_INFO_MAXIMUM_TEMPERATURE";
+			this.maximumTemperatureRow.ToolTipTextFormat = "CPU_INFO_MAXIMUM_TEMPERATURE_TOOLTIP";
 			this.maximumTemperatureRow.Value = "0";
 			this.maximumTemperatureRow.Visible = false;
 			// 
@@ -222,8 +222,8 @@ namespace TALVALIX
 			this.busSpeedRow.Margin = new System.Windows.Forms.Padding(4, 3, 4, 3);
 			this.busSpeedRow.Size = new System.Drawing.Size(97, 13);
 			this.busSpeedRow.TabIndex = 287;
-			this.busSpeedRow.ӗ = "CPU_INFO_BUS_SPEED";
-			this.busSpeedRow.Ӛ = "CPU_INFO_BUS_SPEED_TOOLTIP";
+			this.busSpeedRow.TextFormat = "CPU_INFO_BUS_SPEED";
+			this.busSpeedRow.ToolTipTextFormat = "CPU_INFO_BUS_SPEED_TOOLTIP";
 			this.busSpeedRow.Value = "0";
 			this.busSpeedRow.Visible = false;
 			// 
@@ -247,7 +247,7 @@ namespace TALVALIX
 			this.iconPictureBox.SizeMode = System.Windows.Forms.PictureBoxSizeMode.AutoSize;
 			this.iconPictureBox.TabIndex = 225;
 			this.iconPictureBox.TabStop = false;
-			this.iconPictureBox.Ӛ = "CPU_CONTROL_PROCESSOR_INFO";
+			this.iconPictureBox.ToolTipTextKey = "CPU_CONTROL_PROCESSOR_INFO";
 			// 
 			// advancedPanel
 			// 
@@ -261,11 +261,11 @@ namespace TALVALIX
 			this.advancedPanel.HeaderFont = new System.Drawing.Font("Verdana", 8.25F, ((System.Drawing.FontStyle)((System.Drawing.FontStyle.Bold))), System.Drawing.GraphicsUnit.Point, 0);
 			this.advancedPanel.Icon = global::TALVALIX.CPU_Control_Images.cpu_advanced;
 			this.advancedPanel.Location = new System.Drawing.Point(57, 220);
-			this.advancedPanel.ᇬ = "ProcessorInfo";
+			this.advancedPanel.SettingsKey = "ProcessorInfo";
 			this.advancedPanel.UseSettings = true;
 			this.advancedPanel.Size = new System.Drawing.Size(540, 201);
 			this.advancedPanel.TabIndex = 248;
-			this.advancedPanel.ӗ = "CPU_INFO_ADVANCED";
+			this.advancedPanel.TextResourceKey = "CPU_INFO_ADVANCED";
 			// 
 			// detailsEditor
 			// 
@@ -290,14 +290,14 @@ namespace TALVALIX
 			// 
 			this.copyMenuItem.Image = global::TALVALIX.ACPI_ObjectExplorer_Images.copy;
 			this.copyMenuItem.Size = new System.Drawing.Size(167, 22);
-			this.copyMenuItem.ӗ = "TEXT_COPY";
+			this.copyMenuItem.LanguageKey = "TEXT_COPY";
 			this.copyMenuItem.ShortcutKeys = ((System.Windows.Forms.Keys)((System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.C)));
 			// 
 			// selectAllMenuItem
 			// 
 			this.selectAllMenuItem.Image = global::TALVALIX.ACPI_ObjectExplorer_Images.select_all;
 			this.selectAllMenuItem.Size = new System.Drawing.Size(167, 22);
-			this.selectAllMenuItem.ӗ = "TEXT_SELECT_ALL";
+			this.selectAllMenuItem.LanguageKey = "TEXT_SELECT_ALL";
 			this.selectAllMenuItem.ShortcutKeys = ((System.Windows.Forms.Keys)((System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.A)));
 			// 
 			// CpuInfoControl

@@ -162,7 +162,7 @@ namespace TALVALIX
 					}
 				}
 				row.Value = number;
-				row.ي = unitText;
+				row.Unit = unitText;
 				row.SpaceCount = 0;
 			}
 			else

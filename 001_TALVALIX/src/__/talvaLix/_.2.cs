@@ -80,7 +80,7 @@ namespace TALVALIX
          this.lblTitle.MaximumSize = new System.Drawing.Size(400, 0);
          this.lblTitle.Size = new System.Drawing.Size(167, 13);
          this.lblTitle.TabIndex = 259;
-         this.lblTitle.ӗ = "PROCESSOR_SPEED_CONTROL";
+         this.lblTitle.TextKey = "PROCESSOR_SPEED_CONTROL";
          // 
          // chkSpeedControl
          // 
@@ -90,7 +90,7 @@ namespace TALVALIX
          this.chkSpeedControl.Location = new System.Drawing.Point(55, 88);
          this.chkSpeedControl.Size = new System.Drawing.Size(360, 17);
          this.chkSpeedControl.TabIndex = 270;
-         this.chkSpeedControl.ӗ = "PROCESSOR_SPEED_CONTROL_CHECK";
+         this.chkSpeedControl.MetaField = "PROCESSOR_SPEED_CONTROL_CHECK";
          this.chkSpeedControl.UseVisualStyleBackColor = true;
          // 
          // lnkPowerCfg
@@ -100,20 +100,20 @@ namespace TALVALIX
          this.lnkPowerCfg.OffsetX = 5;
          this.lnkPowerCfg.Font = new System.Drawing.Font("Verdana", 8.25F, System.Drawing.FontStyle.Bold | System.Drawing.FontStyle.Underline, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
          this.lnkPowerCfg.ForeColor = System.Drawing.Color.DodgerBlue;
-         this.lnkPowerCfg.ᇘ.AutoSize = true;
-         this.lnkPowerCfg.ᇘ.Cursor = System.Windows.Forms.Cursors.Hand;
-         this.lnkPowerCfg.ᇘ.Location = new System.Drawing.Point(20, 1);
-         this.lnkPowerCfg.ᇘ.Margin = new System.Windows.Forms.Padding(0);
-         this.lnkPowerCfg.ᇘ.Size = new System.Drawing.Size(275, 13);
-         this.lnkPowerCfg.ᇘ.TabIndex = 1;
-         this.lnkPowerCfg.ᇘ.ӗ = "POWER_SCHEME_SHOW_WINDOWS_OPTIONS";
+         this.lnkPowerCfg.Label.AutoSize = true;
+         this.lnkPowerCfg.Label.Cursor = System.Windows.Forms.Cursors.Hand;
+         this.lnkPowerCfg.Label.Location = new System.Drawing.Point(20, 1);
+         this.lnkPowerCfg.Label.Margin = new System.Windows.Forms.Padding(0);
+         this.lnkPowerCfg.Label.Size = new System.Drawing.Size(275, 13);
+         this.lnkPowerCfg.Label.TabIndex = 1;
+         this.lnkPowerCfg.Label.TextKey = "POWER_SCHEME_SHOW_WINDOWS_OPTIONS";
          this.lnkPowerCfg.Location = new System.Drawing.Point(58, 186);
          this.lnkPowerCfg.Margin = new System.Windows.Forms.Padding(4, 3, 4, 3);
          this.lnkPowerCfg.Padding = new System.Windows.Forms.Padding(2);
          this.lnkPowerCfg.PictureBox.Cursor = System.Windows.Forms.Cursors.Hand;
          this.lnkPowerCfg.PictureBox.OffsetX = 2;
          this.lnkPowerCfg.PictureBox.OffsetY = -1;
-         this.lnkPowerCfg.PictureBox.AnchorControl = this.lnkPowerCfg.ᇘ;
+         this.lnkPowerCfg.PictureBox.AnchorControl = this.lnkPowerCfg.Label;
          this.lnkPowerCfg.PictureBox.Image = global::TALVALIX.Info_Images.ArrowSeaGreen;
          this.lnkPowerCfg.PictureBox.Location = new System.Drawing.Point(2, 2);
          this.lnkPowerCfg.PictureBox.Margin = new System.Windows.Forms.Padding(0);
@@ -133,7 +133,7 @@ namespace TALVALIX
          this.lblPowerScheme.Margin = new System.Windows.Forms.Padding(4, 3, 4, 3);
          this.lblPowerScheme.Size = new System.Drawing.Size(189, 13);
          this.lblPowerScheme.TabIndex = 280;
-         this.lblPowerScheme.ӗ = "POWER_SCHEME_CURRENT";
+         this.lblPowerScheme.TextFormat = "POWER_SCHEME_CURRENT";
          this.lblPowerScheme.Value = ". . .";
          // 
          // pbxWarning
@@ -144,7 +144,7 @@ namespace TALVALIX
          this.pbxWarning.SizeMode = System.Windows.Forms.PictureBoxSizeMode.AutoSize;
          this.pbxWarning.TabIndex = 279;
          this.pbxWarning.TabStop = false;
-         this.pbxWarning.Ә = "";
+         this.pbxWarning.ToolTipText = "";
          // 
          // pbxArrowDC
          // 
@@ -154,7 +154,7 @@ namespace TALVALIX
          this.pbxArrowDC.SizeMode = System.Windows.Forms.PictureBoxSizeMode.AutoSize;
          this.pbxArrowDC.TabIndex = 278;
          this.pbxArrowDC.TabStop = false;
-         this.pbxArrowDC.Ӛ = "PROCESSOR_SPEED_CONTROL_ACTIVE_DC";
+         this.pbxArrowDC.ToolTipTextKey = "PROCESSOR_SPEED_CONTROL_ACTIVE_DC";
          // 
          // pbxArrowAC
          // 
@@ -164,7 +164,7 @@ namespace TALVALIX
          this.pbxArrowAC.SizeMode = System.Windows.Forms.PictureBoxSizeMode.AutoSize;
          this.pbxArrowAC.TabIndex = 277;
          this.pbxArrowAC.TabStop = false;
-         this.pbxArrowAC.Ӛ = "PROCESSOR_SPEED_CONTROL_ACTIVE_AC";
+         this.pbxArrowAC.ToolTipTextKey = "PROCESSOR_SPEED_CONTROL_ACTIVE_AC";
          // 
          // lblLine2
          // 
@@ -196,7 +196,7 @@ namespace TALVALIX
          this.pbxPowerScheme.SizeMode = System.Windows.Forms.PictureBoxSizeMode.AutoSize;
          this.pbxPowerScheme.TabIndex = 267;
          this.pbxPowerScheme.TabStop = false;
-         this.pbxPowerScheme.Ӛ = "POWER_SCHEME_CURRENT";
+         this.pbxPowerScheme.ToolTipTextKey = "POWER_SCHEME_CURRENT";
          // 
          // pbxDC
          // 
@@ -206,7 +206,7 @@ namespace TALVALIX
          this.pbxDC.SizeMode = System.Windows.Forms.PictureBoxSizeMode.AutoSize;
          this.pbxDC.TabIndex = 261;
          this.pbxDC.TabStop = false;
-         this.pbxDC.Ӛ = "PROCESSOR_SPEED_CONTROL_DC";
+         this.pbxDC.ToolTipTextKey = "PROCESSOR_SPEED_CONTROL_DC";
          // 
          // pbxAC
          // 
@@ -216,7 +216,7 @@ namespace TALVALIX
          this.pbxAC.SizeMode = System.Windows.Forms.PictureBoxSizeMode.AutoSize;
          this.pbxAC.TabIndex = 260;
          this.pbxAC.TabStop = false;
-         this.pbxAC.Ӛ = "PROCESSOR_SPEED_CONTROL_AC";
+         this.pbxAC.ToolTipTextKey = "PROCESSOR_SPEED_CONTROL_AC";
          // 
          // pbxProcessor
          // 
@@ -226,7 +226,7 @@ namespace TALVALIX
          this.pbxProcessor.SizeMode = System.Windows.Forms.PictureBoxSizeMode.AutoSize;
          this.pbxProcessor.TabIndex = 258;
          this.pbxProcessor.TabStop = false;
-         this.pbxProcessor.Ӛ = "PROCESSOR_SPEED_CONTROL";
+         this.pbxProcessor.ToolTipTextKey = "PROCESSOR_SPEED_CONTROL";
          // 
          // ᄾ
          // 
@@ -325,7 +325,7 @@ namespace TALVALIX
             cbxDC.Enabled = false;
             chkSpeedControl.Enabled = false;
 
-            pbxWarning.Ә = Translation.Translate("PROCESSOR_SPEED_NOT_AVAILABLE") + "\r\n\r\n" + Translation.Translate("ADMIN_RIGHTS_SERVICE_INFO");
+            pbxWarning.ToolTipText = Translation.Translate("PROCESSOR_SPEED_NOT_AVAILABLE") + "\r\n\r\n" + Translation.Translate("ADMIN_RIGHTS_SERVICE_INFO");
          }
       }
 

@@ -68,7 +68,7 @@ namespace TALVALIX
          this.lblTitle.Location = new System.Drawing.Point(0, 0);
          this.lblTitle.Size = new System.Drawing.Size(89, 18);
          this.lblTitle.TabIndex = 15;
-         this.lblTitle.ӗ = "TEXT_PROCESSOR";
+         this.lblTitle.TextKey = "TEXT_PROCESSOR";
          // 
          // pnlImage
          // 

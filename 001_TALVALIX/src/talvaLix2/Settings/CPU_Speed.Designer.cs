@@ -106,7 +106,7 @@ namespace TALVALIX
 			this.titleLabel.MaximumSize = new System.Drawing.Size(400, 0);
 			this.titleLabel.Size = new System.Drawing.Size(130, 13);
 			this.titleLabel.TabIndex = 291;
-			this.titleLabel.LanguageKey = "POWER_PLAN_CONTROL";
+			this.titleLabel.TextKey = "POWER_PLAN_CONTROL";
 			// 
 			// profileLinkPanel
 			// 
@@ -134,7 +134,7 @@ namespace TALVALIX
 			this.profileImage.RightToLeft = System.Windows.Forms.RightToLeft.No;
 			this.profileImage.Size = new System.Drawing.Size(16, 16);
 			this.profileImage.TabIndex = 302;
-			this.profileImage.TooltipKey = "PROFILE_CURRENT";
+			this.profileImage.Tooltips = "PROFILE_CURRENT";
 			// 
 			// profileLink
 			// 
@@ -145,7 +145,7 @@ namespace TALVALIX
 			this.profileLink.Margin = new System.Windows.Forms.Padding(4, 3, 4, 3);
 			this.profileLink.Size = new System.Drawing.Size(89, 20);
 			this.profileLink.TabIndex = 0;
-			this.profileLink.LanguageKey = "CPU_SPEED_WIN7_PROFILE_LINK";
+			this.profileLink.TextKey = "CPU_SPEED_WIN7_PROFILE_LINK";
 			// 
 			// profileLinkIcon
 			// 
@@ -160,7 +160,7 @@ namespace TALVALIX
 			this.profileLinkIcon.Location = new System.Drawing.Point(22, 494);
 			this.profileLinkIcon.Size = new System.Drawing.Size(26, 26);
 			this.profileLinkIcon.TabIndex = 300;
-			this.profileLinkIcon.TooltipKey = "CPU_SPEED_WIN7_PROFILE_LINK_TOOLTIP";
+			this.profileLinkIcon.Tooltips = "CPU_SPEED_WIN7_PROFILE_LINK_TOOLTIP";
 			this.profileLinkIcon.RoundedCorners = true;
 			// 
 			// linkLineLabel
@@ -190,7 +190,7 @@ namespace TALVALIX
 			this.batteryPanel.UseSettings = true;
 			this.batteryPanel.Size = new System.Drawing.Size(380, 210);
 			this.batteryPanel.TabIndex = 299;
-			this.batteryPanel.LanguageKey = "CPU_SPEED_VISTA_CONTROL_BATTERY";
+			this.batteryPanel.TextResourceKey = "CPU_SPEED_VISTA_CONTROL_BATTERY";
 			// 
 			// batteryOverlay
 			// 
@@ -224,7 +224,7 @@ namespace TALVALIX
 			this.onlinePanel.UseSettings = true;
 			this.onlinePanel.Size = new System.Drawing.Size(380, 210);
 			this.onlinePanel.TabIndex = 298;
-			this.onlinePanel.LanguageKey = "CPU_SPEED_VISTA_CONTROL_ONLINE";
+			this.onlinePanel.TextResourceKey = "CPU_SPEED_VISTA_CONTROL_ONLINE";
 			// 
 			// onlineOverlay
 			// 
@@ -252,7 +252,7 @@ namespace TALVALIX
 			this.loadDefaultButton.HoverBackColor = System.Drawing.Color.Lavender;
 			this.loadDefaultButton.Size = new System.Drawing.Size(26, 26);
 			this.loadDefaultButton.TabIndex = 295;
-			this.loadDefaultButton.TooltipKey = "CPU_SPEED_VISTA_LOAD_DEFAULT_TOOLTIP";
+			this.loadDefaultButton.Tooltips = "CPU_SPEED_VISTA_LOAD_DEFAULT_TOOLTIP";
 			this.loadDefaultButton.RoundedCorners = true;
 			this.loadDefaultButton.HoverEnabled = true;
 			// 
@@ -264,7 +264,7 @@ namespace TALVALIX
 			this.logoPicture.SizeMode = System.Windows.Forms.PictureBoxSizeMode.AutoSize;
 			this.logoPicture.TabIndex = 290;
 			this.logoPicture.TabStop = false;
-			this.logoPicture.TooltipKey = "POWER_PLAN_CONTROL";
+			this.logoPicture.ToolTipTextKey = "POWER_PLAN_CONTROL";
 			// 
 			// CPU_Speed
 			// 

@@ -165,7 +165,7 @@ public delegate bool SupportProbeMethod();
 				batterySettings.Enabled = true;
 				lockButton.Image = CPU_Speed_Images.lock_open;
 				
-				lockButton.TooltipKey = "CPU_SPEED_VISTA_LOCK_CONTROLS";
+				lockButton.Tooltips = "CPU_SPEED_VISTA_LOCK_CONTROLS";
 				onlinePanel.BackColor = Color.White;
 				batteryPanel.BackColor = Color.White;
 				onlinePanel.MouseOverBackColor = Color.GhostWhite;
@@ -182,7 +182,7 @@ public delegate bool SupportProbeMethod();
 				batterySettings.Enabled = false;
 				lockButton.Image = CPU_Speed_Images.lock_close;
 				
-				lockButton.TooltipKey = "CPU_SPEED_VISTA_UNLOCK_CONTROLS";
+				lockButton.Tooltips = "CPU_SPEED_VISTA_UNLOCK_CONTROLS";
 				onlinePanel.BackColor = Color.MintCream;
 				batteryPanel.BackColor = Color.MintCream;
 				onlinePanel.MouseOverBackColor = Color.MintCream;
@@ -227,7 +227,7 @@ public delegate bool SupportProbeMethod();
 		{
 			if( PowerProfiles != null )
 			{	
-				planInfoPicture.TooltipText = PowerProfiles.Plans[PowerProfiles.ActiveIndex].Description;
+				planInfoPicture.ToolTipText = PowerProfiles.Plans[PowerProfiles.ActiveIndex].Description;
 			}
 		}
 
@@ -334,7 +334,7 @@ public delegate bool SupportProbeMethod();
 			if( IsSupported == false )
 			{	
 				profileLink.Inactive = true;
-				profileLink.LanguageKey = "PROFILE_NOT_AVAILABLE";
+				profileLink.TextKey = "PROFILE_NOT_AVAILABLE";
 				profileLink.Separator = null;
 				return;
 			}

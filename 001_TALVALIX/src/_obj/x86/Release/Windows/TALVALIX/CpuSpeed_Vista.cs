@@ -61,7 +61,7 @@ namespace TALVALIX
 			titleLabel.MaximumSize = new System.Drawing.Size(400, 0);
 			titleLabel.Size = new System.Drawing.Size(130, 13);
 			titleLabel.TabIndex = 260;
-			titleLabel.ӗ = "POWER_PLAN_CONTROL";
+			titleLabel.TextKey = "POWER_PLAN_CONTROL";
 			planComboBox.HorizontalOffset = 10;
 			planComboBox.VerticalOffset = 2;
 			planComboBox.TooltipControl = planInfoPicture;
@@ -89,7 +89,7 @@ namespace TALVALIX
 			changeOnlyCheckBox.Location = new System.Drawing.Point(55, 484);
 			changeOnlyCheckBox.Size = new System.Drawing.Size(323, 17);
 			changeOnlyCheckBox.TabIndex = 291;
-			changeOnlyCheckBox.ӗ = "POWER_PLAN_CONTROL_NHC_CHANGE_ONLY";
+			changeOnlyCheckBox.MetaField = "POWER_PLAN_CONTROL_NHC_CHANGE_ONLY";
 			changeOnlyCheckBox.UseVisualStyleBackColor = true;
 			separatorLabel.AutoSize = true;
 			separatorLabel.Image = Main_Images.orange_line;
@@ -116,7 +116,7 @@ namespace TALVALIX
 			loadDefaultButton.HoverBackColor = System.Drawing.Color.Lavender;
 			loadDefaultButton.Size = new System.Drawing.Size(26, 26);
 			loadDefaultButton.TabIndex = 289;
-			loadDefaultButton.Ӛ = "CPU_SPEED_VISTA_LOAD_DEFAULT_TOOLTIP";
+			loadDefaultButton.Tooltips = "CPU_SPEED_VISTA_LOAD_DEFAULT_TOOLTIP";
 			loadDefaultButton.RoundedCorners = true;
 			loadDefaultButton.HoverEnabled = true;
 			batteryPanel.Controls.Add(batteryOverlay);
@@ -129,11 +129,11 @@ namespace TALVALIX
 			batteryPanel.HeaderFont = new System.Drawing.Font("Verdana", 8.25f, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, 0);
 			batteryPanel.Icon = CPU_Speed_Images.battery_16x16;
 			batteryPanel.Location = new System.Drawing.Point(55, 268);
-			batteryPanel.ᇬ = "ProcessorControlBattery";
+			batteryPanel.SettingsKey = "ProcessorControlBattery";
 			batteryPanel.UseSettings = true;
 			batteryPanel.Size = new System.Drawing.Size(380, 202);
 			batteryPanel.TabIndex = 286;
-			batteryPanel.ӗ = "CPU_SPEED_VISTA_CONTROL_BATTERY";
+			batteryPanel.TextResourceKey = "CPU_SPEED_VISTA_CONTROL_BATTERY";
 			batteryOverlay.BackColor = System.Drawing.Color.White;
 			batteryOverlay.Location = new System.Drawing.Point(300, 33);
 			batteryOverlay.Size = new System.Drawing.Size(45, 45);
@@ -155,11 +155,11 @@ namespace TALVALIX
 			onlinePanel.HeaderFont = new System.Drawing.Font("Verdana", 8.25f, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, 0);
 			onlinePanel.Icon = CPU_Speed_Images.plug_16x16;
 			onlinePanel.Location = new System.Drawing.Point(55, 58);
-			onlinePanel.ᇬ = "ProcessorControlOnline";
+			onlinePanel.SettingsKey = "ProcessorControlOnline";
 			onlinePanel.UseSettings = true;
 			onlinePanel.Size = new System.Drawing.Size(380, 202);
 			onlinePanel.TabIndex = 285;
-			onlinePanel.ӗ = "CPU_SPEED_VISTA_CONTROL_ONLINE";
+			onlinePanel.TextResourceKey = "CPU_SPEED_VISTA_CONTROL_ONLINE";
 			onlineOverlay.BackColor = System.Drawing.Color.White;
 			onlineOverlay.Location = new System.Drawing.Point(300, 33);
 			onlineOverlay.Size = new System.Drawing.Size(45, 45);
@@ -176,7 +176,7 @@ namespace TALVALIX
 			iconPicture.SizeMode = System.Windows.Forms.PictureBoxSizeMode.AutoSize;
 			iconPicture.TabIndex = 259;
 			iconPicture.TabStop = false;
-			iconPicture.Ӛ = "POWER_PLAN_CONTROL";
+			iconPicture.ToolTipTextKey = "POWER_PLAN_CONTROL";
 			this.AutoScaleDimensions = new System.Drawing.SizeF(6f, 13f);
 			this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
 			this.AutoSize = true;
@@ -306,7 +306,7 @@ namespace TALVALIX
 				onlineSettings.Enabled = false;
 				batterySettings.Enabled = false;
 				lockButton.Image = CPU_Speed_Images.lock_close;
-				lockButton.Ӛ = "CPU_SPEED_VISTA_UNLOCK_CONTROLS";
+				lockButton.Tooltips = "CPU_SPEED_VISTA_UNLOCK_CONTROLS";
 				onlinePanel.BackColor = System.Drawing.Color.MintCream;
 				batteryPanel.BackColor = System.Drawing.Color.MintCream;
 				onlinePanel.MouseOverBackColor = System.Drawing.Color.MintCream;
@@ -320,7 +320,7 @@ namespace TALVALIX
 			onlineSettings.Enabled = true;
 			batterySettings.Enabled = true;
 			lockButton.Image = CPU_Speed_Images.lock_open;
-			lockButton.Ӛ = "CPU_SPEED_VISTA_LOCK_CONTROLS";
+			lockButton.Tooltips = "CPU_SPEED_VISTA_LOCK_CONTROLS";
 			onlinePanel.BackColor = System.Drawing.Color.White;
 			batteryPanel.BackColor = System.Drawing.Color.White;
 			onlinePanel.MouseOverBackColor = System.Drawing.Color.GhostWhite;
@@ -350,7 +350,7 @@ namespace TALVALIX
 		{
 			if (plan == null || index < 0 || plan.Plans.Count <= index)
 				return;
-			planInfoPicture.Ә = plan.Plans[index].Description;
+			planInfoPicture.ToolTipText = plan.Plans[index].Description;
 		}
 		private void OnChangeOnlyCheckedChanged(object sender, EventArgs e)
 		{

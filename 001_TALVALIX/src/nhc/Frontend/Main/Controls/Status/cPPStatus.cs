@@ -112,7 +112,7 @@ namespace TALVALIX
             {
                 if (CacheHub.Temperature.Fahrenheit)
                 {
-                    pvTemperature.ي = "°F";
+                    pvTemperature.Unit = "°F";
                 }
             }
             else
@@ -167,7 +167,7 @@ namespace TALVALIX
             {
                 pvSpeedControl.Tag = eState;
                 pvSpeedControl.ValueDefault = sText;
-                pvSpeedControl.Ӛ = sText + "_INFO";
+                pvSpeedControl.ToolTipTextFormat = sText + "_INFO";
             }
         }
 
@@ -427,11 +427,11 @@ namespace TALVALIX
                 {
                     sToolTip = Translation.Translate("CPU_STATUS_IDLE_STATE_ACTIVE") + "\r\n---\r\n" + Translation.Translate("CPU_STATUS_CLOCK_WITH_IDLE_STATE") + ": " + iLastClock + " MHz\r\n" + Translation.Translate("CPU_STATUS_CLOCK_WITHOUT_IDLE_STATE") + ": " + NumberUtil.ToInt(iNominalClock) + " MHz";
                 }
-                pvClock.Ә = sToolTip;
+                pvClock.ToolTipText = sToolTip;
             }
             else
             {
-                pvClock.Ә = null;
+                pvClock.ToolTipText = null;
             }
         }
 
@@ -444,11 +444,11 @@ namespace TALVALIX
                 {
                     sTemp += "\r\n" + Translation.Translate("TEXT_CPU_UPPER") + " " + (iXXX + 1) + " " + Translation.Translate("TEXT_LOAD") + ": " + CipherTables.Conversions.ToText(dcCoreLoads[iXXX]) + "%";
                 }
-                pvLoad.Ә = sTemp;
+                pvLoad.ToolTipText = sTemp;
             }
             else
             {
-                pvLoad.Ә = null;
+                pvLoad.ToolTipText = null;
             }
         }
 
@@ -456,7 +456,7 @@ namespace TALVALIX
         {
             if (!pvTemperature.ShowMiniIcon)
             {
-                pvTemperature.Ә = null;
+                pvTemperature.ToolTipText = null;
                 return;
             }
 
@@ -468,7 +468,7 @@ namespace TALVALIX
                 {
                     dAcpi = CipherTables.Units.CelsiusToFahrenheit(dAcpi);
                 }
-                sToolTip = Translation.Translate("TEXT_ACPI_UPPER") + " " + Translation.Translate("TEXT_CPU_UPPER") + " " + Translation.Translate("TEXT_TEMPERATURE") + ": " + CipherTables.Conversions.ToText(dAcpi) + pvTemperature.ي;
+                sToolTip = Translation.Translate("TEXT_ACPI_UPPER") + " " + Translation.Translate("TEXT_CPU_UPPER") + " " + Translation.Translate("TEXT_TEMPERATURE") + ": " + CipherTables.Conversions.ToText(dAcpi) + pvTemperature.Unit;
             }
 
             if (bHasCoreTemperatures && dcCoreTemperatures != null)
@@ -485,11 +485,11 @@ namespace TALVALIX
                     {
                         sToolTip += "\r\n";
                     }
-                    sToolTip += Translation.Translate("TEXT_CORE") + " " + (ITTT + 1) + " " + Translation.Translate("TEXT_TEMPERATURE") + ": " + CipherTables.Conversions.ToText(fValue) + pvTemperature.ي;
+                    sToolTip += Translation.Translate("TEXT_CORE") + " " + (ITTT + 1) + " " + Translation.Translate("TEXT_TEMPERATURE") + ": " + CipherTables.Conversions.ToText(fValue) + pvTemperature.Unit;
                 }
             }
 
-            pvTemperature.Ә = sToolTip;
+            pvTemperature.ToolTipText = sToolTip;
         }
 
         protected override void Dispose(bool disposing)
@@ -539,8 +539,8 @@ namespace TALVALIX
             this.pvVoltage.Margin = new System.Windows.Forms.Padding(4, 3, 4, 3);
             this.pvVoltage.Size = new System.Drawing.Size(91, 13);
             this.pvVoltage.TabIndex = 243;
-            this.pvVoltage.ӗ = "TEXT_VOLTAGE";
-            this.pvVoltage.ي = "V";
+            this.pvVoltage.TextFormat = "TEXT_VOLTAGE";
+            this.pvVoltage.Unit = "V";
             this.pvVoltage.SpaceCount = 1;
             this.pvVoltage.Value = "0";
             this.pvVoltage.ValueColors = new System.Drawing.Color[2] { System.Drawing.Color.CornflowerBlue, System.Drawing.Color.OrangeRed };
@@ -554,8 +554,8 @@ namespace TALVALIX
             this.pvMultiplier.Margin = new System.Windows.Forms.Padding(4, 3, 4, 3);
             this.pvMultiplier.Size = new System.Drawing.Size(103, 13);
             this.pvMultiplier.TabIndex = 242;
-            this.pvMultiplier.ӗ = "TEXT_MULTIPLIER";
-            this.pvMultiplier.ي = "x";
+            this.pvMultiplier.TextFormat = "TEXT_MULTIPLIER";
+            this.pvMultiplier.Unit = "x";
             this.pvMultiplier.SpaceCount = 1;
             this.pvMultiplier.UnitOnLeft = true;
             this.pvMultiplier.Value = "0";
@@ -568,9 +568,9 @@ namespace TALVALIX
             this.pvLoad.Margin = new System.Windows.Forms.Padding(4, 3, 4, 3);
             this.pvLoad.Size = new System.Drawing.Size(75, 13);
             this.pvLoad.TabIndex = 241;
-            this.pvLoad.ӗ = "TEXT_LOAD";
-            this.pvLoad.ә = false;
-            this.pvLoad.ي = "%";
+            this.pvLoad.TextFormat = "TEXT_LOAD";
+            this.pvLoad.UseDefaultValue = false;
+            this.pvLoad.Unit = "%";
             this.pvLoad.Value = "0";
             this.pvLoad.ValueColors = new System.Drawing.Color[4] { System.Drawing.Color.OrangeRed, System.Drawing.Color.HotPink, System.Drawing.Color.DeepSkyBlue, System.Drawing.Color.CornflowerBlue };
             this.pvLoad.ValueColorsCurrentData = 3u;
@@ -585,8 +585,8 @@ namespace TALVALIX
             this.pvClock.MiniIconType = ValueLabelBox.IconKind.Simple;
             this.pvClock.Size = new System.Drawing.Size(95, 13);
             this.pvClock.TabIndex = 240;
-            this.pvClock.ӗ = "TEXT_CLOCK";
-            this.pvClock.ي = "MHz";
+            this.pvClock.TextFormat = "TEXT_CLOCK";
+            this.pvClock.Unit = "MHz";
             this.pvClock.SpaceCount = 1;
             this.pvClock.Value = "0";
             this.pvClock.ValueColors = new System.Drawing.Color[4] { System.Drawing.Color.OrangeRed, System.Drawing.Color.HotPink, System.Drawing.Color.DeepSkyBlue, System.Drawing.Color.CornflowerBlue };
@@ -598,7 +598,7 @@ namespace TALVALIX
             this.lblTitle.Location = new System.Drawing.Point(54, 2);
             this.lblTitle.Size = new System.Drawing.Size(117, 13);
             this.lblTitle.TabIndex = 248;
-            this.lblTitle.ӗ = "PROCESSOR_STATUS";
+            this.lblTitle.TextKey = "PROCESSOR_STATUS";
             this.pvSpeedControl.AutoSize = true;
             this.pvSpeedControl.AutoSizeMode = System.Windows.Forms.AutoSizeMode.GrowAndShrink;
             this.pvSpeedControl.FixedWidth = 180;
@@ -609,7 +609,7 @@ namespace TALVALIX
             this.pvSpeedControl.ShowMiniIcon = true;
             this.pvSpeedControl.Size = new System.Drawing.Size(241, 13);
             this.pvSpeedControl.TabIndex = 250;
-            this.pvSpeedControl.ӗ = "PROCESSOR_STATUS_SPEED_CONTROL";
+            this.pvSpeedControl.TextFormat = "PROCESSOR_STATUS_SPEED_CONTROL";
             this.pvSpeedControl.ValueDefault = "PROCESSOR_SPEED_DYNAMIC_SWITCHING";
             this.pvSpeedControl.ValueColors = new System.Drawing.Color[4] { System.Drawing.Color.OrangeRed, System.Drawing.Color.HotPink, System.Drawing.Color.DeepSkyBlue, System.Drawing.Color.CornflowerBlue };
             this.pvSpeedControl.ValueColorsCurrentData = 3u;
@@ -623,8 +623,8 @@ namespace TALVALIX
             this.pvPower.Margin = new System.Windows.Forms.Padding(4, 3, 4, 3);
             this.pvPower.Size = new System.Drawing.Size(86, 13);
             this.pvPower.TabIndex = 251;
-            this.pvPower.ӗ = "TEXT_POWER";
-            this.pvPower.ي = "W";
+            this.pvPower.TextFormat = "TEXT_POWER";
+            this.pvPower.Unit = "W";
             this.pvPower.SpaceCount = 1;
             this.pvPower.Value = "0";
             this.pvPower.ValueColors = new System.Drawing.Color[2] { System.Drawing.Color.CornflowerBlue, System.Drawing.Color.OrangeRed };
@@ -638,8 +638,8 @@ namespace TALVALIX
             this.pvTemperature.Margin = new System.Windows.Forms.Padding(4, 3, 4, 3);
             this.pvTemperature.Size = new System.Drawing.Size(129, 13);
             this.pvTemperature.TabIndex = 252;
-            this.pvTemperature.ӗ = "TEXT_TEMPERATURE";
-            this.pvTemperature.ي = "°C";
+            this.pvTemperature.TextFormat = "TEXT_TEMPERATURE";
+            this.pvTemperature.Unit = "°C";
             this.pvTemperature.Value = "0";
             this.pvTemperature.ValueColors = new System.Drawing.Color[2] { System.Drawing.Color.CornflowerBlue, System.Drawing.Color.OrangeRed };
             this.pvTemperature.ValueColorsMaxData = 1u;
@@ -657,7 +657,7 @@ namespace TALVALIX
             this.picIcon.SizeMode = System.Windows.Forms.PictureBoxSizeMode.AutoSize;
             this.picIcon.TabIndex = 239;
             this.picIcon.TabStop = false;
-            this.picIcon.Ӛ = "PROCESSOR_STATUS_CURRENT";
+            this.picIcon.ToolTipTextKey = "PROCESSOR_STATUS_CURRENT";
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.AutoSize = true;
