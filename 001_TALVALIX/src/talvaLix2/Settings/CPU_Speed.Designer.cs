@@ -156,7 +156,7 @@ namespace TALVALIX
 			this.profileLinkIcon.HorizontalOffset = 36;
 			this.profileLinkIcon.VerticalOffset = 1;
 			this.profileLinkIcon.TargetControl = this.linkLineLabel;
-			this.profileLinkIcon.Placement = TooltipPanel.TooltipPlacement.Bottom;
+			this.profileLinkIcon.Placement = TooltipPanel.TooltipPlacement.Below;
 			this.profileLinkIcon.Location = new System.Drawing.Point(22, 494);
 			this.profileLinkIcon.Size = new System.Drawing.Size(26, 26);
 			this.profileLinkIcon.TabIndex = 300;

@@ -123,7 +123,7 @@ public delegate bool SupportProbeMethod();
 			lockButton.Click += new EventHandler(UnlockControls);
 			loadDefaultButton.Click += new EventHandler(LoadDefault);
 			planComboBox.SelectedIndexChanged += new System.EventHandler(TypeSelected);
-			profileLink.SelectionChanged += new System.EventHandler(ApplyProfile);
+			profileLink.ValueChanged += new System.EventHandler(ApplyProfile);
 		}
 		
 		private void removeEvents()
@@ -132,7 +132,7 @@ public delegate bool SupportProbeMethod();
 			lockButton.Click -= new EventHandler(UnlockControls);
 			loadDefaultButton.Click -= new EventHandler(LoadDefault);
 			planComboBox.SelectedIndexChanged -= new System.EventHandler(TypeSelected);
-			profileLink.SelectionChanged -= new System.EventHandler(ApplyProfile);
+			profileLink.ValueChanged -= new System.EventHandler(ApplyProfile);
 		}
 		//  CPU SPEED UNLOCK  BUTTON
 		//................................................................................
@@ -333,7 +333,7 @@ public delegate bool SupportProbeMethod();
 		{
 			if( IsSupported == false )
 			{	
-				profileLink.Inactive = true;
+				profileLink.ReadOnly = true;
 				profileLink.TextKey = "PROFILE_NOT_AVAILABLE";
 				profileLink.Separator = null;
 				return;
@@ -371,16 +371,16 @@ public delegate bool SupportProbeMethod();
 			//filling combobox items and imagelist
 			for( int i=0; i < profileCatalog.ProfileCount; i++ )
 			{
-				entry = ProfileManager.FindProfileEntry(i, profileCatalog);
+				entry = Main_UC_Controller.FindProfileEntry(i, profileCatalog);
 				names[i] = entry.Name;	// get names
-				 Image profileImageItem = ProfileManager.GetImageById(entry.IconId);	// get profile image
+				 Image profileImageItem = Main_UC_Controller.GetImageById(entry.IconId);	// get profile image
 				 images.Images.Add(profileImageItem);
 			}
 			
 			names[ names.Length-1 ] = Translation.Translate("CPU_SPEED_WIN7_PROFILE_LINK_NONE");
 			images.Images.Add( ACPI_Controls_Symbols._285 );
 			
-			profileLink.Sorted = false;
+			profileLink.TranslateItems = false;
 			
 			profileLink.Items = names;
 			

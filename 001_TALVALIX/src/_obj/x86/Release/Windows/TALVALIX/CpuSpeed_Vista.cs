@@ -83,7 +83,7 @@ namespace TALVALIX
 			changeOnlyCheckBox.OffsetX = 3;
 			changeOnlyCheckBox.OffsetY = 4;
 			changeOnlyCheckBox.AnchorControl = separatorLabel;
-			changeOnlyCheckBox.Position = ControlCheckBox.PopupPosition.Bottom;
+			changeOnlyCheckBox.Position = ControlCheckBox.PopupPosition.Below;
 			changeOnlyCheckBox.Font = new System.Drawing.Font("Verdana", 8.25f, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, 0);
 			changeOnlyCheckBox.ForeColor = System.Drawing.Color.CornflowerBlue;
 			changeOnlyCheckBox.Location = new System.Drawing.Point(55, 484);

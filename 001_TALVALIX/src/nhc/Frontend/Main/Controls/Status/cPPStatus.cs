@@ -232,13 +232,13 @@ namespace TALVALIX
             if (!(dNominal >= dMultiplier))
             {
                 dNominalMultiplier = dNominal;
-                pvClock.MiniIconType = ValueLabelBox.IconKind.Simple;
+                pvClock.MiniIconType = ValueLabelBox.IconKind.Rising;
                 pvClock.ShowMiniIcon = true;
             }
             else if (dNominal > dMultiplier)
             {
                 dNominalMultiplier = dNominal;
-                pvClock.MiniIconType = ValueLabelBox.IconKind.Complex;
+                pvClock.MiniIconType = ValueLabelBox.IconKind.Falling;
                 pvClock.ShowMiniIcon = true;
             }
             else
@@ -419,7 +419,7 @@ namespace TALVALIX
                 }
 
                 string sToolTip;
-                if (pvClock.MiniIconType == ValueLabelBox.IconKind.Simple)
+                if (pvClock.MiniIconType == ValueLabelBox.IconKind.Rising)
                 {
                     sToolTip = Translation.Translate("CPU_STATUS_TURBO_MODE_ACTIVE") + "\r\n---\r\n" + Translation.Translate("CPU_STATUS_CLOCK_WITH_TURBO_MODE") + ": " + iLastClock + " MHz\r\n" + Translation.Translate("CPU_STATUS_CLOCK_WITHOUT_TURBO_MODE") + ": " + NumberUtil.ToInt(iNominalClock) + " MHz";
                 }
@@ -582,7 +582,7 @@ namespace TALVALIX
             this.pvClock.Font = new System.Drawing.Font("Verdana", 8.25F, System.Drawing.FontStyle.Bold);
             this.pvClock.Location = new System.Drawing.Point(54, 41);
             this.pvClock.Margin = new System.Windows.Forms.Padding(4, 3, 4, 3);
-            this.pvClock.MiniIconType = ValueLabelBox.IconKind.Simple;
+            this.pvClock.MiniIconType = ValueLabelBox.IconKind.Rising;
             this.pvClock.Size = new System.Drawing.Size(95, 13);
             this.pvClock.TabIndex = 240;
             this.pvClock.TextFormat = "TEXT_CLOCK";
