@@ -123,7 +123,7 @@ public delegate bool SupportProbeMethod();
 			lockButton.Click += new EventHandler(UnlockControls);
 			loadDefaultButton.Click += new EventHandler(LoadDefault);
 			planComboBox.SelectedIndexChanged += new System.EventHandler(TypeSelected);
-			profileLink.SelectionChanged += new System.EventHandler(ApplyProfile);
+			profileLink.ValueChanged += new System.EventHandler(ApplyProfile);
 		}
 		
 		private void removeEvents()
@@ -132,7 +132,7 @@ public delegate bool SupportProbeMethod();
 			lockButton.Click -= new EventHandler(UnlockControls);
 			loadDefaultButton.Click -= new EventHandler(LoadDefault);
 			planComboBox.SelectedIndexChanged -= new System.EventHandler(TypeSelected);
-			profileLink.SelectionChanged -= new System.EventHandler(ApplyProfile);
+			profileLink.ValueChanged -= new System.EventHandler(ApplyProfile);
 		}
 		//  CPU SPEED UNLOCK  BUTTON
 		//................................................................................
@@ -165,7 +165,7 @@ public delegate bool SupportProbeMethod();
 				batterySettings.Enabled = true;
 				lockButton.Image = CPU_Speed_Images.lock_open;
 				
-				lockButton.TooltipKey = "CPU_SPEED_VISTA_LOCK_CONTROLS";
+				lockButton.Tooltips = "CPU_SPEED_VISTA_LOCK_CONTROLS";
 				onlinePanel.BackColor = Color.White;
 				batteryPanel.BackColor = Color.White;
 				onlinePanel.MouseOverBackColor = Color.GhostWhite;
@@ -182,7 +182,7 @@ public delegate bool SupportProbeMethod();
 				batterySettings.Enabled = false;
 				lockButton.Image = CPU_Speed_Images.lock_close;
 				
-				lockButton.TooltipKey = "CPU_SPEED_VISTA_UNLOCK_CONTROLS";
+				lockButton.Tooltips = "CPU_SPEED_VISTA_UNLOCK_CONTROLS";
 				onlinePanel.BackColor = Color.MintCream;
 				batteryPanel.BackColor = Color.MintCream;
 				onlinePanel.MouseOverBackColor = Color.MintCream;
@@ -227,7 +227,7 @@ public delegate bool SupportProbeMethod();
 		{
 			if( PowerProfiles != null )
 			{	
-				planInfoPicture.TooltipText = PowerProfiles.Plans[PowerProfiles.ActiveIndex].Description;
+				planInfoPicture.ToolTipText = PowerProfiles.Plans[PowerProfiles.ActiveIndex].Description;
 			}
 		}
 
@@ -333,8 +333,8 @@ public delegate bool SupportProbeMethod();
 		{
 			if( IsSupported == false )
 			{	
-				profileLink.Inactive = true;
-				profileLink.LanguageKey = "PROFILE_NOT_AVAILABLE";
+				profileLink.ReadOnly = true;
+				profileLink.TextKey = "PROFILE_NOT_AVAILABLE";
 				profileLink.Separator = null;
 				return;
 			}
@@ -371,16 +371,16 @@ public delegate bool SupportProbeMethod();
 			//filling combobox items and imagelist
 			for( int i=0; i < profileCatalog.ProfileCount; i++ )
 			{
-				entry = ProfileManager.FindProfileEntry(i, profileCatalog);
+				entry = Main_UC_Controller.FindProfileEntry(i, profileCatalog);
 				names[i] = entry.Name;	// get names
-				 Image profileImageItem = ProfileManager.GetImageById(entry.IconId);	// get profile image
+				 Image profileImageItem = Main_UC_Controller.GetImageById(entry.IconId);	// get profile image
 				 images.Images.Add(profileImageItem);
 			}
 			
 			names[ names.Length-1 ] = Translation.Translate("CPU_SPEED_WIN7_PROFILE_LINK_NONE");
 			images.Images.Add( ACPI_Controls_Symbols._285 );
 			
-			profileLink.Sorted = false;
+			profileLink.TranslateItems = false;
 			
 			profileLink.Items = names;
 			
