@@ -87,7 +87,7 @@ namespace TALVALIX
 			lblCPU_Control_Title_02.Location = new System.Drawing.Point(0, 0);
 			lblCPU_Control_Title_02.Size = new System.Drawing.Size(209, 18);
 			lblCPU_Control_Title_02.TabIndex = 15;
-			lblCPU_Control_Title_02.ӗ = "CPU_CONTROL_TITLE_02";
+			lblCPU_Control_Title_02.TextKey = "CPU_CONTROL_TITLE_02";
 			// 
 			// CpuControl
 			// 
@@ -192,7 +192,7 @@ namespace TALVALIX
 
 			if (!PageKeys.TryNavigate(PageKeys.PageKey.ProcessorControlConfigurationFile, ref l_b))
 				return;
-			ᅘ.ShowConfigWindow(this);
+			CpuControlScreen.ShowConfigWindow(this);
 
 		}
 
@@ -202,9 +202,9 @@ namespace TALVALIX
 		private void Initcpuctl() {
 
 			if (CacheHub.DefinitionCache.FieldDefinition.Cpu.ControlAvailable) {
-				ctlInfo = new ᄲ();
+				ctlInfo = new CpuPerformancePanel();
 				if (CacheHub.DefinitionCache.FieldDefinition.Cpu.VoltageControlAvailable) {
-					lblCPU_Control_Title_02.ӗ = "CPU_CONTROL_TITLE";
+					lblCPU_Control_Title_02.TextKey = "CPU_CONTROL_TITLE";
 				}
 			} else {
 				ctlInfo = new CpuFeatureControl();

@@ -25,7 +25,7 @@ namespace TALVALIX
 				if (CacheHub.DefinitionCache.FieldDefinition.IsValid) {
 					panelMain = new CpuNotSupportedPanel();
 				} else {
-					panelMain = new ᅘ();
+					panelMain = new CpuControlScreen();
 				}
 
 				panelMain.ShowLabelLine = false;

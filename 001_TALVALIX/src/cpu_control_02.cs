@@ -63,7 +63,7 @@ namespace TALVALIX
 				lblMissing.RightToLeft = RightToLeft.No;
 				lblMissing.Size = new System.Drawing.Size(362, 13);
 				lblMissing.TabIndex = 227;
-				lblMissing.ӗ = "CPU_CONTROL_NOT_SUPPORTED";
+				lblMissing.TextKey = "CPU_CONTROL_NOT_SUPPORTED";
 				//'
 				//'"lblAdvice"
 				//'
@@ -75,7 +75,7 @@ namespace TALVALIX
 				lblAdvice.RightToLeft = RightToLeft.No;
 				lblAdvice.Size = new System.Drawing.Size(412, 13);
 				lblAdvice.TabIndex = 226;
-				lblAdvice.ӗ = "CPU_CONTROL_NOT_SUPPORTED_INFO_02";
+				lblAdvice.TextKey = "CPU_CONTROL_NOT_SUPPORTED_INFO_02";
 				//'
 				//'"picMissing"
 				//'
@@ -86,7 +86,7 @@ namespace TALVALIX
 				picMissing.SizeMode = PictureBoxSizeMode.AutoSize;
 				picMissing.TabIndex = 225;
 				picMissing.TabStop = false;
-				picMissing.Ӛ = "CPU_CONTROL_NOT_SUPPORTED_INFO_02";
+				picMissing.ToolTipTextKey = "CPU_CONTROL_NOT_SUPPORTED_INFO_02";
 				//'
 				//'"CPU_Control_02"
 				//'

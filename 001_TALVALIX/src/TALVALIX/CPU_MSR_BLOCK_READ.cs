@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
+using TALVALIX.Backend;
 
 namespace TALVALIX
 {
@@ -235,7 +236,7 @@ namespace TALVALIX
             MSR_READ_PROCESSOR_BINDING_COMBO_BOX.Size = new System.Drawing.Size(96, 20);
             MSR_READ_PROCESSOR_BINDING_COMBO_BOX.TabIndex = 12;
             MSR_READ_PROCESSOR_BINDING_COMBO_BOX.TextKey = "CPU_MSR_USE_PROCESSOR";
-            MSR_READ_PROCESSOR_BINDING_COMBO_BOX.UseSelectable = false;
+            MSR_READ_PROCESSOR_BINDING_COMBO_BOX.TranslateItems = false;
             // 
             // BASELINE_INTERVAL_COMBO_BOX
             // 
@@ -245,7 +246,7 @@ namespace TALVALIX
             BASELINE_INTERVAL_COMBO_BOX.Font = new System.Drawing.Font("Verdana", 8.25F);
             BASELINE_INTERVAL_COMBO_BOX.Location = new System.Drawing.Point(481, 19);
             BASELINE_INTERVAL_COMBO_BOX.Size = new System.Drawing.Size(108, 20);
-            BASELINE_INTERVAL_COMBO_BOX.ItemList = new string[] {
+            BASELINE_INTERVAL_COMBO_BOX.Items = new string[] {
             "0.25 sec",
             "0.5 sec",
             "1 sec",
@@ -253,15 +254,15 @@ namespace TALVALIX
             "5 sec",
             "10 sec"};
             BASELINE_INTERVAL_COMBO_BOX.TabIndex = 11;
-            BASELINE_INTERVAL_COMBO_BOX.DisplayText = "Refresh Interval";
-            BASELINE_INTERVAL_COMBO_BOX.UseSelectable = false;
+            BASELINE_INTERVAL_COMBO_BOX.Text_ = "Refresh Interval";
+            BASELINE_INTERVAL_COMBO_BOX.TranslateItems = false;
             // 
             // MSR_REGISTER_INFO_LAYER
             // 
             MSR_REGISTER_INFO_LAYER.AutoSize = true;
             MSR_REGISTER_INFO_LAYER.OffsetY = 3;
             MSR_REGISTER_INFO_LAYER.AnchorControl = MSR_START_ADDRESS_TEXTBOX;
-            MSR_REGISTER_INFO_LAYER.Placement = garvetraLabel.TooltipPlacement.Top;
+            MSR_REGISTER_INFO_LAYER.Placement = garvetraLabel.TooltipPlacement.Above;
             MSR_REGISTER_INFO_LAYER.Font = new System.Drawing.Font("Verdana", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte) (0)));
             MSR_REGISTER_INFO_LAYER.ForeColor = System.Drawing.Color.CornflowerBlue;
             MSR_REGISTER_INFO_LAYER.Location = new System.Drawing.Point(36, 3);
@@ -286,7 +287,7 @@ namespace TALVALIX
             0});
             MSR_START_ADDRESS_TEXTBOX.Size = new System.Drawing.Size(199, 20);
             MSR_START_ADDRESS_TEXTBOX.TabIndex = 8;
-            MSR_START_ADDRESS_TEXTBOX.DisplayText = "MSR Start Address";
+            MSR_START_ADDRESS_TEXTBOX.Text_ = "MSR Start Address";
             // 
             // GUI_GROUP_MAIN_BACKPANEL
             // 
@@ -359,7 +360,7 @@ namespace TALVALIX
             // 
             // COLUMN_SEPARATOR_INPUT
             // 
-            COLUMN_SEPARATOR_INPUT.DisplayText = "";
+            COLUMN_SEPARATOR_INPUT.Text_ = "";
             COLUMN_SEPARATOR_INPUT.Width = 10;
             // 
             // COLUMN_ADDRESS_AUTOMATIC_OUTPUT
@@ -416,7 +417,7 @@ namespace TALVALIX
             BIT_SELECTION_REPORT_LAYER.Location = new System.Drawing.Point(8, 4);
             BIT_SELECTION_REPORT_LAYER.Size = new System.Drawing.Size(30, 12);
             BIT_SELECTION_REPORT_LAYER.TabIndex = 19;
-            BIT_SELECTION_REPORT_LAYER.Caption = ". . .";
+            BIT_SELECTION_REPORT_LAYER.Text = ". . .";
             // 
             // CONTROL_BOTTOM_LINE_CONTENTS
             // 
@@ -507,7 +508,7 @@ namespace TALVALIX
 				names[index] = (index + 1).ToString();
 			}
 
-			MSR_READ_PROCESSOR_BINDING_COMBO_BOX.ItemList = names;
+			MSR_READ_PROCESSOR_BINDING_COMBO_BOX.Items = names;
 			MSR_READ_PROCESSOR_BINDING_COMBO_BOX.SelectedIndex = 0;
 		}
 
@@ -856,7 +857,7 @@ namespace TALVALIX
 		private void RESET_BIT_REPORT()
 		{
 			BIT_SELECTION_REPORT_LAYER.Tag = new ulong[] { 0ul, 0ul, ulong.MaxValue };
-			BIT_SELECTION_REPORT_LAYER.Caption = "";
+			BIT_SELECTION_REPORT_LAYER.Text = "";
 		}
 
 		private void UPDATE_BIT_REPORT()
@@ -865,7 +866,7 @@ namespace TALVALIX
 
 			if(selected == null || selected.Count <= 0)
 			{
-				BIT_SELECTION_REPORT_LAYER.Caption = "";
+				BIT_SELECTION_REPORT_LAYER.Text = "";
 				return;
 			}
 
@@ -888,7 +889,7 @@ namespace TALVALIX
 			shown[2] = firstAddress;
 			BIT_SELECTION_REPORT_LAYER.Tag = shown;
 
-			BIT_SELECTION_REPORT_LAYER.Caption =
+			BIT_SELECTION_REPORT_LAYER.Text =
 				Translation.Translate("TEXT_ADDRESS") + ": 0x" + string.Format("{0:X8}", firstAddress) + "  |  " +
 				Translation.Translate("TEXT_BINARY") + ": " + FORMAT_BINARY(firstValue) + "\r\n" +
 				Translation.Translate("TEXT_ADDRESS") + ": 0x" + string.Format("{0:X8}", secondAddress) + "  |  " +

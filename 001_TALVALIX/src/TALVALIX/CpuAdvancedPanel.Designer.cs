@@ -35,7 +35,7 @@ namespace TALVALIX
             this.cpuImagePanel = new TooltipPanel();
             this.advancedFeaturesPanel = new CpuAdvancedFeaturesForm();
             this.featuresTablePanel = new CpuInfoControl();
-            this.detailsPanel = new ᅘ();
+            this.detailsPanel = new CpuControlScreen();
             this.titleLabel = new garvetraLabel();
             this.clockPanel = new CpuClockPanel();
             this.containerPanel.SuspendLayout();
@@ -110,7 +110,7 @@ namespace TALVALIX
             this.titleLabel.Location = new System.Drawing.Point(0, 0);
             this.titleLabel.Size = new System.Drawing.Size(230, 18);
             this.titleLabel.TabIndex = 15;
-            this.titleLabel.ӗ = "CPU_ADVANCED_TITLE";
+            this.titleLabel.TextKey = "CPU_ADVANCED_TITLE";
             // 
             // clockPanel
             // 
@@ -145,7 +145,7 @@ namespace TALVALIX
         private garvetraLabel titleLabel;
         private TooltipPanel cpuImagePanel;
         private CpuInfoControl featuresTablePanel;
-        private ᅘ detailsPanel;
+        private CpuControlScreen detailsPanel;
         private CpuAdvancedFeaturesForm advancedFeaturesPanel;
         private CpuClockPanel clockPanel;
     }

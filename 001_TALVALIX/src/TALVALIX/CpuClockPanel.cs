@@ -101,13 +101,13 @@ namespace TALVALIX
 		/// </summary>
 		private void nhcInitializeVisualElements()
 		{
-			Enumerations.CpuClockMode nhcMode = Engine.Connection.Accessors.ClockSettings.Transform;
+			Enumerations.CpuClockMode nhcMode = Backend.Connection.Accessors.ClockSettings.Transform;
 
 			if (nhcMode == Enumerations.CpuClockMode.PerformanceCounterNoMultiplier ||
 				nhcMode == Enumerations.CpuClockMode.StallFunctionNoMultiplier)
 			{
 				this.nhcMultiplierModeAvailable = false;
-				this.nhcLabelCPUClockMode.nhcResourceKeyArray = new string[]
+				this.nhcLabelCPUClockMode.Items = new string[]
 												{
 													"CPU_CLOCK_CALCULATION_PERFORMANCE_COUNTER_RECOMMENDED",
 													"CPU_CLOCK_CALCULATION_STALL_FUNCTION"
@@ -116,7 +116,7 @@ namespace TALVALIX
 			else
 			{
 				this.nhcMultiplierModeAvailable = true;
-				this.nhcLabelCPUClockMode.nhcResourceKeyArray = new string[]
+				this.nhcLabelCPUClockMode.Items = new string[]
 																{
 																	"CPU_CLOCK_CALCULATION_MULTIPLIER_RECOMMENDED",
 																	"CPU_CLOCK_CALCULATION_PERFORMANCE_COUNTER",
@@ -128,27 +128,27 @@ namespace TALVALIX
 			{
 				case Enumerations.CpuClockMode.Multiplier:
 				{
-					this.nhcLabelCPUClockMode.nhcSelectedIndex = 0;
+					this.nhcLabelCPUClockMode.SelectedIndex = 0;
 					break;
 				}
 				case Enumerations.CpuClockMode.PerformanceCounter:
 				{
-					this.nhcLabelCPUClockMode.nhcSelectedIndex = 1;
+					this.nhcLabelCPUClockMode.SelectedIndex = 1;
 					break;
 				}
 				case Enumerations.CpuClockMode.StallFunction:
 				{
-					this.nhcLabelCPUClockMode.nhcSelectedIndex = 2;
+					this.nhcLabelCPUClockMode.SelectedIndex = 2;
 					break;
 				}
 				case Enumerations.CpuClockMode.PerformanceCounterNoMultiplier:
 				{
-					this.nhcLabelCPUClockMode.nhcSelectedIndex = 0;
+					this.nhcLabelCPUClockMode.SelectedIndex = 0;
 					break;
 				}
 				case Enumerations.CpuClockMode.StallFunctionNoMultiplier:
 				{
-					this.nhcLabelCPUClockMode.nhcSelectedIndex = 1;
+					this.nhcLabelCPUClockMode.SelectedIndex = 1;
 					break;
 				}
 			}
@@ -159,30 +159,30 @@ namespace TALVALIX
 		/// </summary>
 		private void nhcInitializeExtendedElements()
 		{
-			this.nhcLabelCPUClockMode.nhcResourceKeyArrayChanged += this.nhcLabelCPUClockMode_NHCResourceKeyArrayChanged;
+			this.nhcLabelCPUClockMode.ValueChanged += this.nhcLabelCPUClockMode_NHCResourceKeyArrayChanged;
 		}
 
 		private void nhcLabelCPUClockMode_NHCResourceKeyArrayChanged(object sender, EventArgs e)
 		{
 			if (nhcMultiplierModeAvailable)
 			{
-				switch (this.nhcLabelCPUClockMode.nhcSelectedIndex)
+				switch (this.nhcLabelCPUClockMode.SelectedIndex)
 				{
 					case 0:
 					{
-						Engine.Connection.Accessors.ClockSettings.Transform =
+						Backend.Connection.Accessors.ClockSettings.Transform =
 							Enumerations.CpuClockMode.Multiplier;
 						break;
 					}
 					case 1:
 					{
-						Engine.Connection.Accessors.ClockSettings.Transform =
+						Backend.Connection.Accessors.ClockSettings.Transform =
 							Enumerations.CpuClockMode.PerformanceCounter;
 						break;
 					}
 					default:
 					{
-						Engine.Connection.Accessors.ClockSettings.Transform =
+						Backend.Connection.Accessors.ClockSettings.Transform =
 							Enumerations.CpuClockMode.StallFunction;
 						break;
 					}
@@ -190,17 +190,17 @@ namespace TALVALIX
 			}
 			else
 			{
-				switch (this.nhcLabelCPUClockMode.nhcSelectedIndex)
+				switch (this.nhcLabelCPUClockMode.SelectedIndex)
 				{
 					case 0:
 					{
-						Engine.Connection.Accessors.ClockSettings.Transform =
+						Backend.Connection.Accessors.ClockSettings.Transform =
 							Enumerations.CpuClockMode.PerformanceCounterNoMultiplier;
 						break;
 					}
 					default:
 					{
-						Engine.Connection.Accessors.ClockSettings.Transform =
+						Backend.Connection.Accessors.ClockSettings.Transform =
 							Enumerations.CpuClockMode.StallFunctionNoMultiplier;
 						break;
 					}
@@ -231,13 +231,13 @@ namespace TALVALIX
 			double nhcMultiplier = 0, nhcTscAverage = 0, nhcAverage = 0;
 			int mCpuClockTmp = 0;
 
-			Engine.Connection.Accessors.ClockSettings.TryGetVector(ref mCpuClockTmp, ref nhcMultiplier, ref nhcTscAverage,
+			Backend.Connection.Accessors.ClockSettings.TryGetVector(ref mCpuClockTmp, ref nhcMultiplier, ref nhcTscAverage,
 																ref nhcAverage);
 
 			if (nhcOldCPUClock != mCpuClockTmp)
 			{
 				nhcOldCPUClock = mCpuClockTmp;
-				this.nhcLabelCPUClockValue.nhcDataSource = string.Concat("->  ", mCpuClockTmp, "MHz");
+				this.nhcLabelCPUClockValue.Text = string.Concat("->  ", mCpuClockTmp, "MHz");
 			}
 		}
 
@@ -269,7 +269,7 @@ namespace TALVALIX
 			this.nhcLabelCPUClockTitle.MaximumSize = new System.Drawing.Size(400, 0);
 			this.nhcLabelCPUClockTitle.Size = new System.Drawing.Size(185, 13);
 			this.nhcLabelCPUClockTitle.TabIndex = 260;
-			this.nhcLabelCPUClockTitle.nhcResourceKey = "CPU_CLOCK_CALCULATION";
+			this.nhcLabelCPUClockTitle.TextKey = "CPU_CLOCK_CALCULATION";
 			// 
 			// nhcLabelCPUClockValue
 			// 
@@ -279,7 +279,7 @@ namespace TALVALIX
 			this.nhcLabelCPUClockValue.Location = new System.Drawing.Point(241, 2);
 			this.nhcLabelCPUClockValue.Size = new System.Drawing.Size(27, 13);
 			this.nhcLabelCPUClockValue.TabIndex = 271;
-			this.nhcLabelCPUClockValue.nhcDataSource = ". . .";
+			this.nhcLabelCPUClockValue.Text = ". . .";
 			// 
 			// nhcLabelCPUClockMode
 			// 
@@ -290,7 +290,7 @@ namespace TALVALIX
 			this.nhcLabelCPUClockMode.Margin = new System.Windows.Forms.Padding(4, 3, 4, 3);
 			this.nhcLabelCPUClockMode.Size = new System.Drawing.Size(144, 20);
 			this.nhcLabelCPUClockMode.TabIndex = 272;
-			this.nhcLabelCPUClockMode.nhcResourceKey = "CPU_CLOCK_CALCULATION_WITH";
+			this.nhcLabelCPUClockMode.TextKey = "CPU_CLOCK_CALCULATION_WITH";
 			// 
 			// nhcLabelLine
 			// 
@@ -311,7 +311,7 @@ namespace TALVALIX
 			this.nhcPictureCPUClock.SizeMode = System.Windows.Forms.PictureBoxSizeMode.AutoSize;
 			this.nhcPictureCPUClock.TabIndex = 226;
 			this.nhcPictureCPUClock.TabStop = false;
-			this.nhcPictureCPUClock.nhcImageResourceKey = "CPU_CLOCK_CALCULATION";
+			this.nhcPictureCPUClock.ToolTipTextKey = "CPU_CLOCK_CALCULATION";
 			// 
 			// CpuClockPanel
 			// 

@@ -47,19 +47,19 @@ namespace TALVALIX
             this.msrReadWriteLink.OffsetX = ((byte)(3));
             this.msrReadWriteLink.OffsetY = 4;
             this.msrReadWriteLink.AnchorControl = this.labelLine;
-            this.msrReadWriteLink.Placement = garvetraTooltip.IconPlacement.ᎉ;
+            this.msrReadWriteLink.Placement = garvetraTooltip.IconPlacement.Above;
             this.msrReadWriteLink.Font = new System.Drawing.Font("Verdana", 8.25F, ((System.Drawing.FontStyle)((System.Drawing.FontStyle.Bold | System.Drawing.FontStyle.Underline))), System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.msrReadWriteLink.ForeColor = System.Drawing.Color.MediumTurquoise;
             // 
-            // msrReadWriteLink.ᇘ
+            // msrReadWriteLink.Label
             // 
-            this.msrReadWriteLink.ᇘ.AutoSize = true;
-            this.msrReadWriteLink.ᇘ.Cursor = System.Windows.Forms.Cursors.Hand;
-            this.msrReadWriteLink.ᇘ.Location = new System.Drawing.Point(20, 3);
-            this.msrReadWriteLink.ᇘ.Margin = new System.Windows.Forms.Padding(0);
-            this.msrReadWriteLink.ᇘ.Size = new System.Drawing.Size(141, 13);
-            this.msrReadWriteLink.ᇘ.TabIndex = 1;
-            this.msrReadWriteLink.ᇘ.ӗ = "CPU_MSR_READ_WRITE";
+            this.msrReadWriteLink.Label.AutoSize = true;
+            this.msrReadWriteLink.Label.Cursor = System.Windows.Forms.Cursors.Hand;
+            this.msrReadWriteLink.Label.Location = new System.Drawing.Point(20, 3);
+            this.msrReadWriteLink.Label.Margin = new System.Windows.Forms.Padding(0);
+            this.msrReadWriteLink.Label.Size = new System.Drawing.Size(141, 13);
+            this.msrReadWriteLink.Label.TabIndex = 1;
+            this.msrReadWriteLink.Label.TextKey = "CPU_MSR_READ_WRITE";
             this.msrReadWriteLink.Location = new System.Drawing.Point(55, 82);
             this.msrReadWriteLink.Margin = new System.Windows.Forms.Padding(4, 3, 4, 3);
             this.msrReadWriteLink.Padding = new System.Windows.Forms.Padding(2);
@@ -71,7 +71,7 @@ namespace TALVALIX
             this.msrReadWriteLink.PictureBox.Cursor = System.Windows.Forms.Cursors.Hand;
             this.msrReadWriteLink.PictureBox.OffsetX = ((byte)(2));
             this.msrReadWriteLink.PictureBox.OffsetY = 1;
-            this.msrReadWriteLink.PictureBox.AnchorControl = this.msrReadWriteLink.ᇘ;
+            this.msrReadWriteLink.PictureBox.AnchorControl = this.msrReadWriteLink.Label;
             this.msrReadWriteLink.PictureBox.Image = CPU_Control_Images.show_cpu_msr;
             this.msrReadWriteLink.PictureBox.Location = new System.Drawing.Point(2, 2);
             this.msrReadWriteLink.PictureBox.Margin = new System.Windows.Forms.Padding(0);
@@ -98,20 +98,20 @@ namespace TALVALIX
             this.configFileLink.AutoSizeMode = System.Windows.Forms.AutoSizeMode.GrowAndShrink;
             this.configFileLink.OffsetY = 11;
             this.configFileLink.AnchorControl = this.msrReadWriteLink;
-            this.configFileLink.Placement = garvetraTooltip.IconPlacement.ᎉ;
+            this.configFileLink.Placement = garvetraTooltip.IconPlacement.Above;
             this.configFileLink.Font = new System.Drawing.Font("Verdana", 8.25F, ((System.Drawing.FontStyle)((System.Drawing.FontStyle.Bold | System.Drawing.FontStyle.Underline))), System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.configFileLink.ForeColor = System.Drawing.Color.DodgerBlue;
             // 
-            // configFileLink.ᇘ
+            // configFileLink.Label
             // 
-            this.configFileLink.ᇘ.AutoSize = true;
-            this.configFileLink.ᇘ.Cursor = System.Windows.Forms.Cursors.Hand;
-            this.configFileLink.ᇘ.Location = new System.Drawing.Point(20, 3);
-            this.configFileLink.ᇘ.Margin = new System.Windows.Forms.Padding(0);
-            this.configFileLink.ᇘ.Size = new System.Drawing.Size(256, 13);
-            this.configFileLink.ᇘ.TabIndex = 1;
-            this.configFileLink.ᇘ.ӗ = "CPU_CONTROL_SHOW_CONFIGURATION_FILE";
-            this.configFileLink.ᇘ.Ӗ = false;
+            this.configFileLink.Label.AutoSize = true;
+            this.configFileLink.Label.Cursor = System.Windows.Forms.Cursors.Hand;
+            this.configFileLink.Label.Location = new System.Drawing.Point(20, 3);
+            this.configFileLink.Label.Margin = new System.Windows.Forms.Padding(0);
+            this.configFileLink.Label.Size = new System.Drawing.Size(256, 13);
+            this.configFileLink.Label.TabIndex = 1;
+            this.configFileLink.Label.TextKey = "CPU_CONTROL_SHOW_CONFIGURATION_FILE";
+            this.configFileLink.Label.TranslateText = false;
             this.configFileLink.Location = new System.Drawing.Point(55, 51);
             this.configFileLink.Margin = new System.Windows.Forms.Padding(4, 3, 4, 3);
             this.configFileLink.Padding = new System.Windows.Forms.Padding(2);
@@ -123,7 +123,7 @@ namespace TALVALIX
             this.configFileLink.PictureBox.Cursor = System.Windows.Forms.Cursors.Hand;
             this.configFileLink.PictureBox.OffsetX = ((byte)(2));
             this.configFileLink.PictureBox.OffsetY = 1;
-            this.configFileLink.PictureBox.AnchorControl = this.configFileLink.ᇘ;
+            this.configFileLink.PictureBox.AnchorControl = this.configFileLink.Label;
             this.configFileLink.PictureBox.Image = CPU_Control_Images.source_xml_small;
             this.configFileLink.PictureBox.Location = new System.Drawing.Point(2, 2);
             this.configFileLink.PictureBox.Margin = new System.Windows.Forms.Padding(0);
@@ -137,14 +137,14 @@ namespace TALVALIX
             this.statusLabel.AutoSize = true;
             this.statusLabel.OffsetY = ((byte)(8));
             this.statusLabel.AnchorControl = this.statusInfoLabel;
-            this.statusLabel.Placement = garvetraLabel.TooltipPlacement.ᩇ;
+            this.statusLabel.Placement = garvetraLabel.TooltipPlacement.Above;
             this.statusLabel.Font = new System.Drawing.Font("Verdana", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.statusLabel.Location = new System.Drawing.Point(54, 2);
             this.statusLabel.MaximumSize = new System.Drawing.Size(420, 0);
             this.statusLabel.RightToLeft = System.Windows.Forms.RightToLeft.No;
             this.statusLabel.Size = new System.Drawing.Size(27, 13);
             this.statusLabel.TabIndex = 224;
-            this.statusLabel.Ӕ = ". . .";
+            this.statusLabel.Text = ". . .";
             // 
             // statusInfoLabel
             // 
@@ -152,14 +152,14 @@ namespace TALVALIX
             this.statusInfoLabel.OffsetX = ((byte)(1));
             this.statusInfoLabel.OffsetY = 15;
             this.statusInfoLabel.AnchorControl = this.configFileLink;
-            this.statusInfoLabel.Placement = garvetraLabel.TooltipPlacement.ᩇ;
+            this.statusInfoLabel.Placement = garvetraLabel.TooltipPlacement.Above;
             this.statusInfoLabel.Font = new System.Drawing.Font("Verdana", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.statusInfoLabel.Location = new System.Drawing.Point(54, 23);
             this.statusInfoLabel.MaximumSize = new System.Drawing.Size(420, 0);
             this.statusInfoLabel.RightToLeft = System.Windows.Forms.RightToLeft.No;
             this.statusInfoLabel.Size = new System.Drawing.Size(27, 13);
             this.statusInfoLabel.TabIndex = 223;
-            this.statusInfoLabel.Ӕ = ". . .";
+            this.statusInfoLabel.Text = ". . .";
             // 
             // configIcon
             // 
@@ -169,7 +169,7 @@ namespace TALVALIX
             this.configIcon.SizeMode = System.Windows.Forms.PictureBoxSizeMode.AutoSize;
             this.configIcon.TabIndex = 222;
             this.configIcon.TabStop = false;
-            this.configIcon.Ӛ = "CPU_CONTROL_SHOW_CONFIGURATION_FILE";
+            this.configIcon.ToolTipTextKey = "CPU_CONTROL_SHOW_CONFIGURATION_FILE";
             // 
             // CpuControlScreen
             // 
@@ -248,22 +248,22 @@ namespace TALVALIX
         private void ApplyStatus()
         {
 
-            garvetraLabel linkLabel = configFileLink.ᇘ;
-            linkLabel.Ӕ += " (" + CacheHub.DefinitionCache.NameDefinition.Processor.GetVendorName(CacheHub.DefinitionCache.NameDefinition.Processor.Vendor) + ".xml)";
+            garvetraLabel linkLabel = configFileLink.Label;
+            linkLabel.Text += " (" + CacheHub.DefinitionCache.NameDefinition.Processor.GetVendorName(CacheHub.DefinitionCache.NameDefinition.Processor.Vendor) + ".xml)";
 
 
             if (CacheHub.DefinitionCache.FieldDefinition.Cpu.ControlAvailable)
             {
                 if (!CacheHub.DefinitionCache.FieldDefinition.Cpu.VoltageControlAvailable)
                 {
-                    statusLabel.ӗ = "CPU_CONTROL_AVAILABLE_02";
+                    statusLabel.TextKey = "CPU_CONTROL_AVAILABLE_02";
                 }
                 else
                 {
-                    statusLabel.ӗ = "CPU_CONTROL_AVAILABLE";
+                    statusLabel.TextKey = "CPU_CONTROL_AVAILABLE";
                 }
 
-                statusInfoLabel.ӗ = "CPU_CONTROL_AVAILABLE_INFO_01";
+                statusInfoLabel.TextKey = "CPU_CONTROL_AVAILABLE_INFO_01";
                 configIcon.Image = CPU_Control_Images.xml;
                 statusLabel.ForeColor = Color.CornflowerBlue;
                 statusInfoLabel.ForeColor = Color.CornflowerBlue;
@@ -272,16 +272,16 @@ namespace TALVALIX
 
             if (!CacheHub.DefinitionCache.FieldDefinition.IsValid)
             {
-                statusLabel.ӗ = "CPU_CONTROL_NOT_AVAILABLE";
-                statusInfoLabel.ӗ = "CPU_CONTROL_NOT_AVAILABLE_INFO_01";
+                statusLabel.TextKey = "CPU_CONTROL_NOT_AVAILABLE";
+                statusInfoLabel.TextKey = "CPU_CONTROL_NOT_AVAILABLE_INFO_01";
                 configIcon.Image = CPU_Control_Images.xml_warning;
                 statusLabel.ForeColor = Color.Orange;
                 statusInfoLabel.ForeColor = Color.Orange;
                 return;
             }
 
-            statusLabel.ӗ = "CPU_CONTROL_NOT_SUPPORTED";
-            statusInfoLabel.ӗ = "CPU_CONTROL_NOT_SUPPORTED_INFO_01";
+            statusLabel.TextKey = "CPU_CONTROL_NOT_SUPPORTED";
+            statusInfoLabel.TextKey = "CPU_CONTROL_NOT_SUPPORTED_INFO_01";
             configIcon.Image = CPU_Control_Images.xml;
             statusLabel.ForeColor = Color.CornflowerBlue;
             statusInfoLabel.ForeColor = Color.CornflowerBlue;
@@ -308,15 +308,15 @@ namespace TALVALIX
         {
             if (PageKeys.ShowPage(PageKeys.PageKey.ProcessorControlConfigurationFile))
             {
-                if (XmlEditorForm.Utilities.ی)
+                if (XmlEditorForm.Utilities.IsActive)
                 {
-                    Windowing.WindowHost.Activate(XmlEditorForm.Utilities.dja);
+                    Windowing.WindowHost.Activate(XmlEditorForm.Utilities.BoundForm);
                     return;
                 }
 
                 string fileName = CacheHub.DefinitionCache.NameDefinition.Processor.GetVendorName(CacheHub.DefinitionCache.NameDefinition.Processor.Vendor) + ".xml";
 
-                string filePath = AppLauncher.ProcessLabel + "cpu\\" + fileName;
+                string filePath = System.IO.Path.Combine(AppLauncher.ProcessLabel, "cpu", fileName);
 
                 XmlEditorForm editor = new XmlEditorForm(XmlEditorForm.EditorType.Standard, owner);
                 editor.OpenFile(filePath);
@@ -332,9 +332,9 @@ namespace TALVALIX
 
         private void ShowMsrReadWrite()
         {
-            if (MsrReadWriteForm.formHelper.ی)
+            if (CpuMsrBlockReadForm.formHelper.IsActive)
             {
-                Windowing.WindowHost.Activate(MsrReadWriteForm.formHelper.dja);
+                Windowing.WindowHost.Activate(CpuMsrBlockReadForm.formHelper.BoundForm);
                 return;
             }
 
@@ -344,7 +344,7 @@ namespace TALVALIX
 
             if (answer == Translation.DialogResult2.Yes)
             {
-                var form = new MsrReadWriteForm(this);
+                var form = new CpuMsrBlockReadForm(this);
                 form.Show(this);
                 form.BringToFront();
                 return;

@@ -312,7 +312,7 @@ namespace TALVALIX
 				speedPanel.ShowLabelLine = false;
 				speedPanel.AttachedControl = voltageControlPanel;
 				speedPanel.VerticalOffset = 25;
-				voltageControlPanel.TextKey = "CPU_CONTROL_TITLE_02";
+				voltageControlPanel.TextResourceKey = "CPU_CONTROL_TITLE_02";
 			}
 		}
 
@@ -360,10 +360,10 @@ namespace TALVALIX
 			voltageControlPanel.HeaderFont = new Font("Verdana", 8.25f, FontStyle.Bold, GraphicsUnit.Point, 0);
 			voltageControlPanel.Icon = global::TALVALIX.CPU_PerformanceControl_Images.flash;
 			voltageControlPanel.Location = new Point(0, 277);
-			voltageControlPanel.SettingsName = "MultiplierAndVoltageControl";
+			voltageControlPanel.SettingsKey = "MultiplierAndVoltageControl";
 			voltageControlPanel.UseSettings = true;
 			voltageControlPanel.TabIndex = 22;
-			voltageControlPanel.TextKey = "CPU_CONTROL_TITLE";
+			voltageControlPanel.TextResourceKey = "CPU_CONTROL_TITLE";
 			base.AutoScaleDimensions = new SizeF(6f, 13f);
 			base.AutoScaleMode = AutoScaleMode.Font;
 			base.AutoSize = true;
@@ -412,7 +412,7 @@ namespace TALVALIX
 			warningTitleLabel.AutoSize = true;
 			warningTitleLabel.OffsetY = 5;
 			warningTitleLabel.AnchorControl = warningInfoLabel;
-			warningTitleLabel.Placement = garvetraLabel.TooltipPlacement.Top;
+			warningTitleLabel.Placement = garvetraLabel.TooltipPlacement.Above;
 			warningTitleLabel.Font = new Font("Verdana", 8.25f, FontStyle.Bold, GraphicsUnit.Point, 0);
 			warningTitleLabel.ForeColor = Color.RoyalBlue;
 			warningTitleLabel.Location = new Point(54, 2);
@@ -436,7 +436,7 @@ namespace TALVALIX
 			warningPictureBox.SizeMode = PictureBoxSizeMode.AutoSize;
 			warningPictureBox.TabIndex = 227;
 			warningPictureBox.TabStop = false;
-			warningPictureBox.TooltipKey = "CPU_CONTROL_VOLTAGE_WARNING";
+			warningPictureBox.ToolTipTextKey = "CPU_CONTROL_VOLTAGE_WARNING";
 			base.AutoScaleDimensions = new SizeF(6f, 13f);
 			base.AutoScaleMode = AutoScaleMode.Font;
 			base.AutoSize = true;

@@ -130,12 +130,12 @@ namespace TALVALIX
             this.copyMenuItem.Image = ACPI_ObjectExplorer_Images.copy; 
             this.copyMenuItem.ShortcutKeys = ((System.Windows.Forms.Keys)((System.Windows.Forms.Keys.C | System.Windows.Forms.Keys.Control))); 
             this.copyMenuItem.Size = new System.Drawing.Size(164, 22); 
-            this.copyMenuItem.TextKey = "TEXT_COPY"; 
+            this.copyMenuItem.LanguageKey = "TEXT_COPY"; 
             this.menuSeparator.Size = new System.Drawing.Size(161, 6); 
             this.selectAllMenuItem.Image = ACPI_ObjectExplorer_Images.select_all; 
             this.selectAllMenuItem.ShortcutKeys = ((System.Windows.Forms.Keys)((System.Windows.Forms.Keys.A | System.Windows.Forms.Keys.Control))); 
             this.selectAllMenuItem.Size = new System.Drawing.Size(164, 22); 
-            this.selectAllMenuItem.TextKey = "TEXT_SELECT_ALL"; 
+            this.selectAllMenuItem.LanguageKey = "TEXT_SELECT_ALL"; 
             this.splitContainer.Dock = System.Windows.Forms.DockStyle.Fill; 
             this.splitContainer.FixedPanel = System.Windows.Forms.FixedPanel.Panel2; 
             this.splitContainer.IsSplitterFixed = true; 
@@ -161,7 +161,7 @@ namespace TALVALIX
             this.iconPicture.SizeMode = System.Windows.Forms.PictureBoxSizeMode.AutoSize; 
             this.iconPicture.TabIndex = 227; 
             this.iconPicture.TabStop = false; 
-            this.iconPicture.TooltipKey = "CPU_STABILITY_CHECK"; 
+            this.iconPicture.ToolTipTextKey = "CPU_STABILITY_CHECK"; 
             this.remainingTimeLabel.AutoSize = true; 
             this.remainingTimeLabel.AutoSizeMode = System.Windows.Forms.AutoSizeMode.GrowAndShrink; 
             this.remainingTimeLabel.Font = new System.Drawing.Font("Verdana", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0))); 
@@ -169,7 +169,7 @@ namespace TALVALIX
             this.remainingTimeLabel.Margin = new System.Windows.Forms.Padding(4, 4, 4, 4); 
             this.remainingTimeLabel.Size = new System.Drawing.Size(146, 13); 
             this.remainingTimeLabel.TabIndex = 20; 
-            this.remainingTimeLabel.TextKey = "CPU_STABILITY_CHECK_REMAINING_TIME"; 
+            this.remainingTimeLabel.TextFormat = "CPU_STABILITY_CHECK_REMAINING_TIME"; 
             this.remainingTimeLabel.ValueDefault = "TEXT_3_POINTS"; 
             this.remainingTimeLabel.UseDefaultValue = false; 
             this.elapsedTimeLabel.AutoSize = true; 
@@ -179,7 +179,7 @@ namespace TALVALIX
             this.elapsedTimeLabel.Margin = new System.Windows.Forms.Padding(4, 4, 4, 4); 
             this.elapsedTimeLabel.Size = new System.Drawing.Size(126, 13); 
             this.elapsedTimeLabel.TabIndex = 19; 
-            this.elapsedTimeLabel.TextKey = "CPU_STABILITY_CHECK_ELAPSED_TIME"; 
+            this.elapsedTimeLabel.TextFormat = "CPU_STABILITY_CHECK_ELAPSED_TIME"; 
             this.elapsedTimeLabel.ValueDefault = "TEXT_3_POINTS"; 
             this.elapsedTimeLabel.UseDefaultValue = false; 
             this.optionsGroup.Controls.Add(this.optionsPanel); 
@@ -204,11 +204,11 @@ namespace TALVALIX
             this.defaultVoltagesCheckBox.AutoSize = true; 
             this.defaultVoltagesCheckBox.Font = new System.Drawing.Font("Verdana", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0))); 
             this.defaultVoltagesCheckBox.ForeColor = System.Drawing.Color.CornflowerBlue; 
-            this.defaultVoltagesCheckBox.InactiveForeColor = System.Drawing.Color.DarkGray; 
+            this.defaultVoltagesCheckBox.ForeColorOnDisable = System.Drawing.Color.DarkGray; 
             this.defaultVoltagesCheckBox.Location = new System.Drawing.Point(9, 52); 
             this.defaultVoltagesCheckBox.Size = new System.Drawing.Size(175, 17); 
             this.defaultVoltagesCheckBox.TabIndex = 15; 
-            this.defaultVoltagesCheckBox.TextKey = "CPU_STABILITY_CHECK_DEFAULT_VOLTAGES"; 
+            this.defaultVoltagesCheckBox.MetaField = "CPU_STABILITY_CHECK_DEFAULT_VOLTAGES"; 
             this.defaultVoltagesCheckBox.TextAlign = System.Drawing.ContentAlignment.MiddleCenter; 
             this.defaultVoltagesCheckBox.UseVisualStyleBackColor = true; 
             this.repeatPicker.AutoSize = true; 
@@ -227,11 +227,11 @@ namespace TALVALIX
             this.modeChoice.AutoSize = true; 
             this.modeChoice.AutoSizeMode = System.Windows.Forms.AutoSizeMode.GrowAndShrink; 
             this.modeChoice.Font = new System.Drawing.Font("Verdana", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0))); 
-            this.modeChoice.SelectedChoice = 0; 
+            this.modeChoice.SelectedIndex = 0; 
             this.modeChoice.Location = new System.Drawing.Point(6, 3); 
             this.modeChoice.Margin = new System.Windows.Forms.Padding(4, 3, 4, 3); 
             this.modeChoice.Size = new System.Drawing.Size(179, 20); 
-            this.modeChoice.ChoiceKeys = new string[] { "CPU_STABILITY_CHECK_QUICK", "CPU_STABILITY_CHECK_NORMAL", "CPU_STABILITY_CHECK_DEEP"}; 
+            this.modeChoice.Items = new string[] { "CPU_STABILITY_CHECK_QUICK", "CPU_STABILITY_CHECK_NORMAL", "CPU_STABILITY_CHECK_DEEP"}; 
             this.modeChoice.TabIndex = 21; 
             this.modeChoice.Caption = "Check mode"; 
             this.progressBar.Location = new System.Drawing.Point(12, 471); 
@@ -334,9 +334,9 @@ namespace TALVALIX
         { 
             this.Outcome = TestOutcome.Passed; 
 
-            this.checkToolPath = AppLauncher.ProcessLabel + "tools\\cpucheck.exe"; 
+            this.checkToolPath = System.IO.Path.Combine(AppLauncher.ProcessLabel, "tools", "cpucheck.exe"); 
 
-            this.checkToolDirectory = AppLauncher.ProcessLabel + "tools"; 
+            this.checkToolDirectory = System.IO.Path.Combine(AppLauncher.ProcessLabel, "tools"); 
 
             this.coreCount = _cpu_core_count; 
 
@@ -385,7 +385,7 @@ namespace TALVALIX
         private void AttachEvents() 
         { 
             this.FormClosing                                   += new FormClosingEventHandler(Form_Closing);
-            this.modeChoice.SelectedChoiceChanged              += new EventHandler(ModeChoice_Changed); 
+            this.modeChoice.ValueChanged              += new EventHandler(ModeChoice_Changed); 
             this.startButton.Click                             += new EventHandler(StartButton_Click);
             this.skipButton.Click                              += new EventHandler(SkipButton_Click);
             this.copyMenuItem.Click                            += new EventHandler(CopyMenuItem_Click);
@@ -506,7 +506,7 @@ namespace TALVALIX
 
         private void ModeChoice_Changed(object sender, EventArgs e) 
         { 
-            switch (this.modeChoice.SelectedChoice) 
+            switch (this.modeChoice.SelectedIndex) 
             { 
                 case 0: 
                     this.repeatPicker.Value = new decimal(QuickRepeats); 
@@ -634,7 +634,7 @@ namespace TALVALIX
                 return outcome; 
             } 
 
-            bool restored = Hardware.Connection.Accessors.CpuControl.SetRange(failedIndex, states[failedIndex].Enabled, states[failedIndex].DefaultVid);
+            bool restored = Backend.Connection.Accessors.CpuControl.SetRange(failedIndex, states[failedIndex].Enabled, states[failedIndex].DefaultVid);
 
             if (restored == false) 
             { 
@@ -759,7 +759,7 @@ namespace TALVALIX
                 cpu_voltage_test.Nodes.Add(cpu_voltage_node);
             } 
 
-            bool test_found = Hardware.Connection.Accessors.CpuControl.SetRecord(cpu_voltage_test);
+            bool test_found = Backend.Connection.Accessors.CpuControl.SetRecord(cpu_voltage_test);
 
             if (test_found == false) 
             { 
@@ -897,7 +897,7 @@ namespace TALVALIX
 
         private TestOutcome RunTest(int repeat, string arguments, string title, int coreIndex, uint voltage) 
         { 
-            bool success = Hardware.Connection.Accessors.CpuControl.SetSpan(coreIndex, voltage); 
+            bool success = Backend.Connection.Accessors.CpuControl.SetSpan(coreIndex, voltage); 
 
             if (success == false) 
             { 
@@ -910,7 +910,7 @@ namespace TALVALIX
 
             TestOutcome outcome = RunCheckProcesses(repeat, arguments, title); 
 
-            success = Hardware.Connection.Accessors.CpuControl.Activate(); 
+            success = Backend.Connection.Accessors.CpuControl.Activate(); 
 
             if (success == false) 
             { 
@@ -1157,7 +1157,7 @@ namespace TALVALIX
 
             if (found != -1) 
             { 
-                exitCodes[found] = process.ExitCode; 
+                exitCodes[found] = (sbyte)process.ExitCode; // the exit status arrives as one byte here: cpucheck's -1 as 255
 
                 if (processes[found] != null) 
                 { 
@@ -1406,6 +1406,7 @@ namespace TALVALIX
             TimedOut = 3, 
             Skipped = 4, 
             Passed = 5, 
+            Accepted = 6,
         } 
     } 
 }

@@ -32,9 +32,9 @@ namespace TALVALIX
         }
         private void ShowCpuidForm()
         {
-            if (CpuidForm.FormHelper.IsOpen)
+            if (CpuidForm.FormHelper.IsActive)
             {
-                Windowing.WindowHost.Activate(CpuidForm.FormHelper.Instance);
+                Windowing.WindowHost.Activate(CpuidForm.FormHelper.BoundForm);
                 return;
             }
             CpuidForm form = new CpuidForm(this);
@@ -75,15 +75,15 @@ namespace TALVALIX
             this.bloodyControl1.Font = new System.Drawing.Font("Verdana", 8.25F, ((System.Drawing.FontStyle)((System.Drawing.FontStyle.Bold | System.Drawing.FontStyle.Underline))), System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.bloodyControl1.ForeColor = System.Drawing.Color.DodgerBlue;
             // 
-            // bloodyControl1.HeadingLink
+            // bloodyControl1.Label
             // 
-            this.bloodyControl1.HeadingLink.AutoSize = true;
-            this.bloodyControl1.HeadingLink.Cursor = System.Windows.Forms.Cursors.Hand;
-            this.bloodyControl1.HeadingLink.Location = new System.Drawing.Point(20, 1);
-            this.bloodyControl1.HeadingLink.Margin = new System.Windows.Forms.Padding(0);
-            this.bloodyControl1.HeadingLink.Size = new System.Drawing.Size(133, 13);
-            this.bloodyControl1.HeadingLink.TabIndex = 1;
-            this.bloodyControl1.HeadingLink.TextKey = "CPU_ADVANCED_FEATURES_SHOW_DETAILS";
+            this.bloodyControl1.Label.AutoSize = true;
+            this.bloodyControl1.Label.Cursor = System.Windows.Forms.Cursors.Hand;
+            this.bloodyControl1.Label.Location = new System.Drawing.Point(20, 1);
+            this.bloodyControl1.Label.Margin = new System.Windows.Forms.Padding(0);
+            this.bloodyControl1.Label.Size = new System.Drawing.Size(133, 13);
+            this.bloodyControl1.Label.TabIndex = 1;
+            this.bloodyControl1.Label.TextKey = "CPU_ADVANCED_FEATURES_SHOW_DETAILS";
             this.bloodyControl1.Location = new System.Drawing.Point(58, 25);
             this.bloodyControl1.Margin = new System.Windows.Forms.Padding(4, 3, 4, 3);
             this.bloodyControl1.Padding = new System.Windows.Forms.Padding(2);
@@ -93,7 +93,7 @@ namespace TALVALIX
             this.bloodyControl1.PictureBox.Cursor = System.Windows.Forms.Cursors.Hand;
             this.bloodyControl1.PictureBox.OffsetX = 2;
             this.bloodyControl1.PictureBox.OffsetY = -1;
-            this.bloodyControl1.PictureBox.AnchorControl = this.bloodyControl1.HeadingLink;
+            this.bloodyControl1.PictureBox.AnchorControl = this.bloodyControl1.Label;
             this.bloodyControl1.PictureBox.Image = Info_Images.ArrowSeaGreen;
             this.bloodyControl1.PictureBox.Location = new System.Drawing.Point(2, 2);
             this.bloodyControl1.PictureBox.Margin = new System.Windows.Forms.Padding(0);
@@ -113,7 +113,7 @@ namespace TALVALIX
             this.pic_CpuID.SizeMode = System.Windows.Forms.PictureBoxSizeMode.AutoSize;
             this.pic_CpuID.TabIndex = 228;
             this.pic_CpuID.TabStop = false;
-            this.pic_CpuID.ToolTipKey = "CPU_ADVANCED_FEATURES_SHOW_DETAILS";
+            this.pic_CpuID.ToolTipTextKey = "CPU_ADVANCED_FEATURES_SHOW_DETAILS";
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.AutoSize = true;

@@ -2,7 +2,6 @@ using System;
 using System.Windows.Forms;
 using System.Collections.Generic;
 using System.Drawing;
-using Utilities;
 
 namespace TALVALIX
 {
@@ -131,7 +130,7 @@ namespace TALVALIX
 
                 ControlCheckBox checkBox = new ControlCheckBox();
                 control_4_checkBox.Add(checkBox);
-                checkBox.TooltipText = string.Empty;
+                checkBox.ToolTipText = string.Empty;
                 checkBox.AutoSize = true;
                 checkBox.Tag = new int[] { row, cell };
                 checkBox.Parent = this;
@@ -363,7 +362,7 @@ namespace TALVALIX
                         uint vid = cpu.Scales.Voltage.VidAt(index);
                         uint defaultVid = entry.DefaultVid;
                         uint defaultPower = entry.DefaultPower;
-                        uint power = Devices.Connection.Accessors.PStateAccess.ComputeOffset(vid, defaultVid, defaultPower);
+                        uint power = Backend.Connection.Accessors.PStateAccess.ComputeOffset(vid, defaultVid, defaultPower);
 
                         if (vid != entry.Vid)
                         {
@@ -453,7 +452,7 @@ namespace TALVALIX
                 return;
             }
 
-            if (!Devices.Connection.Accessors.PStateAccess.SetRange(row, enabled, vid))
+            if (!Backend.Connection.Accessors.PStateAccess.SetRange(row, enabled, vid))
             {
                 Translation.Messages.ShowWarning("ERROR_CPU_PERFORMANCE_CONTROL_SET", Translation.Messages.TextMode.ResourceKey);
             }
@@ -688,7 +687,7 @@ namespace TALVALIX
             button_cancel.Location = new Point(498, 60);
             button_cancel.Size = new Size(120, 28);
             button_cancel.TabIndex = 5;
-            button_cancel.LangText = "TEXT_CANCEL";
+            button_cancel.TextKey = "TEXT_CANCEL";
             button_cancel.UseVisualStyleBackColor = true;
 
             CheckBox1_1.AutoSize = true;
@@ -697,7 +696,7 @@ namespace TALVALIX
             CheckBox1_1.Location = new Point(6, 10);
             CheckBox1_1.Size = new Size(174, 17);
             CheckBox1_1.TabIndex = 4;
-            CheckBox1_1.LangText = "CPU_STABILITY_UNLOCK_VOLTAGE";
+            CheckBox1_1.MetaField = "CPU_STABILITY_UNLOCK_VOLTAGE";
             CheckBox1_1.UseVisualStyleBackColor = true;
 
             button_check.AutoSize = true;
@@ -706,7 +705,7 @@ namespace TALVALIX
             button_check.Location = new Point(5, 60);
             button_check.Size = new Size(200, 28);
             button_check.TabIndex = 3;
-            button_check.LangText = "CPU_STABILITY_CHECK";
+            button_check.TextKey = "CPU_STABILITY_CHECK";
             button_check.UseVisualStyleBackColor = true;
 
             SetBox1_0_0.AutoSize = true;
@@ -718,8 +717,8 @@ namespace TALVALIX
             SetBox1_0_0.Margin = new Padding(4, 3, 4, 3);
             SetBox1_0_0.Size = new Size(189, 20);
             SetBox1_0_0.TabIndex = 2;
-            SetBox1_0_0.LangText = "CPU_STABILITY_REDUCE_VOLTAGES";
-            SetBox1_0_0.BordertextLangText = "V";
+            SetBox1_0_0.TextKey = "CPU_STABILITY_REDUCE_VOLTAGES";
+            SetBox1_0_0.Unit = "V";
             SetBox1_0_0.UnitSpacing = 1;
             SetBox1_0_0.ValueColor = Color.DarkTurquoise;
 
@@ -728,7 +727,7 @@ namespace TALVALIX
             button_13.Location = new Point(368, 60);
             button_13.Size = new Size(120, 28);
             button_13.TabIndex = 1;
-            button_13.LangText = "TEXT_DEFAULT";
+            button_13.TextKey = "TEXT_DEFAULT";
             button_13.UseVisualStyleBackColor = true;
 
             button_11.Enabled = false;
@@ -737,7 +736,7 @@ namespace TALVALIX
             button_11.Location = new Point(498, 21);
             button_11.Size = new Size(120, 28);
             button_11.TabIndex = 0;
-            button_11.LangText = "TEXT_APPLY";
+            button_11.TextKey = "TEXT_APPLY";
             button_11.UseVisualStyleBackColor = true;
 
             AutoScaleDimensions = new SizeF(6F, 13F);
@@ -801,7 +800,7 @@ namespace TALVALIX
             }
 
             CheckBox1_1.CheckedChanged += new EventHandler(_ClockSettings_CheckedChanged);
-            SetBox1_0_0.onValueChanged += new EventHandler(_ReduceVoltages_ValueChanged);
+            SetBox1_0_0.ValueChanged += new EventHandler(_ReduceVoltages_ValueChanged);
             button_11.Click += new EventHandler(_Clock_Apply);
             button_cancel.Click += new EventHandler(_UnDo);
             _CpuClock_CbHelp();
@@ -827,7 +826,7 @@ namespace TALVALIX
 
         private void _cpuClock_clicked_this(object x, EventArgs e)
         {
-            StabilityTestForm Cp_ = new StabilityTestForm(CacheHub.DefinitionCache.NameDefinition.ProcessorCount, null);
+            CpuStabilityForm Cp_ = new CpuStabilityForm(CacheHub.DefinitionCache.NameDefinition.ProcessorCount, null);
             Cp_.ShowDialog(this);
             CacheHub.DefinitionCache.Collect();
         }
@@ -902,7 +901,7 @@ namespace TALVALIX
                 PickerReset = false;
             }
 
-            if (!Devices.Connection.Accessors.PStateAccess.Deactivate())
+            if (!Backend.Connection.Accessors.PStateAccess.Deactivate())
             {
                 Translation.Messages.ShowWarning("ERROR_CPU_PERFORMANCE_CONTROL_SET_DEFAULT", Translation.Messages.TextMode.ResourceKey);
             }
@@ -931,7 +930,7 @@ namespace TALVALIX
                 return;
             }
 
-            StabilityTestForm.VoltageTest[] tests = new StabilityTestForm.VoltageTest[changed];
+            CpuStabilityForm.VoltageTest[] tests = new CpuStabilityForm.VoltageTest[changed];
             int count = 0;
 
             for (int i = 0; i < _cpuClock_cboxs.Count; i++)
@@ -945,7 +944,7 @@ namespace TALVALIX
 
                 if (vid != entries[i].DefaultVid)
                 {
-                    tests[count] = new StabilityTestForm.VoltageTest();
+                    tests[count] = new CpuStabilityForm.VoltageTest();
                     tests[count].CoreId = i;
                     tests[count].BaseVoltage = entries[i].Enabled;
                     tests[count].Voltage = cpu.Scales.Voltage.VidAt(_cpuClock_cboxs[i].SelectedIndex);
@@ -953,7 +952,7 @@ namespace TALVALIX
                 }
                 else
                 {
-                    if (!Devices.Connection.Accessors.PStateAccess.SetRange(i, entries[i].Enabled, vid))
+                    if (!Backend.Connection.Accessors.PStateAccess.SetRange(i, entries[i].Enabled, vid))
                     {
                         Translation.Messages.ShowWarning("ERROR_CPU_PERFORMANCE_CONTROL_SET", Translation.Messages.TextMode.ResourceKey);
                     }
@@ -970,10 +969,10 @@ namespace TALVALIX
                     Array.Resize(ref tests, count);
                 }
 
-                StabilityTestForm testForm = new StabilityTestForm(CacheHub.DefinitionCache.NameDefinition.ProcessorCount, tests);
+                CpuStabilityForm testForm = new CpuStabilityForm(CacheHub.DefinitionCache.NameDefinition.ProcessorCount, tests);
                 testForm.ShowDialog(this);
 
-                if (testForm.Outcome == StabilityTestForm.TestOutcome.Passed || testForm.Outcome == StabilityTestForm.TestOutcome.Accepted)
+                if (testForm.Outcome == CpuStabilityForm.TestOutcome.Passed || testForm.Outcome == CpuStabilityForm.TestOutcome.Accepted)
                 {
                     for (int i = 0; i < tests.Length; i++)
                     {
