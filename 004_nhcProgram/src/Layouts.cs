@@ -28,10 +28,10 @@ namespace NHC_PROGRAM
         };
 
         /// <summary>The flag records (ACPI control classes) whose values can be monitored; null: none loaded.</summary>
-        public static Func<Definitions.ClassTable.ClassEntry[]> FlagRecords;
+        public static Func<Definitions.ClassTable.ClassEntry[]> FlagRecords = Acpi.AcpiControlSystem.GetEntries;
 
         /// <summary>The value of a flag record item.</summary>
-        public static Func<int, int, double> FlagRecordValue;
+        public static Func<int, int, double> FlagRecordValue = Acpi.AcpiControlSystem.GetValue;
 
         public static bool Active
         {

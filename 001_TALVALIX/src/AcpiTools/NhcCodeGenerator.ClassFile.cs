@@ -45,6 +45,7 @@ namespace TALVALIX
                 public int Minimum;
                 public int Maximum;
                 public int Value;
+                public int Default;
                 public List<string> WriteLines = new List<string>();
                 public List<string> ReadLines = new List<string>();
             }
@@ -190,35 +191,23 @@ namespace TALVALIX
         private static List<string> ManufacturerClassLines(bool addExample, string manufacturer, string product, string className)
         {
             var lines = new List<string>();
-            lines.Add("    /// <summary>" + manufacturer + ", " + product + "</summary>");
+            lines.Add("    #region " + manufacturer + ", " + product);
             lines.Add("    public class " + className);
             lines.Add("    {");
             lines.Add("        public const string Manufacturer = \"" + Escape(manufacturer) + "\";");
             lines.Add("        public const string Product = \"" + Escape(product) + "\";");
             if (addExample)
             {
+                // example: the thermal zone temperature, read on each refresh
+                var range = new ClassSettings.InputRange();
+                range.ReadLines.AddRange(new[] { "int tenthsKelvin = 0;", "bool result = ACPI.METHOD.GetValue(\"_TZ.TZ00._TMP\", ref tenthsKelvin);", "value = (tenthsKelvin - 2732) / 10;", "return result;" });
+                List<string> value = BuildValueClassLines(new ClassSettings(null, AcpiObjectType.Method) { Range = range }, "Temperature", "Temperature", "Thermal zone temperature", "Temperature of the thermal zone TZ00", 0);
+                value = value.ConvertAll(l => l.Replace("unit = \"\";", "unit = \"°C\";"));
                 lines.Add("");
-                lines.Add("        /// <summary>Example section: the ACPI thermal zone temperature.</summary>");
-                lines.Add("        public class Example");
-                lines.Add("        {");
-                lines.Add("            public const string Description = \"Example\";");
-                lines.Add("");
-                lines.Add("            public class Temperature");
-                lines.Add("            {");
-                lines.Add("                public const string Description = \"Thermal zone temperature\";");
-                lines.Add("                public const string Unit = \"°C\";");
-                lines.Add("");
-                lines.Add("                public static bool Read(ref double value)");
-                lines.Add("                {");
-                lines.Add("                    int tenthsKelvin = 0;");
-                lines.Add("                    bool ok = ACPI.METHOD.GetValue(\"_TZ.TZ00._TMP\", ref tenthsKelvin);");
-                lines.Add("                    value = (tenthsKelvin - 2732) / 10.0;");
-                lines.Add("                    return ok;");
-                lines.Add("                }");
-                lines.Add("            }");
-                lines.Add("        }");
+                lines.AddRange(BuildSectionClassLines(value, "Example", "Example", "Example", "Example class: the ACPI thermal zone temperature", 0, null, null, null, null, 0, true));
             }
             lines.Add("    }");
+            lines.Add("    #endregion");
             return lines;
         }
 

@@ -30,7 +30,7 @@ namespace TALVALIX.Backend
                         return AcpiControlSystem.Aliases();
                     }
 
-                    /// <summary>[0] manufacturer, [1] product, [2] class file, [3] class of the chosen setup.</summary>
+                    /// <summary>[0] manufacturer, [1] product, [2] class file, [3] class of the chosen setup, [4] its author.</summary>
                     public static string[] GetNames()
                     {
                         return AcpiControlSystem.Names();
@@ -51,7 +51,7 @@ namespace TALVALIX.Backend
                     /// <summary>Compiles a class file into library; false when the compiler could not run.</summary>
                     public static bool TryGetErrors(string source, string library, ref List<CompilerError> errors)
                     {
-                        return AcpiControlSystem.TryCompile(source, library, out errors);
+                        return AcpiControlSystem.CompileClasses(source, library, out errors);
                     }
 
                     /// <summary>Value index of control class group.</summary>

@@ -5,10 +5,10 @@ namespace DORBEZO.ACPI.AcpiDebuggerCommunication {
     [Flags()]
     public enum AcpiStatusFlags {
         None = 0,
-        ACPI_DEBUGGER_AVAILABLE = 1,
-        ACPI_DEBUGGER_VALID_STATUS = 2,             // debugger enabled
-        ACPI_DEBUGGER_HAS_DBG_FLAGS = 4,            // debug output waiting
-        ACPI_DEBUGGER_ERROR = 8
+        ACPI_DEBUGGER_VALID_STATUS = 1,             // control system available (ACPI and a setup)
+        ACPI_DEBUGGER_HAS_DBG_FLAGS = 2,            // control system enabled
+        ACPI_DEBUGGER_AVAILABLE = 4,                // debugger on (output to show)
+        ACPI_DEBUGGER_ERROR = 8                     // a control class failed
     }
     // the ACPI requests the debugger recorded since a given index
     public class ท {

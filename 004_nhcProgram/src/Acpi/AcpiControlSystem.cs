@@ -74,7 +74,7 @@ namespace NHC_PROGRAM.Acpi
             return aliases;
         }
 
-        /// <summary>[0] manufacturer, [1] product, [2] class file name, [3] class name of the chosen setup (null: none).</summary>
+        /// <summary>[0] manufacturer, [1] product, [2] class file name, [3] class name of the chosen setup, [4] its author (null: none).</summary>
         public static string[] Names()
         {
             return new[]
@@ -82,13 +82,15 @@ namespace NHC_PROGRAM.Acpi
                 Settings.Get<string>(ManufacturerKey, null),
                 Settings.Get<string>(ProductKey, null),
                 Settings.Get<string>(FileKey, null),
-                Settings.Get<string>(ClassKey, null)
+                Settings.Get<string>(ClassKey, null),
+                Author
             };
         }
 
         /// <summary>Stores the chosen setup and writes it to the setup file (acpi/&lt;manufacturer&gt;.xml).</summary>
         public static void SetSetup(string setupFile, string manufacturer, string product, string group, string className, string classFile)
         {
+            ReloadClasses();
             Settings.Set(ManufacturerKey, manufacturer);
             Settings.Set(ProductKey, product);
             Settings.Set(GroupKey, group);
@@ -159,14 +161,8 @@ namespace NHC_PROGRAM.Acpi
         /// <summary>A value of a loaded control class: element index of class group.</summary>
         public static bool TryGetValue(int index, int group, out double value)
         {
-            value = 0;
-            if (group < 0 || group >= Entries.Count)
-                return false;
-            Definitions.ClassTable.ClassEntry.ClassDefinition.Element[] elements = Entries[group].Definition.Elements;
-            if (index < 0 || elements == null || index >= elements.Length)
-                return false;
-            value = elements[index].Value;
-            return true;
+            value = GetValue(group, index);
+            return !double.IsNaN(value);
         }
     }
 }
