@@ -18,7 +18,7 @@ namespace TALVALIX
         private ControlCheckBox Class_label_free_paging_file_memory;
         private garvetraLabel Class_label_title;
         bool updatable;
-        private Status_monitoring_data status_monitoring;
+        private MONITORING status_monitoring;
         
         /// <summary> 
         /// Clean up any resources being used.
@@ -57,7 +57,7 @@ namespace TALVALIX
             this.Class_label_free_physical_memory.Location = new System.Drawing.Point(57, 22);
             this.Class_label_free_physical_memory.Size = new System.Drawing.Size(172, 17);
             this.Class_label_free_physical_memory.TabIndex = 273;
-            this.Class_label_free_physical_memory.TextKey = "SYSTEM_STATUS_FREE_PHYSICAL_MEMORY";
+            this.Class_label_free_physical_memory.MetaField = "SYSTEM_STATUS_FREE_PHYSICAL_MEMORY";
             this.Class_label_free_physical_memory.UseVisualStyleBackColor = true;
             // 
             // Class_label_free_virtual_memory
@@ -68,7 +68,7 @@ namespace TALVALIX
             this.Class_label_free_virtual_memory.Location = new System.Drawing.Point(57, 41);
             this.Class_label_free_virtual_memory.Size = new System.Drawing.Size(161, 17);
             this.Class_label_free_virtual_memory.TabIndex = 274;
-            this.Class_label_free_virtual_memory.TextKey = "SYSTEM_STATUS_FREE_VIRTUAL_MEMORY";
+            this.Class_label_free_virtual_memory.MetaField = "SYSTEM_STATUS_FREE_VIRTUAL_MEMORY";
             this.Class_label_free_virtual_memory.UseVisualStyleBackColor = true;
             // 
             // Class_label_free_paging_file_memory
@@ -79,7 +79,7 @@ namespace TALVALIX
             this.Class_label_free_paging_file_memory.Location = new System.Drawing.Point(57, 60);
             this.Class_label_free_paging_file_memory.Size = new System.Drawing.Size(187, 17);
             this.Class_label_free_paging_file_memory.TabIndex = 277;
-            this.Class_label_free_paging_file_memory.TextKey = "SYSTEM_STATUS_FREE_PAGING_FILE_MEMORY";
+            this.Class_label_free_paging_file_memory.MetaField = "SYSTEM_STATUS_FREE_PAGING_FILE_MEMORY";
             this.Class_label_free_paging_file_memory.UseVisualStyleBackColor = true;
             // 
             // Class_icon_warning
@@ -90,7 +90,7 @@ namespace TALVALIX
             this.Class_icon_warning.SizeMode = System.Windows.Forms.PictureBoxSizeMode.AutoSize;
             this.Class_icon_warning.TabIndex = 276;
             this.Class_icon_warning.TabStop = false;
-            this.Class_icon_warning.TextKey = "MONITORING_SYSTE_STATUS_TITLE";
+            this.Class_icon_warning.ToolTipTextKey = "MONITORING_SYSTE_STATUS_TITLE";
             // 
             // Class_label_title
             // 
@@ -171,7 +171,7 @@ namespace TALVALIX
         bool available;
         int label_line_height = KEEP_AUTO_HEIGHT;
         
-        public PerformanceOverviewPanel(Status_monitoring_data status_monitoring, bool restricted)
+        public PerformanceOverviewPanel(MONITORING status_monitoring, bool restricted)
         {
             InitializeComponent();
             this.status_monitoring = status_monitoring;

@@ -45,10 +45,10 @@ namespace TALVALIX
 			}
 		}
 
-		private ง statusMonitoring;
+		private MONITORING statusMonitoring;
 		private bool restricted;
 
-		public AcpiMonitorPanel(ง status_monitoring, bool restricted)
+		public AcpiMonitorPanel(MONITORING status_monitoring, bool restricted)
 		{
 			InitializeComponent();
 			statusMonitoring = status_monitoring;
@@ -63,7 +63,7 @@ namespace TALVALIX
 
 		private bool BuildItems()
 		{
-			var entries = ٴ.Connection.Accessors.ConfigStore.SessionState.GetEntries();
+			var entries = Backend.Connection.Accessors.ConfigStore.SessionState.GetEntries();
 
 			if (entries == null)
 				return false;
@@ -99,10 +99,10 @@ namespace TALVALIX
 			if (count == 1)
 			{
 				lastGroup = entry.ވ;
-				groupLabel.ᇘ.Ӕ = entry.Definition.Description;
-				groupLabel.PictureBox.Image = ᅉ.GetIcon(entry.Definition.Icon);
+				groupLabel.Label.Text = entry.Definition.Description;
+				groupLabel.PictureBox.Image = meter.GetIcon(entry.Definition.Icon);
 
-				itemCheckBox.Ӕ = entry.Definition.Elements[subIndex].Description;
+				itemCheckBox.PureText = entry.Definition.Elements[subIndex].Description;
 				itemCheckBox.Tag = itemIndex;
 
 				if (restricted)
@@ -131,11 +131,11 @@ namespace TALVALIX
 				group.AutoSizeMode = groupLabel.AutoSizeMode;
 				group.Font = groupLabel.Font;
 				group.ForeColor = groupLabel.ForeColor;
-				group.ᇛ = groupLabel.ᇛ;
+				group.Locked = groupLabel.Locked;
 				group.Top = lastControl.Top + (itemCheckBox.Top - groupLabel.Top);
 				group.Left = groupLabel.Left;
-				group.ᇘ.Ӕ = entry.Definition.Description;
-				group.PictureBox.Image = ᅉ.GetIcon(entry.Definition.Icon);
+				group.Label.Text = entry.Definition.Description;
+				group.PictureBox.Image = meter.GetIcon(entry.Definition.Icon);
 
 				this.Controls.Add(group);
 				lastControl = group;
@@ -149,7 +149,7 @@ namespace TALVALIX
 
 			checkBox.Top = lastControl.Top + (itemCheckBox.Top - groupLabel.Top);
 			checkBox.Left = itemCheckBox.Left;
-			checkBox.Ӕ = entry.Definition.Elements[subIndex].Description;
+			checkBox.PureText = entry.Definition.Elements[subIndex].Description;
 			checkBox.Tag = itemIndex;
 
 			if (restricted)
@@ -227,20 +227,20 @@ namespace TALVALIX
 			this.groupLabel.AutoSizeMode = System.Windows.Forms.AutoSizeMode.GrowAndShrink;
 			this.groupLabel.Font = new System.Drawing.Font("Verdana", 8.25F, System.Drawing.FontStyle.Bold);
 			this.groupLabel.ForeColor = System.Drawing.Color.DarkTurquoise;
-			this.groupLabel.ᇘ.AutoSize = true;
-			this.groupLabel.ᇘ.Cursor = System.Windows.Forms.Cursors.Default;
-			this.groupLabel.ᇘ.Location = new System.Drawing.Point(21, 3);
-			this.groupLabel.ᇘ.Margin = new System.Windows.Forms.Padding(0);
-			this.groupLabel.ᇘ.Size = new System.Drawing.Size(73, 13);
-			this.groupLabel.ᇘ.TabIndex = 1;
-			this.groupLabel.ᇘ.Ӕ = "nhcLabel1";
+			this.groupLabel.Label.AutoSize = true;
+			this.groupLabel.Label.Cursor = System.Windows.Forms.Cursors.Default;
+			this.groupLabel.Label.Location = new System.Drawing.Point(21, 3);
+			this.groupLabel.Label.Margin = new System.Windows.Forms.Padding(0);
+			this.groupLabel.Label.Size = new System.Drawing.Size(73, 13);
+			this.groupLabel.Label.TabIndex = 1;
+			this.groupLabel.Label.Text = "nhcLabel1";
 			this.groupLabel.Location = new System.Drawing.Point(54, 20);
 			this.groupLabel.Margin = new System.Windows.Forms.Padding(4, 3, 4, 3);
 			this.groupLabel.Padding = new System.Windows.Forms.Padding(2);
 			this.groupLabel.PictureBox.Cursor = System.Windows.Forms.Cursors.Default;
 			this.groupLabel.PictureBox.OffsetX = 2;
 			this.groupLabel.PictureBox.OffsetY = 1;
-			this.groupLabel.PictureBox.AnchorControl = this.groupLabel.ᇘ;
+			this.groupLabel.PictureBox.AnchorControl = this.groupLabel.Label;
 			this.groupLabel.PictureBox.Image = global::TALVALIX.ACPI_Controls_Images.bug;
 			this.groupLabel.PictureBox.Location = new System.Drawing.Point(3, 2);
 			this.groupLabel.PictureBox.Margin = new System.Windows.Forms.Padding(0);
@@ -248,7 +248,7 @@ namespace TALVALIX
 			this.groupLabel.PictureBox.SizeMode = System.Windows.Forms.PictureBoxSizeMode.AutoSize;
 			this.groupLabel.PictureBox.TabIndex = 0;
 			this.groupLabel.PictureBox.TabStop = false;
-			this.groupLabel.ᇛ = true;
+			this.groupLabel.Locked = true;
 			this.groupLabel.Size = new System.Drawing.Size(96, 20);
 			this.groupLabel.TabIndex = 275;
 			// 
@@ -260,7 +260,7 @@ namespace TALVALIX
 			this.itemCheckBox.Location = new System.Drawing.Point(78, 41);
 			this.itemCheckBox.Size = new System.Drawing.Size(34, 17);
 			this.itemCheckBox.TabIndex = 273;
-			this.itemCheckBox.Ӕ = "1";
+			this.itemCheckBox.PureText = "1";
 			this.itemCheckBox.UseVisualStyleBackColor = true;
 			// 
 			// titleLabel
@@ -271,7 +271,7 @@ namespace TALVALIX
 			this.titleLabel.Location = new System.Drawing.Point(54, 2);
 			this.titleLabel.Size = new System.Drawing.Size(111, 13);
 			this.titleLabel.TabIndex = 270;
-			this.titleLabel.ӗ = "MONITORING_ACPI_TITLE";
+			this.titleLabel.TextKey = "MONITORING_ACPI_TITLE";
 			// 
 			// statusPicture
 			// 
@@ -281,7 +281,7 @@ namespace TALVALIX
 			this.statusPicture.SizeMode = System.Windows.Forms.PictureBoxSizeMode.AutoSize;
 			this.statusPicture.TabIndex = 272;
 			this.statusPicture.TabStop = false;
-			this.statusPicture.Ӛ = "MONITORING_ACPI_TITLE";
+			this.statusPicture.ToolTipTextKey = "MONITORING_ACPI_TITLE";
 			// 
 			// separatorLabel
 			// 

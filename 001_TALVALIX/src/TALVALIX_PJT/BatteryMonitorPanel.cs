@@ -47,10 +47,10 @@ namespace TALVALIX
 			}
 		}
 
-		private ง statusMonitoring;
+		private MONITORING statusMonitoring;
 		private bool restricted;
 
-		public BatteryMonitorPanel(ง status_monitoring, bool restricted)
+		public BatteryMonitorPanel(MONITORING status_monitoring, bool restricted)
 		{
 			InitializeComponent();
 			statusMonitoring = status_monitoring;
@@ -197,7 +197,7 @@ namespace TALVALIX
 			this.runtimeCheckBox.Location = new System.Drawing.Point(57, 79);
 			this.runtimeCheckBox.Size = new System.Drawing.Size(79, 17);
 			this.runtimeCheckBox.TabIndex = 264;
-			this.runtimeCheckBox.ӗ = "BATTERY_RUNTIME";
+			this.runtimeCheckBox.MetaField = "BATTERY_RUNTIME";
 			this.runtimeCheckBox.UseVisualStyleBackColor = true;
 			// 
 			// capacityCheckBox
@@ -208,7 +208,7 @@ namespace TALVALIX
 			this.capacityCheckBox.Location = new System.Drawing.Point(57, 41);
 			this.capacityCheckBox.Size = new System.Drawing.Size(82, 17);
 			this.capacityCheckBox.TabIndex = 263;
-			this.capacityCheckBox.ӗ = "TEXT_CAPACITY";
+			this.capacityCheckBox.MetaField = "TEXT_CAPACITY";
 			this.capacityCheckBox.UseVisualStyleBackColor = true;
 			// 
 			// chargeCheckBox
@@ -219,7 +219,7 @@ namespace TALVALIX
 			this.chargeCheckBox.Location = new System.Drawing.Point(57, 22);
 			this.chargeCheckBox.Size = new System.Drawing.Size(72, 17);
 			this.chargeCheckBox.TabIndex = 262;
-			this.chargeCheckBox.ӗ = "BATTERY_CHARGE";
+			this.chargeCheckBox.MetaField = "BATTERY_CHARGE";
 			this.chargeCheckBox.UseVisualStyleBackColor = true;
 			// 
 			// titleLabel
@@ -230,7 +230,7 @@ namespace TALVALIX
 			this.titleLabel.Location = new System.Drawing.Point(54, 2);
 			this.titleLabel.Size = new System.Drawing.Size(128, 13);
 			this.titleLabel.TabIndex = 260;
-			this.titleLabel.ӗ = "MONITORING_BATTERY_TITLE";
+			this.titleLabel.TextKey = "MONITORING_BATTERY_TITLE";
 			// 
 			// rateCheckBox
 			// 
@@ -240,7 +240,7 @@ namespace TALVALIX
 			this.rateCheckBox.Location = new System.Drawing.Point(57, 60);
 			this.rateCheckBox.Size = new System.Drawing.Size(377, 17);
 			this.rateCheckBox.TabIndex = 270;
-			this.rateCheckBox.ӗ = "BATTERY_RATE";
+			this.rateCheckBox.MetaField = "BATTERY_RATE";
 			this.rateCheckBox.UseVisualStyleBackColor = true;
 			// 
 			// statusPicture
@@ -251,7 +251,7 @@ namespace TALVALIX
 			this.statusPicture.SizeMode = System.Windows.Forms.PictureBoxSizeMode.AutoSize;
 			this.statusPicture.TabIndex = 269;
 			this.statusPicture.TabStop = false;
-			this.statusPicture.Ӛ = "MONITORING_BATTERY_TITLE";
+			this.statusPicture.ToolTipTextKey = "MONITORING_BATTERY_TITLE";
 			// 
 			// separatorLabel
 			// 

@@ -21,11 +21,11 @@ public class StatusPage : Box
 	private garvetraLabel titleLabel;
 	private TooltipPanel graphPanel;
 	private garvetraPictureBox packageImage;
-	private SummarySection summarySection;
+	private ᄹ summarySection;
 	private void InitializeComponent()
 	{
 		this.scrollPanel = new TALVALIX.TooltipPanel();
-		this.summarySection = new SummarySection();
+		this.summarySection = new ᄹ();
 		this.packageImage = new garvetraPictureBox();
 		this.titleLabel = new garvetraLabel();
 		this.graphPanel = new TALVALIX.TooltipPanel();
@@ -90,10 +90,10 @@ public class StatusPage : Box
 	bool isValid;
 	BatteryStatusPanel batteryPanel;
 	SessionSection sessionSection;
-	InfoSection infoSection;
+	SYSTEM_STATUS infoSection;
 	public StatusPage()
 	{
-		this.infoSection = new InfoSection();
+		this.infoSection = new SYSTEM_STATUS();
 		this.sections = new List<Box>(0);
 		InitializeComponent();
 		this.graphPanel.BackgroundImage = (System.Drawing.Image)(Main_talvaLixResource.status2);
@@ -135,7 +135,7 @@ public class StatusPage : Box
 	void BuildSections()
 	{
 		AddSection(summarySection);
-		if(Connection.Accessors.ConfigStore.SessionState.IsActive)
+		if(Backend.Connection.Accessors.ConfigStore.SessionState.IsActive)
 		{
 			sessionSection = new SessionSection();
 			if(sessionSection.IsValid)
@@ -153,7 +153,7 @@ public class StatusPage : Box
 			batteryPanel = new BatteryStatusPanel();
 			AddSection(batteryPanel);
 		}
-		infoSection = new InfoSection();
+		infoSection = new SYSTEM_STATUS();
 		AddSection(infoSection);
 		sections[sections.Count - 1].ShowLabelLine = false;
 		sections[sections.Count - 1].Padding = new Padding(0, 0, 0, 20);

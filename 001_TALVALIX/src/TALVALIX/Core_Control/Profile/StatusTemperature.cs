@@ -129,7 +129,7 @@ namespace TALVALIX
             this.nhcLabel1.Location = new System.Drawing.Point(54, 2);
             this.nhcLabel1.Size = new System.Drawing.Size(137, 13);
             this.nhcLabel1.TabIndex = 249;
-            this.nhcLabel1.Text_ = "Temperature Status";
+            this.nhcLabel1.Text = "Temperature Status";
             // 
             // Label_Line
             // 
@@ -150,7 +150,7 @@ namespace TALVALIX
             this.nhcPictureBox_Temperature.SizeMode = System.Windows.Forms.PictureBoxSizeMode.AutoSize;
             this.nhcPictureBox_Temperature.TabIndex = 239;
             this.nhcPictureBox_Temperature.TabStop = false;
-            this.nhcPictureBox_Temperature.TooltipText = "BATTERY_CURRENT_INFO";
+            this.nhcPictureBox_Temperature.ToolTipTextKey = "BATTERY_CURRENT_INFO";
             //
             // TemperatureStatusPanel
             // 

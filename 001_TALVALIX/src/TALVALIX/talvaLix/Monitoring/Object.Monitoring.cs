@@ -16,10 +16,10 @@ namespace TALVALIX
         bool monitoring; // Monitoring state
         bool defaultLayout; // Default layout in use
 
-        SummaryStatus summaryStatus;
-        MONITORING_STATUS monitoringStatus;
-        DivisionsStatus divisionsStatus;
-        LinkWeight linkWeight;
+        MonitoringCoreControlMaximumTemperature summaryStatus;
+        AcpiMonitorPanel monitoringStatus;
+        PerformanceOverviewPanel divisionsStatus;
+        BatteryMonitorPanel linkWeight;
 
         Boolean refreshing;
         Boolean changingState;
@@ -38,7 +38,7 @@ namespace TALVALIX
         private void InitializeComponent()
         {
             this.mainPanel = new TALVALIX.TooltipPanel();
-            this.header = new TALVALIX.MonitoringHeader();
+            this.header = new TALVALIX.MonitoringCoreControlAlertMaximumTemperature();
             this.startStopButton = new TALVALIX.TooltipButton();
             this.optionsButton = new TALVALIX.TooltipButton();
             this.title = new TALVALIX.garvetraLabel();
@@ -92,7 +92,7 @@ namespace TALVALIX
             this.optionsButton.MinimumSize = new System.Drawing.Size(36, 36);
             this.optionsButton.Size = new System.Drawing.Size(38, 38);
             this.optionsButton.TabIndex = 23;
-            this.optionsButton.TooltipTranslation = "MONITORING_SHOW_OPTIONS_TOOLTIP";
+            this.optionsButton.ToolTipKey = "MONITORING_SHOW_OPTIONS_TOOLTIP";
             this.optionsButton.UseVisualStyleBackColor = true;
             // 
             // title
@@ -103,7 +103,7 @@ namespace TALVALIX
             this.title.Location = new System.Drawing.Point(0, 0);
             this.title.Size = new System.Drawing.Size(94, 18);
             this.title.TabIndex = 15;
-            this.title.LabelTranslation = "MAIN_MENU_STATUS_MONITORING";
+            this.title.TextKey = "MAIN_MENU_STATUS_MONITORING";
             // 
             // PanelObjects
             // 
@@ -128,7 +128,7 @@ namespace TALVALIX
         }
 
         private TooltipPanel mainPanel;
-        private MonitoringHeader header;
+        private MonitoringCoreControlAlertMaximumTemperature header;
         private TooltipButton startStopButton;
         private TooltipButton optionsButton;
         private garvetraLabel title;
@@ -175,13 +175,13 @@ namespace TALVALIX
         {
             if (MonitoringOptionsForm.Layout.IsActive) // Options form is visible?
             {
-                Windowing.WindowHost.Activate(MonitoringOptionsForm.Layout.topForm); // Bring to front the options form
+                Windowing.WindowHost.Activate(MonitoringOptionsForm.Layout.BoundForm); // Bring to front the options form
             }
             else // It not exists, launch it
             {
                 ShowOptionsForm(null, null); // Create and show the Option form
             }
-            ((MonitoringOptionsForm)MonitoringOptionsForm.Layout.topForm).SelectItem(index);
+            ((MonitoringOptionsForm)MonitoringOptionsForm.Layout.BoundForm).SelectItem(index);
         }
 
         public void ReloadMonitorItems() // The item list is updated and refresh de data
@@ -189,7 +189,7 @@ namespace TALVALIX
             MonitorItems = Backend.Connection.Accessors.LayoutState.Layouts;
             if (MonitoringOptionsForm.Layout.IsActive)
             {
-                ((MonitoringOptionsForm)MonitoringOptionsForm.Layout.topForm).SelectItem(-1);
+                ((MonitoringOptionsForm)MonitoringOptionsForm.Layout.BoundForm).SelectItem(-1);
             }
         }
 
@@ -221,14 +221,14 @@ namespace TALVALIX
             if (monitoring) // Is monitoring so the button allows stop
             {
                 this.startStopButton.Image = Status_Monitoring_Images.StopImage;
-                startStopButton.TooltipTranslation = "MONITORING_STOP";
-                PanelObjects.TooltipTranslation = "MONITORING_RUNNING";
+                startStopButton.ToolTipKey = "MONITORING_STOP";
+                PanelObjects.Tooltips = "MONITORING_RUNNING";
             }
             else // Is not monitoring, button allows the start
             {
                 this.startStopButton.Image = Status_Monitoring_Images.PlayImage;
-                startStopButton.TooltipTranslation = "MONITORING_START";
-                PanelObjects.TooltipTranslation = "MONITORING_STOPPED";
+                startStopButton.ToolTipKey = "MONITORING_START";
+                PanelObjects.Tooltips = "MONITORING_STOPPED";
             }
         }
 
@@ -258,8 +258,8 @@ namespace TALVALIX
         {
             if (MonitoringOptionsForm.Layout.IsActive) // Window alive, put the window on first plane
             {
-                MonitoringOptionsForm.Layout.topForm.WindowState = FormWindowState.Normal; // Put the window in its own size
-                Windowing.WindowHost.Activate(MonitoringOptionsForm.Layout.topForm);
+                MonitoringOptionsForm.Layout.BoundForm.WindowState = FormWindowState.Normal; // Put the window in its own size
+                Windowing.WindowHost.Activate(MonitoringOptionsForm.Layout.BoundForm);
             }
             else // Window not exists, create de window and put all data
             {
@@ -288,8 +288,8 @@ namespace TALVALIX
                 header.Visible = false;
             }
 
-            summaryStatus = new SummaryStatus(this, defaultLayout);
-            if (!summaryStatus.IsActive)
+            summaryStatus = new MonitoringCoreControlMaximumTemperature(this, defaultLayout);
+            if (!summaryStatus.FreeDisable)
             {
                 summaryStatus.Dispose();
                 summaryStatus = null;
@@ -299,10 +299,10 @@ namespace TALVALIX
                 AddControl(summaryStatus);
             }
 
-            if (Core.Connection.Accessors.ConfigStore.SessionState.Active)
+            if (Backend.Connection.Accessors.ConfigStore.SessionState.Active)
             {
-                monitoringStatus = new MONITORING_STATUS(this, defaultLayout);
-                if (!monitoringStatus.IsActive)
+                monitoringStatus = new AcpiMonitorPanel(this, defaultLayout);
+                if (!monitoringStatus.HasContent)
                 {
                     monitoringStatus.Dispose();
                     monitoringStatus = null;
@@ -313,8 +313,8 @@ namespace TALVALIX
                 }
             }
 
-            divisionsStatus = new DivisionsStatus(this, defaultLayout);
-            if (!divisionsStatus.IsActive)
+            divisionsStatus = new PerformanceOverviewPanel(this, defaultLayout);
+            if (!divisionsStatus.get_available)
             {
                 divisionsStatus.Dispose();
                 divisionsStatus = null;
@@ -324,8 +324,8 @@ namespace TALVALIX
                 AddControl(divisionsStatus);
             }
 
-            linkWeight = new LinkWeight(this, defaultLayout);
-            if (!linkWeight.IsActive)
+            linkWeight = new BatteryMonitorPanel(this, defaultLayout);
+            if (!linkWeight.HasContent)
             {
                 linkWeight.Dispose();
                 linkWeight = null;

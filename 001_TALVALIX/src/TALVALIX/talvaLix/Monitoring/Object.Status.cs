@@ -201,7 +201,7 @@ namespace TALVALIX
             this.LblStatus.Location = new System.Drawing.Point(54, 2);
             this.LblStatus.Size = new System.Drawing.Size(100, 13);
             this.LblStatus.TabIndex = 249;
-            this.LblStatus.LabelTranslation = "SYSTEM_STATUS";
+            this.LblStatus.TextKey = "SYSTEM_STATUS";
             // 
             // PicMemory
             // 
@@ -223,7 +223,7 @@ namespace TALVALIX
             this.usableMemoryValue.Margin = new System.Windows.Forms.Padding(4, 3, 4, 3);
             this.usableMemoryValue.Size = new System.Drawing.Size(175, 13);
             this.usableMemoryValue.TabIndex = 255;
-            this.usableMemoryValue.LabelTranslation = "SYSTEM_STATUS_USABLE_PHYSICAL_MEMORY";
+            this.usableMemoryValue.TextFormat = "SYSTEM_STATUS_USABLE_PHYSICAL_MEMORY";
             this.usableMemoryValue.Value = "";
             this.usableMemoryValue.ValueColors = new System.Drawing.Color[] {
         System.Drawing.Color.OrangeRed,
@@ -244,7 +244,7 @@ namespace TALVALIX
             this.freeMemoryValue.Margin = new System.Windows.Forms.Padding(4, 3, 4, 3);
             this.freeMemoryValue.Size = new System.Drawing.Size(161, 13);
             this.freeMemoryValue.TabIndex = 252;
-            this.freeMemoryValue.LabelTranslation = "SYSTEM_STATUS_FREE_PHYSICAL_MEMORY";
+            this.freeMemoryValue.TextFormat = "SYSTEM_STATUS_FREE_PHYSICAL_MEMORY";
             this.freeMemoryValue.Value = "";
             this.freeMemoryValue.ValueColors = new System.Drawing.Color[] {
         System.Drawing.Color.OrangeRed,
@@ -265,7 +265,7 @@ namespace TALVALIX
             this.installedMemoryValue.Margin = new System.Windows.Forms.Padding(4, 3, 4, 3);
             this.installedMemoryValue.Size = new System.Drawing.Size(189, 13);
             this.installedMemoryValue.TabIndex = 251;
-            this.installedMemoryValue.LabelTranslation = "SYSTEM_STATUS_INSTALLED_PHYSICAL_MEMORY";
+            this.installedMemoryValue.TextFormat = "SYSTEM_STATUS_INSTALLED_PHYSICAL_MEMORY";
             this.installedMemoryValue.Value = "";
             this.installedMemoryValue.ValueColors = new System.Drawing.Color[] {
         System.Drawing.Color.OrangeRed,
@@ -297,7 +297,7 @@ namespace TALVALIX
             this.powerOnTimeValue.Margin = new System.Windows.Forms.Padding(4, 3, 4, 3);
             this.powerOnTimeValue.Size = new System.Drawing.Size(163, 13);
             this.powerOnTimeValue.TabIndex = 254;
-            this.powerOnTimeValue.LabelTranslation = "SYSTEM_STATUS_POWER_ON_TIME";
+            this.powerOnTimeValue.TextFormat = "SYSTEM_STATUS_POWER_ON_TIME";
             this.powerOnTimeValue.Value = "";
             this.powerOnTimeValue.ValueColors = new System.Drawing.Color[] {
         System.Drawing.Color.OrangeRed,

@@ -53,7 +53,7 @@ namespace TALVALIX
             this.insSUB_TITLE.Location = new System.Drawing.Point(54, 2);
             this.insSUB_TITLE.Size = new System.Drawing.Size(164, 13);
             this.insSUB_TITLE.TabIndex = 253;
-            this.insSUB_TITLE.LocalizationTextKey = "MONITORING_FREE_VERSION_RESTRICTION";
+            this.insSUB_TITLE.TextKey = "MONITORING_FREE_VERSION_RESTRICTION";
             // 
             // insIMAGE
             // 
@@ -63,7 +63,7 @@ namespace TALVALIX
             this.insIMAGE.SizeMode = System.Windows.Forms.PictureBoxSizeMode.AutoSize;
             this.insIMAGE.TabIndex = 252;
             this.insIMAGE.TabStop = false;
-            this.insIMAGE.LocalizationTextKey = "MONITORING_FREE_VERSION_RESTRICTION";
+            this.insIMAGE.ToolTipTextKey = "MONITORING_FREE_VERSION_RESTRICTION";
             // 
             // insLINE
             // 
@@ -81,14 +81,14 @@ namespace TALVALIX
             this.insFREE_VERSION_INFO.AutoSize = true;
             this.insFREE_VERSION_INFO.OffsetX = 4;
             this.insFREE_VERSION_INFO.AnchorControl = this.insLINE;
-            this.insFREE_VERSION_INFO.Placement = garvetraLabel.TooltipPlacement.DOWN;
+            this.insFREE_VERSION_INFO.Placement = garvetraLabel.TooltipPlacement.Below;
             this.insFREE_VERSION_INFO.Font = new System.Drawing.Font("Verdana", 8.25F, ((System.Drawing.FontStyle)((System.Drawing.FontStyle.Bold))), System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.insFREE_VERSION_INFO.ForeColor = System.Drawing.Color.DarkTurquoise;
             this.insFREE_VERSION_INFO.Location = new System.Drawing.Point(54, 22);
             this.insFREE_VERSION_INFO.MaximumSize = new System.Drawing.Size(400, 0);
             this.insFREE_VERSION_INFO.Size = new System.Drawing.Size(399, 39);
             this.insFREE_VERSION_INFO.TabIndex = 255;
-            this.insFREE_VERSION_INFO.LocalizationTextKey = "MONITORING_FREE_VERSION_RESTRICTION_INFO";
+            this.insFREE_VERSION_INFO.TextKey = "MONITORING_FREE_VERSION_RESTRICTION_INFO";
             // 
             // MonitoringCoreControlAlertMaximumTemperature
             // 

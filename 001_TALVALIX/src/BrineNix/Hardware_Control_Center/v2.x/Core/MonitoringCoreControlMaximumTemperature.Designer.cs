@@ -29,7 +29,7 @@ namespace TALVALIX
             insSUB_TITLE.Location = new System.Drawing.Point(54, 2);
             insSUB_TITLE.Size = new System.Drawing.Size(145, 13);
             insSUB_TITLE.TabIndex = 250;
-            insSUB_TITLE.LocalizationTextKey = "MONITORING_PROCESSOR_TITLE";
+            insSUB_TITLE.TextKey = "MONITORING_PROCESSOR_TITLE";
             // 
             // insIMAGE
             // 
@@ -39,7 +39,7 @@ namespace TALVALIX
             insIMAGE.SizeMode = System.Windows.Forms.PictureBoxSizeMode.AutoSize;
             insIMAGE.TabIndex = 249;
             insIMAGE.TabStop = false;
-            insIMAGE.LocalizationTextKey = "MONITORING_PROCESSOR_TITLE";
+            insIMAGE.ToolTipTextKey = "MONITORING_PROCESSOR_TITLE";
             // 
             // insLINE
             // 
@@ -60,7 +60,7 @@ namespace TALVALIX
             insPROCESSOR_CLOCK.Location = new System.Drawing.Point(57, 22);
             insPROCESSOR_CLOCK.Size = new System.Drawing.Size(61, 17);
             insPROCESSOR_CLOCK.TabIndex = 252;
-            insPROCESSOR_CLOCK.LocalizationTextKey = "TEXT_CLOCK";
+            insPROCESSOR_CLOCK.MetaField = "TEXT_CLOCK";
             insPROCESSOR_CLOCK.UseVisualStyleBackColor = true;
             // 
             // insPROCESSOR_LOAD
@@ -71,7 +71,7 @@ namespace TALVALIX
             insPROCESSOR_LOAD.Location = new System.Drawing.Point(57, 41);
             insPROCESSOR_LOAD.Size = new System.Drawing.Size(57, 17);
             insPROCESSOR_LOAD.TabIndex = 253;
-            insPROCESSOR_LOAD.LocalizationTextKey = "TEXT_LOAD";
+            insPROCESSOR_LOAD.MetaField = "TEXT_LOAD";
             insPROCESSOR_LOAD.UseVisualStyleBackColor = true;
             // 
             // insPROCESSOR_MULTIPLIER
@@ -82,7 +82,7 @@ namespace TALVALIX
             insPROCESSOR_MULTIPLIER.Location = new System.Drawing.Point(57, 60);
             insPROCESSOR_MULTIPLIER.Size = new System.Drawing.Size(87, 17);
             insPROCESSOR_MULTIPLIER.TabIndex = 254;
-            insPROCESSOR_MULTIPLIER.LocalizationTextKey = "TEXT_MULTIPLIER";
+            insPROCESSOR_MULTIPLIER.MetaField = "TEXT_MULTIPLIER";
             insPROCESSOR_MULTIPLIER.UseVisualStyleBackColor = true;
             // 
             // insPROCESSOR_VOLTAGE
@@ -93,7 +93,7 @@ namespace TALVALIX
             insPROCESSOR_VOLTAGE.Location = new System.Drawing.Point(57, 79);
             insPROCESSOR_VOLTAGE.Size = new System.Drawing.Size(75, 17);
             insPROCESSOR_VOLTAGE.TabIndex = 255;
-            insPROCESSOR_VOLTAGE.LocalizationTextKey = "TEXT_VOLTAGE";
+            insPROCESSOR_VOLTAGE.MetaField = "TEXT_VOLTAGE";
             insPROCESSOR_VOLTAGE.UseVisualStyleBackColor = true;
             // 
             // insPROCESSOR_POWER
@@ -104,7 +104,7 @@ namespace TALVALIX
             insPROCESSOR_POWER.Location = new System.Drawing.Point(57, 98);
             insPROCESSOR_POWER.Size = new System.Drawing.Size(66, 17);
             insPROCESSOR_POWER.TabIndex = 256;
-            insPROCESSOR_POWER.LocalizationTextKey = "TEXT_POWER";
+            insPROCESSOR_POWER.MetaField = "TEXT_POWER";
             insPROCESSOR_POWER.UseVisualStyleBackColor = true;
             // 
             // insPROCESSOR_CORE_TEMPERATURE
@@ -115,7 +115,7 @@ namespace TALVALIX
             insPROCESSOR_CORE_TEMPERATURE.Location = new System.Drawing.Point(57, 117);
             insPROCESSOR_CORE_TEMPERATURE.Size = new System.Drawing.Size(145, 17);
             insPROCESSOR_CORE_TEMPERATURE.TabIndex = 257;
-            insPROCESSOR_CORE_TEMPERATURE.LocalizationTextKey = "MONITORING_CORE_TEMPERATURE";
+            insPROCESSOR_CORE_TEMPERATURE.MetaField = "MONITORING_CORE_TEMPERATURE";
             insPROCESSOR_CORE_TEMPERATURE.UseVisualStyleBackColor = true;
             // 
             // insPROCESSOR_ACPI_TEMPERATURE
@@ -126,7 +126,7 @@ namespace TALVALIX
             insPROCESSOR_ACPI_TEMPERATURE.Location = new System.Drawing.Point(57, 136);
             insPROCESSOR_ACPI_TEMPERATURE.Size = new System.Drawing.Size(143, 17);
             insPROCESSOR_ACPI_TEMPERATURE.TabIndex = 258;
-            insPROCESSOR_ACPI_TEMPERATURE.LocalizationTextKey = "MONITORING_ACPI_TEMPERATURE";
+            insPROCESSOR_ACPI_TEMPERATURE.MetaField = "MONITORING_ACPI_TEMPERATURE";
             insPROCESSOR_ACPI_TEMPERATURE.UseVisualStyleBackColor = true;
             // 
             // MonitoringCoreControlMaximumTemperature

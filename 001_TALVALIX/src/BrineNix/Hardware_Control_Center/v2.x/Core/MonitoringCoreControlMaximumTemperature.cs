@@ -40,7 +40,7 @@ namespace TALVALIX
 
         private bool insExtendedMenu;
 
-        private StatusMonitoring insCOMMON_STATUS;
+        private MONITORING insCOMMON_STATUS;
 
         private bool ins_FreeDisable;
 
@@ -86,7 +86,7 @@ namespace TALVALIX
             }
         }
 
-        public MonitoringCoreControlMaximumTemperature(StatusMonitoring status_monitoring, bool restricted)
+        public MonitoringCoreControlMaximumTemperature(MONITORING status_monitoring, bool restricted)
         {
             this.insLINE_SIZE_Y = DORBEZO_SIZE_NONE;
             this.InitializeComponent();

@@ -1,0 +1,51 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using TALVALIX;
+using TALVALIX.Backend;
+using Xunit;
+
+[Collection("Backend")]
+public class MonitoringTests : IDisposable
+{
+    public MonitoringTests()
+    {
+        AppLauncher.ProcessLabel = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "..", "..", "out"));
+        AppLauncher.MainProcess = Process.GetCurrentProcess();
+        Connection.ٹ();
+        Connection.ۈ(BackendKind.ᖕ, typeof(NHC_PROGRAM.HostLauncher));
+    }
+
+    public void Dispose()
+    {
+        Connection.ٹ();
+    }
+
+    private static T Find<T>(Control parent, Func<T, bool> match) where T : Control
+    {
+        foreach (Control child in parent.Controls)
+        {
+            if (child is T && match((T)child))
+                return (T)child;
+            T found = Find(child, match);
+            if (found != null)
+                return found;
+        }
+        return null;
+    }
+
+    [Fact]
+    public void StatusSectionShowsTheStandInMemoryAndPowerOnTime()
+    {
+        // notebook.xml: 2 GiB installed, 8 MiB reserved, 700 MiB used (plus a little), on for 5400 s
+        var section = new SYSTEM_STATUS();
+        section.nhcRefresh();
+        Func<string, string> value = key => Find<ValueLabelBox>(section, box => box.TextFormat == key).Value;
+        Assert.Equal("2 GB", value("SYSTEM_STATUS_INSTALLED_PHYSICAL_MEMORY"));
+        Assert.Equal(1.99.ToString() + " GB", value("SYSTEM_STATUS_USABLE_PHYSICAL_MEMORY"));
+        Assert.Matches(@"^[0-9.,]+ (MB|GB)  \((6[0-9])%\)$", value("SYSTEM_STATUS_FREE_PHYSICAL_MEMORY"));
+        Assert.Matches(@"^01h  3[0-9]min  [0-5][0-9]sec$", value("SYSTEM_STATUS_POWER_ON_TIME"));
+    }
+}
