@@ -614,14 +614,21 @@ namespace ScintillaNet
                     byte style = _styles[i];
                     int j = i + 1;
                     while (j < to && _styles[j] == style) j++;
-                    // Style 0 shows as the control's text; set styles with their colour and font.
+                    // Style 0 shows as the control's text; set styles with their colour and font. Line by line:
+                    // Mono formats one character more for every line end inside the selection.
                     int vs = CharToView(i), ve = CharToView(j);
-                    if (ve > vs)
+                    while (vs < ve)
                     {
-                        SetViewSelection(vs, ve);
-                        View.SelectionColor = style == 0 ? View.ForeColor : Styles[style].ForeColor;
-                        View.SelectionFont = style == 0 ? View.Font : Styles[style].Font;
-                        changed = true;
+                        int end = _viewText.IndexOf('\n', vs, ve - vs);
+                        if (end < 0) end = ve;
+                        if (end > vs)
+                        {
+                            SetViewSelection(vs, end);
+                            View.SelectionColor = style == 0 ? View.ForeColor : Styles[style].ForeColor;
+                            View.SelectionFont = style == 0 ? View.Font : Styles[style].Font;
+                            changed = true;
+                        }
+                        vs = end + 1;
                     }
                     i = j;
                 }
@@ -860,13 +867,21 @@ namespace ScintillaNet
         internal int LineHeight()
         {
             EnsureViewSynced();
-            int height = View.Font.Height;
-            if (View.IsHandleCreated && _viewText.IndexOf('\n') >= 0 && !View.WordWrap)
+            // The distance between two lines of the view where the upper one is not wrapped.
+            int start = 0;
+            for (int n = 0; n < 8 && View.IsHandleCreated; n++)
             {
-                int second = View.GetPositionFromCharIndex(_viewText.IndexOf('\n') + 1).Y - View.GetPositionFromCharIndex(0).Y;
-                if (second > 0) height = second;
+                int end = _viewText.IndexOf('\n', start);
+                if (end < 0) break;
+                int top = View.GetPositionFromCharIndex(start).Y;
+                if (View.GetPositionFromCharIndex(end).Y == top)
+                {
+                    int next = View.GetPositionFromCharIndex(end + 1).Y - top;
+                    if (next > 0) return next;
+                }
+                start = end + 1;
             }
-            return height;
+            return View.Font.Height;
         }
 
         internal int WrapCount(int line)
@@ -875,7 +890,7 @@ namespace ScintillaNet
             EnsureViewSynced();
             int top = View.GetPositionFromCharIndex(_lsv[line]).Y;
             int bottom = View.GetPositionFromCharIndex(_lsv[line] + _len[line] - 1).Y;
-            return Math.Max(1, (bottom - top) / Math.Max(1, View.Font.Height) + 1);
+            return Math.Max(1, (bottom - top) / Math.Max(1, LineHeight()) + 1);
         }
 
         /// <summary>First and last line shown in the window.</summary>

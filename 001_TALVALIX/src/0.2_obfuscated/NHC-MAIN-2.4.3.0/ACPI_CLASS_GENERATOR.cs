@@ -311,7 +311,7 @@ namespace TALVALIX
         }
         private void NoteTimerTick(Object sender, EventArgs e)
         {
-            noteViewer.Animate();
+            noteViewer.callanimationtimer();
         }
         private Boolean IsClassNameFree(String className)
         {

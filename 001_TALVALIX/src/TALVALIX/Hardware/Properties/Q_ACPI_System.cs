@@ -468,7 +468,7 @@ namespace TALVALIX
                     if (m_ObjectExplorer != null)
                         m_ObjectExplorer.init_ACPI_ObjectExplorer_Methods();
 
-                    nvConfigNote.RefreshTexts();
+                    nvConfigNote.SetText();
                     m_Active = false;
                 }
             }

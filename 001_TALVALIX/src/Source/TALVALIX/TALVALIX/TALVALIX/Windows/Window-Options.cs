@@ -77,7 +77,7 @@ namespace TALVALIX
 				refreshing = true;
 
 				// Notes
-				serviceNoteViewer.Reload();
+				serviceNoteViewer.SetText();
 
 				// Done
 				refreshing = false;
