@@ -27,6 +27,23 @@ namespace NHC_PROGRAM
             return Write(path, text.Substring(first, last - first + 1));
         }
 
+        /// <summary>Writes the bytes first..last (inclusive) of data (an editor's UTF-8 text).</summary>
+        public static bool Write(string path, int first, int last, byte[] data)
+        {
+            if (data == null || first < 0 || last < first - 1 || last >= data.Length)
+                return false;
+            try
+            {
+                using (var file = new FileStream(path, FileMode.Create, FileAccess.Write))
+                    file.Write(data, first, last - first + 1);
+                return true;
+            }
+            catch (Exception ex) when (ex is IOException || ex is UnauthorizedAccessException || ex is ArgumentException || ex is NotSupportedException)
+            {
+                return false;
+            }
+        }
+
         public static bool Delete(string path)
         {
             try

@@ -24,6 +24,12 @@ namespace TALVALIX.Backend
                             return TextFiles.Write(file, first, last, text);
                         }
 
+                        /// <summary>Saves the bytes first..last (inclusive) of an editor's text (RawText).</summary>
+                        public static bool SetBlob(string file, int first, int last, byte[] data)
+                        {
+                            return TextFiles.Write(file, first, last, data);
+                        }
+
                         public static bool Delete(string file)
                         {
                             return TextFiles.Delete(file);

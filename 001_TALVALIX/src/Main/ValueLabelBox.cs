@@ -97,6 +97,9 @@ namespace TALVALIX {
         }
 
         private bool useDefaultValue = true;
+        /// <summary>Designer setting (the value cannot be edited in place); kept, nothing reads it.</summary>
+        public bool Editable { get; set; }
+
         public bool UseDefaultValue {
             get { return this.useDefaultValue; }
             set { this.useDefaultValue = value; }

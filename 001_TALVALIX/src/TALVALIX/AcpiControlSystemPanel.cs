@@ -43,7 +43,7 @@ namespace TALVALIX
             nhcLabelTitle = new garvetraLabel();
             nhcPanelMain = new TooltipPanel();
             this.nhcAcpiMemoryInformation = new NoteViewer();
-            nhcCustomContentControlAcpiTable = new StatusBox();
+            nhcCustomContentControlAcpiTable = new ACPI_CONTROL_SYSTEM();
             this.nhcPanelMain.SuspendLayout();
             this.SuspendLayout();
             // 
@@ -55,7 +55,7 @@ namespace TALVALIX
             this.nhcLabelTitle.Location = new System.Drawing.Point(0, 0);
             this.nhcLabelTitle.Size = new System.Drawing.Size(182, 18);
             this.nhcLabelTitle.TabIndex = 15;
-            this.nhcLabelTitle.nhcResourceKey = "ACPI_CONTROL_SYSTEM";
+            this.nhcLabelTitle.TextKey = "ACPI_CONTROL_SYSTEM";
             // 
             // nhcPanelMain
             // 
@@ -101,7 +101,7 @@ namespace TALVALIX
             // 
             // nhcCustomContentControlAcpiTable
             // 
-            nhcCustomContentControlAcpiTable.Collapsible = false;
+            nhcCustomContentControlAcpiTable.KeepExpanded = true;
             nhcCustomContentControlAcpiTable.BackColor = Color.White;
             nhcCustomContentControlAcpiTable.nhcHeight = 340;
             nhcCustomContentControlAcpiTable.HeaderColor = Color.CornflowerBlue;
@@ -110,11 +110,11 @@ namespace TALVALIX
             nhcCustomContentControlAcpiTable.Location = new System.Drawing.Point(0, 36);
             nhcCustomContentControlAcpiTable.MaximumSize = new System.Drawing.Size(630, 65535);
             nhcCustomContentControlAcpiTable.MinimumSize = new System.Drawing.Size(630, 0);
-            nhcCustomContentControlAcpiTable.nhcName = "AcpiControlSystemStatus";
+            nhcCustomContentControlAcpiTable.SettingsKey = "AcpiControlSystemStatus";
             nhcCustomContentControlAcpiTable.UseSettings = true;
             nhcCustomContentControlAcpiTable.BoxSize = new Size(630, 340);
             nhcCustomContentControlAcpiTable.TabIndex = 16;
-            nhcCustomContentControlAcpiTable.nhcResourceKey = "ACPI_CONTROL_SYSTEM_STATUS";
+            nhcCustomContentControlAcpiTable.TextResourceKey = "ACPI_CONTROL_SYSTEM_STATUS";
             // 
             // AcpiControlSystemPanel
             // 
@@ -154,7 +154,7 @@ namespace TALVALIX
         /// <summary>
         /// Custom Content box
         /// </summary>
-        private StatusBox nhcCustomContentControlAcpiTable;
+        private ACPI_CONTROL_SYSTEM nhcCustomContentControlAcpiTable;
 
         /// <summary>
         /// The Acpi Memory Information label control.
@@ -174,7 +174,7 @@ namespace TALVALIX
         /// <summary>
         /// Elements to be reordered...
         /// </summary>
-        private List<AcpiTableElement> nhcElementsToBeReordered;
+        private List<meter> nhcElementsToBeReordered;
 
         #endregion
 
@@ -231,12 +231,12 @@ namespace TALVALIX
                 }
 
                 this.nhcInstanceRefreshing = true;
-                this.nhcCustomContentControlAcpiTable.UpdateContent();
+                this.nhcCustomContentControlAcpiTable.PanelPanner();
                 if (this.nhcElementsToBeReordered != null)
                 {
                     for (int i = 0; i < this.nhcElementsToBeReordered.Count; i++)
                     {
-                        this.nhcElementsToBeReordered[i].UpdateContent();
+                        this.nhcElementsToBeReordered[i].timer_handler();
                     }
                 }
                 this.nhcInstanceRefreshing = false;
@@ -248,14 +248,14 @@ namespace TALVALIX
         /// </summary>
         private void nhcInitializeAcpiControlSystem()
         {
-            int nhcCount = Engine.Connection.Accessors.ConfigStore.SessionState.GetCount();
-            bool nhcOldVisibility = this.nhcCustomContentControlAcpiTable.IsExpanded;
+            int nhcCount = Backend.Connection.Accessors.ConfigStore.SessionState.GetCount();
+            bool nhcOldVisibility = this.nhcCustomContentControlAcpiTable.Asc_ShowDetails;
 
-            this.nhcElementsToBeReordered = new List<AcpiTableElement>(0);
+            this.nhcElementsToBeReordered = new List<meter>(0);
 
             for (int i = 0; i < nhcCount; i++)
             {
-                AcpiTableElement gainElement = new AcpiTableElement(i, nhcOldVisibility);
+                meter gainElement = new meter(i, nhcOldVisibility);
 
                 this.nhcElementsToBeReordered.Add(gainElement);
                 this.nhcPanelMain.Controls.Add(gainElement);
@@ -269,17 +269,17 @@ namespace TALVALIX
                 }
                 else
                 {
-                    AcpiTableElement prevElement = this.nhcElementsToBeReordered[i - 1];
+                    meter prevElement = this.nhcElementsToBeReordered[i - 1];
                     prevElement.VerticalOffset = prevElement.HeaderHeight / 2;
                     prevElement.Side = UserControlExt.AttachSide.Bottom;
                     prevElement.AttachedControl = gainElement;
                 }
 
-                gainElement.nhcName = "AcpiControlSystemElement_" + i;
+                gainElement.SettingsKey = "AcpiControlSystemElement_" + i;
                 gainElement.UseSettings = true;
                 gainElement.BringToFront();
 
-                if (!this.nhcCustomContentControlAcpiTable.ControlsUnlocked)
+                if (!this.nhcCustomContentControlAcpiTable.DbgFlags_HasDbgFalgs)
                 {
                     gainElement.LockControls();
                 }
@@ -296,7 +296,7 @@ namespace TALVALIX
         /// </summary>
         private void nhcInitializeExtendedElements()
         {
-            this.nhcCustomContentControlAcpiTable.ExpandedChanged += this.nhcCustomContentControlAcpiTable_ExpandedChanged;
+            this.nhcCustomContentControlAcpiTable.AcsShowDetailsChanged += this.nhcCustomContentControlAcpiTable_ExpandedChanged;
         }
 
         private void nhcCustomContentControlAcpiTable_ExpandedChanged(object sender, EventArgs e)
@@ -306,7 +306,7 @@ namespace TALVALIX
                 for (int i = 0; i < this.nhcElementsToBeReordered.Count; i++)
                 {
                     this.nhcElementsToBeReordered[i].Expanded =
-                        this.nhcCustomContentControlAcpiTable.IsExpanded;
+                        this.nhcCustomContentControlAcpiTable.Asc_ShowDetails;
                 }
             }
         }
@@ -324,7 +324,7 @@ namespace TALVALIX
             }
             else
             {
-                AcpiTableElement lastItemToBeReordered =
+                meter lastItemToBeReordered =
                     this.nhcElementsToBeReordered[this.nhcElementsToBeReordered.Count - 1];
                 lastItemToBeReordered.Side = UserControlExt.AttachSide.Bottom;
                 lastItemToBeReordered.VerticalOffset = lastItemToBeReordered.HeaderHeight / 2;

@@ -256,7 +256,7 @@ namespace TALVALIX
             this.menuitem1.Image = ACPI_ObjectExplorer_Images.copy;
             this.menuitem1.ShortcutKeys = ((System.Windows.Forms.Keys)((System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.C)));
             this.menuitem1.Size = new System.Drawing.Size(164, 22);
-            this.menuitem1.TextKey = "TEXT_COPY";
+            this.menuitem1.LanguageKey = "TEXT_COPY";
             // 
             // toolStripMenuItem1
             // 
@@ -267,7 +267,7 @@ namespace TALVALIX
             this.menuitem2.Image = ACPI_ObjectExplorer_Images.select_all;
             this.menuitem2.ShortcutKeys = ((System.Windows.Forms.Keys)((System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.A)));
             this.menuitem2.Size = new System.Drawing.Size(164, 22);
-            this.menuitem2.TextKey = "TEXT_SELECT_ALL";
+            this.menuitem2.LanguageKey = "TEXT_SELECT_ALL";
             // 
             // pictureHolder
             // 

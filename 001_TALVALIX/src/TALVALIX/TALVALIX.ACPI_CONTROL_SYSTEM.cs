@@ -1,10 +1,11 @@
 using System;
+using Globals = TALVALIX.Backend;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 namespace TALVALIX
 {
-	public partial class ACPI_CONTROL_SYSTEM : CollapsiblePanel
+	public partial class ACPI_CONTROL_SYSTEM : StatusBox
 	{
 		private System.ComponentModel.IContainer components;
 		private System.Windows.Forms.ContextMenuStrip TEXT_MENU;
@@ -38,6 +39,7 @@ namespace TALVALIX
 		private bool i_Debugger_Pause;
 		private AcpiDebugView PauseMonitor;
 		private bool b_move;
+		private DORBEZO.ACPI.AcpiDebuggerCommunication.AcpiStatusFlags m_sStatusFlags;
 		protected override void Dispose(bool disposing)
 		{
 			if (disposing)
@@ -97,7 +99,7 @@ namespace TALVALIX
 			// 
 			this.DEBUG_SHOW.Image = ((System.Drawing.Image)(ACPI_Controls_Images.debug_window));
 			this.DEBUG_SHOW.Size = new System.Drawing.Size(202, 22);
-			this.DEBUG_SHOW.NormalText = "Show debugger window";
+			this.DEBUG_SHOW.DisplayText = "Show debugger window";
 			this.DEBUG_SHOW.Click += new System.EventHandler(this.i_debug_show);
 			// 
 			// toolStripSeparator3
@@ -109,7 +111,7 @@ namespace TALVALIX
 			this.TEXT_COPY.Image = ((System.Drawing.Image)(ACPI_ObjectExplorer_Images.copy));
 			this.TEXT_COPY.ShortcutKeys = ((System.Windows.Forms.Keys)((System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.C)));
 			this.TEXT_COPY.Size = new System.Drawing.Size(202, 22);
-			this.TEXT_COPY.LanguageString = "TEXT_COPY";
+			this.TEXT_COPY.LanguageKey = "TEXT_COPY";
 			this.TEXT_COPY.Click += new System.EventHandler(this.i_text_copy);
 			// 
 			// toolStripSeparator2
@@ -121,7 +123,7 @@ namespace TALVALIX
 			this.TEXT_SELECT_ALL.Image = ((System.Drawing.Image)(ACPI_ObjectExplorer_Images.select_all));
 			this.TEXT_SELECT_ALL.ShortcutKeys = ((System.Windows.Forms.Keys)((System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.A)));
 			this.TEXT_SELECT_ALL.Size = new System.Drawing.Size(202, 22);
-			this.TEXT_SELECT_ALL.LanguageString = "TEXT_SELECT_ALL";
+			this.TEXT_SELECT_ALL.LanguageKey = "TEXT_SELECT_ALL";
 			this.TEXT_SELECT_ALL.Click += new System.EventHandler(this.i_text_select_all);
 			// 
 			// toolStripSeparator1
@@ -133,7 +135,7 @@ namespace TALVALIX
 			this.STATUS_RESET_ALL.Image = ((System.Drawing.Image)(ACPI_Controls_Images.pause));
 			this.STATUS_RESET_ALL.ShortcutKeys = ((System.Windows.Forms.Keys)((System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.C | System.Windows.Forms.Keys.Alt)));
 			this.STATUS_RESET_ALL.Size = new System.Drawing.Size(202, 22);
-			this.STATUS_RESET_ALL.LanguageString = "ACPI_CONTROL_SYSTEM_CLEAR_TEXT";
+			this.STATUS_RESET_ALL.LanguageKey = "ACPI_CONTROL_SYSTEM_CLEAR_TEXT";
 			this.STATUS_RESET_ALL.Click += new System.EventHandler(this.i_text_clear);
 			
 			// 
@@ -148,7 +150,7 @@ namespace TALVALIX
 			this.panel1.Controls.Add(this.PRODUCT);
 			this.panel1.VerticalOffset = 5;
 			this.panel1.TargetControl = this.panel3;
-			this.panel1.Placement = TooltipPanel.TooltipPlacement.Bottom;
+			this.panel1.Placement = TooltipPanel.TooltipPlacement.Below;
 			this.panel1.Location = new System.Drawing.Point(3, 36);
 			this.panel1.Size = new System.Drawing.Size(400, 50);
 			this.panel1.TabIndex = 27;
@@ -163,7 +165,7 @@ namespace TALVALIX
 			this.AUTHOR.ValueMaxWidth = 250;
 			this.AUTHOR.Size = new System.Drawing.Size(86, 13);
 			this.AUTHOR.TabIndex = 31;
-			this.AUTHOR.LanguageString = "TEXT_AUTHOR";
+			this.AUTHOR.TextFormat = "TEXT_AUTHOR";
 			this.AUTHOR.TextColor = Color.LightSeaGreen;
 			this.AUTHOR.ValueDefault = "TEXT_3_POINTS";
 			this.AUTHOR.UseDefaultValue = false;
@@ -178,7 +180,7 @@ namespace TALVALIX
 			this.CLASS.Margin = new System.Windows.Forms.Padding(4, 3, 4, 3);
 			this.CLASS.Size = new System.Drawing.Size(76, 13);
 			this.CLASS.TabIndex = 29;
-			this.CLASS.LanguageString = "TEXT_CLASS";
+			this.CLASS.TextFormat = "TEXT_CLASS";
 			this.CLASS.TextColor = Color.LightSeaGreen;
 			this.CLASS.ValueDefault = "TEXT_3_POINTS";
 			this.CLASS.UseDefaultValue = false;
@@ -193,7 +195,7 @@ namespace TALVALIX
 			this.FILE.Margin = new System.Windows.Forms.Padding(4, 3, 4, 3);
 			this.FILE.Size = new System.Drawing.Size(66, 13);
 			this.FILE.TabIndex = 30;
-			this.FILE.LanguageString = "TEXT_FILE";
+			this.FILE.TextFormat = "TEXT_FILE";
 			this.FILE.TextColor = Color.LightSeaGreen;
 			this.FILE.ValueDefault = "TEXT_3_POINTS";
 			this.FILE.UseDefaultValue = false;
@@ -208,7 +210,7 @@ namespace TALVALIX
 			this.MANUFACTURER.Margin = new System.Windows.Forms.Padding(4, 3, 4, 3);
 			this.MANUFACTURER.Size = new System.Drawing.Size(129, 13);
 			this.MANUFACTURER.TabIndex = 27;
-			this.MANUFACTURER.LanguageString = "TEXT_MANUFACTURER";
+			this.MANUFACTURER.TextFormat = "TEXT_MANUFACTURER";
 			this.MANUFACTURER.TextColor = Color.LightSeaGreen;
 			this.MANUFACTURER.ValueDefault = "TEXT_3_POINTS";
 			this.MANUFACTURER.UseDefaultValue = false;
@@ -223,7 +225,7 @@ namespace TALVALIX
 			this.PRODUCT.Margin = new System.Windows.Forms.Padding(4, 3, 4, 3);
 			this.PRODUCT.Size = new System.Drawing.Size(92, 13);
 			this.PRODUCT.TabIndex = 28;
-			this.PRODUCT.LanguageString = "TEXT_PRODUCT";
+			this.PRODUCT.TextFormat = "TEXT_PRODUCT";
 			this.PRODUCT.TextColor = Color.LightSeaGreen;
 			this.PRODUCT.ValueDefault = "TEXT_3_POINTS";
 			this.PRODUCT.UseDefaultValue = false;
@@ -250,7 +252,7 @@ namespace TALVALIX
 			this.SHOW_DETAILS.Location = new System.Drawing.Point(3, 43);
 			this.SHOW_DETAILS.Size = new System.Drawing.Size(338, 17);
 			this.SHOW_DETAILS.TabIndex = 26;
-			this.SHOW_DETAILS.LanguageString = "ACPI_CONTROL_SYSTEM_SHOW_DETAILS";
+			this.SHOW_DETAILS.MetaField = "ACPI_CONTROL_SYSTEM_SHOW_DETAILS";
 			this.SHOW_DETAILS.UseVisualStyleBackColor = true;
 			// 
 			// panel4
@@ -290,7 +292,7 @@ namespace TALVALIX
 			this.ENABLE_DEBUG.Location = new System.Drawing.Point(3, 64);
 			this.ENABLE_DEBUG.Size = new System.Drawing.Size(274, 17);
 			this.ENABLE_DEBUG.TabIndex = 27;
-			this.ENABLE_DEBUG.LanguageString = "ACPI_CONTROL_SYSTEM_ENABLE_DEBUGGER";
+			this.ENABLE_DEBUG.MetaField = "ACPI_CONTROL_SYSTEM_ENABLE_DEBUGGER";
 			this.ENABLE_DEBUG.UseVisualStyleBackColor = true; 
 			// 
 			// panel2
@@ -310,7 +312,7 @@ namespace TALVALIX
 			this.STATUS.Location = new System.Drawing.Point(3, 6);
 			this.STATUS.Size = new System.Drawing.Size(612, 14);
 			this.STATUS.TabIndex = 0;
-			this.STATUS.LanguageString = "TEXT_3_POINTS";
+			this.STATUS.TextKey = "TEXT_3_POINTS";
 			this.STATUS.TextAlign = System.Drawing.ContentAlignment.TopCenter;
 			// 
 			// panel5
@@ -332,7 +334,7 @@ namespace TALVALIX
 			this.SHOW_ONLY_ERRORS.Location = new System.Drawing.Point(90, 0);
 			this.SHOW_ONLY_ERRORS.Size = new System.Drawing.Size(137, 17);
 			this.SHOW_ONLY_ERRORS.TabIndex = 16;
-			this.SHOW_ONLY_ERRORS.LanguageString = "ACPI_CONTROL_SYSTEM_SHOW_ONLY_ERRORS";
+			this.SHOW_ONLY_ERRORS.MetaField = "ACPI_CONTROL_SYSTEM_SHOW_ONLY_ERRORS";
 			this.SHOW_ONLY_ERRORS.UseVisualStyleBackColor = true;
 			// 
 			// SEPERATOR_THREAD
@@ -351,7 +353,7 @@ namespace TALVALIX
 			this.PAUSE.Location = new System.Drawing.Point(247, 0);
 			this.PAUSE.Size = new System.Drawing.Size(65, 17);
 			this.PAUSE.TabIndex = 14;
-			this.PAUSE.LanguageString = "TEXT_PAUSE";
+			this.PAUSE.MetaField = "TEXT_PAUSE";
 			this.PAUSE.UseVisualStyleBackColor = true;
 			// 
 			// ACPI_CONTROL_SYSTEM
@@ -366,7 +368,7 @@ namespace TALVALIX
 			this.MaximumSize = new System.Drawing.Size(630, 0xffff);
 			this.MinimumSize = new System.Drawing.Size(630, 0);
 			this.Size = new System.Drawing.Size(630, 340);
-			this.LanguageString = "ACPI_CONTROL_SYSTEM_STATUS";
+			this.TextResourceKey = "ACPI_CONTROL_SYSTEM_STATUS";
 			this.Controls.SetChildIndex(this.panel1, 0);
 			this.Controls.SetChildIndex(this.panel3, 0);
 			this.TEXT_MENU.ResumeLayout(false);
@@ -458,9 +460,9 @@ namespace TALVALIX
 			}
 			set{
 				i_Debugger_Pause = value;
-				DebugWindow _this = (DebugWindow)DebugWindow.Helper.top_debugger;
+				DebugWindow _this = (DebugWindow)DebugWindow.Helper.BoundForm;
 				if (_this != null) {
-					_this.Dbg_Paused = value;
+					_this.IsOutputPaused = value;
 				}
 			}
 		}
@@ -580,7 +582,7 @@ namespace TALVALIX
 		  if (m_sStatusFlags != ret) {
 			m_sStatusFlags = ret;
 			if (!this.DbgFlags_HasValidStatus) {
-				STATUS.LanguageString = "ACPI_CONTROL_NOT_AVAILABLE";
+				STATUS.TextKey = "ACPI_CONTROL_NOT_AVAILABLE";
 				Icon = ACPI_Controls_Images.icecube;
 				this.STATUS.ForeColor = System.Drawing.Color.OrangeRed;
 				StoreGlobally = true;
@@ -589,22 +591,22 @@ namespace TALVALIX
 			if (this.DbgFlags_HasDbgFalgs) {
 				if (this.DbgFlags_Error) {
 					this.Icon = ACPI_Controls_Images.error;
-					this.STATUS.LanguageString = "ACPI_CONTROL_ERROR"; 
+					this.STATUS.TextKey = "ACPI_CONTROL_ERROR"; 
 					this.STATUS.ForeColor = System.Drawing.Color.Coral;
 				} else {
 					if (this.DbgFlags_Available) {
 						this.Icon = ACPI_Controls_Images.bug;
-						this.STATUS.LanguageString = "ACPI_CONTROL_DEBUGGER";
+						this.STATUS.TextKey = "ACPI_CONTROL_DEBUGGER";
 						this.STATUS.ForeColor = System.Drawing.Color.Orange;
 					} else {
 						this.Icon = ACPI_Controls_Images.ok;
-						this.STATUS.LanguageString = "ACPI_CONTROL_OK";
+						this.STATUS.TextKey = "ACPI_CONTROL_OK";
 						this.STATUS.ForeColor = System.Drawing.Color.LimeGreen;
 					}
 				}
 			  } else {
 				  this.Icon = ACPI_Controls_Images.pause;
-				  this.STATUS.LanguageString = "ACPI_CONTROL_DISABLED";
+				  this.STATUS.TextKey = "ACPI_CONTROL_DISABLED";
 				  this.STATUS.ForeColor = System.Drawing.Color.Orange;
 			}}
 		  }
@@ -631,13 +633,13 @@ namespace TALVALIX
 			i_DebugShow();
 		}
 		private void i_DebugShow() {
-			if (!DebugWindow.Helper.debugger_existance) {
+			if (!DebugWindow.Helper.IsActive) {
 				DebugWindow _debugger = new DebugWindow(this);
 				_debugger.Show(this);
 				this.Dbg_Paused = this.Dbg_Paused;
 				return;
 			}
-			Windowing.WindowHost.Activate(DebugWindow.Helper.top_debugger);
+			Windowing.WindowHost.Activate(DebugWindow.Helper.BoundForm);
 		}
 	}
 }

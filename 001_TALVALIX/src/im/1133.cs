@@ -13,6 +13,7 @@ public class DebugWindow : MainForm
 
    private bool outputPaused;
    private AcpiDebugView debugView;
+   private AcpiStatusFlags acpiStatus;
 
    public static FormBinder Helper = new FormBinder();
 
@@ -346,13 +347,13 @@ public class DebugWindow : MainForm
       // 
       tsmiFile.DropDownItems.AddRange(new ToolStripItem[] { tsmiSaveAs, tssFile, tsmiExit });
       tsmiFile.Size = new Size(37, 20);
-      tsmiFile.TextKey = "TEXT_FILE";
+      tsmiFile.LanguageKey = "TEXT_FILE";
       // 
       // tsmiSaveAs
       // 
       tsmiSaveAs.Image = ACPI_ObjectExplorer_Images.save;
       tsmiSaveAs.Size = new Size(123, 22);
-      tsmiSaveAs.TextKey = "TEXT_SAVE_AS_";
+      tsmiSaveAs.LanguageKey = "TEXT_SAVE_AS_";
       // 
       // tssFile
       // 
@@ -362,20 +363,20 @@ public class DebugWindow : MainForm
       // 
       tsmiExit.Image = ACPI_ObjectExplorer_Images.exit;
       tsmiExit.Size = new Size(123, 22);
-      tsmiExit.TextKey = "TEXT_EXIT";
+      tsmiExit.LanguageKey = "TEXT_EXIT";
       // 
       // tsmiEdit
       // 
       tsmiEdit.DropDownItems.AddRange(new ToolStripItem[] { tsmiCopy, tssEdit1, tsmiSelectAll, tssEdit2, tsmiClearWindow });
       tsmiEdit.Size = new Size(39, 20);
-      tsmiEdit.TextKey = "TEXT_EDIT";
+      tsmiEdit.LanguageKey = "TEXT_EDIT";
       // 
       // tsmiCopy
       // 
       tsmiCopy.Image = ACPI_ObjectExplorer_Images.copy;
       tsmiCopy.ShortcutKeys = Keys.C | Keys.Control;
       tsmiCopy.Size = new Size(188, 22);
-      tsmiCopy.TextKey = "TEXT_COPY";
+      tsmiCopy.LanguageKey = "TEXT_COPY";
       // 
       // tssEdit1
       // 
@@ -386,7 +387,7 @@ public class DebugWindow : MainForm
       tsmiSelectAll.Image = ACPI_ObjectExplorer_Images.select_all;
       tsmiSelectAll.ShortcutKeys = Keys.A | Keys.Control;
       tsmiSelectAll.Size = new Size(188, 22);
-      tsmiSelectAll.TextKey = "TEXT_SELECT_ALL";
+      tsmiSelectAll.LanguageKey = "TEXT_SELECT_ALL";
       // 
       // tssEdit2
       // 
@@ -397,7 +398,7 @@ public class DebugWindow : MainForm
       tsmiClearWindow.Image = ACPI_Controls_Images.pause;
       tsmiClearWindow.ShortcutKeys = Keys.C | Keys.Control | Keys.Alt;
       tsmiClearWindow.Size = new Size(188, 22);
-      tsmiClearWindow.TextKey = "ACPI_CONTROL_SYSTEM_CLEAR_TEXT";
+      tsmiClearWindow.LanguageKey = "ACPI_CONTROL_SYSTEM_CLEAR_TEXT";
       // 
       // tsmiHelp
       // 
@@ -477,7 +478,7 @@ public class DebugWindow : MainForm
       cmsCopy.Image = ACPI_ObjectExplorer_Images.copy;
       cmsCopy.ShortcutKeys = Keys.C | Keys.Control;
       cmsCopy.Size = new Size(188, 22);
-      cmsCopy.TextKey = "TEXT_COPY";
+      cmsCopy.LanguageKey = "TEXT_COPY";
       // 
       // cmsSeparator1
       // 
@@ -488,7 +489,7 @@ public class DebugWindow : MainForm
       cmsSelectAll.Image = ACPI_ObjectExplorer_Images.select_all;
       cmsSelectAll.ShortcutKeys = Keys.A | Keys.Control;
       cmsSelectAll.Size = new Size(188, 22);
-      cmsSelectAll.TextKey = "TEXT_SELECT_ALL";
+      cmsSelectAll.LanguageKey = "TEXT_SELECT_ALL";
       // 
       // cmsSeparator2
       // 
@@ -499,7 +500,7 @@ public class DebugWindow : MainForm
       cmsClearWindow.Image = ACPI_Controls_Images.pause;
       cmsClearWindow.ShortcutKeys = Keys.C | Keys.Control | Keys.Alt;
       cmsClearWindow.Size = new Size(188, 22);
-      cmsClearWindow.TextKey = "ACPI_CONTROL_SYSTEM_CLEAR_TEXT";
+      cmsClearWindow.LanguageKey = "ACPI_CONTROL_SYSTEM_CLEAR_TEXT";
       // 
       // tmrCheckDebugAndErrors
       // 

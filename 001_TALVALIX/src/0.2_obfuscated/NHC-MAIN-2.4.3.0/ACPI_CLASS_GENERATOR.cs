@@ -79,33 +79,33 @@ namespace TALVALIX
             {
                 default:
                     sourceCodeLabel.TextKey = "TEXT_3_POINTS";
-                    objectNameLabel.TextKey = "TEXT_3_POINTS";
+                    objectNameLabel.TextFormat = "TEXT_3_POINTS";
                     break;
                 case NhcCodeGenerator.AcpiObjectType.Package:
                     sourceCodeLabel.TextKey = "ACPI_CLASS_GENERATOR_PACKAGE_SOURCE_CODE";
-                    objectNameLabel.TextKey = "ACPI_CLASS_GENERATOR_PACKAGE_NAME";
+                    objectNameLabel.TextFormat = "ACPI_CLASS_GENERATOR_PACKAGE_NAME";
                     break;
                 case NhcCodeGenerator.AcpiObjectType.Method:
                     sourceCodeLabel.TextKey = "ACPI_CLASS_GENERATOR_METHOD_SOURCE_CODE";
-                    objectNameLabel.TextKey = "ACPI_CLASS_GENERATOR_METHOD_NAME";
+                    objectNameLabel.TextFormat = "ACPI_CLASS_GENERATOR_METHOD_NAME";
                     break;
                 case NhcCodeGenerator.AcpiObjectType.Name:
                     sourceCodeLabel.TextKey = "ACPI_CLASS_GENERATOR_NAME_SOURCE_CODE";
-                    objectNameLabel.TextKey = "ACPI_CLASS_GENERATOR_NAME_OBJECT";
+                    objectNameLabel.TextFormat = "ACPI_CLASS_GENERATOR_NAME_OBJECT";
                     break;
                 case NhcCodeGenerator.AcpiObjectType.Buffer:
                     sourceCodeLabel.TextKey = "ACPI_CLASS_GENERATOR_BUFFER_SOURCE_CODE";
-                    objectNameLabel.TextKey = "ACPI_CLASS_GENERATOR_BUFFER_NAME";
+                    objectNameLabel.TextFormat = "ACPI_CLASS_GENERATOR_BUFFER_NAME";
                     break;
                 case NhcCodeGenerator.AcpiObjectType.Field:
                     sourceCodeLabel.TextKey = "ACPI_CLASS_GENERATOR_FIELD_SOURCE_CODE";
-                    objectNameLabel.TextKey = "ACPI_CLASS_GENERATOR_FIELD_NAME";
+                    objectNameLabel.TextFormat = "ACPI_CLASS_GENERATOR_FIELD_NAME";
                     break;
             }
         }
         private void LoadClasses()
         {
-            entries = Connection.Accessors.ConfigStore.SessionState.GetEntries();
+            entries = Backend.Connection.Accessors.ConfigStore.SessionState.GetEntries();
             List<String> names = new List<String>(0);
             List<String> descriptions = new List<String>(0);
             List<String> tooltips = new List<String>(0);
@@ -122,7 +122,7 @@ namespace TALVALIX
             classNameSelector.Items = names.ToArray();
             classDescriptionSelector.Items = descriptions.ToArray();
             classTooltipSelector.Items = tooltips.ToArray();
-            classNameSelector.CurrentIndex = 0;
+            classNameSelector.SelectedIndex = 0;
             ClassNameSelectionChanged(null, null);
         }
         private void LoadValues()
@@ -131,27 +131,27 @@ namespace TALVALIX
             names[0] = ClassName.Replace('.', '_');
             names[1] = "< " + Translation.Translate("TEXT_NEW_UPPER") + " >";
             valueNameSelector.Items = names;
-            valueNameSelector.CurrentIndex = 0;
+            valueNameSelector.SelectedIndex = 0;
             String[] descriptions = new String[2];
             descriptions[0] = ClassName;
             descriptions[1] = names[1];
             valueDescriptionSelector.Items = descriptions;
-            valueDescriptionSelector.CurrentIndex = 0;
+            valueDescriptionSelector.SelectedIndex = 0;
             String[] tooltips = new String[2];
             tooltips[0] = ClassName;
             tooltips[1] = names[1];
             valueTooltipSelector.Items = tooltips;
-            valueTooltipSelector.CurrentIndex = 0;
+            valueTooltipSelector.SelectedIndex = 0;
             valueIconSelector.SelectedIndex = 225;
         }
         private void AttachEvents()
         {
-            classNameSelector.SelectionChanged += new EventHandler(ClassNameSelectionChanged);
-            classDescriptionSelector.SelectionChanged += new EventHandler(ClassDescriptionSelectionChanged);
-            classTooltipSelector.SelectionChanged += new EventHandler(ClassTooltipSelectionChanged);
-            valueNameSelector.SelectionChanged += new EventHandler(ValueNameSelectionChanged);
-            valueDescriptionSelector.SelectionChanged += new EventHandler(ValueDescriptionSelectionChanged);
-            valueTooltipSelector.SelectionChanged += new EventHandler(ValueTooltipSelectionChanged);
+            classNameSelector.ValueChanged += new EventHandler(ClassNameSelectionChanged);
+            classDescriptionSelector.ValueChanged += new EventHandler(ClassDescriptionSelectionChanged);
+            classTooltipSelector.ValueChanged += new EventHandler(ClassTooltipSelectionChanged);
+            valueNameSelector.ValueChanged += new EventHandler(ValueNameSelectionChanged);
+            valueDescriptionSelector.ValueChanged += new EventHandler(ValueDescriptionSelectionChanged);
+            valueTooltipSelector.ValueChanged += new EventHandler(ValueTooltipSelectionChanged);
             noteTimer.Tick += new EventHandler(NoteTimerTick);
             noteTimer.Enabled = true;
         }
@@ -161,12 +161,12 @@ namespace TALVALIX
         }
         private void ClassNameSelectionChanged(Object sender, EventArgs e)
         {
-            if (classNameSelector.CurrentIndex >= entries.Length)
+            if (classNameSelector.SelectedIndex >= entries.Length)
             {
                 classDescriptionSelector.Enabled = true;
                 classTooltipSelector.Enabled = true;
                 classIconSelector.Enabled = true;
-                if (classNameSelector.CurrentIndex == classNameSelector.Items.Length - 1)
+                if (classNameSelector.SelectedIndex == classNameSelector.Items.Length - 1)
                 {
                     String newName = null;
                     Boolean accepted = InputBoxForm.ShowInput(this, ref newName, Translation.Translate("ACPI_CLASS_GENERATOR_CLASS_NAME"), Translation.Translate("ACPI_CLASS_GENERATOR_ENTER_NEW_CLASS_NAME"), "1234567890ABCDEFGHIJKLMNOPQRSTUVWXYZabcdefghijklmnopqrstuvwxyz_", 3, 100);
@@ -176,37 +176,37 @@ namespace TALVALIX
                         names.AddRange(classNameSelector.Items);
                         names.Insert(names.Count - 1, newName);
                         classNameSelector.Items = names.ToArray();
-                        classNameSelector.CurrentIndex = names.Count - 2;
+                        classNameSelector.SelectedIndex = names.Count - 2;
                         classNameSelector.OkClick(null, null);
                         List<String> descriptions = new List<String>();
                         descriptions.AddRange(classDescriptionSelector.Items);
                         descriptions.Insert(descriptions.Count - 1, newName);
                         classDescriptionSelector.Items = descriptions.ToArray();
-                        classDescriptionSelector.CurrentIndex = descriptions.Count - 2;
+                        classDescriptionSelector.SelectedIndex = descriptions.Count - 2;
                         classDescriptionSelector.OkClick(null, null);
                         List<String> tooltips = new List<String>();
                         tooltips.AddRange(classTooltipSelector.Items);
                         tooltips.Insert(tooltips.Count - 1, newName);
                         classTooltipSelector.Items = tooltips.ToArray();
-                        classTooltipSelector.CurrentIndex = tooltips.Count - 2;
+                        classTooltipSelector.SelectedIndex = tooltips.Count - 2;
                         classTooltipSelector.OkClick(null, null);
                         return;
                     }
-                    classNameSelector.CurrentIndex = classNameSelector.PreviousIndex;
+                    classNameSelector.SelectedIndex = classNameSelector.OldIndex;
                 }
                 return;
             }
             classDescriptionSelector.Enabled = false;
             classTooltipSelector.Enabled = false;
             classIconSelector.Enabled = false;
-            Int32 index = classNameSelector.CurrentIndex;
-            classDescriptionSelector.CurrentIndex = index;
-            classTooltipSelector.CurrentIndex = index;
+            Int32 index = classNameSelector.SelectedIndex;
+            classDescriptionSelector.SelectedIndex = index;
+            classTooltipSelector.SelectedIndex = index;
             classIconSelector.SelectedIndex = entries[index].Definition.Icon;
         }
         private void ClassDescriptionSelectionChanged(Object sender, EventArgs e)
         {
-            if (classDescriptionSelector.CurrentIndex == classDescriptionSelector.Items.Length - 1)
+            if (classDescriptionSelector.SelectedIndex == classDescriptionSelector.Items.Length - 1)
             {
                 String description = null;
                 Boolean accepted = InputBoxForm.ShowInput(this, ref description, Translation.Translate("ACPI_CLASS_GENERATOR_CLASS_DESCRIPTION"), Translation.Translate("ACPI_CLASS_GENERATOR_ENTER_NEW_CLASS_DESCRIPTION"), null, 0, 100);
@@ -216,18 +216,18 @@ namespace TALVALIX
                     descriptions.AddRange(classDescriptionSelector.Items);
                     descriptions.Insert(descriptions.Count - 1, description);
                     classDescriptionSelector.Items = descriptions.ToArray();
-                    classDescriptionSelector.CurrentIndex = descriptions.Count - 2;
+                    classDescriptionSelector.SelectedIndex = descriptions.Count - 2;
                     classDescriptionSelector.OkClick(null, null);
                 }
                 else
                 {
-                    classDescriptionSelector.CurrentIndex = classDescriptionSelector.PreviousIndex;
+                    classDescriptionSelector.SelectedIndex = classDescriptionSelector.OldIndex;
                 }
             }
         }
         private void ClassTooltipSelectionChanged(Object sender, EventArgs e)
         {
-            if (classTooltipSelector.CurrentIndex == classTooltipSelector.Items.Length - 1)
+            if (classTooltipSelector.SelectedIndex == classTooltipSelector.Items.Length - 1)
             {
                 String tooltip = null;
                 Boolean accepted = InputBoxForm.ShowInput(this, ref tooltip, Translation.Translate("ACPI_CLASS_GENERATOR_CLASS_TOOLTIP"), Translation.Translate("ACPI_CLASS_GENERATOR_ENTER_NEW_CLASS_TOOLTIP"), null, 0, 10000);
@@ -237,39 +237,39 @@ namespace TALVALIX
                     tooltips.AddRange(classTooltipSelector.Items);
                     tooltips.Insert(tooltips.Count - 1, tooltip);
                     classTooltipSelector.Items = tooltips.ToArray();
-                    classTooltipSelector.CurrentIndex = tooltips.Count - 2;
+                    classTooltipSelector.SelectedIndex = tooltips.Count - 2;
                     classTooltipSelector.OkClick(null, null);
                 }
                 else
                 {
-                    classTooltipSelector.CurrentIndex = classTooltipSelector.PreviousIndex;
+                    classTooltipSelector.SelectedIndex = classTooltipSelector.OldIndex;
                 }
             }
         }
         private void ValueNameSelectionChanged(Object sender, EventArgs e)
         {
-            if (valueNameSelector.CurrentIndex == valueNameSelector.Items.Length - 1)
+            if (valueNameSelector.SelectedIndex == valueNameSelector.Items.Length - 1)
             {
                 String valueName = null;
                 Boolean accepted = InputBoxForm.ShowInput(this, ref valueName, Translation.Translate("ACPI_CLASS_GENERATOR_VALUE_NAME"), Translation.Translate("ACPI_CLASS_GENERATOR_ENTER_NEW_VALUE_NAME"), "1234567890ABCDEFGHIJKLMNOPQRSTUVWXYZabcdefghijklmnopqrstuvwxyz_", 3, 100);
-                if (accepted && IsValueNameFree(classNameSelector.SelectedText, valueName))
+                if (accepted && IsValueNameFree(classNameSelector.SelectedItem, valueName))
                 {
                     List<String> names = new List<String>();
                     names.AddRange(valueNameSelector.Items);
                     names.Insert(names.Count - 1, valueName);
                     valueNameSelector.Items = names.ToArray();
-                    valueNameSelector.CurrentIndex = names.Count - 2;
+                    valueNameSelector.SelectedIndex = names.Count - 2;
                     valueNameSelector.OkClick(null, null);
                 }
                 else
                 {
-                    valueNameSelector.CurrentIndex = valueNameSelector.PreviousIndex;
+                    valueNameSelector.SelectedIndex = valueNameSelector.OldIndex;
                 }
             }
         }
         private void ValueDescriptionSelectionChanged(Object sender, EventArgs e)
         {
-            if (valueDescriptionSelector.CurrentIndex == valueDescriptionSelector.Items.Length - 1)
+            if (valueDescriptionSelector.SelectedIndex == valueDescriptionSelector.Items.Length - 1)
             {
                 String description = null;
                 Boolean accepted = InputBoxForm.ShowInput(this, ref description, Translation.Translate("ACPI_CLASS_GENERATOR_VALUE_DESCRIPTION"), Translation.Translate("ACPI_CLASS_GENERATOR_ENTER_NEW_VALUE_DESCRIPTION"), null, 0, 100);
@@ -279,18 +279,18 @@ namespace TALVALIX
                     descriptions.AddRange(valueDescriptionSelector.Items);
                     descriptions.Insert(descriptions.Count - 1, description);
                     valueDescriptionSelector.Items = descriptions.ToArray();
-                    valueDescriptionSelector.CurrentIndex = descriptions.Count - 2;
+                    valueDescriptionSelector.SelectedIndex = descriptions.Count - 2;
                     valueDescriptionSelector.OkClick(null, null);
                 }
                 else
                 {
-                    valueDescriptionSelector.CurrentIndex = valueDescriptionSelector.PreviousIndex;
+                    valueDescriptionSelector.SelectedIndex = valueDescriptionSelector.OldIndex;
                 }
             }
         }
         private void ValueTooltipSelectionChanged(Object sender, EventArgs e)
         {
-            if (valueTooltipSelector.CurrentIndex == valueTooltipSelector.Items.Length - 1)
+            if (valueTooltipSelector.SelectedIndex == valueTooltipSelector.Items.Length - 1)
             {
                 String tooltip = null;
                 Boolean accepted = InputBoxForm.ShowInput(this, ref tooltip, Translation.Translate("ACPI_CLASS_GENERATOR_VALUE_TOOLTIP"), Translation.Translate("ACPI_CLASS_GENERATOR_ENTER_NEW_VALUE_TOOLTIP"), null, 0, 10000);
@@ -300,18 +300,18 @@ namespace TALVALIX
                     tooltips.AddRange(valueTooltipSelector.Items);
                     tooltips.Insert(tooltips.Count - 1, tooltip);
                     valueTooltipSelector.Items = tooltips.ToArray();
-                    valueTooltipSelector.CurrentIndex = tooltips.Count - 2;
+                    valueTooltipSelector.SelectedIndex = tooltips.Count - 2;
                     valueTooltipSelector.OkClick(null, null);
                 }
                 else
                 {
-                    valueTooltipSelector.CurrentIndex = valueTooltipSelector.PreviousIndex;
+                    valueTooltipSelector.SelectedIndex = valueTooltipSelector.OldIndex;
                 }
             }
         }
         private void NoteTimerTick(Object sender, EventArgs e)
         {
-            noteViewer.Animate();
+            noteViewer.callanimationtimer();
         }
         private Boolean IsClassNameFree(String className)
         {
@@ -350,13 +350,13 @@ namespace TALVALIX
         }
         private void GenerateClick(Object sender, EventArgs e)
         {
-            String className = classNameSelector.SelectedText;
-            String classDescription = classDescriptionSelector.SelectedText;
-            String classTooltip = classTooltipSelector.SelectedText;
+            String className = classNameSelector.SelectedItem;
+            String classDescription = classDescriptionSelector.SelectedItem;
+            String classTooltip = classTooltipSelector.SelectedItem;
             Int32 classIcon = classIconSelector.SelectedIndex;
-            String valueName = valueNameSelector.SelectedText;
-            String valueDescription = valueDescriptionSelector.SelectedText;
-            String valueTooltip = valueTooltipSelector.SelectedText;
+            String valueName = valueNameSelector.SelectedItem;
+            String valueDescription = valueDescriptionSelector.SelectedItem;
+            String valueTooltip = valueTooltipSelector.SelectedItem;
             Int32 valueIcon = valueIconSelector.SelectedIndex;
             NhcCodeGenerator.ExportClassWithProgress(classSettings, className, classDescription, classTooltip, classIcon, valueName, valueDescription, valueTooltip, valueIcon);
             Close();
@@ -433,7 +433,7 @@ namespace TALVALIX
             objectNameLabel.Margin = new Padding(4, 3, 4, 3);
             objectNameLabel.Size = new System.Drawing.Size(35, 13);
             objectNameLabel.TabIndex = 33;
-            objectNameLabel.TextKey = "TEXT_3_POINTS";
+            objectNameLabel.TextFormat = "TEXT_3_POINTS";
             objectNameLabel.Editable = false;
             objectNameLabel.TextColor = System.Drawing.Color.LightSteelBlue;
             objectNameLabel.Value = "";

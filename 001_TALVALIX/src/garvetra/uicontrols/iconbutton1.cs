@@ -11,6 +11,9 @@ namespace TALVALIX
         {
         }
 
+        /// <summary>Designer setting (an icon may stay unset, -1); kept, nothing reads it.</summary>
+        public bool AllowEmpty { get; set; }
+
         public int SelectedIndex
         {
             get
@@ -25,10 +28,10 @@ namespace TALVALIX
                     if (this.Icons != null)
                     {
                         this.Icons.Images.Clear();
-                        this.Icons.Images.Add(IconLibrary.GetIcon(this.selectedIndex));
+                        this.Icons.Images.Add(meter.GetIcon(this.selectedIndex));
                     }
                     this.Items = new string[] { "(" + this.selectedIndex + ")" };
-                    this.SelectedItemIndex = 0;
+                    base.SelectedIndex = 0;
                 }
             }
         }
@@ -36,7 +39,7 @@ namespace TALVALIX
         protected override void OnLoad(EventArgs e)
         {
             base.OnLoad(e);
-            this.IsLoaded = true;
+            this.Locked = true;
             for (int num2 = 0; num2 < base.Controls.Count; num2++)
             {
                 base.Controls[num2].Click += new EventHandler(this.OnControlClick);

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
-using SessionState = TALVALIX.Data.Connection.Accessors.ConfigStore.SessionState;
+using SessionState = TALVALIX.Backend.Connection.Accessors.ConfigStore.SessionState;
 
 namespace TALVALIX {
     public class meter : CollapsiblePanel {
@@ -55,7 +55,7 @@ namespace TALVALIX {
             chk_enabled.Location = new Point(6, 37);
             chk_enabled.Size = new Size(78, 17);
             chk_enabled.TabIndex = 34;
-            chk_enabled.TextKey = "TEXT_ENABLED";
+            chk_enabled.MetaField = "TEXT_ENABLED";
             chk_enabled.UseVisualStyleBackColor = true;
             panel_members.AutoScroll = true;
             panel_members.Controls.Add(pic_first);
@@ -75,7 +75,7 @@ namespace TALVALIX {
             picker_first.Margin = new Padding(4, 3, 4, 3);
             picker_first.Size = new Size(59, 20);
             picker_first.TabIndex = 38;
-            picker_first.Caption = "Text";
+            picker_first.HeaderText = "Text";
             picker_first.TextColor = Color.CornflowerBlue;
             AutoScaleDimensions = new SizeF(6f, 13f);
             Controls.Add(tree_details);
@@ -156,8 +156,8 @@ namespace TALVALIX {
             if (text == null || text.Length <= 0) {
                 return false;
             }
-            if (label_status.Caption != text) {
-                label_status.Caption = text;
+            if (label_status.Text != text) {
+                label_status.Text = text;
                 if (!_initial) {
                     label_status.Refresh();
                     adjust_status_height();
@@ -173,7 +173,7 @@ namespace TALVALIX {
 
         private void build_controls(bool _show_programming_details) {
             SuspendLayout();
-            HeaderText = class_entry.Definition.Description;
+            Text = class_entry.Definition.Description;
             ToolTipText = class_entry.Definition.ToolTip;
             chk_enabled.Checked = class_entry.Definition.Enabled;
             enabled_changed(null, null);
@@ -214,7 +214,7 @@ namespace TALVALIX {
             label_status.MinimumSize = new Size(15, 15);
             label_status.MaximumSize = new Size(panel_members.Width - label_status.Left, 0);
             if (!update_status(true)) {
-                label_status.Caption = ". . .";
+                label_status.Text = ". . .";
             }
             pic_status = new garvetraPictureBox();
             pic_status.Size = pic_first.Size;
@@ -281,7 +281,7 @@ namespace TALVALIX {
                 picker.SelectColor = Color.DodgerBlue;
                 picker.TextColor = Color.DodgerBlue;
                 picker.ValueColor = Color.DarkTurquoise;
-                picker.ReadOnly = false;
+                picker.Locked = false;
                 picker.Increment = (decimal)element.Limits.Increment;
                 picker.DefaultValue = (decimal)element.Limits.DefaultValue;
                 picker.ShowDefaultButton = true;
@@ -294,9 +294,9 @@ namespace TALVALIX {
                 picker.SelectColor = Color.DarkTurquoise;
                 picker.TextColor = Color.DarkTurquoise;
                 picker.ValueColor = Color.DarkTurquoise;
-                picker.ReadOnly = true;
+                picker.Locked = true;
             }
-            picker.Caption = element.Description;
+            picker.HeaderText = element.Description;
             picker.ToolTipText = element.ToolTip;
             picker.Value = (decimal)element.Value;
             if (element.Unit != null) {

@@ -332,9 +332,9 @@ namespace TALVALIX
         {
             if (closingCaller == (object)ClassDocument.Current)
             {
-                return Data.Connection.Accessors.ConfigStore.SessionState.SetWarnings(PageKeys.BuildArguments(PageKeys.PageKey.Hardware));
+                return Backend.Connection.Accessors.ConfigStore.SessionState.SetWarnings(PageKeys.BuildArguments(PageKeys.PageKey.Hardware));
             }
-            return Data.Connection.Accessors.ConfigStore.SessionState.SetWarnings(PageKeys.BuildArguments(PageKeys.PageKey.HardwareAcpiClassEditor));
+            return Backend.Connection.Accessors.ConfigStore.SessionState.SetWarnings(PageKeys.BuildArguments(PageKeys.PageKey.HardwareAcpiClassEditor));
         }
 
         /// <summary>
@@ -799,7 +799,7 @@ namespace TALVALIX
             Application.DoEvents();
 
             List<CompilerError> errors = new List<CompilerError>(0);
-            bool compiled = Data.Connection.Accessors.ConfigStore.SessionState.TryGetErrors(sourcePath, assemblyPath, ref errors);
+            bool compiled = Backend.Connection.Accessors.ConfigStore.SessionState.TryGetErrors(sourcePath, assemblyPath, ref errors);
             if (compiled && (errors != null))
             {
                 clearOutput();
@@ -1820,14 +1820,14 @@ namespace TALVALIX
             this.tssFile3,
             this.tmiFileExit});
             this.tmiFile.Size = new System.Drawing.Size(37, 20);
-            this.tmiFile.TextKey = "TEXT_FILE";
+            this.tmiFile.LanguageKey = "TEXT_FILE";
             // 
             // tmiFileOpen
             // 
             this.tmiFileOpen.Image = ACPI_ObjectExplorer_Images.open;
             this.tmiFileOpen.ShortcutKeys = System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.O;
             this.tmiFileOpen.Size = new System.Drawing.Size(155, 22);
-            this.tmiFileOpen.TextKey = "TEXT_OPEN_";
+            this.tmiFileOpen.LanguageKey = "TEXT_OPEN_";
             // 
             // tssFile1
             // 
@@ -1838,12 +1838,12 @@ namespace TALVALIX
             this.tmiFileSave.Image = ACPI_ObjectExplorer_Images.save;
             this.tmiFileSave.ShortcutKeys = System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.S;
             this.tmiFileSave.Size = new System.Drawing.Size(155, 22);
-            this.tmiFileSave.TextKey = "TEXT_SAVE";
+            this.tmiFileSave.LanguageKey = "TEXT_SAVE";
             // 
             // tmiFileSaveAs
             // 
             this.tmiFileSaveAs.Size = new System.Drawing.Size(155, 22);
-            this.tmiFileSaveAs.TextKey = "TEXT_SAVE_AS_";
+            this.tmiFileSaveAs.LanguageKey = "TEXT_SAVE_AS_";
             // 
             // tssFile2
             // 
@@ -1854,13 +1854,13 @@ namespace TALVALIX
             this.tmiFilePrint.Image = ACPI_ObjectExplorer_Images.print;
             this.tmiFilePrint.ShortcutKeys = System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.P;
             this.tmiFilePrint.Size = new System.Drawing.Size(155, 22);
-            this.tmiFilePrint.TextKey = "TEXT_PRINT_";
+            this.tmiFilePrint.LanguageKey = "TEXT_PRINT_";
             // 
             // tmiFilePrintPreview
             // 
             this.tmiFilePrintPreview.Image = ACPI_ObjectExplorer_Images.print_preview;
             this.tmiFilePrintPreview.Size = new System.Drawing.Size(155, 22);
-            this.tmiFilePrintPreview.TextKey = "TEXT_PRINT_PREVIEW_";
+            this.tmiFilePrintPreview.LanguageKey = "TEXT_PRINT_PREVIEW_";
             // 
             // tssFile3
             // 
@@ -1870,7 +1870,7 @@ namespace TALVALIX
             // 
             this.tmiFileExit.Image = ACPI_ObjectExplorer_Images.exit;
             this.tmiFileExit.Size = new System.Drawing.Size(155, 22);
-            this.tmiFileExit.TextKey = "TEXT_EXIT";
+            this.tmiFileExit.LanguageKey = "TEXT_EXIT";
             // 
             // tmiEdit
             // 
@@ -1896,28 +1896,28 @@ namespace TALVALIX
             this.tmiEditInsertFunction,
             this.tmiEditInsertClass});
             this.tmiEdit.Size = new System.Drawing.Size(39, 20);
-            this.tmiEdit.TextKey = "TEXT_EDIT";
+            this.tmiEdit.LanguageKey = "TEXT_EDIT";
             // 
             // tmiEditCut
             // 
             this.tmiEditCut.Image = ACPI_ObjectExplorer_Images.cut;
             this.tmiEditCut.ShortcutKeys = System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.X;
             this.tmiEditCut.Size = new System.Drawing.Size(270, 22);
-            this.tmiEditCut.TextKey = "TEXT_CUT";
+            this.tmiEditCut.LanguageKey = "TEXT_CUT";
             // 
             // tmiEditCopy
             // 
             this.tmiEditCopy.Image = ACPI_ObjectExplorer_Images.copy;
             this.tmiEditCopy.ShortcutKeys = System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.C;
             this.tmiEditCopy.Size = new System.Drawing.Size(270, 22);
-            this.tmiEditCopy.TextKey = "TEXT_COPY";
+            this.tmiEditCopy.LanguageKey = "TEXT_COPY";
             // 
             // tmiEditPaste
             // 
             this.tmiEditPaste.Image = ACPI_ObjectExplorer_Images.paste;
             this.tmiEditPaste.ShortcutKeys = System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.V;
             this.tmiEditPaste.Size = new System.Drawing.Size(270, 22);
-            this.tmiEditPaste.TextKey = "TEXT_PASTE";
+            this.tmiEditPaste.LanguageKey = "TEXT_PASTE";
             // 
             // tssEdit1
             // 
@@ -1928,14 +1928,14 @@ namespace TALVALIX
             this.tmiEditUndo.Image = ACPI_ObjectExplorer_Images.undo;
             this.tmiEditUndo.ShortcutKeys = System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.Z;
             this.tmiEditUndo.Size = new System.Drawing.Size(270, 22);
-            this.tmiEditUndo.TextKey = "TEXT_UNDO";
+            this.tmiEditUndo.LanguageKey = "TEXT_UNDO";
             // 
             // tmiEditRedo
             // 
             this.tmiEditRedo.Image = ACPI_ObjectExplorer_Images.redo;
             this.tmiEditRedo.ShortcutKeys = System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.Y;
             this.tmiEditRedo.Size = new System.Drawing.Size(270, 22);
-            this.tmiEditRedo.TextKey = "TEXT_REDO";
+            this.tmiEditRedo.LanguageKey = "TEXT_REDO";
             // 
             // tssEdit2
             // 
@@ -1946,7 +1946,7 @@ namespace TALVALIX
             this.tmiEditSelectAll.Image = ACPI_ObjectExplorer_Images.select_all;
             this.tmiEditSelectAll.ShortcutKeys = System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.A;
             this.tmiEditSelectAll.Size = new System.Drawing.Size(270, 22);
-            this.tmiEditSelectAll.TextKey = "TEXT_SELECT_ALL";
+            this.tmiEditSelectAll.LanguageKey = "TEXT_SELECT_ALL";
             // 
             // tssEdit3
             // 
@@ -1956,13 +1956,13 @@ namespace TALVALIX
             // 
             this.tmiEditCommentLine.Image = ACPI_ObjectExplorer_Images.comment_line;
             this.tmiEditCommentLine.Size = new System.Drawing.Size(270, 22);
-            this.tmiEditCommentLine.TextKey = "ACPI_CLASS_EDITOR_COMMENT_LINE";
+            this.tmiEditCommentLine.LanguageKey = "ACPI_CLASS_EDITOR_COMMENT_LINE";
             // 
             // tmiEditUncommentLine
             // 
             this.tmiEditUncommentLine.Image = ACPI_ObjectExplorer_Images.uncomment_line;
             this.tmiEditUncommentLine.Size = new System.Drawing.Size(270, 22);
-            this.tmiEditUncommentLine.TextKey = "ACPI_CLASS_EDITOR_UNCOMMENT_LINE";
+            this.tmiEditUncommentLine.LanguageKey = "ACPI_CLASS_EDITOR_UNCOMMENT_LINE";
             // 
             // tssEdit4
             // 
@@ -1973,14 +1973,14 @@ namespace TALVALIX
             this.tmiEditFindandReplace.Image = ACPI_ObjectExplorer_Images.save;
             this.tmiEditFindandReplace.ShortcutKeys = System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.F;
             this.tmiEditFindandReplace.Size = new System.Drawing.Size(270, 22);
-            this.tmiEditFindandReplace.TextKey = "ACPI_CLASS_EDITOR_FIND_AND_REPLACE";
+            this.tmiEditFindandReplace.LanguageKey = "ACPI_CLASS_EDITOR_FIND_AND_REPLACE";
             // 
             // tmiEditGotoline
             // 
             this.tmiEditGotoline.Image = ACPI_ObjectExplorer_Images.goto_line;
             this.tmiEditGotoline.ShortcutKeys = System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.G;
             this.tmiEditGotoline.Size = new System.Drawing.Size(270, 22);
-            this.tmiEditGotoline.TextKey = "ACPI_CLASS_EDITOR_GOTO_LINE";
+            this.tmiEditGotoline.LanguageKey = "ACPI_CLASS_EDITOR_GOTO_LINE";
             // 
             // tssEdit5
             // 
@@ -1991,14 +1991,14 @@ namespace TALVALIX
             this.tmiEditCollapseAllRegions.Image = ACPI_ObjectExplorer_Images.book_close;
             this.tmiEditCollapseAllRegions.ShortcutKeys = System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.Alt | System.Windows.Forms.Keys.C;
             this.tmiEditCollapseAllRegions.Size = new System.Drawing.Size(270, 22);
-            this.tmiEditCollapseAllRegions.TextKey = "ACPI_CLASS_EDITOR_COLLAPSE_ALL_REGIONS";
+            this.tmiEditCollapseAllRegions.LanguageKey = "ACPI_CLASS_EDITOR_COLLAPSE_ALL_REGIONS";
             // 
             // tmiEditExpandAllRegions
             // 
             this.tmiEditExpandAllRegions.Image = ACPI_ObjectExplorer_Images.book_open;
             this.tmiEditExpandAllRegions.ShortcutKeys = System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.Alt | System.Windows.Forms.Keys.E;
             this.tmiEditExpandAllRegions.Size = new System.Drawing.Size(270, 22);
-            this.tmiEditExpandAllRegions.TextKey = "ACPI_CLASS_EDITOR_EXPAND_ALL_REGIONS";
+            this.tmiEditExpandAllRegions.LanguageKey = "ACPI_CLASS_EDITOR_EXPAND_ALL_REGIONS";
             // 
             // tssEdit6
             // 
@@ -2014,7 +2014,7 @@ namespace TALVALIX
             this.tmiEditFunctionBuffer});
             this.tmiEditInsertFunction.Image = ACPI_Controls_Images.icecube;
             this.tmiEditInsertFunction.Size = new System.Drawing.Size(270, 22);
-            this.tmiEditInsertFunction.TextKey = "ACPI_CLASS_EDITOR_INSERT_FUNCTION_TEMPLATE";
+            this.tmiEditInsertFunction.LanguageKey = "ACPI_CLASS_EDITOR_INSERT_FUNCTION_TEMPLATE";
             // 
             // tmiEditFunctionName
             // 
@@ -2058,55 +2058,55 @@ namespace TALVALIX
             this.tmiEditClassIcon});
             this.tmiEditInsertClass.Image = ACPI_ObjectExplorer_Images.csharp;
             this.tmiEditInsertClass.Size = new System.Drawing.Size(270, 22);
-            this.tmiEditInsertClass.TextKey = "ACPI_CLASS_EDITOR_INSERT_CLASS_TEMPLATE";
+            this.tmiEditInsertClass.LanguageKey = "ACPI_CLASS_EDITOR_INSERT_CLASS_TEMPLATE";
             // 
             // tmiEditClassSection
             // 
             this.tmiEditClassSection.Image = ACPI_Controls_Symbols._0;
             this.tmiEditClassSection.Size = new System.Drawing.Size(380, 22);
-            this.tmiEditClassSection.TextKey = "ACPI_CLASS_EDITOR_SECTION_CLASS_TEMPLATE";
+            this.tmiEditClassSection.LanguageKey = "ACPI_CLASS_EDITOR_SECTION_CLASS_TEMPLATE";
             this.tmiEditClassSection.Click += new System.EventHandler(this.OnInsertSectionClass);
             // 
             // tmiEditClassValueRead
             // 
             this.tmiEditClassValueRead.Image = ACPI_Controls_Symbols._227;
             this.tmiEditClassValueRead.Size = new System.Drawing.Size(380, 22);
-            this.tmiEditClassValueRead.TextKey = "ACPI_CLASS_EDITOR_VALUE_CLASS_TEMPLATE_READ";
+            this.tmiEditClassValueRead.LanguageKey = "ACPI_CLASS_EDITOR_VALUE_CLASS_TEMPLATE_READ";
             this.tmiEditClassValueRead.Click += new System.EventHandler(this.OnInsertValueReadClass);
             // 
             // tmiEditClassValueReadWrite
             // 
             this.tmiEditClassValueReadWrite.Image = ACPI_Controls_Symbols._227;
             this.tmiEditClassValueReadWrite.Size = new System.Drawing.Size(380, 22);
-            this.tmiEditClassValueReadWrite.TextKey = "ACPI_CLASS_EDITOR_VALUE_CLASS_TEMPLATE_RW";
+            this.tmiEditClassValueReadWrite.LanguageKey = "ACPI_CLASS_EDITOR_VALUE_CLASS_TEMPLATE_RW";
             this.tmiEditClassValueReadWrite.Click += new System.EventHandler(this.OnInsertValueReadWriteClass);
             // 
             // tmiEditClassValueReadWriteBool
             // 
             this.tmiEditClassValueReadWriteBool.Image = ACPI_Controls_Symbols._227;
             this.tmiEditClassValueReadWriteBool.Size = new System.Drawing.Size(380, 22);
-            this.tmiEditClassValueReadWriteBool.TextKey = "ACPI_CLASS_EDITOR_VALUE_CLASS_TEMPLATE_RW_BOOL";
+            this.tmiEditClassValueReadWriteBool.LanguageKey = "ACPI_CLASS_EDITOR_VALUE_CLASS_TEMPLATE_RW_BOOL";
             this.tmiEditClassValueReadWriteBool.Click += new System.EventHandler(this.OnInsertValueReadWriteBoolClass);
             // 
             // tmiEditClassRefresh
             // 
             this.tmiEditClassRefresh.Image = ACPI_ObjectExplorer_Icons.method;
             this.tmiEditClassRefresh.Size = new System.Drawing.Size(380, 22);
-            this.tmiEditClassRefresh.TextKey = "ACPI_CLASS_EDITOR_REFRESH_FUNCTION_TEMPLATE";
+            this.tmiEditClassRefresh.LanguageKey = "ACPI_CLASS_EDITOR_REFRESH_FUNCTION_TEMPLATE";
             this.tmiEditClassRefresh.Click += new System.EventHandler(this.OnInsertRefreshFunction);
             // 
             // tmiEditClassInitClose
             // 
             this.tmiEditClassInitClose.Image = ACPI_ObjectExplorer_Icons.method;
             this.tmiEditClassInitClose.Size = new System.Drawing.Size(380, 22);
-            this.tmiEditClassInitClose.TextKey = "ACPI_CLASS_EDITOR_INIT_CLOSE_FUNCTION_TEMPLATE";
+            this.tmiEditClassInitClose.LanguageKey = "ACPI_CLASS_EDITOR_INIT_CLOSE_FUNCTION_TEMPLATE";
             this.tmiEditClassInitClose.Click += new System.EventHandler(this.OnInsertInitCloseFunction);
             // 
             // tmiEditClassIcon
             // 
             this.tmiEditClassIcon.Image = ACPI_Controls_Symbols._76;
             this.tmiEditClassIcon.Size = new System.Drawing.Size(380, 22);
-            this.tmiEditClassIcon.TextKey = "ACPI_CLASS_EDITOR_ICON_TEMPLATE";
+            this.tmiEditClassIcon.LanguageKey = "ACPI_CLASS_EDITOR_ICON_TEMPLATE";
             this.tmiEditClassIcon.Click += new System.EventHandler(this.OnInsertIcon);
             // 
             // tmiCompile
@@ -2114,14 +2114,14 @@ namespace TALVALIX
             this.tmiCompile.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
             this.tmiCompileSource});
             this.tmiCompile.Size = new System.Drawing.Size(64, 20);
-            this.tmiCompile.TextKey = "TEXT_COMPILE";
+            this.tmiCompile.LanguageKey = "TEXT_COMPILE";
             // 
             // tmiCompileSource
             // 
             this.tmiCompileSource.Image = ACPI_ObjectExplorer_Images.compile;
             this.tmiCompileSource.ShortcutKeys = System.Windows.Forms.Keys.F6;
             this.tmiCompileSource.Size = new System.Drawing.Size(205, 22);
-            this.tmiCompileSource.TextKey = "ACPI_CLASS_COMPILE_SOURCE_CODE";
+            this.tmiCompileSource.LanguageKey = "ACPI_CLASS_COMPILE_SOURCE_CODE";
             // 
             // tmiHelp
             // 
@@ -2166,21 +2166,21 @@ namespace TALVALIX
             this.tmiEditContextCut.Image = ACPI_ObjectExplorer_Images.cut;
             this.tmiEditContextCut.ShortcutKeys = System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.X;
             this.tmiEditContextCut.Size = new System.Drawing.Size(270, 22);
-            this.tmiEditContextCut.TextKey = "TEXT_CUT";
+            this.tmiEditContextCut.LanguageKey = "TEXT_CUT";
             // 
             // tmiEditContextCopy
             // 
             this.tmiEditContextCopy.Image = ACPI_ObjectExplorer_Images.copy;
             this.tmiEditContextCopy.ShortcutKeys = System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.C;
             this.tmiEditContextCopy.Size = new System.Drawing.Size(270, 22);
-            this.tmiEditContextCopy.TextKey = "TEXT_COPY";
+            this.tmiEditContextCopy.LanguageKey = "TEXT_COPY";
             // 
             // tmiEditContextPaste
             // 
             this.tmiEditContextPaste.Image = ACPI_ObjectExplorer_Images.paste;
             this.tmiEditContextPaste.ShortcutKeys = System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.V;
             this.tmiEditContextPaste.Size = new System.Drawing.Size(270, 22);
-            this.tmiEditContextPaste.TextKey = "TEXT_PASTE";
+            this.tmiEditContextPaste.LanguageKey = "TEXT_PASTE";
             // 
             // tssContext1
             // 
@@ -2191,14 +2191,14 @@ namespace TALVALIX
             this.tmiEditContextUndo.Image = ACPI_ObjectExplorer_Images.undo;
             this.tmiEditContextUndo.ShortcutKeys = System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.Z;
             this.tmiEditContextUndo.Size = new System.Drawing.Size(270, 22);
-            this.tmiEditContextUndo.TextKey = "TEXT_UNDO";
+            this.tmiEditContextUndo.LanguageKey = "TEXT_UNDO";
             // 
             // tmiEditContextRedo
             // 
             this.tmiEditContextRedo.Image = ACPI_ObjectExplorer_Images.redo;
             this.tmiEditContextRedo.ShortcutKeys = System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.Y;
             this.tmiEditContextRedo.Size = new System.Drawing.Size(270, 22);
-            this.tmiEditContextRedo.TextKey = "TEXT_REDO";
+            this.tmiEditContextRedo.LanguageKey = "TEXT_REDO";
             // 
             // tssContext2
             // 
@@ -2209,7 +2209,7 @@ namespace TALVALIX
             this.tmiEditContextSelectAll.Image = ACPI_ObjectExplorer_Images.select_all;
             this.tmiEditContextSelectAll.ShortcutKeys = System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.A;
             this.tmiEditContextSelectAll.Size = new System.Drawing.Size(270, 22);
-            this.tmiEditContextSelectAll.TextKey = "TEXT_SELECT_ALL";
+            this.tmiEditContextSelectAll.LanguageKey = "TEXT_SELECT_ALL";
             // 
             // tssContext3
             // 
@@ -2219,13 +2219,13 @@ namespace TALVALIX
             // 
             this.tmiEditContextCommentLine.Image = ACPI_ObjectExplorer_Images.comment_line;
             this.tmiEditContextCommentLine.Size = new System.Drawing.Size(270, 22);
-            this.tmiEditContextCommentLine.TextKey = "ACPI_CLASS_EDITOR_COMMENT_LINE";
+            this.tmiEditContextCommentLine.LanguageKey = "ACPI_CLASS_EDITOR_COMMENT_LINE";
             // 
             // tmiEditContextUncommentLine
             // 
             this.tmiEditContextUncommentLine.Image = ACPI_ObjectExplorer_Images.uncomment_line;
             this.tmiEditContextUncommentLine.Size = new System.Drawing.Size(270, 22);
-            this.tmiEditContextUncommentLine.TextKey = "ACPI_CLASS_EDITOR_UNCOMMENT_LINE";
+            this.tmiEditContextUncommentLine.LanguageKey = "ACPI_CLASS_EDITOR_UNCOMMENT_LINE";
             // 
             // tssContext4
             // 
@@ -2236,14 +2236,14 @@ namespace TALVALIX
             this.tmiEditContextSearchandReplace.Image = ACPI_ObjectExplorer_Images.search;
             this.tmiEditContextSearchandReplace.ShortcutKeys = System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.F;
             this.tmiEditContextSearchandReplace.Size = new System.Drawing.Size(270, 22);
-            this.tmiEditContextSearchandReplace.TextKey = "ACPI_CLASS_EDITOR_FIND_AND_REPLACE";
+            this.tmiEditContextSearchandReplace.LanguageKey = "ACPI_CLASS_EDITOR_FIND_AND_REPLACE";
             // 
             // tmiEditContextGotoline
             // 
             this.tmiEditContextGotoline.Image = ACPI_ObjectExplorer_Images.goto_line;
             this.tmiEditContextGotoline.ShortcutKeys = System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.G;
             this.tmiEditContextGotoline.Size = new System.Drawing.Size(270, 22);
-            this.tmiEditContextGotoline.TextKey = "ACPI_CLASS_EDITOR_GOTO_LINE";
+            this.tmiEditContextGotoline.LanguageKey = "ACPI_CLASS_EDITOR_GOTO_LINE";
             // 
             // tssContext5
             // 
@@ -2254,14 +2254,14 @@ namespace TALVALIX
             this.tmiEditContextCollapseAllRegions.Image = ACPI_ObjectExplorer_Images.book_close;
             this.tmiEditContextCollapseAllRegions.ShortcutKeys = System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.Alt | System.Windows.Forms.Keys.C;
             this.tmiEditContextCollapseAllRegions.Size = new System.Drawing.Size(270, 22);
-            this.tmiEditContextCollapseAllRegions.TextKey = "ACPI_CLASS_EDITOR_COLLAPSE_ALL_REGIONS";
+            this.tmiEditContextCollapseAllRegions.LanguageKey = "ACPI_CLASS_EDITOR_COLLAPSE_ALL_REGIONS";
             // 
             // tmiEditContextExpandAllRegions
             // 
             this.tmiEditContextExpandAllRegions.Image = ACPI_ObjectExplorer_Images.book_open;
             this.tmiEditContextExpandAllRegions.ShortcutKeys = System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.Alt | System.Windows.Forms.Keys.E;
             this.tmiEditContextExpandAllRegions.Size = new System.Drawing.Size(270, 22);
-            this.tmiEditContextExpandAllRegions.TextKey = "ACPI_CLASS_EDITOR_EXPAND_ALL_REGIONS";
+            this.tmiEditContextExpandAllRegions.LanguageKey = "ACPI_CLASS_EDITOR_EXPAND_ALL_REGIONS";
             // 
             // tssContext6
             // 
@@ -2277,7 +2277,7 @@ namespace TALVALIX
             this.tmiContextFunctionBuffer});
             this.tmiContextInsertFunction.Image = ACPI_Controls_Images.icecube;
             this.tmiContextInsertFunction.Size = new System.Drawing.Size(270, 22);
-            this.tmiContextInsertFunction.TextKey = "ACPI_CLASS_EDITOR_INSERT_FUNCTION_TEMPLATE";
+            this.tmiContextInsertFunction.LanguageKey = "ACPI_CLASS_EDITOR_INSERT_FUNCTION_TEMPLATE";
             // 
             // tmiContextFunctionName
             // 
@@ -2321,55 +2321,55 @@ namespace TALVALIX
             this.tmiContextClassIcon});
             this.tmiContextInsertClass.Image = ACPI_ObjectExplorer_Images.csharp;
             this.tmiContextInsertClass.Size = new System.Drawing.Size(270, 22);
-            this.tmiContextInsertClass.TextKey = "ACPI_CLASS_EDITOR_INSERT_CLASS_TEMPLATE";
+            this.tmiContextInsertClass.LanguageKey = "ACPI_CLASS_EDITOR_INSERT_CLASS_TEMPLATE";
             // 
             // tmiContextClassSection
             // 
             this.tmiContextClassSection.Image = ACPI_Controls_Symbols._0;
             this.tmiContextClassSection.Size = new System.Drawing.Size(380, 22);
-            this.tmiContextClassSection.TextKey = "ACPI_CLASS_EDITOR_SECTION_CLASS_TEMPLATE";
+            this.tmiContextClassSection.LanguageKey = "ACPI_CLASS_EDITOR_SECTION_CLASS_TEMPLATE";
             this.tmiContextClassSection.Click += new System.EventHandler(this.OnInsertSectionClass);
             // 
             // tmiContextClassValueRead
             // 
             this.tmiContextClassValueRead.Image = ACPI_Controls_Symbols._227;
             this.tmiContextClassValueRead.Size = new System.Drawing.Size(380, 22);
-            this.tmiContextClassValueRead.TextKey = "ACPI_CLASS_EDITOR_VALUE_CLASS_TEMPLATE_READ";
+            this.tmiContextClassValueRead.LanguageKey = "ACPI_CLASS_EDITOR_VALUE_CLASS_TEMPLATE_READ";
             this.tmiContextClassValueRead.Click += new System.EventHandler(this.OnInsertValueReadClass);
             // 
             // tmiContextClassValueReadWrite
             // 
             this.tmiContextClassValueReadWrite.Image = ACPI_Controls_Symbols._227;
             this.tmiContextClassValueReadWrite.Size = new System.Drawing.Size(380, 22);
-            this.tmiContextClassValueReadWrite.TextKey = "ACPI_CLASS_EDITOR_VALUE_CLASS_TEMPLATE_RW";
+            this.tmiContextClassValueReadWrite.LanguageKey = "ACPI_CLASS_EDITOR_VALUE_CLASS_TEMPLATE_RW";
             this.tmiContextClassValueReadWrite.Click += new System.EventHandler(this.OnInsertValueReadWriteClass);
             // 
             // tmiContextClassValueReadWriteBool
             // 
             this.tmiContextClassValueReadWriteBool.Image = ACPI_Controls_Symbols._227;
             this.tmiContextClassValueReadWriteBool.Size = new System.Drawing.Size(380, 22);
-            this.tmiContextClassValueReadWriteBool.TextKey = "ACPI_CLASS_EDITOR_VALUE_CLASS_TEMPLATE_RW_BOOL";
+            this.tmiContextClassValueReadWriteBool.LanguageKey = "ACPI_CLASS_EDITOR_VALUE_CLASS_TEMPLATE_RW_BOOL";
             this.tmiContextClassValueReadWriteBool.Click += new System.EventHandler(this.OnInsertValueReadWriteBoolClass);
             // 
             // tmiContextClassRefresh
             // 
             this.tmiContextClassRefresh.Image = ACPI_ObjectExplorer_Icons.method;
             this.tmiContextClassRefresh.Size = new System.Drawing.Size(380, 22);
-            this.tmiContextClassRefresh.TextKey = "ACPI_CLASS_EDITOR_REFRESH_FUNCTION_TEMPLATE";
+            this.tmiContextClassRefresh.LanguageKey = "ACPI_CLASS_EDITOR_REFRESH_FUNCTION_TEMPLATE";
             this.tmiContextClassRefresh.Click += new System.EventHandler(this.OnInsertRefreshFunction);
             // 
             // tmiContextClassInitClose
             // 
             this.tmiContextClassInitClose.Image = ACPI_ObjectExplorer_Icons.method;
             this.tmiContextClassInitClose.Size = new System.Drawing.Size(380, 22);
-            this.tmiContextClassInitClose.TextKey = "ACPI_CLASS_EDITOR_INIT_CLOSE_FUNCTION_TEMPLATE";
+            this.tmiContextClassInitClose.LanguageKey = "ACPI_CLASS_EDITOR_INIT_CLOSE_FUNCTION_TEMPLATE";
             this.tmiContextClassInitClose.Click += new System.EventHandler(this.OnInsertInitCloseFunction);
             // 
             // tmiContextClassIcon
             // 
             this.tmiContextClassIcon.Image = ACPI_Controls_Symbols._76;
             this.tmiContextClassIcon.Size = new System.Drawing.Size(380, 22);
-            this.tmiContextClassIcon.TextKey = "ACPI_CLASS_EDITOR_ICON_TEMPLATE";
+            this.tmiContextClassIcon.LanguageKey = "ACPI_CLASS_EDITOR_ICON_TEMPLATE";
             this.tmiContextClassIcon.Click += new System.EventHandler(this.OnInsertIcon);
             // 
             // imageListTabIcons

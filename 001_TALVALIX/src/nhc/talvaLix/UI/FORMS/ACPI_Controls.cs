@@ -25,7 +25,7 @@ namespace TALVALIX
 
             this.Text = Translation.Translate("TEXT_PLEASE_WAIT");
 
-            classgen_label_0.Ӕ = Translation.AppTitle.Text;
+            classgen_label_0.Text = Translation.AppTitle.Text;
 
             Windowing.WindowHost.ApplyWindowStyle(this.Handle, true);
 
@@ -88,7 +88,7 @@ namespace TALVALIX
             classgen_label_0.Location = new System.Drawing.Point(64, 10);
             classgen_label_0.Size = new System.Drawing.Size(27, 13);
             classgen_label_0.TabIndex = 13;
-            classgen_label_0.Ӕ = ". . .";
+            classgen_label_0.Text = ". . .";
             classgen_label_0.UseWaitCursor = true;
 
             pictureBox1.Image = (System.Drawing.Image) (ACPI_Controls_Images.magic);
@@ -97,7 +97,7 @@ namespace TALVALIX
             pictureBox1.SizeMode = System.Windows.Forms.PictureBoxSizeMode.AutoSize;
             pictureBox1.TabIndex = 12;
             pictureBox1.TabStop = false;
-            pictureBox1.Ӛ = "ACPI_CONTROL_SYSTEM_SETUP_INFO";
+            pictureBox1.ToolTipTextKey = "ACPI_CONTROL_SYSTEM_SETUP_INFO";
             pictureBox1.UseWaitCursor = true;
 
             classgen_please_wait.AutoSize = true;
@@ -108,7 +108,7 @@ namespace TALVALIX
             classgen_please_wait.Location = new System.Drawing.Point(64, 30);
             classgen_please_wait.Size = new System.Drawing.Size(308, 13);
             classgen_please_wait.TabIndex = 10;
-            classgen_please_wait.ӗ = "ACPI_CLASS_GENERATOR_PLEASE_WAIT";
+            classgen_please_wait.TextKey = "ACPI_CLASS_GENERATOR_PLEASE_WAIT";
             classgen_please_wait.UseWaitCursor = true;
             
             AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
