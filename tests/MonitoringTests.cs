@@ -3,6 +3,7 @@ using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
+using DORBEZO;
 using TALVALIX;
 using TALVALIX.Backend;
 using Xunit;
@@ -47,5 +48,51 @@ public class MonitoringTests : IDisposable
         Assert.Equal(1.99.ToString() + " GB", value("SYSTEM_STATUS_USABLE_PHYSICAL_MEMORY"));
         Assert.Matches(@"^[0-9.,]+ (MB|GB)  \((6[0-9])%\)$", value("SYSTEM_STATUS_FREE_PHYSICAL_MEMORY"));
         Assert.Matches(@"^01h  3[0-9]min  [0-5][0-9]sec$", value("SYSTEM_STATUS_POWER_ON_TIME"));
+    }
+
+    private static Monitoring.MonitorItem Stored(Definitions.style_data_ids code)
+    {
+        return Connection.Accessors.LayoutState.Layouts.Find(item => item.code == code);
+    }
+
+    [Fact]
+    public void ItemSwitchedOnInThePageIsStored()
+    {
+        var page = new MONITORING();
+        ControlCheckBox clock = Find<ControlCheckBox>(page, box => box.MetaField == "TEXT_CLOCK");
+        clock.Checked = true;
+        try
+        {
+            Assert.Equal(Monitoring.ItemState.Enabled, Stored(Definitions.style_data_ids.CPU_CLOCK).State);
+        }
+        finally
+        {
+            clock.Checked = false;
+        }
+        Assert.Equal(Monitoring.ItemState.Disabled, Stored(Definitions.style_data_ids.CPU_CLOCK).State);
+    }
+
+    [Fact]
+    public void ItemThatIsNotAvailableStaysOff()
+    {
+        // a notebook whose firmware gives no ACPI temperature
+        Func<double?> zone = NHC_PROGRAM.Sensors.AcpiTemperature;
+        NHC_PROGRAM.Sensors.AcpiTemperature = () => null;
+        try
+        {
+            var page = new MONITORING();
+            Assert.False(Find<ControlCheckBox>(page, box => box.MetaField == "MONITORING_ACPI_TEMPERATURE").Enabled);
+            Monitoring.MonitorItem acpi = Stored(Definitions.style_data_ids.ACPI_TEMPERATURE);
+            Assert.Equal(Monitoring.ItemState.NotAvailable, acpi.State);
+            acpi.State = Monitoring.ItemState.Enabled;
+            Connection.Accessors.LayoutState.SetLayout(acpi, false, false);
+            Assert.Equal(Monitoring.ItemState.NotAvailable, Stored(Definitions.style_data_ids.ACPI_TEMPERATURE).State);
+            acpi.State = Monitoring.ItemState.Disabled;
+            Connection.Accessors.LayoutState.SetLayout(acpi, false, false);
+        }
+        finally
+        {
+            NHC_PROGRAM.Sensors.AcpiTemperature = zone;
+        }
     }
 }
