@@ -79,6 +79,16 @@ DefinitionBlock ("", "DSDT", 2, "ARBOR", "NB1420", 0x00001000)
                         Store (And (Arg0, 0x0F), BRTL)
                     }
 
+                    // brightness level Arg0 of Arg1 levels in percent
+                    Method (BPCT, 2, NotSerialized)
+                    {
+                        If (LEqual (Arg1, Zero))
+                        {
+                            Return (Zero)
+                        }
+                        Return (Divide (Multiply (Arg0, 0x64), Arg1))
+                    }
+
                     // temperature of a sensor (0: CPU, 1: system) offset by Arg1 degrees
                     Method (TSEN, 2, NotSerialized)
                     {

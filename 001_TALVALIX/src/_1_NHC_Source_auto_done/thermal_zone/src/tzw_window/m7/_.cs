@@ -27,11 +27,11 @@ namespace TALVALIX
 			if (m_bExpanded && !m_bRunning)
 			{
 			   m_bRunning = true;
-			   this.m_TZ.m_Refresh();
-			   if (ThermalZoneInfoForm.WindowHelper.expanded)
+			   this.m_TZ.RefreshData();
+			   if (ThermalZoneInfoForm.WindowHelper.IsActive)
 			   {
 				  ThermalZoneInfoForm t_window = (ThermalZoneInfoForm)ThermalZoneInfoForm.WindowHelper.BoundForm;
-				  t_window.m_Refresh();
+				  t_window.UpdateTZData();
 			   }
 			   m_bRunning = false;
 			}
@@ -40,7 +40,7 @@ namespace TALVALIX
 		{
 			if (m_TZ.copiedLines.Count > 0)
 			{
-				int height = m_TZ.m_GetMinimumHeight();
+				int height = m_TZ.list_view_size();
 				this.m_TZ.Height += height;
 				this.m_ExpandPanel.ExpandedSize  += height;
 				this.m_ThermalWithCpuTemp.Top += height;
@@ -60,7 +60,7 @@ namespace TALVALIX
 		#region Events Handlers
 		private void m_ExpandButton_Click(object sender, System.EventArgs e)
 		{
-			if (ThermalZoneInfoForm.WindowHelper.expanded)
+			if (ThermalZoneInfoForm.WindowHelper.IsActive)
 				Windowing.WindowHost.Activate(ThermalZoneInfoForm.WindowHelper.BoundForm);
 			else
 			{
