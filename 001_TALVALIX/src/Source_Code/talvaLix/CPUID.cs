@@ -33,6 +33,7 @@ namespace TALVALIX
         private Label vendorLabel;
         private DetailListView listView;
         private HelpMenuItem helpMenuItem;
+        private CpuidFeatures cpuidFeatures;
         #endregion
         #region actions
         public CpuidForm(Control owner)
@@ -64,7 +65,7 @@ namespace TALVALIX
         }
         private void LoadFeatures()
         {
-            cpuidFeatures = ٴ.Connection.Accessors.CpuidStore.GetOptions();
+            cpuidFeatures = Backend.Connection.Accessors.CpuidStore.GetOptions();
             if (cpuidFeatures == null)
             {
                 return;
@@ -93,8 +94,8 @@ namespace TALVALIX
         private void OnShowXmlClick(object sender, EventArgs e)
         {
             var fileName = $"{CacheHub.DefinitionCache.NameDefinition.Processor.GetVendorName(CacheHub.DefinitionCache.NameDefinition.Processor.Vendor)}_features";
-            var filePath = $"{AppLauncher.ProcessLabel}cpu\\{fileName}.xml";
-            var editor = new XmlEditorForm(XmlEditorForm.EditorType.Cpu, this);
+            var filePath = System.IO.Path.Combine(System.IO.Path.Combine(AppLauncher.ProcessLabel, "cpu"), $"{fileName}.xml");
+            var editor = new XmlEditorForm(XmlEditorForm.EditorType.Advanced, this);
             editor.OpenFile(filePath);
             editor.ShowDialog(this);
             LoadFeatures();
@@ -283,14 +284,14 @@ namespace TALVALIX
             mainMenu.Text = "menuStrip1";
             fileMenuItem.DropDownItems.AddRange(new ToolStripItem[] { exitMenuItem });
             fileMenuItem.Size = new Size(37, 20);
-            fileMenuItem.TextKey = "TEXT_FILE";
+            fileMenuItem.LanguageKey = "TEXT_FILE";
             exitMenuItem.Image = ACPI_ObjectExplorer_Images.exit;
             exitMenuItem.Size = new Size(152, 22);
-            exitMenuItem.TextKey = "TEXT_EXIT";
+            exitMenuItem.LanguageKey = "TEXT_EXIT";
             exitMenuItem.Click += OnExitClick;
             editMenuItem.DropDownItems.AddRange(new ToolStripItem[] { showXmlMenuItem });
             editMenuItem.Size = new Size(39, 20);
-            editMenuItem.TextKey = "TEXT_EDIT";
+            editMenuItem.LanguageKey = "TEXT_EDIT";
             showXmlMenuItem.Image = CPU_Control_Images.source_xml_small;
             showXmlMenuItem.Size = new Size(264, 22);
             showXmlMenuItem.Text = "Show CPUID configuration file (xml)";
@@ -322,14 +323,14 @@ namespace TALVALIX
             headerPicture.SizeMode = PictureBoxSizeMode.AutoSize;
             headerPicture.TabIndex = 226;
             headerPicture.TabStop = false;
-            headerPicture.ToolTipKey = "CPU_ADVANCED_FEATURES";
+            headerPicture.ToolTipTextKey = "CPU_ADVANCED_FEATURES";
             detailsCheckBox.AutoSize = true;
             detailsCheckBox.Font = new Font("Verdana", 8.25f, FontStyle.Regular, GraphicsUnit.Point, (byte)0);
             detailsCheckBox.ForeColor = Color.MediumSeaGreen;
             detailsCheckBox.Location = new Point(63, 26);
             detailsCheckBox.Size = new Size(175, 17);
             detailsCheckBox.TabIndex = 12;
-            detailsCheckBox.TextKey = "CPU_ADVANCED_FEATURES_DETAILS";
+            detailsCheckBox.MetaField = "CPU_ADVANCED_FEATURES_DETAILS";
             detailsCheckBox.UseVisualStyleBackColor = false;
             titleLabel.AutoSize = true;
             titleLabel.Font = new Font("Verdana", 8.25f, FontStyle.Bold, GraphicsUnit.Point, (byte)0);

@@ -12,6 +12,7 @@ namespace TALVALIX
 		//################################################################################
 		private bool isAvailable = false;
 		public DORBEZO.PowerDefinitions.PowerPlanSet PowerProfiles;
+		private DORBEZO.ProfileDefinitions.ProfileCatalog profileCatalog;
 		
 		public bool IsAvailable
 		{
@@ -34,7 +35,7 @@ public delegate bool SupportProbeMethod();
 		
 		public void LoadProfiles()
 		{
-			PowerProfiles = Hardware.Connection.Accessors.Devices.PowerState.GetLevel();
+			PowerProfiles = Backend.Connection.Accessors.Devices.PowerState.GetLevel();
 		}
 		
 		//  INITIALISATION METHOD
@@ -79,7 +80,7 @@ public delegate bool SupportProbeMethod();
 		
 		public void BindProfiles()
 		{
-			if( Hardware.Connection.Accessors.Devices.PowerState.IsAvailable == false )
+			if( Backend.Connection.Accessors.Devices.PowerState.IsAvailable == false )
 			{
 				isAvailable = false;
 				disableControls();
@@ -122,7 +123,7 @@ public delegate bool SupportProbeMethod();
 			lockButton.Click += new EventHandler(UnlockControls);
 			loadDefaultButton.Click += new EventHandler(LoadDefault);
 			planComboBox.SelectedIndexChanged += new System.EventHandler(TypeSelected);
-			profileLink.SelectionChanged += new System.EventHandler(ApplyProfile);
+			profileLink.ValueChanged += new System.EventHandler(ApplyProfile);
 		}
 		
 		private void removeEvents()
@@ -131,7 +132,7 @@ public delegate bool SupportProbeMethod();
 			lockButton.Click -= new EventHandler(UnlockControls);
 			loadDefaultButton.Click -= new EventHandler(LoadDefault);
 			planComboBox.SelectedIndexChanged -= new System.EventHandler(TypeSelected);
-			profileLink.SelectionChanged -= new System.EventHandler(ApplyProfile);
+			profileLink.ValueChanged -= new System.EventHandler(ApplyProfile);
 		}
 		//  CPU SPEED UNLOCK  BUTTON
 		//................................................................................
@@ -164,7 +165,7 @@ public delegate bool SupportProbeMethod();
 				batterySettings.Enabled = true;
 				lockButton.Image = CPU_Speed_Images.lock_open;
 				
-				lockButton.TooltipKey = "CPU_SPEED_VISTA_LOCK_CONTROLS";
+				lockButton.Tooltips = "CPU_SPEED_VISTA_LOCK_CONTROLS";
 				onlinePanel.BackColor = Color.White;
 				batteryPanel.BackColor = Color.White;
 				onlinePanel.MouseOverBackColor = Color.GhostWhite;
@@ -181,7 +182,7 @@ public delegate bool SupportProbeMethod();
 				batterySettings.Enabled = false;
 				lockButton.Image = CPU_Speed_Images.lock_close;
 				
-				lockButton.TooltipKey = "CPU_SPEED_VISTA_UNLOCK_CONTROLS";
+				lockButton.Tooltips = "CPU_SPEED_VISTA_UNLOCK_CONTROLS";
 				onlinePanel.BackColor = Color.MintCream;
 				batteryPanel.BackColor = Color.MintCream;
 				onlinePanel.MouseOverBackColor = Color.MintCream;
@@ -203,7 +204,7 @@ public delegate bool SupportProbeMethod();
 			
 			if( result == Translation.DialogResult2.Yes )
 			{
-				Hardware.Connection.Accessors.Devices.PowerState.Reset();
+				Backend.Connection.Accessors.Devices.PowerState.Reset();
 				
 				BindProfiles();
 			}
@@ -217,7 +218,7 @@ public delegate bool SupportProbeMethod();
 			PowerProfiles.ActiveIndex = Type_Number;
 			set_PlanInfo();
 			
-			Hardware.Connection.Accessors.Devices.PowerState.SetLimit( Type_Number );
+			Backend.Connection.Accessors.Devices.PowerState.SetLimit( Type_Number );
 			
 			BindProfiles();
 		}
@@ -226,7 +227,7 @@ public delegate bool SupportProbeMethod();
 		{
 			if( PowerProfiles != null )
 			{	
-				planInfoPicture.TooltipText = PowerProfiles.Plans[PowerProfiles.ActiveIndex].Description;
+				planInfoPicture.ToolTipText = PowerProfiles.Plans[PowerProfiles.ActiveIndex].Description;
 			}
 		}
 
@@ -332,8 +333,8 @@ public delegate bool SupportProbeMethod();
 		{
 			if( IsSupported == false )
 			{	
-				profileLink.Inactive = true;
-				profileLink.LanguageKey = "PROFILE_NOT_AVAILABLE";
+				profileLink.ReadOnly = true;
+				profileLink.TextKey = "PROFILE_NOT_AVAILABLE";
 				profileLink.Separator = null;
 				return;
 			}
@@ -370,16 +371,16 @@ public delegate bool SupportProbeMethod();
 			//filling combobox items and imagelist
 			for( int i=0; i < profileCatalog.ProfileCount; i++ )
 			{
-				entry = ProfileManager.FindProfileEntry(i, profileCatalog);
+				entry = Main_UC_Controller.FindProfileEntry(i, profileCatalog);
 				names[i] = entry.Name;	// get names
-				 Image profileImageItem = ProfileManager.GetImageById(entry.IconId);	// get profile image
+				 Image profileImageItem = Main_UC_Controller.GetImageById(entry.IconId);	// get profile image
 				 images.Images.Add(profileImageItem);
 			}
 			
 			names[ names.Length-1 ] = Translation.Translate("CPU_SPEED_WIN7_PROFILE_LINK_NONE");
 			images.Images.Add( ACPI_Controls_Symbols._285 );
 			
-			profileLink.Sorted = false;
+			profileLink.TranslateItems = false;
 			
 			profileLink.Items = names;
 			
@@ -424,9 +425,9 @@ public delegate bool SupportProbeMethod();
 			profileImage.BackgroundImage = profileLink.Icons.Images[ selectedProfile ];
 			
 			if( profileLink.SelectedIndex >= profileLink.Items.Length-1 )
-			{	Hardware.Connection.Accessors.Devices.PowerState.SetTimeout(-1);	return;	}
+			{	Backend.Connection.Accessors.Devices.PowerState.SetTimeout(-1);	return;	}
 			
-			Hardware.Connection.Accessors.Devices.PowerState.SetTimeout( selectedProfile );
+			Backend.Connection.Accessors.Devices.PowerState.SetTimeout( selectedProfile );
 			ProgramHostForm.Instance.SetProgressValue( selectedProfile );
 		}
 
