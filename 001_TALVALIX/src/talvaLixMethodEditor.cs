@@ -826,7 +826,7 @@ namespace TALVALIX
         {
             string number;
             int line_number;
-            int separatorIndex = TextUtils.IndexOf(text, separator);
+            int separatorIndex = TextUtils.IndexOf(text, separator.ToString());
 
             if (separatorIndex == -1)
             {

@@ -64,7 +64,7 @@ namespace TALVALIX
             this.editButton.Margin = new Padding(0);
             this.editButton.Size = new Size(100, 23);
             this.editButton.TabIndex = 0;
-            this.editButton.TextResourceKey = "ACPI_OBJECT_EXPLORER_SHOW_DATA_EDITOR";
+            this.editButton.TextKey = "ACPI_OBJECT_EXPLORER_SHOW_DATA_EDITOR";
             this.editButton.UseVisualStyleBackColor = true;
             this.editButton.Click += this.OnEditButtonClick;
 
@@ -79,7 +79,7 @@ namespace TALVALIX
             this.EllipsisLabel.Margin = new System.Windows.Forms.Padding(0);
             this.EllipsisLabel.Size = new System.Drawing.Size(22, 13);
             this.EllipsisLabel.TabIndex = 0;
-            this.EllipsisLabel.DisplayText = ". . .";
+            this.EllipsisLabel.Text = ". . .";
 
             // 
             // AcpiDataEditorControl

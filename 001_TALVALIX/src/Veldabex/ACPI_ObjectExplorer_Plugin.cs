@@ -1911,7 +1911,7 @@ namespace TALVALIX
 
 					AcpiDataEditorControl	dataEditor	= new AcpiDataEditorControl(this, kind, length, name, entry.Cells[_nameColumn].Image);
 
-					dataEditor.EllipsisLabel.DisplayText = name;
+					dataEditor.EllipsisLabel.Text = name;
 
 					HostedControlItem	item			= new HostedControlItem(dataEditor);
 					item.Image			= entry.Cells[_nameColumn].Image;
@@ -1968,8 +1968,8 @@ namespace TALVALIX
 
 					NodeEditor			nodeEditor		= new NodeEditor(this, kind, entry.Cells[_valueColumn].Text, itemName, _contextMenu, entry);
 
-					nodeEditor.ValueBox.ValueText	= entry.Cells[_valueColumn].Text;
-					nodeEditor.ValueBox.HexMode		= _hexMode;
+					nodeEditor.ValueBox.HeaderText	= entry.Cells[_valueColumn].Text;
+					nodeEditor.ValueBox.Hexadecimal		= _hexMode;
 
 					if (entry.Cells[_currentColumn].Tag != null)
 					{

@@ -470,6 +470,7 @@ namespace TALVALIX
             Right = 1,
             Above = 2,
             Below = 3,
+            Left = 4,
         }
     }
 }

@@ -50,7 +50,7 @@ namespace TALVALIX
             ValueBox.Minimum = new decimal(new int[] { 0, 0, 0, 0 });
             ValueBox.Size = new Size(47, 20);
             ValueBox.TabIndex = 0;
-            ValueBox.Caption = "Text";
+            ValueBox.HeaderText = "Text";
             ValueBox.Value = new decimal(new int[] { 0, 0, 0, 0 });
             //
             // NodeEditor
@@ -78,8 +78,8 @@ namespace TALVALIX
             InitializeComponent();
 
             ValueBox.ValueChanged += TB_TXT_ValueChanged;
-            ValueBox.InnerMouseEnter += TB_TXT_MouseEnter;
-            ValueBox.InnerMouseLeave += TB_TXT_MouseLeave;
+            ValueBox.ValueSetClick += TB_TXT_MouseEnter;
+            ValueBox.ValueCancelClick += TB_TXT_MouseLeave;
             ValueBox.Load += AXT_TB_Load;
 
         }

@@ -260,14 +260,14 @@ namespace TALVALIX
 				this.fileSeparator3,
 				this.exitMenuItem});
 			this.fileMenuItem.Size = new System.Drawing.Size(37, 20);
-			this.fileMenuItem.TextKey = "TEXT_FILE";
+			this.fileMenuItem.LanguageKey = "TEXT_FILE";
 			//
 			// openMenuItem
 			//
 			this.openMenuItem.Image = ((System.Drawing.Image)(ACPI_ObjectExplorer_Images.open));
 			this.openMenuItem.ShortcutKeys = ((System.Windows.Forms.Keys)((System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.O)));
 			this.openMenuItem.Size = new System.Drawing.Size(155, 22);
-			this.openMenuItem.TextKey = "TEXT_OPEN_";
+			this.openMenuItem.LanguageKey = "TEXT_OPEN_";
 			//
 			// fileSeparator1
 			//
@@ -278,12 +278,12 @@ namespace TALVALIX
 			this.saveMenuItem.Image = ((System.Drawing.Image)(ACPI_ObjectExplorer_Images.save));
 			this.saveMenuItem.ShortcutKeys = ((System.Windows.Forms.Keys)((System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.S)));
 			this.saveMenuItem.Size = new System.Drawing.Size(155, 22);
-			this.saveMenuItem.TextKey = "TEXT_SAVE";
+			this.saveMenuItem.LanguageKey = "TEXT_SAVE";
 			//
 			// saveAsMenuItem
 			//
 			this.saveAsMenuItem.Size = new System.Drawing.Size(155, 22);
-			this.saveAsMenuItem.TextKey = "TEXT_SAVE_AS_";
+			this.saveAsMenuItem.LanguageKey = "TEXT_SAVE_AS_";
 			//
 			// fileSeparator2
 			//
@@ -294,13 +294,13 @@ namespace TALVALIX
 			this.printMenuItem.Image = ((System.Drawing.Image)(ACPI_ObjectExplorer_Images.print));
 			this.printMenuItem.ShortcutKeys = ((System.Windows.Forms.Keys)((System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.P)));
 			this.printMenuItem.Size = new System.Drawing.Size(155, 22);
-			this.printMenuItem.TextKey = "TEXT_PRINT_";
+			this.printMenuItem.LanguageKey = "TEXT_PRINT_";
 			//
 			// printPreviewMenuItem
 			//
 			this.printPreviewMenuItem.Image = ((System.Drawing.Image)(ACPI_ObjectExplorer_Images.print_preview));
 			this.printPreviewMenuItem.Size = new System.Drawing.Size(155, 22);
-			this.printPreviewMenuItem.TextKey = "TEXT_PRINT_PREVIEW_";
+			this.printPreviewMenuItem.LanguageKey = "TEXT_PRINT_PREVIEW_";
 			//
 			// fileSeparator3
 			//
@@ -310,7 +310,7 @@ namespace TALVALIX
 			//
 			this.exitMenuItem.Image = ((System.Drawing.Image)(ACPI_ObjectExplorer_Images.exit));
 			this.exitMenuItem.Size = new System.Drawing.Size(155, 22);
-			this.exitMenuItem.TextKey = "TEXT_EXIT";
+			this.exitMenuItem.LanguageKey = "TEXT_EXIT";
 			//
 			// editMenuItem
 			//
@@ -330,28 +330,28 @@ namespace TALVALIX
 				this.collapseMenuItem,
 				this.expandMenuItem});
 			this.editMenuItem.Size = new System.Drawing.Size(39, 20);
-			this.editMenuItem.TextKey = "TEXT_EDIT";
+			this.editMenuItem.LanguageKey = "TEXT_EDIT";
 			//
 			// cutMenuItem
 			//
 			this.cutMenuItem.Image = ((System.Drawing.Image)(ACPI_ObjectExplorer_Images.cut));
 			this.cutMenuItem.ShortcutKeys = ((System.Windows.Forms.Keys)((System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.X)));
 			this.cutMenuItem.Size = new System.Drawing.Size(292, 22);
-			this.cutMenuItem.TextKey = "TEXT_CUT";
+			this.cutMenuItem.LanguageKey = "TEXT_CUT";
 			//
 			// copyMenuItem
 			//
 			this.copyMenuItem.Image = ((System.Drawing.Image)(ACPI_ObjectExplorer_Images.copy));
 			this.copyMenuItem.ShortcutKeys = ((System.Windows.Forms.Keys)((System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.C)));
 			this.copyMenuItem.Size = new System.Drawing.Size(292, 22);
-			this.copyMenuItem.TextKey = "TEXT_COPY";
+			this.copyMenuItem.LanguageKey = "TEXT_COPY";
 			//
 			// pasteMenuItem
 			//
 			this.pasteMenuItem.Image = ((System.Drawing.Image)(ACPI_ObjectExplorer_Images.paste));
 			this.pasteMenuItem.ShortcutKeys = ((System.Windows.Forms.Keys)((System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.V)));
 			this.pasteMenuItem.Size = new System.Drawing.Size(292, 22);
-			this.pasteMenuItem.TextKey = "TEXT_PASTE";
+			this.pasteMenuItem.LanguageKey = "TEXT_PASTE";
 			//
 			// editSeparator1
 			//
@@ -362,14 +362,14 @@ namespace TALVALIX
 			this.undoMenuItem.Image = ((System.Drawing.Image)(ACPI_ObjectExplorer_Images.undo));
 			this.undoMenuItem.ShortcutKeys = ((System.Windows.Forms.Keys)((System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.Z)));
 			this.undoMenuItem.Size = new System.Drawing.Size(292, 22);
-			this.undoMenuItem.TextKey = "TEXT_UNDO";
+			this.undoMenuItem.LanguageKey = "TEXT_UNDO";
 			//
 			// redoMenuItem
 			//
 			this.redoMenuItem.Image = ((System.Drawing.Image)(ACPI_ObjectExplorer_Images.redo));
 			this.redoMenuItem.ShortcutKeys = ((System.Windows.Forms.Keys)((System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.Y)));
 			this.redoMenuItem.Size = new System.Drawing.Size(292, 22);
-			this.redoMenuItem.TextKey = "TEXT_REDO";
+			this.redoMenuItem.LanguageKey = "TEXT_REDO";
 			//
 			// editSeparator2
 			//
@@ -380,7 +380,7 @@ namespace TALVALIX
 			this.selectAllMenuItem.Image = ((System.Drawing.Image)(ACPI_ObjectExplorer_Images.select_all));
 			this.selectAllMenuItem.ShortcutKeys = ((System.Windows.Forms.Keys)((System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.A)));
 			this.selectAllMenuItem.Size = new System.Drawing.Size(292, 22);
-			this.selectAllMenuItem.TextKey = "TEXT_SELECT_ALL";
+			this.selectAllMenuItem.LanguageKey = "TEXT_SELECT_ALL";
 			//
 			// editSeparator3
 			//
@@ -391,14 +391,14 @@ namespace TALVALIX
 			this.findMenuItem.Image = ((System.Drawing.Image)(ACPI_ObjectExplorer_Images.search));
 			this.findMenuItem.ShortcutKeys = ((System.Windows.Forms.Keys)((System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.F)));
 			this.findMenuItem.Size = new System.Drawing.Size(292, 22);
-			this.findMenuItem.TextKey = "ACPI_CLASS_EDITOR_FIND_AND_REPLACE";
+			this.findMenuItem.LanguageKey = "ACPI_CLASS_EDITOR_FIND_AND_REPLACE";
 			//
 			// gotoLineMenuItem
 			//
 			this.gotoLineMenuItem.Image = ((System.Drawing.Image)(ACPI_ObjectExplorer_Images.goto_line));
 			this.gotoLineMenuItem.ShortcutKeys = ((System.Windows.Forms.Keys)((System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.G)));
 			this.gotoLineMenuItem.Size = new System.Drawing.Size(292, 22);
-			this.gotoLineMenuItem.TextKey = "ACPI_CLASS_EDITOR_GOTO_LINE";
+			this.gotoLineMenuItem.LanguageKey = "ACPI_CLASS_EDITOR_GOTO_LINE";
 			//
 			// editSeparator4
 			//
@@ -410,7 +410,7 @@ namespace TALVALIX
 			this.collapseMenuItem.ShortcutKeys = ((System.Windows.Forms.Keys)(((System.Windows.Forms.Keys.Alt | System.Windows.Forms.Keys.Control)
 				| System.Windows.Forms.Keys.C)));
 			this.collapseMenuItem.Size = new System.Drawing.Size(292, 22);
-			this.collapseMenuItem.TextKey = "CPU_CONTROL_XML_EDITOR_COLLAPSE_BLOCK";
+			this.collapseMenuItem.LanguageKey = "CPU_CONTROL_XML_EDITOR_COLLAPSE_BLOCK";
 			//
 			// expandMenuItem
 			//
@@ -418,7 +418,7 @@ namespace TALVALIX
 			this.expandMenuItem.ShortcutKeys = ((System.Windows.Forms.Keys)(((System.Windows.Forms.Keys.Alt | System.Windows.Forms.Keys.Control)
 				| System.Windows.Forms.Keys.E)));
 			this.expandMenuItem.Size = new System.Drawing.Size(292, 22);
-			this.expandMenuItem.TextKey = "CPU_CONTROL_XML_EDITOR_EXPAND_BLOCK";
+			this.expandMenuItem.LanguageKey = "CPU_CONTROL_XML_EDITOR_EXPAND_BLOCK";
 			//
 			// helpMenuItem
 			//
@@ -457,21 +457,21 @@ namespace TALVALIX
 			this.cutContextItem.Image = ((System.Drawing.Image)(ACPI_ObjectExplorer_Images.cut));
 			this.cutContextItem.ShortcutKeys = ((System.Windows.Forms.Keys)((System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.X)));
 			this.cutContextItem.Size = new System.Drawing.Size(292, 22);
-			this.cutContextItem.TextKey = "TEXT_CUT";
+			this.cutContextItem.LanguageKey = "TEXT_CUT";
 			//
 			// copyContextItem
 			//
 			this.copyContextItem.Image = ((System.Drawing.Image)(ACPI_ObjectExplorer_Images.copy));
 			this.copyContextItem.ShortcutKeys = ((System.Windows.Forms.Keys)((System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.C)));
 			this.copyContextItem.Size = new System.Drawing.Size(292, 22);
-			this.copyContextItem.TextKey = "TEXT_COPY";
+			this.copyContextItem.LanguageKey = "TEXT_COPY";
 			//
 			// pasteContextItem
 			//
 			this.pasteContextItem.Image = ((System.Drawing.Image)(ACPI_ObjectExplorer_Images.paste));
 			this.pasteContextItem.ShortcutKeys = ((System.Windows.Forms.Keys)((System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.V)));
 			this.pasteContextItem.Size = new System.Drawing.Size(292, 22);
-			this.pasteContextItem.TextKey = "TEXT_PASTE";
+			this.pasteContextItem.LanguageKey = "TEXT_PASTE";
 			//
 			// contextSeparator1
 			//
@@ -482,14 +482,14 @@ namespace TALVALIX
 			this.undoContextItem.Image = ((System.Drawing.Image)(ACPI_ObjectExplorer_Images.undo));
 			this.undoContextItem.ShortcutKeys = ((System.Windows.Forms.Keys)((System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.Z)));
 			this.undoContextItem.Size = new System.Drawing.Size(292, 22);
-			this.undoContextItem.TextKey = "TEXT_UNDO";
+			this.undoContextItem.LanguageKey = "TEXT_UNDO";
 			//
 			// redoContextItem
 			//
 			this.redoContextItem.Image = ((System.Drawing.Image)(ACPI_ObjectExplorer_Images.redo));
 			this.redoContextItem.ShortcutKeys = ((System.Windows.Forms.Keys)((System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.Y)));
 			this.redoContextItem.Size = new System.Drawing.Size(292, 22);
-			this.redoContextItem.TextKey = "TEXT_REDO";
+			this.redoContextItem.LanguageKey = "TEXT_REDO";
 			//
 			// contextSeparator2
 			//
@@ -500,7 +500,7 @@ namespace TALVALIX
 			this.selectAllContextItem.Image = ((System.Drawing.Image)(ACPI_ObjectExplorer_Images.select_all));
 			this.selectAllContextItem.ShortcutKeys = ((System.Windows.Forms.Keys)((System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.A)));
 			this.selectAllContextItem.Size = new System.Drawing.Size(292, 22);
-			this.selectAllContextItem.TextKey = "TEXT_SELECT_ALL";
+			this.selectAllContextItem.LanguageKey = "TEXT_SELECT_ALL";
 			//
 			// contextSeparator3
 			//
@@ -511,14 +511,14 @@ namespace TALVALIX
 			this.findContextItem.Image = ((System.Drawing.Image)(ACPI_ObjectExplorer_Images.search));
 			this.findContextItem.ShortcutKeys = ((System.Windows.Forms.Keys)((System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.F)));
 			this.findContextItem.Size = new System.Drawing.Size(292, 22);
-			this.findContextItem.TextKey = "ACPI_CLASS_EDITOR_FIND_AND_REPLACE";
+			this.findContextItem.LanguageKey = "ACPI_CLASS_EDITOR_FIND_AND_REPLACE";
 			//
 			// gotoLineContextItem
 			//
 			this.gotoLineContextItem.Image = ((System.Drawing.Image)(ACPI_ObjectExplorer_Images.goto_line));
 			this.gotoLineContextItem.ShortcutKeys = ((System.Windows.Forms.Keys)((System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.G)));
 			this.gotoLineContextItem.Size = new System.Drawing.Size(292, 22);
-			this.gotoLineContextItem.TextKey = "ACPI_CLASS_EDITOR_GOTO_LINE";
+			this.gotoLineContextItem.LanguageKey = "ACPI_CLASS_EDITOR_GOTO_LINE";
 			//
 			// contextSeparator4
 			//
@@ -530,7 +530,7 @@ namespace TALVALIX
 			this.collapseContextItem.ShortcutKeys = ((System.Windows.Forms.Keys)(((System.Windows.Forms.Keys.Alt | System.Windows.Forms.Keys.Control) 
 				| System.Windows.Forms.Keys.C)));
 			this.collapseContextItem.Size = new System.Drawing.Size(292, 22);
-			this.collapseContextItem.TextKey = "CPU_CONTROL_XML_EDITOR_COLLAPSE_BLOCK";
+			this.collapseContextItem.LanguageKey = "CPU_CONTROL_XML_EDITOR_COLLAPSE_BLOCK";
 			//
 			// expandContextItem
 			//
@@ -538,7 +538,7 @@ namespace TALVALIX
 			this.expandContextItem.ShortcutKeys = ((System.Windows.Forms.Keys)(((System.Windows.Forms.Keys.Alt | System.Windows.Forms.Keys.Control) 
 				| System.Windows.Forms.Keys.E)));
 			this.expandContextItem.Size = new System.Drawing.Size(292, 22);
-			this.expandContextItem.TextKey = "CPU_CONTROL_XML_EDITOR_EXPAND_BLOCK";
+			this.expandContextItem.LanguageKey = "CPU_CONTROL_XML_EDITOR_EXPAND_BLOCK";
 			//
 			// editorPanel
 			//

@@ -224,7 +224,7 @@ namespace TALVALIX
             toolStripSelectAll.Click += new System.EventHandler(this.toolStripSelectAll_Click);
             toolStripGoto.Click += new System.EventHandler(this.toolStripGoto_Click);
             toolStripButtonCopy.Click += new System.EventHandler(this.toolStripButtonCopy_Click);
-            toolStripButtonCopy.ӗ = "TEXT_COPY_SHORTCUT";
+            toolStripButtonCopy.TextKey = "TEXT_COPY_SHORTCUT";
             toolStripButtonGoto.Click += new System.EventHandler(this.toolStripButtonGoto_Click);
             toolStripButtonFind.Click += new System.EventHandler(this.toolStripButtonFind_Click);
         }
@@ -473,20 +473,20 @@ namespace TALVALIX
             this.toolStripMenuItem1,
             this.toolStripExit});
             this.fileToolStripMenuItem.Size = new System.Drawing.Size(37, 20);
-            this.fileToolStripMenuItem.ӗ = "TEXT_FILE";
+            this.fileToolStripMenuItem.LanguageKey = "TEXT_FILE";
             // 
             // toolStripPrint
             // 
             this.toolStripPrint.Image = ACPI_ObjectExplorer_Images.print;
             this.toolStripPrint.ShortcutKeys = ((System.Windows.Forms.Keys)((System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.P)));
             this.toolStripPrint.Size = new System.Drawing.Size(152, 22);
-            this.toolStripPrint.ӗ = "TEXT_PRINT_";
+            this.toolStripPrint.LanguageKey = "TEXT_PRINT_";
             // 
             // toolStripPrintPreview
             // 
             this.toolStripPrintPreview.Image = ACPI_ObjectExplorer_Images.print_preview;
             this.toolStripPrintPreview.Size = new System.Drawing.Size(152, 22);
-            this.toolStripPrintPreview.ӗ = "TEXT_PRINT_PREVIEW_";
+            this.toolStripPrintPreview.LanguageKey = "TEXT_PRINT_PREVIEW_";
             // 
             // toolStripMenuItem1
             // 
@@ -496,7 +496,7 @@ namespace TALVALIX
             // 
             this.toolStripExit.Image = ACPI_ObjectExplorer_Images.exit;
             this.toolStripExit.Size = new System.Drawing.Size(152, 22);
-            this.toolStripExit.ӗ = "TEXT_EXIT";
+            this.toolStripExit.LanguageKey = "TEXT_EXIT";
             // 
             // editToolStripMenuItem
             // 
@@ -507,14 +507,14 @@ namespace TALVALIX
             this.toolStripMenuItem3,
             this.toolStripGoto});
             this.editToolStripMenuItem.Size = new System.Drawing.Size(39, 20);
-            this.editToolStripMenuItem.ӗ = "TEXT_EDIT";
+            this.editToolStripMenuItem.LanguageKey = "TEXT_EDIT";
             // 
             // toolStripCopy
             // 
             this.toolStripCopy.Image = ACPI_ObjectExplorer_Images.copy;
             this.toolStripCopy.ShortcutKeys = ((System.Windows.Forms.Keys)((System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.C)));
             this.toolStripCopy.Size = new System.Drawing.Size(173, 22);
-            this.toolStripCopy.ӗ = "TEXT_COPY";
+            this.toolStripCopy.LanguageKey = "TEXT_COPY";
             // 
             // toolStripMenuItem2
             // 
@@ -525,7 +525,7 @@ namespace TALVALIX
             this.toolStripSelectAll.Image = ACPI_ObjectExplorer_Images.select_all;
             this.toolStripSelectAll.ShortcutKeys = ((System.Windows.Forms.Keys)((System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.A)));
             this.toolStripSelectAll.Size = new System.Drawing.Size(173, 22);
-            this.toolStripSelectAll.ӗ = "TEXT_SELECT_ALL";
+            this.toolStripSelectAll.LanguageKey = "TEXT_SELECT_ALL";
             // 
             // toolStripMenuItem3
             // 
@@ -536,7 +536,7 @@ namespace TALVALIX
             this.toolStripGoto.Image = ACPI_ObjectExplorer_Images.goto_line;
             this.toolStripGoto.ShortcutKeys = ((System.Windows.Forms.Keys)((System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.G)));
             this.toolStripGoto.Size = new System.Drawing.Size(173, 22);
-            this.toolStripGoto.ӗ = "ACPI_CLASS_EDITOR_GOTO_LINE";
+            this.toolStripGoto.LanguageKey = "ACPI_CLASS_EDITOR_GOTO_LINE";
             // 
             // helpToolStripMenuItem
             // 
@@ -564,7 +564,7 @@ namespace TALVALIX
             this.toolStripButtonCopy.Image = ACPI_ObjectExplorer_Images.copy;
             this.toolStripButtonCopy.ImageTransparentColor = System.Drawing.Color.Magenta;
             this.toolStripButtonCopy.Size = new System.Drawing.Size(23, 22);
-            this.toolStripButtonCopy.ӕ = "Copy (Ctrl+C)";
+            this.toolStripButtonCopy.DisplayText = "Copy (Ctrl+C)";
             // 
             // toolStripSeparator10
             // 
@@ -576,7 +576,7 @@ namespace TALVALIX
             this.toolStripButtonSelectAll.Image = ACPI_ObjectExplorer_Images.select_all;
             this.toolStripButtonSelectAll.ImageTransparentColor = System.Drawing.Color.Magenta;
             this.toolStripButtonSelectAll.Size = new System.Drawing.Size(23, 22);
-            this.toolStripButtonSelectAll.ӗ = "TEXT_SELECT_ALL_SHORTCUT";
+            this.toolStripButtonSelectAll.TextKey = "TEXT_SELECT_ALL_SHORTCUT";
             this.toolStripButtonSelectAll.Click += new System.EventHandler(this.toolStripButtonSelectAll_Click);
             // 
             // toolStripSeparator1
@@ -589,7 +589,7 @@ namespace TALVALIX
             this.toolStripButtonGoto.Image = ACPI_ObjectExplorer_Images.goto_line;
             this.toolStripButtonGoto.ImageTransparentColor = System.Drawing.Color.Magenta;
             this.toolStripButtonGoto.Size = new System.Drawing.Size(23, 22);
-            this.toolStripButtonGoto.ӗ = "ACPI_CLASS_EDITOR_GOTO_LINE_SHORTCUT";
+            this.toolStripButtonGoto.TextKey = "ACPI_CLASS_EDITOR_GOTO_LINE_SHORTCUT";
             // 
             // toolStripSeparator2
             // 
@@ -601,7 +601,7 @@ namespace TALVALIX
             this.toolStripButtonFind.Image = ACPI_ObjectExplorer_Images.search;
             this.toolStripButtonFind.ImageTransparentColor = System.Drawing.Color.Magenta;
             this.toolStripButtonFind.Size = new System.Drawing.Size(23, 22);
-            this.toolStripButtonFind.ӗ = "TEXT_SEARCH";
+            this.toolStripButtonFind.TextKey = "TEXT_SEARCH";
             // 
             // toolStripTextBox1
             // 
@@ -680,7 +680,7 @@ namespace TALVALIX
             this.contextCopy.Image = ACPI_ObjectExplorer_Images.copy;
             this.contextCopy.ShortcutKeys = ((System.Windows.Forms.Keys)((System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.C)));
             this.contextCopy.Size = new System.Drawing.Size(173, 22);
-            this.contextCopy.ӗ = "TEXT_COPY";
+            this.contextCopy.LanguageKey = "TEXT_COPY";
             // 
             // contextSeparator1
             // 
@@ -691,7 +691,7 @@ namespace TALVALIX
             this.contextSelectAll.Image = ACPI_ObjectExplorer_Images.select_all;
             this.contextSelectAll.ShortcutKeys = ((System.Windows.Forms.Keys)((System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.A)));
             this.contextSelectAll.Size = new System.Drawing.Size(173, 22);
-            this.contextSelectAll.ӗ = "TEXT_SELECT_ALL";
+            this.contextSelectAll.LanguageKey = "TEXT_SELECT_ALL";
             // 
             // contextSeparator2
             // 
@@ -702,7 +702,7 @@ namespace TALVALIX
             this.contextGoto.Image = ACPI_ObjectExplorer_Images.goto_line;
             this.contextGoto.ShortcutKeys = ((System.Windows.Forms.Keys)((System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.G)));
             this.contextGoto.Size = new System.Drawing.Size(173, 22);
-            this.contextGoto.ӗ = "ACPI_CLASS_EDITOR_GOTO_LINE";
+            this.contextGoto.LanguageKey = "ACPI_CLASS_EDITOR_GOTO_LINE";
             // 
             // AcpiTablesForm
             // 

@@ -194,20 +194,20 @@ namespace TALVALIX
             this.btnObjectExplorer.OffsetX = 5;
             this.btnObjectExplorer.Font = new System.Drawing.Font("Verdana", 8.25F, System.Drawing.FontStyle.Bold | System.Drawing.FontStyle.Underline, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.btnObjectExplorer.ForeColor = System.Drawing.Color.DodgerBlue;
-            this.btnObjectExplorer.TextLabel.AutoSize = true;
-            this.btnObjectExplorer.TextLabel.Cursor = System.Windows.Forms.Cursors.Hand;
-            this.btnObjectExplorer.TextLabel.Location = new System.Drawing.Point(20, 1);
-            this.btnObjectExplorer.TextLabel.Margin = new System.Windows.Forms.Padding(0);
-            this.btnObjectExplorer.TextLabel.Size = new System.Drawing.Size(182, 13);
-            this.btnObjectExplorer.TextLabel.TabIndex = 1;
-            this.btnObjectExplorer.TextLabel.TextKey = "ACPI_OBJECT_EXPLORER_SHOW";
+            this.btnObjectExplorer.Label.AutoSize = true;
+            this.btnObjectExplorer.Label.Cursor = System.Windows.Forms.Cursors.Hand;
+            this.btnObjectExplorer.Label.Location = new System.Drawing.Point(20, 1);
+            this.btnObjectExplorer.Label.Margin = new System.Windows.Forms.Padding(0);
+            this.btnObjectExplorer.Label.Size = new System.Drawing.Size(182, 13);
+            this.btnObjectExplorer.Label.TabIndex = 1;
+            this.btnObjectExplorer.Label.TextKey = "ACPI_OBJECT_EXPLORER_SHOW";
             this.btnObjectExplorer.Location = new System.Drawing.Point(54, 314);
             this.btnObjectExplorer.Margin = new System.Windows.Forms.Padding(4, 3, 4, 3);
             this.btnObjectExplorer.Padding = new System.Windows.Forms.Padding(2);
             this.btnObjectExplorer.PictureBox.Cursor = System.Windows.Forms.Cursors.Hand;
             this.btnObjectExplorer.PictureBox.OffsetX = 2;
             this.btnObjectExplorer.PictureBox.OffsetY = -1;
-            this.btnObjectExplorer.PictureBox.AnchorControl = this.btnObjectExplorer.TextLabel;
+            this.btnObjectExplorer.PictureBox.AnchorControl = this.btnObjectExplorer.Label;
             this.btnObjectExplorer.PictureBox.Image = Info_Images.ArrowSeaGreen;
             this.btnObjectExplorer.PictureBox.Location = new System.Drawing.Point(2, 2);
             this.btnObjectExplorer.PictureBox.Margin = new System.Windows.Forms.Padding(0);
@@ -226,7 +226,7 @@ namespace TALVALIX
             this.btnSetupExample.Location = new System.Drawing.Point(75, 225);
             this.btnSetupExample.Size = new System.Drawing.Size(31, 13);
             this.btnSetupExample.TabIndex = 19;
-            this.btnSetupExample.PlainText = "(...)";
+            this.btnSetupExample.Text = "(...)";
             // 
             // txtObjectExplorer
             // 
@@ -246,20 +246,20 @@ namespace TALVALIX
             this.btnACPISetup.OffsetX = 5;
             this.btnACPISetup.Font = new System.Drawing.Font("Verdana", 8.25F, System.Drawing.FontStyle.Bold | System.Drawing.FontStyle.Underline, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.btnACPISetup.ForeColor = System.Drawing.Color.DodgerBlue;
-            this.btnACPISetup.TextLabel.AutoSize = true;
-            this.btnACPISetup.TextLabel.Cursor = System.Windows.Forms.Cursors.Hand;
-            this.btnACPISetup.TextLabel.Location = new System.Drawing.Point(20, 3);
-            this.btnACPISetup.TextLabel.Margin = new System.Windows.Forms.Padding(0);
-            this.btnACPISetup.TextLabel.Size = new System.Drawing.Size(324, 13);
-            this.btnACPISetup.TextLabel.TabIndex = 1;
-            this.btnACPISetup.TextLabel.TextKey = "ACPI_CONTROL_SYSTEM_SETUP_SHOW_CODE";
+            this.btnACPISetup.Label.AutoSize = true;
+            this.btnACPISetup.Label.Cursor = System.Windows.Forms.Cursors.Hand;
+            this.btnACPISetup.Label.Location = new System.Drawing.Point(20, 3);
+            this.btnACPISetup.Label.Margin = new System.Windows.Forms.Padding(0);
+            this.btnACPISetup.Label.Size = new System.Drawing.Size(324, 13);
+            this.btnACPISetup.Label.TabIndex = 1;
+            this.btnACPISetup.Label.TextKey = "ACPI_CONTROL_SYSTEM_SETUP_SHOW_CODE";
             this.btnACPISetup.Location = new System.Drawing.Point(54, 202);
             this.btnACPISetup.Margin = new System.Windows.Forms.Padding(4, 3, 4, 3);
             this.btnACPISetup.Padding = new System.Windows.Forms.Padding(2);
             this.btnACPISetup.PictureBox.Cursor = System.Windows.Forms.Cursors.Hand;
             this.btnACPISetup.PictureBox.OffsetX = 2;
             this.btnACPISetup.PictureBox.OffsetY = 1;
-            this.btnACPISetup.PictureBox.AnchorControl = this.btnACPISetup.TextLabel;
+            this.btnACPISetup.PictureBox.AnchorControl = this.btnACPISetup.Label;
             this.btnACPISetup.PictureBox.Image = ACPI_ObjectExplorer_Images.csharp;
             this.btnACPISetup.PictureBox.Location = new System.Drawing.Point(2, 2);
             this.btnACPISetup.PictureBox.Margin = new System.Windows.Forms.Padding(0);
@@ -279,7 +279,7 @@ namespace TALVALIX
             this.pcbArrow.SizeMode = System.Windows.Forms.PictureBoxSizeMode.AutoSize;
             this.pcbArrow.TabIndex = 27;
             this.pcbArrow.TabStop = false;
-            this.pcbArrow.TooltipKey = "ACPI_OBJECT_EXPLORER_TOOTLTIP";
+            this.pcbArrow.ToolTipTextKey = "ACPI_OBJECT_EXPLORER_TOOTLTIP";
             // 
             // cboACPIControlSystem
             // 
@@ -293,7 +293,7 @@ namespace TALVALIX
             this.cboACPIControlSystem.TabIndex = 218;
             this.cboACPIControlSystem.TextKey = "ACPI_CONTROL_SYSTEM_SETUP_PRODUCT_NAME";
             this.cboACPIControlSystem.Separator = null;
-            this.cboACPIControlSystem.AllowInput = false;
+            this.cboACPIControlSystem.ReadOnly = true;
             // 
             // cboManufacturer
             // 
@@ -307,7 +307,7 @@ namespace TALVALIX
             this.cboManufacturer.TabIndex = 217;
             this.cboManufacturer.TextKey = "ACPI_CONTROL_SYSTEM_SETUP_MANUFACTURER_NAME";
             this.cboManufacturer.Separator = null;
-            this.cboManufacturer.AllowInput = false;
+            this.cboManufacturer.ReadOnly = true;
             // 
             // lblLine1
             // 
@@ -350,7 +350,7 @@ namespace TALVALIX
             this.pcbCSSetup.SizeMode = System.Windows.Forms.PictureBoxSizeMode.AutoSize;
             this.pcbCSSetup.TabIndex = 27;
             this.pcbCSSetup.TabStop = false;
-            this.pcbCSSetup.TooltipKey = "ACPI_CONTROL_SYSTEM_SETUP_TOOLTIP";
+            this.pcbCSSetup.ToolTipTextKey = "ACPI_CONTROL_SYSTEM_SETUP_TOOLTIP";
             // 
             // nhcAppliCSSetup
             // 
@@ -360,7 +360,7 @@ namespace TALVALIX
             this.nhcAppliCSSetup.SizeMode = System.Windows.Forms.PictureBoxSizeMode.AutoSize;
             this.nhcAppliCSSetup.TabIndex = 32;
             this.nhcAppliCSSetup.TabStop = false;
-            this.nhcAppliCSSetup.TooltipKey = "ACPI_CONTROL_SYSTEM_TOOLTIP";
+            this.nhcAppliCSSetup.ToolTipTextKey = "ACPI_CONTROL_SYSTEM_TOOLTIP";
             // 
             // chkACPIToggle
             // 
@@ -371,7 +371,7 @@ namespace TALVALIX
             this.chkACPIToggle.SubText = "";
             this.chkACPIToggle.Size = new System.Drawing.Size(208, 17);
             this.chkACPIToggle.TabIndex = 31;
-            this.chkACPIToggle.TextKey = "ACPI_CONTROL_SYSTEM_ENABLE";
+            this.chkACPIToggle.MetaField = "ACPI_CONTROL_SYSTEM_ENABLE";
             this.chkACPIToggle.UseVisualStyleBackColor = true;
             // 
             // nLabel2
@@ -536,7 +536,7 @@ namespace TALVALIX
                 chkACPIToggle.Checked = Backend.Connection.Accessors.ConfigStore.SessionState.AcpiControlEnabled;
             }
             btnACPIHelp.Url = HelpMenuItem.OnlineHelpUrl;
-            btnACPIHelp.TooltipText = btnACPIHelp.Url;
+            btnACPIHelp.ToolTipText = btnACPIHelp.Url;
         }
         #endregion
         #region CS Setup
@@ -770,8 +770,8 @@ namespace TALVALIX
         /// </summary>
         private void SetupEventHandlers()
         {
-            cboManufacturer.SelectedIndexChanged += new EventHandler(cboManufacturer_SelectedIndexChanged);
-            cboACPIControlSystem.SelectedIndexChanged += new EventHandler(cboACPIControlSystem_SelectedIndexChanged);
+            cboManufacturer.ValueChanged += new EventHandler(cboManufacturer_SelectedIndexChanged);
+            cboACPIControlSystem.ValueChanged += new EventHandler(cboACPIControlSystem_SelectedIndexChanged);
             btnACPISetup.Click += new EventHandler(Invoke_ACPI_AMLEDitor);
             btnApply.Click += new EventHandler(btnApply_Click);
         }
@@ -838,10 +838,10 @@ namespace TALVALIX
         {
             if((CSSetupFileName != null) && (CSSetupFileName != "") && (m_ClassName != null) && (m_ClassName != ""))
             {
-                btnSetupExample.PlainText = "[" + Translation.Translate("TEXT_FILE") + ": " + Path.GetFileName(CSSetupFileName) + ", " + Translation.Translate("TEXT_CLASS") + ": " + m_ClassName + "]";
+                btnSetupExample.Text = "[" + Translation.Translate("TEXT_FILE") + ": " + Path.GetFileName(CSSetupFileName) + ", " + Translation.Translate("TEXT_CLASS") + ": " + m_ClassName + "]";
                 return;
             }
-            btnSetupExample.PlainText = "(...)";
+            btnSetupExample.Text = "(...)";
         }
 
         private string GetGroupName(int index)
@@ -884,8 +884,8 @@ namespace TALVALIX
             if(result == Translation.DialogResult2.Yes)
             {
                 bool addExample = Translation.Messages.ShowInfo("ACPI_CONTROL_SYSTEM_SETUP_ADD_EXAMPLE_CLASS", Translation.Messages.TextMode.ResourceKey, Translation.ButtonSet.YesNo, Translation.DefaultButton.Button2) == Translation.DialogResult2.Yes;
-                m_ManufacturerName = cboManufacturer.SelectedText;
-                m_ProductName = cboACPIControlSystem.SelectedText;
+                m_ManufacturerName = cboManufacturer.SelectedItem;
+                m_ProductName = cboACPIControlSystem.SelectedItem;
                 CSSetupFileName = m_ManufacturerName + ".cs";
                 string xmlPath = Path.Combine(Path.Combine(AppLauncher.ProcessLabel, ACPIPath), m_ManufacturerName + ".xml");
                 string groupName = GetGroupName(cboACPIControlSystem.SelectedIndex);

@@ -197,7 +197,7 @@ namespace TALVALIX
                 ToolStripMenuItem_Exit
             });
             ToolStripMenuItem_File.Size = new Size(37, 20);
-            ToolStripMenuItem_File.TextKey = "TEXT_FILE";
+            ToolStripMenuItem_File.LanguageKey = "TEXT_FILE";
 
             ToolStripMenuItem_Edit.DropDownItems.AddRange(new ToolStripItem[]
             {
@@ -220,7 +220,7 @@ namespace TALVALIX
                 ToolStripMenuItem_ExpandAllRegions
             });
             ToolStripMenuItem_Edit.Size = new Size(39, 20);
-            ToolStripMenuItem_Edit.TextKey = "TEXT_EDIT";
+            ToolStripMenuItem_Edit.LanguageKey = "TEXT_EDIT";
 
             ToolStripSeparator_Edit1.Size = new Size(267, 6);
             ToolStripSeparator_Edit2.Size = new Size(267, 6);
@@ -448,123 +448,123 @@ namespace TALVALIX
 
             ToolStripMenuItem_Exit.Image = ACPI_ObjectExplorer_Images.exit;
             ToolStripMenuItem_Exit.Size = new Size(92, 22);
-            ToolStripMenuItem_Exit.TextKey = "TEXT_EXIT";
+            ToolStripMenuItem_Exit.LanguageKey = "TEXT_EXIT";
 
             ToolStripMenuItem_Cut_Text.Image = ACPI_ObjectExplorer_Images.cut;
             ToolStripMenuItem_Cut_Text.ShortcutKeys = Keys.X | Keys.Control;
             ToolStripMenuItem_Cut_Text.Size = new Size(270, 22);
-            ToolStripMenuItem_Cut_Text.TextKey = "TEXT_CUT";
+            ToolStripMenuItem_Cut_Text.LanguageKey = "TEXT_CUT";
 
             ToolStripMenuItem_Copy_Text.Image = ACPI_ObjectExplorer_Images.copy;
             ToolStripMenuItem_Copy_Text.ShortcutKeys = Keys.C | Keys.Control;
             ToolStripMenuItem_Copy_Text.Size = new Size(270, 22);
-            ToolStripMenuItem_Copy_Text.TextKey = "TEXT_COPY";
+            ToolStripMenuItem_Copy_Text.LanguageKey = "TEXT_COPY";
 
             ToolStripMenuItem_Paste_Text.Image = ACPI_ObjectExplorer_Images.paste;
             ToolStripMenuItem_Paste_Text.ShortcutKeys = Keys.V | Keys.Control;
             ToolStripMenuItem_Paste_Text.Size = new Size(270, 22);
-            ToolStripMenuItem_Paste_Text.TextKey = "TEXT_PASTE";
+            ToolStripMenuItem_Paste_Text.LanguageKey = "TEXT_PASTE";
 
             ToolStripMenuItem_Undo_Text.Image = ACPI_ObjectExplorer_Images.undo;
             ToolStripMenuItem_Undo_Text.ShortcutKeys = Keys.Z | Keys.Control;
             ToolStripMenuItem_Undo_Text.Size = new Size(270, 22);
-            ToolStripMenuItem_Undo_Text.TextKey = "TEXT_UNDO";
+            ToolStripMenuItem_Undo_Text.LanguageKey = "TEXT_UNDO";
 
             ToolStripMenuItem_Redo_Text.Image = ACPI_ObjectExplorer_Images.redo;
             ToolStripMenuItem_Redo_Text.ShortcutKeys = Keys.Y | Keys.Control;
             ToolStripMenuItem_Redo_Text.Size = new Size(270, 22);
-            ToolStripMenuItem_Redo_Text.TextKey = "TEXT_REDO";
+            ToolStripMenuItem_Redo_Text.LanguageKey = "TEXT_REDO";
 
             ToolStripMenuItem_SelectAll_Text.Image = ACPI_ObjectExplorer_Images.select_all;
             ToolStripMenuItem_SelectAll_Text.ShortcutKeys = Keys.A | Keys.Control;
             ToolStripMenuItem_SelectAll_Text.Size = new Size(270, 22);
-            ToolStripMenuItem_SelectAll_Text.TextKey = "TEXT_SELECT_ALL";
+            ToolStripMenuItem_SelectAll_Text.LanguageKey = "TEXT_SELECT_ALL";
 
             ToolStripMenuItem_CommentLine.Image = ACPI_ObjectExplorer_Images.comment_line;
             ToolStripMenuItem_CommentLine.Size = new Size(270, 22);
-            ToolStripMenuItem_CommentLine.TextKey = "ACPI_CLASS_EDITOR_COMMENT_LINE";
+            ToolStripMenuItem_CommentLine.LanguageKey = "ACPI_CLASS_EDITOR_COMMENT_LINE";
 
             ToolStripMenuItem_UncommentLine.Image = ACPI_ObjectExplorer_Images.uncomment_line;
             ToolStripMenuItem_UncommentLine.Size = new Size(270, 22);
-            ToolStripMenuItem_UncommentLine.TextKey = "ACPI_CLASS_EDITOR_UNCOMMENT_LINE";
+            ToolStripMenuItem_UncommentLine.LanguageKey = "ACPI_CLASS_EDITOR_UNCOMMENT_LINE";
 
             ToolStripMenuItem_FindAndReplace.Image = ACPI_ObjectExplorer_Images.search;
             ToolStripMenuItem_FindAndReplace.ShortcutKeys = Keys.F | Keys.Control;
             ToolStripMenuItem_FindAndReplace.Size = new Size(270, 22);
-            ToolStripMenuItem_FindAndReplace.TextKey = "ACPI_CLASS_EDITOR_FIND_AND_REPLACE";
+            ToolStripMenuItem_FindAndReplace.LanguageKey = "ACPI_CLASS_EDITOR_FIND_AND_REPLACE";
 
             ToolStripMenuItem_GotoLine.Image = ACPI_ObjectExplorer_Images.goto_line;
             ToolStripMenuItem_GotoLine.ShortcutKeys = Keys.G | Keys.Control;
             ToolStripMenuItem_GotoLine.Size = new Size(270, 22);
-            ToolStripMenuItem_GotoLine.TextKey = "ACPI_CLASS_EDITOR_GOTO_LINE";
+            ToolStripMenuItem_GotoLine.LanguageKey = "ACPI_CLASS_EDITOR_GOTO_LINE";
 
             ToolStripMenuItem_CollapseAllRegions.Image = ACPI_ObjectExplorer_Images.book_close;
             ToolStripMenuItem_CollapseAllRegions.ShortcutKeys = Keys.C | Keys.Control | Keys.Alt;
             ToolStripMenuItem_CollapseAllRegions.Size = new Size(270, 22);
-            ToolStripMenuItem_CollapseAllRegions.TextKey = "ACPI_CLASS_EDITOR_COLLAPSE_ALL_REGIONS";
+            ToolStripMenuItem_CollapseAllRegions.LanguageKey = "ACPI_CLASS_EDITOR_COLLAPSE_ALL_REGIONS";
 
             ToolStripMenuItem_ExpandAllRegions.Image = ACPI_ObjectExplorer_Images.book_open;
             ToolStripMenuItem_ExpandAllRegions.ShortcutKeys = Keys.E | Keys.Control | Keys.Alt;
             ToolStripMenuItem_ExpandAllRegions.Size = new Size(270, 22);
-            ToolStripMenuItem_ExpandAllRegions.TextKey = "ACPI_CLASS_EDITOR_EXPAND_ALL_REGIONS";
+            ToolStripMenuItem_ExpandAllRegions.LanguageKey = "ACPI_CLASS_EDITOR_EXPAND_ALL_REGIONS";
 
             ToolStripMenuItem_Cut_Text_Popup.Image = ACPI_ObjectExplorer_Images.cut;
             ToolStripMenuItem_Cut_Text_Popup.ShortcutKeys = Keys.X | Keys.Control;
             ToolStripMenuItem_Cut_Text_Popup.Size = new Size(270, 22);
-            ToolStripMenuItem_Cut_Text_Popup.TextKey = "TEXT_CUT";
+            ToolStripMenuItem_Cut_Text_Popup.LanguageKey = "TEXT_CUT";
 
             ToolStripMenuItem_Copy_Text_Popup.Image = ACPI_ObjectExplorer_Images.copy;
             ToolStripMenuItem_Copy_Text_Popup.ShortcutKeys = Keys.C | Keys.Control;
             ToolStripMenuItem_Copy_Text_Popup.Size = new Size(270, 22);
-            ToolStripMenuItem_Copy_Text_Popup.TextKey = "TEXT_COPY";
+            ToolStripMenuItem_Copy_Text_Popup.LanguageKey = "TEXT_COPY";
 
             ToolStripMenuItem_Paste_Text_Popup.Image = ACPI_ObjectExplorer_Images.paste;
             ToolStripMenuItem_Paste_Text_Popup.ShortcutKeys = Keys.V | Keys.Control;
             ToolStripMenuItem_Paste_Text_Popup.Size = new Size(270, 22);
-            ToolStripMenuItem_Paste_Text_Popup.TextKey = "TEXT_PASTE";
+            ToolStripMenuItem_Paste_Text_Popup.LanguageKey = "TEXT_PASTE";
 
             ToolStripMenuItem_Undo_Text_Popup.Image = ACPI_ObjectExplorer_Images.undo;
             ToolStripMenuItem_Undo_Text_Popup.ShortcutKeys = Keys.Z | Keys.Control;
             ToolStripMenuItem_Undo_Text_Popup.Size = new Size(270, 22);
-            ToolStripMenuItem_Undo_Text_Popup.TextKey = "TEXT_UNDO";
+            ToolStripMenuItem_Undo_Text_Popup.LanguageKey = "TEXT_UNDO";
 
             ToolStripMenuItem_Redo_Text_Popup.Image = ACPI_ObjectExplorer_Images.redo;
             ToolStripMenuItem_Redo_Text_Popup.ShortcutKeys = Keys.Y | Keys.Control;
             ToolStripMenuItem_Redo_Text_Popup.Size = new Size(270, 22);
-            ToolStripMenuItem_Redo_Text_Popup.TextKey = "TEXT_REDO";
+            ToolStripMenuItem_Redo_Text_Popup.LanguageKey = "TEXT_REDO";
 
             ToolStripMenuItem_SelectAll_Text_Popup.Image = ACPI_ObjectExplorer_Images.select_all;
             ToolStripMenuItem_SelectAll_Text_Popup.ShortcutKeys = Keys.A | Keys.Control;
             ToolStripMenuItem_SelectAll_Text_Popup.Size = new Size(270, 22);
-            ToolStripMenuItem_SelectAll_Text_Popup.TextKey = "TEXT_SELECT_ALL";
+            ToolStripMenuItem_SelectAll_Text_Popup.LanguageKey = "TEXT_SELECT_ALL";
 
             ToolStripMenuItem_CommentLine_Popup.Image = ACPI_ObjectExplorer_Images.comment_line;
             ToolStripMenuItem_CommentLine_Popup.Size = new Size(270, 22);
-            ToolStripMenuItem_CommentLine_Popup.TextKey = "ACPI_CLASS_EDITOR_COMMENT_LINE";
+            ToolStripMenuItem_CommentLine_Popup.LanguageKey = "ACPI_CLASS_EDITOR_COMMENT_LINE";
 
             ToolStripMenuItem_UncommentLine_Popup.Image = ACPI_ObjectExplorer_Images.uncomment_line;
             ToolStripMenuItem_UncommentLine_Popup.Size = new Size(270, 22);
-            ToolStripMenuItem_UncommentLine_Popup.TextKey = "ACPI_CLASS_EDITOR_UNCOMMENT_LINE";
+            ToolStripMenuItem_UncommentLine_Popup.LanguageKey = "ACPI_CLASS_EDITOR_UNCOMMENT_LINE";
 
             ToolStripMenuItem_FindAndReplace_Popup.Image = ACPI_ObjectExplorer_Images.search;
             ToolStripMenuItem_FindAndReplace_Popup.ShortcutKeys = Keys.F | Keys.Control;
             ToolStripMenuItem_FindAndReplace_Popup.Size = new Size(270, 22);
-            ToolStripMenuItem_FindAndReplace_Popup.TextKey = "ACPI_CLASS_EDITOR_FIND_AND_REPLACE";
+            ToolStripMenuItem_FindAndReplace_Popup.LanguageKey = "ACPI_CLASS_EDITOR_FIND_AND_REPLACE";
 
             ToolStripMenuItem_GotoLine_Popup.Image = ACPI_ObjectExplorer_Images.goto_line;
             ToolStripMenuItem_GotoLine_Popup.ShortcutKeys = Keys.G | Keys.Control;
             ToolStripMenuItem_GotoLine_Popup.Size = new Size(270, 22);
-            ToolStripMenuItem_GotoLine_Popup.TextKey = "ACPI_CLASS_EDITOR_GOTO_LINE";
+            ToolStripMenuItem_GotoLine_Popup.LanguageKey = "ACPI_CLASS_EDITOR_GOTO_LINE";
 
             ToolStripMenuItem_CollapseAllRegions_Popup.Image = ACPI_ObjectExplorer_Images.book_close;
             ToolStripMenuItem_CollapseAllRegions_Popup.ShortcutKeys = Keys.C | Keys.Control | Keys.Alt;
             ToolStripMenuItem_CollapseAllRegions_Popup.Size = new Size(270, 22);
-            ToolStripMenuItem_CollapseAllRegions_Popup.TextKey = "ACPI_CLASS_EDITOR_COLLAPSE_ALL_REGIONS";
+            ToolStripMenuItem_CollapseAllRegions_Popup.LanguageKey = "ACPI_CLASS_EDITOR_COLLAPSE_ALL_REGIONS";
 
             ToolStripMenuItem_ExpandAllRegions_Popup.Image = ACPI_ObjectExplorer_Images.book_open;
             ToolStripMenuItem_ExpandAllRegions_Popup.ShortcutKeys = Keys.E | Keys.Control | Keys.Alt;
             ToolStripMenuItem_ExpandAllRegions_Popup.Size = new Size(270, 22);
-            ToolStripMenuItem_ExpandAllRegions_Popup.TextKey = "ACPI_CLASS_EDITOR_EXPAND_ALL_REGIONS";
+            ToolStripMenuItem_ExpandAllRegions_Popup.LanguageKey = "ACPI_CLASS_EDITOR_EXPAND_ALL_REGIONS";
 
             AutoScaleDimensions = new SizeF(6f, 13f);
             AutoScaleMode = AutoScaleMode.Font;

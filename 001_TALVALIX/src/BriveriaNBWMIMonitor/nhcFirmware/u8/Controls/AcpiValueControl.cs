@@ -46,7 +46,7 @@ namespace TALVALIX
             0});
             this.ValueBox.Size = new System.Drawing.Size(47, 20);
             this.ValueBox.TabIndex = 1;
-            this.ValueBox.Caption = "Text";
+            this.ValueBox.HeaderText = "Text";
             this.ValueBox.Value = new decimal(new int[] {
             0,
             0,
@@ -87,9 +87,9 @@ namespace TALVALIX
             valueLabel = _value_label;
             contextMenuStrip = _context_menu_strip;
             InitializeComponent();
-            ValueBox.ValueCommitted += new EventHandler(ValueBox_ValueCommitted);
-            ValueBox.Accepted += new EventHandler(ValueBox_Accepted);
-            ValueBox.Cancelled += new EventHandler(ValueBox_Cancelled);
+            ValueBox.ValueSetClick += new EventHandler(ValueBox_ValueCommitted);
+            ValueBox.ValueSetClick += new EventHandler(ValueBox_Accepted);
+            ValueBox.ValueCancelClick += new EventHandler(ValueBox_Cancelled);
             ValueBox.Load += new EventHandler(ValueBox_Load);
         }
 

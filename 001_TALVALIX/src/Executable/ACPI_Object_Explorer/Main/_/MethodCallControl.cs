@@ -70,7 +70,7 @@ namespace TALVALIX
             this.ButtonCallMethod.MinimumSize = new System.Drawing.Size(0, 25);
             this.ButtonCallMethod.Size = new System.Drawing.Size(84, 25);
             this.ButtonCallMethod.TabIndex = 1;
-            this.ButtonCallMethod.ResourceName = "ACPI_OBJECT_EXPLORER_CALL_METHOD";
+            this.ButtonCallMethod.TextKey = "ACPI_OBJECT_EXPLORER_CALL_METHOD";
             this.ButtonCallMethod.UseVisualStyleBackColor = true;
             this.ButtonCallMethod.Click += new System.EventHandler(this.ButtonCallMethod_Click);
             // 
@@ -96,7 +96,7 @@ namespace TALVALIX
             this.LabelHeaderNameGenryo2.Location = new System.Drawing.Point(64, 6);
             this.LabelHeaderNameGenryo2.Size = new System.Drawing.Size(13, 13);
             this.LabelHeaderNameGenryo2.TabIndex = 6;
-            this.LabelHeaderNameGenryo2.DisplayText = "?";
+            this.LabelHeaderNameGenryo2.Text = "?";
             // 
             // LabelHeaderNameGenryo1
             // 
@@ -106,7 +106,7 @@ namespace TALVALIX
             this.LabelHeaderNameGenryo1.Location = new System.Drawing.Point(39, 6);
             this.LabelHeaderNameGenryo1.Size = new System.Drawing.Size(25, 13);
             this.LabelHeaderNameGenryo1.TabIndex = 5;
-            this.LabelHeaderNameGenryo1.DisplayText = ") =";
+            this.LabelHeaderNameGenryo1.Text = ") =";
             // 
             // LabelHeaderName
             // 
@@ -117,7 +117,7 @@ namespace TALVALIX
             this.LabelHeaderName.Location = new System.Drawing.Point(3, 6);
             this.LabelHeaderName.Size = new System.Drawing.Size(36, 13);
             this.LabelHeaderName.TabIndex = 2;
-            this.LabelHeaderName.DisplayText = ". . . (";
+            this.LabelHeaderName.Text = ". . . (";
             // 
             // MethodCallControl
             // 
@@ -163,7 +163,7 @@ namespace TALVALIX
             this.PanelHeader.SuspendLayout();
             this.PanelArgs.SuspendLayout();
             this.SuspendLayout();
-            LabelHeaderName.DisplayText = MethodAcpiName + "(";
+            LabelHeaderName.Text = MethodAcpiName + "(";
 
             ArgElements = new System.Collections.Generic.List<DecimalPicker>(ArgInfo.Spacing);
             for (int i = 0; i < ArgInfo.Spacing; i++)
@@ -173,7 +173,7 @@ namespace TALVALIX
                 this.Controls.Add(tmpToDisplayArgsLabels);
                 tmpToDisplayArgsLabels.Font = LabelHeaderName.Font;
                 tmpToDisplayArgsLabels.BringToFront();
-                tmpToDisplayArgsLabels.Caption = null;
+                tmpToDisplayArgsLabels.HeaderText = null;
                 tmpToDisplayArgsLabels.Separator = null;
                 tmpToDisplayArgsLabels.Value = 0m;
                 tmpToDisplayArgsLabels.DefaultValue = 0m;
@@ -206,7 +206,7 @@ namespace TALVALIX
 
             if (ArgInfo.Wrap)
             {
-                LabelHeaderNameGenryo1.DisplayText = ") =";
+                LabelHeaderNameGenryo1.Text = ") =";
 
                 if (ArgInfo.Visible)
                 {
@@ -227,7 +227,7 @@ namespace TALVALIX
                     ResultCountElement.Padding = new Padding(0);
                     ResultCountElement.AutoSize = true;
                     ResultCountElement.AutoSizeMode = System.Windows.Forms.AutoSizeMode.GrowAndShrink;
-                    ResultCountElement.Caption = Translation.Translate("ACPI_OBJECT_EXPLORER_RESULTS_COUNT");
+                    ResultCountElement.HeaderText = Translation.Translate("ACPI_OBJECT_EXPLORER_RESULTS_COUNT");
                     PanelArgs.Controls.Add(ResultCountElement);
 
                     PanelArgs.Padding = new Padding(3, 3, 3, 0);
@@ -237,8 +237,8 @@ namespace TALVALIX
             }
             else
             {
-                LabelHeaderNameGenryo1.DisplayText = ")";
-                LabelHeaderNameGenryo2.DisplayText = null;
+                LabelHeaderNameGenryo1.Text = ")";
+                LabelHeaderNameGenryo2.Text = null;
                 PanelArgs.Visible = false;
             }
 
@@ -525,12 +525,12 @@ namespace TALVALIX
             if (result)
             {
                 LabelHeaderNameGenryo2.ForeColor = System.Drawing.Color.ForestGreen;
-                LabelHeaderNameGenryo2.DisplayText = "   [" + Translation.Translate("TEXT_OK_UPPER") + "]";
+                LabelHeaderNameGenryo2.Text = "   [" + Translation.Translate("TEXT_OK_UPPER") + "]";
             }
             else
             {
                 LabelHeaderNameGenryo2.ForeColor = System.Drawing.Color.Red;
-                LabelHeaderNameGenryo2.DisplayText = "   [" + Translation.Translate("TEXT_ERROR_UPPER") + "]";
+                LabelHeaderNameGenryo2.Text = "   [" + Translation.Translate("TEXT_ERROR_UPPER") + "]";
             }
         }
 
@@ -538,7 +538,7 @@ namespace TALVALIX
         {
             if (flag == false)
             {
-                this.LabelHeaderNameGenryo2.DisplayText = "?   [" + Translation.Translate("TEXT_ERROR_UPPER") + "]";
+                this.LabelHeaderNameGenryo2.Text = "?   [" + Translation.Translate("TEXT_ERROR_UPPER") + "]";
                 this.LabelHeaderNameGenryo2.ForeColor = System.Drawing.Color.Red;
 
                 return;
@@ -555,7 +555,7 @@ namespace TALVALIX
                 buf = v.ToString();
             }
 
-            this.LabelHeaderNameGenryo2.DisplayText = buf + "   [" + Translation.Translate("TEXT_OK_UPPER") + "]";
+            this.LabelHeaderNameGenryo2.Text = buf + "   [" + Translation.Translate("TEXT_OK_UPPER") + "]";
             this.LabelHeaderNameGenryo2.ForeColor = System.Drawing.Color.ForestGreen;
         }
 
@@ -565,7 +565,7 @@ namespace TALVALIX
 
             if (flag == false)
             {
-                LabelHeaderNameGenryo2.DisplayText = "?   [" + Translation.Translate("TEXT_ERROR_UPPER") + "]";
+                LabelHeaderNameGenryo2.Text = "?   [" + Translation.Translate("TEXT_ERROR_UPPER") + "]";
                 LabelHeaderNameGenryo2.ForeColor = System.Drawing.Color.Red;
 
                 return;
@@ -588,7 +588,7 @@ namespace TALVALIX
                 }
             }
 
-            LabelHeaderNameGenryo2.DisplayText = nameString + "   [" + Translation.Translate("TEXT_OK_UPPER") + "]";
+            LabelHeaderNameGenryo2.Text = nameString + "   [" + Translation.Translate("TEXT_OK_UPPER") + "]";
             LabelHeaderNameGenryo2.ForeColor = System.Drawing.Color.ForestGreen;
         }
         /// <summary>

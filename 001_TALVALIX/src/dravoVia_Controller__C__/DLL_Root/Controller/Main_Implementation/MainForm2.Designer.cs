@@ -215,7 +215,7 @@ namespace TALVALIX
             this.acpi_explorer_expand_collapse_all_nhc_ToolStripButton.ImageTransparentColor =
                 System.Drawing.Color.Magenta;
             this.acpi_explorer_expand_collapse_all_nhc_ToolStripButton.Size = new System.Drawing.Size(23, 22);
-            this.acpi_explorer_expand_collapse_all_nhc_ToolStripButton.TextViaLanguageManager =
+            this.acpi_explorer_expand_collapse_all_nhc_ToolStripButton.TextKey =
                 "ACPI_OBJECT_EXPLORER_EXPAND_COLLAPSE_OBJECT";
             // 
             // show_hex_or_dec_nhc_ToolStripButton
@@ -251,9 +251,9 @@ namespace TALVALIX
             this.acpi_show_method_editor_nhc_ToolStripButton.Size = new System.Drawing.Size(90, 22);
             this.acpi_show_method_editor_nhc_ToolStripButton.TextImageRelation =
                 System.Windows.Forms.TextImageRelation.TextBeforeImage;
-            this.acpi_show_method_editor_nhc_ToolStripButton.TextViaLanguageManager =
+            this.acpi_show_method_editor_nhc_ToolStripButton.TextKey =
                 "ACPI_AML_METHOD_NHC";
-            this.acpi_show_method_editor_nhc_ToolStripButton.ToolTipViaLanguageManager =
+            this.acpi_show_method_editor_nhc_ToolStripButton.ToolTipKey =
                 "ACPI_AML_METHOD_SHOW_EDITOR";
             this.acpi_show_method_editor_nhc_ToolStripButton.Click +=
                 new System.EventHandler(this.AOE_show_AcpiAmlMethodEditor);
@@ -280,8 +280,8 @@ namespace TALVALIX
             this.acpi_tables_nhc_ToolStripButton.Size = new System.Drawing.Size(94, 22);
             this.acpi_tables_nhc_ToolStripButton.TextImageRelation =
                 System.Windows.Forms.TextImageRelation.TextBeforeImage;
-            this.acpi_tables_nhc_ToolStripButton.TextViaLanguageManager = "ACPI_TABLES";
-            this.acpi_tables_nhc_ToolStripButton.ToolTipViaLanguageManager =
+            this.acpi_tables_nhc_ToolStripButton.TextKey = "ACPI_TABLES";
+            this.acpi_tables_nhc_ToolStripButton.ToolTipKey =
                 "ACPI_TABLES_SHOW";
             // 
             // toolStripSeparator3
@@ -298,17 +298,17 @@ namespace TALVALIX
                 true;
             this.acpi_explorer_refresh_on_selected_item_nhc_SmartCheckBox.Content.Location =
                 new System.Drawing.Point(3, 3);
-            this.acpi_explorer_refresh_on_selected_item_nhc_SmartCheckBox.Content.SettingsKey =
+            this.acpi_explorer_refresh_on_selected_item_nhc_SmartCheckBox.Content.DataKey =
                 "AcpiObjectExplorerRefreshOnSelect";
-            this.acpi_explorer_refresh_on_selected_item_nhc_SmartCheckBox.Content.Lock_CheckedChanged =
+            this.acpi_explorer_refresh_on_selected_item_nhc_SmartCheckBox.Content.DataBound =
                 true;
             this.acpi_explorer_refresh_on_selected_item_nhc_SmartCheckBox.Content.Size =
                 new System.Drawing.Size(125, 17);
             this.acpi_explorer_refresh_on_selected_item_nhc_SmartCheckBox.Content.TabIndex = 0;
-            this.acpi_explorer_refresh_on_selected_item_nhc_SmartCheckBox.Content.TextViaLanguageManager =
+            this.acpi_explorer_refresh_on_selected_item_nhc_SmartCheckBox.Content.MetaField =
                 "ACPI_OBJECT_EXPLORER_REFRESH_ON_SELECT";
             this.acpi_explorer_refresh_on_selected_item_nhc_SmartCheckBox.Content.
-                ToolTipTextViaLanguageManager =
+                ToolTipMetaField =
                     "ACPI_OBJECT_EXPLORER_REFRESH_ON_SELECT_TOOLTIP";
             this.acpi_explorer_refresh_on_selected_item_nhc_SmartCheckBox.Font =
                 new System.Drawing.Font("Tahoma", 8.25F, System.Drawing.FontStyle.Bold,
@@ -325,13 +325,13 @@ namespace TALVALIX
                 System.Drawing.Color.Transparent;
             this.acpi_explorer_auto_refresh_nhc_SmartCheckBox.Content.AutoSize = true;
             this.acpi_explorer_auto_refresh_nhc_SmartCheckBox.Content.Location = new System.Drawing.Point(3, 3);
-            this.acpi_explorer_auto_refresh_nhc_SmartCheckBox.Content.SettingsKey =
+            this.acpi_explorer_auto_refresh_nhc_SmartCheckBox.Content.DataKey =
                 "AcpiObjectExplorerAutoRefresh";
             this.acpi_explorer_auto_refresh_nhc_SmartCheckBox.Content.Size = new System.Drawing.Size(100, 17);
             this.acpi_explorer_auto_refresh_nhc_SmartCheckBox.Content.TabIndex = 0;
-            this.acpi_explorer_auto_refresh_nhc_SmartCheckBox.Content.TextViaLanguageManager =
+            this.acpi_explorer_auto_refresh_nhc_SmartCheckBox.Content.MetaField =
                 "ACPI_OBJECT_EXPLORER_AUTO_REFRESH";
-            this.acpi_explorer_auto_refresh_nhc_SmartCheckBox.Content.ToolTipTextViaLanguageManager =
+            this.acpi_explorer_auto_refresh_nhc_SmartCheckBox.Content.ToolTipMetaField =
                 "ACPI_OBJECT_EXPLORER_AUTO_REFRESH_TOOLTIP";
             this.acpi_explorer_auto_refresh_nhc_SmartCheckBox.Font =
                 new System.Drawing.Font("Tahoma", 8.25F, System.Drawing.FontStyle.Bold,
@@ -417,7 +417,7 @@ namespace TALVALIX
             this.expand_collapse_hex_nhc_ToolStripButton.ImageTransparentColor =
                 System.Drawing.Color.Magenta;
             this.expand_collapse_hex_nhc_ToolStripButton.Size = new System.Drawing.Size(23, 22);
-            this.expand_collapse_hex_nhc_ToolStripButton.TextViaLanguageManager =
+            this.expand_collapse_hex_nhc_ToolStripButton.TextKey =
                 "ACPI_OBJECT_EXPLORER_EXPAND_COLLAPSE_CODE";
             // 
             // toolStripSeparator4
@@ -433,7 +433,7 @@ namespace TALVALIX
             this.search_in_hex_nhc_ToolStripButton.ImageTransparentColor =
                 System.Drawing.Color.Magenta;
             this.search_in_hex_nhc_ToolStripButton.Size = new System.Drawing.Size(23, 22);
-            this.search_in_hex_nhc_ToolStripButton.TextViaLanguageManager =
+            this.search_in_hex_nhc_ToolStripButton.TextKey =
                 "ACPI_OBJECT_EXPLORER_SEARCH_IN_SOURCECODE";
             // 
             // toolStripTextBox1

@@ -184,7 +184,7 @@ namespace TALVALIX
 
             show_hex_or_dec_nhc_ToolStripButton.Visible = !load_failed;
             show_hex_or_dec_nhc_ToolStripButton.Image = ACPI_ObjectExplorer_Images.hex;
-            show_hex_or_dec_nhc_ToolStripButton.TextViaLanguageManager = "ACPI_OBJECT_EXPLORER_SHOW_HEXADECIMAL";
+            show_hex_or_dec_nhc_ToolStripButton.TextKey = "ACPI_OBJECT_EXPLORER_SHOW_HEXADECIMAL";
             NumberBase_logical_value = false;
         }
 
@@ -370,14 +370,14 @@ namespace TALVALIX
                 if (NumberBase_logical_value)
                 {
                     show_hex_or_dec_nhc_ToolStripButton.Image = ACPI_ObjectExplorer_Images.hex;
-                    show_hex_or_dec_nhc_ToolStripButton.TextViaLanguageManager = "ACPI_OBJECT_EXPLORER_SHOW_HEXADECIMAL";
+                    show_hex_or_dec_nhc_ToolStripButton.TextKey = "ACPI_OBJECT_EXPLORER_SHOW_HEXADECIMAL";
                     sourceCodeTreeListView1.HexMode = false;
                     NumberBase_logical_value = false;
                 }
                 else
                 {
                     show_hex_or_dec_nhc_ToolStripButton.Image = ACPI_ObjectExplorer_Images.dec;
-                    show_hex_or_dec_nhc_ToolStripButton.TextViaLanguageManager = "ACPI_OBJECT_EXPLORER_SHOW_DECIMAL";
+                    show_hex_or_dec_nhc_ToolStripButton.TextKey = "ACPI_OBJECT_EXPLORER_SHOW_DECIMAL";
                     sourceCodeTreeListView1.HexMode = true;
                     NumberBase_logical_value = true;
                 }
@@ -427,7 +427,7 @@ namespace TALVALIX
 
         private void AOE_show_acpi_tables(object AOE, EventArgs COOL)
         {
-            if (!AcpiTablesForm.Helper.IsOpened)
+            if (!AcpiTablesForm.Helper.IsActive)
             {
                 AcpiTablesForm acpi_tables_form = new AcpiTablesForm(this);
                 acpi_tables_form.Show(this);
@@ -435,7 +435,7 @@ namespace TALVALIX
                 return;
             }
 
-            Windowing.WindowHost.Activate(AcpiTablesForm.Helper.HostForm);
+            Windowing.WindowHost.Activate(AcpiTablesForm.Helper.BoundForm);
         }
 
         private void AOE_show_AcpiAmlMethodEditor(object AOE, EventArgs COOL)

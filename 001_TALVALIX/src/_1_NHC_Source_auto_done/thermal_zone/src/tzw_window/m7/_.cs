@@ -102,7 +102,7 @@ namespace TALVALIX
 					this.m_ThermalWithCpuTemp.SelectedIndex = index;
 					this.m_ThermalWithCpuTemp.DefaultIndex = index;
 					this.m_ThermalWithCpuTemp.ShowDefaultButton = true;
-					this.m_ThermalWithCpuTemp.SelectIndexChanged += new EventHandler(m_ThermalWithCpuTemp_SelectIndexChanged);
+					this.m_ThermalWithCpuTemp.ValueChanged += new EventHandler(m_ThermalWithCpuTemp_SelectIndexChanged);
 				}
 				else
 				   disableCpuZone();
@@ -111,7 +111,7 @@ namespace TALVALIX
 		   private void m_ThermalWithCpuTemp_SelectIndexChanged(object sender, EventArgs e)
 		   {
 				int index = 0;
-				string selected_item = m_ThermalWithCpuTemp.SelectedText;
+				string selected_item = m_ThermalWithCpuTemp.SelectedItem;
 			while (index < m_TZ.copiedLines.Count)
 			{
 				if (selected_item != m_TZ.copiedLines[index]) { index++; continue; }
@@ -155,7 +155,7 @@ namespace TALVALIX
 			this.m_TZ_Description.AutoSize = true;
 			this.m_TZ_Description.OffsetY = 8;
 			this.m_TZ_Description.AnchorControl = this.m_ExpandButton;
-			this.m_TZ_Description.Placement = garvetraLabel.TooltipPlacement.Top;
+			this.m_TZ_Description.Placement = garvetraLabel.TooltipPlacement.Above;
 			this.m_TZ_Description.Font = new System.Drawing.Font("Arial", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
 			this.m_TZ_Description.ForeColor = System.Drawing.Color.LightSkyBlue;
 			this.m_TZ_Description.Location = new System.Drawing.Point(0, 0);
@@ -171,7 +171,7 @@ namespace TALVALIX
 			this.m_ExpandButton.Size = new System.Drawing.Size(32, 32);
 			this.m_ExpandButton.TabIndex = 30;
 			this.m_ExpandButton.TabStop = false;
-			this.m_ExpandButton.ToolTipKey = "HARDWARE_INFO_SHOW_TZ_WINDOW";
+			this.m_ExpandButton.ToolTipTextKey = "HARDWARE_INFO_SHOW_TZ_WINDOW";
 			this.m_ExpandPanel.Controls.Add(this.m_TZ);
 			this.m_ExpandPanel.Controls.Add(this.m_ThermalWithCpuTemp);
 			this.m_ExpandPanel.ExpandedSize = 125;
@@ -179,11 +179,11 @@ namespace TALVALIX
 			this.m_ExpandPanel.HeaderFont = new System.Drawing.Font("Verdana", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
 			this.m_ExpandPanel.Icon = Hardware_Info_Images.TZ_small;
 			this.m_ExpandPanel.Location = new System.Drawing.Point(40, 22);
-			this.m_ExpandPanel.SettingsName = "HardwareInfoThermalZone";
+			this.m_ExpandPanel.SettingsKey = "HardwareInfoThermalZone";
 			this.m_ExpandPanel.UseSettings = true;
 			this.m_ExpandPanel.Size = new System.Drawing.Size(590, 125);
 			this.m_ExpandPanel.TabIndex = 28;
-			this.m_ExpandPanel.TextKey = "ACPI_TZ_INFO";
+			this.m_ExpandPanel.TextResourceKey = "ACPI_TZ_INFO";
 			this.m_TZ.BackColor = System.Drawing.SystemColors.Window;
 			this.m_TZ.Location = new System.Drawing.Point(13, 40);
 			this.m_TZ.Size = new System.Drawing.Size(565, 50);
@@ -197,7 +197,7 @@ namespace TALVALIX
 			this.m_ThermalWithCpuTemp.Items = new string[0];
 			this.m_ThermalWithCpuTemp.TabIndex = 23;
 			this.m_ThermalWithCpuTemp.TextKey = "ACPI_TZ_WITH_CPU_TEMP";
-			this.m_ThermalWithCpuTemp.Editable = false;
+			this.m_ThermalWithCpuTemp.ReadOnly = true;
 			this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
 			this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
 			this.AutoSize = true;

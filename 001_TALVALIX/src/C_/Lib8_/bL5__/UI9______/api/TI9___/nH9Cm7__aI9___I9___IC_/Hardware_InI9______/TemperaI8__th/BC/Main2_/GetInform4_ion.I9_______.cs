@@ -204,14 +204,14 @@ namespace TALVALIX
 				this.toolStripMenuSeparator,
 				this.exitToolStripMenuItem});
             this.fileToolStripMenuParent.Size = new System.Drawing.Size(37, 20);
-            this.fileToolStripMenuParent.Text_Key = "TEXT_FILE";
+            this.fileToolStripMenuParent.LanguageKey = "TEXT_FILE";
             // 
             // saveToolStripMenuItem
             // 
             this.saveToolStripMenuItem.Image = ACPI_ObjectExplorer_Images.save;
             this.saveToolStripMenuItem.ShortcutKeys = System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.S;
             this.saveToolStripMenuItem.Size = new System.Drawing.Size(152, 22);
-            this.saveToolStripMenuItem.Text_Key = "TEXT_SAVE";
+            this.saveToolStripMenuItem.LanguageKey = "TEXT_SAVE";
             this.saveToolStripMenuItem.Click += new System.EventHandler(this.saveThermalZoneObjectsToolStripMenuItem_Click);
             // 
             // toolStripMenuSeparator
@@ -222,7 +222,7 @@ namespace TALVALIX
             // 
             this.exitToolStripMenuItem.Image = ACPI_ObjectExplorer_Images.exit;
             this.exitToolStripMenuItem.Size = new System.Drawing.Size(152, 22);
-            this.exitToolStripMenuItem.Text_Key = "TEXT_EXIT";
+            this.exitToolStripMenuItem.LanguageKey = "TEXT_EXIT";
             this.exitToolStripMenuItem.Click += new System.EventHandler(this.Exit_Click_Object);
             //
             // refreshToolStripMenuParent
@@ -230,14 +230,14 @@ namespace TALVALIX
             this.refreshToolStripMenuParent.DropDownItems.AddRange(new ToolStripItem[] {
 				this.refreshToolStripMenuItem});
             this.refreshToolStripMenuParent.Size = new System.Drawing.Size(58, 20);
-            this.refreshToolStripMenuParent.Text_Key = "TEXT_REFRESH";
+            this.refreshToolStripMenuParent.LanguageKey = "TEXT_REFRESH";
             // 
             // refreshToolStripMenuItem
             // 
             this.refreshToolStripMenuItem.Image = Hardware_Info_Images.TZ_small;
             this.refreshToolStripMenuItem.ShortcutKeys = System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.R;
             this.refreshToolStripMenuItem.Size = new System.Drawing.Size(154, 22);
-            this.refreshToolStripMenuItem.Text_Key = "TEXT_REFRESH";
+            this.refreshToolStripMenuItem.LanguageKey = "TEXT_REFRESH";
             this.refreshToolStripMenuItem.Click += new System.EventHandler(this.refreshToolStripMenuItem_Click);
             // 
             // helpMenuItem
@@ -268,8 +268,8 @@ namespace TALVALIX
             this.saveToolStripButton.Image = ACPI_ObjectExplorer_Images.save;
             this.saveToolStripButton.ImageTransparentColor = System.Drawing.Color.Magenta;
             this.saveToolStripButton.Size = new System.Drawing.Size(23, 22);
-            this.saveToolStripButton.Text_Key = "TEXT_SAVE_SHORTCUT";
-            this.saveToolStripButton.Tool_Tip_Text = "Save (Ctrl+S)";
+            this.saveToolStripButton.TextKey = "TEXT_SAVE_SHORTCUT";
+            this.saveToolStripButton.ToolTipKey = "Save (Ctrl+S)";
             this.saveToolStripButton.Click += new System.EventHandler(this.ToolStripButtonSave_Click);
             // 
             // refreshToolStripButton
@@ -278,8 +278,8 @@ namespace TALVALIX
             this.refreshToolStripButton.Image = Hardware_Info_Images.TZ_small;
             this.refreshToolStripButton.ImageTransparentColor = System.Drawing.Color.Magenta;
             this.refreshToolStripButton.Size = new System.Drawing.Size(23, 22);
-            this.refreshToolStripButton.Text_Key = "TEXT_REFRESH_SHORTCUT";
-            this.refreshToolStripButton.Tool_Tip_Text = "Refresh (Ctrl+R)";
+            this.refreshToolStripButton.TextKey = "TEXT_REFRESH_SHORTCUT";
+            this.refreshToolStripButton.ToolTipKey = "Refresh (Ctrl+R)";
             this.refreshToolStripButton.Click += new System.EventHandler(this.ToolStripButtonRefresh_Click);
             //
             // sfd_ThermalZoneInfo

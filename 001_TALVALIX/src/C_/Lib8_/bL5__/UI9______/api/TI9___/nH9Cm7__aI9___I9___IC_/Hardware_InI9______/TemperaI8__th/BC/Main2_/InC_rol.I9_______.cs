@@ -55,18 +55,18 @@ namespace TALVALIX
 
         private void copyStripMenuItem_Click(object sender, EventArgs e)
         {
-            DataList.Copy_list_items();
+            DataList.CopySelectedItems();
         }
 
         private void copyToolStripMenuItem_Click(object sender, EventArgs e)
         {
             
-            DataList.Copy_list_items();
+            DataList.CopySelectedItems();
         }
 
         private void copyToolStripMenuItem1_Click(object sender, EventArgs e)
         {
-            DataList.Copy_list_view_as_Table();
+            DataList.CopyAsRtf();
         }
         //Clicking on this option select all TZ texts.
         private void selectAllToolStripMenuItem_Click(object sender, EventArgs e)
@@ -112,7 +112,7 @@ namespace TALVALIX
         {
             string result = null;
             string name = null;
-            bool copy = DataList.Copy_zone_thermal_data(ref result, ref name);
+            bool copy = DataList.GetTextAndHtml(ref result, ref name);
 
             if (copy == true)
             {
@@ -130,7 +130,7 @@ namespace TALVALIX
         {
             string text = null;
             string html = null;
-            bool copy = DataList.Copy_zone_thermal_data(ref text, ref html, 28);
+            bool copy = DataList.GetTextAndHtml(ref text, ref html, 28);
 
             if (copy == true && text != null && html != null)
             {
@@ -147,7 +147,7 @@ namespace TALVALIX
         {
             string text = null;
             string rtf = null;
-            bool copy = DataList.Copy_zone_thermal_data_as_RTF(ref text, ref rtf, 28);
+            bool copy = DataList.GetTextAndRtf(ref text, ref rtf, 28);
             if (copy == true && text != null && rtf != null)
             {
                 return rtf;
@@ -464,26 +464,26 @@ namespace TALVALIX
             this.copyStripMenuItem.Image = ACPI_ObjectExplorer_Images.copy;
             this.copyStripMenuItem.ShortcutKeys = System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.C;
             this.copyStripMenuItem.Size = new System.Drawing.Size(204, 22);
-            this.copyStripMenuItem.Text_Key = "TEXT_COPY";          
+            this.copyStripMenuItem.LanguageKey = "TEXT_COPY";          
             this.copyStripMenuItem.Click += new System.EventHandler(this.copyStripMenuItem_Click);
             this.toolStripSeparator1.Size = new System.Drawing.Size(201, 6);
      
             this.selectAllToolStripMenuItem.Image = ACPI_ObjectExplorer_Images.select_all;
             this.selectAllToolStripMenuItem.ShortcutKeys = System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.A;
             this.selectAllToolStripMenuItem.Size = new System.Drawing.Size(204, 22);
-            this.selectAllToolStripMenuItem.Text_Key = "TEXT_SELECT_ALL";
+            this.selectAllToolStripMenuItem.LanguageKey = "TEXT_SELECT_ALL";
             this.selectAllToolStripMenuItem.Click += new System.EventHandler(this.selectAllToolStripMenuItem_Click);
   
             this.toolStripSeparator2.Size = new System.Drawing.Size(201, 6);
      
             this.copyToolStripMenuItem.Image = ACPI_ObjectExplorer_Icons.name;
             this.copyToolStripMenuItem.Size = new System.Drawing.Size(204, 22);
-            this.copyToolStripMenuItem.Tool_Tip_Text = "Copy entire data as text";
+            this.copyToolStripMenuItem.ToolTipLanguageKey = "Copy entire data as text";
             this.copyToolStripMenuItem.Click += new System.EventHandler(this.copyToolStripMenuItem_Click);
 
             this.copyToolStripMenuItem1.Image = ACPI_ObjectExplorer_Icons.buffer;
             this.copyToolStripMenuItem1.Size = new System.Drawing.Size(204, 22);
-            this.copyToolStripMenuItem1.Tool_Tip_Text = "Copy entire data as table";
+            this.copyToolStripMenuItem1.ToolTipLanguageKey = "Copy entire data as table";
             this.copyToolStripMenuItem1.Click += new System.EventHandler(this.copyToolStripMenuItem1_Click);
 
             System.Windows.Forms.ListView.ColumnHeaderCollection columns = DataList.Columns;
@@ -504,7 +504,7 @@ namespace TALVALIX
                 DataList.FullRowSelect = true;
                 DataList.Location = new System.Drawing.Point(0, 0);
                 DataList.Size = new System.Drawing.Size(150, 150);
-                DataList.ScrollbarsEnabled = 1;
+                DataList.Scrollable = true;
 
                 DataList.TabIndex = 213;
                 DataList.UseCompatibleStateImageBehavior = false;
@@ -513,18 +513,18 @@ namespace TALVALIX
                 // columnHeader_name
                 // 
 
-                this.columnThermalZoneAbbreviationstr.Text_Key = "ACPI_TZ_ABBREVIATION";
+                this.columnThermalZoneAbbreviationstr.TextKey = "ACPI_TZ_ABBREVIATION";
             this.columnThermalZoneAbbreviationstr.Width = 100;
 
-                this.columnHeaderDesc.Text_Key = "TEXT_DESCRIPTION";
+                this.columnHeaderDesc.TextKey = "TEXT_DESCRIPTION";
             this.columnHeaderDesc.Width = 250;
             // 
 
-            this.columnHeaderValue.Text_Key = "TEXT_VALUE";
+            this.columnHeaderValue.TextKey = "TEXT_VALUE";
             this.columnHeaderValue.Width = 100;
 
             //
-            this.columnHeaderTypestr.Text_Key = "TEXT_NAME";
+            this.columnHeaderTypestr.TextKey = "TEXT_NAME";
             this.columnHeaderTypestr.Width = 250;
             //
 
