@@ -19,21 +19,12 @@ namespace NHC_PROGRAM
             }
         }
 
-        /// <summary>Writes the bytes first..last (inclusive) of data (an editor's raw text).</summary>
-        public static bool Write(string path, int first, int last, byte[] data)
+        /// <summary>Writes the characters first..last (inclusive) of text.</summary>
+        public static bool Write(string path, int first, int last, string text)
         {
-            if (data == null || first < 0 || last < first - 1 || last >= data.Length)
+            if (text == null || first < 0 || last < first - 1 || last >= text.Length)
                 return false;
-            try
-            {
-                using (var file = File.Create(path))
-                    file.Write(data, first, last - first + 1);
-                return true;
-            }
-            catch (Exception ex) when (ex is IOException || ex is UnauthorizedAccessException || ex is ArgumentException || ex is NotSupportedException)
-            {
-                return false;
-            }
+            return Write(path, text.Substring(first, last - first + 1));
         }
 
         /// <summary>Writes the bytes first..last (inclusive) of data (an editor's UTF-8 text).</summary>

@@ -18,10 +18,10 @@ namespace TALVALIX.Backend
                             return TextFiles.Write(file, text);
                         }
 
-                        /// <summary>Saves the bytes first..last (inclusive) of data.</summary>
-                        public static bool SetBlob(string file, int first, int last, byte[] data)
+                        /// <summary>Saves the characters first..last (inclusive) of text.</summary>
+                        public static bool SetBlob(string file, int first, int last, string text)
                         {
-                            return TextFiles.Write(file, first, last, data);
+                            return TextFiles.Write(file, first, last, text);
                         }
 
                         /// <summary>Saves the bytes first..last (inclusive) of an editor's text (RawText).</summary>
