@@ -29,7 +29,7 @@ namespace TALVALIX
             }
         }
 
-        private void SetText()
+        public void SetText()
         {
             if (_islocked == false) return;
             if (_paragraphs == null) return;
