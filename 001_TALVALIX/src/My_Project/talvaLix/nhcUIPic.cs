@@ -356,9 +356,9 @@ namespace TALVALIX
 					}
 					break;
 				case TALVALIX.MainView.ViewKind.Overview:
-					if (!this.IsActiveView(typeof(Box))) // TEMP until MONITORING builds
+					if (!this.IsActiveView(typeof(MONITORING)))
 					{
-						this.ShowView(typeof(Box), CurrentKind); // TEMP until MONITORING builds
+						this.ShowView(typeof(MONITORING), CurrentKind);
 					}
 					break;
 				case TALVALIX.MainView.ViewKind.Empty:
