@@ -86,6 +86,11 @@ namespace NHC_PROGRAM
             if (index < 0)
                 return;
             items[index] = Settings.Copy(item);
+            // the free version shows one monitoring window: the item switched on last
+            if (IsDefault && item.State == Monitoring.ItemState.Enabled)
+                for (int other = 0; other < items.Count; other++)
+                    if (other != index && items[other].State == Monitoring.ItemState.Enabled)
+                        items[other].State = Monitoring.ItemState.Disabled;
             Settings.Set(ItemsKey, items);
             if (notify)
                 Host.Dispatch(Ids.MonitoringRefresh, reset);
