@@ -73,6 +73,19 @@ public class MonitoringTests : IDisposable
     }
 
     [Fact]
+    public void FreeVersionKeepsOneMonitoringWindow()
+    {
+        var page = new MONITORING();
+        ControlCheckBox clock = Find<ControlCheckBox>(page, box => box.MetaField == "TEXT_CLOCK");
+        ControlCheckBox load = Find<ControlCheckBox>(page, box => box.MetaField == "TEXT_LOAD");
+        clock.Checked = true;
+        load.Checked = true;
+        Monitoring.MonitorItem stored = Stored(Definitions.style_data_ids.CPU_CLOCK);
+        load.Checked = false;
+        Assert.Equal(Monitoring.ItemState.Disabled, stored.State);
+    }
+
+    [Fact]
     public void ItemThatIsNotAvailableStaysOff()
     {
         // a notebook whose firmware gives no ACPI temperature
