@@ -55,7 +55,7 @@ namespace TALVALIX
 				lblMissing.AutoSize = true;
 				lblMissing.OffsetY = 8;
 				lblMissing.AnchorControl = lblAdvice;
-				lblMissing.Placement = garvetraLabel.TooltipPlacement.Above;
+				lblMissing.Placement = garvetraLabel.TooltipPlacement.Below;
 				lblMissing.Font = new System.Drawing.Font("Verdana", 8.25f, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((System.Byte)(0)));
 				lblMissing.ForeColor = System.Drawing.Color.CornflowerBlue;
 				lblMissing.Location = new System.Drawing.Point(54, 2);

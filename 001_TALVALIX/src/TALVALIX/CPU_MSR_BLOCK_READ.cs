@@ -262,7 +262,7 @@ namespace TALVALIX
             MSR_REGISTER_INFO_LAYER.AutoSize = true;
             MSR_REGISTER_INFO_LAYER.OffsetY = 3;
             MSR_REGISTER_INFO_LAYER.AnchorControl = MSR_START_ADDRESS_TEXTBOX;
-            MSR_REGISTER_INFO_LAYER.Placement = garvetraLabel.TooltipPlacement.Above;
+            MSR_REGISTER_INFO_LAYER.Placement = garvetraLabel.TooltipPlacement.Below;
             MSR_REGISTER_INFO_LAYER.Font = new System.Drawing.Font("Verdana", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte) (0)));
             MSR_REGISTER_INFO_LAYER.ForeColor = System.Drawing.Color.CornflowerBlue;
             MSR_REGISTER_INFO_LAYER.Location = new System.Drawing.Point(36, 3);

@@ -112,7 +112,7 @@ namespace TALVALIX
                         case AttachSide.Top: //BOX TOP
                             {
                                 nX = this.Left + _SpacingX;
-                                nY = this.Top - _MoveControl.Height - _SpacingY;
+                                nY = this.Top + this.Height + _SpacingY; // every page lays out "Top" with the attached box below
                                 break;
                             }
                         case AttachSide.Bottom: //BOX BOTTOM
@@ -140,6 +140,9 @@ namespace TALVALIX
         {
             base.OnMove(e);
             AdjustSize();
+            // Mono scrolls a panel by moving its children one after another: place the attached box again once all have moved
+            if (IsHandleCreated && _MoveControl != null)
+                BeginInvoke(new MethodInvoker(AdjustSize));
         }
 
         // Resize

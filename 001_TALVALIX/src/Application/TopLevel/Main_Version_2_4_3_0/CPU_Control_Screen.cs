@@ -47,7 +47,7 @@ namespace TALVALIX
             this.msrReadWriteLink.OffsetX = ((byte)(3));
             this.msrReadWriteLink.OffsetY = 4;
             this.msrReadWriteLink.AnchorControl = this.labelLine;
-            this.msrReadWriteLink.Placement = garvetraTooltip.IconPlacement.Above;
+            this.msrReadWriteLink.Placement = garvetraTooltip.IconPlacement.Below;
             this.msrReadWriteLink.Font = new System.Drawing.Font("Verdana", 8.25F, ((System.Drawing.FontStyle)((System.Drawing.FontStyle.Bold | System.Drawing.FontStyle.Underline))), System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.msrReadWriteLink.ForeColor = System.Drawing.Color.MediumTurquoise;
             // 
@@ -98,7 +98,7 @@ namespace TALVALIX
             this.configFileLink.AutoSizeMode = System.Windows.Forms.AutoSizeMode.GrowAndShrink;
             this.configFileLink.OffsetY = 11;
             this.configFileLink.AnchorControl = this.msrReadWriteLink;
-            this.configFileLink.Placement = garvetraTooltip.IconPlacement.Above;
+            this.configFileLink.Placement = garvetraTooltip.IconPlacement.Below;
             this.configFileLink.Font = new System.Drawing.Font("Verdana", 8.25F, ((System.Drawing.FontStyle)((System.Drawing.FontStyle.Bold | System.Drawing.FontStyle.Underline))), System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.configFileLink.ForeColor = System.Drawing.Color.DodgerBlue;
             // 
@@ -137,7 +137,7 @@ namespace TALVALIX
             this.statusLabel.AutoSize = true;
             this.statusLabel.OffsetY = ((byte)(8));
             this.statusLabel.AnchorControl = this.statusInfoLabel;
-            this.statusLabel.Placement = garvetraLabel.TooltipPlacement.Above;
+            this.statusLabel.Placement = garvetraLabel.TooltipPlacement.Below;
             this.statusLabel.Font = new System.Drawing.Font("Verdana", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.statusLabel.Location = new System.Drawing.Point(54, 2);
             this.statusLabel.MaximumSize = new System.Drawing.Size(420, 0);
@@ -152,7 +152,7 @@ namespace TALVALIX
             this.statusInfoLabel.OffsetX = ((byte)(1));
             this.statusInfoLabel.OffsetY = 15;
             this.statusInfoLabel.AnchorControl = this.configFileLink;
-            this.statusInfoLabel.Placement = garvetraLabel.TooltipPlacement.Above;
+            this.statusInfoLabel.Placement = garvetraLabel.TooltipPlacement.Below;
             this.statusInfoLabel.Font = new System.Drawing.Font("Verdana", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.statusInfoLabel.Location = new System.Drawing.Point(54, 23);
             this.statusInfoLabel.MaximumSize = new System.Drawing.Size(420, 0);

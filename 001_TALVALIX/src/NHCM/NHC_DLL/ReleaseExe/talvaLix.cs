@@ -412,7 +412,7 @@ namespace TALVALIX
 			warningTitleLabel.AutoSize = true;
 			warningTitleLabel.OffsetY = 5;
 			warningTitleLabel.AnchorControl = warningInfoLabel;
-			warningTitleLabel.Placement = garvetraLabel.TooltipPlacement.Above;
+			warningTitleLabel.Placement = garvetraLabel.TooltipPlacement.Below;
 			warningTitleLabel.Font = new Font("Verdana", 8.25f, FontStyle.Bold, GraphicsUnit.Point, 0);
 			warningTitleLabel.ForeColor = Color.RoyalBlue;
 			warningTitleLabel.Location = new Point(54, 2);
