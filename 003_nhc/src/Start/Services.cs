@@ -1,10 +1,11 @@
-using System.Threading;
+using System.Windows.Forms;
 
 namespace SOLVAVIA.Services
 {
 	// What nhc.exe offers while it runs: the main service registers nhc.exe's entry points (TryDispatch…,
 	// Program.Callbacks) with the backend, which calls them by nhc.exe's form type; the helper service runs the
-	// update check on a worker thread (a check asked for before the helper started runs when it starts).
+	// update check when the message loop is free, on the thread of the tray icons that show its balloon (a check
+	// asked for before the helper started runs when it starts).
 	public static class ServiceHost
 	{
 		public static class MainService
@@ -48,9 +49,14 @@ namespace SOLVAVIA.Services
 					pending = true;
 					return;
 				}
-				Thread worker = new Thread(NotebookControl.UpdateChecker.ShowUpdateNotice);
-				worker.IsBackground = true;
-				worker.Start();
+				Timer timer = new Timer();
+				timer.Interval = 1;
+				timer.Tick += delegate
+				{
+					timer.Dispose();
+					NotebookControl.UpdateChecker.ShowUpdateNotice();
+				};
+				timer.Start();
 			}
 		}
 	}
