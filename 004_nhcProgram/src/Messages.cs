@@ -4,8 +4,8 @@ using System.Globalization;
 namespace NHC_PROGRAM
 {
     /// <summary>
-    /// The language both user interfaces show (a culture tag such as "en" or "de-de"), and asking the running
-    /// nhc.exe to show something: nhc.exe is started again with the arguments, and the running instance takes them.
+    /// The language both user interfaces show (a culture tag such as "en" or "de-de"), and the administrator rights
+    /// a page action needs (ShowInProgram).
     /// </summary>
     public static class Messages
     {
@@ -26,10 +26,18 @@ namespace NHC_PROGRAM
             set { Settings.Set(LanguageKey, value); }
         }
 
+        /// <summary>
+        /// A page action that needs administrator rights (PageKeys.ShowPage): true when this process has them, so the
+        /// caller goes on; otherwise nhc.exe is started again with "-AdminRights" and the arguments (the system asks
+        /// for the rights, the new instance opens the page) and false.
+        /// </summary>
         public static bool ShowInProgram(List<string> arguments)
         {
+            if (Acpi.AcpiControlSystem.IsAdministrator)
+                return true;
             string dir = Host.Directory;
-            return ProcessTools.Launcher.Start(System.IO.Path.Combine(dir, "nhc.exe"), string.Join(" ", arguments), dir);
+            ProcessTools.Launcher.Start(System.IO.Path.Combine(dir, "nhc.exe"), "-AdminRights " + string.Join(" ", arguments), dir);
+            return false;
         }
     }
 }

@@ -21,7 +21,7 @@ namespace TALVALIX.Backend
                     set { Messages.Language = value; }
                 }
 
-                /// <summary>Has the running nhc.exe take these arguments (e.g. "-show", "-open Options").</summary>
+                /// <summary>True when this process may do the page action; else nhc.exe starts again with administrator rights and these arguments ("-show", "-open Options").</summary>
                 public static bool HasMessages(List<string> arguments)
                 {
                     return Messages.ShowInProgram(arguments);
