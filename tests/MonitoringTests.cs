@@ -41,7 +41,7 @@ public class MonitoringTests : IDisposable
     public void StatusSectionShowsTheStandInMemoryAndPowerOnTime()
     {
         // notebook.xml: 2 GiB installed, 8 MiB reserved, 700 MiB used (plus a little), on for 5400 s
-        var section = new SYSTEM_STATUS();
+        using var section = new SYSTEM_STATUS();
         section.nhcRefresh();
         Func<string, string> value = key => Find<ValueLabelBox>(section, box => box.TextFormat == key).Value;
         Assert.Equal("2 GB", value("SYSTEM_STATUS_INSTALLED_PHYSICAL_MEMORY"));
@@ -58,7 +58,7 @@ public class MonitoringTests : IDisposable
     [Fact]
     public void ItemSwitchedOnInThePageIsStored()
     {
-        var page = new MONITORING();
+        using var page = new MONITORING();
         ControlCheckBox clock = Find<ControlCheckBox>(page, box => box.MetaField == "TEXT_CLOCK");
         clock.Checked = true;
         try
@@ -75,7 +75,7 @@ public class MonitoringTests : IDisposable
     [Fact]
     public void FreeVersionKeepsOneMonitoringWindow()
     {
-        var page = new MONITORING();
+        using var page = new MONITORING();
         ControlCheckBox clock = Find<ControlCheckBox>(page, box => box.MetaField == "TEXT_CLOCK");
         ControlCheckBox load = Find<ControlCheckBox>(page, box => box.MetaField == "TEXT_LOAD");
         clock.Checked = true;
@@ -93,7 +93,7 @@ public class MonitoringTests : IDisposable
         NHC_PROGRAM.Sensors.AcpiTemperature = () => null;
         try
         {
-            var page = new MONITORING();
+            using var page = new MONITORING();
             Assert.False(Find<ControlCheckBox>(page, box => box.MetaField == "MONITORING_ACPI_TEMPERATURE").Enabled);
             Monitoring.MonitorItem acpi = Stored(Definitions.style_data_ids.ACPI_TEMPERATURE);
             Assert.Equal(Monitoring.ItemState.NotAvailable, acpi.State);
