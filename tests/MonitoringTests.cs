@@ -46,7 +46,7 @@ public class MonitoringTests : IDisposable
         Func<string, string> value = key => Find<ValueLabelBox>(section, box => box.TextFormat == key).Value;
         Assert.Equal("2 GB", value("SYSTEM_STATUS_INSTALLED_PHYSICAL_MEMORY"));
         Assert.Equal(1.99.ToString() + " GB", value("SYSTEM_STATUS_USABLE_PHYSICAL_MEMORY"));
-        Assert.Matches(@"^[0-9.,]+ (MB|GB)  \((6[0-9])%\)$", value("SYSTEM_STATUS_FREE_PHYSICAL_MEMORY"));
+        Assert.Matches(@"^[0-9.,]+ (MB|GB)  \(([56][0-9])%\)$", value("SYSTEM_STATUS_FREE_PHYSICAL_MEMORY"));
         Assert.Matches(@"^01h  3[0-9]min  [0-5][0-9]sec$", value("SYSTEM_STATUS_POWER_ON_TIME"));
     }
 

@@ -31,7 +31,7 @@ namespace TALVALIX
 			this.descriptionLabel = new garvetraLabel();
             this.wmiPictureBox = new garvetraPictureBox();
             this.wmiContainerPanel = new CollapsiblePanel();
-            this.hardwareInfoPanel = new HardwareInfoPanel();
+            this.hardwareInfoPanel = new HardwareInfo();
             ((System.ComponentModel.ISupportInitialize)(this.wmiPictureBox)).BeginInit();
             this.wmiContainerPanel.SuspendLayout();
             this.SuspendLayout();
@@ -41,7 +41,7 @@ namespace TALVALIX
             this.descriptionLabel.AutoSize = true;
             this.descriptionLabel.OffsetY = 8;
             this.descriptionLabel.AnchorControl = this.wmiPictureBox;
-            this.descriptionLabel.Placement = garvetraLabel.TooltipPlacement.Bottom;
+            this.descriptionLabel.Placement = garvetraLabel.TooltipPlacement.Below;
             this.descriptionLabel.Font = new System.Drawing.Font("Arial", 8.25F);
             this.descriptionLabel.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(251)))), ((int)(((byte)(195)))), ((int)(((byte)(97)))));
             this.descriptionLabel.Location = new System.Drawing.Point(0, 0);
@@ -60,7 +60,7 @@ namespace TALVALIX
             this.wmiPictureBox.Size = new System.Drawing.Size(32, 32);
             this.wmiPictureBox.TabIndex = 21;
             this.wmiPictureBox.TabStop = false;
-            this.wmiPictureBox.TooltipKey = "HARDWARE_INFO_SHOW_WMI_WINDOW";
+            this.wmiPictureBox.ToolTipTextKey = "HARDWARE_INFO_SHOW_WMI_WINDOW";
             // 
             // wmiContainerPanel
             // 
@@ -74,7 +74,7 @@ namespace TALVALIX
             this.wmiContainerPanel.UseSettings = true;
             this.wmiContainerPanel.Size = new System.Drawing.Size(590, 105);
             this.wmiContainerPanel.TabIndex = 30;
-            this.wmiContainerPanel.TextKey = "HARDWARE_INFO_FROM_WINDOWS";
+            this.wmiContainerPanel.TextResourceKey = "HARDWARE_INFO_FROM_WINDOWS";
             // 
             // hardwareInfoPanel
             // 
@@ -107,7 +107,7 @@ namespace TALVALIX
 
         private garvetraPictureBox wmiPictureBox;
 	    private CollapsiblePanel wmiContainerPanel;
-	    private HardwareInfoPanel hardwareInfoPanel;
+	    private HardwareInfo hardwareInfoPanel;
         #endregion
 	}
 }

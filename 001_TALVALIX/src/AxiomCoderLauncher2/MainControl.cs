@@ -4,7 +4,7 @@ using System.Windows.Forms;
 
 namespace TALVALIX
 {
-	public partial class HardwareInfoControl : LocalizedUserControl
+	public partial class HardwareInfoControl : Box
 	{ 
         private DropDownResizer resizer;
 
@@ -25,7 +25,7 @@ namespace TALVALIX
         }
         
         private void AdjustContentHeight() {
-            int increase = hardwareInfoPanel.GetRequiredExtraHeight();
+            int increase = hardwareInfoPanel.ListItemViewHeight();
             hardwareInfoPanel.Height += increase;
 
             wmiContainerPanel.ExpandedSize += increase;
@@ -36,9 +36,9 @@ namespace TALVALIX
         }
 
         private void WmiPictureBox_Click(object sender, EventArgs e) {
-            if (InfoWindow.Helper.IsOpen) {
+            if (InfoWindow.Helper.IsActive) {
                 // Já encontrou alguém, incluindo ele mesmo, então vamos trazê-lo para a frente.
-                Windowing.WindowHost.Activate(InfoWindow.Helper.OpenWindowHandle);
+                Windowing.WindowHost.Activate(InfoWindow.Helper.BoundForm);
                 return;
             }
 

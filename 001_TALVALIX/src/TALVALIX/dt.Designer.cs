@@ -40,7 +40,7 @@ namespace TALVALIX
             this.pictureBoxStatusIcon.SizeMode = System.Windows.Forms.PictureBoxSizeMode.AutoSize;
             this.pictureBoxStatusIcon.TabIndex = 229;
             this.pictureBoxStatusIcon.TabStop = false;
-            this.pictureBoxStatusIcon.TextKey = "BATTERY_ICON_CURRENT_STATUS";
+            this.pictureBoxStatusIcon.ToolTipTextKey = "BATTERY_ICON_CURRENT_STATUS";
             // labelCapacityInfo
             this.labelCapacityInfo.AutoSize = true;
             this.labelCapacityInfo.Font = new System.Drawing.Font("Verdana", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
@@ -49,7 +49,7 @@ namespace TALVALIX
             this.labelCapacityInfo.Size = new System.Drawing.Size(27, 13);
             this.labelCapacityInfo.TabIndex = 237;
             this.labelCapacityInfo.TextKey = "TEXT_3_POINTS";
-            this.labelCapacityInfo.UseDefaultText = false;
+            this.labelCapacityInfo.TranslateText = false;
             // valueAcLine
             this.valueAcLine.AutoSize = true;
             this.valueAcLine.AutoSizeMode = System.Windows.Forms.AutoSizeMode.GrowAndShrink;
@@ -60,7 +60,7 @@ namespace TALVALIX
             this.valueAcLine.Margin = new System.Windows.Forms.Padding(4, 3, 4, 3);
             this.valueAcLine.Size = new System.Drawing.Size(156, 13);
             this.valueAcLine.TabIndex = 235;
-            this.valueAcLine.TextKey = "BATTERY_AC_LINE_STATUS";
+            this.valueAcLine.TextFormat = "BATTERY_AC_LINE_STATUS";
             this.valueAcLine.ValueDefault = "BATTERY_ONLINE";
             this.valueAcLine.UseDefaultValue = false;
             this.valueAcLine.ValueColors = new System.Drawing.Color[] {System.Drawing.Color.CornflowerBlue, System.Drawing.Color.OrangeRed};
@@ -75,7 +75,7 @@ namespace TALVALIX
             this.valueRuntime.Margin = new System.Windows.Forms.Padding(4, 3, 4, 3);
             this.valueRuntime.Size = new System.Drawing.Size(152, 13);
             this.valueRuntime.TabIndex = 234;
-            this.valueRuntime.TextKey = "BATTERY_RUNTIME";
+            this.valueRuntime.TextFormat = "BATTERY_RUNTIME";
             this.valueRuntime.ValueDefault = "TEXT_UNAVAILABLE";
             this.valueRuntime.UseDefaultValue = false;
             // valueCharge
@@ -88,7 +88,7 @@ namespace TALVALIX
             this.valueCharge.Margin = new System.Windows.Forms.Padding(4, 3, 4, 3);
             this.valueCharge.Size = new System.Drawing.Size(127, 13);
             this.valueCharge.TabIndex = 233;
-            this.valueCharge.TextKey = "BATTERY_CHARGE";
+            this.valueCharge.TextFormat = "BATTERY_CHARGE";
             this.valueCharge.ValueDefault = "TEXT_UNKNOWN";
             this.valueCharge.UseDefaultValue = false;
             this.valueCharge.ValueColors = new System.Drawing.Color[] {System.Drawing.Color.OrangeRed, System.Drawing.Color.HotPink, System.Drawing.Color.DeepSkyBlue, System.Drawing.Color.CornflowerBlue};
@@ -104,7 +104,7 @@ namespace TALVALIX
             this.valueStatus.Margin = new System.Windows.Forms.Padding(4, 3, 4, 3);
             this.valueStatus.Size = new System.Drawing.Size(184, 13);
             this.valueStatus.TabIndex = 232;
-            this.valueStatus.TextKey = "TEXT_STATUS";
+            this.valueStatus.TextFormat = "TEXT_STATUS";
             this.valueStatus.ValueDefault = "BATTERY_NOT_AVAILABLE";
             this.valueStatus.UseDefaultValue = false;
             this.valueStatus.ValueColors = new System.Drawing.Color[] {System.Drawing.Color.OrangeRed, System.Drawing.Color.HotPink, System.Drawing.Color.DeepSkyBlue, System.Drawing.Color.CornflowerBlue};
@@ -117,7 +117,7 @@ namespace TALVALIX
             this.pictureBoxBattery.SizeMode = System.Windows.Forms.PictureBoxSizeMode.AutoSize;
             this.pictureBoxBattery.TabIndex = 230;
             this.pictureBoxBattery.TabStop = false;
-            this.pictureBoxBattery.TextKey = "BATTERY_CURRENT_STATUS";
+            this.pictureBoxBattery.ToolTipTextKey = "BATTERY_CURRENT_STATUS";
             // labelTitle
             this.labelTitle.AutoSize = true;
             this.labelTitle.Font = new System.Drawing.Font("Verdana", 8.25F, System.Drawing.FontStyle.Bold | System.Drawing.FontStyle.Underline);

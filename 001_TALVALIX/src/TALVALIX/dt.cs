@@ -77,6 +77,8 @@ namespace TALVALIX
         int lastLifeTime = int.MaxValue;
 
         int lastRate = int.MinValue;
+        ValueDefinitions.SecondValueType batteryStatus;
+        ValueDefinitions.FirstValueType lastAcLineStatus;
         bool initialized;
 
         BatteryDisplay batteryDisplay;
@@ -259,15 +261,15 @@ namespace TALVALIX
                 labelCapacityInfo.Visible = true;
                 if (batteryStatus.IsRelativeCapacity)
                 {
-                    labelCapacityInfo.ValueText = batteryStatus.RemainingCapacity + " " + Translation.Translate("BATTERY_INFO_UNITS_PER_HOUR");
-                    labelCapacityInfo.ToolTipText = Translation.Translate("BATTERY_CURRENT_CAPACITY") + ": " + labelCapacityInfo.ValueText
+                    labelCapacityInfo.Text = batteryStatus.RemainingCapacity + " " + Translation.Translate("BATTERY_INFO_UNITS_PER_HOUR");
+                    labelCapacityInfo.ToolTipText = Translation.Translate("BATTERY_CURRENT_CAPACITY") + ": " + labelCapacityInfo.Text
                         + "\r\n" + Translation.Translate("BATTERY_FULL_CHARGED_CAPACITY") + ": " + batteryStatus.FullChargedCapacity
                         + " " + Translation.Translate("BATTERY_INFO_UNITS_PER_HOUR");
                 }
                 else
                 {
-                    labelCapacityInfo.ValueText = batteryStatus.RemainingCapacity / 1000d + " Wh";
-                    labelCapacityInfo.ToolTipText = Translation.Translate("BATTERY_CURRENT_CAPACITY") + ": " + labelCapacityInfo.ValueText
+                    labelCapacityInfo.Text = batteryStatus.RemainingCapacity / 1000d + " Wh";
+                    labelCapacityInfo.ToolTipText = Translation.Translate("BATTERY_CURRENT_CAPACITY") + ": " + labelCapacityInfo.Text
                         + "\r\n" + Translation.Translate("BATTERY_FULL_CHARGED_CAPACITY") + ": " + batteryStatus.FullChargedCapacity / 1000d
                         + " Wh";
                 }

@@ -12,7 +12,7 @@ namespace TALVALIX
 		garvetraLabel titleLabel;
 		TooltipPanel batteryImagePanel;
 		BatteryStatusPanel statusPanel;
-		BatteryDetailPanel detailPanel;
+		BatteryInfo detailPanel;
 		bool isActive=false;
 		bool isRefreshing=false;
 		//-------------------------------------------------------------
@@ -29,7 +29,7 @@ namespace TALVALIX
 		private void InitializeComponent()
 		{
 			mainPanel = new TooltipPanel();
-			detailPanel = new BatteryDetailPanel();
+			detailPanel = new BatteryInfo();
 			statusPanel = new BatteryStatusPanel();
 			titleLabel = new garvetraLabel();
 			batteryImagePanel = new TooltipPanel();
@@ -57,7 +57,7 @@ namespace TALVALIX
 			statusPanel.BackColor = System.Drawing.Color.White;
 			statusPanel.VerticalOffset = 4;
 			statusPanel.AttachedControl = detailPanel;
-			statusPanel.Side = UserControlExt.AttachSide.lineSimple;
+			statusPanel.Side = UserControlExt.AttachSide.Top;
 			statusPanel.Location = new System.Drawing.Point(0, 38);
 			statusPanel.MaximumSize = new System.Drawing.Size(480, 0);
 			statusPanel.MinimumSize = new System.Drawing.Size(480, 0);

@@ -63,9 +63,9 @@ public class HardwareInfoPage : Box
    private System.ComponentModel.IContainer components;
    private TooltipPanel contentPanel;
    private garvetraLabel titleLabel;
-   private MemoryInfoPanel memoryPanel;
-   private CpuInfoPanel cpuPanel;
-   private DiskInfoPanel diskPanel;
+   private HardwareInfoControl memoryPanel;
+   private Hardware_Info_DMI cpuPanel;
+   private AcpiThermalZone diskPanel;
 
 
 
@@ -73,9 +73,9 @@ public class HardwareInfoPage : Box
    {
       contentPanel = new TooltipPanel();
 
-      memoryPanel = new MemoryInfoPanel();
-      cpuPanel = new CpuInfoPanel();
-      diskPanel = new DiskInfoPanel();
+      memoryPanel = new HardwareInfoControl();
+      cpuPanel = new Hardware_Info_DMI();
+      diskPanel = new AcpiThermalZone();
 
       titleLabel = new garvetraLabel();
 

@@ -20,7 +20,7 @@ namespace TALVALIX
         private LocalizedToolStripMenuItem mnuCopyAsTable;
         private LabeledColumnHeader colItems;
         private LabeledColumnHeader colValue;
-        public ᶎ HardwareList;
+        public ClipboardListView HardwareList;
         private ContextMenuStrip mnuContext;
 
         protected override void Dispose(bool disposing)
@@ -42,7 +42,7 @@ namespace TALVALIX
             this.mnuSeparator2 = new ToolStripSeparator();
             this.mnuCopyAsText = new LocalizedToolStripMenuItem();
             this.mnuCopyAsTable = new LocalizedToolStripMenuItem();
-            this.HardwareList = new ᶎ();
+            this.HardwareList = new ClipboardListView();
             this.colItems = new LabeledColumnHeader();
             this.colValue = new LabeledColumnHeader();
             this.mnuContext = new ContextMenuStrip(this.components);
@@ -53,7 +53,7 @@ namespace TALVALIX
             this.mnuCopy.Image = (Image)ACPI_ObjectExplorer_Images.copy;
             this.mnuCopy.ShortcutKeys = Keys.Control | Keys.C;
             this.mnuCopy.Size = new Size(204, 22);
-            this.mnuCopy.ӗ = "TEXT_COPY";
+            this.mnuCopy.LanguageKey = "TEXT_COPY";
             this.mnuCopy.Click += new EventHandler(this.mnuCopy_Click);
             //
             // mnuSeparator1
@@ -65,7 +65,7 @@ namespace TALVALIX
             this.mnuSelectAll.Image = (Image)ACPI_ObjectExplorer_Images.select_all;
             this.mnuSelectAll.ShortcutKeys = Keys.Control | Keys.A;
             this.mnuSelectAll.Size = new Size(204, 22);
-            this.mnuSelectAll.ӗ = "TEXT_SELECT_ALL";
+            this.mnuSelectAll.LanguageKey = "TEXT_SELECT_ALL";
             this.mnuSelectAll.Click += new EventHandler(this.mnuSelectAll_Click);
             //
             // mnuSeparator2
@@ -76,14 +76,14 @@ namespace TALVALIX
             //
             this.mnuCopyAsText.Image = (Image)ACPI_ObjectExplorer_Icons.name;
             this.mnuCopyAsText.Size = new Size(204, 22);
-            this.mnuCopyAsText.ӕ = "Copy entire data as text";
+            this.mnuCopyAsText.DisplayText = "Copy entire data as text";
             this.mnuCopyAsText.Click += new EventHandler(this.mnuCopyAsText_Click);
             //
             // mnuCopyAsTable
             //
             this.mnuCopyAsTable.Image = (Image)ACPI_ObjectExplorer_Icons.buffer;
             this.mnuCopyAsTable.Size = new Size(204, 22);
-            this.mnuCopyAsTable.ӕ = "Copy entire data as table";
+            this.mnuCopyAsTable.DisplayText = "Copy entire data as table";
             this.mnuCopyAsTable.Click += new EventHandler(this.mnuCopyAsTable_Click);
             //
             // HardwareList
@@ -104,12 +104,12 @@ namespace TALVALIX
             //
             // colItems
             //
-            this.colItems.ӗ = "TEXT_ITEMS";
+            this.colItems.TextKey = "TEXT_ITEMS";
             this.colItems.Width = 200;
             //
             // colValue
             //
-            this.colValue.ӗ = "TEXT_VALUE";
+            this.colValue.TextKey = "TEXT_VALUE";
             this.colValue.Width = 500;
             //
             // mnuContext
@@ -152,17 +152,17 @@ namespace TALVALIX
 
         private void mnuCopy_Click(object sender, EventArgs e)
         {
-            HardwareList.ᶘ();
+            HardwareList.CopyAsRtf();
         }
 
         private void mnuCopyAsText_Click(object sender, EventArgs e)
         {
-            HardwareList.ᶘ();
+            HardwareList.CopyAsRtf();
         }
 
         private void mnuCopyAsTable_Click(object sender, EventArgs e)
         {
-            HardwareList.ᶚ();
+            HardwareList.CopyAsHtml();
         }
 
         private void mnuSelectAll_Click(object sender, EventArgs e)
@@ -186,7 +186,7 @@ namespace TALVALIX
 
             HardwareList.Items.Clear();
 
-            objBIOS = ٴ.Connection.Accessors.ItemState.GetFirstItem();
+            objBIOS = Backend.Connection.Accessors.ItemState.GetFirstItem();
 
             if (objBIOS != null)
             {
@@ -389,12 +389,34 @@ namespace TALVALIX
             }
         }
 
+        // The whole list for saving to a file: plain text, RTF, or an HTML page with the list as a table.
+        public string m_GetText()
+        {
+            string text = null, rtf = null;
+            return HardwareList.GetTextAndRtf(ref text, ref rtf) ? text : String.Empty;
+        }
+
+        public string m_GetRTF()
+        {
+            string text = null, rtf = null;
+            return HardwareList.GetTextAndRtf(ref text, ref rtf) ? rtf : String.Empty;
+        }
+
+        public string m_GetHTML()
+        {
+            string text = null, html = null;
+            if (!HardwareList.GetTextAndHtml(ref text, ref html))
+                return String.Empty;
+            return "<html>\r\n<head>\r\n<meta http-equiv=\"Content-Type\" content=\"text/html; charset=utf-8\">\r\n<title>"
+                + Translation.Translate("HARDWARE_INFO_FROM_BIOS") + "</title>\r\n</head>\r\n<body>\r\n" + html + "\r\n</body>\r\n</html>\r\n";
+        }
+
         public string GetSelectedItem()
         {
             string strItem = null;
             string strValue = null;
 
-            if (HardwareList.ᶀ(ref strItem, ref strValue) == true)
+            if (HardwareList.GetSelectedItemsWithSubItem(ref strItem, ref strValue) == true)
             {
                 if ((strItem != null) && (strValue != null))
                 {
@@ -410,7 +432,7 @@ namespace TALVALIX
             string strItem = null;
             string strValue = null;
 
-            if (HardwareList.ᶀ(ref strItem, ref strValue) == true)
+            if (HardwareList.GetSelectedItemsWithSubItem(ref strItem, ref strValue) == true)
             {
                 if (strItem != null)
                 {
@@ -433,7 +455,7 @@ namespace TALVALIX
             string strItem = null;
             string strValue = null;
 
-            if (HardwareList.ᶁ(ref strItem, ref strValue) == true)
+            if (HardwareList.GetSelectedRootItem(ref strItem, ref strValue) == true)
             {
                 if (strItem != null)
                 {

@@ -10,7 +10,7 @@ using TALVALIX.Windowing;
 
 namespace TALVALIX
 {
-	public class ClipboardListView : FlickerFreeListView
+	public partial class ClipboardListView : FlickerFreeListView
 	{
 		#region Class Variables
 		private const int DefaultColumnWidth =35;

@@ -4,13 +4,12 @@ using System.Drawing;
 using System.IO.Ports;
 using System.Reflection.Emit;
 using ScintillaNet;
-using ScintillaNet.Configuration.SciTE;
 using System.Drawing.Drawing2D;
 
 
 namespace TALVALIX
 {
-public class Hardware_Info_DMI : Panel_Backbone
+public class Hardware_Info_DMI : Box
 {
   private System.ComponentModel.IContainer components;
   private garvetraPictureBox pictureBox2;
@@ -41,14 +40,14 @@ public class Hardware_Info_DMI : Panel_Backbone
     this.Hardware_Info_DMI_Title.AutoSize = true;
     this.Hardware_Info_DMI_Title.OffsetY = 8;
     this.Hardware_Info_DMI_Title.AnchorControl = this.pictureBox2;
-    this.Hardware_Info_DMI_Title.Placement = garvetraLabel.TooltipPlacement.Top;
+    this.Hardware_Info_DMI_Title.Placement = garvetraLabel.TooltipPlacement.Above;
     this.Hardware_Info_DMI_Title.Font = new System.Drawing.Font("Arial", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
     this.Hardware_Info_DMI_Title.ForeColor = System.Drawing.Color.Turquoise;
     this.Hardware_Info_DMI_Title.Location = new System.Drawing.Point(0, 0);
     this.Hardware_Info_DMI_Title.MaximumSize = new System.Drawing.Size(630, 0);
     this.Hardware_Info_DMI_Title.Size = new System.Drawing.Size(512, 14);
     this.Hardware_Info_DMI_Title.TabIndex = 30;
-    this.Hardware_Info_DMI_Title.Title = "HARDWARE_INFO_FROM_BIOS_DESCRIPTION";
+    this.Hardware_Info_DMI_Title.TextKey = "HARDWARE_INFO_FROM_BIOS_DESCRIPTION";
     
     this.H_DMI.BackColor = System.Drawing.SystemColors.Window;
     this.H_DMI.Location = new System.Drawing.Point(13, 40);
@@ -63,7 +62,7 @@ public class Hardware_Info_DMI : Panel_Backbone
     this.pictureBox2.Size = new System.Drawing.Size(32, 32);
     this.pictureBox2.TabIndex = 21;
     this.pictureBox2.TabStop = false;
-    this.pictureBox2.TooltipText = "HARDWARE_INFO_SHOW_BIOS_WINDOW";
+    this.pictureBox2.ToolTipTextKey = "HARDWARE_INFO_SHOW_BIOS_WINDOW";
     
     this.H_DMI_popout.Controls.Add(this.H_DMI);
     this.H_DMI_popout.ExpandedSize = 105;
@@ -71,11 +70,11 @@ public class Hardware_Info_DMI : Panel_Backbone
     this.H_DMI_popout.HeaderFont = new System.Drawing.Font("Verdana", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
     this.H_DMI_popout.Icon = Hardware_Info_Images.DMI_small;
     this.H_DMI_popout.Location = new System.Drawing.Point(40, 22);
-    this.H_DMI_popout.SettingsName = "HardwareInfoDMI";
+    this.H_DMI_popout.SettingsKey = "HardwareInfoDMI";
     this.H_DMI_popout.UseSettings = true;
     this.H_DMI_popout.Size = new System.Drawing.Size(590, 105);
     this.H_DMI_popout.TabIndex = 29;
-    this.H_DMI_popout.Title = "HARDWARE_INFO_FROM_BIOS";
+    this.H_DMI_popout.TextResourceKey = "HARDWARE_INFO_FROM_BIOS";
 
     this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
     this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
@@ -112,7 +111,7 @@ public class Hardware_Info_DMI : Panel_Backbone
 
   private void Thread_Control()
   {
-    int y=H_DMI.Adjust_Table_Height();
+    int y=H_DMI.GetOptimalHeight();
     H_DMI.Height+=y;
     
     H_DMI_popout.ExpandedSize+=y;
@@ -127,9 +126,9 @@ public class Hardware_Info_DMI : Panel_Backbone
   
   private void OnClick(object sender, System.EventArgs e)
   {   
-      if (DmiInfoForm.FormHelpers.is_Running) 
+      if (DmiInfoForm.FormHelpers.IsActive) 
       {  
-         Windowing.WindowHost.Activate(DmiInfoForm.FormHelpers.Current_Form); 
+         Windowing.WindowHost.Activate(DmiInfoForm.FormHelpers.BoundForm); 
          return; 
       }
       DmiInfoForm HWInfoPanel = new DmiInfoForm(this);

@@ -50,7 +50,7 @@ namespace TALVALIX
             this.lbTemperatureValue.Margin = new System.Windows.Forms.Padding(4, 3, 4, 3);
             this.lbTemperatureValue.Size = new System.Drawing.Size(184, 13);
             this.lbTemperatureValue.TabIndex = 252;
-            this.lbTemperatureValue.CaptionStringID = "TEXT_TEMPERATURE";
+            this.lbTemperatureValue.TextFormat = "TEXT_TEMPERATURE";
             this.lbTemperatureValue.ValueDefault = "TEXT_UNAVAILABLE";
             this.lbTemperatureValue.UseDefaultValue = false;
             // 
@@ -65,7 +65,7 @@ namespace TALVALIX
             this.lbSerialNumberValue.Margin = new System.Windows.Forms.Padding(4, 3, 4, 3);
             this.lbSerialNumberValue.Size = new System.Drawing.Size(192, 13);
             this.lbSerialNumberValue.TabIndex = 251;
-            this.lbSerialNumberValue.CaptionStringID = "BATTERY_SERIAL_NUMBER";
+            this.lbSerialNumberValue.TextFormat = "BATTERY_SERIAL_NUMBER";
             this.lbSerialNumberValue.ValueDefault = "TEXT_UNAVAILABLE";
             this.lbSerialNumberValue.UseDefaultValue = false;
             // 
@@ -80,7 +80,7 @@ namespace TALVALIX
             this.lbDateOfManufactureValue.Margin = new System.Windows.Forms.Padding(4, 3, 4, 3);
             this.lbDateOfManufactureValue.Size = new System.Drawing.Size(231, 13);
             this.lbDateOfManufactureValue.TabIndex = 250;
-            this.lbDateOfManufactureValue.CaptionStringID = "BATTERY_DATE_OF_MANUFACTURE";
+            this.lbDateOfManufactureValue.TextFormat = "BATTERY_DATE_OF_MANUFACTURE";
             this.lbDateOfManufactureValue.ValueDefault = "TEXT_UNAVAILABLE";
             this.lbDateOfManufactureValue.UseDefaultValue = false;
             // 
@@ -95,7 +95,7 @@ namespace TALVALIX
             this.lbManufacturerValue.Margin = new System.Windows.Forms.Padding(4, 3, 4, 3);
             this.lbManufacturerValue.Size = new System.Drawing.Size(186, 13);
             this.lbManufacturerValue.TabIndex = 249;
-            this.lbManufacturerValue.CaptionStringID = "TEXT_MANUFACTURER";
+            this.lbManufacturerValue.TextFormat = "TEXT_MANUFACTURER";
             this.lbManufacturerValue.ValueDefault = "TEXT_UNAVAILABLE";
             this.lbManufacturerValue.UseDefaultValue = false;
             // 
@@ -110,7 +110,7 @@ namespace TALVALIX
             this.lbChemistryValue.Margin = new System.Windows.Forms.Padding(4, 3, 4, 3);
             this.lbChemistryValue.Size = new System.Drawing.Size(165, 13);
             this.lbChemistryValue.TabIndex = 248;
-            this.lbChemistryValue.CaptionStringID = "TEXT_CHEMISTRY";
+            this.lbChemistryValue.TextFormat = "TEXT_CHEMISTRY";
             this.lbChemistryValue.ValueDefault = "TEXT_UNAVAILABLE";
             this.lbChemistryValue.UseDefaultValue = false;
             // 
@@ -125,7 +125,7 @@ namespace TALVALIX
             this.lbTechnologyValue.Margin = new System.Windows.Forms.Padding(4, 3, 4, 3);
             this.lbTechnologyValue.Size = new System.Drawing.Size(174, 13);
             this.lbTechnologyValue.TabIndex = 247;
-            this.lbTechnologyValue.CaptionStringID = "TEXT_TECHNOLOGY";
+            this.lbTechnologyValue.TextFormat = "TEXT_TECHNOLOGY";
             this.lbTechnologyValue.ValueDefault = "TEXT_UNAVAILABLE";
             this.lbTechnologyValue.UseDefaultValue = false;
             // 
@@ -140,7 +140,7 @@ namespace TALVALIX
             this.lbVoltageValue.Margin = new System.Windows.Forms.Padding(4, 3, 4, 3);
             this.lbVoltageValue.Size = new System.Drawing.Size(148, 13);
             this.lbVoltageValue.TabIndex = 246;
-            this.lbVoltageValue.CaptionStringID = "TEXT_VOLTAGE";
+            this.lbVoltageValue.TextFormat = "TEXT_VOLTAGE";
             this.lbVoltageValue.ValueDefault = "TEXT_UNAVAILABLE";
             this.lbVoltageValue.UseDefaultValue = false;
             // 
@@ -155,7 +155,7 @@ namespace TALVALIX
             this.lbWearLevelValue.Margin = new System.Windows.Forms.Padding(4, 3, 4, 3);
             this.lbWearLevelValue.Size = new System.Drawing.Size(172, 13);
             this.lbWearLevelValue.TabIndex = 245;
-            this.lbWearLevelValue.CaptionStringID = "BATTERY_WEAR_LEVEL";
+            this.lbWearLevelValue.TextFormat = "BATTERY_WEAR_LEVEL";
             this.lbWearLevelValue.ValueDefault = "TEXT_UNAVAILABLE";
             this.lbWearLevelValue.UseDefaultValue = false;
             // 
@@ -181,7 +181,7 @@ namespace TALVALIX
             this.lbDesignedCapacityValue.Margin = new System.Windows.Forms.Padding(4, 3, 4, 3);
             this.lbDesignedCapacityValue.Size = new System.Drawing.Size(219, 13);
             this.lbDesignedCapacityValue.TabIndex = 243;
-            this.lbDesignedCapacityValue.CaptionStringID = "BATTERY_DESIGNED_CAPACITY";
+            this.lbDesignedCapacityValue.TextFormat = "BATTERY_DESIGNED_CAPACITY";
             this.lbDesignedCapacityValue.ValueDefault = "TEXT_UNAVAILABLE";
             this.lbDesignedCapacityValue.UseDefaultValue = false;
             // 
@@ -196,7 +196,7 @@ namespace TALVALIX
             this.lbFullChargedCapacityValue.Margin = new System.Windows.Forms.Padding(4, 3, 4, 3);
             this.lbFullChargedCapacityValue.Size = new System.Drawing.Size(240, 13);
             this.lbFullChargedCapacityValue.TabIndex = 242;
-            this.lbFullChargedCapacityValue.CaptionStringID = "BATTERY_FULL_CHARGED_CAPACITY";
+            this.lbFullChargedCapacityValue.TextFormat = "BATTERY_FULL_CHARGED_CAPACITY";
             this.lbFullChargedCapacityValue.ValueDefault = "TEXT_UNAVAILABLE";
             this.lbFullChargedCapacityValue.UseDefaultValue = false;
             // 
@@ -211,7 +211,7 @@ namespace TALVALIX
             this.lbCurrentCapacityValue.Margin = new System.Windows.Forms.Padding(4, 3, 4, 3);
             this.lbCurrentCapacityValue.Size = new System.Drawing.Size(208, 13);
             this.lbCurrentCapacityValue.TabIndex = 241;
-            this.lbCurrentCapacityValue.CaptionStringID = "BATTERY_CURRENT_CAPACITY";
+            this.lbCurrentCapacityValue.TextFormat = "BATTERY_CURRENT_CAPACITY";
             this.lbCurrentCapacityValue.ValueDefault = "TEXT_UNAVAILABLE";
             this.lbCurrentCapacityValue.UseDefaultValue = false;
             // 
@@ -223,7 +223,7 @@ namespace TALVALIX
             this.pbBatteryImage.SizeMode = System.Windows.Forms.PictureBoxSizeMode.AutoSize;
             this.pbBatteryImage.TabIndex = 238;
             this.pbBatteryImage.TabStop = false;
-            this.pbBatteryImage.TooltipStringID = "BATTERY_CURRENT_INFO";
+            this.pbBatteryImage.ToolTipTextKey = "BATTERY_CURRENT_INFO";
             // 
             // BatteryInfo
             // 

@@ -19,6 +19,7 @@ namespace TALVALIX
         private Double oldWearLevel = -Double.MaxValue;
         private UInt32 oldVoltage = UInt32.MaxValue;
         private Double oldTemperature = -Double.MaxValue;
+        private DORBEZO.ValueDefinitions.ThirdValueType batteryValues;
 
         #region constructors
         /// <summary>

@@ -42,7 +42,7 @@ namespace TALVALIX
 		}		
 		void RefreshToolStripMenuItemClick(object sender, EventArgs e)
 		{
-			wmi_info_window1.DataGrind_Refresh();
+			wmi_info_window1.DisplayInfo();
 		}		
 		void SaveToolStripMenuItemClick(object sender, EventArgs e)
 		{
@@ -90,7 +90,7 @@ namespace TALVALIX
 		#region Windows Forms Designer generated code
 		
 		MenuStrip menuStrip1;
-		WMI_Info_Window wmi_info_window1;
+		HardwareInfo wmi_info_window1;
 		SaveFileDialog saveFileDialog1;
 		IContainer components;
 		private TooltipPanel wmi_DataGrid_Container;
@@ -121,7 +121,7 @@ namespace TALVALIX
 			this.toolStripButton1 = new TALVALIX.ToolStripTextButton();
 			this.saveFileDialog1 = new System.Windows.Forms.SaveFileDialog();
 			this.wmi_DataGrid_Container = new TALVALIX.TooltipPanel();
-			this.wmi_info_window1 = new TALVALIX.WMI_Info_Window();
+			this.wmi_info_window1 = new TALVALIX.HardwareInfo();
 			this.menuStrip1.SuspendLayout();
 			this.toolStrip1.SuspendLayout();
 			this.wmi_DataGrid_Container.SuspendLayout();
@@ -145,14 +145,14 @@ namespace TALVALIX
 									this.toolStripMenuItem1,
 									this.toolStripMenuItem3});
 			this.fileToolStripMenuItem.Size = new System.Drawing.Size(37, 20);
-			this.fileToolStripMenuItem.sTextResource = "TEXT_FILE";
+			this.fileToolStripMenuItem.LanguageKey = "TEXT_FILE";
 			// 
 			// toolStripMenuItem2
 			// 
 			this.toolStripMenuItem2.Image = (System.Drawing.Image)(global::TALVALIX.ACPI_ObjectExplorer_Images.save);
 			this.toolStripMenuItem2.ShortcutKeys = Keys.S | Keys.Control;
 			this.toolStripMenuItem2.Size = new System.Drawing.Size(152, 22);
-			this.toolStripMenuItem2.sTextResource = "TEXT_SAVE";
+			this.toolStripMenuItem2.LanguageKey = "TEXT_SAVE";
 			this.toolStripMenuItem2.Click += new System.EventHandler(this.SaveToolStripButtonClick);
 			// 
 			// toolStripMenuItem1
@@ -163,7 +163,7 @@ namespace TALVALIX
 			// 
 			this.toolStripMenuItem3.Image = (System.Drawing.Image)(global::TALVALIX.ACPI_ObjectExplorer_Images.exit);
 			this.toolStripMenuItem3.Size = new System.Drawing.Size(152, 22);
-			this.toolStripMenuItem3.sTextResource = "TEXT_EXIT";
+			this.toolStripMenuItem3.LanguageKey = "TEXT_EXIT";
 			this.toolStripMenuItem3.Click += new System.EventHandler(this.ExitToolStripMenuItemClick);
 			// 
 			// refreshToolStripMenuItem
@@ -171,14 +171,14 @@ namespace TALVALIX
 			this.refreshToolStripMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
 									this.RefreshToolStripMenuItem});
 			this.refreshToolStripMenuItem.Size = new System.Drawing.Size(58, 20);
-			this.refreshToolStripMenuItem.sTextResource = "TEXT_REFRESH";
+			this.refreshToolStripMenuItem.LanguageKey = "TEXT_REFRESH";
 			// 
 			// RefreshToolStripMenuItem
 			// 
 			this.RefreshToolStripMenuItem.Image = (System.Drawing.Image)(global::TALVALIX.Hardware_Info_Images.WMI_small);
 			this.RefreshToolStripMenuItem.ShortcutKeys = Keys.R | Keys.Control;
 			this.RefreshToolStripMenuItem.Size = new System.Drawing.Size(154, 22);
-			this.RefreshToolStripMenuItem.sTextResource = "TEXT_REFRESH";
+			this.RefreshToolStripMenuItem.LanguageKey = "TEXT_REFRESH";
 			this.RefreshToolStripMenuItem.Click += new System.EventHandler(this.RefreshToolStripMenuItemClick);
 			// 
 			// windowsToolStripMenuItem
@@ -207,7 +207,7 @@ namespace TALVALIX
 			this.SaveToolStripButton.Image = (System.Drawing.Image)(global::TALVALIX.ACPI_ObjectExplorer_Images.save);
 			this.SaveToolStripButton.ImageTransparentColor = Color.Magenta;
 			this.SaveToolStripButton.Size = new System.Drawing.Size(23, 22);
-			this.SaveToolStripButton.sTextResource = "TEXT_SAVE_SHORTCUT";
+			this.SaveToolStripButton.TextKey = "TEXT_SAVE_SHORTCUT";
 			this.SaveToolStripButton.Click += new System.EventHandler(this.SaveToolStripMenuItemClick);
 			// 
 			// toolStripButton1
@@ -216,7 +216,7 @@ namespace TALVALIX
 			this.toolStripButton1.Image = (System.Drawing.Image)(global::TALVALIX.Hardware_Info_Images.WMI_small);
 			this.toolStripButton1.ImageTransparentColor = Color.Magenta;
 			this.toolStripButton1.Size = new System.Drawing.Size(23, 22);
-			this.toolStripButton1.sTextResource = "TEXT_REFRESH_SHORTCUT";
+			this.toolStripButton1.TextKey = "TEXT_REFRESH_SHORTCUT";
 			this.toolStripButton1.Click += new System.EventHandler(this.ToolStripButton1Click);
 			// 
 			// saveFileDialog1

@@ -17,7 +17,7 @@ namespace TALVALIX
         private LabeledColumnHeader columnHeaderItems;
         private LabeledColumnHeader columnHeaderValue;
 
-        public StyledListView m_PropertyListView;
+        public ClipboardListView m_PropertyListView;
 
         private readonly System.Drawing.Color cBlueColor = System.Drawing.Color.Blue;
         private readonly System.Drawing.Color cAliceBlue = System.Drawing.Color.AliceBlue;
@@ -36,17 +36,17 @@ namespace TALVALIX
         #region ContextManu Click Events
         private void copyToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            m_PropertyListView.CopyAllToClipboard();
+            m_PropertyListView.CopyAsRtf();
         }
 
         private void copyToolStripMenuItem1_Click(object sender, EventArgs e)
         {
-            m_PropertyListView.CopyAllToClipboard();
+            m_PropertyListView.CopyAsRtf();
         }
 
         private void copyToolStripMenuItem2_Click(object sender, EventArgs e)
         {
-            m_PropertyListView.CopyAllAsData();
+            m_PropertyListView.CopyAsHtml();
         }
 
         private void selectAllToolStripMenuItem_Click(object sender, EventArgs e)
@@ -69,7 +69,7 @@ namespace TALVALIX
             int count = 0;
             m_PropertyListView.Items.Clear();
 
-            DORBEZO.HardwareDefinition.HardwareSummary hardware = HardwareAccess.Connection.Accessors.ItemState.GetSecondItem();
+            DORBEZO.HardwareDefinition.HardwareSummary hardware = Backend.Connection.Accessors.ItemState.GetSecondItem();
             if (hardware == null)
                 return false;
 
@@ -286,6 +286,28 @@ namespace TALVALIX
                 return (m_PropertyListView.Items.Count * m_PropertyListView.Items[0].Bounds.Height);
 
             return 50;
+        }
+
+        // The whole list for saving to a file: plain text, RTF, or an HTML page with the list as a table.
+        public string GetText()
+        {
+            string text = null, rtf = null;
+            return m_PropertyListView.GetTextAndRtf(ref text, ref rtf) ? text : string.Empty;
+        }
+
+        public string GetRtf()
+        {
+            string text = null, rtf = null;
+            return m_PropertyListView.GetTextAndRtf(ref text, ref rtf) ? rtf : string.Empty;
+        }
+
+        public string GetHtml()
+        {
+            string text = null, html = null;
+            if (!m_PropertyListView.GetTextAndHtml(ref text, ref html))
+                return string.Empty;
+            return "<html>\r\n<head>\r\n<meta http-equiv=\"Content-Type\" content=\"text/html; charset=utf-8\">\r\n<title>"
+                + Translation.Translate("HARDWARE_INFO_FROM_WINDOWS") + "</title>\r\n</head>\r\n<body>\r\n" + html + "\r\n</body>\r\n</html>\r\n";
         }
 
         /// <summary>
@@ -521,7 +543,7 @@ namespace TALVALIX
             this.toolStripSeparator2 = new System.Windows.Forms.ToolStripSeparator();
             this.copyToolStripMenuItem1 = new LocalizedToolStripMenuItem();
             this.copyToolStripMenuItem2 = new LocalizedToolStripMenuItem();
-            this.m_PropertyListView = new StyledListView();
+            this.m_PropertyListView = new ClipboardListView();
             this.columnHeaderItems = new LabeledColumnHeader();
             this.columnHeaderValue = new LabeledColumnHeader();
             this.contextMenuStrip.SuspendLayout();
@@ -566,14 +588,14 @@ namespace TALVALIX
             // 
             this.copyToolStripMenuItem1.Image = ACPI_ObjectExplorer_Icons.name;
             this.copyToolStripMenuItem1.Size = new System.Drawing.Size(204, 22);
-            this.copyToolStripMenuItem1.DefaultText = "Copy entire data as text";
+            this.copyToolStripMenuItem1.DisplayText = "Copy entire data as text";
             this.copyToolStripMenuItem1.Click += new System.EventHandler(this.copyToolStripMenuItem1_Click);
             // 
             // copyToolStripMenuItem2
             // 
             this.copyToolStripMenuItem2.Image = ACPI_ObjectExplorer_Icons.buffer;
             this.copyToolStripMenuItem2.Size = new System.Drawing.Size(204, 22);
-            this.copyToolStripMenuItem2.DefaultText = "Copy entire data as table";
+            this.copyToolStripMenuItem2.DisplayText = "Copy entire data as table";
             this.copyToolStripMenuItem2.Click += new System.EventHandler(this.copyToolStripMenuItem2_Click);
             // 
             // m_PropertyListView
@@ -594,12 +616,12 @@ namespace TALVALIX
             // 
             // columnHeaderItems
             // 
-            this.columnHeaderItems.LanguageKey = "TEXT_ITEMS";
+            this.columnHeaderItems.TextKey = "TEXT_ITEMS";
             this.columnHeaderItems.Width = 200;
             // 
             // columnHeaderValue
             // 
-            this.columnHeaderValue.LanguageKey = "TEXT_VALUE";
+            this.columnHeaderValue.TextKey = "TEXT_VALUE";
             this.columnHeaderValue.Width = 500;
             // 
             // HardwareInfo

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Windows.Forms;
-using NHC_DEFI;
 using ScintillaNet;
 using System.IO;
 using System.Text;
@@ -117,25 +116,25 @@ namespace TALVALIX
 				this.toolStripSeparator1,
 				this.quitToolStripMenuItem});
 			this.fileToolStripMenuItem.Size = new System.Drawing.Size(37, 20);
-			this.fileToolStripMenuItem.TextKey = "TEXT_FILE";
+			this.fileToolStripMenuItem.LanguageKey = "TEXT_FILE";
 			this.saveToolStripMenuItem.Image = ACPI_ObjectExplorer_Images.save;
 			this.saveToolStripMenuItem.ShortcutKeys = Keys.Control | Keys.S;
 			this.saveToolStripMenuItem.Size = new System.Drawing.Size(152, 22);
-			this.saveToolStripMenuItem.TextKey = "TEXT_SAVE";
+			this.saveToolStripMenuItem.LanguageKey = "TEXT_SAVE";
 			this.saveToolStripMenuItem.Click += new System.EventHandler(this.saveToolStripMenuItem_Click);
 			this.toolStripSeparator1.Size = new System.Drawing.Size(149, 6);
 			this.quitToolStripMenuItem.Image = ACPI_ObjectExplorer_Images.exit;
 			this.quitToolStripMenuItem.Size = new System.Drawing.Size(152, 22);
-			this.quitToolStripMenuItem.TextKey = "TEXT_EXIT";
+			this.quitToolStripMenuItem.LanguageKey = "TEXT_EXIT";
 			this.quitToolStripMenuItem.Click += new System.EventHandler(this.quitToolStripMenuItem_Click);
 			this.refreshToolStripMenu.DropDownItems.AddRange(new ToolStripItem[] {
 				this.refreshToolStripMenuItem});
 			this.refreshToolStripMenu.Size = new System.Drawing.Size(58, 20);
-			this.refreshToolStripMenu.TextKey = "TEXT_REFRESH";
+			this.refreshToolStripMenu.LanguageKey = "TEXT_REFRESH";
 			this.refreshToolStripMenuItem.Image = Hardware_Info_Images.DMI_small;
 			this.refreshToolStripMenuItem.ShortcutKeys = Keys.Control | Keys.R;
 			this.refreshToolStripMenuItem.Size = new System.Drawing.Size(154, 22);
-			this.refreshToolStripMenuItem.TextKey = "TEXT_REFRESH";
+			this.refreshToolStripMenuItem.LanguageKey = "TEXT_REFRESH";
 			this.refreshToolStripMenuItem.Click += new System.EventHandler(this.refreshToolStripMenuItem_Click);
 			this.helpToolStripMenuItem.Size = new System.Drawing.Size(44, 20);
 			this.toolStripSeparator2.Margin = new Padding(3, 0, 3, 0);
