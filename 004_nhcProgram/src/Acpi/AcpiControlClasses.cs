@@ -325,7 +325,7 @@ namespace NHC_PROGRAM.Acpi
                 {
                     MethodInfo read = Function(value, "nhc_read");
                     if (read != null)
-                        Call(item, read, Op.DNRR_REFRESH, item.Type.Name + "." + value.Name);
+                        Call(item, read, Op.DNRR_REFRESH, null);
                 }
             }
             if (item.HighspeedRefresh != null && now >= item.NextHighspeedRefresh)
@@ -389,7 +389,10 @@ namespace NHC_PROGRAM.Acpi
             return ok;
         }
 
-        /// <summary>Calls a class function (init, close, refresh, nhc_on_write…); a false result or an exception marks the class failed.</summary>
+        /// <summary>
+        /// Calls a class function (init, close, refresh, nhc_on_write, nhc_read); a false result or an exception marks
+        /// the class failed. The debugger records it under name (null: not recorded, as nhc_read, whose ACPI calls are).
+        /// </summary>
         private static bool Call(ControlClass item, MethodInfo function, Op operation, string name)
         {
             bool ok;
@@ -402,7 +405,7 @@ namespace NHC_PROGRAM.Acpi
                 ok = false;
             }
             item.Failed |= !ok;
-            return AcpiDebugger.Record(operation, name, 0, ok);
+            return name == null ? ok : AcpiDebugger.Record(operation, name, 0, ok);
         }
 
         private static void UpdateValues(ControlClass item)

@@ -486,7 +486,7 @@ namespace TALVALIX
             valueTooltipSelector.Items = new String[0];
             valueTooltipSelector.TabIndex = 8;
             valueTooltipSelector.TextKey = "ACPI_CLASS_GENERATOR_VALUE_TOOLTIP";
-            valueTooltipSelector.UseSelectedIndex = false;
+            valueTooltipSelector.TranslateItems = false;
             // 
             // valueIconSelector
             // 
@@ -503,7 +503,7 @@ namespace TALVALIX
             valueIconSelector.Items = new String[0];
             valueIconSelector.TabIndex = 7;
             valueIconSelector.TextKey = "ACPI_CLASS_GENERATOR_VALUE_ICON";
-            valueIconSelector.UseSelectedIndex = false;
+            valueIconSelector.TranslateItems = false;
             // 
             // valueNameSelector
             // 
@@ -517,7 +517,7 @@ namespace TALVALIX
             valueNameSelector.TabIndex = 6;
             valueNameSelector.TextKey = "ACPI_CLASS_GENERATOR_VALUE_NAME";
             valueNameSelector.TextColor = System.Drawing.Color.LimeGreen;
-            valueNameSelector.UseSelectedIndex = false;
+            valueNameSelector.TranslateItems = false;
             // 
             // valueDescriptionSelector
             // 
@@ -530,7 +530,7 @@ namespace TALVALIX
             valueDescriptionSelector.Items = new String[0];
             valueDescriptionSelector.TabIndex = 7;
             valueDescriptionSelector.TextKey = "ACPI_CLASS_GENERATOR_VALUE_DESCRIPTION";
-            valueDescriptionSelector.UseSelectedIndex = false;
+            valueDescriptionSelector.TranslateItems = false;
             // 
             // classSettingsGroup
             // 
@@ -569,7 +569,7 @@ namespace TALVALIX
             classTooltipSelector.Items = new String[0];
             classTooltipSelector.TabIndex = 8;
             classTooltipSelector.TextKey = "ACPI_CLASS_GENERATOR_CLASS_TOOLTIP";
-            classTooltipSelector.UseSelectedIndex = false;
+            classTooltipSelector.TranslateItems = false;
             // 
             // classIconSelector
             // 
@@ -586,7 +586,7 @@ namespace TALVALIX
             classIconSelector.Items = new String[0];
             classIconSelector.TabIndex = 7;
             classIconSelector.TextKey = "ACPI_CLASS_GENERATOR_CLASS_ICON";
-            classIconSelector.UseSelectedIndex = false;
+            classIconSelector.TranslateItems = false;
             // 
             // classNameSelector
             // 
@@ -600,7 +600,7 @@ namespace TALVALIX
             classNameSelector.TabIndex = 6;
             classNameSelector.TextKey = "ACPI_CLASS_GENERATOR_CLASS_NAME";
             classNameSelector.TextColor = System.Drawing.Color.Orange;
-            classNameSelector.UseSelectedIndex = false;
+            classNameSelector.TranslateItems = false;
             // 
             // classDescriptionSelector
             // 
@@ -613,7 +613,7 @@ namespace TALVALIX
             classDescriptionSelector.Items = new String[0];
             classDescriptionSelector.TabIndex = 7;
             classDescriptionSelector.TextKey = "ACPI_CLASS_GENERATOR_CLASS_DESCRIPTION";
-            classDescriptionSelector.UseSelectedIndex = false;
+            classDescriptionSelector.TranslateItems = false;
             // 
             // iconList
             // 

@@ -309,8 +309,6 @@ public class LinkComboBox : UserControlExt
         get { return imageList; }
         set { imageList = value; }
     }
-    /// <summary>Designer setting of the class generator's selectors; kept, nothing reads it.</summary>
-    public bool UseSelectedIndex { get; set; }
     public bool ShowIcons
     {
         get { return showImage; }
