@@ -38,10 +38,10 @@ public class MonitoringTests : IDisposable
     }
 
     [Fact]
-    public void StatusSectionShowsTheStandInMemoryAndPowerOnTime()
+    public void StatusPageShowsTheStandInMemoryAndPowerOnTime()
     {
         // notebook.xml: 2 GiB installed, 8 MiB reserved, 700 MiB used (plus a little), on for 5400 s
-        using var section = new SYSTEM_STATUS();
+        using var section = new StatusPage();
         section.nhcRefresh();
         Func<string, string> value = key => Find<ValueLabelBox>(section, box => box.TextFormat == key).Value;
         Assert.Equal("2 GB", value("SYSTEM_STATUS_INSTALLED_PHYSICAL_MEMORY"));

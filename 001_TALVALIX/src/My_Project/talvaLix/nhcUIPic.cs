@@ -362,9 +362,9 @@ namespace TALVALIX
 					}
 					break;
 				case TALVALIX.MainView.ViewKind.Empty:
-					if (!this.IsActiveView(typeof(Box))) // TEMP until StatusPage builds
+					if (!this.IsActiveView(typeof(StatusPage)))
 					{
-						this.ShowView(typeof(Box), CurrentKind); // TEMP until StatusPage builds
+						this.ShowView(typeof(StatusPage), CurrentKind);
 					}
 					break;
 				case TALVALIX.MainView.ViewKind.Schedules:
