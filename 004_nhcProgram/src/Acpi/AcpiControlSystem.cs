@@ -52,25 +52,41 @@ namespace NHC_PROGRAM.Acpi
         }
 
         /// <summary>
-        /// The names the notebook identifies itself with, from its firmware tables: [0] OEM, [1] OEM_model, [2] model
-        /// (manufacturer entries), [3] model, [4] model_revision, [5] none (setup entries).
+        /// The names the notebook identifies itself with (SMBIOS): manufacturer entries [0] mainboard maker,
+        /// [1] system maker, [2] system product; setup entries [3] mainboard (group MAINBOARD), [4] system product
+        /// (SYSTEM), [5] product family (PRODUCT). Without SMBIOS: the OEM and model of the firmware's DSDT.
         /// </summary>
         public static string[] Aliases()
         {
             var aliases = new string[6];
             INotebookDevice device = NotebookDevice.Current;
-            AcpiTable[] tables = device == null ? null : device.AcpiTables;
+            if (device == null)
+                return aliases;
+            byte major, minor;
+            byte[] smbios = device.ReadSmbiosTable(out major, out minor);
+            if (smbios != null)
+            {
+                foreach (SmbiosStructure s in SmbiosStructure.Parse(smbios))
+                {
+                    if (s.Type == 1 && s.Length >= 8)
+                    {
+                        aliases[1] = s.String(4);
+                        aliases[2] = aliases[4] = s.String(5);
+                        aliases[5] = s.Length >= 0x1B ? s.String(0x1A) : s.String(6);
+                    }
+                    else if (s.Type == 2 && aliases[0] == null && s.Length >= 8)
+                    {
+                        aliases[0] = s.String(4);
+                        aliases[3] = s.String(5);
+                    }
+                }
+                return aliases;
+            }
+            AcpiTable[] tables = device.AcpiTables;
             if (tables == null || tables.Length == 0 || tables[0].Data.Length < 36)
                 return aliases;
-            byte[] header = tables[0].Data;
-            string oem = System.Text.Encoding.ASCII.GetString(header, 10, 6).TrimEnd('\0', ' ');
-            string model = System.Text.Encoding.ASCII.GetString(header, 16, 8).TrimEnd('\0', ' ');
-            uint revision = BitConverter.ToUInt32(header, 24);
-            aliases[0] = oem;
-            aliases[1] = oem + "_" + model;
-            aliases[2] = model;
-            aliases[3] = model;
-            aliases[4] = model + "_" + revision.ToString("X");
+            aliases[1] = System.Text.Encoding.ASCII.GetString(tables[0].Data, 10, 6).TrimEnd('\0', ' ');
+            aliases[2] = aliases[4] = System.Text.Encoding.ASCII.GetString(tables[0].Data, 16, 8).TrimEnd('\0', ' ');
             return aliases;
         }
 

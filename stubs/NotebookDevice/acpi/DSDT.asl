@@ -1,8 +1,8 @@
 /*
- * Stand-in (not a real machine): the DSDT of the made-up notebook "Arbor NB-1420" that the device
+ * Stand-in (not a real machine): the DSDT of the made-up notebook "Notebook Maker NB-7200" that the device
  * stand-in (SimulatedNotebook) loads. Compiled with Debian's iasl at build time.
  */
-DefinitionBlock ("", "DSDT", 2, "ARBOR", "NB1420", 0x00001000)
+DefinitionBlock ("", "DSDT", 2, "NBMAKR", "NB7200", 0x00001000)
 {
     Name (OSYS, 0x07D9)
     Name (LIDS, One)
@@ -126,10 +126,10 @@ DefinitionBlock ("", "DSDT", 2, "ARBOR", "NB1420", 0x00001000)
                 0xB4,
                 0x0108,
                 0x0EC4,
-                "NB1420-6C",
+                "NB72-6C",
                 "0042",
                 "LION",
-                "ARBOR"
+                "SANYO"
             })
             Name (PBST, Package (0x04)
             {

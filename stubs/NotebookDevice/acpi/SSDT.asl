@@ -1,7 +1,7 @@
 /*
- * Stand-in (not a real machine): the processor power table (SSDT) of the made-up notebook "Arbor NB-1420".
+ * Stand-in (not a real machine): the processor power table (SSDT) of the made-up notebook "Notebook Maker NB-7200".
  */
-DefinitionBlock ("", "SSDT", 2, "ARBOR", "CpuPm", 0x00001000)
+DefinitionBlock ("", "SSDT", 2, "NBMAKR", "CpuPm", 0x00001000)
 {
     External (\_PR.CPU0, ProcessorObj)
     External (\_PR.CPU1, ProcessorObj)
