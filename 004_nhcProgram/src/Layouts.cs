@@ -128,8 +128,8 @@ namespace NHC_PROGRAM
             item.__n7f399b6d02048dcc7907479e = 0;
             item.__n31ce0a914517cd75d486517c = maximum;
             item.__ncaa1783b7af92523c143abe3 = 60;
-            item.__nd63f517edf31739357889ad4 = 120;
-            item.__nb86b7f248ce3cff4ec07dbd5 = 60;
+            item.__nd63f517edf31739357889ad4 = 360;
+            item.__nb86b7f248ce3cff4ec07dbd5 = 120;
             item.ห = 1.0;
             item.ฬ = 0.5;
             item.อ = 0xFF32CD32;

@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Threading;
 using DORBEZO;
 using NHC_PROGRAM;
 
@@ -72,7 +73,7 @@ namespace SOLVAVIA.ProgramInterface
                 public static bool ݢ
                 {
                     get { return Layouts.Active; }
-                    set { Layouts.SetActive(value, false); }
+                    set { Layouts.SetActive(value, false); PostRefresh(); }
                 }
 
                 public static List<Monitoring.MonitorItem> aru
@@ -80,10 +81,21 @@ namespace SOLVAVIA.ProgramInterface
                     get { return Layouts.Items; }
                 }
 
-                /// <summary>Stores an item changed in its window; notify: tell the windows, reset: rebuild them.</summary>
-                public static void ShowOverlay(Monitoring.MonitorItem item, bool notify, bool reset)
+                /// <summary>Stores an item changed in its window; apply: the windows follow it (else it is only kept).</summary>
+                public static void ShowOverlay(Monitoring.MonitorItem item, bool notify, bool apply)
                 {
-                    Layouts.SetItem(item, notify, reset);
+                    Layouts.SetItem(item, false, false);
+                    if (notify || apply)
+                        PostRefresh();
+                }
+
+                // The windows change these from their own events (menu, closing, timer); the service's answer reaches
+                // them as a posted message, after that event: here the monitoring request is posted to the UI thread.
+                private static void PostRefresh()
+                {
+                    SynchronizationContext context = SynchronizationContext.Current;
+                    if (context != null)
+                        context.Post(delegate { Host.Dispatch(Ids.MonitoringRefresh, false); }, null);
                 }
 
                 public static double ReadOverlayValue(Definitions.style_data_ids code, int record, int element)

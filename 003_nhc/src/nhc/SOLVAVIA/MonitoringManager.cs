@@ -673,7 +673,7 @@ namespace SOLVAVIA
 			private SizeF MeasureText()
 			{
 				Graphics graphics = Graphics.FromHwnd(HardwareControlForm.Instance.Handle);
-				string text = FormatText("", true);
+				string text = FormatText(Data.MonitoringInfo.__n31ce0a914517cd75d486517c, true);
 				SizeF size = graphics.MeasureString(text, layout.Text.TitleFont);
 				graphics.Dispose();
 
@@ -1004,7 +1004,7 @@ namespace SOLVAVIA
 
 			private string FormatText(double value, bool valid)
 			{
-				return FormatText(value.ToString(), valid);
+				return FormatText(Math.Round(value, Data.Style.Decimals).ToString(), valid);
 			}
 
 			private string FormatText(string value, bool valid)

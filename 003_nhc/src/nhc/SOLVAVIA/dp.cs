@@ -6,10 +6,14 @@ namespace SOLVAVIA
 {
 	/// <summary>
 	/// A monitoring window on the desktop: shows the image MonitoringManager renders for one monitored value (chart
-	/// or text). Window style (arl): the image is the window, drawn over the form; transparent style: the form is
-	/// filled with the key colour (BackColor, also the TransparencyKey) and the picture box arm shows the image inside
-	/// the form's padding. Unless locked (aro) the window is moved by dragging it. In window style an unlocked window
-	/// reports its mouse moves in screen coordinates (the whole window acts as its caption), as MonitoringManager reads them.
+	/// or text). Window style (arl): the image is the window; transparent style: the form is filled with the key colour
+	/// (BackColor, also the TransparencyKey) and shows the image inside its padding. Unless locked (aro) the window is
+	/// moved by dragging it. In window style an unlocked window reports its mouse moves in screen coordinates (the
+	/// whole window acts as its caption), in transparent style in the image's coordinates (arm), as MonitoringManager
+	/// reads them.
+	/// On Windows the window style is a layered window (its transparent pixels show the desktop) and the transparent
+	/// style a colour-keyed one; X11 under Mono has neither (and its Form.Region only clips painting), so the form
+	/// draws the image on its background: the system window colour in window style, the key colour in transparent style.
 	/// </summary>
 	public class dp : Form
 	{
@@ -28,7 +32,6 @@ namespace SOLVAVIA
 		}
 
 		private readonly bool windowStyle;
-		private readonly PictureBox picture;
 		private Image image;
 		private du kind = du.CHART;
 		private bool locked;
@@ -45,20 +48,8 @@ namespace SOLVAVIA
 			ControlBox = false;
 			Text = "";
 			if (windowStyle)
-			{
 				BackColor = SystemColors.Control;
-				SetStyle(ControlStyles.AllPaintingInWmPaint | ControlStyles.UserPaint | ControlStyles.OptimizedDoubleBuffer, true);
-			}
-			else
-			{
-				picture = new PictureBox();
-				picture.Dock = DockStyle.Fill;
-				picture.SizeMode = PictureBoxSizeMode.Normal;
-				picture.MouseDown += OnDragStart;
-				picture.MouseMove += OnDragMove;
-				picture.MouseUp += OnDragEnd;
-				Controls.Add(picture);
-			}
+			SetStyle(ControlStyles.AllPaintingInWmPaint | ControlStyles.UserPaint | ControlStyles.OptimizedDoubleBuffer, true);
 			UpdateCursor();
 		}
 
@@ -68,10 +59,10 @@ namespace SOLVAVIA
 			get { return windowStyle; }
 		}
 
-		/// <summary>The picture box that shows the image in transparent style; null in window style.</summary>
+		/// <summary>What reports the mouse over the image in transparent style (the form itself here); null in window style.</summary>
 		public Control arm
 		{
-			get { return picture; }
+			get { return windowStyle ? null : this; }
 		}
 
 		/// <summary>Start position: MANUAL takes Location, DEFAULT lets the system place the window.</summary>
@@ -115,13 +106,7 @@ namespace SOLVAVIA
 			double level = opacity / 255d;
 			if (Opacity != level)
 				Opacity = level;
-			if (windowStyle)
-				Invalidate();
-			else
-			{
-				picture.Image = image;
-				picture.Invalidate();
-			}
+			Invalidate();
 		}
 
 		/// <summary>Chart or text: a chart shows values under the mouse, text windows show the move cursor.</summary>
@@ -137,79 +122,66 @@ namespace SOLVAVIA
 			set
 			{
 				base.BackColor = value;
-				if (picture != null)
-				{
+				if (!windowStyle)
 					TransparencyKey = value;
-					picture.BackColor = value;
-				}
 			}
 		}
 
-		protected override void OnContextMenuStripChanged(EventArgs e)
+		private Point ImageOffset
 		{
-			base.OnContextMenuStripChanged(e);
-			if (picture != null)
-				picture.ContextMenuStrip = ContextMenuStrip;
+			get { return windowStyle ? Point.Empty : new Point(Padding.Left, Padding.Top); }
 		}
 
 		protected override void OnPaint(PaintEventArgs e)
 		{
 			base.OnPaint(e);
-			if (windowStyle && image != null)
-				e.Graphics.DrawImageUnscaled(image, 0, 0);
+			if (image != null)
+				e.Graphics.DrawImageUnscaled(image, ImageOffset);
 		}
 
 		protected override void OnMouseDown(MouseEventArgs e)
 		{
-			OnDragStart(this, e);
+			OnDragStart(e);
 			base.OnMouseDown(e);
 		}
 
 		protected override void OnMouseUp(MouseEventArgs e)
 		{
-			OnDragEnd(this, e);
+			dragging = false;
 			base.OnMouseUp(e);
 		}
 
 		protected override void OnMouseMove(MouseEventArgs e)
 		{
-			OnDragMove(this, e);
+			OnDragMove(e);
+			Point location = e.Location;
 			if (windowStyle && !locked)
-			{
-				Point screen = PointToScreen(e.Location);
-				e = new MouseEventArgs(e.Button, e.Clicks, screen.X, screen.Y, e.Delta);
-			}
-			base.OnMouseMove(e);
+				location = PointToScreen(location);
+			else if (!windowStyle)
+				location.Offset(-Padding.Left, -Padding.Top);
+			base.OnMouseMove(new MouseEventArgs(e.Button, e.Clicks, location.X, location.Y, e.Delta));
 		}
 
-		private void OnDragStart(object sender, MouseEventArgs e)
+		private void OnDragStart(MouseEventArgs e)
 		{
 			if (locked || e.Button != MouseButtons.Left)
 				return;
 			dragging = true;
-			Point screen = ((Control)sender).PointToScreen(e.Location);
+			Point screen = PointToScreen(e.Location);
 			dragOffset = new Point(screen.X - Left, screen.Y - Top);
 		}
 
-		private void OnDragMove(object sender, MouseEventArgs e)
+		private void OnDragMove(MouseEventArgs e)
 		{
 			if (!dragging)
 				return;
-			Point screen = ((Control)sender).PointToScreen(e.Location);
+			Point screen = PointToScreen(e.Location);
 			Location = new Point(screen.X - dragOffset.X, screen.Y - dragOffset.Y);
-		}
-
-		private void OnDragEnd(object sender, MouseEventArgs e)
-		{
-			dragging = false;
 		}
 
 		private void UpdateCursor()
 		{
-			Cursor cursor = !locked && kind == du.TEXT ? Cursors.SizeAll : Cursors.Default;
-			Cursor = cursor;
-			if (picture != null)
-				picture.Cursor = cursor;
+			Cursor = !locked && kind == du.TEXT ? Cursors.SizeAll : Cursors.Default;
 		}
 	}
 }
