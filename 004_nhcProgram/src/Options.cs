@@ -15,6 +15,7 @@ namespace NHC_PROGRAM
         private const string CheckUpdatesKey = "Option.CheckUpdates";
         private const string DsdtExtractedKey = "Option.DsdtExtracted";
         private const string TransparencyKey = "Option.Transparency";
+        private const string ProfileServiceKey = "Option.ProfileService";
         private const string FahrenheitKey = Flags.StatePrefix + "Fahrenheit";
         private const string EntryName = "nhc.desktop";
 
@@ -56,6 +57,13 @@ namespace NHC_PROGRAM
         {
             get { return Settings.Get(TransparencyKey, (byte)0); }
             set { Settings.Set(TransparencyKey, value); }
+        }
+
+        /// <summary>The NHC profile service is set up (Windows installs a service; here the choice is kept).</summary>
+        public static bool ProfileService
+        {
+            get { return Settings.Get(ProfileServiceKey, false); }
+            set { Settings.Set(ProfileServiceKey, value); }
         }
 
         public static bool Fahrenheit

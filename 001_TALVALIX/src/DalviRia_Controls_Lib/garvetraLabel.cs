@@ -222,10 +222,13 @@ namespace TALVALIX
     
     protected virtual void OnBeforeTooltipShows(EventArgs e) { if (beforeTooltipShows != null) beforeTooltipShows(this, e); }
     
-    private void ShowTooltip(IntPtr hwnd) { OnBeforeTooltipShows(EventArgs.Empty); Windowing.NativeToolTip.Show(hwnd, toolTipText, Screen.PrimaryScreen.Bounds.Width, ref tooltipHandle); }
+    private bool showTooltip = true;
+    /// <summary>False: the label shows no tooltip when the mouse is over it.</summary>
+    public bool ShowTooltip { get => showTooltip; set => showTooltip = value; }
+    private void ShowTooltipWindow(IntPtr hwnd) { OnBeforeTooltipShows(EventArgs.Empty); Windowing.NativeToolTip.Show(hwnd, toolTipText, Screen.PrimaryScreen.Bounds.Width, ref tooltipHandle); }
     private void HideTooltip() => Windowing.NativeToolTip.Hide(ref tooltipHandle);
     
-    protected override void OnMouseEnter(EventArgs e) { base.OnMouseEnter(e); ShowTooltip(Handle); }
+    protected override void OnMouseEnter(EventArgs e) { base.OnMouseEnter(e); if (showTooltip) ShowTooltipWindow(Handle); }
     protected override void OnMouseLeave(EventArgs e) { base.OnMouseLeave(e); HideTooltip(); }
     private EventHandler beforeTooltipShows;
   }

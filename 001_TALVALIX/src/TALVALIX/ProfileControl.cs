@@ -22,12 +22,13 @@ namespace TALVALIX {
         private bool iconHoverBusy = false;
         private TooltipPanel activeIcon = null;
         private bool nameHoverBusy = false;
-        private CaptionLabel activeName = null;
+        private garvetraLabel activeName = null;
 
         private System.Collections.Generic.List<TooltipPanel> iconPanels = new System.Collections.Generic.List<TooltipPanel>(0);
-        private System.Collections.Generic.List<CaptionLabel> nameLabels = new System.Collections.Generic.List<CaptionLabel>(0);
+        private System.Collections.Generic.List<garvetraLabel> nameLabels = new System.Collections.Generic.List<garvetraLabel>(0);
         private System.Collections.Generic.List<Guid> editIds = new System.Collections.Generic.List<Guid>(0);
         private System.Collections.Generic.List<Guid> savedIds = new System.Collections.Generic.List<Guid>(0);
+        private ProfileDefinitions.ProfileCatalog Definition;
 
 
         private System.ComponentModel.IContainer components;
@@ -145,8 +146,8 @@ namespace TALVALIX {
             for (int x = 0; x < a.Length; x++) {
                 int c = x + 1;
                 a[x] = new LocalizedToolStripMenuItem();
-                a[x].Image = ProfileIcons.GetImageById(c);
-                a[x].TextKey = GetIconTextKey(c);
+                a[x].Image = Main_UC_Controller.GetImageById(c);
+                a[x].LanguageKey = GetIconTextKey(c);
             }
             tsmiIcon.DropDownItems.AddRange(a);
         }
@@ -198,7 +199,7 @@ namespace TALVALIX {
                     nameLabels[x].Dispose();
                     nameLabels[x] = null;
                 }
-                nameLabels = new System.Collections.Generic.List<CaptionLabel>(0);
+                nameLabels = new System.Collections.Generic.List<garvetraLabel>(0);
             }
 
             CellTexts[0] = Translation.Translate("PROFILE_NAME");
@@ -207,9 +208,9 @@ namespace TALVALIX {
             this.SuspendLayout();
             int profile = 0;
             for (int x = Columns; x < CellControls.Length; x += Columns) {
-                CaptionLabel label = new CaptionLabel();
+                garvetraLabel label = new garvetraLabel();
                 nameLabels.Add(label);
-                label.LabelText = ProfileIcons.GetProfileName(profile, Definition);
+                label.Text = Main_UC_Controller.GetProfileName(profile, Definition);
                 label.AutoSize = true;
                 label.ForeColor = Color.CornflowerBlue;
                 label.Font = new Font(HeaderFont, FontStyle.Bold);
@@ -225,7 +226,7 @@ namespace TALVALIX {
                 TooltipPanel icon = new TooltipPanel();
                 iconPanels.Add(icon);
                 icon.Size = new Size(22, 22);
-                icon.BackgroundImage = ProfileIcons.GetProfileImage(profile, Definition);
+                icon.BackgroundImage = Main_UC_Controller.GetProfileImage(profile, Definition);
                 icon.BackgroundImageLayout = ImageLayout.Center;
                 icon.Tag = new int[] { profile, x + 1 };
                 icon.Parent = this;
@@ -263,9 +264,9 @@ namespace TALVALIX {
 
         private void ShowProfileMenu(int index, Control source) {
             menuSource = source;
-            ProfileDefinitions.ProfileCatalog.ProfileEntry entry = ProfileIcons.FindProfileEntry(index, Definition);
+            ProfileDefinitions.ProfileCatalog.ProfileEntry entry = Main_UC_Controller.FindProfileEntry(index, Definition);
             tsmiProfileName.DisplayText = "< " + entry.Name + " >";
-            tsmiIcon.Image = ProfileIcons.GetImageById(entry.IconId);
+            tsmiIcon.Image = Main_UC_Controller.GetImageById(entry.IconId);
 
             if (index != 0) {
                 tsmiMoveUp.Enabled = true;
@@ -338,7 +339,7 @@ namespace TALVALIX {
         private void NameMouseEnter(object sender, EventArgs e) {
             if (!nameHoverBusy) {
                 nameHoverBusy = true;
-                CaptionLabel label = (CaptionLabel)sender;
+                garvetraLabel label = (garvetraLabel)sender;
                 if (!label.Font.Underline) {
                     label.Font = new Font(label.Font, FontStyle.Bold | FontStyle.Underline);
                     label.Invalidate();
@@ -351,7 +352,7 @@ namespace TALVALIX {
             if (!nameHoverBusy) {
                 nameHoverBusy = true;
                 if (sender != activeName || !menuFromName) {
-                    CaptionLabel label = (CaptionLabel)sender;
+                    garvetraLabel label = (garvetraLabel)sender;
                     if (label.Font.Underline == true) {
                         label.Font = new Font(label.Font, FontStyle.Bold);
                         label.Invalidate();
@@ -366,7 +367,7 @@ namespace TALVALIX {
                 if (!menuFromName) {
                     if (Definition != null) {
                         menuFromName = true;
-                        activeName = (CaptionLabel)sender;
+                        activeName = (garvetraLabel)sender;
                         int index = ((int[])activeName.Tag)[0];
                         ShowProfileMenu(index, activeName);
                     }
@@ -377,7 +378,7 @@ namespace TALVALIX {
         private void IconItemClick(object sender, EventArgs e) {
             int iconId = (int)((LocalizedToolStripMenuItem)sender).Tag + 1;
             int position = ((int[])menuSource.Tag)[0];
-            ProfileDefinitions.ProfileCatalog.ProfileEntry entry = ProfileIcons.FindProfileEntry(position, Definition);
+            ProfileDefinitions.ProfileCatalog.ProfileEntry entry = Main_UC_Controller.FindProfileEntry(position, Definition);
             if (entry.IconId != iconId) {
                 entry.IconId = iconId;
                 Modified = true;
@@ -422,11 +423,11 @@ namespace TALVALIX {
 
         private void RenameClick(object sender, EventArgs e) {
             int position = ((int[])menuSource.Tag)[0];
-            ProfileDefinitions.ProfileCatalog.ProfileEntry entry = ProfileIcons.FindProfileEntry(position, Definition);
+            ProfileDefinitions.ProfileCatalog.ProfileEntry entry = Main_UC_Controller.FindProfileEntry(position, Definition);
             InputBoxForm dialog = new InputBoxForm();
             dialog.Title = Translation.Translate("PROFILE_EDITOR");
             dialog.Prompt = Translation.Translate("PROFILE_ENTER_NEW_NAME");
-            dialog.InputMode = 3;
+            dialog.MinLength = 3;
             dialog.InputText = entry.Name;
             dialog.ShowDialog(ProgramHostForm.Instance);
             if (dialog.Result == InputBoxForm.InputBoxResult.Ok) {
@@ -616,31 +617,31 @@ namespace TALVALIX {
             this.toolStripSeparator4.Size = new System.Drawing.Size(154, 6);
             // tsmiMoveUp
             this.tsmiMoveUp.Size = new System.Drawing.Size(157, 22);
-            this.tsmiMoveUp.TextKey = "PROFILE_MOVE_UP";
+            this.tsmiMoveUp.LanguageKey = "PROFILE_MOVE_UP";
             // tsmiMoveDown
             this.tsmiMoveDown.Size = new System.Drawing.Size(157, 22);
-            this.tsmiMoveDown.TextKey = "PROFILE_MOVE_DOWN";
+            this.tsmiMoveDown.LanguageKey = "PROFILE_MOVE_DOWN";
             // toolStripSeparator3
             this.toolStripSeparator3.Name = "toolStripSeparator3";
             this.toolStripSeparator3.Size = new System.Drawing.Size(154, 6);
             // tsmiProfileNew
             this.tsmiProfileNew.Size = new System.Drawing.Size(157, 22);
-            this.tsmiProfileNew.TextKey = "PROFILE_ADD";
+            this.tsmiProfileNew.LanguageKey = "PROFILE_ADD";
             // toolStripSeparator2
             this.toolStripSeparator2.Name = "toolStripSeparator2";
             this.toolStripSeparator2.Size = new System.Drawing.Size(154, 6);
             // tsmiProfileRename
             this.tsmiProfileRename.Size = new System.Drawing.Size(157, 22);
-            this.tsmiProfileRename.TextKey = "PROFILE_RENAME";
+            this.tsmiProfileRename.LanguageKey = "PROFILE_RENAME";
             // tsmiIcon
             this.tsmiIcon.Size = new System.Drawing.Size(157, 22);
-            this.tsmiIcon.TextKey = "TEXT_ICON";
+            this.tsmiIcon.LanguageKey = "TEXT_ICON";
             // toolStripSeparator1
             this.toolStripSeparator1.Name = "toolStripSeparator1";
             this.toolStripSeparator1.Size = new System.Drawing.Size(154, 6);
             // tsmiProfileDelete
             this.tsmiProfileDelete.Size = new System.Drawing.Size(157, 22);
-            this.tsmiProfileDelete.TextKey = "PROFILE_DELETE";
+            this.tsmiProfileDelete.LanguageKey = "PROFILE_DELETE";
             // ProfileControl
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;

@@ -302,9 +302,9 @@ namespace TALVALIX
 					}
 					break;
 				case TALVALIX.MainView.ViewKind.Search:
-					if (!this.IsActiveView(typeof(Box))) // TEMP until DetectionProfilesPage builds
+					if (!this.IsActiveView(typeof(DetectionProfilesPage)))
 					{
-						this.ShowView(typeof(Box), CurrentKind); // TEMP until DetectionProfilesPage builds
+						this.ShowView(typeof(DetectionProfilesPage), CurrentKind);
 					}
 					break;
 				case TALVALIX.MainView.ViewKind.Profile:
@@ -320,9 +320,9 @@ namespace TALVALIX
 					}
 					break;
 				case TALVALIX.MainView.ViewKind.Storage:
-					if (!this.IsActiveView(typeof(Box))) // TEMP until HardDiskPanel builds
+					if (!this.IsActiveView(typeof(HardDiskPanel)))
 					{
-						this.ShowView(typeof(Box), CurrentKind); // TEMP until HardDiskPanel builds
+						this.ShowView(typeof(HardDiskPanel), CurrentKind);
 					}
 					break;
 				case TALVALIX.MainView.ViewKind.Network:
@@ -380,9 +380,9 @@ namespace TALVALIX
 					}
 					break;
 				case TALVALIX.MainView.ViewKind.Billing:
-					if (!this.IsActiveView(typeof(Box))) // TEMP until BetaNotAvailablePage builds
+					if (!this.IsActiveView(typeof(BetaNotAvailablePage)))
 					{
-						this.ShowView(typeof(Box), CurrentKind); // TEMP until BetaNotAvailablePage builds
+						this.ShowView(typeof(BetaNotAvailablePage), CurrentKind);
 					}
 					break;
 				case TALVALIX.MainView.ViewKind.Home:

@@ -54,12 +54,12 @@ namespace TALVALIX
             profile_Save_view_NComboTheme.AutoSize = true;
             profile_Save_view_NComboTheme.AutoSizeMode = AutoSizeMode.GrowAndShrink;
             profile_Save_view_NComboTheme.Location = new Point(31, 11);
-            profile_Save_view_NComboTheme.NIsLocked = true;
+            profile_Save_view_NComboTheme.Locked = true;
             profile_Save_view_NComboTheme.RightToLeft = RightToLeft.No;
             profile_Save_view_NComboTheme.Size = new Size(3, 21);
-            profile_Save_view_NComboTheme.NItems = new string[] { "PROFILE_SAVE_CURRENT", "PROFILE_SAVE_ALL", "PROFILE_SAVE_NOT" };
+            profile_Save_view_NComboTheme.Items = new string[] { "PROFILE_SAVE_CURRENT", "PROFILE_SAVE_ALL", "PROFILE_SAVE_NOT" };
             profile_Save_view_NComboTheme.TabIndex = 2;
-            profile_Save_view_NComboTheme.TTShortMessageView = "";
+            profile_Save_view_NComboTheme.ToolTipText = "";
             profile_Save_view_NComboTheme.Separator = "";
             // 
             // profile_save_view
@@ -70,7 +70,7 @@ namespace TALVALIX
             profile_save_view.RightToLeft = RightToLeft.No;
             profile_save_view.Size = new Size(16, 16);
             profile_save_view.TabIndex = 1;
-            profile_save_view.TooltipKey = "PROFILE_SAVE_OPTION";
+            profile_save_view.Tooltips = "PROFILE_SAVE_OPTION";
             // 
             // pnl_profile_init_setting
             // 
@@ -90,11 +90,11 @@ namespace TALVALIX
             profile_current_view_NComboTheme.AutoSize = true;
             profile_current_view_NComboTheme.AutoSizeMode = AutoSizeMode.GrowAndShrink;
             profile_current_view_NComboTheme.Location = new Point(31, 11);
-            profile_current_view_NComboTheme.NIsLocked = true;
+            profile_current_view_NComboTheme.Locked = true;
             profile_current_view_NComboTheme.RightToLeft = RightToLeft.No;
             profile_current_view_NComboTheme.Size = new Size(3, 21);
             profile_current_view_NComboTheme.TabIndex = 3;
-            profile_current_view_NComboTheme.TTShortMessageView = "";
+            profile_current_view_NComboTheme.ToolTipText = "";
             profile_current_view_NComboTheme.Separator = "";
             // 
             // profile_current_view
@@ -105,7 +105,7 @@ namespace TALVALIX
             profile_current_view.RightToLeft = RightToLeft.No;
             profile_current_view.Size = new Size(16, 16);
             profile_current_view.TabIndex = 1;
-            profile_current_view.TooltipKey = "PROFILE_CURRENT";
+            profile_current_view.Tooltips = "PROFILE_CURRENT";
             // 
             // Main_UC_Controller
             // 
@@ -127,6 +127,7 @@ namespace TALVALIX
         int selected_index;
         int profile_old_index;
         int profile_save_old_index;
+        ProfileDefinitions.ProfileCatalog profile_catalog;
 
         public int SelectedIndex { get { return selected_index; } }
 
@@ -153,19 +154,19 @@ namespace TALVALIX
             mdv = vd_;
             if (EnabledHandler.Invoke())
             {
-                profile_current_view_NComboTheme.NIsLocked = false;
-                profile_Save_view_NComboTheme.NIsLocked = false;
+                profile_current_view_NComboTheme.Locked = false;
+                profile_Save_view_NComboTheme.Locked = false;
                 LoadProfiles();
                 LoadSaveOption();
                 AttachEvents();
                 return;
             }
-            profile_current_view_NComboTheme.NIsLocked = true;
-            profile_current_view_NComboTheme.NItems = new string[] { "PROFILE_NOT_AVAILABLE" };
-            profile_current_view_NComboTheme.NSelectIndex = 0;
-            profile_Save_view_NComboTheme.NIsLocked = true;
-            profile_Save_view_NComboTheme.NItems = new string[] { "PROFILE_NOT_AVAILABLE" };
-            profile_Save_view_NComboTheme.NSelectIndex = 0;
+            profile_current_view_NComboTheme.Locked = true;
+            profile_current_view_NComboTheme.Items = new string[] { "PROFILE_NOT_AVAILABLE" };
+            profile_current_view_NComboTheme.SelectedIndex = 0;
+            profile_Save_view_NComboTheme.Locked = true;
+            profile_Save_view_NComboTheme.Items = new string[] { "PROFILE_NOT_AVAILABLE" };
+            profile_Save_view_NComboTheme.SelectedIndex = 0;
         }
         #endregion
 
@@ -180,22 +181,22 @@ namespace TALVALIX
         {
             if (profile_current_view_NComboTheme == null)
                 return;
-            if (profile_current_view_NComboTheme.NIsLocked)
+            if (profile_current_view_NComboTheme.Locked)
                 return;
-            if (profile_current_view_NComboTheme.NItems == null)
+            if (profile_current_view_NComboTheme.Items == null)
                 return;
-            if (index < 0 || index >= profile_current_view_NComboTheme.NItems.Length)
+            if (index < 0 || index >= profile_current_view_NComboTheme.Items.Length)
                 return;
-            if (profile_current_view_NComboTheme.NSelectIndex == index)
+            if (profile_current_view_NComboTheme.SelectedIndex == index)
                 return;
-            profile_current_view_NComboTheme.NSelectIndex = index;
+            profile_current_view_NComboTheme.SelectedIndex = index;
             profile_current_view_NComboTheme_NSelectIndexChanged(null, null);
         }
 
         private void AttachEvents()
         {
-            profile_current_view_NComboTheme.NSelectIndexChanged += new EventHandler(profile_current_view_NComboTheme_NSelectIndexChanged);
-            profile_Save_view_NComboTheme.NSelectIndexChanged += new EventHandler(profile_Save_view_NComboTheme_NSelectIndexChanged);
+            profile_current_view_NComboTheme.ValueChanged += new EventHandler(profile_current_view_NComboTheme_NSelectIndexChanged);
+            profile_Save_view_NComboTheme.ValueChanged += new EventHandler(profile_Save_view_NComboTheme_NSelectIndexChanged);
             profile_current_view_NComboTheme.Resize += new EventHandler(profile_current_view_NComboTheme_Resize);
             profile_Save_view_NComboTheme.Resize += new EventHandler(profile_Save_view_NComboTheme_Resize);
             profile_current_view_NComboTheme_Resize(null, null);
@@ -204,17 +205,17 @@ namespace TALVALIX
 
         private void DetachEvents()
         {
-            profile_current_view_NComboTheme.NSelectIndexChanged -= new EventHandler(profile_current_view_NComboTheme_NSelectIndexChanged);
-            profile_Save_view_NComboTheme.NSelectIndexChanged -= new EventHandler(profile_Save_view_NComboTheme_NSelectIndexChanged);
+            profile_current_view_NComboTheme.ValueChanged -= new EventHandler(profile_current_view_NComboTheme_NSelectIndexChanged);
+            profile_Save_view_NComboTheme.ValueChanged -= new EventHandler(profile_Save_view_NComboTheme_NSelectIndexChanged);
             profile_current_view_NComboTheme.Resize -= new EventHandler(profile_current_view_NComboTheme_Resize);
             profile_Save_view_NComboTheme.Resize -= new EventHandler(profile_Save_view_NComboTheme_Resize);
         }
 
         private void profile_current_view_NComboTheme_NSelectIndexChanged(object sender, EventArgs e)
         {
-            if (profile_current_view_NComboTheme.NSelectIndex != profile_old_index)
+            if (profile_current_view_NComboTheme.SelectedIndex != profile_old_index)
             {
-                int index = profile_current_view_NComboTheme.NSelectIndex;
+                int index = profile_current_view_NComboTheme.SelectedIndex;
                 Backend.Connection.Accessors.CounterStore.SetLevel(index);
                 Backend.SecondaryConnection.Bridges.Hooks.ChangeHook.SetChange(ProfileDefinitions.ChangeKind.Profile);
                 profile_old_index = index;
@@ -225,10 +226,10 @@ namespace TALVALIX
 
         private void profile_Save_view_NComboTheme_NSelectIndexChanged(object sender, EventArgs e)
         {
-            if (profile_save_old_index != profile_Save_view_NComboTheme.NSelectIndex)
+            if (profile_save_old_index != profile_Save_view_NComboTheme.SelectedIndex)
             {
-                profile_save_old_index = profile_Save_view_NComboTheme.NSelectIndex;
-                ProfileDefinitions.ProfileSaveOption option = (ProfileDefinitions.ProfileSaveOption)profile_Save_view_NComboTheme.NSelectIndex;
+                profile_save_old_index = profile_Save_view_NComboTheme.SelectedIndex;
+                ProfileDefinitions.ProfileSaveOption option = (ProfileDefinitions.ProfileSaveOption)profile_Save_view_NComboTheme.SelectedIndex;
                 Backend.Connection.Accessors.CounterStore.SetSaveOption(option);
                 ShowSaveOptionImage(option);
             }
@@ -270,24 +271,24 @@ namespace TALVALIX
                 names[i] = entry.Name;
                 images.Images.Add(GetImageById(entry.IconId));
             }
-            profile_current_view_NComboTheme.NSorted = false;
-            profile_current_view_NComboTheme.NItems = names;
+            profile_current_view_NComboTheme.Sorted = false;
+            profile_current_view_NComboTheme.Items = names;
             if (profile_current_view_NComboTheme.Icons != null)
             {
                 profile_current_view_NComboTheme.Icons.Dispose();
                 profile_current_view_NComboTheme.Icons = null;
             }
             profile_current_view_NComboTheme.Icons = images;
-            profile_current_view_NComboTheme.NSelectIndex = Backend.Connection.Accessors.CounterStore.GetLevel();
-            profile_old_index = profile_current_view_NComboTheme.NSelectIndex;
-            profile_current_view.BackgroundImage = GetProfileImage(profile_current_view_NComboTheme.NSelectIndex, profile_catalog);
+            profile_current_view_NComboTheme.SelectedIndex = Backend.Connection.Accessors.CounterStore.GetLevel();
+            profile_old_index = profile_current_view_NComboTheme.SelectedIndex;
+            profile_current_view.BackgroundImage = GetProfileImage(profile_current_view_NComboTheme.SelectedIndex, profile_catalog);
         }
 
         private void LoadSaveOption()
         {
             ProfileDefinitions.ProfileSaveOption option = Backend.Connection.Accessors.CounterStore.GetSaveOption();
-            profile_Save_view_NComboTheme.NSelectIndex = (int)option;
-            profile_save_old_index = profile_Save_view_NComboTheme.NSelectIndex;
+            profile_Save_view_NComboTheme.SelectedIndex = (int)option;
+            profile_save_old_index = profile_Save_view_NComboTheme.SelectedIndex;
             ShowSaveOptionImage(option);
             ImageList images = new ImageList();
             images.ColorDepth = ColorDepth.Depth32Bit;
@@ -341,7 +342,7 @@ namespace TALVALIX
             {
                 if (catalog.Profiles[i].Position == id)
                 {
-                    imageId = catalog.Profiles[i].ImageId;
+                    imageId = catalog.Profiles[i].IconId;
                     break;
                 }
             }

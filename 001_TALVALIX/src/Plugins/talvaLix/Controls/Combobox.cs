@@ -35,6 +35,8 @@ public class LinkComboBox : UserControlExt
     System.Drawing.Color textColor = System.Drawing.Color.DarkTurquoise;
     System.Drawing.Color valueColor = System.Drawing.Color.CornflowerBlue;
     System.Drawing.Color selectColor = System.Drawing.Color.CornflowerBlue;
+    string brackets;
+    bool sorted;
 
     public event System.EventHandler BeforeTooltipShows;
     public event System.EventHandler ValueChanged;
@@ -81,11 +83,32 @@ public class LinkComboBox : UserControlExt
             }
         }
     }
+    /// <summary>Items assigned afterwards are listed in alphabetical order.</summary>
+    public bool Sorted
+    {
+        get { return sorted; }
+        set { sorted = value; }
+    }
+    /// <summary>Two characters shown around the selected value, e.g. "[]".</summary>
+    public string Brackets
+    {
+        get { return brackets; }
+        set
+        {
+            brackets = value;
+            SetInitText();
+        }
+    }
     public string[] Items
     {
         get { return items; }
         set
         {
+            if (sorted && value != null)
+            {
+                value = (string[])value.Clone();
+                System.Array.Sort(value);
+            }
             if (items != value)
             {
                 items = value;
@@ -354,6 +377,8 @@ public class LinkComboBox : UserControlExt
                 linkCombo.Text = Translation.Translate(items[itemIndex]);
             else
                 linkCombo.Text = items[itemIndex];
+            if (brackets != null && brackets.Length == 2)
+                linkCombo.Text = brackets[0] + linkCombo.Text + brackets[1];
             if (showImage && Icons != null && itemIndex < Icons.Images.Count && itemIndex > -1)
             {
                 iconCombo.Visible = true;

@@ -6,7 +6,7 @@ namespace TALVALIX
     using System.Drawing;
     using System.Windows.Forms;
 
-    public class Profile3Ddetection : PHelper
+    public class Profile3Ddetection : Box
     {
         private IContainer components;
         private ProfileOptionPanel addProfileSelector1;
@@ -41,23 +41,23 @@ namespace TALVALIX
             this.addProfileSelector1.HeaderFont = new Font("Verdana", 8.25f, FontStyle.Bold, GraphicsUnit.Point, 0);
             this.addProfileSelector1.Location = new Point(40, 0x16);
             this.addProfileSelector1.Margin = new Padding(0);
-            this.addProfileSelector1.FieldName = "Profile3Ddetection";
+            this.addProfileSelector1.SettingsKey = "Profile3Ddetection";
             this.addProfileSelector1.RightToLeft = RightToLeft.No;
             this.addProfileSelector1.UseSettings = true;
             this.addProfileSelector1.Size = new Size(420, 0x5e);
             this.addProfileSelector1.TabIndex = 30;
-            this.addProfileSelector1.FieldLabel = "PROFILE_3D_SOFTWARE_DETECTION";
+            this.addProfileSelector1.TextResourceKey = "PROFILE_3D_SOFTWARE_DETECTION";
             this.tooltipController1.AutoSize = true;
             this.tooltipController1.OffsetY = 6;
             this.tooltipController1.AnchorControl = this.pictureBox1;
-            this.tooltipController1.Placement = garvetraLabel.TooltipPlacement.Top;
+            this.tooltipController1.Placement = garvetraLabel.TooltipPlacement.Above;
             this.tooltipController1.Font = new Font("Arial", 8.25f, FontStyle.Regular, GraphicsUnit.Point, 0);
             this.tooltipController1.ForeColor = Color.LightSkyBlue;
             this.tooltipController1.Location = new Point(0, 0);
             this.tooltipController1.MaximumSize = new Size(460, 0);
             this.tooltipController1.Size = new Size(0x1a7, 14);
             this.tooltipController1.TabIndex = 0x1f;
-            this.tooltipController1.Message = "PROFILE_3D_DETECTION_INFO";
+            this.tooltipController1.TextKey = "PROFILE_3D_DETECTION_INFO";
             this.pictureBox1.Cursor = Cursors.Default;
             this.pictureBox1.OffsetX = 8;
             this.pictureBox1.OffsetY = 2;
@@ -67,7 +67,7 @@ namespace TALVALIX
             this.pictureBox1.Size = new Size(0x20, 0x20);
             this.pictureBox1.TabIndex = 0x25;
             this.pictureBox1.TabStop = false;
-            this.pictureBox1.TooltipKey = "PROFILE_3D_DETECTION_INFO";
+            this.pictureBox1.ToolTipTextKey = "PROFILE_3D_DETECTION_INFO";
             base.AutoScaleDimensions = new SizeF(6f, 13f);
             base.AutoScaleMode = AutoScaleMode.Font;
             base.AutoSize = true;
@@ -88,6 +88,7 @@ namespace TALVALIX
         public static ProfileOptionPanel.SupportCheck supportCheck = new ProfileOptionPanel.SupportCheck(supportProbe.Invoke);
 
         private int lastSelectedIndex;
+        private ProfileDefinitions.ProfileCatalog profileCatalog;
         private IContainer components;
         private ControlCheckBox profileCheckBox;
         private TooltipComboBox profileComboBox;
@@ -153,9 +154,9 @@ namespace TALVALIX
             images.ColorDepth = ColorDepth.Depth32Bit;
             for (int i = 0; i < this.profileCatalog.ProfileCount; i++)
             {
-                ProfileDefinitions.ProfileCatalog.ProfileEntry entry = ProfileLookup.FindProfileEntry(i, this.profileCatalog);
+                ProfileDefinitions.ProfileCatalog.ProfileEntry entry = Main_UC_Controller.FindProfileEntry(i, this.profileCatalog);
                 names[i] = entry.Name;
-                Image image = ProfileLookup.GetImageById(entry.IconId);
+                Image image = Main_UC_Controller.GetImageById(entry.IconId);
                 images.Images.Add(image);
             }
             this.profileComboBox.Items.AddRange(names);
@@ -209,7 +210,7 @@ namespace TALVALIX
             this.profileCheckBox.Location = new Point(8, 37);
             this.profileCheckBox.Size = new Size(303, 17);
             this.profileCheckBox.TabIndex = 1;
-            this.profileCheckBox.Caption = "Set this profile when 2D/3D software is detected";
+            this.profileCheckBox.MetaField = "Set this profile when 2D/3D software is detected";
             this.profileCheckBox.UseVisualStyleBackColor = true;
             base.AutoScaleDimensions = new SizeF(6f, 13f);
             base.AutoScaleMode = AutoScaleMode.Font;

@@ -49,7 +49,7 @@ namespace TALVALIX
             this.SetNothingYet.Location = new System.Drawing.Point(0, 0);
             this.SetNothingYet.Size = new System.Drawing.Size(280, 18);
             this.SetNothingYet.TabIndex = 15;
-            this.SetNothingYet.Text_ = "Not available in this beta version.";
+            this.SetNothingYet.Text = "Not available in this beta version.";
             // 
             // nhcPanel1
             // 

@@ -75,7 +75,7 @@ public class BetaNotAvailablePage : Box
         titleLabel.Location = new Point(0, 0);
         titleLabel.Size = new Size(280, 18);
         titleLabel.TabIndex = 15;
-        titleLabel.Caption = "Not available in this beta version.";
+        titleLabel.Text = "Not available in this beta version.";
         imagePanel.BackColor = Color.White;
         imagePanel.BackgroundImageLayout = ImageLayout.Stretch;
         imagePanel.Location = new Point(480, 80);

@@ -41,7 +41,7 @@ public class PowerSupplyChangeControl : Box
         infoLabel.AutoSize = true;
         infoLabel.OffsetY = 6;
         infoLabel.AnchorControl = infoIcon;
-        infoLabel.Placement = garvetraLabel.TooltipPlacement.Bottom;
+        infoLabel.Placement = garvetraLabel.TooltipPlacement.Below;
         infoLabel.Font = new Font("Arial", 8.25f, FontStyle.Regular, GraphicsUnit.Point, 0);
         infoLabel.ForeColor = Color.LightSkyBlue;
         infoLabel.Location = new Point(0, 0);
@@ -58,7 +58,7 @@ public class PowerSupplyChangeControl : Box
         infoIcon.Size = new Size(32, 32);
         infoIcon.TabIndex = 35;
         infoIcon.TabStop = false;
-        infoIcon.TooltipKey = "PROFILE_POWER_SUPPLY_INFO";
+        infoIcon.ToolTipTextKey = "PROFILE_POWER_SUPPLY_INFO";
         actionDropList.VerticalOffset = 20;
         actionDropList.Side = UserControlExt.AttachSide.Bottom;
         actionDropList.ExpandedSize = 126;
@@ -66,12 +66,12 @@ public class PowerSupplyChangeControl : Box
         actionDropList.HeaderFont = new Font("Verdana", 8.25f, FontStyle.Bold, GraphicsUnit.Point, 0);
         actionDropList.Location = new Point(40, 36);
         actionDropList.Margin = new Padding(0);
-        actionDropList.SettingKey = "ProfilePowerSupplyChange";
+        actionDropList.SettingsKey = "ProfilePowerSupplyChange";
         actionDropList.RightToLeft = RightToLeft.No;
         actionDropList.UseSettings = true;
         actionDropList.Size = new Size(420, 126);
         actionDropList.TabIndex = 27;
-        actionDropList.TextKey = "PROFILE_POWER_SUPPLY_CHANGE";
+        actionDropList.TextResourceKey = "PROFILE_POWER_SUPPLY_CHANGE";
         AutoScaleDimensions = new SizeF(6f, 13f);
         AutoScaleMode = AutoScaleMode.Font;
         AutoSize = true;

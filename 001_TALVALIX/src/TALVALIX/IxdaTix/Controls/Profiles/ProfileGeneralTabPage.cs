@@ -17,7 +17,7 @@ public class ProfileGeneralTabPage : Box
     private TooltipPanel imagePanel;
     private PowerSupplyChangeControl powerSupplyControl;
     private ProfileSwitchControl switchControl;
-    private ProfileOptionControl optionControl;
+    private Profile3Ddetection optionControl;
 
     public delegate bool AvailabilityCheck();
 
@@ -29,7 +29,7 @@ public class ProfileGeneralTabPage : Box
         imagePanel.BackgroundImage = Main_talvaLixResource.profiles2;
         if (!AvailabilityQueryValue.Invoke())
         {
-            titleLabel.Caption = titleLabel.Caption + "  " + Translation.Translate("PROFILE_NOT_AVAILABLE");
+            titleLabel.Text = titleLabel.Text + "  " + Translation.Translate("PROFILE_NOT_AVAILABLE");
         }
 
         isActive = true;
@@ -79,7 +79,7 @@ public class ProfileGeneralTabPage : Box
     private void InitializeComponent()
     {
         contentPanel = new TooltipPanel();
-        optionControl = new ProfileOptionControl();
+        optionControl = new Profile3Ddetection();
         switchControl = new ProfileSwitchControl();
         powerSupplyControl = new PowerSupplyChangeControl();
         titleLabel = new garvetraLabel();
@@ -122,12 +122,13 @@ public class ProfileGeneralTabPage : Box
         powerSupplyControl.TabIndex = 16;
         titleLabel.AutoSize = true;
         titleLabel.OffsetY = 20;
-        titleLabel.Placement = garvetraLabel.TooltipPlacement.Bottom;
+        titleLabel.Placement = garvetraLabel.TooltipPlacement.Below;
         titleLabel.Font = new Font("Verdana", 11.25f, FontStyle.Bold, GraphicsUnit.Point, 0);
         titleLabel.ForeColor = Color.CornflowerBlue;
         titleLabel.Location = new Point(0, 0);
         titleLabel.Size = new Size(128, 18);
         titleLabel.TabIndex = 15;
+        titleLabel.TranslateText = false;
         titleLabel.TextKey = "PROFILE_OPTIONS";
         titleLabel.ShowTooltip = false;
         imagePanel.BackColor = Color.White;

@@ -50,7 +50,7 @@ namespace TALVALIX
 			this.titleLabel.Location = new System.Drawing.Point( 0, 0 );
 			this.titleLabel.Size = new System.Drawing.Size( 280, 18 );
 			this.titleLabel.TabIndex = 15;
-			this.titleLabel.Caption = "Not available in this beta version.";
+			this.titleLabel.Text = "Not available in this beta version.";
 			// 
 			// picturePanel
 			// 

@@ -93,7 +93,7 @@ namespace TALVALIX
 			this.runStartupCheckBox.Location = new System.Drawing.Point( 57, 201 );
 			this.runStartupCheckBox.Size = new System.Drawing.Size( 199, 17 );
 			this.runStartupCheckBox.TabIndex = 223;
-			this.runStartupCheckBox.TextKey = "OPTION_RUN_NHC_STARTUP";
+			this.runStartupCheckBox.MetaField = "OPTION_RUN_NHC_STARTUP";
 			this.runStartupCheckBox.UseVisualStyleBackColor = true;
 			// 
 			// startupScopeSelector
@@ -171,7 +171,7 @@ namespace TALVALIX
 			this.languageIcon.SizeMode = System.Windows.Forms.PictureBoxSizeMode.AutoSize;
 			this.languageIcon.TabIndex = 230;
 			this.languageIcon.TabStop = false;
-			this.languageIcon.TooltipKey = "OPTION_PROGRAM_LANGUAGE_TOOLTIP";
+			this.languageIcon.ToolTipTextKey = "OPTION_PROGRAM_LANGUAGE_TOOLTIP";
 			// 
 			// transparencySelector
 			// 
@@ -203,7 +203,7 @@ namespace TALVALIX
 			this.fahrenheitCheckBox.Location = new System.Drawing.Point( 57, 155 );
 			this.fahrenheitCheckBox.Size = new System.Drawing.Size( 267, 17 );
 			this.fahrenheitCheckBox.TabIndex = 226;
-			this.fahrenheitCheckBox.TextKey = "OPTION_TEMPERATURE_FAHRENHEIT";
+			this.fahrenheitCheckBox.MetaField = "OPTION_TEMPERATURE_FAHRENHEIT";
 			this.fahrenheitCheckBox.UseVisualStyleBackColor = true;
 			// 
 			// checkUpdatesCheckBox
@@ -214,7 +214,7 @@ namespace TALVALIX
 			this.checkUpdatesCheckBox.Location = new System.Drawing.Point( 57, 178 );
 			this.checkUpdatesCheckBox.Size = new System.Drawing.Size( 382, 17 );
 			this.checkUpdatesCheckBox.TabIndex = 225;
-			this.checkUpdatesCheckBox.TextKey = "OPTION_CHECK_UPDATES_INTERNET";
+			this.checkUpdatesCheckBox.MetaField = "OPTION_CHECK_UPDATES_INTERNET";
 			this.checkUpdatesCheckBox.UseVisualStyleBackColor = true;
 			// 
 			// serviceNoteViewer
@@ -256,7 +256,7 @@ namespace TALVALIX
 			this.settingsIcon.SizeMode = System.Windows.Forms.PictureBoxSizeMode.AutoSize;
 			this.settingsIcon.TabIndex = 221;
 			this.settingsIcon.TabStop = false;
-			this.settingsIcon.TooltipKey = "OPTION_PROGRAM_SETTINGS_TOOLTIP";
+			this.settingsIcon.ToolTipTextKey = "OPTION_PROGRAM_SETTINGS_TOOLTIP";
 			// 
 			// serviceCheckBox
 			// 
@@ -267,7 +267,7 @@ namespace TALVALIX
 			this.serviceCheckBox.Location = new System.Drawing.Point( 57, 64 );
 			this.serviceCheckBox.Size = new System.Drawing.Size( 307, 17 );
 			this.serviceCheckBox.TabIndex = 17;
-			this.serviceCheckBox.TextKey = "SERVICE_ENABLE";
+			this.serviceCheckBox.MetaField = "SERVICE_ENABLE";
 			this.serviceCheckBox.UseVisualStyleBackColor = true;
 			// 
 			// serviceLabel
@@ -280,7 +280,7 @@ namespace TALVALIX
 			this.serviceLabel.Size = new System.Drawing.Size( 86, 13 );
 			this.serviceLabel.TabIndex = 219;
 			this.serviceLabel.TextKey = "SERVICE_NHC";
-			this.serviceLabel.AutoTranslate = false;
+			this.serviceLabel.TranslateText = false;
 			// 
 			// serviceIcon
 			// 
@@ -290,7 +290,7 @@ namespace TALVALIX
 			this.serviceIcon.SizeMode = System.Windows.Forms.PictureBoxSizeMode.AutoSize;
 			this.serviceIcon.TabIndex = 218;
 			this.serviceIcon.TabStop = false;
-			this.serviceIcon.TooltipKey = "SERVICE_TOOLTIP";
+			this.serviceIcon.ToolTipTextKey = "SERVICE_TOOLTIP";
 			// 
 			// titleLabel
 			// 

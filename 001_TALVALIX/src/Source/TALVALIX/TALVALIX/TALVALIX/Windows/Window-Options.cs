@@ -149,14 +149,14 @@ namespace TALVALIX
 			if ( AvailabilityProbe.Invoke() == false )
 			{
 				serviceCheckBox.Enabled = false;
-				serviceLabel.Caption += "  " + Translation.Translate( "PROFILE_NOT_AVAILABLE" );
+				serviceLabel.Text += "  " + Translation.Translate( "PROFILE_NOT_AVAILABLE" );
 			}
 			else
 			{
 				serviceCheckBox.Enabled = true;
 
 				// Service Active?
-				serviceCheckBox.Checked = Services.Connection.Accessors.ReportState.HasReport();
+				serviceCheckBox.Checked = Backend.Connection.Accessors.ReportState.HasReport();
 			
 				// Events
 				serviceCheckBox.CheckedChanged += ServiceCheckBox_CheckedChanged;
@@ -190,14 +190,14 @@ namespace TALVALIX
 					// Check and Continue Service
 					Backend.SecondaryConnection.Bridges.Hooks.ControlHook.ContinueService();
 				}
-				Services.Connection.Accessors.ReportState.SetReportNotes( arguments );
+				Backend.Connection.Accessors.ReportState.SetReportNotes( arguments );
 				serviceCheckBox.Enabled = true;
 				serviceChanging = false;
 				return;
 			}
 
 			// Create Service
-			Services.Connection.Accessors.ReportState.SetReportLines( arguments );
+			Backend.Connection.Accessors.ReportState.SetReportLines( arguments );
 			serviceCheckBox.Enabled = true;
 			serviceChanging = false;
 		}
@@ -240,7 +240,7 @@ namespace TALVALIX
 
 			// Transparency
 			transparencySelector.SelectedIndex = priority / 10;
-			transparencySelector.SelectedIndexChanged += Transparency_Changed;
+			transparencySelector.ValueChanged += Transparency_Changed;
 
 			// Containers
 			startupScopeSelector.TextKey = null;
@@ -249,7 +249,7 @@ namespace TALVALIX
 
 			// Start Up
 			startupScopeSelector.SelectedIndex = Backend.Connection.Accessors.FlagProperties.IsVisible == false ? 0 : 1;
-			startupScopeSelector.SelectedIndexChanged += StartupScope_Changed;
+			startupScopeSelector.ValueChanged += StartupScope_Changed;
 
 			// Run Options every Logon
 			runStartupCheckBox.Checked = Backend.Connection.Accessors.FlagProperties.IsEnabled;
@@ -357,7 +357,7 @@ namespace TALVALIX
 			Int32 index = 0;
 
 			// Does not support Languages
-			if ( Languages.GetList( ref names, ref codes, ref index ) == false )
+			if ( talvaLix.LoadAllLanguageFiles( ref names, ref codes, ref index ) == false )
 			{
 				languageSelector.Items = new String[] {
 					Translation.Translate( "TEXT_3_POINTS" )
@@ -371,7 +371,7 @@ namespace TALVALIX
 			languageSelector.Items = names;
 			languageSelector.Tag = codes;
 			languageSelector.SelectedIndex = index;
-			languageSelector.SelectedIndexChanged += Language_Changed;
+			languageSelector.ValueChanged += Language_Changed;
 		}
 
 		/// <summary>
@@ -389,7 +389,7 @@ namespace TALVALIX
 				{
 					if ( index < codes.Length )
 					{
-						Languages.Select( codes[ index ] );
+						talvaLix.ModifyNHCComboToolsLanguage( codes[ index ] );
 						ProgramHostForm.Instance.ResumePainting();
 					}
 				}
