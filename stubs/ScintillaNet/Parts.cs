@@ -714,10 +714,13 @@ namespace ScintillaNet
         /// <summary>Points added to the font size on paper.</summary>
         public short FontMagnification { get; set; }
 
+        // Kept here as well: Mono's PageSettings.Margins getter throws when no printer is installed.
+        private Margins _margins = new Margins(100, 100, 100, 100);
+
         public Margins Margins
         {
-            get { return _document.DefaultPageSettings.Margins; }
-            set { _document.DefaultPageSettings.Margins = value; }
+            get { return _margins; }
+            set { _margins = value; _document.DefaultPageSettings.Margins = value; }
         }
     }
 

@@ -49,6 +49,7 @@ namespace TALVALIX.Windowing
             if (string.IsNullOrEmpty(text)) return;
             Control control = Control.FromChildHandle(hwnd);
             if (control == null || control.IsDisposed) return;
+            if (!(control.TopLevelControl is Form)) return; // Mono's ToolTip casts the top-level control to Form: none in context menus
             ToolTip toolTip = new ToolTip();
             toolTip.ShowAlways = true;
             Point position = control.PointToClient(Cursor.Position);

@@ -358,6 +358,10 @@ namespace TALVALIX
         /// The row use to identify a data row
         /// </summary>
         public string DataKey { get { return dataKey; } set { dataKey = (value == "" ? null : value); LoadChecked(); } }
+
+        /// <summary>Designer settings of the ACPI tools' check boxes (kept; nothing reads them).</summary>
+        public string SubText { get; set; }
+        public bool LocationBasedOnFlag { get; set; }
         #endregion
         bool dataBound = false;
 

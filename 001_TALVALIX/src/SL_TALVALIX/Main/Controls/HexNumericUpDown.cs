@@ -21,6 +21,15 @@ namespace TALVALIX {
       }
     }
 
+    // Mono: ContainerControl.ProcessCmdKey lets every menu item with a shortcut cast this control's top-level
+    // control to Form, which throws when the editor sits in a context menu (the ACPI Object Explorer's editors).
+    protected override bool ProcessCmdKey(ref Message msg, Keys keyData) {
+      if (!(TopLevelControl is Form)) {
+        return false;
+      }
+      return base.ProcessCmdKey(ref msg, keyData);
+    }
+
     protected override void UpdateEditText() {
       string label = null;
       if (this.itemLabels != null) {

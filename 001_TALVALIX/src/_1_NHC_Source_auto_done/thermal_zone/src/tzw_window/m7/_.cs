@@ -155,7 +155,7 @@ namespace TALVALIX
 			this.m_TZ_Description.AutoSize = true;
 			this.m_TZ_Description.OffsetY = 8;
 			this.m_TZ_Description.AnchorControl = this.m_ExpandButton;
-			this.m_TZ_Description.Placement = garvetraLabel.TooltipPlacement.Above;
+			this.m_TZ_Description.Placement = garvetraLabel.TooltipPlacement.Below;
 			this.m_TZ_Description.Font = new System.Drawing.Font("Arial", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
 			this.m_TZ_Description.ForeColor = System.Drawing.Color.LightSkyBlue;
 			this.m_TZ_Description.Location = new System.Drawing.Point(0, 0);
@@ -195,6 +195,7 @@ namespace TALVALIX
 			this.m_ThermalWithCpuTemp.Margin = new System.Windows.Forms.Padding(4, 3, 4, 3);
 			this.m_ThermalWithCpuTemp.Size = new System.Drawing.Size(279, 20);
 			this.m_ThermalWithCpuTemp.Items = new string[0];
+			this.m_ThermalWithCpuTemp.TranslateItems = false;
 			this.m_ThermalWithCpuTemp.TabIndex = 23;
 			this.m_ThermalWithCpuTemp.TextKey = "ACPI_TZ_WITH_CPU_TEMP";
 			this.m_ThermalWithCpuTemp.ReadOnly = true;
