@@ -239,6 +239,21 @@ namespace TALVALIX
             }
         }
 
+        // ends the program and starts it again with the arguments the backend keeps for the restart (a new ACPI setup)
+        public void Restart ( )
+        {
+            string arguments = "-nhcRestart";
+
+            if ( NHC_PROGRAM.Acpi.AcpiControlSystem.RestartArguments != null )
+            {
+                arguments += " " + string.Join ( " ", NHC_PROGRAM.Acpi.AcpiControlSystem.RestartArguments );
+            }
+
+            NHC_PROGRAM.ProcessTools.Launcher.Start ( System.IO.Path.Combine ( AppLauncher.ProcessLabel, "nhc.exe" ), arguments, AppLauncher.ProcessLabel );
+
+            Application.Exit ( );
+        }
+
         public void ProcessEvents ( )
         {
             Application.DoEvents ( );
