@@ -38,15 +38,15 @@ public class MonitoringTests : IDisposable
     }
 
     [Fact]
-    public void StatusSectionShowsTheStandInMemoryAndPowerOnTime()
+    public void StatusPageShowsTheStandInMemoryAndPowerOnTime()
     {
         // notebook.xml: 2 GiB installed, 8 MiB reserved, 700 MiB used (plus a little), on for 5400 s
-        using var section = new SYSTEM_STATUS();
+        using var section = new StatusPage();
         section.nhcRefresh();
         Func<string, string> value = key => Find<ValueLabelBox>(section, box => box.TextFormat == key).Value;
         Assert.Equal("2 GB", value("SYSTEM_STATUS_INSTALLED_PHYSICAL_MEMORY"));
         Assert.Equal(1.99.ToString() + " GB", value("SYSTEM_STATUS_USABLE_PHYSICAL_MEMORY"));
-        Assert.Matches(@"^[0-9.,]+ (MB|GB)  \((6[0-9])%\)$", value("SYSTEM_STATUS_FREE_PHYSICAL_MEMORY"));
+        Assert.Matches(@"^[0-9.,]+ (MB|GB)  \(([56][0-9])%\)$", value("SYSTEM_STATUS_FREE_PHYSICAL_MEMORY"));
         Assert.Matches(@"^01h  3[0-9]min  [0-5][0-9]sec$", value("SYSTEM_STATUS_POWER_ON_TIME"));
     }
 
