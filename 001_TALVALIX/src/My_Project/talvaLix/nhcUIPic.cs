@@ -326,9 +326,9 @@ namespace TALVALIX
 					}
 					break;
 				case TALVALIX.MainView.ViewKind.Network:
-					if (!this.IsActiveView(typeof(Box))) // TEMP until BatteryPanel builds
+					if (!this.IsActiveView(typeof(BatteryPanel)))
 					{
-						this.ShowView(typeof(Box), CurrentKind); // TEMP until BatteryPanel builds
+						this.ShowView(typeof(BatteryPanel), CurrentKind);
 					}
 					break;
 				case TALVALIX.MainView.ViewKind.Devices:
