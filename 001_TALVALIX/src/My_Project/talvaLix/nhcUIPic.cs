@@ -332,9 +332,9 @@ namespace TALVALIX
 					}
 					break;
 				case TALVALIX.MainView.ViewKind.Devices:
-					if (!this.IsActiveView(typeof(Box))) // TEMP until AcpiControlSystemPanel builds
+					if (!this.IsActiveView(typeof(AcpiControlSystemPanel)))
 					{
-						this.ShowView(typeof(Box), CurrentKind); // TEMP until AcpiControlSystemPanel builds
+						this.ShowView(typeof(AcpiControlSystemPanel), CurrentKind);
 					}
 					break;
 				case TALVALIX.MainView.ViewKind.Monitors:
