@@ -380,7 +380,7 @@ public delegate bool SupportProbeMethod();
 			names[ names.Length-1 ] = Translation.Translate("CPU_SPEED_WIN7_PROFILE_LINK_NONE");
 			images.Images.Add( ACPI_Controls_Symbols._285 );
 			
-			profileLink.TranslateItems = false;
+			profileLink.Sorted = false;
 			
 			profileLink.Items = names;
 			
