@@ -350,9 +350,9 @@ namespace TALVALIX
 					}
 					break;
 				case TALVALIX.MainView.ViewKind.Processor:
-					if (!this.IsActiveView(typeof(Box))) // TEMP until ProcessorPowerPanel builds
+					if (!this.IsActiveView(typeof(ProcessorPowerPanel)))
 					{
-						this.ShowView(typeof(Box), CurrentKind); // TEMP until ProcessorPowerPanel builds
+						this.ShowView(typeof(ProcessorPowerPanel), CurrentKind);
 					}
 					break;
 				case TALVALIX.MainView.ViewKind.Overview:
