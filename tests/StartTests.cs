@@ -74,6 +74,7 @@ public class StartTests
     [Fact]
     public void OpenKeyPicksTheStartPageAndHandsTheSubKeyOn()
     {
+        bool runAtStart = NHC_PROGRAM.Options.RunAtStart;
         MainView view = OpenMainView("Options_AutoStart");
         try
         {
@@ -82,11 +83,21 @@ public class StartTests
             if (PageOf(MainView.ViewKind.Kiosk) == typeof(Box))
                 Assert.Equal("AutoStart", PageKeys.CurrentKey);
             else
+            {
+                // the options page takes the sub-key when its start timer runs, and turns "run at start-up" over
+                for (int i = 0; i < 200 && PageKeys.CurrentKey != null; i++)
+                {
+                    System.Windows.Forms.Application.DoEvents();
+                    System.Threading.Thread.Sleep(10);
+                }
                 Assert.Null(PageKeys.CurrentKey);
+                Assert.Equal(!runAtStart, NHC_PROGRAM.Options.RunAtStart);
+            }
         }
         finally
         {
             Close(view);
+            NHC_PROGRAM.Options.RunAtStart = runAtStart;
         }
     }
 }

@@ -308,15 +308,15 @@ namespace TALVALIX
 					}
 					break;
 				case TALVALIX.MainView.ViewKind.Profile:
-					if (!this.IsActiveView(typeof(Box))) // TEMP until ProfileGeneralTabPage builds
+					if (!this.IsActiveView(typeof(ProfileGeneralTabPage)))
 					{
-						this.ShowView(typeof(Box), CurrentKind); // TEMP until ProfileGeneralTabPage builds
+						this.ShowView(typeof(ProfileGeneralTabPage), CurrentKind);
 					}
 					break;
 				case TALVALIX.MainView.ViewKind.Kiosk:
-					if (!this.IsActiveView(typeof(Box))) // TEMP until OptionsWindow builds
+					if (!this.IsActiveView(typeof(OptionsWindow)))
 					{
-						this.ShowView(typeof(Box), CurrentKind); // TEMP until OptionsWindow builds
+						this.ShowView(typeof(OptionsWindow), CurrentKind);
 					}
 					break;
 				case TALVALIX.MainView.ViewKind.Storage:

@@ -61,6 +61,7 @@ namespace TALVALIX
             profile_Save_view_NComboTheme.TabIndex = 2;
             profile_Save_view_NComboTheme.ToolTipText = "";
             profile_Save_view_NComboTheme.Separator = "";
+            profile_Save_view_NComboTheme.Caption = null;
             // 
             // profile_save_view
             // 
@@ -96,6 +97,7 @@ namespace TALVALIX
             profile_current_view_NComboTheme.TabIndex = 3;
             profile_current_view_NComboTheme.ToolTipText = "";
             profile_current_view_NComboTheme.Separator = "";
+            profile_current_view_NComboTheme.Caption = null;
             // 
             // profile_current_view
             // 

@@ -50,7 +50,7 @@ namespace TALVALIX
             this.tooltipController1.AutoSize = true;
             this.tooltipController1.OffsetY = 6;
             this.tooltipController1.AnchorControl = this.pictureBox1;
-            this.tooltipController1.Placement = garvetraLabel.TooltipPlacement.Above;
+            this.tooltipController1.Placement = garvetraLabel.TooltipPlacement.Below;
             this.tooltipController1.Font = new Font("Arial", 8.25f, FontStyle.Regular, GraphicsUnit.Point, 0);
             this.tooltipController1.ForeColor = Color.LightSkyBlue;
             this.tooltipController1.Location = new Point(0, 0);
@@ -210,7 +210,7 @@ namespace TALVALIX
             this.profileCheckBox.Location = new Point(8, 37);
             this.profileCheckBox.Size = new Size(303, 17);
             this.profileCheckBox.TabIndex = 1;
-            this.profileCheckBox.MetaField = "Set this profile when 2D/3D software is detected";
+            this.profileCheckBox.PureText = "Set this profile when 2D/3D software is detected";
             this.profileCheckBox.UseVisualStyleBackColor = true;
             base.AutoScaleDimensions = new SizeF(6f, 13f);
             base.AutoScaleMode = AutoScaleMode.Font;

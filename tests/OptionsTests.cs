@@ -1,0 +1,82 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Windows.Forms;
+using TALVALIX;
+using TALVALIX.Backend;
+using Xunit;
+
+[Collection("Backend")]
+public class OptionsTests : IDisposable
+{
+    public OptionsTests()
+    {
+        AppLauncher.ProcessLabel = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "..", "..", "out"));
+        AppLauncher.MainProcess = Process.GetCurrentProcess();
+        Connection.ٹ();
+        Connection.ۈ(BackendKind.ᖕ, typeof(NHC_PROGRAM.HostLauncher));
+    }
+
+    public void Dispose()
+    {
+        Connection.ٹ();
+    }
+
+    private static T Find<T>(Control parent, Func<T, bool> match) where T : Control
+    {
+        foreach (Control child in parent.Controls)
+        {
+            if (child is T && match((T)child))
+                return (T)child;
+            T found = Find(child, match);
+            if (found != null)
+                return found;
+        }
+        return null;
+    }
+
+    private static ControlCheckBox Fahrenheit(Control page)
+    {
+        return Find<ControlCheckBox>(page, box => box.MetaField == "OPTION_TEMPERATURE_FAHRENHEIT");
+    }
+
+    [Fact]
+    public void OptionChangedInThePageIsStoredAndShownOnANewPage()
+    {
+        bool before;
+        using (var page = new OptionsWindow())
+        {
+            before = Fahrenheit(page).Checked;
+            Fahrenheit(page).Checked = !before;
+        }
+        try
+        {
+            Assert.Equal(!before, NHC_PROGRAM.Options.Fahrenheit);
+            using (var page = new OptionsWindow())
+                Assert.Equal(!before, Fahrenheit(page).Checked);
+        }
+        finally
+        {
+            NHC_PROGRAM.Options.Fahrenheit = before;
+        }
+    }
+
+    [Fact]
+    public void UnregisteredProfilesAreNotAvailable()
+    {
+        // Profiles are an NHC Pro feature and the licence gate stays in force: the profile page says so, its
+        // editor is disabled, and the profile bar offers no profile.
+        using (var page = new ProfileGeneralTabPage())
+        {
+            Assert.EndsWith(Translation.Translate("PROFILE_NOT_AVAILABLE"), Find<garvetraLabel>(page, label => label.TextKey == "PROFILE_OPTIONS").Text);
+            Assert.False(Find<ProfileControl>(page, control => true).Enabled);
+        }
+        using (var bar = new Main_UC_Controller())
+        {
+            bar.Profile_init(null);
+            LinkComboBox current = Find<LinkComboBox>(bar, combo => true);
+            Assert.Equal(new[] { "PROFILE_NOT_AVAILABLE" }, current.Items);
+            Assert.True(current.Locked);
+        }
+    }
+}
