@@ -308,15 +308,15 @@ namespace TALVALIX
 					}
 					break;
 				case TALVALIX.MainView.ViewKind.Profile:
-					if (!this.IsActiveView(typeof(Box))) // TEMP until ProfileGeneralTabPage builds
+					if (!this.IsActiveView(typeof(ProfileGeneralTabPage)))
 					{
-						this.ShowView(typeof(Box), CurrentKind); // TEMP until ProfileGeneralTabPage builds
+						this.ShowView(typeof(ProfileGeneralTabPage), CurrentKind);
 					}
 					break;
 				case TALVALIX.MainView.ViewKind.Kiosk:
-					if (!this.IsActiveView(typeof(Box))) // TEMP until OptionsWindow builds
+					if (!this.IsActiveView(typeof(OptionsWindow)))
 					{
-						this.ShowView(typeof(Box), CurrentKind); // TEMP until OptionsWindow builds
+						this.ShowView(typeof(OptionsWindow), CurrentKind);
 					}
 					break;
 				case TALVALIX.MainView.ViewKind.Storage:
@@ -326,15 +326,15 @@ namespace TALVALIX
 					}
 					break;
 				case TALVALIX.MainView.ViewKind.Network:
-					if (!this.IsActiveView(typeof(Box))) // TEMP until BatteryPanel builds
+					if (!this.IsActiveView(typeof(BatteryPanel)))
 					{
-						this.ShowView(typeof(Box), CurrentKind); // TEMP until BatteryPanel builds
+						this.ShowView(typeof(BatteryPanel), CurrentKind);
 					}
 					break;
 				case TALVALIX.MainView.ViewKind.Devices:
-					if (!this.IsActiveView(typeof(Box))) // TEMP until AcpiControlSystemPanel builds
+					if (!this.IsActiveView(typeof(AcpiControlSystemPanel)))
 					{
-						this.ShowView(typeof(Box), CurrentKind); // TEMP until AcpiControlSystemPanel builds
+						this.ShowView(typeof(AcpiControlSystemPanel), CurrentKind);
 					}
 					break;
 				case TALVALIX.MainView.ViewKind.Monitors:
@@ -350,9 +350,9 @@ namespace TALVALIX
 					}
 					break;
 				case TALVALIX.MainView.ViewKind.Processor:
-					if (!this.IsActiveView(typeof(Box))) // TEMP until ProcessorPowerPanel builds
+					if (!this.IsActiveView(typeof(ProcessorPowerPanel)))
 					{
-						this.ShowView(typeof(Box), CurrentKind); // TEMP until ProcessorPowerPanel builds
+						this.ShowView(typeof(ProcessorPowerPanel), CurrentKind);
 					}
 					break;
 				case TALVALIX.MainView.ViewKind.Overview:
