@@ -344,9 +344,9 @@ namespace TALVALIX
 					}
 					break;
 				case TALVALIX.MainView.ViewKind.Users:
-					if (!this.IsActiveView(typeof(Box))) // TEMP until Q_ACPI_System builds
+					if (!this.IsActiveView(typeof(Q_ACPI_System)))
 					{
-						this.ShowView(typeof(Box), CurrentKind); // TEMP until Q_ACPI_System builds
+						this.ShowView(typeof(Q_ACPI_System), CurrentKind);
 					}
 					break;
 				case TALVALIX.MainView.ViewKind.Processor:
