@@ -116,6 +116,13 @@ public class LinkComboBox : UserControlExt
             }
         }
     }
+    /// <summary>Whether text can be typed into the opened list (false: only its items can be chosen).</summary>
+    public bool AllowInput
+    {
+        get { return allowInput; }
+        set { allowInput = value; }
+    }
+    bool allowInput = true;
     public bool ReadOnly
     {
         get { return readOnly; }
@@ -606,6 +613,7 @@ public class LinkComboBox : UserControlExt
         comboBox.ShowImages = showImage;
         comboBox.IntegralHeight = true;
         comboBox.AutoWidth = true;
+        comboBox.DropDownStyle = allowInput ? System.Windows.Forms.ComboBoxStyle.DropDown : System.Windows.Forms.ComboBoxStyle.DropDownList;
         if (items != null)
         {
             if (translateItems)

@@ -293,7 +293,8 @@ namespace TALVALIX
             this.cboACPIControlSystem.TabIndex = 218;
             this.cboACPIControlSystem.TextKey = "ACPI_CONTROL_SYSTEM_SETUP_PRODUCT_NAME";
             this.cboACPIControlSystem.Separator = null;
-            this.cboACPIControlSystem.ReadOnly = true;
+            this.cboACPIControlSystem.AllowInput = false;
+            this.cboACPIControlSystem.TranslateItems = false;
             // 
             // cboManufacturer
             // 
@@ -307,7 +308,8 @@ namespace TALVALIX
             this.cboManufacturer.TabIndex = 217;
             this.cboManufacturer.TextKey = "ACPI_CONTROL_SYSTEM_SETUP_MANUFACTURER_NAME";
             this.cboManufacturer.Separator = null;
-            this.cboManufacturer.ReadOnly = true;
+            this.cboManufacturer.AllowInput = false;
+            this.cboManufacturer.TranslateItems = false;
             // 
             // lblLine1
             // 

@@ -198,7 +198,7 @@ namespace TALVALIX
 			this.m_ThermalWithCpuTemp.TranslateItems = false;
 			this.m_ThermalWithCpuTemp.TabIndex = 23;
 			this.m_ThermalWithCpuTemp.TextKey = "ACPI_TZ_WITH_CPU_TEMP";
-			this.m_ThermalWithCpuTemp.ReadOnly = true;
+			this.m_ThermalWithCpuTemp.AllowInput = false;
 			this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
 			this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
 			this.AutoSize = true;
