@@ -4,9 +4,11 @@
 // event hook watches Form.ActiveForm once every 250 ms and reports the foreground leaving the program (the window
 // it went to is not known: hWnd 0); FindWindowEx finds the program's windows (the window class of a form is its
 // .NET type name); there is no Windows shell, so GetShellWindow answers 0 as user32 does without a shell;
-// SetWindowPos sets the z-order with Form.TopMost, BringToFront and SendToBack.
+// SetWindowPos sets the z-order with Form.TopMost and BringToFront/SendToBack; Mono does not restack a top-level
+// form on SendToBack, so a form is raised or lowered on the X server (libX11) at its top-level window.
 using System;
 using System.Collections.Generic;
+using System.Runtime.InteropServices;
 using System.Windows.Forms;
 
 namespace SOLVAVIA
@@ -145,24 +147,92 @@ namespace SOLVAVIA
 					case -1:
 						if (form != null)
 							form.TopMost = true;
-						control.BringToFront();
+						Restack(control, false);
 						break;
 					case -2:
 						if (form != null)
 							form.TopMost = false;
 						break;
 					case 0:
-						control.BringToFront();
+						Restack(control, false);
 						break;
 					case 1:
 						if (form != null)
 							form.TopMost = false;
-						control.SendToBack();
+						Restack(control, true);
 						break;
 				}
 				if (form != null && (uFlags & SWP_NOACTIVATE) == 0 && (long)hWndInsertAfter != 1)
 					form.Activate();
 				return true;
+			}
+
+			private static void Restack(Control control, bool bottom)
+			{
+				if (control.Parent != null || !X11.Restack(control.Handle, bottom))
+				{
+					if (bottom)
+						control.SendToBack();
+					else
+						control.BringToFront();
+				}
+			}
+
+			// the window stacked on the screen is the form's ancestor just below the root window (its frame, if any)
+			private static class X11
+			{
+				[DllImport("libX11")]
+				private static extern IntPtr XOpenDisplay(IntPtr name);
+
+				[DllImport("libX11")]
+				private static extern int XQueryTree(IntPtr display, IntPtr window, out IntPtr root, out IntPtr parent, out IntPtr children, out int count);
+
+				[DllImport("libX11")]
+				private static extern int XFree(IntPtr data);
+
+				[DllImport("libX11")]
+				private static extern int XLowerWindow(IntPtr display, IntPtr window);
+
+				[DllImport("libX11")]
+				private static extern int XRaiseWindow(IntPtr display, IntPtr window);
+
+				[DllImport("libX11")]
+				private static extern int XFlush(IntPtr display);
+
+				private static IntPtr display;
+
+				public static bool Restack(IntPtr window, bool bottom)
+				{
+					try
+					{
+						if (display == IntPtr.Zero)
+							display = XOpenDisplay(IntPtr.Zero);
+						if (display == IntPtr.Zero)
+							return false;
+						while (true)
+						{
+							IntPtr root, parent, children;
+							int count;
+							if (XQueryTree(display, window, out root, out parent, out children, out count) == 0)
+								return false;
+							if (children != IntPtr.Zero)
+								XFree(children);
+							if (parent == root || parent == IntPtr.Zero)
+								break;
+							window = parent;
+						}
+						if (bottom)
+							XLowerWindow(display, window);
+						else
+							XRaiseWindow(display, window);
+						XFlush(display);
+						return true;
+					}
+					catch (DllNotFoundException)
+					{
+						return false;
+					}
+				}
 			}
 		}
 	}
