@@ -60,5 +60,12 @@ namespace TALVALIX
             flowPanel.Controls.Add(content);
             content.AutoSize = true;
         }
+
+        // Mono's ToolStripControlHost centres the hosted panel at the panel's own size: give it the item's bounds.
+        protected override void OnBoundsChanged()
+        {
+            base.OnBoundsChanged();
+            Control.Bounds = Bounds;
+        }
     }
 }
