@@ -120,6 +120,7 @@ namespace TALVALIX
 
         private void SetupSizing ( )
         {
+            mainView.Size = ClientSize; // the client area as scaled to the font (Mono scales the view's contents, not the view)
             ClientSize = mainView.Size;
             MinimumSize = new Size ( 100, 100 );
             MaximumSize = this.Size;
