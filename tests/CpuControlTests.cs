@@ -1,5 +1,9 @@
+using System;
+using System.Diagnostics;
+using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Windows.Forms;
 using DORBEZO;
 using TALVALIX;
 using TALVALIX.Backend;
@@ -8,6 +12,12 @@ using Xunit;
 [Collection("Backend")]
 public class CpuControlTests
 {
+    static CpuControlTests()
+    {
+        AppLauncher.ProcessLabel = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "..", "..", "out"));
+        AppLauncher.MainProcess = Process.GetCurrentProcess();
+    }
+
     public CpuControlTests()
     {
         Connection.ٹ();
@@ -52,5 +62,76 @@ public class CpuControlTests
         {
             Connection.Accessors.ClockSettings.Transform = Enumerations.CpuClockMode.Multiplier;
         }
+    }
+
+    /// <summary>A program folder whose tools/cpucheck.exe ends with exitCode at once.</summary>
+    private static string CheckToolFolder(int exitCode)
+    {
+        string dir = Path.Combine(Path.GetTempPath(), "nhc_cpucheck_" + Process.GetCurrentProcess().Id + "_" + exitCode), tool = Path.Combine(dir, "tools", "cpucheck.exe");
+        Directory.CreateDirectory(Path.GetDirectoryName(tool));
+        File.WriteAllText(tool, "#!/bin/sh\nexit " + exitCode + "\n");
+        Process.Start("chmod", "+x " + tool).WaitForExit();
+        return dir;
+    }
+
+    private static T Find<T>(Control parent, Func<T, bool> match) where T : Control
+    {
+        foreach (Control child in parent.Controls)
+        {
+            T found = child as T != null && match((T)child) ? (T)child : Find(child, match);
+            if (found != null)
+                return found;
+        }
+        return null;
+    }
+
+    [Fact]
+    public void VoltageChosenInTheTableIsAppliedAfterAPassedCheckAndReadsBack()
+    {
+        CacheHub.DefinitionCache.Collect();
+        var form = new Form();
+        var panel = new VoltageControlPanel();
+        form.Controls.Add(panel);
+        form.Show();
+        try
+        {
+            Find<ControlCheckBox>(panel, box => box.MetaField == "CPU_STABILITY_UNLOCK_VOLTAGE").Checked = true;
+            TooltipComboBox voltage = panel.CellControls.OfType<TooltipComboBox>().ElementAt(1);
+            int index = voltage.SelectedIndex - 4;
+            voltage.SelectedIndex = index;
+            string folder = AppLauncher.ProcessLabel;
+            AppLauncher.ProcessLabel = CheckToolFolder(1);
+            var restore = new Timer { Interval = 1 };
+            restore.Tick += (sender, e) => { restore.Stop(); AppLauncher.ProcessLabel = folder; };
+            restore.Start();
+            Find<TooltipButton>(panel, button => button.TextKey == "TEXT_APPLY").PerformClick();
+            uint vid = CacheHub.DefinitionCache.FieldDefinition.Cpu.Scales.Voltage.VidAt(index);
+            Assert.Equal(vid, Connection.Accessors.DefinitionStore.GetSecondaryDefinition().Cpu.PStates.Table.Entries[1].Vid);
+        }
+        finally
+        {
+            Connection.Accessors.PStateAccess.Deactivate();
+            form.Dispose();
+        }
+    }
+
+    [Fact]
+    public void FailedCheckKeepsTheVoltageAndMarksTheTest()
+    {
+        CacheHub.DefinitionCache.Collect();
+        var state = CacheHub.DefinitionCache.FieldDefinition.Cpu.PStates.Table.Entries[1];
+        var test = new CpuStabilityForm.VoltageTest { CoreId = 1, Voltage = state.DefaultVid - 4, BaseVoltage = state.Enabled };
+        string folder = AppLauncher.ProcessLabel;
+        AppLauncher.ProcessLabel = CheckToolFolder(255);
+        var form = new CpuStabilityForm(2, new[] { test });
+        AppLauncher.ProcessLabel = folder;
+        var closer = new Timer { Interval = 100 };
+        closer.Tick += (sender, e) => { if (form.Outcome != CpuStabilityForm.TestOutcome.Passed) form.Close(); };
+        closer.Start();
+        form.ShowDialog();
+        closer.Dispose();
+        Assert.Equal(CpuStabilityForm.TestOutcome.CheckFailed, form.Outcome);
+        Assert.True(test.IsActive);
+        Assert.Equal(state.DefaultVid, Connection.Accessors.DefinitionStore.GetSecondaryDefinition().Cpu.PStates.Table.Entries[1].Vid);
     }
 }
