@@ -308,15 +308,15 @@ namespace TALVALIX
 					}
 					break;
 				case TALVALIX.MainView.ViewKind.Profile:
-					if (!this.IsActiveView(typeof(Box))) // TEMP until ProfileGeneralTabPage builds
+					if (!this.IsActiveView(typeof(ProfileGeneralTabPage)))
 					{
-						this.ShowView(typeof(Box), CurrentKind); // TEMP until ProfileGeneralTabPage builds
+						this.ShowView(typeof(ProfileGeneralTabPage), CurrentKind);
 					}
 					break;
 				case TALVALIX.MainView.ViewKind.Kiosk:
-					if (!this.IsActiveView(typeof(Box))) // TEMP until OptionsWindow builds
+					if (!this.IsActiveView(typeof(OptionsWindow)))
 					{
-						this.ShowView(typeof(Box), CurrentKind); // TEMP until OptionsWindow builds
+						this.ShowView(typeof(OptionsWindow), CurrentKind);
 					}
 					break;
 				case TALVALIX.MainView.ViewKind.Storage:
@@ -332,9 +332,9 @@ namespace TALVALIX
 					}
 					break;
 				case TALVALIX.MainView.ViewKind.Devices:
-					if (!this.IsActiveView(typeof(Box))) // TEMP until AcpiControlSystemPanel builds
+					if (!this.IsActiveView(typeof(AcpiControlSystemPanel)))
 					{
-						this.ShowView(typeof(Box), CurrentKind); // TEMP until AcpiControlSystemPanel builds
+						this.ShowView(typeof(AcpiControlSystemPanel), CurrentKind);
 					}
 					break;
 				case TALVALIX.MainView.ViewKind.Monitors:
@@ -344,15 +344,15 @@ namespace TALVALIX
 					}
 					break;
 				case TALVALIX.MainView.ViewKind.Users:
-					if (!this.IsActiveView(typeof(Box))) // TEMP until Q_ACPI_System builds
+					if (!this.IsActiveView(typeof(Q_ACPI_System)))
 					{
-						this.ShowView(typeof(Box), CurrentKind); // TEMP until Q_ACPI_System builds
+						this.ShowView(typeof(Q_ACPI_System), CurrentKind);
 					}
 					break;
 				case TALVALIX.MainView.ViewKind.Processor:
-					if (!this.IsActiveView(typeof(Box))) // TEMP until ProcessorPowerPanel builds
+					if (!this.IsActiveView(typeof(ProcessorPowerPanel)))
 					{
-						this.ShowView(typeof(Box), CurrentKind); // TEMP until ProcessorPowerPanel builds
+						this.ShowView(typeof(ProcessorPowerPanel), CurrentKind);
 					}
 					break;
 				case TALVALIX.MainView.ViewKind.Overview:
