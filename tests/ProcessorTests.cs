@@ -1,6 +1,7 @@
 using System;
 using System.Diagnostics;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using DORBEZO;
@@ -60,5 +61,28 @@ public class ProcessorTests
             Connection.Accessors.Devices.DeviceBuffer.SetBytes((byte)before.__n04434f8ee512dd98b83ed8a7, (byte)before.__nf13206c675faab697b9fcb3c);
             Connection.ٹ();
         }
+    }
+
+    [Fact]
+    public void CpuidWindowShowsTheStandInsLeafOneWithRegistersAndBits()
+    {
+        Connect();
+        using (var form = new CpuidForm(new Box()))
+        {
+            Field<ControlCheckBox>(form, "detailsCheckBox").Checked = true;
+            var list = Field<DetailListView>(form, "listView");
+            var name = Field<ListColumn>(form, "nameColumn");
+            var value = Field<ListColumn>(form, "valueColumn");
+            var hex = Field<ListColumn>(form, "hexColumn");
+            ListEntry function = list.Entries.Single(e => e.Cells[name].Text == "0x00000001 CPUID function");
+            ListEntry edx = function.Children.Single(e => e.Cells[name].Text == "Feature flags (EDX)");
+            Assert.Equal("0xBFEBFBFF", edx.Cells[hex].Text);
+            ListEntry sse2 = edx.Children.Single(e => e.Cells[name].Text == "SSE2");
+            Assert.Equal("1", sse2.Cells[value].Text);
+            Assert.Equal("Bit[26] - 0x1", sse2.Cells[hex].Text);
+            ListEntry signature = function.Children.Single(e => e.Cells[name].Text == "Processor signature");
+            Assert.Equal("15", signature.Children.Single(e => e.Cells[name].Text == "Model").Cells[value].Text);
+        }
+        Connection.ٹ();
     }
 }
