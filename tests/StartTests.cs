@@ -1,10 +1,63 @@
 using System;
+using System.IO;
+using System.Reflection;
 using TALVALIX;
 using Xunit;
+using LogCode = SOLVAVIA.NotebookControl.Support.LogCode;
+using LogFile = SOLVAVIA.NotebookControl.Support.LogFile;
+using Program = SOLVAVIA.Program;
 
 [Collection("Backend")]
 public class StartTests
 {
+    private static string startDirectory;
+
+    // Program.Main's first steps, as it calls them: InitializeProcess and ParseArguments (private). The test keeps
+    // the folder they chose, then reads texts from out/ again and leaves no process set (a message box would wait).
+    private static void Start(params string[] args)
+    {
+        foreach (FieldInfo field in typeof(Program.LaunchOptions).GetFields())
+            field.SetValue(null, field.FieldType == typeof(bool) ? (object)false : null);
+        typeof(Program).GetMethod("InitializeProcess", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, null);
+        typeof(Program).GetMethod("ParseArguments", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, new object[] { args });
+        startDirectory = AppLauncher.ProcessLabel;
+        AppLauncher.MainProcess = null;
+        ProgramFolder.Set();
+    }
+
+    [Fact]
+    public void OpenTakesTheNextArgumentAsPageKeyAndUnknownArgumentsAreDropped()
+    {
+        Start("-open", "Options_AutoStart", "-whatever", "-log");
+        string arguments = Program.CurrentProcess.StartInfo.Arguments;
+        Program.CurrentProcess = null;
+        Assert.True(Program.LaunchOptions.Show);
+        Assert.True(Program.LaunchOptions.Log);
+        Assert.False(Program.LaunchOptions.Uninstall);
+        Assert.Equal("Options_AutoStart", Program.LaunchOptions.Arguments);
+        Assert.Equal("-open Options_AutoStart -log", arguments);
+        Assert.Equal(Path.GetDirectoryName(typeof(Program).Assembly.Location) + Path.DirectorySeparatorChar, startDirectory);
+    }
+
+    [Fact]
+    public void LogFileHoldsAGuidAndTheCodesWritten()
+    {
+        Start("-log");
+        Program.CurrentProcess = null;
+        Assert.True(Program.LaunchOptions.Log);
+        Assert.True(LogFile.TryOpenLogFile());
+        string path = LogFile.LogStream.Name;
+        LogFile.WriteCode(LogCode.Started);
+        LogFile.CloseLogFile();
+        byte[] data = File.ReadAllBytes(path);
+        File.Delete(path);
+        Assert.Equal(Program.ProgramDirectory, Path.GetDirectoryName(path) + Path.DirectorySeparatorChar);
+        Assert.StartsWith("nhcStartup_", Path.GetFileName(path));
+        Assert.EndsWith(".log.dat", path);
+        Assert.Equal(16 + 4 + 4, data.Length);
+        Assert.Equal((uint)LogCode.Started, BitConverter.ToUInt32(data, 16));
+        Assert.Equal((uint)LogCode.Code112, BitConverter.ToUInt32(data, 20));
+    }
     // the page class each tree entry shows; an entry whose page has not landed yet shows a blank Box
     private static Type PageOf(MainView.ViewKind kind)
     {
