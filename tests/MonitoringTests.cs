@@ -2,6 +2,7 @@ using System;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
+using System.Runtime.Serialization;
 using System.Windows.Forms;
 using DORBEZO;
 using TALVALIX;
@@ -56,20 +57,31 @@ public class MonitoringTests : IDisposable
     }
 
     [Fact]
-    public void ItemSwitchedOnInThePageIsStored()
+    public void ItemSwitchedOnInThePageIsStoredAndGetsAMonitoringWindow()
     {
+        // nhc.exe's hidden form as the backend calls it (its start-up, tray and main window are not needed here)
+        var host = (SOLVAVIA.HardwareControlForm)FormatterServices.GetUninitializedObject(typeof(SOLVAVIA.HardwareControlForm));
+        typeof(SOLVAVIA.FormBase).GetConstructor(Type.EmptyTypes).Invoke(host, null);
+        SOLVAVIA.HardwareControlForm.Instance = host;
+        NHC_PROGRAM.Host.FormType = typeof(SOLVAVIA.HardwareControlForm);
         using var page = new MONITORING();
         ControlCheckBox clock = Find<ControlCheckBox>(page, box => box.MetaField == "TEXT_CLOCK");
-        clock.Checked = true;
         try
         {
+            clock.Checked = true;
             Assert.Equal(Monitoring.ItemState.Enabled, Stored(Definitions.style_data_ids.CPU_CLOCK).State);
+            Connection.Accessors.LayoutState.Active = true;
+            Assert.Single(Application.OpenForms.OfType<SOLVAVIA.dp>(), window => window.Text.StartsWith("CPU clock: "));
         }
         finally
         {
+            Connection.Accessors.LayoutState.Active = false;
             clock.Checked = false;
+            NHC_PROGRAM.Host.FormType = null;
+            SOLVAVIA.HardwareControlForm.Instance = null;
+            host.Dispose();
         }
-        Assert.Equal(Monitoring.ItemState.Disabled, Stored(Definitions.style_data_ids.CPU_CLOCK).State);
+        Assert.Empty(Application.OpenForms.OfType<SOLVAVIA.dp>());
     }
 
     [Fact]
