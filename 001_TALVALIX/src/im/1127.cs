@@ -139,7 +139,7 @@ public class HardwareInfoPage : Box
       // 
       titleLabel.AutoSize = true;
       titleLabel.OffsetY = 20;
-      titleLabel.Placement = garvetraLabel.TooltipPlacement.Top;
+      titleLabel.Placement = garvetraLabel.TooltipPlacement.Above;
       titleLabel.Font = new Font("Verdana", 11.25F, FontStyle.Bold, GraphicsUnit.Point, 0);
       titleLabel.ForeColor = Color.CornflowerBlue;
 

@@ -386,9 +386,9 @@ namespace TALVALIX
 					}
 					break;
 				case TALVALIX.MainView.ViewKind.Home:
-					if (!this.IsActiveView(typeof(Box))) // TEMP until HardwareInfoPage builds
+					if (!this.IsActiveView(typeof(HardwareInfoPage)))
 					{
-						this.ShowView(typeof(Box), CurrentKind); // TEMP until HardwareInfoPage builds
+						this.ShowView(typeof(HardwareInfoPage), CurrentKind);
 					}
 					break;
 				case TALVALIX.MainView.ViewKind.Settings:

@@ -40,7 +40,7 @@ public class Hardware_Info_DMI : Box
     this.Hardware_Info_DMI_Title.AutoSize = true;
     this.Hardware_Info_DMI_Title.OffsetY = 8;
     this.Hardware_Info_DMI_Title.AnchorControl = this.pictureBox2;
-    this.Hardware_Info_DMI_Title.Placement = garvetraLabel.TooltipPlacement.Above;
+    this.Hardware_Info_DMI_Title.Placement = garvetraLabel.TooltipPlacement.Below;
     this.Hardware_Info_DMI_Title.Font = new System.Drawing.Font("Arial", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
     this.Hardware_Info_DMI_Title.ForeColor = System.Drawing.Color.Turquoise;
     this.Hardware_Info_DMI_Title.Location = new System.Drawing.Point(0, 0);
