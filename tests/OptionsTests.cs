@@ -79,4 +79,26 @@ public class OptionsTests : IDisposable
             Assert.True(current.Locked);
         }
     }
+
+    [Fact]
+    public void UnregisteredIdleGateKeepsTheProfile()
+    {
+        // idle switching on after 0 minutes to the second profile: any idle time of the gate's own clock (the X
+        // server's input idle time) is past it, so no waiting; idle switching is licensed and the gate stays closed
+        int[] idle = NHC_PROGRAM.Profiles.IdleMode;
+        int level = NHC_PROGRAM.Profiles.Level;
+        NHC_PROGRAM.Profiles.IdleMode = new[] { 1, 0, 1 };
+        try
+        {
+            Assert.True(SOLVAVIA.Gate.Dispatch._HandleRender(SOLVAVIA.ProgramInterface.RenderId.զ));
+            SOLVAVIA.Gate.Pulse();
+            SOLVAVIA.Gate.IdleWatcher.Start();
+            Assert.False(SOLVAVIA.Gate.Enabled);
+            Assert.Equal(level, NHC_PROGRAM.Profiles.Level);
+        }
+        finally
+        {
+            NHC_PROGRAM.Profiles.IdleMode = idle;
+        }
+    }
 }
