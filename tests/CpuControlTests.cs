@@ -55,7 +55,7 @@ public class CpuControlTests
                 if (mode == Enumerations.CpuClockMode.Multiplier)
                     Assert.Contains(mhz, states);
                 else
-                    Assert.InRange(mhz, 1990, 2400); // the time stamp counter runs at the highest state's clock
+                    Assert.InRange(mhz, 1950, 2050); // the time stamp counter runs at the highest state's clock
             }
         }
         finally

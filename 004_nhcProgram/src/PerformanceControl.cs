@@ -131,7 +131,7 @@ namespace NHC_PROGRAM
 
     /// <summary>
     /// How the processor clock is calculated: multiplier (PERF_STATUS) x bus clock, or the time stamp counter's rate
-    /// measured against the performance counter or over a stall of fixed length. Processors whose multiplier cannot
+    /// measured against the performance counter since the last reading or over a stall of fixed length. Processors whose multiplier cannot
     /// be read have only the two measured modes (the "NoMultiplier" ones).
     /// </summary>
     public static class ClockMeasurement
@@ -207,35 +207,50 @@ namespace NHC_PROGRAM
             return mhz;
         }
 
-        /// <summary>Time stamp counter rate: over the time since the last measurement (at least 20 ms) by the
-        /// performance counter, or over a stall taken to last exactly StallMicroseconds.</summary>
+        /// <summary>Time stamp counter rate against the performance counter: over the time since the last measurement
+        /// (at least 20 ms), or over a stall of StallMicroseconds.</summary>
         private static bool Measure(INotebookDevice device, bool stall)
         {
-            ulong tsc, mperf, aperf;
-            double now = counter.Elapsed.TotalSeconds;
-            if (stall || lastTsc == 0 || now - lastTime < 0.02)
+            if (stall || lastTsc == 0 || counter.Elapsed.TotalSeconds - lastTime < 0.02)
             {
-                if (!device.ReadMsr(0, TimeStampCounter, out lastTsc))
+                if (!ReadCounters(device, out lastTsc, out lastMperf, out lastAperf, out lastTime))
                     return false;
-                device.ReadMsr(0, Mperf, out lastMperf);
-                device.ReadMsr(0, Aperf, out lastAperf);
-                lastTime = counter.Elapsed.TotalSeconds;
                 double until = lastTime + (stall ? StallMicroseconds / 1e6 : 0.02);
                 while (counter.Elapsed.TotalSeconds < until)
                     System.Threading.Thread.SpinWait(100);
             }
-            device.ReadMsr(0, TimeStampCounter, out tsc);
-            device.ReadMsr(0, Mperf, out mperf);
-            device.ReadMsr(0, Aperf, out aperf);
-            now = counter.Elapsed.TotalSeconds;
-            double seconds = stall ? StallMicroseconds / 1e6 : now - lastTime;
-            tscRate = (tsc - lastTsc) / seconds / 1e6;
+            ulong tsc, mperf, aperf;
+            double time;
+            if (!ReadCounters(device, out tsc, out mperf, out aperf, out time))
+                return false;
+            tscRate = (tsc - lastTsc) / (time - lastTime) / 1e6;
             if (mperf > lastMperf)
                 averageRatio = (double)(aperf - lastAperf) / (mperf - lastMperf);
             lastTsc = tsc;
             lastMperf = mperf;
             lastAperf = aperf;
-            lastTime = now;
+            lastTime = time;
+            return true;
+        }
+
+        /// <summary>The time stamp counter with the time it was read (the middle of a read; a read the system held up
+        /// for more than 0.5 ms is taken again), then MPERF and APERF.</summary>
+        private static bool ReadCounters(INotebookDevice device, out ulong tsc, out ulong mperf, out ulong aperf, out double time)
+        {
+            tsc = mperf = aperf = 0;
+            time = 0;
+            for (int attempt = 0; attempt < 5; attempt++)
+            {
+                double before = counter.Elapsed.TotalSeconds;
+                if (!device.ReadMsr(0, TimeStampCounter, out tsc))
+                    return false;
+                double after = counter.Elapsed.TotalSeconds;
+                time = (before + after) / 2;
+                if (after - before < 0.0005)
+                    break;
+            }
+            device.ReadMsr(0, Mperf, out mperf);
+            device.ReadMsr(0, Aperf, out aperf);
             return true;
         }
     }

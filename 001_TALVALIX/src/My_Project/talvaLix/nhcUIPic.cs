@@ -338,9 +338,9 @@ namespace TALVALIX
 					}
 					break;
 				case TALVALIX.MainView.ViewKind.Monitors:
-					if (!this.IsActiveView(typeof(Box))) // TEMP until CpuAdvancedPanel builds
+					if (!this.IsActiveView(typeof(CpuAdvancedPanel)))
 					{
-						this.ShowView(typeof(Box), CurrentKind); // TEMP until CpuAdvancedPanel builds
+						this.ShowView(typeof(CpuAdvancedPanel), CurrentKind);
 					}
 					break;
 				case TALVALIX.MainView.ViewKind.Users:
@@ -392,9 +392,9 @@ namespace TALVALIX
 					}
 					break;
 				case TALVALIX.MainView.ViewKind.Settings:
-					if (!this.IsActiveView(typeof(Box))) // TEMP until CpuControl builds
+					if (!this.IsActiveView(typeof(CpuControl)))
 					{
-						this.ShowView(typeof(Box), CurrentKind); // TEMP until CpuControl builds
+						this.ShowView(typeof(CpuControl), CurrentKind);
 					}
 					break;
 				}
