@@ -22,9 +22,11 @@ public class nhcProfileActionlDropList : CollapsiblePanel
         Reload();
     }
 
-    /// <summary>Fills both lists again (the page calls it on every refresh).</summary>
+    /// <summary>Fills both lists again (the page calls it on every refresh); the chosen profiles stay chosen.</summary>
     public void Reload()
     {
+        int acIndex = acComboBox.SelectedIndex;
+        int batteryIndex = batteryComboBox.SelectedIndex;
         acComboBox.Items.Clear();
         batteryComboBox.Items.Clear();
         if (!ProfileOptionPanel.supportCheck.Invoke())
@@ -49,8 +51,8 @@ public class nhcProfileActionlDropList : CollapsiblePanel
         }
         acComboBox.ItemImages = images;
         batteryComboBox.ItemImages = images;
-        acComboBox.SelectedIndex = 0;
-        batteryComboBox.SelectedIndex = 0;
+        acComboBox.SelectedIndex = acIndex >= 0 && acIndex < catalog.ProfileCount ? acIndex : 0;
+        batteryComboBox.SelectedIndex = batteryIndex >= 0 && batteryIndex < catalog.ProfileCount ? batteryIndex : 0;
     }
 
     private void InitializeComponent()
