@@ -495,7 +495,13 @@ namespace TALVALIX
       {
          string param = Environment.SystemDirectory + @"\" + @"shell32.dll,Control_RunDLL """ + Environment.SystemDirectory + @"\powercfg.cpl""";
 
+         try
+         {
          System.Diagnostics.Process.Start(Environment.SystemDirectory + @"\" + @"rundll32.exe", param);
+         }
+         catch (System.ComponentModel.Win32Exception)
+         {
+         }
       }
    }
 }
