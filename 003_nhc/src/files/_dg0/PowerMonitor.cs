@@ -39,6 +39,7 @@ namespace SOLVAVIA
 				if (isSubscribed)
 					return;
 				Microsoft.Win32.SystemEvents.PowerModeChanged += new(OnPowerModeChanged);
+				NHC_PROGRAM.PowerStatusWatcher.PowerModeChanged += new(OnPowerModeChanged);
 				isSubscribed = true;
 			}
 
@@ -49,6 +50,7 @@ namespace SOLVAVIA
 					return;
 				isSubscribed = false;
 				Microsoft.Win32.SystemEvents.PowerModeChanged -= new(OnPowerModeChanged);
+				NHC_PROGRAM.PowerStatusWatcher.PowerModeChanged -= new(OnPowerModeChanged);
 			}
 
 

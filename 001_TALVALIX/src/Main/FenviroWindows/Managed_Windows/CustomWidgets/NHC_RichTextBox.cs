@@ -285,6 +285,8 @@ namespace TALVALIX
 			this.Select(n, len);
 			this.SelectionColor 	= color;
 			this.SelectionFont 	= aFont;
+			// Mono: the caret back at the end, else the next AppendText's line end shifts this run one character.
+			this.Select(this.TextLength, 0);
 		}
 
 		private const int ControL_EVENT_UPDATE_DISABLE = 0xB;
