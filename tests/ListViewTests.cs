@@ -31,4 +31,19 @@ public class ListViewTests
         Assert.Same(second, selected);
         Assert.Equal(new[] { parent, first, second }, view.VisibleEntries);
     }
+
+    [Fact]
+    public void CopiedRichTextColoursEachCellFromItsFirstCharacter()
+    {
+        var view = new ClipboardListView();
+        view.Columns.Add("Name");
+        view.Columns.Add("Value");
+        var item = new System.Windows.Forms.ListViewItem("ab") { UseItemStyleForSubItems = false, ForeColor = Color.Red };
+        item.SubItems.Add("xyz", Color.Blue, Color.White, view.Font);
+        view.Items.Add(item);
+        string text = null, rtf = null;
+
+        Assert.True(view.GetTextAndRtf(ref text, ref rtf, 8));
+        Assert.Matches(@"\\cf\d+ xyz", rtf);
+    }
 }

@@ -25,7 +25,7 @@ namespace NHC_PROGRAM
             {
                 lock (sync)
                 {
-                    Console.Error.WriteLine("PSW add"); if (handlers == null)
+                    if (handlers == null)
                     {
                         context = SynchronizationContext.Current;
                         state = ReadState();
@@ -64,7 +64,7 @@ namespace NHC_PROGRAM
             PowerModeChangedEventHandler raise;
             lock (sync)
             {
-                long now = ReadState(); Console.Error.WriteLine("PSW " + now + " " + state + " " + (handlers != null) + " " + context);
+                long now = ReadState();
                 if (now == state || handlers == null)
                     return;
                 state = now;
