@@ -14,10 +14,10 @@ namespace TALVALIX
 		private TooltipPanel mainPanel;
 		private TooltipPanel imagePanel;
 		private NoteViewer noteViewer;
-		private StatusPanel statusPanel;
+		private AboutForm2 statusPanel;
 		private InfoPanel infoPanel;
 		private OverviewPanel overviewPanel;
-		private DetailPanel detailPanel;
+		private WorkerInfoHeader detailPanel;
 		private bool isActive;
 		protected override void Dispose( bool disposing )
 		{
@@ -32,10 +32,10 @@ namespace TALVALIX
 		private void InitializeComponent()
 		{
 			this.mainPanel = new TooltipPanel();
-			this.detailPanel = new DetailPanel();
+			this.detailPanel = new WorkerInfoHeader();
 			this.overviewPanel = new OverviewPanel();
 			this.infoPanel = new InfoPanel();
-			this.statusPanel = new StatusPanel();
+			this.statusPanel = new AboutForm2();
 			this.noteViewer = new NoteViewer();
 			this.imagePanel = new TooltipPanel();
 			this.mainPanel.SuspendLayout();

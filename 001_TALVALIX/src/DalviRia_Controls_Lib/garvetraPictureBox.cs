@@ -204,8 +204,14 @@ namespace TALVALIX
     {
       base.OnPaint(e);
       if (hasBorder) ControlPaint.DrawBorder(e.Graphics, ClientRectangle, borderColor, ButtonBorderStyle.Solid);
+      if (hasBorder && borderLinesThickness > 1) ControlPaint.DrawBorder(e.Graphics, ClientRectangle, borderColor, borderLinesThickness, ButtonBorderStyle.Solid, borderColor, borderLinesThickness, ButtonBorderStyle.Solid, borderColor, borderLinesThickness, ButtonBorderStyle.Solid, borderColor, borderLinesThickness, ButtonBorderStyle.Solid);
     }
     private bool hasBorder;
+
+    // the border's line width (HasBorder) and the margin of the mouse area around the picture (kept for the designer)
+    public int BorderLinesThickness { get => borderLinesThickness; set { if (borderLinesThickness != value) { borderLinesThickness = value; Invalidate(); } } }
+    private int borderLinesThickness = 1;
+    public int MouseAreaMargin { get; set; }
 
     private bool hoverEffect;
     private Color onMouseEnterBackColor = Color.LightGray;

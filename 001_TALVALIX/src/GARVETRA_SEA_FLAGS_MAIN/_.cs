@@ -41,7 +41,7 @@ namespace TALVALIX
             this.separatorLabel.Location = new System.Drawing.Point(33, 0);
             this.separatorLabel.Size = new System.Drawing.Size(15, 18);
             this.separatorLabel.TabIndex = 269;
-            this.separatorLabel.Ӕ = "-";
+            this.separatorLabel.Text = "-";
             // 
             // valueLabel
             // 
@@ -51,7 +51,7 @@ namespace TALVALIX
             this.valueLabel.Location = new System.Drawing.Point(48, 0);
             this.valueLabel.Size = new System.Drawing.Size(33, 18);
             this.valueLabel.TabIndex = 268;
-            this.valueLabel.Ӕ = ". . .";
+            this.valueLabel.Text = ". . .";
             // 
             // titleLabel
             // 
@@ -62,49 +62,49 @@ namespace TALVALIX
             this.titleLabel.Location = new System.Drawing.Point(0, 0);
             this.titleLabel.Size = new System.Drawing.Size(33, 18);
             this.titleLabel.TabIndex = 267;
-            this.titleLabel.Ӕ = ". . .";
+            this.titleLabel.Text = ". . .";
             // 
             // noteLabel
             // 
             this.noteLabel.AutoSize = true;
             this.noteLabel.OffsetX = -16;
             this.noteLabel.OffsetY = 5;
-            this.noteLabel.Placement = garvetraLabel.TooltipPlacement.Bottom;
+            this.noteLabel.Placement = garvetraLabel.TooltipPlacement.Below;
             this.noteLabel.Font = new System.Drawing.Font("Verdana", 8.25f, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ( ( byte )( 0 ) ) );
             this.noteLabel.ForeColor = System.Drawing.Color.MediumTurquoise;
             this.noteLabel.Location = new System.Drawing.Point(54, 81);
             this.noteLabel.MaximumSize = new System.Drawing.Size(400, 0);
             this.noteLabel.Size = new System.Drawing.Size(27, 13);
             this.noteLabel.TabIndex = 266;
-            this.noteLabel.Ӕ = ". . .";
+            this.noteLabel.Text = ". . .";
             // 
             // detailLabel
             // 
             this.detailLabel.AutoSize = true;
             this.detailLabel.OffsetY = 7;
             this.detailLabel.AnchorControl = this.noteLabel;
-            this.detailLabel.Placement = garvetraLabel.TooltipPlacement.Bottom;
+            this.detailLabel.Placement = garvetraLabel.TooltipPlacement.Below;
             this.detailLabel.Font = new System.Drawing.Font("Verdana", 8.25f, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ( ( byte )( 0 ) ) );
             this.detailLabel.ForeColor = System.Drawing.Color.MediumTurquoise;
             this.detailLabel.Location = new System.Drawing.Point(54, 61);
             this.detailLabel.MaximumSize = new System.Drawing.Size(400, 0);
             this.detailLabel.Size = new System.Drawing.Size(27, 13);
             this.detailLabel.TabIndex = 265;
-            this.detailLabel.Ӕ = ". . .";
+            this.detailLabel.Text = ". . .";
             // 
             // headlineLabel
             // 
             this.headlineLabel.AutoSize = true;
             this.headlineLabel.OffsetY = 7;
             this.headlineLabel.AnchorControl = this.detailLabel;
-            this.headlineLabel.Placement = garvetraLabel.TooltipPlacement.Bottom;
+            this.headlineLabel.Placement = garvetraLabel.TooltipPlacement.Below;
             this.headlineLabel.Font = new System.Drawing.Font("Verdana", 9F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ( ( byte )( 0 ) ) );
             this.headlineLabel.ForeColor = System.Drawing.Color.CornflowerBlue;
             this.headlineLabel.Location = new System.Drawing.Point(54, 40);
             this.headlineLabel.MaximumSize = new System.Drawing.Size(576, 0);
             this.headlineLabel.Size = new System.Drawing.Size(27, 14);
             this.headlineLabel.TabIndex = 264;
-            this.headlineLabel.Ӕ = ". . .";
+            this.headlineLabel.Text = ". . .";
             // 
             // iconPictureBox
             // 
@@ -750,12 +750,12 @@ namespace TALVALIX
         public ᄿ ()
         {
             this.InitializeComponent ();
-            this.titleLabel.Ӕ = Translation.AppTitle.Text;
-            this.valueLabel.ӗ = ᄿ.PrimaryText;
-            this.headlineLabel.ӗ = ᄿ.SecondaryText;
-            this.iconPictureBox.Ӛ  = this.headlineLabel.ӗ ;
-            this.detailLabel.ӗ = ᄿ.TertiaryText;
-            this.noteLabel.ӗ = ᄿ.QuaternaryText;
+            this.titleLabel.Text = Translation.AppTitle.Text;
+            this.valueLabel.TextKey = ᄿ.PrimaryText;
+            this.headlineLabel.TextKey = ᄿ.SecondaryText;
+            this.iconPictureBox.ToolTipTextKey  = this.headlineLabel.TextKey ;
+            this.detailLabel.TextKey = ᄿ.TertiaryText;
+            this.noteLabel.TextKey = ᄿ.QuaternaryText;
         }
     }
 }

@@ -13,9 +13,9 @@ namespace TALVALIX
         
         private TooltipPanel imagePanel;
         
-        private listboxWithLabel listPanel;
+        private ῢ listPanel;
         
-        private scrollableTableLayoutPanel tablePanel;
+        private LicenceLinkPanel tablePanel;
         
         private KeyInfoPanel keyInfoPanel;
         
@@ -35,8 +35,8 @@ namespace TALVALIX
         {
             mainPanel = new TooltipPanel();
             keyInfoPanel = new KeyInfoPanel();
-            tablePanel = new scrollableTableLayoutPanel();
-            listPanel = new listboxWithLabel();
+            tablePanel = new LicenceLinkPanel();
+            listPanel = new ῢ();
             imagePanel = new TooltipPanel();
             mainPanel.SuspendLayout();
             this.SuspendLayout();

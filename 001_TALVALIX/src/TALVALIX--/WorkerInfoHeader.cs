@@ -22,9 +22,9 @@ namespace TALVALIX
         public WorkerInfoHeader()
         {
             InitializeComponent();
-            titleLabel.DisplayText = TitleText;
-            workerPicture.ToolTipText = titleLabel.DisplayText;
-            detailLabel.DisplayText = DetailText;
+            titleLabel.TextKey = TitleText;
+            workerPicture.ToolTipTextKey = titleLabel.TextKey;
+            detailLabel.TextKey = DetailText;
         }
         protected override void Dispose(bool disposing)
         {
@@ -47,18 +47,18 @@ namespace TALVALIX
             detailLabel.MaximumSize = new Size(576, 0);
             detailLabel.Size = new Size(27, 13);
             detailLabel.TabIndex = 238;
-            detailLabel.DefaultText = ". . .";
+            detailLabel.Text = ". . .";
             titleLabel.AutoSize = true;
             titleLabel.OffsetY = 7;
             titleLabel.AnchorControl = detailLabel;
-            titleLabel.Placement = garvetraLabel.TooltipPlacement.Bouncing;
+            titleLabel.Placement = garvetraLabel.TooltipPlacement.Below;
             titleLabel.Font = new Font("Verdana", 8.25f, FontStyle.Bold, GraphicsUnit.Point, 0);
             titleLabel.ForeColor = Color.CornflowerBlue;
             titleLabel.Location = new Point(54, 0);
             titleLabel.MaximumSize = new Size(576, 0);
             titleLabel.Size = new Size(27, 13);
             titleLabel.TabIndex = 236;
-            titleLabel.DefaultText = ". . .";
+            titleLabel.Text = ". . .";
             workerPicture.Image = (Image)Info_Images.worker;
             workerPicture.Location = new Point(0, 0);
             workerPicture.Size = new Size(48, 40);

@@ -39,7 +39,7 @@ namespace TALVALIX {
 		    this.detailLabel.AutoSize = true;
 		    this.detailLabel.OffsetY = 15;
 		    this.detailLabel.AnchorControl = this.licenseForm;
-		    this.detailLabel.Placement = garvetraLabel.TooltipPlacement.Top;
+		    this.detailLabel.Placement = garvetraLabel.TooltipPlacement.Below;
 		    this.detailLabel.Font = new System.Drawing.Font("Verdana", 8.25F, System.Drawing.FontStyle.Regular,
 		    System.Drawing.GraphicsUnit.Point, ((byte)(0)));
 		    this.detailLabel.ForeColor = System.Drawing.Color.CornflowerBlue;
@@ -47,14 +47,14 @@ namespace TALVALIX {
 		    this.detailLabel.MaximumSize = new System.Drawing.Size(576, 0);
 		    this.detailLabel.Size = new System.Drawing.Size(27, 13);
 		    this.detailLabel.TabIndex = 259;
-		    this.detailLabel.Ӕ = ". . .";
+		    this.detailLabel.Text = ". . .";
 		    // 
 		    // reg_info_title
 		    //
 		    this.headerLabel.AutoSize = true;
 		    this.headerLabel.OffsetY = 5;
 		    this.headerLabel.AnchorControl = this.detailLabel;
-		    this.headerLabel.Placement = garvetraLabel.TooltipPlacement.Top;
+		    this.headerLabel.Placement = garvetraLabel.TooltipPlacement.Below;
 		    this.headerLabel.Font = new System.Drawing.Font("Verdana", 8.25F,
 		    System.Drawing.FontStyle.Bold,
 		    System.Drawing.GraphicsUnit.Point, ((byte)(0)));
@@ -63,7 +63,7 @@ namespace TALVALIX {
 		    this.headerLabel.MaximumSize = new System.Drawing.Size(576, 0);
 		    this.headerLabel.Size = new System.Drawing.Size(27, 13);
 		    this.headerLabel.TabIndex = 258;
-		    this.headerLabel.Ӕ = ". . .";
+		    this.headerLabel.Text = ". . .";
 		    // 
 		    // key_image_box
 		    //
@@ -205,16 +205,20 @@ namespace TALVALIX {
 		public static ActivationGateDelegate ActivationGate = ActivationCheck.Invoke;
 		public delegate bool ActivationGateDelegate();
 		//set reg children data ..
+		protected override void ScaleControl(SizeF factor, BoundsSpecified specified) {
+			SizeLimits.Scale(this, factor);
+			base.ScaleControl(factor, specified);
+		}
 		public KeyInfoPanel() {
 			InitializeComponent();
 			if (ActivationGate()) {
-				headerLabel.ӗ = Header;
-				detailLabel.ӗ = Detail;
+				headerLabel.TextKey = Header;
+				detailLabel.TextKey = Detail;
 			} else {
-				headerLabel.ӗ = FallbackHeader;
-				detailLabel.ӗ = FallbackDetail;
+				headerLabel.TextKey = FallbackHeader;
+				detailLabel.TextKey = FallbackDetail;
 			}
-			keyImage.Ӛ = headerLabel.ӗ;
+			keyImage.ToolTipTextKey = headerLabel.TextKey;
 		}
 	}
 }

@@ -12,7 +12,7 @@ namespace TALVALIX {
 		private TooltipPanel scrollPanel;
 		private TooltipPanel backgroundPanel;
 		private ᄿ progressPanel;
-		private ẳ licensePanel;
+		private OverviewPanel licensePanel;
 		private KeyInfoPanel keyInfoPanel;
 		//boolean start ..
 		public bool IsActive { get { return active; } }
@@ -47,7 +47,7 @@ namespace TALVALIX {
 			this.scrollPanel = new TooltipPanel();
 		    this.backgroundPanel = new TooltipPanel();
 		    this.keyInfoPanel = new KeyInfoPanel();
-		    this.licensePanel = new ẳ();
+		    this.licensePanel = new OverviewPanel();
 		    this.progressPanel = new ᄿ();
 		    this.scrollPanel.SuspendLayout();
 			this.SuspendLayout();

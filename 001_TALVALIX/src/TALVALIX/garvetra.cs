@@ -17,19 +17,19 @@ namespace TALVALIX
         public InfoPanel()
         {
             ր();
-            titleLabel.Ӕ = TitleText;
-            iconBox.Ә = titleLabel.Ӕ;
-            subtitleLabel.Ӕ = SubtitleText;
-            versionLink.Ӕ = LinkText;
-            versionLink.Ә = versionLink.Ӕ;
+            titleLabel.Text = TitleText;
+            iconBox.ToolTipText = titleLabel.Text;
+            subtitleLabel.Text = SubtitleText;
+            versionLink.Text = LinkText;
+            versionLink.ToolTipText = versionLink.Text;
             if(!GetLicenseState())
             {
-                statusLabel.ӗ =  UnlicensedText;
+                statusLabel.TextKey =  UnlicensedText;
                 statusLabel.ForeColor = Color.OrangeRed;
             }
             else
             {
-                statusLabel.Ӕ =  Translation.Translate(LicensedText) + " " + SessionLabelText();
+                statusLabel.Text =  Translation.Translate(LicensedText) + " " + SessionLabelText();
                 statusLabel.ForeColor = Color.MediumTurquoise;
             }
         }
@@ -144,8 +144,8 @@ namespace TALVALIX
             this.statusLabel.MaximumSize = new System.Drawing.Size(400, 0);
             this.statusLabel.Size = new System.Drawing.Size(27, 13);
             this.statusLabel.TabIndex = 233;
-            this.statusLabel.Ӕ = ". . .";
-            this.statusLabel.Ӗ = false;
+            this.statusLabel.Text = ". . .";
+            this.statusLabel.TranslateText = false;
             // 
             // subtitleLabel
             // 
@@ -156,7 +156,7 @@ namespace TALVALIX
             this.subtitleLabel.MaximumSize = new System.Drawing.Size(400, 0);
             this.subtitleLabel.Size = new System.Drawing.Size(27, 13);
             this.subtitleLabel.TabIndex = 232;
-            this.subtitleLabel.Ӕ = ". . .";
+            this.subtitleLabel.Text = ". . .";
             // 
             // titleLabel
             // 
@@ -167,7 +167,7 @@ namespace TALVALIX
             this.titleLabel.MaximumSize = new System.Drawing.Size(400, 0);
             this.titleLabel.Size = new System.Drawing.Size(27, 13);
             this.titleLabel.TabIndex = 231;
-            this.titleLabel.Ӕ = ". . .";
+            this.titleLabel.Text = ". . .";
             // 
             // versionLink
             // 
@@ -179,7 +179,7 @@ namespace TALVALIX
             this.versionLink.Size = new System.Drawing.Size(27, 13);
             this.versionLink.TabIndex = 235;
             this.versionLink.TabStop = true;
-            this.versionLink.Ӕ = ". . .";
+            this.versionLink.Text = ". . .";
             // 
             // iconBox
             // 

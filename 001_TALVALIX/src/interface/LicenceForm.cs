@@ -2,6 +2,7 @@ using System.ComponentModel;
 using System.Windows.Forms;
 
 using ScintillaNet;
+using NHC_PROGRAM;
 
 namespace TALVALIX
 {
@@ -14,7 +15,7 @@ namespace TALVALIX
 		
 		public static void ShowLicence(Control owner)
 		{
-			if ( ! binder.IsOpen)
+			if ( ! binder.IsActive)
 			{
 				LicenceForm licenceForm = new LicenceForm(owner);
 				licenceForm.Show(owner);
@@ -33,7 +34,7 @@ namespace TALVALIX
 
 			this.Icon = ProgramHostForm.WindowIcon;
 
-			this.Text = Localizer.Titles.LicenceAgreement;
+			this.Text = DORBEZO.Definitions.Titles.LicenceAgreement;
 
 			LoadLicenceText();
 		}

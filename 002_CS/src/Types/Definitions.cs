@@ -2,6 +2,7 @@ namespace DORBEZO {
     public static partial class Definitions {
         public static class Titles {
             public const string Error = "Notebook Hardware Control - Error";
+            public const string LicenceAgreement = "Notebook Hardware Control - Licence Agreement";
         }
         // monitored values; the top byte is the group: 0x01 processor, 0x02 battery, 0x03 flag records, 0x04 memory
         public enum style_data_ids : uint {

@@ -296,9 +296,9 @@ namespace TALVALIX
 				switch (CurrentKind)
 				{
 				case TALVALIX.MainView.ViewKind.Printers:
-					if (!this.IsActiveView(typeof(Box))) // TEMP until ContentView builds
+					if (!this.IsActiveView(typeof(ContentView)))
 					{
-						this.ShowView(typeof(Box), CurrentKind); // TEMP until ContentView builds
+						this.ShowView(typeof(ContentView), CurrentKind);
 					}
 					break;
 				case TALVALIX.MainView.ViewKind.Search:
@@ -368,15 +368,15 @@ namespace TALVALIX
 					}
 					break;
 				case TALVALIX.MainView.ViewKind.Schedules:
-					if (!this.IsActiveView(typeof(Box))) // TEMP until ScrollHostPanel builds
+					if (!this.IsActiveView(typeof(ScrollHostPanel)))
 					{
-						this.ShowView(typeof(Box), CurrentKind); // TEMP until ScrollHostPanel builds
+						this.ShowView(typeof(ScrollHostPanel), CurrentKind);
 					}
 					break;
 				case TALVALIX.MainView.ViewKind.Export:
-					if (!this.IsActiveView(typeof(Box))) // TEMP until SystemInfoPage builds
+					if (!this.IsActiveView(typeof(SystemInfoPage)))
 					{
-						this.ShowView(typeof(Box), CurrentKind); // TEMP until SystemInfoPage builds
+						this.ShowView(typeof(SystemInfoPage), CurrentKind);
 					}
 					break;
 				case TALVALIX.MainView.ViewKind.Billing:

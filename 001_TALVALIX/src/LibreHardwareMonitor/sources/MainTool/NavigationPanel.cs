@@ -39,9 +39,11 @@ namespace TALVALIX
                 CreateNode(MainView.ViewKind.Billing, "options_icons", "options_icons", "MAIN_MENU_OPTIONS_ICONS")));
             navTree.Nodes.Add(CreateNode(MainView.ViewKind.Profile, "profiles", "profiles", "MAIN_MENU_PROFILES",
                 CreateNode(MainView.ViewKind.Search, "profiles_3d_detection", "profiles_3d_detection", "MAIN_MENU_PROFILES_3D_DETECTION")));
+            // the registration page (ContentView) while unregistered, the registered NHC Pro page (ScrollHostPanel) once registered
             navTree.Nodes.Add(CreateNode(MainView.ViewKind.Export, "info", "info", "MAIN_MENU_INFO",
-                CreateNode(MainView.ViewKind.Printers, "infoa", "info_register1", "MAIN_MENU_INFO_REGISTRATION"),
-                CreateNode(MainView.ViewKind.Schedules, "infob", "info_register2", "MAIN_MENU_INFO_NHC")));
+                !FeatureGate.checkVisibilityHandler()
+                    ? CreateNode(MainView.ViewKind.Printers, "infoa", "info_register1", "MAIN_MENU_INFO_REGISTRATION")
+                    : CreateNode(MainView.ViewKind.Schedules, "infob", "info_register2", "MAIN_MENU_INFO_NHC")));
             navTree.ExpandAll();
             navTree.EndUpdate();
             if (selected != null)

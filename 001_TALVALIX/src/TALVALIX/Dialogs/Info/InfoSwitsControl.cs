@@ -44,7 +44,7 @@ namespace TALVALIX {
 			infolinkLabel14.Location=new System.Drawing.Point(0, 0);
 			infolinkLabel14.Size=new System.Drawing.Size(33, 18);
 			infolinkLabel14.TabIndex=246;
-			infolinkLabel14.Ӕ=". . .";
+			infolinkLabel14.Text=". . .";
 			// infolinkLabel13
 			infolinkLabel13.AutoSize=true;
 			infolinkLabel13.Font=new System.Drawing.Font("Verdana", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
@@ -53,110 +53,110 @@ namespace TALVALIX {
 			infolinkLabel13.MaximumSize=new System.Drawing.Size(400, 0);
 			infolinkLabel13.Size=new System.Drawing.Size(27, 13);
 			infolinkLabel13.TabIndex=245;
-			infolinkLabel13.Ӕ=". . .";
+			infolinkLabel13.Text=". . .";
 			// infolinkLabel12
 			infolinkLabel12.AutoSize=true;
 			infolinkLabel12.OffsetX=16;
 			infolinkLabel12.OffsetY=5;
 			infolinkLabel12.AnchorControl=infolinkLabel13;
-			infolinkLabel12.Placement=garvetraLabel.TooltipPlacement.Bottom;
+			infolinkLabel12.Placement=garvetraLabel.TooltipPlacement.Below;
 			infolinkLabel12.Font=new System.Drawing.Font("Verdana", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
 			infolinkLabel12.ForeColor=System.Drawing.Color.Orange;
 			infolinkLabel12.Location=new System.Drawing.Point(54, 173);
 			infolinkLabel12.MaximumSize=new System.Drawing.Size(400, 0);
 			infolinkLabel12.Size=new System.Drawing.Size(27, 13);
 			infolinkLabel12.TabIndex=244;
-			infolinkLabel12.Ӕ=". . .";
+			infolinkLabel12.Text=". . .";
 			// infolinkLabel11
 			infolinkLabel11.AutoSize=true;
 			infolinkLabel11.OffsetX=-16;
 			infolinkLabel11.OffsetY=5;
 			infolinkLabel11.AnchorControl=infolinkLabel12;
-			infolinkLabel11.Placement=garvetraLabel.TooltipPlacement.Bottom;
+			infolinkLabel11.Placement=garvetraLabel.TooltipPlacement.Below;
 			infolinkLabel11.Font=new System.Drawing.Font("Verdana", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
 			infolinkLabel11.ForeColor=System.Drawing.Color.CornflowerBlue;
 			infolinkLabel11.Location=new System.Drawing.Point(70, 155);
 			infolinkLabel11.MaximumSize=new System.Drawing.Size(400, 0);
 			infolinkLabel11.Size=new System.Drawing.Size(27, 13);
 			infolinkLabel11.TabIndex=243;
-			infolinkLabel11.Ӕ=". . .";
+			infolinkLabel11.Text=". . .";
 			// infolinkLabel10
 			infolinkLabel10.AutoSize=true;
 			infolinkLabel10.OffsetX=16;
 			infolinkLabel10.OffsetY=5;
 			infolinkLabel10.AnchorControl=infolinkLabel11;
-			infolinkLabel10.Placement=garvetraLabel.TooltipPlacement.Bottom;
+			infolinkLabel10.Placement=garvetraLabel.TooltipPlacement.Below;
 			infolinkLabel10.Font=new System.Drawing.Font("Verdana", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
 			infolinkLabel10.ForeColor=System.Drawing.Color.Orange;
 			infolinkLabel10.Location=new System.Drawing.Point(54, 137);
 			infolinkLabel10.MaximumSize=new System.Drawing.Size(400, 0);
 			infolinkLabel10.Size=new System.Drawing.Size(27, 13);
 			infolinkLabel10.TabIndex=242;
-			infolinkLabel10.Ӕ=". . .";
+			infolinkLabel10.Text=". . .";
 			// infolinkLabel9
 			infolinkLabel9.AutoSize=true;
 			infolinkLabel9.OffsetX=-16;
 			infolinkLabel9.OffsetY=5;
 			infolinkLabel9.AnchorControl=infolinkLabel10;
-			infolinkLabel9.Placement=garvetraLabel.TooltipPlacement.Bottom;
+			infolinkLabel9.Placement=garvetraLabel.TooltipPlacement.Below;
 			infolinkLabel9.Font=new System.Drawing.Font("Verdana", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
 			infolinkLabel9.ForeColor=System.Drawing.Color.CornflowerBlue;
 			infolinkLabel9.Location=new System.Drawing.Point(70, 119);
 			infolinkLabel9.MaximumSize=new System.Drawing.Size(400, 0);
 			infolinkLabel9.Size=new System.Drawing.Size(27, 13);
 			infolinkLabel9.TabIndex=241;
-			infolinkLabel9.Ӕ=". . .";
+			infolinkLabel9.Text=". . .";
 			// infolinkLabel8
 			infolinkLabel8.AutoSize=true;
 			infolinkLabel8.OffsetX=16;
 			infolinkLabel8.OffsetY=5;
 			infolinkLabel8.AnchorControl=infolinkLabel9;
-			infolinkLabel8.Placement=garvetraLabel.TooltipPlacement.Bottom;
+			infolinkLabel8.Placement=garvetraLabel.TooltipPlacement.Below;
 			infolinkLabel8.Font=new System.Drawing.Font("Verdana", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
 			infolinkLabel8.ForeColor=System.Drawing.Color.Orange;
 			infolinkLabel8.Location=new System.Drawing.Point(54, 101);
 			infolinkLabel8.MaximumSize=new System.Drawing.Size(400, 0);
 			infolinkLabel8.Size=new System.Drawing.Size(27, 13);
 			infolinkLabel8.TabIndex=240;
-			infolinkLabel8.Ӕ=". . .";
+			infolinkLabel8.Text=". . .";
 			// infolinkLabel7
 			infolinkLabel7.AutoSize=true;
 			infolinkLabel7.OffsetX=-16;
 			infolinkLabel7.OffsetY=5;
 			infolinkLabel7.AnchorControl=infolinkLabel8;
-			infolinkLabel7.Placement=garvetraLabel.TooltipPlacement.Bottom;
+			infolinkLabel7.Placement=garvetraLabel.TooltipPlacement.Below;
 			infolinkLabel7.Font=new System.Drawing.Font("Verdana", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
 			infolinkLabel7.ForeColor=System.Drawing.Color.CornflowerBlue;
 			infolinkLabel7.Location=new System.Drawing.Point(70, 83);
 			infolinkLabel7.MaximumSize=new System.Drawing.Size(400, 0);
 			infolinkLabel7.Size=new System.Drawing.Size(27, 13);
 			infolinkLabel7.TabIndex=239;
-			infolinkLabel7.Ӕ=". . .";
+			infolinkLabel7.Text=". . .";
 			// infolinkLabel6
 			infolinkLabel6.AutoSize=true;
 			infolinkLabel6.OffsetX=16;
 			infolinkLabel6.OffsetY=5;
 			infolinkLabel6.AnchorControl=infolinkLabel7;
-			infolinkLabel6.Placement=garvetraLabel.TooltipPlacement.Bottom;
+			infolinkLabel6.Placement=garvetraLabel.TooltipPlacement.Below;
 			infolinkLabel6.Font=new System.Drawing.Font("Verdana", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
 			infolinkLabel6.ForeColor=System.Drawing.Color.Orange;
 			infolinkLabel6.Location=new System.Drawing.Point(54, 65);
 			infolinkLabel6.MaximumSize=new System.Drawing.Size(400, 0);
 			infolinkLabel6.Size=new System.Drawing.Size(27, 13);
 			infolinkLabel6.TabIndex=238;
-			infolinkLabel6.Ӕ=". . .";
+			infolinkLabel6.Text=". . .";
 			// infolinkLabel5
 			infolinkLabel5.AutoSize=true;
 			infolinkLabel5.OffsetY=12;
 			infolinkLabel5.AnchorControl=infolinkLabel6;
-			infolinkLabel5.Placement=garvetraLabel.TooltipPlacement.Bottom;
+			infolinkLabel5.Placement=garvetraLabel.TooltipPlacement.Below;
 			infolinkLabel5.Font=new System.Drawing.Font("Verdana", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
 			infolinkLabel5.ForeColor=System.Drawing.Color.CornflowerBlue;
 			infolinkLabel5.Location=new System.Drawing.Point(54, 40);
 			infolinkLabel5.MaximumSize=new System.Drawing.Size(576, 0);
 			infolinkLabel5.Size=new System.Drawing.Size(27, 13);
 			infolinkLabel5.TabIndex=237;
-			infolinkLabel5.Ӕ=". . .";
+			infolinkLabel5.Text=". . .";
 			// pictureBoxInfoSwitPng
 			pictureBoxInfoSwitPng.Image=global::TALVALIX.Info_Images.skiing;
 			pictureBoxInfoSwitPng.Location=new System.Drawing.Point(0, 38);
@@ -188,17 +188,17 @@ namespace TALVALIX {
 
 		public ῢ() {
 			InitializeComponent();
-			infolinkLabel14.ӗ=InfoText1;
-			infolinkLabel5.ӗ=InfoText2;
-			pictureBoxInfoSwitPng.Ӛ=infolinkLabel5.ӗ;
-			infolinkLabel6.ӗ=InfoText3;
-			infolinkLabel7.ӗ=InfoText4;
-			infolinkLabel8.ӗ=InfoText5;
-			infolinkLabel9.ӗ=InfoText6;
-			infolinkLabel10.ӗ=InfoText7;
-			infolinkLabel11.ӗ=InfoText8;
-			infolinkLabel12.ӗ=InfoText9;
-			infolinkLabel13.ӗ=InfoText10;
+			infolinkLabel14.TextKey=InfoText1;
+			infolinkLabel5.TextKey=InfoText2;
+			pictureBoxInfoSwitPng.ToolTipTextKey=infolinkLabel5.TextKey;
+			infolinkLabel6.TextKey=InfoText3;
+			infolinkLabel7.TextKey=InfoText4;
+			infolinkLabel8.TextKey=InfoText5;
+			infolinkLabel9.TextKey=InfoText6;
+			infolinkLabel10.TextKey=InfoText7;
+			infolinkLabel11.TextKey=InfoText8;
+			infolinkLabel12.TextKey=InfoText9;
+			infolinkLabel13.TextKey=InfoText10;
 		}
 		
 		private static byte[] GetEncryptedText1() { return encryptedText1; }

@@ -4,16 +4,17 @@ using System.Windows.Forms;
 namespace TALVALIX
 {
     /// <summary>
-    /// "About" of the tray menu and the monitoring windows' menu: the program, its version and its developer,
-    /// in a message box over the window given.
+    /// "About" of the tray menu and the monitoring windows' menu: the main window (which the caller shows first, as
+    /// MonitoringManager does before it turns the window to the monitoring page) turns to its Info page, with the
+    /// program's title, copyright, licence and the credits (AboutForm2).
     /// </summary>
     public static class NHC_MessageBoxs
     {
         public static void If_MessageBox_Yes_NoOn(Control owner)
         {
-            string text = Translation.AppTitle.Text + " " + Application.ProductVersion + Environment.NewLine + Environment.NewLine
-                + Translation.Translate("ABOUT_NHC_DEVELOPER");
-            MessageBox.Show(owner, text, Translation.Translate("NOTIFY_ICON_ABOUT") + " - " + Translation.AppTitle.Text, MessageBoxButtons.OK, MessageBoxIcon.Information);
+            ProgramHostForm window = owner as ProgramHostForm;
+            if (window != null)
+                window.ApplyMode(MainView.ViewKind.Export);
         }
     }
 }

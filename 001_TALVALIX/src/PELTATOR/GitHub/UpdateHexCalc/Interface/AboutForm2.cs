@@ -2,6 +2,7 @@ using System;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
+using TALVALIX.Backend;
 
 namespace TALVALIX
 {
@@ -138,7 +139,7 @@ namespace TALVALIX
 
 		private void updateTimer_Tick(object sender, EventArgs e)
         {
-			this.__textControl.SetText();
+			this.__textControl.callanimationtimer();
 		}
 
 		/// <summary>

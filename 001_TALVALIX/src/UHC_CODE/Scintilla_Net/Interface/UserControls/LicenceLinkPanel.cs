@@ -4,7 +4,7 @@ using System.Windows.Forms;
 
 namespace TALVALIX
 {
-	public class LicenceLinkPanel : UserControl
+	public class LicenceLinkPanel : UserControlExt
 	{
 		private IContainer components;
 		private garvetraTooltip licenceLink;
@@ -50,20 +50,20 @@ namespace TALVALIX
 			this.licenceLink.OffsetX = 5;
 			this.licenceLink.Font = new System.Drawing.Font("Verdana", 8.25F, System.Drawing.FontStyle.Bold | System.Drawing.FontStyle.Underline, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
 			this.licenceLink.ForeColor = System.Drawing.Color.DodgerBlue;
-			this.licenceLink.TextLabel.AutoSize = true;
-			this.licenceLink.TextLabel.Cursor = System.Windows.Forms.Cursors.Hand;
-			this.licenceLink.TextLabel.Location = new System.Drawing.Point(20, 3);
-			this.licenceLink.TextLabel.Margin = new System.Windows.Forms.Padding(0);
-			this.licenceLink.TextLabel.Size = new System.Drawing.Size(213, 13);
-			this.licenceLink.TextLabel.TabIndex = 1;
-			this.licenceLink.TextLabel.TextKey = "ABOUT_SHOW_LICENSING_INFO";
+			this.licenceLink.Label.AutoSize = true;
+			this.licenceLink.Label.Cursor = System.Windows.Forms.Cursors.Hand;
+			this.licenceLink.Label.Location = new System.Drawing.Point(20, 3);
+			this.licenceLink.Label.Margin = new System.Windows.Forms.Padding(0);
+			this.licenceLink.Label.Size = new System.Drawing.Size(213, 13);
+			this.licenceLink.Label.TabIndex = 1;
+			this.licenceLink.Label.TextKey = "ABOUT_SHOW_LICENSING_INFO";
 			this.licenceLink.Location = new System.Drawing.Point(0, 0);
 			this.licenceLink.Margin = new System.Windows.Forms.Padding(4, 3, 4, 20);
 			this.licenceLink.Padding = new System.Windows.Forms.Padding(2);
 			this.licenceLink.PictureBox.Cursor = System.Windows.Forms.Cursors.Hand;
 			this.licenceLink.PictureBox.BorderLinesThickness = 2;
 			this.licenceLink.PictureBox.MouseAreaMargin = 1;
-			this.licenceLink.PictureBox.LinkedControl = this.licenceLink.TextLabel;
+			this.licenceLink.PictureBox.AnchorControl = this.licenceLink.Label;
 			this.licenceLink.PictureBox.Image = Info_Images.form_blue_edit;
 			this.licenceLink.PictureBox.Location = new System.Drawing.Point(2, 2);
 			this.licenceLink.PictureBox.Margin = new System.Windows.Forms.Padding(0);

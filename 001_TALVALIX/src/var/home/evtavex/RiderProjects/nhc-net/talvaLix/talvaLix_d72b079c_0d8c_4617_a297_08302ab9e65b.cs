@@ -274,12 +274,17 @@ namespace TALVALIX
         public LicenseForm()
         {
             InitializeComponent();
-            userNameLabel.ӗ = UserNameCaption;
-            companyLabel.ӗ = CompanyCaption;
-            keyLabel.ӗ = KeyCaption;
-            registerButton.ӗ = RegisterCaption;
+            userNameLabel.TextKey = UserNameCaption;
+            companyLabel.TextKey = CompanyCaption;
+            keyLabel.TextKey = KeyCaption;
+            registerButton.TextKey = RegisterCaption;
         }
 
+        protected override void ScaleControl(SizeF factor, BoundsSpecified specified)
+        {
+            SizeLimits.Scale(this, factor);
+            base.ScaleControl(factor, specified);
+        }
         protected override void OnLoad(System.EventArgs e)
         {
             base.OnLoad(e);
@@ -569,7 +574,7 @@ namespace TALVALIX
             keyLabel.Location = new Point(0, 51);
             keyLabel.Size = new Size(12, 13);
             keyLabel.TabIndex = 7;
-            keyLabel.ي = ":";
+            keyLabel.Unit = ":";
 
 
             companyLabel.AutoSize = true;
@@ -578,7 +583,7 @@ namespace TALVALIX
             companyLabel.Location = new Point(0, 27);
             companyLabel.Size = new Size(12, 13);
             companyLabel.TabIndex = 6;
-            companyLabel.ي = ":";
+            companyLabel.Unit = ":";
 
 
             userNameLabel.AutoSize = true;
@@ -587,7 +592,7 @@ namespace TALVALIX
             userNameLabel.Location = new Point(0, 3);
             userNameLabel.Size = new Size(12, 13);
             userNameLabel.TabIndex = 5;
-            userNameLabel.ي = ":";
+            userNameLabel.Unit = ":";
 
 
             AutoScaleDimensions = new SizeF(6f, 13f);
