@@ -338,9 +338,9 @@ namespace TALVALIX
 					}
 					break;
 				case TALVALIX.MainView.ViewKind.Monitors:
-					if (!this.IsActiveView(typeof(Box))) // TEMP until CpuAdvancedPanel builds
+					if (!this.IsActiveView(typeof(CpuAdvancedPanel)))
 					{
-						this.ShowView(typeof(Box), CurrentKind); // TEMP until CpuAdvancedPanel builds
+						this.ShowView(typeof(CpuAdvancedPanel), CurrentKind);
 					}
 					break;
 				case TALVALIX.MainView.ViewKind.Users:
@@ -386,15 +386,15 @@ namespace TALVALIX
 					}
 					break;
 				case TALVALIX.MainView.ViewKind.Home:
-					if (!this.IsActiveView(typeof(Box))) // TEMP until HardwareInfoPage builds
+					if (!this.IsActiveView(typeof(HardwareInfoPage)))
 					{
-						this.ShowView(typeof(Box), CurrentKind); // TEMP until HardwareInfoPage builds
+						this.ShowView(typeof(HardwareInfoPage), CurrentKind);
 					}
 					break;
 				case TALVALIX.MainView.ViewKind.Settings:
-					if (!this.IsActiveView(typeof(Box))) // TEMP until CpuControl builds
+					if (!this.IsActiveView(typeof(CpuControl)))
 					{
-						this.ShowView(typeof(Box), CurrentKind); // TEMP until CpuControl builds
+						this.ShowView(typeof(CpuControl), CurrentKind);
 					}
 					break;
 				}
