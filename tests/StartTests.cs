@@ -80,7 +80,7 @@ public class StartTests
             case MainView.ViewKind.Search: name = "DetectionProfilesPage"; break;
             case MainView.ViewKind.Export: name = "SystemInfoPage"; break;
             case MainView.ViewKind.Printers: name = "ContentView"; break;
-            case MainView.ViewKind.Schedules: name = "ScrollHostPanel"; break;
+            case MainView.ViewKind.Schedules: return null; // the registered NHC Pro page (ScrollHostPanel): in the tree only once registered
             default: return null;
         }
         return typeof(MainView).Assembly.GetType("TALVALIX." + name) ?? typeof(Box);
