@@ -58,6 +58,8 @@ public class InfoTests
     {
         Assert.Equal(new[] { "The name is too short." }, Register("", "0123456789AB-CDEF01234567-89ABCDEF0123-456789ABCDEF"));
         Assert.Equal(new[] { "The registration key is not valid." }, Register("Jane Doe", "0123456789AB-CDEF01234567-89ABCDEF0123-456789ABCDEF"));
+        // a key of the form's layout that the backend gets: refused, the copy stays unregistered
+        Assert.False(TALVALIX.Backend.Connection.Accessors.DocumentState.SetDocument("Jane Doe", "", "0123456789AB-CDEF01234567-89ABCDEF0123-456789ABCDEF"));
         Assert.Null(TALVALIX.Backend.Connection.Accessors.DocumentState.GetTitle());
     }
 
