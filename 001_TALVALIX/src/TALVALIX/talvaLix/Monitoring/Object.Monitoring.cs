@@ -386,6 +386,14 @@ namespace TALVALIX
             }
 
             startStopButton.Enabled = IsMonitoring(); // Start/stop button enabled only if there are some item to watch
+
+            // The free version keeps one window: items the backend switched off are shown again from its state
+            List<DORBEZO.Monitoring.MonitorItem> stored = Backend.Connection.Accessors.LayoutState.Layouts;
+            bool changed = stored.Count != MonitorItems.Count;
+            for (int n = 0; !changed && n < stored.Count; n++)
+                changed = stored[n].State != MonitorItems[n].State;
+            if (changed && ProgramHostForm.Instance != null)
+                BeginInvoke(new MethodInvoker(ProgramHostForm.Instance.ReloadViewType));
         }
     }
 }
