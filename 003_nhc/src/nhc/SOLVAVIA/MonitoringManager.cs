@@ -673,7 +673,7 @@ namespace SOLVAVIA
 			private SizeF MeasureText()
 			{
 				Graphics graphics = Graphics.FromHwnd(HardwareControlForm.Instance.Handle);
-				string text = FormatText(Data.MonitoringInfo.__n31ce0a914517cd75d486517c, true);
+				string text = FormatText(Data.MonitoringInfo.__n31ce0a914517cd75d486517c.ToString("F" + Data.Style.Decimals), true);
 				SizeF size = graphics.MeasureString(text, layout.Text.TitleFont);
 				graphics.Dispose();
 
