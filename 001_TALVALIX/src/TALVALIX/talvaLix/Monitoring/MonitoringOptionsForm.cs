@@ -150,6 +150,9 @@ namespace TALVALIX
             item.ะ = (uint)keyColor.BackColor.ToArgb();
             item.เ = noTitle.Checked;
             item.__n3893a9c7543cf59d610a08ed = noBackground.Checked;
+            Monitoring.MonitorItem stored = Backend.Connection.Accessors.LayoutState.Layouts[item.__nb80ba9ff06412149ee713b9f];
+            item.แ = stored.แ; // the window may have been moved since the form was filled
+            item.โ = stored.โ;
             Backend.Connection.Accessors.LayoutState.SetLayout(item, true, true);
         }
 
