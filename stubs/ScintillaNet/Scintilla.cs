@@ -853,6 +853,8 @@ namespace ScintillaNet
         protected override void OnHandleCreated(EventArgs e)
         {
             base.OnHandleCreated(e);
+            // Styles set before the view had its window (Mono keeps no formatting set on it then) are shown again.
+            if (_anyStyled) MarkStyles(0, _styles.Count);
             if (_viewDirty || _styleDirtyTo >= 0) PostSync();
         }
 
