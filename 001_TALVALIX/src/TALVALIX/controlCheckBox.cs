@@ -505,7 +505,7 @@ namespace TALVALIX
             disabledLabel.Text = base.Text; // 미리 출력할 Text 구하기
 
             // 텍스트 레이블의 가로, 세로 크기를 구함
-            int left = this.Width - disabledLabel.Size.Width - /* 컨트롤 턱 */ 3;
+            int left = this.Width - TextRenderer.MeasureText(base.Text, Font).Width - /* 컨트롤 턱 */ 3; // the width the check box lays its text out in (Mono's label measures its text narrower)
             int top = (this.Height - disabledLabel.Size.Height) / 2 - 1;
             if (top >= 0 && left >= 0)
             {
