@@ -91,7 +91,7 @@ namespace TALVALIX
 			textBoxPanel.HorizontalOffset = -150;
 			textBoxPanel.VerticalOffset = 10;
 			textBoxPanel.TargetControl = buttonPanel;
-			textBoxPanel.Placement = TooltipPanel.TooltipPlacement.Above;
+			textBoxPanel.Placement = TooltipPanel.TooltipPlacement.Below;
 			textBoxPanel.Location = new Point(181, 12);
 			textBoxPanel.Size = new Size(58, 73);
 			textBoxPanel.TabIndex = 5;
