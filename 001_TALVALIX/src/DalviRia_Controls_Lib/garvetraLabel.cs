@@ -231,5 +231,14 @@ namespace TALVALIX
     protected override void OnMouseEnter(EventArgs e) { base.OnMouseEnter(e); if (showTooltip) ShowTooltipWindow(Handle); }
     protected override void OnMouseLeave(EventArgs e) { base.OnMouseLeave(e); HideTooltip(); }
     private EventHandler beforeTooltipShows;
+
+    // Mono measures an autosized label on one line; with a maximum width it wraps the text, as Windows Forms does
+    public override System.Drawing.Size GetPreferredSize(System.Drawing.Size proposedSize)
+    {
+      System.Drawing.Size size = base.GetPreferredSize(proposedSize);
+      if (!AutoSize || MaximumSize.Width <= 0 || size.Width < MaximumSize.Width) return size;
+      int width = MaximumSize.Width - Padding.Horizontal;
+      return new System.Drawing.Size(MaximumSize.Width, TextRenderer.MeasureText(base.Text, Font, new System.Drawing.Size(width, int.MaxValue), TextFormatFlags.WordBreak).Height + Padding.Vertical);
+    }
   }
 }
