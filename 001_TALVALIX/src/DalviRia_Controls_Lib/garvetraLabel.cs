@@ -119,9 +119,6 @@ namespace TALVALIX
       }
     }
 
-    /// <summary>AutoSize with a MaximumSize width wraps the text (Windows Forms measures at that width; Mono measures unbounded and then cuts the width).</summary>
-    public override System.Drawing.Size GetPreferredSize(System.Drawing.Size proposedSize) => base.GetPreferredSize(MaximumSize.Width > 0 && (proposedSize.Width == 0 || proposedSize.Width > MaximumSize.Width) ? new System.Drawing.Size(MaximumSize.Width, proposedSize.Height) : proposedSize);
-
     protected override void OnMove(EventArgs e) { base.OnMove(e); UpdatePosition(); }
     protected override void OnResize(EventArgs e) { base.OnResize(e); UpdatePosition(); }
 
