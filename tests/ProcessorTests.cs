@@ -44,6 +44,23 @@ public class ProcessorTests
     }
 
     [Fact]
+    public void ProcessorInfoDetailsShowTheirColoursOnceTheWindowIsShown()
+    {
+        Connect();
+        using (var form = new Form())
+        {
+            var info = new CpuInfoControl();
+            form.Controls.Add(info);
+            form.Show();
+            Application.DoEvents();
+            var view = Field<CodeEditor>(info, "detailsEditor").Controls.OfType<RichTextBox>().Single();
+            view.Select(0, 5);
+            Assert.Equal(System.Drawing.Color.MediumSeaGreen.ToArgb(), view.SelectionColor.ToArgb());
+        }
+        Connection.ٹ();
+    }
+
+    [Fact]
     public void SpeedModeChosenOnThePageIsReadBackByANewPage()
     {
         Connect();
