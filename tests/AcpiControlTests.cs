@@ -13,7 +13,7 @@ using SessionState = TALVALIX.Backend.Connection.Accessors.ConfigStore.SessionSt
 // The ACPI control system: class files compiled and loaded by the backend, their values written to the
 // stand-in's ACPI namespace, the class generator's output.
 [Collection("Backend")]
-public class AcpiControlTests : IDisposable
+public class AcpiControlTests : BackendTest
 {
     private const string Fan = "_SB.PCI0.LPCB.EC0.FSPD";
 
@@ -42,17 +42,15 @@ namespace AcpiControlSystem
 
     public AcpiControlTests()
     {
-        Connection.ٹ();
-        Connection.ۈ(BackendKind.ᖕ, typeof(NHC_PROGRAM.HostLauncher));
         folder = Path.Combine(NHC_PROGRAM.Host.Directory, AcpiControlSystem.Folder);
         Directory.CreateDirectory(folder);
         SessionState.AcpiControlEnabled = true;
     }
 
-    public void Dispose()
+    public override void Dispose()
     {
         SessionState.StateFlags.IsTracing = false;
-        Connection.ٹ();
+        base.Dispose();
     }
 
     /// <summary>Writes a class file, makes it the setup's and compiles it through the backend.</summary>
@@ -147,16 +145,4 @@ namespace AcpiControlSystem
         }
     }
 
-    private static T Find<T>(System.Windows.Forms.Control parent, Predicate<T> match) where T : System.Windows.Forms.Control
-    {
-        foreach (System.Windows.Forms.Control c in parent.Controls)
-        {
-            T found = c as T;
-            if (found == null || !match(found))
-                found = Find(c, match);
-            if (found != null)
-                return found;
-        }
-        return null;
-    }
 }

@@ -11,33 +11,9 @@ using NativeConfig = TALVALIX.Backend.Connection.Accessors.ConfigStore.NativeCon
 // The ACPI hardware tools on the stand-in's ACPI tables: Object Explorer, its editors and method calls,
 // thermal zones, the AML method editor compiling with iasl, the XML editor.
 [Collection("Backend")]
-public class AcpiToolsTests : IDisposable
+public class AcpiToolsTests : BackendTest
 {
     private const string Ec = "_SB.PCI0.LPCB.EC0";
-
-    public AcpiToolsTests()
-    {
-        Connection.ٹ();
-        Connection.ۈ(BackendKind.ᖕ, typeof(NHC_PROGRAM.HostLauncher));
-    }
-
-    public void Dispose()
-    {
-        Connection.ٹ();
-    }
-
-    private static T Find<T>(Control parent) where T : Control
-    {
-        foreach (Control child in parent.Controls)
-        {
-            if (child is T)
-                return (T)child;
-            T found = Find<T>(child);
-            if (found != null)
-                return found;
-        }
-        return null;
-    }
 
     /// <summary>The explorer entry whose name column shows the object path.</summary>
     private static ListEntry Entry(AcpiTreeControl tree, EntryCollection entries, string path)
@@ -69,7 +45,7 @@ public class AcpiToolsTests : IDisposable
         var explorer = new MainForm2();
         explorer.Show();
         Application.DoEvents();
-        tree = Find<AcpiTreeControl>(explorer);
+        tree = Find<AcpiTreeControl>(explorer, c => true);
         return explorer;
     }
 
@@ -127,7 +103,7 @@ public class AcpiToolsTests : IDisposable
             explorer.Controls.Add(call);
             arguments[0].Value = 3;
             arguments[1].Value = 4;
-            Find<TooltipButton>(call).PerformClick();
+            Find<TooltipButton>(call, c => true).PerformClick();
             string result = ((garvetraLabel)Field(call, "LabelHeaderNameGenryo2")).Text;
             Assert.StartsWith("75 ", result);
         }

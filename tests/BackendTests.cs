@@ -1,4 +1,9 @@
 using System;
+using System.Diagnostics;
+using System.IO;
+using System.Reflection;
+using System.Windows.Forms;
+using TALVALIX;
 using DORBEZO;
 using TALVALIX.Backend;
 using Xunit;
@@ -6,25 +11,47 @@ using Xunit;
 [CollectionDefinition("Backend", DisableParallelization = true)]
 public class BackendCollection { }
 
-[Collection("Backend")]
-public class BackendTests : IDisposable
+/// <summary>Tests through the hosted backend: the program folder out/, this process as the program's, a new connection each test.</summary>
+public abstract class BackendTest : IDisposable
 {
-    public BackendTests()
+    protected BackendTest()
     {
+        AppLauncher.ProcessLabel = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "..", "..", "out"));
+        AppLauncher.MainProcess = Process.GetCurrentProcess();
         Reconnect();
     }
 
-    public void Dispose()
+    public virtual void Dispose()
     {
         Connection.ٹ();
     }
 
-    private static void Reconnect()
+    protected static void Reconnect()
     {
         Connection.ٹ();
         Connection.ۈ(BackendKind.ᖕ, typeof(NHC_PROGRAM.HostLauncher));
     }
 
+    protected static T Find<T>(Control parent, Func<T, bool> match) where T : Control
+    {
+        foreach (Control child in parent.Controls)
+        {
+            T found = child as T != null && match((T)child) ? (T)child : Find(child, match);
+            if (found != null)
+                return found;
+        }
+        return null;
+    }
+
+    protected static T Field<T>(object owner, string name)
+    {
+        return (T)owner.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(owner);
+    }
+}
+
+[Collection("Backend")]
+public class BackendTests : BackendTest
+{
     [Fact]
     public void FlagWrittenIsReadBackAfterANewConnection()
     {

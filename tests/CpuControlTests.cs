@@ -10,20 +10,8 @@ using TALVALIX.Backend;
 using Xunit;
 
 [Collection("Backend")]
-public class CpuControlTests
+public class CpuControlTests : BackendTest
 {
-    static CpuControlTests()
-    {
-        AppLauncher.ProcessLabel = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "..", "..", "out"));
-        AppLauncher.MainProcess = Process.GetCurrentProcess();
-    }
-
-    public CpuControlTests()
-    {
-        Connection.ٹ();
-        Connection.ۈ(BackendKind.ᖕ, typeof(NHC_PROGRAM.HostLauncher));
-    }
-
     [Fact]
     public void SixtyFourMsrsFromAStartAddressShowTheProcessorState()
     {
@@ -74,16 +62,6 @@ public class CpuControlTests
         return dir;
     }
 
-    private static T Find<T>(Control parent, Func<T, bool> match) where T : Control
-    {
-        foreach (Control child in parent.Controls)
-        {
-            T found = child as T != null && match((T)child) ? (T)child : Find(child, match);
-            if (found != null)
-                return found;
-        }
-        return null;
-    }
 
     [Fact]
     public void VoltageChosenInTheTableIsAppliedAfterAPassedCheckAndReadsBack()

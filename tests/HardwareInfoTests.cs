@@ -14,21 +14,18 @@ using Xunit;
 using Device = NHC_PROGRAM.Devices.NotebookDevice;
 
 [Collection("Backend")]
-public class HardwareInfoTests : IDisposable
+public class HardwareInfoTests : BackendTest
 {
     public HardwareInfoTests()
     {
-        AppLauncher.MainProcess = Process.GetCurrentProcess();
-        Connection.ٹ();
-        Connection.ۈ(BackendKind.ᖕ, typeof(NHC_PROGRAM.HostLauncher));
         CacheHub.ValueCache.Reset_Global();
     }
 
-    public void Dispose()
+    public override void Dispose()
     {
         Device.Current.AcOnline = true;
         CacheHub.ValueCache.Reset_Global();
-        Connection.ٹ();
+        base.Dispose();
     }
 
     private static string Row(ListView list, string key)
@@ -37,18 +34,6 @@ public class HardwareInfoTests : IDisposable
         return row.SubItems[1].Text;
     }
 
-    private static T Find<T>(Control parent, Func<T, bool> match) where T : Control
-    {
-        foreach (Control child in parent.Controls)
-        {
-            if (child is T && match((T)child))
-                return (T)child;
-            T found = Find(child, match);
-            if (found != null)
-                return found;
-        }
-        return null;
-    }
 
     [Fact]
     public void DmiRowsComeFromTheSmbiosTableAndAreSavedAsText()

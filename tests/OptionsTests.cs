@@ -7,34 +7,8 @@ using TALVALIX.Backend;
 using Xunit;
 
 [Collection("Backend")]
-public class OptionsTests : IDisposable
+public class OptionsTests : BackendTest
 {
-    public OptionsTests()
-    {
-        AppLauncher.ProcessLabel = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "..", "..", "out"));
-        AppLauncher.MainProcess = Process.GetCurrentProcess();
-        Connection.ٹ();
-        Connection.ۈ(BackendKind.ᖕ, typeof(NHC_PROGRAM.HostLauncher));
-    }
-
-    public void Dispose()
-    {
-        Connection.ٹ();
-    }
-
-    private static T Find<T>(Control parent, Func<T, bool> match) where T : Control
-    {
-        foreach (Control child in parent.Controls)
-        {
-            if (child is T && match((T)child))
-                return (T)child;
-            T found = Find(child, match);
-            if (found != null)
-                return found;
-        }
-        return null;
-    }
-
     private static ControlCheckBox Fahrenheit(Control page)
     {
         return Find<ControlCheckBox>(page, box => box.MetaField == "OPTION_TEMPERATURE_FAHRENHEIT");

@@ -7,13 +7,11 @@ using Xunit;
 using Device = NHC_PROGRAM.Devices.NotebookDevice;
 
 [Collection("Backend")]
-public class PowerTests
+public class PowerTests : BackendTest
 {
     [Fact]
     public void UnpluggingAcReachesThePowerStatusHandlerAndResetsTheBatteryCache()
     {
-        AppLauncher.MainProcess = Process.GetCurrentProcess();
-        Connection.ۈ(BackendKind.ᖕ, typeof(NHC_PROGRAM.HostLauncher));
         SOLVAVIA.PowerMonitor.PowerNotifier.Start();
         try
         {
@@ -31,7 +29,6 @@ public class PowerTests
             SOLVAVIA.PowerMonitor.PowerNotifier.Stop();
             Device.Current.AcOnline = true;
             CacheHub.ValueCache.Reset_Global();
-            Connection.ٹ();
         }
     }
 }
