@@ -74,6 +74,8 @@ public class StartTests
             case MainView.ViewKind.Home: name = "HardwareInfoPage"; break;
             case MainView.ViewKind.Network: name = "BatteryPanel"; break;
             case MainView.ViewKind.Storage: name = "HardDiskPanel"; break;
+            case MainView.ViewKind.Help: name = "SmartHardDiskPanel"; break;
+            case MainView.ViewKind.About: name = "CosplayWindow"; break;
             case MainView.ViewKind.Kiosk: name = "OptionsWindow"; break;
             case MainView.ViewKind.Billing: name = "BetaNotAvailablePage"; break;
             case MainView.ViewKind.Profile: name = "ProfileGeneralTabPage"; break;

@@ -325,6 +325,18 @@ namespace TALVALIX
 						this.ShowView(typeof(HardDiskPanel), CurrentKind);
 					}
 					break;
+				case TALVALIX.MainView.ViewKind.Help:
+					if (!this.IsActiveView(typeof(SmartHardDiskPanel)))
+					{
+						this.ShowView(typeof(SmartHardDiskPanel), CurrentKind);
+					}
+					break;
+				case TALVALIX.MainView.ViewKind.About:
+					if (!this.IsActiveView(typeof(CosplayWindow)))
+					{
+						this.ShowView(typeof(CosplayWindow), CurrentKind);
+					}
+					break;
 				case TALVALIX.MainView.ViewKind.Network:
 					if (!this.IsActiveView(typeof(BatteryPanel)))
 					{
