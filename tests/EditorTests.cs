@@ -1,3 +1,8 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Reflection;
+using System.Windows.Forms;
 using ScintillaNet;
 using TALVALIX;
 using Xunit;
@@ -75,5 +80,25 @@ public class EditorTests
         Assert.Equal("    Return (Local1)\r\n", editor.Lines[3].Text);
         editor.UndoRedo.Undo();
         Assert.Equal(Source, editor.Text);
+    }
+
+    // Go to line: the dialog refuses a line past the end and takes one inside.
+    [Fact]
+    public void GotoLineDialogRefusesALinePastTheEndAndTakesOneInside()
+    {
+        AppLauncher.ProcessLabel = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "..", "..", "out"));
+        AppLauncher.MainProcess = Process.GetCurrentProcess();
+        using (var dialog = new GotoLineDialog { Editor = Editor(), MaxLine = 5 })
+        {
+            Func<string, Control> field = name => (Control)typeof(GotoLineDialog).GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(dialog);
+            dialog.Show();
+            field("gotoLineTextBox").Text = "9";
+            ((Button)field("okButton")).PerformClick();
+            Assert.NotEqual(DialogResult.OK, dialog.DialogResult);
+            field("gotoLineTextBox").Text = "3";
+            ((Button)field("okButton")).PerformClick();
+            Assert.Equal(DialogResult.OK, dialog.DialogResult);
+            Assert.Equal(2, dialog.TargetLine);
+        }
     }
 }

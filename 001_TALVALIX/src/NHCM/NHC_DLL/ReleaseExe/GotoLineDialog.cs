@@ -244,6 +244,8 @@ namespace TALVALIX
 			maxLineTextBox.Text = _maxLine.ToString();
 			gotoLineTextBox.Text = text;
 			gotoLineTextBox.Select();
+			// Mono does not grow the autosized label column once its labels get their texts (at handle creation)
+			labelPanel.Size = labelPanel.GetPreferredSize(Size.Empty);
 		}
 
 		private void OkButton_Click(object sender, System.EventArgs e)
