@@ -8,6 +8,9 @@ using DORBEZO;
 using TALVALIX.Backend;
 using Xunit;
 
+// Windows Forms under Mono is not safe to drive from several threads at once: the test classes run one after another
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
 [CollectionDefinition("Backend", DisableParallelization = true)]
 public class BackendCollection { }
 
