@@ -24,19 +24,10 @@ namespace TALVALIX
 
         }
 
-        /// <summary>
-        /// Scaled to the font, a page or section keeps its size limits in proportion, as Windows Forms does on
-        /// Windows (Mono scales the bounds but not MinimumSize/MaximumSize, so the scaled contents were cut off).
-        /// </summary>
+        /// <summary>Scaled to the font, a page or section keeps its size limits in proportion (SizeLimits).</summary>
         protected override void ScaleControl(System.Drawing.SizeF factor, BoundsSpecified specified)
         {
-            System.Drawing.Size minimum = MinimumSize;
-            System.Drawing.Size maximum = MaximumSize;
-            MinimumSize = System.Drawing.Size.Empty;
-            MaximumSize = System.Drawing.Size.Empty;
-            base.ScaleControl(factor, specified);
-            MaximumSize = new System.Drawing.Size((int)System.Math.Round(maximum.Width * factor.Width), (int)System.Math.Round(maximum.Height * factor.Height));
-            MinimumSize = new System.Drawing.Size((int)System.Math.Round(minimum.Width * factor.Width), (int)System.Math.Round(minimum.Height * factor.Height));
+            SizeLimits.Scale(this, factor, () => base.ScaleControl(factor, specified));
         }
 
         #region Component Designer generated code

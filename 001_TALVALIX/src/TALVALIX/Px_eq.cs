@@ -206,8 +206,7 @@ namespace TALVALIX {
 		public delegate bool ActivationGateDelegate();
 		//set reg children data ..
 		protected override void ScaleControl(SizeF factor, BoundsSpecified specified) {
-			SizeLimits.Scale(this, factor);
-			base.ScaleControl(factor, specified);
+			SizeLimits.Scale(this, factor, () => base.ScaleControl(factor, specified));
 		}
 		public KeyInfoPanel() {
 			InitializeComponent();

@@ -5,21 +5,22 @@ using System.Windows.Forms;
 namespace TALVALIX
 {
     /// <summary>
-    /// Mono scales a control's bounds and children to the font (AutoScaleMode.Font) but leaves its MinimumSize and
-    /// MaximumSize as designed, where .NET scales them too; a panel whose size is pinned by them then cuts off its own
-    /// scaled contents (the registration form's text boxes and OK button). Called from such a panel's ScaleControl.
+    /// Scaled to the font, a control keeps its MinimumSize and MaximumSize in proportion, as Windows Forms does on
+    /// Windows. Mono scales the bounds and children (AutoScaleMode.Font) but leaves the size limits as designed, so a
+    /// page, section or panel pinned by them cut off its own scaled contents. Called from the control's ScaleControl
+    /// with the base scaling, which runs with the limits cleared so that it neither clamps the bounds nor scales the
+    /// limits a second time.
     /// </summary>
     internal static class SizeLimits
     {
-        private static readonly bool isMono = Type.GetType("Mono.Runtime") != null;
-
-        public static void Scale(Control control, SizeF factor)
+        public static void Scale(Control control, SizeF factor, Action scaleBounds)
         {
-            if (!isMono)
-                return;
-            Size max = control.MaximumSize, min = control.MinimumSize;
-            control.MaximumSize = new Size((int)Math.Round(max.Width * factor.Width), (int)Math.Round(max.Height * factor.Height));
-            control.MinimumSize = new Size((int)Math.Round(min.Width * factor.Width), (int)Math.Round(min.Height * factor.Height));
+            Size maximum = control.MaximumSize, minimum = control.MinimumSize;
+            control.MinimumSize = Size.Empty;
+            control.MaximumSize = Size.Empty;
+            scaleBounds();
+            control.MaximumSize = new Size((int)Math.Round(maximum.Width * factor.Width), (int)Math.Round(maximum.Height * factor.Height));
+            control.MinimumSize = new Size((int)Math.Round(minimum.Width * factor.Width), (int)Math.Round(minimum.Height * factor.Height));
         }
     }
 }

@@ -282,8 +282,7 @@ namespace TALVALIX
 
         protected override void ScaleControl(SizeF factor, BoundsSpecified specified)
         {
-            SizeLimits.Scale(this, factor);
-            base.ScaleControl(factor, specified);
+            SizeLimits.Scale(this, factor, () => base.ScaleControl(factor, specified));
         }
         protected override void OnLoad(System.EventArgs e)
         {
