@@ -38,7 +38,7 @@ namespace NHC_PROGRAM
             status.FullChargedCapacity = battery.FullChargeCapacity;
             status.Rate = battery.Rate;
             if (battery.FullChargeCapacity > 0)
-                status.BatteryLifePercent = (byte)Math.Min(100, Math.Round(100.0 * battery.RemainingCapacity / battery.FullChargeCapacity));
+                status.BatteryLifePercent = LifePercent(battery);
             status.BatteryFlag = ValueDefinitions.BatteryStatusFlags.Present;
             if (battery.Rate > 0)
                 status.BatteryFlag |= ValueDefinitions.BatteryStatusFlags.Charging;
@@ -50,6 +50,12 @@ namespace NHC_PROGRAM
             if (status.BatteryLifePercent < 5)
                 status.BatteryFlag |= ValueDefinitions.BatteryStatusFlags.Critical;
             return status;
+        }
+
+        /// <summary>The charge in whole percent of the full charge (FullChargeCapacity above 0).</summary>
+        internal static byte LifePercent(BatteryReading battery)
+        {
+            return (byte)Math.Min(100, Math.Round(100.0 * battery.RemainingCapacity / battery.FullChargeCapacity));
         }
 
         public static ValueDefinitions.ThirdValueType ReadBatteries()

@@ -55,7 +55,7 @@ namespace NHC_PROGRAM
             if (device == null)
                 return 0;
             BatteryReading battery = device.ReadBattery();
-            long percent = battery == null || battery.FullChargeCapacity == 0 ? 1000 : (long)Math.Round(100.0 * battery.RemainingCapacity / battery.FullChargeCapacity);
+            long percent = battery == null || battery.FullChargeCapacity == 0 ? 1000 : PowerSource.LifePercent(battery);
             return (device.AcOnline ? 1 : 2) + 10 * (battery == null ? 0 : Math.Sign(battery.Rate) + 2) + 100 * percent;
         }
 
