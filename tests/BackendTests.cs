@@ -14,13 +14,22 @@ using Xunit;
 [CollectionDefinition("Backend", DisableParallelization = true)]
 public class BackendCollection { }
 
+/// <summary>The program folder out/ as nhc.exe sets it (with its trailing separator), and this process as the program's.</summary>
+public static class TestProgram
+{
+    public static void Use()
+    {
+        AppLauncher.ProcessLabel = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "..", "..", "out")) + Path.DirectorySeparatorChar;
+        AppLauncher.MainProcess = Process.GetCurrentProcess();
+    }
+}
+
 /// <summary>Tests through the hosted backend: the program folder out/, this process as the program's, a new connection each test.</summary>
 public abstract class BackendTest : IDisposable
 {
     protected BackendTest()
     {
-        AppLauncher.ProcessLabel = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "..", "..", "out"));
-        AppLauncher.MainProcess = Process.GetCurrentProcess();
+        TestProgram.Use();
         Reconnect();
     }
 

@@ -13,8 +13,7 @@ public class ControlsTests
     static ControlsTests()
     {
         // the controls read their texts from lang/lang.resources in the program folder (out/)
-        AppLauncher.ProcessLabel = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "..", "..", "out"));
-        AppLauncher.MainProcess = Process.GetCurrentProcess();
+        TestProgram.Use();
     }
 
     [Fact]

@@ -86,8 +86,7 @@ public class EditorTests
     [Fact]
     public void GotoLineDialogRefusesALinePastTheEndAndTakesOneInside()
     {
-        AppLauncher.ProcessLabel = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "..", "..", "out"));
-        AppLauncher.MainProcess = Process.GetCurrentProcess();
+        TestProgram.Use();
         using (var dialog = new GotoLineDialog { Editor = Editor(), MaxLine = 5 })
         {
             Func<string, Control> field = name => (Control)typeof(GotoLineDialog).GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(dialog);

@@ -11,8 +11,7 @@ public class InfoTests
 {
     public InfoTests()
     {
-        AppLauncher.ProcessLabel = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "..", "..", "out")) + Path.DirectorySeparatorChar;
-        AppLauncher.MainProcess = Process.GetCurrentProcess();
+        TestProgram.Use();
     }
 
     private static List<T> FindAll<T>(Control parent, List<T> found = null) where T : Control
