@@ -29,11 +29,6 @@ public class AcpiToolsTests : BackendTest
         return null;
     }
 
-    private static object Field(object target, string name)
-    {
-        return target.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(target);
-    }
-
     /// <summary>The user committing a value in a picker: the event its OK button raises.</summary>
     private static void Raise(DecimalPicker picker, string handler)
     {
@@ -98,13 +93,13 @@ public class AcpiToolsTests : BackendTest
         {
             ListEntry method = Entry(tree, tree.Entries, Ec + ".BPCT");
             var call = new MethodCallControl(tree, menu, (LayoutOptions)method.Cells[tree.Columns[1]].Tag, Ec + ".BPCT", false);
-            var arguments = (List<DecimalPicker>)Field(call, "ArgElements");
+            var arguments = Field<List<DecimalPicker>>(call, "ArgElements");
             Assert.Equal(2, arguments.Count);
             explorer.Controls.Add(call);
             arguments[0].Value = 3;
             arguments[1].Value = 4;
             Find<TooltipButton>(call, c => true).PerformClick();
-            string result = ((garvetraLabel)Field(call, "LabelHeaderNameGenryo2")).Text;
+            string result = Field<garvetraLabel>(call, "LabelHeaderNameGenryo2").Text;
             Assert.StartsWith("75 ", result);
         }
     }
@@ -133,7 +128,7 @@ public class AcpiToolsTests : BackendTest
     {
         using (var editor = new garvetraMethodEditor(null))
         {
-            var text = (CodeEditor)Field(editor, "textEditor1");
+            var text = Field<CodeEditor>(editor, "textEditor1");
             text.Text = "Method (FAN2, 1, NotSerialized)\r\n{\r\n    Return (\\_SB.PCI0.LPCB.EC0.SFAN (Arg0) * 2)\r\n}\r\n";
             editor.CompileMethods();
             Assert.Equal(new List<string> { "FAN2", text.Text.TrimEnd() }, editor.MethodNames);
@@ -142,7 +137,7 @@ public class AcpiToolsTests : BackendTest
             text.Text = "// fan\r\nMethod (FAN2, 1, NotSerialized)\r\n{\r\n    Local0 = (Arg0 +\r\n    Return (Local0)\r\n}\r\n";
             editor.CompileMethods();
             Assert.Null(editor.MethodNames);
-            var errors = (ListView)Field(editor, "listViewErrors");
+            var errors = Field<ListView>(editor, "listViewErrors");
             Assert.NotEmpty(errors.Items);
             Assert.Equal(4, (int)errors.Items[0].Tag - 1);
         }
@@ -159,7 +154,7 @@ public class AcpiToolsTests : BackendTest
             using (var editor = new XmlEditorForm(XmlEditorForm.EditorType.Standard, null))
             {
                 editor.OpenFile(file);
-                var text = (CodeEditor)Field(editor, "editor");
+                var text = Field<CodeEditor>(editor, "editor");
                 text.Text = "<cpu name=\"new\" />";
                 Assert.True((bool)typeof(XmlEditorForm).GetMethod("SaveFile", BindingFlags.NonPublic | BindingFlags.Instance, null, Type.EmptyTypes, null).Invoke(editor, null));
             }
