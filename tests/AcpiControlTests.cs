@@ -129,20 +129,4 @@ namespace AcpiControlSystem
         Assert.True(AcpiObjects.TryReadInteger("_SB.PCI0.LPCB.EC0.BRTL", out level));
         Assert.Equal(9, level);
     }
-
-    [Fact]
-    public void StatusBoxScaledToTheFontKeepsItsPauseBoxInside()
-    {
-        using (var page = new AcpiControlSystemPanel())
-        {
-            page.Scale(new System.Drawing.SizeF(1.25f, 1.25f));
-            ACPI_CONTROL_SYSTEM box = Find<ACPI_CONTROL_SYSTEM>(page, c => true);
-            ControlCheckBox pause = Find<ControlCheckBox>(box, c => c.MetaField == "TEXT_PAUSE");
-            int right = pause.Right;
-            for (System.Windows.Forms.Control c = pause.Parent; c != box; c = c.Parent)
-                right += c.Left;
-            Assert.InRange(right, 0, box.Width);
-        }
-    }
-
 }

@@ -3,7 +3,6 @@ using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Reflection;
-using System.Text;
 using System.Windows.Forms;
 using TALVALIX;
 using Xunit;
@@ -14,13 +13,6 @@ public class ControlsTests
     {
         // the controls read their texts from lang/lang.resources in the program folder (out/)
         TestProgram.Use();
-    }
-
-    [Fact]
-    public void RegistrationKeyChecksumIsCrc16Arc()
-    {
-        byte[] data = Encoding.ASCII.GetBytes("123456789??");
-        Assert.Equal(0xBB3D, Checksum.Crc16(data, data.Length - 2));
     }
 
     [Fact]

@@ -13,18 +13,24 @@ using Xunit;
 public class CpuControlTests : BackendTest
 {
     [Fact]
-    public void SixtyFourMsrsFromAStartAddressShowTheProcessorState()
+    public void MsrWindowShowsSixtyFourRegistersFromTheStartAddress()
     {
-        uint[] eax = null, edx = null;
-        Assert.True(Connection.Accessors.Msr.TryGetPair(0x190, 64, ref eax, ref edx, 1));
-        Assert.Equal(64, eax.Length);
-        Assert.Equal(64, edx.Length);
-        var states = Connection.Accessors.DefinitionStore.GetSecondaryDefinition().Cpu.PStates.Table.Entries;
-        uint fid = (eax[0x198 - 0x190] >> 8) & 0xFF;
-        Assert.Contains(states, state => state.Fid == fid);
-        Assert.Equal(states[0].Fid, (edx[0x198 - 0x190] >> 8) & 0x1F);
-        Assert.NotEqual(0u, eax[0x19C - 0x190] & 0x80000000);
-        Assert.False(Connection.Accessors.Msr.TryGetPair(0x190, 64, ref eax, ref edx, 2));
+        using (var form = new CpuMsrBlockReadForm(new Box()))
+        {
+            form.Show();
+            form.StartAddress = 0x190;
+            Field<TooltipButton>(form, "TEXTBOX_START_BUTTON").PerformClick();
+            ListView list = Field<FlickerFreeListView>(form, "CONTAINER_LIST_VIEW_CONTENTS");
+            // a row: address, EDX, EAX, 64 bits, then the same for the address 32 further on
+            ListViewItem.ListViewSubItemCollection status = list.Items[0x198 - 0x190].SubItems;
+            uint eax = Convert.ToUInt32(status[2].Text, 16), edx = Convert.ToUInt32(status[1].Text, 16);
+            var states = Connection.Accessors.DefinitionStore.GetSecondaryDefinition().Cpu.PStates.Table.Entries;
+            Assert.Equal("0x00000198", status[0].Text);
+            Assert.Contains(states, state => state.Fid == ((eax >> 8) & 0xFF));
+            Assert.Equal(states[0].Fid, (edx >> 8) & 0x1F);
+            Assert.NotEqual(0u, Convert.ToUInt32(list.Items[0x19C - 0x190].SubItems[2].Text, 16) & 0x80000000);
+            Assert.Equal("0x000001CF", list.Items[31].SubItems[5].Text);
+        }
     }
 
     [Fact]

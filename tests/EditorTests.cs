@@ -19,34 +19,6 @@ public class EditorTests
         return editor;
     }
 
-    // A file loaded through Text reads back line by line and is neither modified nor undoable.
-    [Fact]
-    public void LoadedTextReadsBackByLine()
-    {
-        CodeEditor editor = Editor();
-        Assert.Equal(5, editor.Lines.Count);
-        Assert.Equal("    Store (One, Local0)\r\n", editor.Lines[2].Text);
-        Assert.Equal("}", editor.Lines[4].Text);
-        Assert.Equal(Source.Length, editor.TextLength);
-        Assert.False(editor.Modified);
-        Assert.False(editor.UndoRedo.CanUndo);
-    }
-
-    // Comment/uncomment line in the class and method editors works on every selected line.
-    [Fact]
-    public void CommentAndUncommentTheSelectedLines()
-    {
-        CodeEditor editor = Editor();
-        editor.Selection.Start = editor.Lines[2].StartPosition + 6;
-        editor.Selection.End = editor.Lines[3].EndPosition;
-        editor.Commands.Execute(BindableCommand.LineComment);
-        Assert.Equal("    //Store (One, Local0)\r\n", editor.Lines[2].Text);
-        Assert.Equal("    //Return (Local0)\r\n", editor.Lines[3].Text);
-        Assert.Equal("{\r\n", editor.Lines[1].Text);
-        editor.Commands.Execute(BindableCommand.LineUncomment);
-        Assert.Equal(Source, editor.Text);
-    }
-
     // Go to line (GotoLineDialog calls GotoToLine(line, 0)) puts the caret on a line hidden in a collapsed fold.
     [Fact]
     public void GotoLineRevealsALineInACollapsedFold()

@@ -26,6 +26,7 @@ public class OptionsTests : BackendTest
         try
         {
             Assert.Equal(!before, NHC_PROGRAM.Options.Fahrenheit);
+            NHC_PROGRAM.Settings.Load();
             using (var page = new OptionsWindow())
                 Assert.Equal(!before, Fahrenheit(page).Checked);
         }

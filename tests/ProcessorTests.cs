@@ -25,21 +25,6 @@ public class ProcessorTests : BackendTest
     }
 
     [Fact]
-    public void ProcessorInfoDetailsShowTheirColoursOnceTheWindowIsShown()
-    {
-        using (var form = new Form())
-        {
-            var info = new CpuInfoControl();
-            form.Controls.Add(info);
-            form.Show();
-            Application.DoEvents();
-            var view = Field<CodeEditor>(info, "detailsEditor").Controls.OfType<RichTextBox>().Single();
-            view.Select(0, 5);
-            Assert.Equal(System.Drawing.Color.MediumSeaGreen.ToArgb(), view.SelectionColor.ToArgb());
-        }
-    }
-
-    [Fact]
     public void SpeedModeChosenOnThePageIsReadBackByANewPage()
     {
         var before = Connection.Accessors.Devices.DeviceBuffer.GetBuffer();

@@ -1,6 +1,10 @@
 using System;
+using System.Diagnostics;
 using System.IO;
 using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using SOLVAVIA;
 using TALVALIX;
 using Xunit;
 using LogCode = SOLVAVIA.NotebookControl.Support.LogCode;
@@ -14,7 +18,7 @@ public class StartTests
 
     // Program.Main's first steps, as it calls them: InitializeProcess and ParseArguments (private). The test keeps
     // the folder they chose, then reads texts from out/ again and leaves no process set (a message box would wait).
-    private static void Start(params string[] args)
+    internal static void Start(params string[] args)
     {
         foreach (FieldInfo field in typeof(Program.LaunchOptions).GetFields())
             field.SetValue(null, field.FieldType == typeof(bool) ? (object)false : null);
@@ -23,6 +27,71 @@ public class StartTests
         startDirectory = AppLauncher.ProcessLabel;
         AppLauncher.MainProcess = null;
         ProgramFolder.Set();
+    }
+
+    // nhc.exe in this process as Program.Main runs it: its first steps, then the hidden form that starts the program
+    internal static HardwareControlForm Run()
+    {
+        Start();
+        var program = new HardwareControlForm();
+        program.Show();
+        Application.DoEvents();
+        return program;
+    }
+
+    internal static void Stop(HardwareControlForm program)
+    {
+        program.ShowMainWindow(false);
+        Application.DoEvents();
+        AppHost.Lifecycle.Exit(AppHost.Lifecycle.ShutdownMode.Immediate);
+        program.Dispose();
+        Program.CurrentProcess = null;
+    }
+
+    // nhc.exe started as a user starts it, beside this process or (with its own temp folder) alone
+    private static Process StartAgain(string arguments, string tempFolder = null)
+    {
+        var start = new ProcessStartInfo("mono", "\"" + Program.ProgramDirectory + "nhc.exe\" " + arguments) { UseShellExecute = false };
+        if (tempFolder != null)
+            start.EnvironmentVariables["TMPDIR"] = Directory.CreateDirectory(tempFolder).FullName;
+        return Process.Start(start);
+    }
+
+    [Fact]
+    public void SecondStartShowsTheWindowOfTheRunningInstance()
+    {
+        HardwareControlForm program = Run();
+        try
+        {
+            using (Process second = StartAgain(""))
+            {
+                for (int i = 0; i < 600 && !program.IsShown; i++)
+                {
+                    Application.DoEvents();
+                    Thread.Sleep(100);
+                }
+                Assert.True(program.IsShown);
+                Assert.True(second.WaitForExit(30000));
+            }
+        }
+        finally
+        {
+            Stop(program);
+        }
+    }
+
+    [Fact]
+    public void UninstallRemovesTheSettingsFile()
+    {
+        Start();
+        Program.CurrentProcess = null;
+        NHC_PROGRAM.Program.ProgramDirectory = Program.ProgramDirectory;
+        NHC_PROGRAM.Settings.Set("StartTests.Uninstall", true);
+        string settings = NHC_PROGRAM.Settings.FilePath;
+        Assert.True(File.Exists(settings));
+        using (Process uninstall = StartAgain("-uninstall", Path.Combine(Path.GetTempPath(), "nhc_uninstall_" + Process.GetCurrentProcess().Id)))
+            Assert.True(uninstall.WaitForExit(60000));
+        Assert.False(File.Exists(settings));
     }
 
     [Fact]
@@ -58,7 +127,7 @@ public class StartTests
         Assert.Equal((uint)LogCode.Started, BitConverter.ToUInt32(data, 16));
         Assert.Equal((uint)LogCode.Code112, BitConverter.ToUInt32(data, 20));
     }
-    // the page class each tree entry shows; an entry whose page has not landed yet shows a blank Box
+    // the page class each tree entry shows
     private static Type PageOf(MainView.ViewKind kind)
     {
         string name;
@@ -85,7 +154,7 @@ public class StartTests
             case MainView.ViewKind.Schedules: return null; // the registered NHC Pro page (ScrollHostPanel): in the tree only once registered
             default: return null;
         }
-        return typeof(MainView).Assembly.GetType("TALVALIX." + name) ?? typeof(Box);
+        return typeof(MainView).Assembly.GetType("TALVALIX." + name, true);
     }
 
     // the main window's view as ProgramHostForm opens it: backend connected, the -open key set
@@ -113,7 +182,7 @@ public class StartTests
             foreach (MainView.ViewKind kind in Enum.GetValues(typeof(MainView.ViewKind)))
             {
                 Type page = PageOf(kind);
-                if (page == null || page == typeof(Box))
+                if (page == null)
                     continue;
                 view.SelectView(kind);
                 Assert.Equal(page, view.ActiveView.GetType());
@@ -135,19 +204,14 @@ public class StartTests
         {
             Assert.Equal(MainView.ViewKind.Kiosk, MainView.CurrentKind);
             Assert.Equal(PageOf(MainView.ViewKind.Kiosk), view.ActiveView.GetType());
-            if (PageOf(MainView.ViewKind.Kiosk) == typeof(Box))
-                Assert.Equal("AutoStart", PageKeys.CurrentKey);
-            else
+            // the options page takes the sub-key when its start timer runs, and turns "run at start-up" over
+            for (int i = 0; i < 200 && PageKeys.CurrentKey != null; i++)
             {
-                // the options page takes the sub-key when its start timer runs, and turns "run at start-up" over
-                for (int i = 0; i < 200 && PageKeys.CurrentKey != null; i++)
-                {
-                    System.Windows.Forms.Application.DoEvents();
-                    System.Threading.Thread.Sleep(10);
-                }
-                Assert.Null(PageKeys.CurrentKey);
-                Assert.Equal(!runAtStart, NHC_PROGRAM.Options.RunAtStart);
+                System.Windows.Forms.Application.DoEvents();
+                System.Threading.Thread.Sleep(10);
             }
+            Assert.Null(PageKeys.CurrentKey);
+            Assert.Equal(!runAtStart, NHC_PROGRAM.Options.RunAtStart);
         }
         finally
         {

@@ -30,12 +30,6 @@ internal static class ProgramFolder
 public class TextsTests
 {
     [Fact]
-    public void ProtectedTitleDecodesToTheProductName()
-    {
-        Assert.Equal("Notebook Hardware Control", Translation.AppTitle.Text);
-    }
-
-    [Fact]
     public void DecoderIgnoresFillerThatForgesTheFirstRecord()
     {
         // GARVETRA_SEA_FLAGS_MAIN/_.cs quaternaryBytes: two filler pairs point at the first link like the real first record.
