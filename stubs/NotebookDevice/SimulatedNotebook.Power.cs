@@ -1,6 +1,8 @@
 // Stand-in, power area: the AC adapter (plugged in or out by writing AcOnline) and one battery that charges on
 // AC and discharges on battery with the notebook's base power plus the processor's power. Section <power>.
 using System;
+using System.IO;
+using System.Xml;
 using System.Xml.Linq;
 using NHC_PROGRAM.Devices;
 
@@ -12,12 +14,17 @@ namespace NotebookDevice
         private bool acOnline, powerLoaded;
         private double remaining, full, design, chargeRate, basePower, nominalVoltage, batteryTemperature;
         private double lastBatteryTime;
+        private DateTime dataTime;
 
         private void EnsurePower()
         {
             if (powerLoaded)
+            {
+                ReadAc();
                 return;
+            }
             powerLoaded = true;
+            dataTime = File.GetLastWriteTimeUtc(dataFile);
             XElement section = Section("power");
             acOnline = Number(section, "ac", 1) != 0;
             battery = section.Element("battery");
@@ -31,6 +38,24 @@ namespace NotebookDevice
             nominalVoltage = Number(battery, "voltage", 10800);
             batteryTemperature = Number(battery, "temperature", 30);
             lastBatteryTime = Now;
+        }
+
+        // plugged in or out while running: ac read again when the data file changes
+        private void ReadAc()
+        {
+            DateTime time = File.GetLastWriteTimeUtc(dataFile);
+            if (time == dataTime)
+                return;
+            try
+            {
+                bool ac = Number(XDocument.Load(dataFile).Root.Element("power"), "ac", 1) != 0;
+                UpdateCharge(ProcessorPower());
+                acOnline = ac;
+                dataTime = time;
+            }
+            catch (Exception ex) when (ex is IOException || ex is XmlException)
+            {
+            }
         }
 
         public bool AcOnline

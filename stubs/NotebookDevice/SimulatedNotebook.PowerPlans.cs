@@ -3,7 +3,9 @@
 // writes change the state.
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Xml.Linq;
+using Microsoft.Win32;
 using NHC_PROGRAM.Devices;
 
 namespace NotebookDevice
@@ -23,6 +25,19 @@ namespace NotebookDevice
             foreach (XElement plan in section.Elements("plan"))
                 plans.Add(DefaultPlan(plan));
             activePlan = Math.Min((int)Unsigned(section, "plan", 0), Math.Max(plans.Count - 1, 0));
+        }
+
+        // the XP power scheme the processor page reads (HKCU\Control Panel\PowerCfg), from the plans:
+        private void WritePowerScheme()
+        {
+            EnsurePowerPlans();
+            using (RegistryKey key = Registry.CurrentUser.CreateSubKey(@"Control Panel\PowerCfg"))
+            {
+                key.SetValue("CurrentPowerPolicy", activePlan.ToString(CultureInfo.InvariantCulture));
+                for (int i = 0; i < plans.Count; i++)
+                    using (RegistryKey scheme = key.CreateSubKey(@"PowerPolicies\" + i))
+                        scheme.SetValue("Name", plans[i].Name);
+            }
         }
 
         private static PowerPlan DefaultPlan(XElement plan)

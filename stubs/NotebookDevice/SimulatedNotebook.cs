@@ -13,11 +13,14 @@ namespace NotebookDevice
     {
         private readonly object sync = new object();
         private readonly XElement data;
+        private readonly string dataFile;
         private readonly Stopwatch clock = Stopwatch.StartNew();
 
         public SimulatedNotebook(string dataFile)
         {
             data = XDocument.Load(dataFile).Root;
+            this.dataFile = dataFile;
+            WritePowerScheme();
         }
 
         /// <summary>Seconds since the notebook was loaded.</summary>
