@@ -138,6 +138,12 @@ namespace TALVALIX
             InitializeComponent();
         }
 
+        // Mono moves this bar with its parent's scaling but leaves it the size the parent designed: scale that too.
+        protected override void ScaleControl(SizeF factor, BoundsSpecified specified)
+        {
+            base.ScaleControl(factor, specified == BoundsSpecified.Location ? BoundsSpecified.All : specified);
+        }
+
         #region Delegate
         public delegate bool ConditionCheck();
         public delegate bool ConditionProxy();
