@@ -56,6 +56,10 @@ namespace TALVALIX.Windowing
             toolTip.Show(Wrap(text, maxWidth, control.Font), control, position.X, position.Y + CursorHeight);
             tip = new IntPtr(++lastId);
             tips[tip] = new KeyValuePair<ToolTip, Control>(toolTip, control);
+            IntPtr shown = tip;
+            EventHandler hide = delegate { Hide(ref shown); };
+            control.Disposed += hide; // removed under the mouse, a control gets no MouseLeave: its tooltip goes with it
+            toolTip.Disposed += delegate { control.Disposed -= hide; };
         }
 
         /// <summary>Hides the tooltip shown with Show and clears its handle.</summary>
