@@ -145,4 +145,16 @@ namespace AcpiControlSystem
         }
     }
 
+    // -open Hardware_AcpiClassEditor before any setup: the editor opens and closes.
+    [Fact]
+    public void ClassEditorOpensAndClosesWithoutASetup()
+    {
+        SessionState.SetPaths(null, null, null, null, null, null);
+        using (var editor = new fClassEditor(null))
+        {
+            editor.OpenDefaultDocument();
+            editor.Show();
+            editor.Close();
+        }
+    }
 }

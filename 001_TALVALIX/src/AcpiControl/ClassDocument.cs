@@ -5,8 +5,8 @@ namespace TALVALIX
 {
     /// <summary>
     /// The class file of the chosen ACPI control system setup (acpi/&lt;file&gt; in the program folder) with its
-    /// parsed classes; null while there is no setup or no such file. The class generator adds to it, the class
-    /// editor opens it.
+    /// parsed classes (ParseState null while there is no setup or no such file). The class generator adds to it,
+    /// the class editor opens it.
     /// </summary>
     public class ClassDocument
     {
@@ -32,11 +32,7 @@ namespace TALVALIX
             get
             {
                 string[] names = SessionState.GetNames();
-                if (names[2] == null || names[3] == null)
-                    return null;
-                string path = Path.Combine(Path.Combine(AppLauncher.ProcessLabel, "acpi"), names[2]);
-                if (!File.Exists(path))
-                    return null;
+                string path = Path.Combine(Path.Combine(AppLauncher.ProcessLabel, "acpi"), names[2] ?? "");
                 if (current == null || current.FilePath != path || current.ClassName != names[3])
                     current = new ClassDocument(path, names[0], names[3]);
                 return current;

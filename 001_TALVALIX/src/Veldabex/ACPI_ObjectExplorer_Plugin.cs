@@ -1934,7 +1934,7 @@ namespace TALVALIX
 					_contextMenu.Items.Add(item);
 					_contextMenu.Items.Add(new ToolStripSeparator());
 
-					if (ClassDocument.Current != null)
+					if (ClassDocument.Current.ParseState != null)
 					{
 						AddMethodItem(entry.Cells[_valueColumn].Text, kind == NodeKind.NhcMethod, (LayoutOptions)entry.Cells[_tagColumn].Tag);
 
@@ -1982,7 +1982,7 @@ namespace TALVALIX
 					_contextMenu.Items.Clear();
 					_contextMenu.Items.Add(item);
 
-					if (ClassDocument.Current != null)
+					if (ClassDocument.Current.ParseState != null)
 					{
 						_contextMenu.Items.Add(new ToolStripSeparator());
 
