@@ -118,7 +118,8 @@ namespace NHC_PROGRAM
             for (int i = 0; i < count; i++)
             {
                 ulong value;
-                if (!device.ReadMsr(cpu, unchecked(address + (uint)i), out value))
+                // past 0xFFFFFFFF the last address, as the window shows it
+                if (!device.ReadMsr(cpu, (uint)Math.Min((ulong)address + (uint)i, uint.MaxValue), out value))
                     return false;
                 low[i] = (uint)value;
                 high[i] = (uint)(value >> 32);
