@@ -129,4 +129,17 @@ namespace AcpiControlSystem
         Assert.True(AcpiObjects.TryReadInteger("_SB.PCI0.LPCB.EC0.BRTL", out level));
         Assert.Equal(9, level);
     }
+
+    // -open Hardware_AcpiClassEditor before any setup: the editor opens and closes.
+    [Fact]
+    public void ClassEditorOpensAndClosesWithoutASetup()
+    {
+        SessionState.SetPaths(null, null, null, null, null, null);
+        using (var editor = new fClassEditor(null))
+        {
+            editor.OpenDefaultDocument();
+            editor.Show();
+            editor.Close();
+        }
+    }
 }
