@@ -2,10 +2,7 @@ using System.Collections.Generic;
 
 namespace TALVALIX
 {
-    /// <summary>
-    /// The names in the class file of the setup, as the class generator checks new names against them: groups
-    /// (the manufacturer classes), their control classes and the value classes of those.
-    /// </summary>
+    /// <summary>The names in the setup's class file the class generator checks new names against.</summary>
     public class ClassDatabase
     {
         public readonly ClassData Data = new ClassData();

@@ -3,11 +3,7 @@ using SessionState = TALVALIX.Backend.Connection.Accessors.ConfigStore.SessionSt
 
 namespace TALVALIX
 {
-    /// <summary>
-    /// The class file of the chosen ACPI control system setup (acpi/&lt;file&gt; in the program folder) with its
-    /// parsed classes (ParseState null while there is no setup or no such file). The class generator adds to it,
-    /// the class editor opens it.
-    /// </summary>
+    /// <summary>The class file of the chosen ACPI control system setup with its parsed classes.</summary>
     public class ClassDocument
     {
         private static ClassDocument current;
@@ -39,7 +35,6 @@ namespace TALVALIX
             }
         }
 
-        /// <summary>Parses the file again (after it was changed).</summary>
         public void Reload()
         {
             NhcCodeGenerator.ParseState state = null;

@@ -7,21 +7,14 @@ using System.Windows.Forms;
 
 namespace TALVALIX
 {
-    /// <summary>
-    /// The class generator's code: control classes (sections of the ACPI control system page) and their value
-    /// classes as the backend loads them (see NHC_PROGRAM.Acpi.AcpiControlSystem), and adding a value class for an
-    /// Object Explorer node to the class file, which then opens in the class editor to be checked and saved.
-    /// </summary>
+    /// <summary>The class generator: control classes and their value classes as lines of the class file.</summary>
     public static partial class NhcCodeGenerator
     {
         private const string SectionIndent = "        ";
         private const string ValueIndent = "            ";
         private const string WriteParameter = "new_value";
 
-        /// <summary>
-        /// The lines of a control class: its settings, the optional init/close and refresh functions (null: none)
-        /// with their code, a status text (null: none) and its value classes (null: none).
-        /// </summary>
+        /// <summary>The lines of a control class (null functions, status or value classes: none).</summary>
         public static List<string> BuildSectionClassLines(List<string> valueClassLines, string identifier, string name, string description, string tooltip, int icon, List<string> initLines, List<string> closeLines, List<string> refreshLines, string status, int refreshInterval, bool defaultEnable)
         {
             string i0 = SectionIndent, i1 = SectionIndent + "    ";
@@ -52,12 +45,7 @@ namespace TALVALIX
             return lines;
         }
 
-        /// <summary>
-        /// The lines of a value class. Without a range it only reads (nhc_read, a placeholder); a range with read lines
-        /// only reads with them ("@" for value); else it is written within the range (nhc_write, whose code is the
-        /// range's write lines with "@" for the new value, and also reads with its read lines). Settings holding an NHC
-        /// method (Value = { source, AML }) keep its compressed source in SourceCode.
-        /// </summary>
+        /// <summary>The lines of a value class: read only without a range, else written within it.</summary>
         public static List<string> BuildValueClassLines(ClassSettings settings, string identifier, string name, string description, string tooltip, int icon)
         {
             string i0 = ValueIndent, i1 = ValueIndent + "    ";
@@ -93,11 +81,7 @@ namespace TALVALIX
 
         private const string ValueVariable = "value";
 
-        /// <summary>
-        /// The class file's lines with the value class added to the control class className inside the manufacturer
-        /// class (the control class is added with its settings when the file has none by that name); null when the
-        /// file has no such manufacturer class.
-        /// </summary>
+        /// <summary>The file's lines with the value class added to control class className, or null.</summary>
         public static List<string> AddValueClass(List<string> fileLines, string manufacturer, string manufacturerClass, ClassSettings settings, string className, string classDescription, string classTooltip, int classIcon, string valueName, string valueDescription, string valueTooltip, int valueIcon)
         {
             ParseState state = Parse(fileLines, manufacturer, manufacturerClass);

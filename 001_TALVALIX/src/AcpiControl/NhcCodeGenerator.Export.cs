@@ -7,10 +7,7 @@ namespace TALVALIX
 {
     public static partial class NhcCodeGenerator
     {
-        /// <summary>
-        /// Adds the value class for a node to the control class className of the class file (a new control class
-        /// when there is none), and opens the result in the class editor; the user saves it there.
-        /// </summary>
+        /// <summary>Adds the node's value class to the class file and opens it in the class editor.</summary>
         public static void ExportClassWithProgress(ClassSettings settings, string className, string classDescription, string classTooltip, int classIcon, string valueName, string valueDescription, string valueTooltip, int valueIcon)
         {
             ClassDocument document = ClassDocument.Current;

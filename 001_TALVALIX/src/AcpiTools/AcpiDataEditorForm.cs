@@ -4,10 +4,7 @@ using System.Windows.Forms;
 
 namespace TALVALIX
 {
-    /// <summary>
-    /// The Object Explorer's data editor: the bytes of an operation region or a buffer, 16 a row. Clicking a byte
-    /// opens an editor for it (AcpiValueControl), which writes it at once; the bytes are read again after each write.
-    /// </summary>
+    /// <summary>The Object Explorer's data editor: the bytes of an operation region or a buffer, 16 a row.</summary>
     public class AcpiDataEditorForm : MainForm
     {
         private const int BytesPerRow = 16;
@@ -74,7 +71,6 @@ namespace TALVALIX
             RefreshData();
         }
 
-        /// <summary>Reads the bytes again and shows them.</summary>
         public void RefreshData()
         {
             for (int position = 0; position < dataSize; position++)

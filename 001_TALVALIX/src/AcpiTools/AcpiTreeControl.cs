@@ -5,10 +5,7 @@ namespace TALVALIX
 	{
 		private const string	ACPI_OBEX_NHC_METHODS				= "NHC Methods";
 
-		/// <summary>
-		/// True when the line's first word is the keyword (an ASL declaration or operator, not a word in a comment
-		/// or a name); position is then just behind the keyword.
-		/// </summary>
+		/// <summary>True when the line's first word is the keyword; position is then just behind it.</summary>
 		private static bool										FindKeyword											(string line, string keyword, ref int position)
 		{
 			if (line == null)
@@ -40,7 +37,6 @@ namespace TALVALIX
 			return true;
 		}
 
-		/// <summary>Reads the value of the selected entry again.</summary>
 		public void												RefreshSelectedNode									()
 		{
 			RefreshNode(_selectedEntry);

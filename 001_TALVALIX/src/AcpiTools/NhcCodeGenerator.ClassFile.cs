@@ -5,13 +5,7 @@ using System.Text;
 
 namespace TALVALIX
 {
-    /// <summary>
-    /// The ACPI control system's class file (acpi/&lt;manufacturer&gt;.cs): C# compiled by the backend. Layout:
-    /// namespace AcpiControlSystem { class &lt;manufacturer class&gt; (entry) { class &lt;section&gt; (member)
-    /// { class &lt;value&gt; (item) { ... } } } }. Value classes read and write ACPI objects through
-    /// NHC_PROGRAM.Acpi.ACPI (NAME, FIELD, PACKAGE, BUFFER, METHOD). This part: the class settings the
-    /// Object Explorer hands to the class generator, and writing, updating and parsing the file.
-    /// </summary>
+    /// <summary>The ACPI control system's class file: class settings, writing and parsing.</summary>
     public static partial class NhcCodeGenerator
     {
         public const string ClassNamespace = "AcpiControlSystem";
@@ -78,10 +72,7 @@ namespace TALVALIX
             }
         }
 
-        /// <summary>
-        /// Reads a class file; true when it has the namespace and the manufacturer class (className, or the
-        /// manufacturer's class name when className is null) with balanced braces.
-        /// </summary>
+        /// <summary>Reads a class file; true when it holds the manufacturer class with balanced braces.</summary>
         public static bool ParseClassDefinitions(string path, string manufacturer, string className, ref ParseState state)
         {
             state = null;

@@ -15,10 +15,7 @@ namespace TALVALIX.Backend
         ᖘ
     }
 
-    /// <summary>
-    /// The user interface's client of the backend. Hosted (ᖕ): nhcProgram runs in this process, the accessor
-    /// groups call it directly. The service (ᖗ) does not exist on this platform: connecting to it fails.
-    /// </summary>
+    /// <summary>The user interface's client of the backend (hosted: nhcProgram runs in this process).</summary>
     public static partial class Connection
     {
         private static bool isActive;

@@ -3,11 +3,7 @@ using System.Reflection;
 
 namespace TALVALIX.Backend
 {
-    /// <summary>
-    /// The user interface's channel into nhc.exe: the static entry points of nhc.exe's form type
-    /// (TryDispatch, TryDispatchCall, TryDispatchQuery), found through the type nhc.exe hands on, because
-    /// talvaLix does not reference nhc.exe. Requests carry uint ids whose top byte is the category.
-    /// </summary>
+    /// <summary>The user interface's channel into nhc.exe: the Try… entry points of nhc.exe's form type.</summary>
     public static partial class SecondaryConnection
     {
         private static MethodInfo dispatch;

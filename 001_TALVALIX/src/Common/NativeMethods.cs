@@ -1,7 +1,4 @@
-// user32/kernel32 calls of talvaLix. Mono on Linux has no user32/kernel32 entry points, so each body does the
-// same work through .NET or Windows Forms: window messages and positions act on the Control behind the handle,
-// semaphores are System.Threading.Semaphore objects behind handle numbers. Other parts of this partial class
-// live in their own files.
+// user32/kernel32 calls of talvaLix, done through .NET and Windows Forms (Mono on Linux has no user32/kernel32).
 using System;
 using System.Collections.Generic;
 using System.Drawing;

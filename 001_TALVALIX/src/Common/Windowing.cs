@@ -1,7 +1,4 @@
-// Window helpers of talvaLix: bring a form to the front, window style, topmost, and the tooltip window the
-// controls show on mouse-over. On Windows these were user32 calls (SetForegroundWindow, SetWindowLong,
-// SetWindowPos, a TOOLTIPS_CLASS window); Mono on Linux has no such entry points, so the bodies do the same
-// work through Windows Forms (Form.Activate/BringToFront, Form.ControlBox/TopMost, a Forms ToolTip).
+// Window helpers of talvaLix (front, style, topmost, tooltip), done through Windows Forms (Mono has no user32).
 using System;
 using System.Collections.Generic;
 using System.Drawing;
@@ -27,7 +24,6 @@ namespace TALVALIX.Windowing
             if (form != null) form.ControlBox = !removeSystemMenu;
         }
 
-        /// <summary>Keeps a form above all other windows, or gives that up.</summary>
         public static void SetTopMost(Form form, bool topMost)
         {
             if (form == null || form.IsDisposed) return;

@@ -5,11 +5,7 @@ using System.Text;
 
 namespace TALVALIX
 {
-    /// <summary>
-    /// Unpacks the ASL source code that NHC stores with its virtual methods: the value of a
-    /// <c>public static string SourceCode = "...";</c> line, Base64 of the GZip-compressed UTF-8 text
-    /// (the AML method decompressor finds these lines). Returns null for a value that is not such data.
-    /// </summary>
+    /// <summary>Unpacks an NHC method's SourceCode value (Base64 of GZip UTF-8); null for other values.</summary>
     public static class CommentParser
     {
         public static string Decompress(string value)

@@ -3,9 +3,7 @@ using System.IO;
 
 namespace TALVALIX
 {
-    /// <summary>
-    /// Reads a text file as lines (the ACPI source view); null when the file cannot be read.
-    /// </summary>
+    /// <summary>Reads a text file as lines (the ACPI source view); null when the file cannot be read.</summary>
     public static class FileReader
     {
         public static List<string> ReadAllLines(string path)

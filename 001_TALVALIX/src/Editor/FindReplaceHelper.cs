@@ -6,10 +6,7 @@ using ScintillaNet;
 
 namespace TALVALIX
 {
-    /// <summary>
-    /// The find and replace window of the editors (class editor, method editor, XML editor, AML method
-    /// decompressor). One window serves the editor it was last opened for.
-    /// </summary>
+    /// <summary>The editors' find and replace window; it serves the editor it was last opened for.</summary>
     public class FindReplaceHelper : MainForm
     {
         private static FindReplaceHelper openWindow;

@@ -26,7 +26,6 @@ namespace TALVALIX
 		Both
 	}
 
-	/// <summary>How the column header looks.</summary>
 	public enum HeaderStyle
 	{
 		Clickable
@@ -39,9 +38,6 @@ namespace TALVALIX
 		TwoClick
 	}
 
-	/// <summary>
-	/// A column of a <see cref="DetailListView"/>.
-	/// </summary>
 	public class ListColumn
 	{
 		public string TextColumnName { get; set; } = "";
@@ -67,9 +63,6 @@ namespace TALVALIX
 		}
 	}
 
-	/// <summary>
-	/// The columns of a <see cref="DetailListView"/>.
-	/// </summary>
 	public class ListColumnCollection : Collection<ListColumn>
 	{
 		private readonly DetailListView view;
@@ -111,7 +104,6 @@ namespace TALVALIX
 			view.UpdateDisplay();
 		}
 
-		/// <summary>The columns in the order they are shown.</summary>
 		internal List<ListColumn> InDisplayOrder()
 		{
 			List<ListColumn> ordered = new List<ListColumn>(this);

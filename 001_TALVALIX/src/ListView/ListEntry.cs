@@ -5,9 +5,7 @@ using System.Drawing;
 
 namespace TALVALIX
 {
-	/// <summary>
-	/// One row of a <see cref="DetailListView"/>: a cell per column and the child entries shown below it when expanded.
-	/// </summary>
+	/// <summary>One row of a <see cref="DetailListView"/>: a cell per column and its child entries.</summary>
 	public class ListEntry
 	{
 		private readonly CellCollection cells;
@@ -28,10 +26,8 @@ namespace TALVALIX
 
 		public EntryCollection Children => children;
 
-		/// <summary>The collection this entry is in.</summary>
 		public EntryCollection Collection { get; internal set; }
 
-		/// <summary>The index of this entry in its collection.</summary>
 		public int Position => Collection == null ? -1 : Collection.IndexOf(this);
 
 		/// <summary>The row of this entry among all rows of the view, collapsed ones included (set by RebuildRows).</summary>
@@ -70,9 +66,7 @@ namespace TALVALIX
 		}
 	}
 
-	/// <summary>
-	/// The entries of a view (its root entries) or the children of an entry.
-	/// </summary>
+	/// <summary>The entries of a view (its root entries) or the children of an entry.</summary>
 	public class EntryCollection : Collection<ListEntry>
 	{
 		internal readonly DetailListView View;
@@ -127,9 +121,6 @@ namespace TALVALIX
 		}
 	}
 
-	/// <summary>
-	/// The cells of an entry, one per column.
-	/// </summary>
 	public class CellCollection
 	{
 		private readonly ListEntry entry;
@@ -182,9 +173,7 @@ namespace TALVALIX
 		}
 	}
 
-	/// <summary>
-	/// The text, image and colours of one column of an entry. Empty colours and a null font take the column's and the view's.
-	/// </summary>
+	/// <summary>The text, image and colours of one column of an entry (empty: the column's and the view's).</summary>
 	public class ListCell
 	{
 		private string text;

@@ -5,10 +5,7 @@ using DORBEZO;
 
 namespace TALVALIX
 {
-    /// <summary>
-    /// The processor settings of the active power plan on AC power or on battery (power plan pages of Windows Vista
-    /// and 7): minimum and maximum processor state and the system cooling policy. Changes go to the power plan.
-    /// </summary>
+    /// <summary>The active power plan's processor settings on AC power or on battery (Windows Vista and 7).</summary>
     public class ProcessorSettingsPanel : UserControlExt
     {
         private garvetraLabel minimumLabel;

@@ -1,10 +1,6 @@
 namespace TALVALIX
 {
-    /// <summary>
-    /// The licence gate of the user interface's NHC Pro features (profiles, profile options, the profile service,
-    /// the registration pages): each check is open only for a registered copy. The registration check stays in
-    /// force, so the free version's pages are what the program shows.
-    /// </summary>
+    /// <summary>The licence gate of the NHC Pro features: each check is open only for a registered copy.</summary>
     public static class FeatureGate
     {
         public delegate bool Check();

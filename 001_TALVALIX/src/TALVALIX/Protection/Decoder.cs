@@ -2,15 +2,8 @@ using System.Text;
 
 namespace TALVALIX.Protection.Strings
 {
-    // Decodes the byte arrays the program keeps its protected texts in (titles, registration keys, links).
-    // An array is a linked list of 2-byte records at even offsets, spread among filler:
-    //   character record at p:  (L, c ^ L)  - the character is b[p] ^ b[p+1]; L is the offset of a link record,
-    //   link record at L:       (x, x)      - x is the offset of the next character record;
-    //                                          a link whose value is its own offset (x == L) ends the text.
-    // The array does not say where the first record is: every even offset is followed, and the text is the
-    // longest complete chain that uses no record twice; filler that happens to point into the chain gives
-    // only shorter chains, or one of equal length that differs in its first character, where the chain that
-    // reads as plain text (printable, letter or digit first) wins.
+    // Decodes the protected texts' byte arrays: records (L, c ^ L) linked through (x, x) records among filler;
+    // the text is the longest chain from any even offset (on a tie, the one that reads as plain text).
     public static class Decoder
     {
         public static string Decode(byte[] data)

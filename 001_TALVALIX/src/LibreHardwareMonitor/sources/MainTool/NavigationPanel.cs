@@ -2,10 +2,7 @@ using System.Windows.Forms;
 
 namespace TALVALIX
 {
-    /// <summary>
-    /// The page tree on the left of the main window: one MenuNode per page (Tag = MainView.ViewKind,
-    /// Name = the page's header image, icon from Main_nhcMenuResource); remembers the page last selected.
-    /// </summary>
+    /// <summary>The page tree of the main window (Tag = MainView.ViewKind); remembers the last page.</summary>
     public class NavigationPanel : UserControl
     {
         public BufferedTreeView navTree;

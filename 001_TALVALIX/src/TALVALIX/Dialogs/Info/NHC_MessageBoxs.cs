@@ -3,11 +3,7 @@ using System.Windows.Forms;
 
 namespace TALVALIX
 {
-    /// <summary>
-    /// "About" of the tray menu and the monitoring windows' menu: the main window (which the caller shows first, as
-    /// MonitoringManager does before it turns the window to the monitoring page) turns to its Info page, with the
-    /// program's title, copyright, licence and the credits (AboutForm2).
-    /// </summary>
+    /// <summary>"About" of the tray and monitoring menus: the main window turns to its Info page.</summary>
     public static class NHC_MessageBoxs
     {
         public static void If_MessageBox_Yes_NoOn(Control owner)

@@ -3,11 +3,7 @@ using System.Windows.Forms;
 
 namespace TALVALIX
 {
-    /// <summary>
-    /// The licence panel of the info pages (SystemInfoPage, ScrollHostPanel): the licence terms in short and the link
-    /// to the licence agreement. Collapsed while NHC Pro is registered: the info page then leaves out the free
-    /// version's support header below it.
-    /// </summary>
+    /// <summary>The licence panel of the info pages; collapsed while NHC Pro is registered.</summary>
     public class OverviewPanel : UserControlExt
     {
         private garvetraPictureBox licenceImage;

@@ -4,13 +4,7 @@ using System.Windows.Forms;
 
 namespace TALVALIX
 {
-    /// <summary>
-    /// Scaled to the font, a control keeps its MinimumSize and MaximumSize in proportion, as Windows Forms does on
-    /// Windows. Mono scales the bounds and children (AutoScaleMode.Font) but leaves the size limits as designed, so a
-    /// page, section or panel pinned by them cut off its own scaled contents. Called from the control's ScaleControl
-    /// with the base scaling, which runs with the limits cleared so that it neither clamps the bounds nor scales the
-    /// limits a second time.
-    /// </summary>
+    /// <summary>Scaled to the font, a control keeps its size limits in proportion (Mono leaves them as designed).</summary>
     internal static class SizeLimits
     {
         public static void Scale(Control control, SizeF factor, Action scaleBounds)

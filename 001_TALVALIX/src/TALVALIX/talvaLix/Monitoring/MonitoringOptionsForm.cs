@@ -6,12 +6,7 @@ using DORBEZO;
 
 namespace TALVALIX
 {
-    /// <summary>
-    /// Monitoring options: the window settings of each value that can be monitored (chart or text, window or
-    /// transparent style, placement, lock, zoom, update interval, chart size and scale, opacity and colours).
-    /// Every change is stored through LayoutState at once, and nhc.exe's monitoring window follows it.
-    /// One window at a time (Layout); it closes with the monitoring page it was opened from.
-    /// </summary>
+    /// <summary>Monitoring options: the window settings of each monitored value, stored at once.</summary>
     public class MonitoringOptionsForm : MainForm
     {
         public static FormBinder Layout = new FormBinder();

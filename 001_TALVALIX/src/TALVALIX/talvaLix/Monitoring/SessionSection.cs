@@ -5,10 +5,7 @@ using DORBEZO;
 
 namespace TALVALIX
 {
-    /// <summary>
-    /// Status page section of the ACPI control system: the manufacturer, product, class file and class of its
-    /// setup and how many control classes are loaded. Valid (shown) when a setup is chosen.
-    /// </summary>
+    /// <summary>Status page section of the ACPI control system's setup; shown when a setup is chosen.</summary>
     public class SessionSection : Box
     {
         private const int LineHeightUnset = -1;

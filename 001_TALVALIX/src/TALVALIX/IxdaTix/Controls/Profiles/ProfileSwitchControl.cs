@@ -3,11 +3,7 @@ using System.Windows.Forms;
 
 namespace TALVALIX;
 
-/// <summary>
-/// The profiles section of the profile options page: the profiles the user switches between, edited in the
-/// profile editor (ProfileControl: icon, rename, new, delete, move; apply/cancel), laid out as the page's other
-/// sections (text, icon, content at 40).
-/// </summary>
+/// <summary>The profiles section of the profile options page (edited in the profile editor).</summary>
 public class ProfileSwitchControl : Box
 {
     private garvetraLabel infoLabel;

@@ -4,11 +4,7 @@ using DORBEZO;
 
 namespace TALVALIX;
 
-/// <summary>
-/// Drop-down section of the power supply change option (PowerSupplyChangeControl): the profile to use on the
-/// power line and on battery, as its sibling ProfileOptionPanel (3D detection) offers a profile. A licensed
-/// feature: while the licence gate is closed it shows "not available" and stays disabled.
-/// </summary>
+/// <summary>The profiles to use on AC and on battery (power supply change option); disabled while unlicensed.</summary>
 public class nhcProfileActionlDropList : CollapsiblePanel
 {
     private garvetraLabel acLabel;
