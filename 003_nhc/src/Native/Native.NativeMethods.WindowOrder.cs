@@ -1,11 +1,5 @@
-// user32 window-order functions of the monitoring windows (FormZOrderKeeper): SetWinEventHook, UnhookWinEvent,
-// GetParent, IsWindow, FindWindowEx, GetDesktopWindow, GetShellWindow, SetWindowPos. Mono on Linux has no user32,
-// so the bodies do the same work through Windows Forms, which sees only this program's windows: the foreground
-// event hook watches Form.ActiveForm once every 250 ms and reports the foreground leaving the program (the window
-// it went to is not known: hWnd 0); FindWindowEx finds the program's windows (the window class of a form is its
-// .NET type name); there is no Windows shell, so GetShellWindow answers 0 as user32 does without a shell;
-// SetWindowPos sets the z-order with Form.TopMost and BringToFront/SendToBack; Mono does not restack a top-level
-// form on SendToBack, so a form is raised or lowered on the X server (libX11) at its top-level window.
+// user32 window-order functions of the monitoring windows, done through Windows Forms (Mono on Linux has no user32);
+// Mono does not restack a top-level form on SendToBack, so SetWindowPos restacks it on the X server (libX11).
 using System;
 using System.Collections.Generic;
 using System.Runtime.InteropServices;

@@ -3,10 +3,7 @@ using NHC_PROGRAM;
 
 namespace SOLVAVIA.ProgramInterface
 {
-    /// <summary>
-    /// nhc.exe's client of the backend. Hosted: nhcProgram runs in this process (HostLauncher) and the channels
-    /// call it directly. The NHC service does not exist on this platform: connecting to it fails.
-    /// </summary>
+    /// <summary>nhc.exe's client of the backend (hosted: nhcProgram runs in this process).</summary>
     public static partial class Bridge
     {
         private static bool isReady;

@@ -1,12 +1,5 @@
-// Windows API wrappers of nhc.exe (user32/kernel32 entry points the start, the tray, the messenger and the idle
-// gate call). Mono on Linux has no user32/kernel32, so each body does the same work through .NET and Windows Forms:
-// semaphores are System.Threading.Semaphore objects behind GCHandle handles; window messages are delivered to the
-// window procedure of the form behind the handle (Control.BeginInvoke); a broadcast is written into the message
-// box folder of every running instance of the program (one per process, under the temp folder) and posted from
-// there to that process's top-level forms; registered window message ids are derived from their name, so every
-// process gets the same id; icon handles from Bitmap.GetHicon are GDI+ images on Mono, freed with GdipDisposeImage;
-// input idle time comes from the X server's screen saver extension (libXss); power setting
-// notifications have no source here. Kernel32 and WtsApi are partial: the session functions live in another file.
+// Windows API wrappers of nhc.exe, done through .NET and Windows Forms (Mono on Linux has no user32/kernel32);
+// a broadcast goes to the message box folder of each running instance, under the temp folder.
 using System;
 using System.Collections.Generic;
 using System.IO;

@@ -2,10 +2,7 @@ using System.Windows.Forms;
 
 namespace SOLVAVIA.Services
 {
-	// What nhc.exe offers while it runs: the main service registers nhc.exe's entry points (TryDispatch…,
-	// Program.Callbacks) with the backend, which calls them by nhc.exe's form type; the helper service runs the
-	// update check when the message loop is free, on the thread of the tray icons that show its balloon (a check
-	// asked for before the helper started runs when it starts).
+	// What nhc.exe offers while it runs: the main service (its entry points for the backend) and the update check.
 	public static class ServiceHost
 	{
 		public static class MainService

@@ -4,17 +4,8 @@ using System.Windows.Forms;
 
 namespace SOLVAVIA
 {
-	/// <summary>
-	/// A monitoring window on the desktop: shows the image MonitoringManager renders for one monitored value (chart
-	/// or text). Window style (arl): the image is the window; transparent style: the form is filled with the key colour
-	/// (BackColor, also the TransparencyKey) and shows the image inside its padding. Unless locked (aro) the window is
-	/// moved by dragging it. In window style an unlocked window reports its mouse moves in screen coordinates (the
-	/// whole window acts as its caption), in transparent style in the image's coordinates (arm), as MonitoringManager
-	/// reads them.
-	/// On Windows the window style is a layered window (its transparent pixels show the desktop) and the transparent
-	/// style a colour-keyed one; X11 under Mono has neither (and its Form.Region only clips painting), so the form
-	/// draws the image on its background: the system window colour in window style, the key colour in transparent style.
-	/// </summary>
+	/// <summary>A monitoring window on the desktop showing the image MonitoringManager renders for one value. X11 under
+	/// Mono has no layered or colour-keyed windows, so the form draws the image on its background.</summary>
 	public class dp : Form
 	{
 		/// <summary>Where the window first appears.</summary>
