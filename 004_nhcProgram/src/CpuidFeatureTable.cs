@@ -8,11 +8,7 @@ using NHC_PROGRAM.Devices;
 
 namespace NHC_PROGRAM
 {
-    /// <summary>
-    /// The CPUID window's table: the processor vendor's feature file (cpu/&lt;Vendor&gt;_features.xml in the
-    /// program folder) names CPUID functions, their registers and the bit fields in them; each function is executed
-    /// on the processor and every register and field gets its value. Functions the processor does not support are left out.
-    /// </summary>
+    /// <summary>The CPUID window's table: the functions of the vendor's feature file, run on this processor.</summary>
     public static class CpuidFeatureTable
     {
         /// <summary>The vendor's feature file (named as the processor definition file, "Intel" + "_features.xml").</summary>

@@ -2,10 +2,7 @@ using System;
 
 namespace NHC_PROGRAM
 {
-    /// <summary>
-    /// On/off settings the pages keep by key: check box values, expanded panels (per user or for everybody)
-    /// and lock states of the processor settings.
-    /// </summary>
+    /// <summary>On/off settings the pages keep by key (check boxes, expanded panels, lock states).</summary>
     public static class Flags
     {
         public const string CheckPrefix = "Check.";

@@ -8,12 +8,7 @@ using Summary = DORBEZO.HardwareDefinition.HardwareSummary;
 
 namespace NHC_PROGRAM
 {
-    /// <summary>
-    /// The hardware information page's data: the firmware's SMBIOS (DMI) structures decoded into texts (ฤ.ร), and the
-    /// hardware summary the system reports (HardwareSummary: computer, product, processors, boards, BIOS, memory
-    /// modules, disks, display adapters), built from the same table, the device's disks and display adapters and the
-    /// system's names.
-    /// </summary>
+    /// <summary>The hardware information page's data: the decoded SMBIOS structures and the hardware summary.</summary>
     public static class HardwareInformation
     {
         private static readonly string[] WakeUpTypes = { "Reserved", "Other", "Unknown", "APM Timer", "Modem Ring", "LAN Remote", "Power Switch", "PCI PME#", "AC Power Restored" };

@@ -4,10 +4,7 @@ using System.Reflection;
 
 namespace NHC_PROGRAM
 {
-    /// <summary>
-    /// The backend's life: every client (HostLauncher, 003's Bridge, 001's Connection) opens it; it loads the
-    /// settings file on the first open and saves and drops its state when the last client has closed it.
-    /// </summary>
+    /// <summary>The backend's life: settings loaded on the first open, saved when the last client closes.</summary>
     public static class Host
     {
         private static readonly object sync = new object();

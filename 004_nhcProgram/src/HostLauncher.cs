@@ -4,10 +4,7 @@ using System.IO;
 
 namespace NHC_PROGRAM
 {
-    /// <summary>
-    /// Starts the backend inside nhc.exe when no NHC service answers (the hosted path). nhc.exe hands on its
-    /// form type (the entry points the backend calls back), its process, its folder and its start log.
-    /// </summary>
+    /// <summary>Starts the backend inside nhc.exe when no NHC service answers (the hosted path).</summary>
     public class HostLauncher
     {
         /// <summary>True while nhc.exe restarts itself after the service was removed (-nhcRestart).</summary>

@@ -8,11 +8,7 @@ using NHC_PROGRAM.Devices;
 
 namespace NHC_PROGRAM
 {
-    /// <summary>
-    /// What the processor is: its CPUID identification (NameDefinitionType), its entry in the processor
-    /// definition file cpu/&lt;Vendor&gt;.xml of the program folder with its P-states (FieldDefinitionType), and its
-    /// performance states as ACPI reports them (PackageDefinitionType).
-    /// </summary>
+    /// <summary>What the processor is: CPUID identification, definition file entry, ACPI performance states.</summary>
     public static class Identification
     {
         public const string DefinitionFolder = "cpu";

@@ -1,10 +1,6 @@
 namespace NHC_PROGRAM
 {
-    /// <summary>
-    /// The ids of the requests the user interface and the backend send into nhc.exe (its TryDispatch… entry
-    /// points). The top byte is the category (0x04 command, 0x05 request, 0x06 render), the next byte the
-    /// group nhc.exe hands it to. nhc.exe's CommandId, RequestId and RenderId take their values from here.
-    /// </summary>
+    /// <summary>Ids of the requests into nhc.exe; top byte: 0x04 command, 0x05 request, 0x06 render.</summary>
     public static class Ids
     {
         public const uint CommandCategory = 0x04000000;

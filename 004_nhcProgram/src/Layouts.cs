@@ -5,12 +5,7 @@ using NHC_PROGRAM.Devices;
 
 namespace NHC_PROGRAM
 {
-    /// <summary>
-    /// Monitoring: whether the desktop monitoring windows run, and one item per value that can be shown (its
-    /// state, appearance and window place). Changes made in the main window are handed on to nhc.exe's
-    /// monitoring windows (Ids.MonitoringRefresh). The ACPI part adds the flag records, the ACPI control
-    /// classes (FlagRecords), and their values (FlagRecordValue).
-    /// </summary>
+    /// <summary>Monitoring: on/off and one item per value that can be shown in the desktop windows.</summary>
     public static class Layouts
     {
         private const string ActiveKey = "Monitoring.Active";
@@ -30,7 +25,6 @@ namespace NHC_PROGRAM
         /// <summary>The flag records (ACPI control classes) whose values can be monitored; null: none loaded.</summary>
         public static Func<Definitions.ClassTable.ClassEntry[]> FlagRecords = Acpi.AcpiControlSystem.GetEntries;
 
-        /// <summary>The value of a flag record item.</summary>
         public static Func<int, int, double> FlagRecordValue = Acpi.AcpiControlSystem.GetValue;
 
         public static bool Active

@@ -3,10 +3,7 @@ using System.Globalization;
 
 namespace NHC_PROGRAM
 {
-    /// <summary>
-    /// The language both user interfaces show (a culture tag such as "en" or "de-de"), and the administrator rights
-    /// a page action needs (ShowInProgram).
-    /// </summary>
+    /// <summary>The language both user interfaces show, and the administrator rights a page action needs.</summary>
     public static class Messages
     {
         private const string LanguageKey = "Language";
@@ -26,11 +23,7 @@ namespace NHC_PROGRAM
             set { Settings.Set(LanguageKey, value); }
         }
 
-        /// <summary>
-        /// A page action that needs administrator rights (PageKeys.ShowPage): true when this process has them, so the
-        /// caller goes on; otherwise nhc.exe is started again with "-AdminRights" and the arguments (the system asks
-        /// for the rights, the new instance opens the page) and false.
-        /// </summary>
+        /// <summary>True with administrator rights; else nhc.exe starts again with them and the arguments.</summary>
         public static bool ShowInProgram(List<string> arguments)
         {
             if (Acpi.AcpiControlSystem.IsAdministrator)

@@ -3,11 +3,7 @@ using System.IO;
 
 namespace NHC_PROGRAM
 {
-    /// <summary>
-    /// The program options of the options page: start at logon (for this user or all users), check for updates
-    /// online, window transparency, and whether the DSDT was extracted already.
-    /// Start at logon writes an autostart entry (XDG desktop file; this platform has no Run registry key).
-    /// </summary>
+    /// <summary>The program options of the options page (start at logon writes an XDG autostart entry).</summary>
     public static class Options
     {
         private const string RunAtStartKey = "Option.RunAtStart";

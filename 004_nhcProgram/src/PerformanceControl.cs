@@ -4,11 +4,7 @@ using NHC_PROGRAM.Devices;
 
 namespace NHC_PROGRAM
 {
-    /// <summary>
-    /// Processor performance control: which P-states the processor may use and their voltages (VID), kept in the
-    /// settings and applied to the processor again on the next start; the state a stability test holds; the
-    /// voltages a passed test applies.
-    /// </summary>
+    /// <summary>Processor performance control: the P-states used and their VIDs (saved), and stability tests.</summary>
     public static class PerformanceControl
     {
         private const string EnabledKey = "PerformanceControl.Enabled";
@@ -130,11 +126,7 @@ namespace NHC_PROGRAM
         }
     }
 
-    /// <summary>
-    /// How the processor clock is calculated: multiplier (PERF_STATUS) x bus clock, or the time stamp counter's rate
-    /// measured against the performance counter since the last reading or over a stall of fixed length. Processors whose multiplier cannot
-    /// be read have only the two measured modes (the "NoMultiplier" ones).
-    /// </summary>
+    /// <summary>How the processor clock is calculated: multiplier x bus clock, or the measured TSC rate.</summary>
     public static class ClockMeasurement
     {
         private const string ModeKey = "Clock.Mode";

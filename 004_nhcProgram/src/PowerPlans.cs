@@ -3,11 +3,7 @@ using NHC_PROGRAM.Devices;
 
 namespace NHC_PROGRAM
 {
-    /// <summary>
-    /// The operating system's power plans (Windows Vista and 7): which one is active, their processor settings, and
-    /// the NHC profile each plan is linked to (kept in the settings by plan name). "Only through NHC": a plan
-    /// activated elsewhere is switched back to the one NHC set.
-    /// </summary>
+    /// <summary>The operating system's power plans (Windows Vista and 7) and the profile linked to each.</summary>
     public static class PowerPlans
     {
         private const string ProfilePrefix = "PowerPlan.Profile.";
@@ -83,7 +79,6 @@ namespace NHC_PROGRAM
             Settings.Set(ProfilePrefix + Device.PowerPlans[Device.ActivePowerPlan].Name, profile);
         }
 
-        /// <summary>Power plans may be changed only through NHC.</summary>
         public static bool OnlyThroughNhc
         {
             get { return Settings.Get(OnlyNhcKey, false); }

@@ -5,12 +5,8 @@ using NHC_PROGRAM.Devices;
 
 namespace NHC_PROGRAM
 {
-    /// <summary>
-    /// The power status notification of the operating system (WM_POWERBROADCAST, SystemEvents.PowerModeChanged with
-    /// StatusChange) when the AC line state, the battery charge (whole percent) or charging changes. Mono on Linux
-    /// raises neither, so this watches the device's AC line and battery once a second and raises the event, on the
-    /// subscriber's synchronization context as SystemEvents does.
-    /// </summary>
+    /// <summary>Raises the power status change (AC line, battery percent, charging); Mono on Linux raises none,
+    /// so the device is watched once a second.</summary>
     public static class PowerStatusWatcher
     {
         private static readonly object sync = new object();

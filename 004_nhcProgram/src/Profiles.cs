@@ -4,11 +4,7 @@ using DORBEZO;
 
 namespace NHC_PROGRAM
 {
-    /// <summary>
-    /// The user's profiles: the catalog (names and icons in display order), the active profile, what is saved
-    /// at exit, the idle mode switch, and the settings each profile keeps (slot n = the catalog's n-th entry,
-    /// counted from 1; parts store per-profile settings with Get/Set).
-    /// </summary>
+    /// <summary>The user's profiles: catalog, active profile, idle switch, and the settings kept per slot.</summary>
     public static class Profiles
     {
         private const string CatalogKey = "Profiles.Catalog";
@@ -90,7 +86,6 @@ namespace NHC_PROGRAM
                 Settings.Remove(key);
         }
 
-        /// <summary>The active profile's slot.</summary>
         public static uint ActiveSlot
         {
             get

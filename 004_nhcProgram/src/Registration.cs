@@ -1,9 +1,6 @@
 namespace NHC_PROGRAM
 {
-    /// <summary>
-    /// NHC Pro registration. The licence check stays in force: there is no key this program accepts, so the
-    /// registration always stays in the unregistered (free version) state and nothing is stored.
-    /// </summary>
+    /// <summary>NHC Pro registration: the licence check stays in force, no key is accepted.</summary>
     public static class Registration
     {
         public static bool IsRegistered

@@ -5,11 +5,7 @@ using NHC_PROGRAM.Devices;
 
 namespace NHC_PROGRAM
 {
-    /// <summary>
-    /// Processor readings from the device: load, clock, multiplier, voltage, power and core temperatures, and
-    /// the per-core temperature history of the status page (one sample a second, the last SampleCount kept).
-    /// The ACPI thermal zone temperature is added by the ACPI part (AcpiTemperature).
-    /// </summary>
+    /// <summary>Processor readings from the device and the per-core temperature history.</summary>
     public static class Sensors
     {
         public const int SampleCount = 30;
@@ -97,10 +93,7 @@ namespace NHC_PROGRAM
             return hasAcpi || hasCores;
         }
 
-        /// <summary>
-        /// The temperature history: one array of SampleCount values per core, then one array whose first value is
-        /// the next write position (the oldest sample). Null when there is no processor to sample.
-        /// </summary>
+        /// <summary>The temperature history: SampleCount values per core, then [next write position]; or null.</summary>
         public static List<double[]> GetSamples()
         {
             lock (sync)

@@ -6,10 +6,7 @@ using DORBEZO;
 
 namespace NHC_PROGRAM
 {
-    /// <summary>
-    /// The backend's settings: one file in the program folder (nhc.settings), a DORBEZO SettingsBundle whose
-    /// Names are the keys and whose Payloads are the values (binary serialized). Every change is written at once.
-    /// </summary>
+    /// <summary>The backend's settings file (nhc.settings, a SettingsBundle by key), written at each change.</summary>
     public static class Settings
     {
         public const string FileName = "nhc.settings";

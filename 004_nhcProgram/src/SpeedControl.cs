@@ -3,11 +3,7 @@ using NHC_PROGRAM.Devices;
 
 namespace NHC_PROGRAM
 {
-    /// <summary>
-    /// The processor speed mode on AC and on battery (the power scheme's throttle policy) and what it allows the
-    /// processor: maximum performance = fastest state only, maximum battery = slowest only, battery optimized =
-    /// all but the fastest, dynamic switching = all states.
-    /// </summary>
+    /// <summary>The processor speed mode on AC and on battery, and the states it allows the processor.</summary>
     public static class SpeedControl
     {
         private const string AcKey = "Speed.Ac";

@@ -2,12 +2,7 @@ using Op = DORBEZO.ACPI.AcpiDebuggerCommunication.ท.AcpiDebugOperation;
 
 namespace NHC_PROGRAM.Acpi
 {
-    /// <summary>
-    /// What the ACPI control system's class files (acpi/&lt;manufacturer&gt;.cs, compiled against nhcProgram) call to
-    /// read and write the notebook's ACPI objects; paths from the root ("_SB.PCI0.LPCB.EC0.FSPD"). Each call is
-    /// recorded by the ACPI debugger while it is on. The (method, name) forms reach an object declared in a
-    /// method's scope ("_SB.BAT0._BIF", "PBIF").
-    /// </summary>
+    /// <summary>What the ACPI control classes call to read and write ACPI objects (paths from the root).</summary>
     public static class ACPI
     {
         public static class NAME

@@ -10,20 +10,7 @@ using Op = DORBEZO.ACPI.AcpiDebuggerCommunication.ท.AcpiDebugOperation;
 
 namespace NHC_PROGRAM.Acpi
 {
-    /// <summary>
-    /// The ACPI control classes. The class file of the chosen setup (acpi/&lt;file&gt;.cs) is compiled into a class
-    /// library beside it (acpi/&lt;file&gt;.dll, again when the source is newer) and loaded. Each class nested in the
-    /// manufacturer class (namespace AcpiControlSystem) is one control class, each class nested in that one of its
-    /// values. NHC uses these public static members when a class declares them:
-    /// control class: const string description, tooltip, confirm_message; const int icon; const bool default_enable;
-    /// bool initialisation (true while NHC initialises it); bool init(), close(), refresh() every refresh_interval
-    /// seconds, highspeed_refresh() every highspeed_refresh_interval milliseconds; string status (shown on the page).
-    /// value: const string description, tooltip, unit ("unit" or "text0|text1|..."); const int icon; value (the
-    /// variable shown); bool nhc_read() (on each refresh); bool nhc_write(int) with const nhc_minimum_value,
-    /// nhc_maximum_value, nhc_increment_value, nhc_default_value; bool nhc_on_write() after a write.
-    /// While the control system is on, enabled classes are initialised (stored values written first, then init)
-    /// and refreshed when their values are asked for; switching a class off calls close().
-    /// </summary>
+    /// <summary>The ACPI control classes: the setup's class file compiled and loaded (see README).</summary>
     public static partial class AcpiControlSystem
     {
         public const string ClassNamespace = "AcpiControlSystem";
@@ -135,10 +122,7 @@ namespace NHC_PROGRAM.Acpi
             }
         }
 
-        /// <summary>
-        /// Writes a member's value through its nhc_write, then calls its nhc_on_write. Refused (false) when the value
-        /// is outside the member's limits, the member cannot be written, or the class or the control system is off.
-        /// </summary>
+        /// <summary>Writes a member's value through nhc_write, then nhc_on_write; false when refused.</summary>
         public static bool SetValue(int index, int element, double value)
         {
             lock (classSync)
@@ -389,10 +373,7 @@ namespace NHC_PROGRAM.Acpi
             return ok;
         }
 
-        /// <summary>
-        /// Calls a class function (init, close, refresh, nhc_on_write, nhc_read); a false result or an exception marks
-        /// the class failed. The debugger records it under name (null: not recorded, as nhc_read, whose ACPI calls are).
-        /// </summary>
+        /// <summary>Calls a class function; false or an exception marks the class failed (name null: not recorded).</summary>
         private static bool Call(ControlClass item, MethodInfo function, Op operation, string name)
         {
             bool ok;

@@ -9,11 +9,7 @@ using NHC_PROGRAM.Devices;
 
 namespace NHC_PROGRAM.Acpi
 {
-    /// <summary>
-    /// The ACPI control system's setup: on/off, the manufacturer/product setup chosen on the hardware page (its
-    /// class file and class), compiling the class file, the arguments the program restarts with to load a new
-    /// setup, and the values of the loaded control classes.
-    /// </summary>
+    /// <summary>The ACPI control system's setup: on/off, the chosen setup, its class file and values.</summary>
     public static partial class AcpiControlSystem
     {
         private const string EnabledKey = "AcpiControl.Enabled";
@@ -51,11 +47,8 @@ namespace NHC_PROGRAM.Acpi
             }
         }
 
-        /// <summary>
-        /// The names the notebook identifies itself with (SMBIOS): manufacturer entries [0] mainboard maker,
-        /// [1] system maker, [2] system product; setup entries [3] mainboard (group MAINBOARD), [4] system product
-        /// (SYSTEM), [5] product family (PRODUCT). Without SMBIOS: the OEM and model of the firmware's DSDT.
-        /// </summary>
+        /// <summary>The notebook's SMBIOS names: [0] mainboard maker, [1] system maker, [2] product; setup entries
+        /// [3] mainboard, [4] product, [5] product family. Without SMBIOS: the DSDT's OEM and model.</summary>
         public static string[] Aliases()
         {
             var aliases = new string[6];
@@ -140,10 +133,7 @@ namespace NHC_PROGRAM.Acpi
             }
         }
 
-        /// <summary>
-        /// Compiles a class file into a library beside it; false when the compiler could not run, else the errors
-        /// and warnings (none: compiled).
-        /// </summary>
+        /// <summary>Compiles a class file into a library beside it; false when the compiler could not run.</summary>
         public static bool TryCompile(string source, string library, out List<CompilerError> errors)
         {
             errors = new List<CompilerError>();

@@ -5,12 +5,7 @@ using NHC_PROGRAM.Devices;
 
 namespace NHC_PROGRAM.Acpi
 {
-    /// <summary>
-    /// The ACPI control system's debugger: while it is on, every ACPI access the control classes make (ACPI.NAME,
-    /// FIELD, PACKAGE, BUFFER, METHOD) and every class function NHC calls (init, close, refresh, nhc_on_write) is
-    /// recorded with its arguments and result; the status box and the debugger window fetch what came since
-    /// they last asked. Its options (on, show details, only errors, pause) persist in the settings.
-    /// </summary>
+    /// <summary>The ACPI control system's debugger: records the classes' ACPI accesses and calls while on.</summary>
     public static class AcpiDebugger
     {
         private const string TracingKey = "AcpiControl.Debug.Enabled";
@@ -37,7 +32,6 @@ namespace NHC_PROGRAM.Acpi
             set { Settings.Set(DetailsKey, value); }
         }
 
-        /// <summary>Only failed requests are recorded.</summary>
         public static bool OnlyErrors
         {
             get { return Settings.Get(OnlyErrorsKey, false); }
@@ -88,10 +82,7 @@ namespace NHC_PROGRAM.Acpi
             get { return firstIndex + requests.Count; }
         }
 
-        /// <summary>
-        /// The requests recorded after the one with index last (-1: all kept); Ⴕ is the index of the last one, to
-        /// ask from next time.
-        /// </summary>
+        /// <summary>The requests recorded after index last (-1: all); Ⴕ is the last one's index.</summary>
         public static ท Since(int last)
         {
             lock (sync)

@@ -7,11 +7,7 @@ using NHC_PROGRAM.Devices;
 
 namespace NHC_PROGRAM.Acpi
 {
-    /// <summary>
-    /// The NHC methods: ASL methods the user writes in the method editor, compiled with iasl into AML and loaded
-    /// into the notebook's namespace beside the firmware's objects. They are kept in the settings (names, sources,
-    /// AML) and loaded again when the backend starts.
-    /// </summary>
+    /// <summary>The NHC methods: the user's ASL methods compiled with iasl and loaded into the namespace.</summary>
     public static class AcpiMethods
     {
         private const string NamesKey = "Acpi.Methods.Names";
@@ -68,12 +64,7 @@ namespace NHC_PROGRAM.Acpi
                 device.AcpiLoadMethods(code.ToArray());
         }
 
-        /// <summary>
-        /// Compiles methods (name, source, name, source, ...) with iasl. The source file holds a DefinitionBlock
-        /// with Externals for the namespace, then each method followed by one empty line. The result gives iasl's
-        /// output, whether it compiled, the line of the last method's last line in that file (the editor maps
-        /// iasl's line numbers back from it), the AML of each method and each method's source.
-        /// </summary>
+        /// <summary>Compiles methods (name, source, name, source, ...) with iasl.</summary>
         public static น.ธ Compile(List<string> methods)
         {
             if (methods == null || methods.Count < 2)

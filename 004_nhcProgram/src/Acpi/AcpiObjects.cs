@@ -4,10 +4,7 @@ using NHC_PROGRAM.Devices;
 
 namespace NHC_PROGRAM.Acpi
 {
-    /// <summary>
-    /// Reading and writing ACPI objects by their path from the root ("_SB.PCI0.LPCB.EC0.FSPD"): integer Names,
-    /// fields, operation region and buffer bytes, package elements ("PKG[2].PKG[1]"), method calls.
-    /// </summary>
+    /// <summary>Reading and writing ACPI objects by their path from the root ("_SB.PCI0.LPCB.EC0.FSPD").</summary>
     public static class AcpiObjects
     {
         private static INotebookDevice Device { get { return NotebookDevice.Current; } }
@@ -105,10 +102,7 @@ namespace NHC_PROGRAM.Acpi
             return indexes.ToArray();
         }
 
-        /// <summary>
-        /// Calls a method with integer arguments. The results are what it returns: one integer, or the integer
-        /// elements of the package it returns; results beyond those are 0.
-        /// </summary>
+        /// <summary>Calls a method with integer arguments; results: the integer or package elements it returns.</summary>
         public static bool Call(string path, int[] arguments, int argumentCount, int[] results, int resultCount)
         {
             var args = new object[argumentCount];

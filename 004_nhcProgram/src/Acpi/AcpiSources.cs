@@ -5,10 +5,7 @@ using NHC_PROGRAM.Devices;
 
 namespace NHC_PROGRAM.Acpi
 {
-    /// <summary>
-    /// The notebook's ACPI tables as ASL source: extracted from the firmware into acpi/tables/ and disassembled
-    /// with iasl once (each table with the others as externals), then kept for the session.
-    /// </summary>
+    /// <summary>The notebook's ACPI tables as ASL source, extracted and disassembled with iasl once.</summary>
     public static class AcpiSources
     {
         private static readonly object sync = new object();

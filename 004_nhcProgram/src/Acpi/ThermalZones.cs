@@ -6,10 +6,7 @@ using NHC_PROGRAM.Devices;
 
 namespace NHC_PROGRAM.Acpi
 {
-    /// <summary>
-    /// The ACPI thermal zones of the namespace with the objects each has (_TMP, _CRT, _PSV, _ACx, ...), which of
-    /// them the user shows, and which one gives the CPU temperature.
-    /// </summary>
+    /// <summary>The ACPI thermal zones, which ones are shown, and which one gives the CPU temperature.</summary>
     public static class ThermalZones
     {
         private const string CpuZoneKey = "Acpi.ThermalZones.CpuZone";
@@ -43,7 +40,6 @@ namespace NHC_PROGRAM.Acpi
             set { Settings.Set(CpuZoneKey, value); }
         }
 
-        /// <summary>Per zone: the user shows it.</summary>
         public static List<bool> Shown
         {
             get

@@ -9,10 +9,7 @@ namespace NHC_PROGRAM.Devices
         /// <summary>Every object of the namespace below the root.</summary>
         AcpiObject[] AcpiObjects();
 
-        /// <summary>
-        /// Evaluates an object given by its path from the root ("_SB.BAT0._BST"): a Name's value, a field's contents or
-        /// what a method returns. Integers come as ulong, strings as string, buffers as byte[], packages as object[].
-        /// </summary>
+        /// <summary>Evaluates an object by its path (integers as ulong, buffers as byte[], packages as object[]).</summary>
         bool AcpiEvaluate(string path, object[] arguments, out object result);
 
         /// <summary>Writes an integer Name or a field.</summary>

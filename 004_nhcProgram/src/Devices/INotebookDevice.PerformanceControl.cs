@@ -1,9 +1,6 @@
 namespace NHC_PROGRAM.Devices
 {
-    /// <summary>
-    /// Processor performance control: the model specific registers (MSR) and what the driver writes through them,
-    /// the P-states' voltages (VID) and which states the processor may use, and the state a stability test holds.
-    /// </summary>
+    /// <summary>Processor performance control: MSRs, the P-states' VIDs and which states may be used.</summary>
     public partial interface INotebookDevice
     {
         /// <summary>Reads an MSR of one logical processor; false when there is no such processor.</summary>

@@ -27,7 +27,6 @@ namespace NHC_PROGRAM.Devices
         public PlanProcessorSettings Dc = new PlanProcessorSettings();
     }
 
-    /// <summary>A plan's processor power management.</summary>
     public class PlanProcessorSettings
     {
         public int MinimumState;        // percent of the highest clock

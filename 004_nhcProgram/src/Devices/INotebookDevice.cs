@@ -1,10 +1,6 @@
 namespace NHC_PROGRAM.Devices
 {
-    /// <summary>
-    /// Everything the backend reads from or writes to the notebook's hardware: the "driver". Each area adds its
-    /// members in its own file (INotebookDevice.&lt;Area&gt;.cs). NotebookDevice loads the implementation from the
-    /// program folder.
-    /// </summary>
+    /// <summary>What the backend reads from or writes to the notebook's hardware: the "driver".</summary>
     public partial interface INotebookDevice
     {
     }

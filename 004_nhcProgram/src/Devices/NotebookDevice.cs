@@ -4,10 +4,7 @@ using System.Reflection;
 
 namespace NHC_PROGRAM.Devices
 {
-    /// <summary>
-    /// Loads the device driver: the first INotebookDevice in NotebookDevice.dll in the program folder, created
-    /// with the path of its data file (notebook.xml beside it). Null when the driver is missing or fails.
-    /// </summary>
+    /// <summary>Loads the device driver from NotebookDevice.dll in the program folder; null when it fails.</summary>
     public static class NotebookDevice
     {
         public const string DriverFile = "NotebookDevice.dll";
