@@ -72,6 +72,26 @@ public class MonitoringTests : BackendTest
     }
 
     [Fact]
+    public void AcpiTemperatureFollowsTheChosenThermalZone()
+    {
+        // TZ01's _TMP is the EC's STMP in tenths of Kelvin
+        int zone = Connection.Accessors.ConfigStore.ListState.Count;
+        Connection.Accessors.ConfigStore.ListState.Count = 1;
+        try
+        {
+            int before = 0, after = 0;
+            Connection.Accessors.ConfigStore.NativeConfig.IntSlotStore.TryRead("_SB.PCI0.LPCB.EC0.STMP", ref before);
+            double shown = SOLVAVIA.ProgramInterface.Bridge.Channels.Overlays.ReadOverlayValue(Definitions.style_data_ids.ACPI_TEMPERATURE, 0, 0);
+            Connection.Accessors.ConfigStore.NativeConfig.IntSlotStore.TryRead("_SB.PCI0.LPCB.EC0.STMP", ref after);
+            Assert.Contains(shown, new double[] { before, after });
+        }
+        finally
+        {
+            Connection.Accessors.ConfigStore.ListState.Count = zone;
+        }
+    }
+
+    [Fact]
     public void ItemThatIsNotAvailableStaysOff()
     {
         // a notebook whose firmware gives no ACPI temperature

@@ -26,6 +26,7 @@ namespace NHC_PROGRAM
         {
             Host.Released += StopSampling;
             PowerModeHandler.SensorsStopped += StopSampling;
+            AcpiTemperature = Acpi.ThermalZones.CpuTemperature;
         }
 
         private static INotebookDevice Device { get { return NotebookDevice.Current; } }

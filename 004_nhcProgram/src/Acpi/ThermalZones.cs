@@ -43,6 +43,16 @@ namespace NHC_PROGRAM.Acpi
             set { Settings.Set(CpuZoneKey, value); }
         }
 
+        /// <summary>The chosen zone's _TMP in °C, null when no zone is chosen or the read fails.</summary>
+        public static double? CpuTemperature()
+        {
+            List<ACPIBios.ThermalZone> items = Items;
+            int tmp, zone = CpuZone;
+            if (zone < 0 || zone >= items.Count || !AcpiObjects.TryReadInteger(items[zone].object_path + "._TMP", out tmp))
+                return null;
+            return (tmp - 2732) / 10.0;
+        }
+
         /// <summary>Per zone: the user shows it.</summary>
         public static List<bool> Shown
         {
