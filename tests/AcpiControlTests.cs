@@ -2,6 +2,7 @@ using System;
 using System.CodeDom.Compiler;
 using System.Collections.Generic;
 using System.IO;
+using System.Windows.Forms;
 using DORBEZO;
 using DORBEZO.ACPI.AcpiDebuggerCommunication;
 using NHC_PROGRAM.Acpi;
@@ -128,6 +129,37 @@ namespace AcpiControlSystem
         int level;
         Assert.True(AcpiObjects.TryReadInteger("_SB.PCI0.LPCB.EC0.BRTL", out level));
         Assert.Equal(9, level);
+    }
+
+    [Fact]
+    public void GeneratedClassForAnNhcMethodKeepsItsSourceWhereTheDecompressorFindsIt()
+    {
+        string path = Path.Combine(folder, "ArborMethod.cs");
+        string className = null;
+        NhcCodeGenerator.WriteClassFile(true, path, "Arbor", "NB-1420", ref className);
+        const string method = "Method (NHC1, 0, NotSerialized)\n{\n    Return (0x2A)\n}";
+        var settings = new NhcCodeGenerator.ClassSettings("NHC1", NhcCodeGenerator.AcpiObjectType.Method) { Value = new object[] { method, new byte[0] } };
+        List<string> lines = NhcCodeGenerator.AddValueClass(new List<string>(File.ReadAllLines(path)), "Arbor", className, settings,
+            "Methods", "Methods", "NHC methods", 12, "NHC1", "NHC1", "Calls NHC1", 225);
+
+        using var form = new ACPI_AML_Method_Decompressor();
+        Field<FoldingEditor>(form, "ACPI_AML_Method_Decompressor_scintilla").Text = string.Join(Environment.NewLine, lines);
+        // answers Yes to "source found"
+        var yes = new Timer { Interval = 50 };
+        yes.Tick += (sender, e) =>
+        {
+            foreach (Form open in Application.OpenForms)
+                if (open.GetType().Name == "MessageBoxForm")
+                {
+                    open.DialogResult = DialogResult.Yes;
+                    break;
+                }
+        };
+        yes.Start();
+        form.Show();
+        Field<TooltipButton>(form, "Button_Decompress").PerformClick();
+        yes.Dispose();
+        Assert.Contains(method, form.decompressedSource);
     }
 
     [Fact]

@@ -56,13 +56,15 @@ namespace TALVALIX
         /// The lines of a value class. Without a range it only reads (nhc_read, a placeholder); a range with read lines
         /// only reads with them ("@" for value); else it is written within the range (nhc_write, whose code is the
         /// range's write lines with "@" for the new value, and also reads with its read lines). Settings holding an NHC
-        /// method (Value = { source, AML }) keep its compressed source in SourceCode.
+        /// method (Value = { source, AML }) keep its compressed source in SourceCode before it, in the control class.
         /// </summary>
         public static List<string> BuildValueClassLines(ClassSettings settings, string identifier, string name, string description, string tooltip, int icon)
         {
             string i0 = ValueIndent, i1 = ValueIndent + "    ";
             ClassSettings.InputRange range = settings == null ? null : settings.Range;
             var lines = new List<string>();
+            if (settings != null && settings.Value != null && settings.Value.Length > 0 && settings.Value[0] is string)
+                lines.Add(i0 + "public static string SourceCode = \"" + Compress((string)settings.Value[0]) + "\";");
             lines.Add(i0 + "#region " + OneLine(name));
             lines.Add(i0 + "/// <summary>" + OneLine(tooltip) + "</summary>");
             lines.Add(i0 + "public class " + identifier);
@@ -72,8 +74,6 @@ namespace TALVALIX
             lines.Add(i1 + "public const int icon = " + icon + ";");
             lines.Add(i1 + "public const string unit = \"\";");
             lines.Add(i1 + "public static int value = " + (range == null ? 0 : range.Value) + ";");
-            if (settings != null && settings.Value != null && settings.Value.Length > 0 && settings.Value[0] is string)
-                lines.Add(i1 + "public static string SourceCode = \"" + Compress((string)settings.Value[0]) + "\";");
             if (range == null || range.ReadLines.Count > 0)
             {
                 var read = range == null ? new List<string> { "bool result = true;", "/* read the value, e.g. result = ACPI.NAME.Read(\"?\", ref value); */", "return result;" } : Replace(range.ReadLines, ValueVariable);
