@@ -59,6 +59,41 @@ public class MonitoringTests : BackendTest
     }
 
     [Fact]
+    public void MonitoredItemStaysOnThroughTheRestartAfterAnAcpiSetup()
+    {
+        // nhc.exe's hidden form started as the program starts it; the restart finds no nhc.exe in an empty folder
+        var host = (SOLVAVIA.HardwareControlForm)FormatterServices.GetUninitializedObject(typeof(SOLVAVIA.HardwareControlForm));
+        typeof(SOLVAVIA.FormBase).GetConstructor(Type.EmptyTypes).Invoke(host, null);
+        SOLVAVIA.HardwareControlForm.Instance = host;
+        SOLVAVIA.HardwareControlForm.FormType = typeof(SOLVAVIA.HardwareControlForm);
+        SOLVAVIA.AppHost.Lifecycle.Start();
+        SecondaryConnection.ۈ(Transport.ᖘ, typeof(SOLVAVIA.HardwareControlForm));
+        string folder = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), Path.GetRandomFileName())).FullName;
+        using var page = new MONITORING();
+        ControlCheckBox clock = Find<ControlCheckBox>(page, box => box.MetaField == "TEXT_CLOCK");
+        try
+        {
+            clock.Checked = true;
+            Connection.Accessors.LayoutState.Active = true;
+            AppLauncher.ProcessLabel = folder;
+            ((ProgramHostForm)FormatterServices.GetUninitializedObject(typeof(ProgramHostForm))).Restart();
+            Application.DoEvents(); // takes the quit message the restart posts, as the program's message loop does
+            Assert.Equal(Monitoring.ItemState.Enabled, Stored(Definitions.style_data_ids.CPU_CLOCK).State);
+        }
+        finally
+        {
+            SOLVAVIA.AppHost.Lifecycle.Exit(SOLVAVIA.AppHost.Lifecycle.ShutdownMode.Immediate);
+            Connection.Accessors.LayoutState.Active = false;
+            clock.Checked = false;
+            SecondaryConnection.ٹ();
+            SOLVAVIA.HardwareControlForm.Instance = null;
+            SOLVAVIA.HardwareControlForm.FormType = null;
+            host.Dispose();
+            Directory.Delete(folder);
+        }
+    }
+
+    [Fact]
     public void FreeVersionKeepsOneMonitoringWindow()
     {
         using var page = new MONITORING();

@@ -250,6 +250,8 @@ namespace TALVALIX
                 arguments += " " + string.Join ( " ", NHC_PROGRAM.Acpi.AcpiControlSystem.RestartArguments );
             }
 
+            Backend.SecondaryConnection.Query ( NHC_PROGRAM.Ids.ExitImmediate ); // nhc.exe's exit first, as the tray's Exit
+
             NHC_PROGRAM.ProcessTools.Launcher.Start ( System.IO.Path.Combine ( AppLauncher.ProcessLabel, "nhc.exe" ), arguments, AppLauncher.ProcessLabel );
 
             Application.Exit ( );
