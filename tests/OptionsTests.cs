@@ -1,6 +1,14 @@
 using System;
+using System.Configuration;
 using System.Diagnostics;
 using System.IO;
+using System.Linq;
+using System.Net;
+using System.Reflection;
+using System.Runtime.Serialization;
+using System.Text;
+using System.Threading;
+using System.Threading.Tasks;
 using System.Windows.Forms;
 using TALVALIX;
 using TALVALIX.Backend;
@@ -73,6 +81,49 @@ public class OptionsTests : BackendTest
         finally
         {
             NHC_PROGRAM.Profiles.IdleMode = idle;
+        }
+    }
+
+    [Fact]
+    public void UpdateCheckShowsABalloonForANewerVersionOnly()
+    {
+        // a local server at UpdateServer (tests/App.config) answers only after the window's thread took messages meanwhile
+        var listener = new HttpListener();
+        listener.Prefixes.Add(ConfigurationManager.AppSettings["UpdateServer"] + "/");
+        listener.Start();
+        bool checkUpdates = NHC_PROGRAM.Options.CheckUpdates;
+        NHC_PROGRAM.Options.CheckUpdates = true;
+        // nhc.exe's hidden form with its window, started as the program starts it (the start asks for the first check)
+        var host = (SOLVAVIA.HardwareControlForm)FormatterServices.GetUninitializedObject(typeof(SOLVAVIA.HardwareControlForm));
+        typeof(SOLVAVIA.FormBase).GetConstructor(Type.EmptyTypes).Invoke(host, null);
+        Assert.NotEqual(IntPtr.Zero, host.Handle); // the window whose message loop shows the balloon
+        SOLVAVIA.HardwareControlForm.Instance = host;
+        int balloons = 0;
+        try
+        {
+            SOLVAVIA.AppHost.Lifecycle.Start();
+            var tray = (NotifyIcon)typeof(SOLVAVIA.Notify_Icon.NHC_Notify_Icon).GetNestedType("LoadTray", BindingFlags.NonPublic).GetField("TrayIcon", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
+            tray.BalloonTipShown += delegate { balloons++; };
+            Action<string> answer = version =>
+            {
+                Task<HttpListenerContext> asked = listener.GetContextAsync();
+                Assert.True(SpinWait.SpinUntil(() => { Application.DoEvents(); return asked.IsCompleted; }, 10000));
+                using (HttpListenerResponse response = asked.Result.Response)
+                    response.OutputStream.Write(Encoding.ASCII.GetBytes(version), 0, version.Length);
+            };
+            answer(Application.ProductVersion);
+            Assert.True(SOLVAVIA.HardwareControlForm.TryDispatchQuery(SOLVAVIA.ProgramInterface.RenderId.CheckForUpdates));
+            answer("99.0");
+            Assert.True(SpinWait.SpinUntil(() => { Application.DoEvents(); return Application.OpenForms.OfType<Form>().Any(form => form.Text.Contains("NHC 99.0")); }, 10000));
+            Assert.Equal(1, balloons);
+        }
+        finally
+        {
+            SOLVAVIA.AppHost.Lifecycle.Exit(SOLVAVIA.AppHost.Lifecycle.ShutdownMode.Immediate);
+            SOLVAVIA.HardwareControlForm.Instance = null;
+            host.Dispose();
+            NHC_PROGRAM.Options.CheckUpdates = checkUpdates;
+            listener.Close();
         }
     }
 }

@@ -3,8 +3,8 @@ using System.Windows.Forms;
 namespace SOLVAVIA.Services
 {
 	// What nhc.exe offers while it runs: the main service registers nhc.exe's entry points (TryDispatch…,
-	// Program.Callbacks) with the backend, which calls them by nhc.exe's form type; the helper service runs the
-	// update check when the message loop is free, on the thread of the tray icons that show its balloon (a check
+	// Program.Callbacks) with the backend, which calls them by nhc.exe's form type; the helper service starts the
+	// update check on a worker thread once the message loop runs (its balloon is shown on the window's thread; a check
 	// asked for before the helper started runs when it starts).
 	public static class ServiceHost
 	{
@@ -54,7 +54,7 @@ namespace SOLVAVIA.Services
 				timer.Tick += delegate
 				{
 					timer.Dispose();
-					NotebookControl.UpdateChecker.ShowUpdateNotice();
+					new System.Threading.Thread(NotebookControl.UpdateChecker.ShowUpdateNotice) { IsBackground = true }.Start();
 				};
 				timer.Start();
 			}

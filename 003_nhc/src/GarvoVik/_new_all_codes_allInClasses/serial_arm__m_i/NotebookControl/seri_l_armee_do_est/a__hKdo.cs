@@ -276,7 +276,7 @@ namespace SOLVAVIA
 				string version = null;
 				if (TryGetVersion(ref isNewer, ref version) && isNewer) {
 					string text = "\r\n" + Lang.GetText("ABOUT_NHC_NEW_VERSION_AVAILABLE") + " NHC " + version + "\r\n\r\n" + Lang.GetText("ABOUT_NHC_UPDATE_INFO") + "\r\n" + UpdateLink;
-					Notify_Icon.TrayBalloon.TryShowBalloon(Lang.ProductInfo.Title, text, ToolTipIcon.Info);
+					HardwareControlForm.Instance.BeginInvoke(new MethodInvoker(delegate { Notify_Icon.TrayBalloon.TryShowBalloon(Lang.ProductInfo.Title, text, ToolTipIcon.Info); })); // on the window's thread
 				}
 			}
 
