@@ -59,6 +59,33 @@ public class MonitoringTests : BackendTest
     }
 
     [Fact]
+    public void MonitoredItemStaysOnThroughTheRestartAfterAnAcpiSetup()
+    {
+        // the restart from the main window finds no nhc.exe to start in an empty folder
+        SOLVAVIA.HardwareControlForm program = StartTests.Run();
+        program.ShowMainWindow(true);
+        string folder = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), Path.GetRandomFileName())).FullName;
+        using var page = new MONITORING();
+        ControlCheckBox clock = Find<ControlCheckBox>(page, box => box.MetaField == "TEXT_CLOCK");
+        try
+        {
+            clock.Checked = true;
+            Connection.Accessors.LayoutState.Active = true;
+            AppLauncher.ProcessLabel = folder;
+            ProgramHostForm.Instance.Restart();
+            Application.DoEvents(); // takes the quit message the restart posts, as the program's message loop does
+            Assert.Equal(Monitoring.ItemState.Enabled, Stored(Definitions.style_data_ids.CPU_CLOCK).State);
+        }
+        finally
+        {
+            Connection.Accessors.LayoutState.Active = false;
+            clock.Checked = false;
+            StartTests.Stop(program);
+            Directory.Delete(folder);
+        }
+    }
+
+    [Fact]
     public void FreeVersionKeepsOneMonitoringWindow()
     {
         using var page = new MONITORING();

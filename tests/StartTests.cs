@@ -85,10 +85,8 @@ public class StartTests
     {
         Start();
         Program.CurrentProcess = null;
-        NHC_PROGRAM.Program.ProgramDirectory = Program.ProgramDirectory;
-        NHC_PROGRAM.Settings.Set("StartTests.Uninstall", true);
-        string settings = NHC_PROGRAM.Settings.FilePath;
-        Assert.True(File.Exists(settings));
+        string settings = Program.ProgramDirectory + NHC_PROGRAM.Settings.FileName;
+        File.AppendAllText(settings, "");
         using (Process uninstall = StartAgain("-uninstall", Path.Combine(Path.GetTempPath(), "nhc_uninstall_" + Process.GetCurrentProcess().Id)))
             Assert.True(uninstall.WaitForExit(60000));
         Assert.False(File.Exists(settings));

@@ -2,7 +2,7 @@ using System.Windows.Forms;
 
 namespace SOLVAVIA.Services
 {
-	// What nhc.exe offers while it runs: the main service (its entry points for the backend) and the update check.
+	// What nhc.exe offers while it runs: the main service (its entry points for the backend) and the update check on a worker.
 	public static class ServiceHost
 	{
 		public static class MainService
@@ -51,7 +51,7 @@ namespace SOLVAVIA.Services
 				timer.Tick += delegate
 				{
 					timer.Dispose();
-					NotebookControl.UpdateChecker.ShowUpdateNotice();
+					new System.Threading.Thread(NotebookControl.UpdateChecker.ShowUpdateNotice) { IsBackground = true }.Start();
 				};
 				timer.Start();
 			}
