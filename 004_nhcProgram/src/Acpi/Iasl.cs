@@ -17,7 +17,7 @@ namespace NHC_PROGRAM.Acpi
         /// <summary>Runs iasl in a folder; gives its exit code (-1 when it could not be started) and its output.</summary>
         public static int Run(string arguments, string folder, out string output)
         {
-            var text = new StringBuilder();
+            StringBuilder text = new StringBuilder(), errors = new StringBuilder();
             var start = new ProcessStartInfo(Executable, arguments)
             {
                 UseShellExecute = false,
@@ -30,12 +30,12 @@ namespace NHC_PROGRAM.Acpi
             {
                 using (Process iasl = Process.Start(start))
                 {
-                    iasl.OutputDataReceived += (sender, e) => { if (e.Data != null) lock (text) text.AppendLine(e.Data); };
-                    iasl.ErrorDataReceived += (sender, e) => { if (e.Data != null) lock (text) text.AppendLine(e.Data); };
+                    iasl.OutputDataReceived += (sender, e) => { if (e.Data != null) text.AppendLine(e.Data); };
+                    iasl.ErrorDataReceived += (sender, e) => { if (e.Data != null) errors.AppendLine(e.Data); };
                     iasl.BeginOutputReadLine();
                     iasl.BeginErrorReadLine();
                     iasl.WaitForExit();
-                    output = text.ToString();
+                    output = text.ToString() + errors.ToString(); // each stream in its own order: a position line stays before its error
                     return iasl.ExitCode;
                 }
             }
