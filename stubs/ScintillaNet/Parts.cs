@@ -4,6 +4,7 @@ using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Drawing.Printing;
+using System.Reflection;
 using System.Text;
 using System.Windows.Forms;
 
@@ -500,9 +501,29 @@ namespace ScintillaNet
 
         public void Paste()
         {
-            if (!System.Windows.Forms.Clipboard.ContainsText()) return;
-            string text = System.Windows.Forms.Clipboard.GetText().Replace("\r\n", "\n").Replace("\r", "\n").Replace("\n", "\r\n");
-            _owner.TypeText(text);
+            string text = ClipboardText();
+            if (string.IsNullOrEmpty(text)) return;
+            _owner.TypeText(text.Replace("\r\n", "\n").Replace("\r", "\n").Replace("\n", "\r\n"));
+        }
+
+        // Mono's Clipboard.GetText asks another program for every format and, after a copy here, reads the text it gives
+        // for a format kept serialized as serialized data, which throws: on Mono the text formats are read alone.
+        private static string ClipboardText()
+        {
+            const BindingFlags Internal = BindingFlags.NonPublic | BindingFlags.Static;
+            Type xplat = typeof(Control).Assembly.GetType("System.Windows.Forms.XplatUI");
+            if (xplat == null) return System.Windows.Forms.Clipboard.ContainsText() ? System.Windows.Forms.Clipboard.GetText() : null;
+            object handle = xplat.GetMethod("ClipboardOpen", Internal).Invoke(null, new object[] { false });
+            try
+            {
+                foreach (string format in new[] { DataFormats.UnicodeText, DataFormats.Text })
+                {
+                    var text = xplat.GetMethod("ClipboardRetrieve", Internal).Invoke(null, new[] { handle, DataFormats.GetFormat(format).Id, null }) as string;
+                    if (text != null) return text;
+                }
+                return null;
+            }
+            finally { xplat.GetMethod("ClipboardClose", Internal).Invoke(null, new[] { handle }); }
         }
     }
 
@@ -777,7 +798,10 @@ namespace ScintillaNet
         {
             using (var dialog = new PrintDialog { Document = PrintDocument, UseEXDialog = true })
             {
-                if (dialog.ShowDialog() == DialogResult.OK) PrintDocument.Print();
+                if (dialog.ShowDialog() != DialogResult.OK) return;
+                // no printer: the message the print preview shows
+                try { PrintDocument.Print(); }
+                catch (InvalidPrinterException e) { MessageBox.Show(e.Message, "Error", MessageBoxButtons.OK, MessageBoxIcon.Error); }
             }
         }
 
