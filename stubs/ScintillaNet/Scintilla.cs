@@ -938,6 +938,14 @@ namespace ScintillaNet
             Resize += delegate { _owner.MarginBar.Invalidate(); };
         }
 
+        protected override void WndProc(ref Message m)
+        {
+            // A click's focus change can rebuild the page (a language change) and dispose the view; Mono's mouse handling
+            // then goes on and throws. The input ends there, as on .NET.
+            try { base.WndProc(ref m); }
+            catch (ObjectDisposedException) when (IsDisposed) { }
+        }
+
         protected override bool ProcessCmdKey(ref Message msg, Keys keyData)
         {
             // Shortcuts of the editor's menus first (they call the program's Copy/Cut/Paste), then editing keys.
