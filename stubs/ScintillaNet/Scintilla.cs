@@ -9,6 +9,7 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
+using System.Reflection;
 using System.Text;
 using System.Windows.Forms;
 using ScintillaNet.Configuration;
@@ -20,8 +21,10 @@ namespace ScintillaNet
         internal readonly EditorView View;
         internal readonly MarginArea MarginBar;
 
-        // Document
-        private string _text = "";
+        // Document: appends add to the builder; the string is made again when read after a change
+        private readonly StringBuilder _doc = new StringBuilder();
+        private string _docText = "";
+        private string _text { get { return _docText ?? (_docText = _doc.ToString()); } }
         private readonly List<bool> _visible = new List<bool> { true };
         private readonly List<bool> _expanded = new List<bool> { true };
         private readonly List<byte> _styles = new List<byte>();
@@ -40,6 +43,7 @@ namespace ScintillaNet
         // View state
         private string _viewText = "";
         private bool _viewDirty, _syncPosted, _syncing;
+        private int _selStart = -1, _selEnd;      // the selection to show once the view has the document's changes
         private int _styleDirtyFrom = int.MaxValue, _styleDirtyTo = -1;
         private bool _anyStyled;
 
@@ -197,7 +201,7 @@ namespace ScintillaNet
         internal bool DeleteChars(int ci, int count)
         {
             if (_readOnly || count <= 0) return false;
-            string removed = _text.Substring(ci, count);
+            string removed = _doc.ToString(ci, count);
             var e = new TextModifiedEventArgs(CharToByte(ci), removed);
             OnBeforeTextDelete(e);
             if (_readOnly) return false;
@@ -222,22 +226,27 @@ namespace ScintillaNet
             if (TextChanged != null) TextChanged(this, EventArgs.Empty);
         }
 
-        /// <summary>Changes the document and the view; keeps the selection where Scintilla keeps it.</summary>
+        /// <summary>Changes the document; keeps the selection where Scintilla keeps it. The view takes the changes
+        /// when it is next read or when idle (many appends are laid out once).</summary>
         private void Apply(int ci, int count, string text)
         {
-            EnsureViewSynced(false);
+            int selStart = _selStart, selEnd = _selEnd;
+            if (selStart < 0)
+            {
+                EnsureViewSynced(false);
+                GetSelectionChars(out selStart, out selEnd);
+            }
             if (_styleDirtyTo >= 0)
             {
                 _styleDirtyFrom = Math.Min(_styleDirtyFrom, ci);
                 _styleDirtyTo = Math.Max(_styleDirtyFrom, Math.Max(_styleDirtyTo, ci) + text.Length - count);
             }
-            int selStart, selEnd;
-            GetSelectionChars(out selStart, out selEnd);
 
             int oldCount = _lineCount, line = LineOfChar(ci);
-            int remove = Math.Min(CountLineBreaks(_text, ci, count), oldCount - line - 1);
-            _text = _text.Substring(0, ci) + text + _text.Substring(ci + count);
-            RebuildLines();
+            int remove = Math.Min(CountLineBreaks(_doc, ci, count), oldCount - line - 1);
+            _doc.Remove(ci, count).Insert(ci, text);
+            _docText = null;
+            RebuildLines(line);
             // Per-line state (visible, expanded) follows the lines; new lines are visible and expanded.
             int insert = remove + _lineCount - oldCount;
             if (insert < 0) { remove = Math.Min(oldCount - line - 1, remove - insert); insert = Math.Max(0, remove + _lineCount - oldCount); }
@@ -246,16 +255,15 @@ namespace ScintillaNet
             for (int i = 0; i < insert; i++) { _visible.Insert(line + 1, true); _expanded.Insert(line + 1, true); }
             while (_visible.Count < _lineCount) { _visible.Add(true); _expanded.Add(true); }
             if (_visible.Count > _lineCount) { _visible.RemoveRange(_lineCount, _visible.Count - _lineCount); _expanded.RemoveRange(_lineCount, _expanded.Count - _lineCount); }
-            RebuildViewStarts();
+            RebuildViewStarts(Math.Max(0, line - 1));
             _styles.RemoveRange(ci, Math.Min(count, _styles.Count - ci));
             _styles.InsertRange(ci, new byte[text.Length]);
             _level = null;
             Modified = true;
 
-            selStart = ShiftPosition(selStart, ci, count, text.Length);
-            selEnd = ShiftPosition(selEnd, ci, count, text.Length);
-            PushView();
-            SetSelectionChars(selStart, selEnd, false);
+            _selStart = ShiftPosition(selStart, ci, count, text.Length);
+            _selEnd = ShiftPosition(selEnd, ci, count, text.Length);
+            InvalidateView();
         }
 
         private static int ShiftPosition(int p, int ci, int count, int inserted)
@@ -266,7 +274,7 @@ namespace ScintillaNet
             return p;
         }
 
-        private static int CountLineBreaks(string s, int start, int count)
+        private static int CountLineBreaks(StringBuilder s, int start, int count)
         {
             int n = 0;
             for (int i = start; i < start + count; i++)
@@ -281,41 +289,41 @@ namespace ScintillaNet
 
         #region Line tables and position conversion
 
-        private void RebuildLines()
+        /// <summary>The tables from the line before the changed one on (a "\r" there may join a new "\n"); they grow in place.</summary>
+        private void RebuildLines(int changed)
         {
-            var ls = new List<int>(_lineCount + 16) { 0 };
-            for (int i = 0; i < _text.Length; i++)
+            int from = Math.Max(0, changed - 1), length = _doc.Length;
+            _lineCount = from + 1;
+            for (int i = _ls[from]; i < length; i++)
             {
-                char c = _text[i];
-                if (c == '\r')
+                char c = _doc[i];
+                if (c != '\r' && c != '\n') continue;
+                if (c == '\r' && i + 1 < length && _doc[i + 1] == '\n') i++;
+                if (_lineCount == _ls.Length)
                 {
-                    if (i + 1 < _text.Length && _text[i + 1] == '\n') i++;
-                    ls.Add(i + 1);
+                    Array.Resize(ref _ls, _lineCount * 2);
+                    Array.Resize(ref _lsb, _lineCount * 2);
+                    Array.Resize(ref _lsv, _lineCount * 2);
+                    Array.Resize(ref _len, _lineCount * 2);
                 }
-                else if (c == '\n')
-                    ls.Add(i + 1);
+                _ls[_lineCount++] = i + 1;
             }
-            _lineCount = ls.Count;
-            _ls = ls.ToArray();
-            _lsb = new int[_lineCount];
-            _lsv = new int[_lineCount];
-            _len = new int[_lineCount];
-            _ascii = true;
-            int bytes = 0;
-            for (int k = 0; k < _lineCount; k++)
+            _ascii = _lsb[from] == _ls[from];       // the lines before are ASCII when their bytes are their chars
+            int bytes = _lsb[from];
+            for (int k = from; k < _lineCount; k++)
             {
-                int start = _ls[k], end = k + 1 < _lineCount ? _ls[k + 1] : _text.Length;
+                int start = _ls[k], end = k + 1 < _lineCount ? _ls[k + 1] : length;
                 _lsb[k] = bytes;
                 for (int i = start; i < end; i++)
                 {
-                    int b = Utf8Length(_text[i]);
+                    int b = Utf8Length(_doc[i]);
                     if (b != 1) _ascii = false;
                     bytes += b;
                 }
                 int content = end;
                 if (k + 1 < _lineCount)
                 {
-                    if (_text[content - 1] == '\n' && content - 1 > start && _text[content - 2] == '\r') content -= 2;
+                    if (_doc[content - 1] == '\n' && content - 1 > start && _doc[content - 2] == '\r') content -= 2;
                     else content--;
                 }
                 _len[k] = content - start;
@@ -323,10 +331,10 @@ namespace ScintillaNet
             _byteLength = bytes;
         }
 
-        private void RebuildViewStarts()
+        private void RebuildViewStarts(int from = 0)
         {
-            int v = 0;
-            for (int k = 0; k < _lineCount; k++)
+            int v = _lsv[from];
+            for (int k = from; k < _lineCount; k++)
             {
                 _lsv[k] = v;
                 if (k < _visible.Count && !_visible[k]) continue;
@@ -346,7 +354,7 @@ namespace ScintillaNet
         internal int LineCount { get { return _lineCount; } }
         internal int LineStartChar(int line) { return _ls[line]; }
         internal int LineEndChar(int line) { return _ls[line] + _len[line]; }
-        internal int LineNextChar(int line) { return line + 1 < _lineCount ? _ls[line + 1] : _text.Length; }
+        internal int LineNextChar(int line) { return line + 1 < _lineCount ? _ls[line + 1] : _doc.Length; }
         internal string DocumentText { get { return _text; } }
 
         internal int LineOfChar(int ci)
@@ -362,7 +370,7 @@ namespace ScintillaNet
 
         internal int CharToByte(int ci)
         {
-            ci = Math.Max(0, Math.Min(ci, _text.Length));
+            ci = Math.Max(0, Math.Min(ci, _doc.Length));
             if (_ascii) return ci;
             int k = LineOfChar(ci);
             int b = _lsb[k];
@@ -484,14 +492,24 @@ namespace ScintillaNet
             if (_syncing) return;
             if (_viewDirty)
             {
-                // The selection is read with the old view starts and set again with the new ones.
-                int a, b;
-                GetSelectionChars(out a, out b);
+                // A fold change alone: the selection is read with the old view starts and set again with the new ones.
+                int a = _selStart, b = _selEnd;
+                if (a < 0) GetSelectionChars(out a, out b);
+                _selStart = -1;
                 RebuildViewStarts();
                 PushView();
                 SetSelectionChars(a, b, false);
             }
-            if (showStyles) FlushStyles();
+            // The formatted lines are laid out once, at the end.
+            bool later = showStyles && _styleDirtyTo >= 0 && View.LayOutLater(true);
+            try
+            {
+                if (showStyles) FlushStyles();
+            }
+            finally
+            {
+                if (later) View.LayOutLater(false);
+            }
         }
 
         internal void SetViewSelection(int vs, int ve)
@@ -526,6 +544,7 @@ namespace ScintillaNet
 
         internal void SetSelectionChars(int start, int end, bool scroll)
         {
+            EnsureViewSynced(false);
             start = Math.Max(0, Math.Min(start, _text.Length));
             end = Math.Max(start, Math.Min(end, _text.Length));
             _syncing = true;
@@ -608,29 +627,30 @@ namespace ScintillaNet
             _syncing = true;
             try
             {
-                int i = from;
-                while (i < to)
+                // Line by line (Mono formats one character more for every line end inside a selection).
+                int line = LineOfChar(from), viewLine = 0;
+                for (int k = 0; k < line; k++) if (_visible[k]) viewLine++;
+                for (; line < _lineCount && _ls[line] < to; line++)
                 {
-                    byte style = _styles[i];
-                    int j = i + 1;
-                    while (j < to && _styles[j] == style) j++;
-                    // Style 0 shows as the control's text; set styles with their colour and font. Line by line:
-                    // Mono formats one character more for every line end inside the selection.
-                    int vs = CharToView(i), ve = CharToView(j);
-                    while (vs < ve)
+                    if (!_visible[line]) continue;
+                    for (int i = Math.Max(from, _ls[line]), end = Math.Min(to, LineEndChar(line)); i < end;)
                     {
-                        int end = _viewText.IndexOf('\n', vs, ve - vs);
-                        if (end < 0) end = ve;
-                        if (end > vs)
+                        byte style = _styles[i];
+                        int j = i + 1;
+                        while (j < end && _styles[j] == style) j++;
+                        // Style 0 shows as the control's text; set styles with their colour and font.
+                        Font font = style == 0 ? View.Font : Styles[style].Font;
+                        Color color = style == 0 ? View.ForeColor : Styles[style].ForeColor;
+                        if (!View.Format(viewLine, i - _ls[line], j - _ls[line], font, color))
                         {
-                            SetViewSelection(vs, end);
-                            View.SelectionColor = style == 0 ? View.ForeColor : Styles[style].ForeColor;
-                            View.SelectionFont = style == 0 ? View.Font : Styles[style].Font;
+                            SetViewSelection(CharToView(i), CharToView(j));
+                            View.SelectionColor = color;
+                            View.SelectionFont = font;
                             changed = true;
                         }
-                        vs = end + 1;
+                        i = j;
                     }
-                    i = j;
+                    viewLine++;
                 }
                 if (changed) SetViewSelection(CharToView(a), CharToView(b));
             }
@@ -936,6 +956,42 @@ namespace ScintillaNet
             SelectionChanged += delegate { _owner.OnViewSelectionChanged(); };
             VScroll += delegate { _owner.MarginBar.Invalidate(); };
             Resize += delegate { _owner.MarginBar.Invalidate(); };
+        }
+
+        // Mono's text document: formats go to its lines directly (a selection's format looks for the selection from the
+        // first line and lays its line out each time, slow for long texts); the changed lines are laid out once.
+        private static readonly BindingFlags Inner = BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance;
+        private static readonly FieldInfo DocumentField = typeof(TextBoxBase).GetField("document", Inner);
+        private static MethodInfo _getLine, _formatText, _updateView;
+
+        private object MonoDocument { get { return DocumentField == null ? null : DocumentField.GetValue(this); } }
+
+        /// <summary>Holds (true) or does (false) the lay-out of the changed lines; false without Mono's document.</summary>
+        internal bool LayOutLater(bool later)
+        {
+            object document = MonoDocument;
+            if (document == null) return false;
+            if (later) document.GetType().GetMethod("SuspendRecalc", Inner).Invoke(document, null);
+            else document.GetType().GetMethod("ResumeRecalc", Inner).Invoke(document, new object[] { true });
+            return true;
+        }
+
+        /// <summary>Sets font and colour on chars start..end of a line of the view (from 0); false without Mono's document.</summary>
+        internal bool Format(int line, int start, int end, Font font, Color color)
+        {
+            object document = MonoDocument;
+            if (document == null) return false;
+            if (_formatText == null)
+            {
+                _getLine = document.GetType().GetMethod("GetLine", Inner);
+                _formatText = Array.Find(document.GetType().GetMethods(Inner), m => m.Name == "FormatText" && m.GetParameters().Length == 8);
+                _updateView = Array.Find(document.GetType().GetMethods(Inner), m => m.Name == "UpdateView" && m.GetParameters().Length == 3);
+            }
+            object text = _getLine.Invoke(document, new object[] { line + 1 });
+            // positions from 1; 12: font and colour are set
+            _formatText.Invoke(document, new[] { text, start + 1, text, end + 1, font, color, Color.Empty, Enum.ToObject(_formatText.GetParameters()[7].ParameterType, 12) });
+            _updateView.Invoke(document, new[] { text, 1, 0 });
+            return true;
         }
 
         protected override void WndProc(ref Message m)
