@@ -4,7 +4,6 @@ using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Net;
-using System.Reflection;
 using System.Text;
 using System.Threading;
 using System.Threading.Tasks;
@@ -98,8 +97,7 @@ public class OptionsTests : BackendTest
         int balloons = 0;
         try
         {
-            var tray = (NotifyIcon)typeof(SOLVAVIA.Notify_Icon.NHC_Notify_Icon).GetNestedType("LoadTray", BindingFlags.NonPublic).GetField("TrayIcon", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
-            tray.BalloonTipShown += delegate { balloons++; };
+            TrayTests.Icon.BalloonTipShown += delegate { balloons++; };
             Action<string> answer = version =>
             {
                 Task<HttpListenerContext> asked = listener.GetContextAsync();

@@ -21,7 +21,8 @@ public class TrayTests : BackendTest
         base.Dispose();
     }
 
-    private static NotifyIcon Icon
+    // the load icon nhc.exe puts up
+    internal static NotifyIcon Icon
     {
         get { return (NotifyIcon)LoadTray.GetField("TrayIcon", BindingFlags.Static | BindingFlags.NonPublic).GetValue(null); }
     }
