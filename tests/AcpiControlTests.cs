@@ -110,6 +110,20 @@ namespace AcpiControlSystem
     }
 
     [Fact]
+    public void DebuggerHandsOnNewRequestsOnceItsHistoryIsFull()
+    {
+        SessionState.StateFlags.IsTracing = true;
+        int level = 0;
+        for (int i = 0; i <= 5000; i++)
+            ACPI.FIELD.Read(Fan, ref level);
+        int last = SessionState.StateFlags.GetStateEntry(-1).Ⴕ;
+
+        ACPI.FIELD.Write(Fan, 3);
+        ท.AcpiDebugRequest write = Assert.Single(SessionState.StateFlags.GetStateEntry(last).Ⴖ);
+        Assert.Equal(ท.AcpiDebugOperation.DNRR_FIELD_WRITE, write.__ndc0092dd4ec3de88606c2d81);
+    }
+
+    [Fact]
     public void GeneratedClassForAFieldNodeCompilesAndWritesIt()
     {
         string path = Path.Combine(folder, "ArborGenerated.cs");

@@ -6,6 +6,7 @@
 // lines with "\n" endings. Typing reaches the document through the key handling below, so read-only,
 // undo and the text events work for the user as for the program. Only the members NHC uses are here.
 using System;
+using System.Collections;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
@@ -243,7 +244,7 @@ namespace ScintillaNet
             }
 
             int oldCount = _lineCount, line = LineOfChar(ci);
-            int remove = Math.Min(CountLineBreaks(_doc, ci, count), oldCount - line - 1);
+            int remove = Math.Min(CountLineBreaks(_doc.ToString(ci, Math.Min(count + 1, _doc.Length - ci)), count), oldCount - line - 1);
             _doc.Remove(ci, count).Insert(ci, text);
             _docText = null;
             RebuildLines(line);
@@ -274,10 +275,10 @@ namespace ScintillaNet
             return p;
         }
 
-        private static int CountLineBreaks(StringBuilder s, int start, int count)
+        private static int CountLineBreaks(string s, int count)
         {
             int n = 0;
-            for (int i = start; i < start + count; i++)
+            for (int i = 0; i < count; i++)
             {
                 if (s[i] == '\n') n++;
                 else if (s[i] == '\r' && !(i + 1 < s.Length && s[i + 1] == '\n')) n++;
@@ -292,13 +293,15 @@ namespace ScintillaNet
         /// <summary>The tables from the line before the changed one on (a "\r" there may join a new "\n"); they grow in place.</summary>
         private void RebuildLines(int changed)
         {
-            int from = Math.Max(0, changed - 1), length = _doc.Length;
+            int from = Math.Max(0, changed - 1), length = _doc.Length, first = _ls[from];
+            // The chars from that line on, read once (the builder's indexer walks its chunks for each char).
+            string tail = _doc.ToString(first, length - first);
             _lineCount = from + 1;
-            for (int i = _ls[from]; i < length; i++)
+            for (int i = first; i < length; i++)
             {
-                char c = _doc[i];
+                char c = tail[i - first];
                 if (c != '\r' && c != '\n') continue;
-                if (c == '\r' && i + 1 < length && _doc[i + 1] == '\n') i++;
+                if (c == '\r' && i + 1 < length && tail[i + 1 - first] == '\n') i++;
                 if (_lineCount == _ls.Length)
                 {
                     Array.Resize(ref _ls, _lineCount * 2);
@@ -316,14 +319,14 @@ namespace ScintillaNet
                 _lsb[k] = bytes;
                 for (int i = start; i < end; i++)
                 {
-                    int b = Utf8Length(_doc[i]);
+                    int b = Utf8Length(tail[i - first]);
                     if (b != 1) _ascii = false;
                     bytes += b;
                 }
                 int content = end;
                 if (k + 1 < _lineCount)
                 {
-                    if (_doc[content - 1] == '\n' && content - 1 > start && _doc[content - 2] == '\r') content -= 2;
+                    if (tail[content - 1 - first] == '\n' && content - 1 > start && tail[content - 2 - first] == '\r') content -= 2;
                     else content--;
                 }
                 _len[k] = content - start;
@@ -490,20 +493,20 @@ namespace ScintillaNet
         private void EnsureViewSynced(bool showStyles)
         {
             if (_syncing) return;
-            if (_viewDirty)
-            {
-                // A fold change alone: the selection is read with the old view starts and set again with the new ones.
-                int a = _selStart, b = _selEnd;
-                if (a < 0) GetSelectionChars(out a, out b);
-                _selStart = -1;
-                RebuildViewStarts();
-                PushView();
-                SetSelectionChars(a, b, false);
-            }
-            // The formatted lines are laid out once, at the end.
-            bool later = showStyles && _styleDirtyTo >= 0 && View.LayOutLater(true);
+            // The new text and its formats are laid out once, at the end.
+            bool later = (_viewDirty || showStyles && _styleDirtyTo >= 0) && View.LayOutLater(true);
             try
             {
+                if (_viewDirty)
+                {
+                    // A fold change alone: the selection is read with the old view starts and set again with the new ones.
+                    int a = _selStart, b = _selEnd;
+                    if (a < 0) GetSelectionChars(out a, out b);
+                    _selStart = -1;
+                    RebuildViewStarts();
+                    PushView();
+                    SetSelectionChars(a, b, false);
+                }
                 if (showStyles) FlushStyles();
             }
             finally
@@ -966,6 +969,30 @@ namespace ScintillaNet
 
         private object MonoDocument { get { return DocumentField == null ? null : DocumentField.GetValue(this); } }
 
+        // Mono measures every prefix of each line again in a font it found kerned (seconds for a long text); the
+        // view's fonts are measured char by char instead (the caret may stand a pixel off a kerned pair).
+        private static readonly HashSet<int> ViewFonts = new HashSet<int>();
+
+        private sealed class KerningFonts : Hashtable
+        {
+            public KerningFonts(Hashtable found) : base(found) { }
+            public override void Add(object key, object value) { if (!ViewFonts.Contains((int)key)) base.Add(key, value); }
+            public override bool ContainsKey(object key) { return !ViewFonts.Contains((int)key) && base.ContainsKey(key); }
+        }
+
+        private static void MeasureByChars(Font font)
+        {
+            FieldInfo field = typeof(TextBoxBase).Assembly.GetType("System.Windows.Forms.Line")?.GetField("kerning_fonts", BindingFlags.NonPublic | BindingFlags.Static);
+            if (field == null || !ViewFonts.Add(font.GetHashCode()) || field.GetValue(null) is KerningFonts) return;
+            field.SetValue(null, new KerningFonts((Hashtable)field.GetValue(null)));
+        }
+
+        protected override void OnFontChanged(EventArgs e)
+        {
+            MeasureByChars(Font);
+            base.OnFontChanged(e);
+        }
+
         /// <summary>Holds (true) or does (false) the lay-out of the changed lines; false without Mono's document.</summary>
         internal bool LayOutLater(bool later)
         {
@@ -987,6 +1014,7 @@ namespace ScintillaNet
                 _formatText = Array.Find(document.GetType().GetMethods(Inner), m => m.Name == "FormatText" && m.GetParameters().Length == 8);
                 _updateView = Array.Find(document.GetType().GetMethods(Inner), m => m.Name == "UpdateView" && m.GetParameters().Length == 3);
             }
+            MeasureByChars(font);
             object text = _getLine.Invoke(document, new object[] { line + 1 });
             // positions from 1; 12: font and colour are set
             _formatText.Invoke(document, new[] { text, start + 1, text, end + 1, font, color, Color.Empty, Enum.ToObject(_formatText.GetParameters()[7].ParameterType, 12) });
@@ -998,8 +1026,24 @@ namespace ScintillaNet
         {
             // A click's focus change can rebuild the page (a language change) and dispose the view; Mono's mouse handling
             // then goes on and throws. The input ends there, as on .NET.
+            if (m.Msg == 15) ClipInvalidArea();
             try { base.WndProc(ref m); }
             catch (ObjectDisposedException) when (IsDisposed) { }
+        }
+
+        // Mono keeps the areas of changed lines below the view to paint, and draws every line they cover: a paint
+        // takes the areas within the view only.
+        private static readonly Type HwndType = typeof(Control).Assembly.GetType("System.Windows.Forms.Hwnd");
+
+        private void ClipInvalidArea()
+        {
+            object hwnd = HwndType == null ? null : HwndType.GetMethod("ObjectFromHandle").Invoke(null, new object[] { Handle });
+            var areas = hwnd == null ? null : HwndType.GetField("invalid_list", Inner).GetValue(hwnd) as ArrayList;
+            for (int i = areas == null ? -1 : areas.Count - 1; i >= 0; i--)
+            {
+                Rectangle area = Rectangle.Intersect((Rectangle)areas[i], ClientRectangle);
+                if (area.IsEmpty) areas.RemoveAt(i); else areas[i] = area;
+            }
         }
 
         protected override bool ProcessCmdKey(ref Message msg, Keys keyData)

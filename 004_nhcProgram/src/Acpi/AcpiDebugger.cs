@@ -65,8 +65,8 @@ namespace NHC_PROGRAM.Acpi
                 requests.Add(request);
                 if (requests.Count > Capacity)
                 {
+                    firstIndex += requests.Count - Capacity;
                     requests.RemoveRange(0, requests.Count - Capacity);
-                    firstIndex = NextIndex - Capacity;
                 }
             }
             return result;
