@@ -1026,8 +1026,7 @@ namespace ScintillaNet
         {
             // A click's focus change can rebuild the page (a language change) and dispose the view; Mono's mouse handling
             // then goes on and throws. The input ends there, as on .NET.
-            if (m.Msg == 15) ClipInvalidArea();
-            try { base.WndProc(ref m); }
+            try { if (m.Msg == 15) ClipInvalidArea(); base.WndProc(ref m); }
             catch (ObjectDisposedException) when (IsDisposed) { }
         }
 
