@@ -503,9 +503,12 @@ namespace ScintillaNet
                     int a = _selStart, b = _selEnd;
                     if (a < 0) GetSelectionChars(out a, out b);
                     _selStart = -1;
+                    int top = View.ScrollTop;
                     RebuildViewStarts();
                     PushView();
                     SetSelectionChars(a, b, false);
+                    // The view stays where it was scrolled (appended text does not move it).
+                    View.ScrollTop = top;
                 }
                 if (showStyles) FlushStyles();
             }
@@ -991,6 +994,19 @@ namespace ScintillaNet
         {
             MeasureByChars(Font);
             base.OnFontChanged(e);
+        }
+
+        private static readonly FieldInfo VScrollField = typeof(TextBoxBase).GetField("vscroll", Inner);
+
+        /// <summary>The vertical scroll position (-1 without Mono's scroll bar).</summary>
+        internal int ScrollTop
+        {
+            get { var bar = VScrollField == null ? null : VScrollField.GetValue(this) as ScrollBar; return bar == null ? -1 : bar.Value; }
+            set
+            {
+                var bar = VScrollField == null ? null : VScrollField.GetValue(this) as ScrollBar;
+                if (bar != null && value >= 0) bar.Value = Math.Max(bar.Minimum, Math.Min(value, bar.Maximum - bar.LargeChange + 1));
+            }
         }
 
         /// <summary>Holds (true) or does (false) the lay-out of the changed lines; false without Mono's document.</summary>
