@@ -983,11 +983,12 @@ namespace ScintillaNet
             public override bool ContainsKey(object key) { return !ViewFonts.Contains((int)key) && base.ContainsKey(key); }
         }
 
+        private static readonly FieldInfo KerningField = typeof(TextBoxBase).Assembly.GetType("System.Windows.Forms.Line")?.GetField("kerning_fonts", BindingFlags.NonPublic | BindingFlags.Static);
+
         private static void MeasureByChars(Font font)
         {
-            FieldInfo field = typeof(TextBoxBase).Assembly.GetType("System.Windows.Forms.Line")?.GetField("kerning_fonts", BindingFlags.NonPublic | BindingFlags.Static);
-            if (field == null || !ViewFonts.Add(font.GetHashCode()) || field.GetValue(null) is KerningFonts) return;
-            field.SetValue(null, new KerningFonts((Hashtable)field.GetValue(null)));
+            if (KerningField == null || !ViewFonts.Add(font.GetHashCode()) || KerningField.GetValue(null) is KerningFonts) return;
+            KerningField.SetValue(null, new KerningFonts((Hashtable)KerningField.GetValue(null)));
         }
 
         protected override void OnFontChanged(EventArgs e)
@@ -998,13 +999,15 @@ namespace ScintillaNet
 
         private static readonly FieldInfo VScrollField = typeof(TextBoxBase).GetField("vscroll", Inner);
 
+        private ScrollBar VerticalBar { get { return VScrollField == null ? null : VScrollField.GetValue(this) as ScrollBar; } }
+
         /// <summary>The vertical scroll position (-1 without Mono's scroll bar).</summary>
         internal int ScrollTop
         {
-            get { var bar = VScrollField == null ? null : VScrollField.GetValue(this) as ScrollBar; return bar == null ? -1 : bar.Value; }
+            get { ScrollBar bar = VerticalBar; return bar == null ? -1 : bar.Value; }
             set
             {
-                var bar = VScrollField == null ? null : VScrollField.GetValue(this) as ScrollBar;
+                ScrollBar bar = VerticalBar;
                 if (bar != null && value >= 0) bar.Value = Math.Max(bar.Minimum, Math.Min(value, bar.Maximum - bar.LargeChange + 1));
             }
         }
@@ -1049,11 +1052,13 @@ namespace ScintillaNet
         // Mono keeps the areas of changed lines below the view to paint, and draws every line they cover: a paint
         // takes the areas within the view only.
         private static readonly Type HwndType = typeof(Control).Assembly.GetType("System.Windows.Forms.Hwnd");
+        private static readonly MethodInfo HwndOfHandle = HwndType == null ? null : HwndType.GetMethod("ObjectFromHandle");
+        private static readonly FieldInfo InvalidAreas = HwndType == null ? null : HwndType.GetField("invalid_list", Inner);
 
         private void ClipInvalidArea()
         {
-            object hwnd = HwndType == null ? null : HwndType.GetMethod("ObjectFromHandle").Invoke(null, new object[] { Handle });
-            var areas = hwnd == null ? null : HwndType.GetField("invalid_list", Inner).GetValue(hwnd) as ArrayList;
+            object hwnd = HwndOfHandle == null ? null : HwndOfHandle.Invoke(null, new object[] { Handle });
+            var areas = hwnd == null || InvalidAreas == null ? null : InvalidAreas.GetValue(hwnd) as ArrayList;
             for (int i = areas == null ? -1 : areas.Count - 1; i >= 0; i--)
             {
                 Rectangle area = Rectangle.Intersect((Rectangle)areas[i], ClientRectangle);
