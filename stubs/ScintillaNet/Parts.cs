@@ -5,6 +5,7 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Drawing.Printing;
 using System.Reflection;
+using System.Runtime.InteropServices;
 using System.Text;
 using System.Windows.Forms;
 
@@ -513,6 +514,7 @@ namespace ScintillaNet
             const BindingFlags Internal = BindingFlags.NonPublic | BindingFlags.Static;
             Type xplat = typeof(Control).Assembly.GetType("System.Windows.Forms.XplatUI");
             if (xplat == null) return System.Windows.Forms.Clipboard.ContainsText() ? System.Windows.Forms.Clipboard.GetText() : null;
+            if (!X11OffersText(typeof(Control).Assembly.GetType("System.Windows.Forms.XplatUIX11"))) return null;
             object handle = xplat.GetMethod("ClipboardOpen", Internal).Invoke(null, new object[] { false });
             try
             {
@@ -525,6 +527,56 @@ namespace ScintillaNet
             }
             finally { xplat.GetMethod("ClipboardClose", Internal).Invoke(null, new[] { handle }); }
         }
+
+        // Mono takes whatever the clipboard's owner sends for a text format (a picture came in as text): its TARGETS tell
+        // whether it offers text. This program's own copies are text; their owner, Mono's window, is not asked.
+        private static bool X11OffersText(Type x11)
+        {
+            IntPtr display = XOpenDisplay(IntPtr.Zero);
+            try
+            {
+                IntPtr clipboard = XInternAtom(display, "CLIPBOARD", false), targets = XInternAtom(display, "TARGETS", false);
+                IntPtr owner = XGetSelectionOwner(display, clipboard);
+                if (owner == IntPtr.Zero || owner == (IntPtr)x11.GetField("FosterParent", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null)) return owner != IntPtr.Zero;
+                IntPtr window = XCreateSimpleWindow(display, XDefaultRootWindow(display), 0, 0, 1, 1, 0, UIntPtr.Zero, UIntPtr.Zero);
+                XConvertSelection(display, clipboard, targets, targets, window, IntPtr.Zero);
+                var notify = new SelectionEvent();
+                for (int wait = 0; !XCheckTypedWindowEvent(display, window, 31, ref notify); wait++)
+                {
+                    if (wait == 200) return false;
+                    System.Threading.Thread.Sleep(10);
+                }
+                if (notify.Property == IntPtr.Zero) return false;
+                XGetWindowProperty(display, window, targets, IntPtr.Zero, (IntPtr)1024, true, IntPtr.Zero, out _, out _, out IntPtr count, out _, out IntPtr atoms);
+                var text = new List<IntPtr>();
+                foreach (string name in new[] { "UTF8_STRING", "STRING", "TEXT", "text/plain", "text/plain;charset=utf-8" }) text.Add(XInternAtom(display, name, false));
+                bool offers = false;
+                for (int i = 0; i < (int)count; i++) offers |= text.Contains(Marshal.ReadIntPtr(atoms, i * IntPtr.Size));
+                if (atoms != IntPtr.Zero) XFree(atoms);
+                return offers;
+            }
+            finally { XCloseDisplay(display); }
+        }
+
+        [StructLayout(LayoutKind.Sequential, Size = 192)]
+        private struct SelectionEvent
+        {
+            public int Type;
+            public IntPtr Serial;
+            public int SendEvent;
+            public IntPtr Display, Requestor, Selection, Target, Property, Time;
+        }
+
+        [DllImport("libX11")] private static extern IntPtr XOpenDisplay(IntPtr name);
+        [DllImport("libX11")] private static extern int XCloseDisplay(IntPtr display);
+        [DllImport("libX11")] private static extern IntPtr XInternAtom(IntPtr display, string name, bool onlyIfExists);
+        [DllImport("libX11")] private static extern IntPtr XGetSelectionOwner(IntPtr display, IntPtr selection);
+        [DllImport("libX11")] private static extern IntPtr XDefaultRootWindow(IntPtr display);
+        [DllImport("libX11")] private static extern IntPtr XCreateSimpleWindow(IntPtr display, IntPtr parent, int x, int y, uint width, uint height, uint border, UIntPtr borderColor, UIntPtr background);
+        [DllImport("libX11")] private static extern int XConvertSelection(IntPtr display, IntPtr selection, IntPtr target, IntPtr property, IntPtr requestor, IntPtr time);
+        [DllImport("libX11")] private static extern bool XCheckTypedWindowEvent(IntPtr display, IntPtr window, int type, ref SelectionEvent ev);
+        [DllImport("libX11")] private static extern int XGetWindowProperty(IntPtr display, IntPtr window, IntPtr property, IntPtr offset, IntPtr length, bool delete, IntPtr type, out IntPtr actualType, out int actualFormat, out IntPtr count, out IntPtr bytesAfter, out IntPtr data);
+        [DllImport("libX11")] private static extern int XFree(IntPtr data);
     }
 
     public class Margin

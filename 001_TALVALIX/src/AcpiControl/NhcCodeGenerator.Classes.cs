@@ -52,7 +52,7 @@ namespace TALVALIX
             ClassSettings.InputRange range = settings == null ? null : settings.Range;
             var lines = new List<string>();
             if (settings != null && settings.Value != null && settings.Value.Length > 0 && settings.Value[0] is string)
-                lines.Add(i0 + "public static string SourceCode = \"" + Compress((string)settings.Value[0]) + "\";");
+                lines.Add(i0 + SourceCodeDeclaration + Compress((string)settings.Value[0]) + "\";");
             lines.Add(i0 + "#region " + OneLine(name));
             lines.Add(i0 + "/// <summary>" + OneLine(tooltip) + "</summary>");
             lines.Add(i0 + "public class " + identifier);
@@ -80,6 +80,7 @@ namespace TALVALIX
         }
 
         private const string ValueVariable = "value";
+        private const string SourceCodeDeclaration = "public static string SourceCode = \"";
 
         /// <summary>The file's lines with the value class added to control class className, or null.</summary>
         public static List<string> AddValueClass(List<string> fileLines, string manufacturer, string manufacturerClass, ClassSettings settings, string className, string classDescription, string classTooltip, int classIcon, string valueName, string valueDescription, string valueTooltip, int valueIcon)
@@ -93,8 +94,17 @@ namespace TALVALIX
             ParseState.Member section = state.Entries[0].Members.Find(m => m.Name == className);
             if (section != null)
             {
+                int end = ClosingLine(lines, section.Line);
+                int source = lines.FindIndex(section.Line, end - section.Line, l => l.Trim().StartsWith(SourceCodeDeclaration));
+                if (source >= 0 && value[0].Trim().StartsWith(SourceCodeDeclaration))
+                {
+                    // a control class declares SourceCode once: it holds the sources of all its methods, as the decompressor reads them
+                    string sources = CommentParser.Decompress(lines[source].Trim().Substring(SourceCodeDeclaration.Length).TrimEnd(';', '"'));
+                    lines[source] = ValueIndent + SourceCodeDeclaration + Compress(sources + "\n\n" + (string)settings.Value[0]) + "\";";
+                    value.RemoveAt(0);
+                }
                 value.Insert(0, "");
-                lines.InsertRange(ClosingLine(lines, section.Line), value);
+                lines.InsertRange(end, value);
                 return lines;
             }
             string identifier = CipherTables.Identifiers.Sanitize(className, '_');

@@ -163,12 +163,14 @@ namespace NHC_PROGRAM.Acpi
             }
         }
 
-        /// <summary>Compiles a class file (TryCompile); the classes are loaded again when it is the setup's file and compiled.</summary>
+        /// <summary>Compiles a class file (TryCompile), its warnings listed only with errors; the classes are loaded again when it is the setup's file and compiled.</summary>
         public static bool CompileClasses(string source, string library, out List<CompilerError> errors)
         {
             bool compiled = TryCompile(source, library, out errors);
+            if (!errors.Exists(e => !e.IsWarning))
+                errors.Clear(); // the callers read any entry as failure: warnings are listed beside errors only
             string file = Settings.Get<string>(FileKey, null);
-            if (compiled && !errors.Exists(e => !e.IsWarning) && file != null
+            if (compiled && errors.Count == 0 && file != null
                 && Path.GetFullPath(source) == Path.GetFullPath(Path.Combine(Path.Combine(Host.Directory, Folder), file)))
                 ReloadClasses();
             return compiled;
