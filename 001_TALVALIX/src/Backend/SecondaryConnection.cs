@@ -6,7 +6,6 @@ namespace TALVALIX.Backend
     /// <summary>The user interface's channel into nhc.exe: the Try… entry points of nhc.exe's form type.</summary>
     public static partial class SecondaryConnection
     {
-        private static MethodInfo dispatch;
         private static MethodInfo dispatchCall;
         private static MethodInfo dispatchQuery;
 
@@ -17,7 +16,6 @@ namespace TALVALIX.Backend
         {
             if (formType == null)
                 return;
-            dispatch = formType.GetMethod("TryDispatch", BindingFlags.Public | BindingFlags.Static);
             dispatchCall = formType.GetMethod("TryDispatchCall", BindingFlags.Public | BindingFlags.Static);
             dispatchQuery = formType.GetMethod("TryDispatchQuery", BindingFlags.Public | BindingFlags.Static);
         }
@@ -25,7 +23,6 @@ namespace TALVALIX.Backend
         /// <summary>Disconnects.</summary>
         public static void ٹ()
         {
-            dispatch = null;
             dispatchCall = null;
             dispatchQuery = null;
         }
@@ -46,18 +43,6 @@ namespace TALVALIX.Backend
                 return false;
             var parameters = dispatchQuery.GetParameters();
             return (bool)dispatchQuery.Invoke(null, new object[] { Enum.ToObject(parameters[0].ParameterType, render) });
-        }
-
-        /// <summary>Asks for a value (category 0x04).</summary>
-        internal static bool Command(uint command, ref object value)
-        {
-            if (dispatch == null)
-                return false;
-            var parameters = dispatch.GetParameters();
-            var args = new object[] { Enum.ToObject(parameters[0].ParameterType, command), value };
-            bool result = (bool)dispatch.Invoke(null, args);
-            value = args[1];
-            return result;
         }
     }
 }

@@ -157,7 +157,6 @@ namespace SOLVAVIA
 				private static readonly string root = Path.Combine(Path.GetTempPath(), "NotebookHardwareControl_" + Environment.UserName);
 				private static readonly int processId = System.Diagnostics.Process.GetCurrentProcess().Id;
 				private static readonly HashSet<uint> listened = new HashSet<uint>();
-				private static FileSystemWatcher watcher;
 				private static System.Windows.Forms.Timer poller;
 				private static int sequence;
 
