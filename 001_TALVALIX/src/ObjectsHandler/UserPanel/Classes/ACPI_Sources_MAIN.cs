@@ -605,7 +605,6 @@ namespace TALVALIX
             // 
             // toolStripTextBox1
             // 
-            this.toolStripTextBox1.TextBox.MinimumSize = new System.Drawing.Size(200, 0); // Mono gives a ToolStripTextBox no width of its own
             this.toolStripTextBox1.Size = new System.Drawing.Size(200, 25);
             // 
             // tabsText
