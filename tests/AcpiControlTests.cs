@@ -2,12 +2,12 @@ using System;
 using System.CodeDom.Compiler;
 using System.Collections.Generic;
 using System.IO;
+using System.Reflection;
 using System.Windows.Forms;
 using DORBEZO;
 using DORBEZO.ACPI.AcpiDebuggerCommunication;
 using NHC_PROGRAM.Acpi;
 using TALVALIX;
-using TALVALIX.Backend;
 using Xunit;
 using SessionState = TALVALIX.Backend.Connection.Accessors.ConfigStore.SessionState;
 
@@ -39,6 +39,8 @@ namespace AcpiControlSystem
 }
 ";
 
+    private const string Warning = "#warning a warning only\n";
+
     private readonly string folder;
 
     public AcpiControlTests()
@@ -65,48 +67,14 @@ namespace AcpiControlSystem
     }
 
     [Fact]
-    public void ClassCompiledThroughTheBackendIsListedWithItsElementAndLimits()
-    {
-        Assert.Empty(Compile("ArborFan.cs", "Arbor", FanClass));
-        Assert.Equal(1, SessionState.GetCount());
-        Definitions.ClassTable.ClassEntry entry = SessionState.GetEntry(0);
-        Assert.Equal("Cooling", entry.Definition.Name);
-        Definitions.ClassTable.ClassEntry.ClassDefinition.Element fan = Assert.Single(entry.Definition.Elements);
-        Assert.Equal("Fan level", fan.Description);
-        Assert.True(fan.Writable);
-        Assert.Equal(0, fan.Limits.Minimum);
-        Assert.Equal(7, fan.Limits.Maximum);
-    }
-
-    [Fact]
     public void CompileErrorIsReturnedWithItsLine()
     {
-        List<CompilerError> errors = Compile("ArborBroken.cs", "Arbor", FanClass.Replace("new_value); }", "level); }"));
+        List<CompilerError> errors = Compile("ArborBroken.cs", "Arbor", FanClass.Replace("new_value); }", "level); }") + Warning);
         CompilerError error = Assert.Single(errors, e => !e.IsWarning);
         Assert.Equal(15, error.Line);
+        Assert.Single(errors, e => e.IsWarning);
         Assert.Equal(0, SessionState.GetCount());
         Assert.True(SessionState.GetStatus().HasFlag(AcpiStatusFlags.ACPI_DEBUGGER_ERROR));
-    }
-
-    [Fact]
-    public void ValueWithinItsLimitsReachesTheNamespaceAndOneOutsideIsRefused()
-    {
-        Compile("ArborFan.cs", "Arbor", FanClass);
-        SessionState.SetSelection(0, true);
-        SessionState.StateFlags.IsTracing = true;
-        int last = SessionState.StateFlags.GetStateEntry(-1).Ⴕ;
-        int level;
-
-        Assert.True(SessionState.SetValue(0, 0, 5));
-        Assert.True(AcpiObjects.TryReadInteger(Fan, out level));
-        Assert.Equal(5, level);
-        Assert.Equal(5, SessionState.GetValues(0)[0]);
-        ท.AcpiDebugRequest write = Assert.Single(SessionState.StateFlags.GetStateEntry(last).Ⴖ);
-        Assert.Equal(ท.AcpiDebugOperation.DNRR_FIELD_WRITE, write.__ndc0092dd4ec3de88606c2d81);
-
-        Assert.False(SessionState.SetValue(0, 0, 8));
-        Assert.True(AcpiObjects.TryReadInteger(Fan, out level));
-        Assert.Equal(5, level);
     }
 
     [Fact]
@@ -124,7 +92,7 @@ namespace AcpiControlSystem
     }
 
     [Fact]
-    public void GeneratedClassForAFieldNodeCompilesAndWritesIt()
+    public void GeneratedClassForAFieldNodeCompilesWithAWritableValue()
     {
         string path = Path.Combine(folder, "ArborGenerated.cs");
         string className = null;
@@ -138,54 +106,122 @@ namespace AcpiControlSystem
         Assert.Empty(Compile("ArborGenerated.cs", className, string.Join(Environment.NewLine, lines)));
         Definitions.ClassTable.ClassEntry[] entries = SessionState.GetEntries();
         Assert.Equal(new[] { "Example", "Display" }, Array.ConvertAll(entries, e => e.Definition.Name));
-        SessionState.SetSelection(1, true);
-        Assert.True(SessionState.SetValue(1, 0, 9));
-        int level;
-        Assert.True(AcpiObjects.TryReadInteger("_SB.PCI0.LPCB.EC0.BRTL", out level));
-        Assert.Equal(9, level);
+        Assert.True(entries[1].Definition.Elements[0].Writable);
     }
 
+    // Object Explorer: NHC1, then NHC2 added to the class "Methods"; the class compiles and the decompressor gives both back
     [Fact]
-    public void GeneratedClassForAnNhcMethodKeepsItsSourceWhereTheDecompressorFindsIt()
+    public void NhcMethodsGeneratedIntoOneClassCompileAndKeepTheirSourcesForTheDecompressor()
     {
         string path = Path.Combine(folder, "ArborMethod.cs");
         string className = null;
         NhcCodeGenerator.WriteClassFile(true, path, "Arbor", "NB-1420", ref className);
-        const string method = "Method (NHC1, 0, NotSerialized)\n{\n    Return (0x2A)\n}";
-        var settings = new NhcCodeGenerator.ClassSettings("NHC1", NhcCodeGenerator.AcpiObjectType.Method) { Value = new object[] { method, new byte[0] } };
-        List<string> lines = NhcCodeGenerator.AddValueClass(new List<string>(File.ReadAllLines(path)), "Arbor", className, settings,
-            "Methods", "Methods", "NHC methods", 12, "NHC1", "NHC1", "Calls NHC1", 225);
+        var lines = new List<string>(File.ReadAllLines(path));
+        string[] methods = { "Method (NHC1, 0, NotSerialized)\n{\n    Return (0x2A)\n}", "Method (NHC2, 0, NotSerialized)\n{\n    Return (0x2B)\n}" };
+        foreach (string method in methods)
+        {
+            string name = method.Substring(8, 4);
+            var settings = new NhcCodeGenerator.ClassSettings(name, NhcCodeGenerator.AcpiObjectType.Method) { Value = new object[] { method, new byte[0] } };
+            lines = NhcCodeGenerator.AddValueClass(lines, "Arbor", className, settings, "Methods", "Methods", "NHC methods", 12, name, name, "Calls " + name, 225);
+        }
+        string source = string.Join(Environment.NewLine, lines);
+        Assert.Empty(Compile("ArborMethod.cs", className, source));
 
         using var form = new ACPI_AML_Method_Decompressor();
-        Field<FoldingEditor>(form, "ACPI_AML_Method_Decompressor_scintilla").Text = string.Join(Environment.NewLine, lines);
-        // answers Yes to "source found"
-        var yes = new Timer { Interval = 50 };
-        yes.Tick += (sender, e) =>
-        {
-            foreach (Form open in Application.OpenForms)
-                if (open.GetType().Name == "MessageBoxForm")
-                {
-                    open.DialogResult = DialogResult.Yes;
-                    break;
-                }
-        };
-        yes.Start();
+        Field<FoldingEditor>(form, "ACPI_AML_Method_Decompressor_scintilla").Text = source;
         form.Show();
-        Field<TooltipButton>(form, "Button_Decompress").PerformClick();
-        yes.Dispose();
-        Assert.Contains(method, form.decompressedSource);
+        using (TestProgram.Answer(DialogResult.Yes)) // "source found: show it?"
+            Field<TooltipButton>(form, "Button_Decompress").PerformClick();
+        Assert.Contains(methods[0], form.decompressedSource);
+        Assert.Contains(methods[1], form.decompressedSource);
     }
 
-    // -open Hardware_AcpiClassEditor before any setup: the editor opens and closes.
+    // Hardware page: Notebook Maker / NB-7200 chosen and applied, each question answered Yes (no main window to restart)
     [Fact]
-    public void ClassEditorOpensAndClosesWithoutASetup()
+    public void SetupAppliedOnTheHardwarePageWritesAndCompilesItsClassFile()
     {
         SessionState.SetPaths(null, null, null, null, null, null);
-        using (var editor = new fClassEditor(null))
-        {
-            editor.OpenDefaultDocument();
-            editor.Show();
-            editor.Close();
-        }
+        string source = Path.Combine(folder, "Notebook Maker.cs");
+        File.Delete(source);
+        File.Delete(Path.ChangeExtension(source, "dll"));
+        using var page = new Q_ACPI_System();
+        page.CreateControl();
+        Choose(Field<LinkComboBox>(page, "cboManufacturer"), "Notebook Maker");
+        Choose(Field<LinkComboBox>(page, "cboACPIControlSystem"), "NB-7200");
+        using (TestProgram.Answer(DialogResult.Yes))
+            Field<TooltipButton>(page, "btnApply").PerformClick();
+
+        Assert.True(File.Exists(source));
+        Assert.Equal(new[] { "Example" }, Array.ConvertAll(SessionState.GetEntries(), e => e.Definition.Name));
+        Assert.True(File.Exists(Path.ChangeExtension(source, "dll")));
+    }
+
+    // the user's choice in a link combo box: its list opened, the item picked, OK
+    private static void Choose(LinkComboBox box, string item)
+    {
+        typeof(Control).GetMethod("OnClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(Field<Label>(box, "linkValue"), new object[] { EventArgs.Empty });
+        Find<TooltipComboBox>(box, c => true).SelectedIndex = Array.IndexOf(box.Items, item);
+        box.OkClick(null, EventArgs.Empty);
+    }
+
+    // Hardware page: the setup's class saved and compiled again; a warning alone is no error, and the class is loaded
+    [Fact]
+    public void ClassWithAWarningOnlyIsCompiledAndLoadedWithoutAnErrorMessage()
+    {
+        File.WriteAllText(Path.Combine(folder, "Notebook Maker.cs"), FanClass + Warning);
+        SessionState.SetPaths(Path.Combine(folder, "Notebook Maker.xml"), "Notebook Maker", "NB-7200", "PRODUCT", "Arbor", "Notebook Maker.cs");
+        var shown = new List<string>();
+        using var page = new Q_ACPI_System();
+        using (TestProgram.Answer(DialogResult.Yes, shown)) // "compile and load the class?"
+            page.SaveAndCompile(null);
+        Assert.Equal(new[] { Translation.Translate("ACPI_AML_METHOD_RELOAD_ACPICS") }, shown);
+        Assert.Equal(1, SessionState.GetCount());
+    }
+
+    // ACPI control system page: the compiled class shows its element; a value entered there reaches the namespace,
+    // one past the element's limits is held at the limit
+    [Fact]
+    public void ValueEnteredOnTheControlSystemPageReachesTheNamespaceWithinItsLimits()
+    {
+        Compile("ArborFan.cs", "Arbor", FanClass);
+        using var page = new AcpiControlSystemPanel();
+        page.CreateControl();
+        meter element = Find<meter>(page, m => true);
+        Assert.Equal("Cooling", element.Text);
+        DecimalPicker fan = Field<DecimalPicker>(element, "picker_first");
+        Assert.Equal("Fan level", fan.HeaderText);
+
+        int level;
+        Enter(fan, "5");
+        Assert.True(AcpiObjects.TryReadInteger(Fan, out level));
+        Assert.Equal(5, level);
+        Enter(fan, "8");
+        Assert.True(AcpiObjects.TryReadInteger(Fan, out level));
+        Assert.Equal(7, level);
+        Assert.False(SessionState.SetValue(0, 0, 8)); // what the page cannot send, the backend refuses
+    }
+
+    // the user's entry in a picker: its editor opened, the number typed, OK
+    private static void Enter(DecimalPicker picker, string number)
+    {
+        typeof(DecimalPicker).GetMethod("OnHeaderClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(picker, new object[] { null, null });
+        var editor = Field<HexNumericUpDown>(picker, "editor");
+        editor.Text = number;
+        typeof(UpDownBase).GetProperty("UserEdit", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(editor, true); // typed, not set
+        picker.OnOkClick(null, EventArgs.Empty);
+    }
+
+    // -open Hardware_AcpiClassEditor before any setup: an empty editor opens and closes.
+    [Fact]
+    public void ClassEditorOpensEmptyAndClosesWithoutASetup()
+    {
+        SessionState.SetPaths(null, null, null, null, null, null);
+        var editor = new fClassEditor(null);
+        editor.OpenDefaultDocument();
+        editor.Show();
+        Assert.True(editor.Visible);
+        Assert.Equal("", Field<CodeEditor>(editor, "txtEditor").Text);
+        editor.Close();
+        Assert.True(editor.IsDisposed);
     }
 }

@@ -1,10 +1,10 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using TALVALIX;
-using TALVALIX.Backend;
 using Xunit;
 using NativeConfig = TALVALIX.Backend.Connection.Accessors.ConfigStore.NativeConfig;
 
@@ -140,6 +140,23 @@ public class AcpiToolsTests : BackendTest
             var errors = Field<ListView>(editor, "listViewErrors");
             Assert.NotEmpty(errors.Items);
             Assert.Equal(4, (int)errors.Items[0].Tag - 1);
+        }
+    }
+
+    // ACPI tables window: each table's text on its tab; the search goes on to SSDT for a name only it holds
+    [Fact]
+    public void TablesWindowShowsTheTablesAndItsSearchFindsANameInSsdt()
+    {
+        using (var tables = new AcpiTablesForm(null))
+        {
+            tables.Show();
+            var tabs = Field<TabControl>(tables, "tabsText");
+            Assert.Equal(new[] { "DSDT", "SSDT" }, tabs.TabPages.Cast<TabPage>().Select(tab => tab.Text));
+            Assert.Contains("DefinitionBlock", Field<FoldingEditor>(tables, "aml").Text);
+            Field<ToolStripTextBox>(tables, "toolStripTextBox1").Text = "PPCV";
+            Field<ToolStripTextButton>(tables, "toolStripButtonFind").PerformClick();
+            Assert.Equal(1, tabs.SelectedIndex);
+            Assert.Equal("PPCV", Find<FoldingEditor>(tabs.SelectedTab, editor => true).Selection.Text);
         }
     }
 

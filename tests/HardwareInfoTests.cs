@@ -1,12 +1,9 @@
 using System;
-using System.Diagnostics;
 using System.Globalization;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Text.RegularExpressions;
 using System.Windows.Forms;
-using System.Xml.Linq;
 using DORBEZO;
 using TALVALIX;
 using TALVALIX.Backend;
@@ -111,26 +108,14 @@ public class HardwareInfoTests : BackendTest
     [Fact]
     public void NotebookWithoutBatteryShowsItUnavailable()
     {
-        FieldInfo current = typeof(Device).GetField("current", BindingFlags.NonPublic | BindingFlags.Static);
-        object device = Device.Current;
-        XDocument data = XDocument.Load(Path.Combine(NHC_PROGRAM.Host.Directory, Device.DataFile));
-        data.Root.Element("power").Element("battery").Remove();
-        string file = Path.Combine(Path.GetTempPath(), "notebook_" + Guid.NewGuid().ToString("N") + ".xml");
-        data.Save(file);
-        try
+        using (new NotebookCopy(data => data.Root.Element("power").Element("battery").Remove()))
+        using (var page = new BatteryPanel())
         {
-            current.SetValue(null, Activator.CreateInstance(device.GetType(), file));
-            using var page = new BatteryPanel();
             page.nhcRefresh();
             Assert.Equal(Translation.Translate("BATTERY_NOT_AVAILABLE"), Find<ValueLabelBox>(page, box => box.TextFormat == "TEXT_STATUS").Value);
             ComboBox batteries = Find<ComboBox>(page, box => true);
             Assert.False(batteries.Enabled);
             Assert.Equal(Translation.Translate("TEXT_UNAVAILABLE"), batteries.Text);
-        }
-        finally
-        {
-            current.SetValue(null, device);
-            File.Delete(file);
         }
     }
 }

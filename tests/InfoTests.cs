@@ -1,8 +1,4 @@
-using System;
 using System.Collections.Generic;
-using System.Diagnostics;
-using System.IO;
-using System.Reflection;
 using System.Windows.Forms;
 using TALVALIX;
 using Xunit;
@@ -34,20 +30,8 @@ public class InfoTests
         boxes[2].Text = name;
         boxes[0].Text = key;
         var shown = new List<string>();
-        var closer = new Timer { Interval = 50 };
-        closer.Tick += (sender, e) =>
-        {
-            foreach (Form open in Application.OpenForms)
-                if (open.GetType().Name == "MessageBoxForm")
-                {
-                    shown.Add((string)open.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(open));
-                    open.Close();
-                    break;
-                }
-        };
-        closer.Start();
-        FindAll<TooltipButton>(form)[0].PerformClick();
-        closer.Dispose();
+        using (TestProgram.Answer(DialogResult.Cancel, shown))
+            FindAll<TooltipButton>(form)[0].PerformClick();
         form.Dispose();
         return shown;
     }

@@ -1,5 +1,4 @@
 using System;
-using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Runtime.Serialization;
@@ -30,31 +29,37 @@ public class MonitoringTests : BackendTest
         return Connection.Accessors.LayoutState.Layouts.Find(item => item.code == code);
     }
 
-    [Fact]
-    public void ItemSwitchedOnInThePageIsStoredAndGetsAMonitoringWindow()
+    // nhc.exe's hidden form as the backend calls it (its start-up, tray and main window are not needed here); the item
+    // switched on in the page is stored and its monitoring window shown: the window's text
+    private static string MonitoringWindowText(string item, Definitions.style_data_ids code)
     {
-        // nhc.exe's hidden form as the backend calls it (its start-up, tray and main window are not needed here)
         var host = (SOLVAVIA.HardwareControlForm)FormatterServices.GetUninitializedObject(typeof(SOLVAVIA.HardwareControlForm));
         typeof(SOLVAVIA.FormBase).GetConstructor(Type.EmptyTypes).Invoke(host, null);
         SOLVAVIA.HardwareControlForm.Instance = host;
         NHC_PROGRAM.Host.FormType = typeof(SOLVAVIA.HardwareControlForm);
         using var page = new MONITORING();
-        ControlCheckBox clock = Find<ControlCheckBox>(page, box => box.MetaField == "TEXT_CLOCK");
+        ControlCheckBox box = Find<ControlCheckBox>(page, b => b.MetaField == item);
         try
         {
-            clock.Checked = true;
-            Assert.Equal(Monitoring.ItemState.Enabled, Stored(Definitions.style_data_ids.CPU_CLOCK).State);
+            box.Checked = true;
+            Assert.Equal(Monitoring.ItemState.Enabled, Stored(code).State);
             Connection.Accessors.LayoutState.Active = true;
-            Assert.Single(Application.OpenForms.OfType<SOLVAVIA.dp>(), window => window.Text.StartsWith("CPU clock: "));
+            return Assert.Single(Application.OpenForms.OfType<SOLVAVIA.dp>()).Text;
         }
         finally
         {
             Connection.Accessors.LayoutState.Active = false;
-            clock.Checked = false;
+            box.Checked = false;
             NHC_PROGRAM.Host.FormType = null;
             SOLVAVIA.HardwareControlForm.Instance = null;
             host.Dispose();
         }
+    }
+
+    [Fact]
+    public void ItemSwitchedOnInThePageIsStoredAndGetsAMonitoringWindow()
+    {
+        Assert.StartsWith("CPU clock: ", MonitoringWindowText("TEXT_CLOCK", Definitions.style_data_ids.CPU_CLOCK));
         Assert.Empty(Application.OpenForms.OfType<SOLVAVIA.dp>());
     }
 
@@ -99,7 +104,7 @@ public class MonitoringTests : BackendTest
     }
 
     [Fact]
-    public void AcpiTemperatureFollowsTheChosenThermalZone()
+    public void AcpiTemperatureWindowShowsTheChosenThermalZone()
     {
         // TZ01's _TMP is the EC's STMP in tenths of Kelvin
         int zone = Connection.Accessors.ConfigStore.ListState.Count;
@@ -108,9 +113,9 @@ public class MonitoringTests : BackendTest
         {
             int before = 0, after = 0;
             Connection.Accessors.ConfigStore.NativeConfig.IntSlotStore.TryRead("_SB.PCI0.LPCB.EC0.STMP", ref before);
-            double shown = SOLVAVIA.ProgramInterface.Bridge.Channels.Overlays.ReadOverlayValue(Definitions.style_data_ids.ACPI_TEMPERATURE, 0, 0);
+            string shown = MonitoringWindowText("MONITORING_ACPI_TEMPERATURE", Definitions.style_data_ids.ACPI_TEMPERATURE);
             Connection.Accessors.ConfigStore.NativeConfig.IntSlotStore.TryRead("_SB.PCI0.LPCB.EC0.STMP", ref after);
-            Assert.Contains(shown, new double[] { before, after });
+            Assert.Matches(": (" + before + "|" + after + ") ", shown);
         }
         finally
         {

@@ -1,7 +1,5 @@
 using System;
 using System.Configuration;
-using System.Diagnostics;
-using System.IO;
 using System.Linq;
 using System.Net;
 using System.Text;
@@ -9,7 +7,6 @@ using System.Threading;
 using System.Threading.Tasks;
 using System.Windows.Forms;
 using TALVALIX;
-using TALVALIX.Backend;
 using Xunit;
 
 [Collection("Backend")]
