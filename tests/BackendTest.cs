@@ -16,12 +16,12 @@ using Device = NHC_PROGRAM.Devices.NotebookDevice;
 [CollectionDefinition("Backend", DisableParallelization = true)]
 public class BackendCollection { }
 
-/// <summary>The program folder out/ as nhc.exe sets it (with its trailing separator) for itself and its backend, and this process as the program's.</summary>
+/// <summary>The program folder (the tests' copy of out/) as nhc.exe sets it (with its trailing separator) for itself and its backend, and this process as the program's.</summary>
 public static class TestProgram
 {
     public static void Use()
     {
-        AppLauncher.ProcessLabel = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "..", "..", "out")) + Path.DirectorySeparatorChar;
+        AppLauncher.ProcessLabel = ProgramFolder.Copy;
         NHC_PROGRAM.Program.ProgramDirectory = AppLauncher.ProcessLabel;
         AppLauncher.MainProcess = Process.GetCurrentProcess();
     }
@@ -45,7 +45,7 @@ public static class TestProgram
     }
 }
 
-/// <summary>Tests through the hosted backend: the program folder out/, this process as the program's, a new connection each test.</summary>
+/// <summary>Tests through the hosted backend: the program folder (the tests' copy of out/), this process as the program's, a new connection each test.</summary>
 public abstract class BackendTest : IDisposable
 {
     protected BackendTest()

@@ -9,7 +9,7 @@ public class ControlsTests
 {
     static ControlsTests()
     {
-        // the controls read their texts from lang/lang.resources in the program folder (out/)
+        // the controls read their texts from lang/lang.resources in the program folder (the tests' copy of out/)
         TestProgram.Use();
     }
 

@@ -17,7 +17,7 @@ public class StartTests
     private static string startDirectory;
 
     // Program.Main's first steps, as it calls them: InitializeProcess and ParseArguments (private). The test keeps
-    // the folder they chose, then reads texts from out/ again and leaves no process set (a message box would wait).
+    // the folder they chose, then reads texts from the tests' copy of out/ again and leaves no process set (a message box would wait).
     internal static void Start(params string[] args)
     {
         foreach (FieldInfo field in typeof(Program.LaunchOptions).GetFields())
