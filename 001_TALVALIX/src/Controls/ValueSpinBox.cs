@@ -324,11 +324,11 @@ namespace TALVALIX
             {
                 if (defaultValue != value)
                 {
-                    if (value < minimum)
+                    if (initialized && value < minimum)
                     {
                         defaultValue = minimum;
                     }
-                    else if (value > maximum)
+                    else if (initialized && value > maximum)
                     {
                         defaultValue = maximum;
                     }
@@ -570,7 +570,7 @@ namespace TALVALIX
                     minimum = maximum;
                 }
 
-                if (increment > maximum)
+                if (maximum > 0 && increment > maximum)
                 {
                     increment = maximum;
                 }
@@ -1515,7 +1515,7 @@ namespace TALVALIX
         {
             if (editor != null)
             {
-                editor.Value = DefaultValue;
+                editor.Value = Math.Max(minimum, Math.Min(maximum, DefaultValue));
             }
             OnControlLeave(null, null);
             OnValueDefaultClick(new EventArgs());
