@@ -82,6 +82,7 @@ namespace TALVALIX
 
 		protected override void InsertItem(int index, ListEntry item)
 		{
+			if (item.Collection == this && IndexOf(item) < index) index--;
 			item.Collection?.Remove(item);
 			base.InsertItem(index, item);
 			item.Collection = this;
