@@ -177,8 +177,8 @@ namespace TALVALIX
 
 
 					case TooltipPlacement.Left:
-						toolTip_Left = this.Left + toolTipXOffset;
-						toolTip_Top = this.Top - toolTipControl.Height - toolTipYOffset;
+						toolTip_Left = this.Left - toolTipControl.Width - toolTipXOffset;
+						toolTip_Top = this.Top + toolTipYOffset;
 						break;
 
 
