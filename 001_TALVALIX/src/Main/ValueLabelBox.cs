@@ -574,7 +574,7 @@ namespace TALVALIX {
 
         private void UpdateText() {
             if (this.initialized) {
-                this.textLabel.Text = this.text + ":";
+                this.textLabel.Text = this.text + this.separator;
 
                 if (this.unitOnLeft) {
                     this.valueLabel.Text = this.unit + this.GetSpacing() + Convert.ToString(this._value);
