@@ -126,11 +126,12 @@ namespace TALVALIX
         {
             this.SelectNextControl(pbBatteryImage, true, false, false, false);
                 
-            if (selectedBatteryIndex == -1)
+            int newIndex = cbAvailableBatteries.SelectedIndex;
+            if (batteryValues == null || batteryValues.batteries == null || newIndex < 0 || newIndex >= batteryValues.batteries.Count)
                 return;
 
-            if (batteryValues.batteries[selectedBatteryIndex] != null && batteryValues.batteries[selectedBatteryIndex].isPresent)
-                selectedBatteryIndex = cbAvailableBatteries.SelectedIndex;
+            if (batteryValues.batteries[newIndex] != null && batteryValues.batteries[newIndex].isPresent)
+                selectedBatteryIndex = newIndex;
             else
                 selectedBatteryIndex = -1;
 
