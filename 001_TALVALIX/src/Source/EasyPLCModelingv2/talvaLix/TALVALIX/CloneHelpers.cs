@@ -22,18 +22,11 @@ public class CloneHelpers
 			{
 				return value;
 			}
-			try
-			{
-				using System.IO.MemoryStream memoryStream = new();
-				var binaryFormatter = new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter();
-				binaryFormatter.Serialize(memoryStream, value);
-				memoryStream.Position = 0L;
-				return binaryFormatter.Deserialize(memoryStream);
-			}
-			catch
-			{
-				return value;
-			}
+			using System.IO.MemoryStream memoryStream = new();
+			var binaryFormatter = new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter();
+			binaryFormatter.Serialize(memoryStream, value);
+			memoryStream.Position = 0L;
+			return binaryFormatter.Deserialize(memoryStream);
 		}
 	}
 }
