@@ -494,7 +494,7 @@ namespace TALVALIX
             else
                 lock_rule = "NoLock";
 
-            update_value = (byte)(field_options >> 2 & 3);
+            update_value = (byte)(field_options >> 5 & 3);
             switch (update_value)
             {
                 case 1: update_rule = "WriteAsOnes"; break;
