@@ -1027,7 +1027,7 @@ namespace TALVALIX
         { 
             progressTicks = TimeSource.Clock.GetMilliseconds(); 
             decimal stepSize = (decimal)progressBar.Maximum / repeatCount / checkCount; 
-            decimal position = stepSize * (repeat - 1) + stepSize * (checkIndex - 1) + stepSize * ((decimal)step / stepCount); 
+            decimal position = stepSize * (repeat - 1) + stepSize * repeatCount * (checkIndex - 1) + stepSize * ((decimal)step / stepCount); 
 
             int value = 0; 
 
