@@ -521,8 +521,9 @@ namespace TALVALIX
                 }
             }
 
+            string styledText = text;
             if (extraBytes > 0)
-                text += new string(new char[extraBytes]);
+                styledText = text + new string(new char[extraBytes]);
 
             range = AppendText(text);
 
@@ -544,7 +545,7 @@ namespace TALVALIX
                     Styles[index].Italic = italic;
                     Styles[index].Underline = underline;
                     Styles[index].Font = new System.Drawing.Font(font, style);
-                    ApplyStyle(text, index);
+                    ApplyStyle(styledText, index);
                     break;
                 }
 
@@ -555,7 +556,7 @@ namespace TALVALIX
                     && existing.Underline == underline
                     && existing.FontName == font.Name)
                 {
-                    ApplyStyle(text, index);
+                    ApplyStyle(styledText, index);
                     break;
                 }
             }
