@@ -268,8 +268,8 @@ namespace TALVALIX
                     break;
 
                 case TooltipLabel.AnchorSide.Left:
-                    x = this.Left + this._offsetboxx;
-                    y = this.Top + this.Height + this._offsetboxy;
+                    x = this.Left - this._linkitem.Width - this._offsetboxx;
+                    y = this.Top + this._offsetboxy;
                     break;
 
                 default:
