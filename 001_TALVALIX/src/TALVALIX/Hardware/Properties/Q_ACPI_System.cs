@@ -895,6 +895,8 @@ namespace TALVALIX
                     NhcCodeGenerator.WriteClassFile(addExample, CSSetupFilePath, m_ManufacturerName, m_ProductName, ref m_GeneratedClassName);
                 else if(m_ConfigState == ConfigState.Invalid)
                     NhcCodeGenerator.UpdateClassFile(addExample, CSSetupFilePath, m_ManufacturerName, m_ProductName, ref m_GeneratedClassName);
+                else
+                    m_GeneratedClassName = m_ClassName;
                 Backend.Connection.Accessors.ConfigStore.SessionState.SetPaths(xmlPath, m_ManufacturerName, m_ProductName, groupName, m_GeneratedClassName, Path.GetFileName(CSSetupFilePath));
                 applied = true;
             }
