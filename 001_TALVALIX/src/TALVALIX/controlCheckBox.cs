@@ -491,7 +491,7 @@ namespace TALVALIX
                 if (AppLauncher.MainProcess != null)
                     if (DataBound) if (dataKey != null)
                         {
-                            Checked = Backend.Connection.Accessors.FlagStore.HasFlag(dataKey, underlineOnCheck);
+                            Checked = Backend.Connection.Accessors.FlagStore.HasFlag(dataKey, Checked);
                         }
             }
         }
