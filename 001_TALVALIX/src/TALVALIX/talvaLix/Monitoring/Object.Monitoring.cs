@@ -336,8 +336,11 @@ namespace TALVALIX
             }
 
             // Add the latest control to fit en the panel size
-            controlsList[controlsList.Count - 1].ShowLabelLine = false; // Hide the separator of the last control
-            controlsList[controlsList.Count - 1].Padding = new Padding(0, 0, 0, 20);
+            if (controlsList.Count > 0)
+            {
+                controlsList[controlsList.Count - 1].ShowLabelLine = false; // Hide the separator of the last control
+                controlsList[controlsList.Count - 1].Padding = new Padding(0, 0, 0, 20);
+            }
 
             IniciarObjetos(); // Set the events
         }
