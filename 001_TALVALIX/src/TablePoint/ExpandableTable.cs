@@ -392,7 +392,11 @@ namespace TALVALIX
                 if (panelBoxHeight != value)
                 {
                     panelBoxHeight = value;
-                    LayoutPanelBox();
+                    ExpandedSize = CalculateExpandedSize();
+                    if (IsExpanded && ExpandedSize != Height)
+                    {
+                        Height = ExpandedSize;
+                    }
                 }
             }
         }
@@ -521,6 +525,10 @@ namespace TALVALIX
                         positions[next] = positions[next] + 1;
                     }
                     graphics.DrawLine(borderPen, (float)positions[next], top, (float)positions[next], bottom);
+                }
+                else
+                {
+                    positions[next] = positions[column];
                 }
             }
             if (rowCount > 0)
