@@ -82,7 +82,7 @@ namespace TALVALIX
                     Point pt1 = this.PointToScreen(new Point(0, 0));
                     int left = pt1.X;
 
-                    if (DropDownWidth > Screen.PrimaryScreen.WorkingArea.Width - left)
+                    if (DropDownWidth > Screen.GetWorkingArea(this).Right - left)
                     {
                         Rectangle boundsscreen = this.RectangleToScreen(this.ClientRectangle);
                         int height = 0;
@@ -96,7 +96,7 @@ namespace TALVALIX
                             height += ItemHeight;
                         }
 
-                        if (height > Screen.PrimaryScreen.WorkingArea.Height - this.PointToScreen(new Point(0, 0)).Y)
+                        if (height > Screen.GetWorkingArea(this).Bottom - this.PointToScreen(new Point(0, 0)).Y)
                         {
                             y = boundsscreen.Top - height - 2;
                         }
@@ -105,7 +105,7 @@ namespace TALVALIX
                             y = boundsscreen.Bottom;
                         }
 
-                        x = boundsscreen.Left - (DropDownWidth - (Screen.PrimaryScreen.WorkingArea.Width - left));
+                        x = boundsscreen.Left - (DropDownWidth - (Screen.GetWorkingArea(this).Right - left));
                         NativeMethods.SetWindowPos(m.LParam, IntPtr.Zero, x, y, 0, 0, SwpNoSize);
                     }
                     break;
