@@ -92,15 +92,22 @@ namespace TALVALIX
 					
 				   var tmp = new List<String>(0);
 					int i = 0;
+					int selIndex = 0;
 					while (i < sel.Count)
 					{
+						if (i == index) selIndex = tmp.Count;
 						if (!sel[i]) { i++; continue; } //! user wants to hide the thermal zone
 						tmp.Add(m_TZ.copiedLines[i]);
 						i++;
 					}
+					if (selIndex >= tmp.Count)
+					{
+						disableCpuZone();
+						return;
+					}
 					this.m_ThermalWithCpuTemp.Items = tmp.ToArray();
-					this.m_ThermalWithCpuTemp.SelectedIndex = index;
-					this.m_ThermalWithCpuTemp.DefaultIndex = index;
+					this.m_ThermalWithCpuTemp.SelectedIndex = selIndex;
+					this.m_ThermalWithCpuTemp.DefaultIndex = selIndex;
 					this.m_ThermalWithCpuTemp.ShowDefaultButton = true;
 					this.m_ThermalWithCpuTemp.ValueChanged += new EventHandler(m_ThermalWithCpuTemp_SelectIndexChanged);
 				}
