@@ -705,7 +705,7 @@ namespace TALVALIX
             else
             {
                 UpdateClassState(false);
-                txtEditor.Modified = false;                 // select the untouched edit state
+                if (saved) txtEditor.Modified = false;      // select the untouched edit state
             }
             return saved;
         }
