@@ -225,7 +225,7 @@ namespace TALVALIX
                     AddInfoBanner(Translation.Translate("HARDWARE_INFO_TRACKS_PER_CYLINDER"), (int)DiskInfo.m_TracksPerCylinder, 0, ref count);
                     AddInfoBanner(Translation.Translate("HARDWARE_INFO_TOTAL_TRACKS"), (int)DiskInfo.m_TotalTracks, 0, ref count);
                     AddInfoBanner(Translation.Translate("HARDWARE_INFO_SECTORS_PER_TRACK"), (int)DiskInfo.m_SectorsPerTrack, 0, ref count);
-                    AddInfoBanner(Translation.Translate("HARDWARE_INFO_TOTAL_SECTORS"), (int)DiskInfo.m_TotalSectors, 0, ref count);
+                    AddInfoBanner(Translation.Translate("HARDWARE_INFO_TOTAL_SECTORS"), DiskInfo.m_TotalSectors.ToString(), DiskInfo.m_TotalSectors == 0 ? 0 : 1, 0, ref count);
                     AddInfoBanner(Translation.Translate("HARDWARE_INFO_BYTES_PER_SECTOR"), (int)DiskInfo.m_BytesPerSector, 0, ref count);
                     AddInfoBanner(Translation.Translate("HARDWARE_INFO_TOTAL_HEADS"), (int)DiskInfo.m_TotalHeads, 0, ref count);
                     AddInfoBanner("", ref count);
