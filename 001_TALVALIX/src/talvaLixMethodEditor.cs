@@ -1212,7 +1212,7 @@ namespace TALVALIX
 
                         if ((character >= 65 && character <= 90) || (character >= 97 && character <= 122) || (character >= 48 && character <= 57) || character == 95)
                         {
-                            return false;
+                            return FindKeyword(text, keyword, index + 1, ref end);
                         }
                     }
                     catch
@@ -1231,7 +1231,7 @@ namespace TALVALIX
 
                         if ((character >= 65 && character <= 90) || (character >= 97 && character <= 122) || (character >= 48 && character <= 57) || character == 95)
                         {
-                            return false;
+                            return FindKeyword(text, keyword, index + 1, ref end);
                         }
                     }
                     catch
