@@ -81,13 +81,13 @@ namespace TALVALIX
             }
 
             // nothing changed since the last image
-            if (drawu_lastProcessed == percent && drawu_lastStatus == status && (!showTime || drawu_lastType == remainingSeconds) && drawu_lastImage != null && drawu_lastGraphic != null)
+            if (drawu_lastProcessed == percent && drawu_lastStatus == status && drawu_lastType == (showTime ? remainingSeconds : -1) && drawu_lastImage != null && drawu_lastGraphic != null)
             {
                 return false;
             }
             drawu_lastProcessed = percent;
             drawu_lastStatus = status;
-            drawu_lastType = remainingSeconds;
+            drawu_lastType = showTime ? remainingSeconds : -1;
 
             firstImage = new Bitmap(drawu_introduce);
             firstGraphic = Graphics.FromImage(firstImage);
