@@ -540,13 +540,13 @@ namespace SOLVAVIA
                             return;
 
                         #region ACPI temperature
+                        if (acpiAvailable && coreIndex == -1)
+                            temperature = acpiTemperature;
                         if (acpiAvailable && lastAcpiTemperature != acpiTemperature)
                         {
                             lastAcpiTemperature = acpiTemperature;
                             acpiText = FormatTemperature(acpiTemperature);
                             acpiChanged = true;
-                            if (coreIndex == -1)
-                                temperature = acpiTemperature;
                         }
                         #endregion
 
@@ -577,9 +577,9 @@ namespace SOLVAVIA
                                 coreTexts = new List<string>(0);
                                 for (int index = 0; index < coreTemperatures.Length; index++)
                                     coreTexts.Add(FormatTemperature(coreTemperatures[index]));
-                                if (coreIndex >= 0 && coreIndex < coreTemperatures.Length)
-                                    temperature = coreTemperatures[coreIndex];
                             }
+                            if (coreIndex >= 0 && coreIndex < coreTemperatures.Length)
+                                temperature = coreTemperatures[coreIndex];
                         }
                         #endregion
 
@@ -684,6 +684,7 @@ namespace SOLVAVIA
                             return;
                         }
                         Create();
+                        UpdateActive();
                         Sensors.Reset();
                     }
                 }
@@ -890,6 +891,7 @@ namespace SOLVAVIA
                             return;
                         }
                         Create();
+                        UpdateActive();
                         Sensors.Reset();
                     }
                 }
