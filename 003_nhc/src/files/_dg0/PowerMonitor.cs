@@ -123,7 +123,7 @@ namespace SOLVAVIA
 
 			private static bool isRegistered;
 			private static nint notificationHandle;
-			private static System.Guid powerSettingGuid = new System.Guid("245d8541-3943-4422-b025-13a784f679b7");
+			private static System.Guid powerSettingGuid = new System.Guid("02731015-4510-4526-99e6-e5a17ebd1aea");
 			private static DisplayState displayState = DisplayState.Inactive;
 
 			internal enum DisplayState
