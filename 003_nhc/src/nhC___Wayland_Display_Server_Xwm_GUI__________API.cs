@@ -153,6 +153,9 @@ namespace SOLVAVIA
                     case ProgressStep.WindowsVista:
                         cachedName = "Windows Vista " + Environment.OSVersion.ServicePack;
                         break;
+                    case ProgressStep.Windows7:
+                        cachedName = "Windows 7 " + Environment.OSVersion.ServicePack;
+                        break;
 
                     default:
                         cachedName = "unknown operating system";
