@@ -100,7 +100,7 @@ namespace NHC_PROGRAM.Acpi
         {
             int access = Array.IndexOf(new[] { "AnyAcc", "ByteAcc", "WordAcc", "DWordAcc", "QWordAcc", "BufferAcc" }, accessType);
             int update = Array.IndexOf(new[] { "Preserve", "WriteAsOnes", "WriteAsZeros" }, updateRule);
-            int options = (access < 0 ? 1 : access) | (lockRule == "Lock" ? 0x10 : 0) | ((update < 0 ? 0 : update) << 2);
+            int options = (access < 0 ? 1 : access) | (lockRule == "Lock" ? 0x10 : 0) | ((update < 0 ? 0 : update) << 5);
             return bits.ToString("X2") + options.ToString("X2");
         }
 
