@@ -154,6 +154,15 @@ namespace AcpiControlSystem
         Assert.True(File.Exists(source));
         Assert.Equal(new[] { "Example" }, Array.ConvertAll(SessionState.GetEntries(), e => e.Definition.Name));
         Assert.True(File.Exists(Path.ChangeExtension(source, "dll")));
+
+        // another product applied while the class file is valid: the setup keeps its class
+        string className = SessionState.GetNames()[3];
+        using var again = new Q_ACPI_System();
+        again.CreateControl();
+        Choose(Field<LinkComboBox>(again, "cboACPIControlSystem"), "NB72 Mainboard");
+        using (TestProgram.Answer(DialogResult.Yes))
+            Field<TooltipButton>(again, "btnApply").PerformClick();
+        Assert.Equal(new[] { "NB72 Mainboard", className }, new[] { SessionState.GetNames()[1], SessionState.GetNames()[3] });
     }
 
     // the user's choice in a link combo box: its list opened, the item picked, OK

@@ -123,6 +123,26 @@ public class AcpiToolsTests : BackendTest
         Assert.Contains(shown, new[] { before + "°C", after + "°C" });
     }
 
+    // Hardware info page: the CPU zone is stored by its place among all zones; the zone before it is hidden
+    [Fact]
+    public void CpuZoneIsShownWhenAZoneBeforeItIsHidden()
+    {
+        List<bool> shown = NHC_PROGRAM.Acpi.ThermalZones.Shown;
+        int zone = NHC_PROGRAM.Acpi.ThermalZones.CpuZone;
+        NHC_PROGRAM.Acpi.ThermalZones.Shown = new List<bool> { false, true };
+        NHC_PROGRAM.Acpi.ThermalZones.CpuZone = 1;
+        try
+        {
+            using var panel = new AcpiThermalZone();
+            Assert.Equal("TZ01", Field<LinkComboBox>(panel, "m_ThermalWithCpuTemp").SelectedItem);
+        }
+        finally
+        {
+            NHC_PROGRAM.Acpi.ThermalZones.Shown = shown;
+            NHC_PROGRAM.Acpi.ThermalZones.CpuZone = zone;
+        }
+    }
+
     [Fact]
     public void AslMethodIsCompiledAndASyntaxErrorIsListedOnItsLine()
     {
@@ -133,6 +153,11 @@ public class AcpiToolsTests : BackendTest
             editor.CompileMethods();
             Assert.Equal(new List<string> { "FAN2", text.Text.TrimEnd() }, editor.MethodNames);
             Assert.Single(editor.MethodBytes);
+
+            // "MethodObj" before the method is a name, not the keyword
+            text.Text = "External (\\_SB.PCI0.LPCB.EC0.SFAN, MethodObj)\r\n" + text.Text;
+            editor.CompileMethods();
+            Assert.Equal("FAN2", editor.MethodNames?[0]);
 
             text.Text = "// fan\r\nMethod (FAN2, 1, NotSerialized)\r\n{\r\n    Local0 = (Arg0 +\r\n    Return (Local0)\r\n}\r\n";
             editor.CompileMethods();

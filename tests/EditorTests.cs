@@ -52,6 +52,15 @@ public class EditorTests
         Assert.Equal(Source, editor.Text);
     }
 
+    // Coloured output (processor details, debugger, logs): text with a character beyond ASCII is appended as it is.
+    [Fact]
+    public void StyledTextBeyondAsciiIsAppendedAsItIs()
+    {
+        CodeEditor editor = Editor();
+        editor.AppendStyledText("\r\n45 °C", System.Drawing.Color.Red);
+        Assert.Equal(Source + "\r\n45 °C", editor.Text);
+    }
+
     // Go to line: the dialog refuses a line past the end and takes one inside.
     [Fact]
     public void GotoLineDialogRefusesALinePastTheEndAndTakesOneInside()

@@ -94,7 +94,7 @@ public class HardwareInfoTests : BackendTest
     }
 
     [Fact]
-    public void GaugeDrawsANewImageWhenChargingTurnsToDischarging()
+    public void GaugeDrawsANewImageWhenTheStatusOrTheShownValueChanges()
     {
         var gauge = new BatteryDisplay();
         var present = ValueDefinitions.BatteryStatusFlags.Present;
@@ -102,6 +102,7 @@ public class HardwareInfoTests : BackendTest
         Assert.False(gauge.Draw(57, present | ValueDefinitions.BatteryStatusFlags.Charging));
         Assert.True(gauge.Draw(57, present | ValueDefinitions.BatteryStatusFlags.Discharging));
         Assert.True(gauge.Draw(100, present, true, 5400));
+        Assert.True(gauge.Draw(100, present));
         Assert.NotNull(gauge.OutputImage);
     }
 
