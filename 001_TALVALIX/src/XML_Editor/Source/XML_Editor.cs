@@ -1214,7 +1214,7 @@ namespace TALVALIX
         //-------------------------------------------------------------------------------------------------------------------------
         private void ExpandBlocks() 
         {
-            this.editor.CollapseAllFolds();
+            this.editor.ExpandAllFolds();
         }
         //------------------------------------------------------------------------------------------------------------------
         private void ToggleChildFolds(string tag)

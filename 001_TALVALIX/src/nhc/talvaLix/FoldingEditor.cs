@@ -223,17 +223,17 @@ namespace TALVALIX
             }
         }
 
-        public void CollapseAllFolds()
+        public void ExpandAllFolds()
         {
             int N = 0;
             while (N < Lines.Count)
             {
-                CollapseFold(Lines[N], Lines.Count - 1, ref N);
+                ExpandFold(Lines[N], Lines.Count - 1, ref N);
                 N++;
             }
         }
 
-        public void CollapseFold(Line thisLine, int LastChild, ref int CurLine)
+        public void ExpandFold(Line thisLine, int LastChild, ref int CurLine)
         {
             bool Visible; int i, ShowingTo; Line LastFoldChild = thisLine.GetLastFoldChild();
 
@@ -253,7 +253,7 @@ namespace TALVALIX
             {
                 CurLine = i;
                 Lines[i].IsVisible = Visible;
-                CollapseFold(Lines[i], LastFoldChild.Number, ref i);
+                ExpandFold(Lines[i], LastFoldChild.Number, ref i);
             }
         }
 
@@ -328,7 +328,7 @@ namespace TALVALIX
 
             FoldPointData = new int[FoldCount * 2];
             System.Buffer.BlockCopy(SerializedFoldInformation, HeaderLength, FoldPointData, 0, FoldPointData.Length * 4);
-            CollapseAllFolds();
+            ExpandAllFolds();
 
             for (i = 0; i < FoldPointData.Length; i += 2)
             {

@@ -399,7 +399,7 @@ namespace TALVALIX
                 else
                 {
                     languageMode = ViewMode.Primary;
-                    aml_code_scintilla.CollapseAllFolds();
+                    aml_code_scintilla.ExpandAllFolds();
                 }
                 expand_collapse_hex_code_bool = false;
             }
