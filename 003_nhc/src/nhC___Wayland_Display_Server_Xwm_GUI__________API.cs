@@ -52,7 +52,7 @@ namespace SOLVAVIA
         {
             get
             {
-                if (cachedVersion != (ProgressStep)(-1))
+                if (cachedVersion != ProgressStep.Cancelled)
                 {
                     return cachedVersion;
                 }
@@ -95,7 +95,7 @@ namespace SOLVAVIA
         {
             get
             {
-                if (cachedServicePack != (Milestone)(-1))
+                if (cachedServicePack != Milestone.Invalid)
                 {
                     return cachedServicePack;
                 }
@@ -203,8 +203,8 @@ namespace SOLVAVIA
             }
         }
 
-        private static ProgressStep cachedVersion = (ProgressStep)(-1);
-        private static Milestone cachedServicePack = (Milestone)(-1);
+        private static ProgressStep cachedVersion = ProgressStep.Cancelled;
+        private static Milestone cachedServicePack = Milestone.Invalid;
         private static string cachedName = null;
         private static LogLevel cachedArchitecture = LogLevel.Unknown;
     }
