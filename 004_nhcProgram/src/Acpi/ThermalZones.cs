@@ -33,7 +33,7 @@ namespace NHC_PROGRAM.Acpi
             }
         }
 
-        /// <summary>The zone whose temperature is the CPU temperature (index into the shown zones).</summary>
+        /// <summary>The zone whose temperature is the CPU temperature (index into all zones).</summary>
         public static int CpuZone
         {
             get { return Settings.Get(CpuZoneKey, 0); }
