@@ -48,83 +48,83 @@ namespace NHC_PROGRAM
         }
 
         /// <summary>The SMBIOS tables as the DMI view shows them; null when the firmware has none.</summary>
-        public static ฤ.ร ReadDmi()
+        public static DmiDefinition.DmiTable ReadDmi()
         {
             byte major, minor;
             List<SmbiosStructure> table = ReadTable(out major, out minor);
             return table == null ? null : Decode(table);
         }
 
-        private static ฤ.ร Decode(List<SmbiosStructure> table)
+        private static DmiDefinition.DmiTable Decode(List<SmbiosStructure> table)
         {
-            var dmi = new ฤ.ร();
+            var dmi = new DmiDefinition.DmiTable();
             foreach (SmbiosStructure s in table)
             {
                 switch (s.Type)
                 {
                     case 0:
-                        ReadBios(s, dmi.__n5e63fd123fa42290b2a5c33d);
+                        ReadBios(s, dmi.Bios);
                         break;
                     case 1:
-                        ReadSystem(s, dmi.__nd3d8a88a8efdb5f8e5d07539);
+                        ReadSystem(s, dmi.Computer);
                         break;
                     case 2:
-                        if (dmi.__nf3625b8c7a1e2e0c0334d1cd.__ne06bfc69152649f2410ec631)
+                        if (dmi.BaseBoard.IsAvailable)
                         {
-                            var sub = new ฤ.ร.BoardInfo();
+                            var sub = new DmiDefinition.DmiTable.BoardInfo();
                             ReadBoard(s, sub);
-                            dmi.__nf3625b8c7a1e2e0c0334d1cd.__nfa232287808587a61fe0aedc.Add(sub);
+                            dmi.BaseBoard.SubBoards.Add(sub);
                         }
                         else
-                            ReadBoard(s, dmi.__nf3625b8c7a1e2e0c0334d1cd);
+                            ReadBoard(s, dmi.BaseBoard);
                         break;
                     case 3:
-                        ReadChassis(s, dmi.__n10d1986bfb043add3db6529b);
+                        ReadChassis(s, dmi.Chassis);
                         break;
                     case 4:
-                        dmi.__n55817400214ad4fefe628753.ຌ = true;
-                        dmi.__n55817400214ad4fefe628753.ຍ.Add(ReadProcessor(s));
+                        dmi.Processors.IsAvailable = true;
+                        dmi.Processors.Items.Add(ReadProcessor(s));
                         break;
                 }
             }
             return dmi;
         }
 
-        private static void ReadBios(SmbiosStructure s, ฤ.ร.BiosInfo bios)
+        private static void ReadBios(SmbiosStructure s, DmiDefinition.DmiTable.BiosInfo bios)
         {
-            bios.__na3025ccd356ccc214f4193dc = true;
-            bios.__n647e7de19ac15722ae3e74fa = s.String(0x04);
-            bios.__n8906b58999d243bc7a3bbf9e = s.String(0x05);
-            bios.__neb9b7739e810faab4f55794f = s.Word(0x06);
-            bios.__na7325f0f220a70d86b7818e8 = s.String(0x08);
-            bios.__n8f299a1acee016ee910d8dea = (uint)(s.Byte(0x09) + 1) * 65536;
-            bios.__nc3b23049b8f3ab98cfa47e75 = SmbiosStructure.Bits(s.QWord(0x0A), 3, BiosFeatures);
+            bios.IsAvailable = true;
+            bios.Vendor = s.String(0x04);
+            bios.BiosVersion = s.String(0x05);
+            bios.StartingAddressSegment = s.Word(0x06);
+            bios.ReleaseDate = s.String(0x08);
+            bios.RomSize = (uint)(s.Byte(0x09) + 1) * 65536;
+            bios.Characteristics = SmbiosStructure.Bits(s.QWord(0x0A), 3, BiosFeatures);
             if (s.Length > 0x12)
-                bios.__ndbaffa0bd63861a97a912558 = SmbiosStructure.Bits(s.Byte(0x12), 0, BiosFeaturesExt1);
+                bios.CharacteristicsExtension1 = SmbiosStructure.Bits(s.Byte(0x12), 0, BiosFeaturesExt1);
             if (s.Length > 0x13)
-                bios.__n7d55b5d69dbb6c80a0750c3b = SmbiosStructure.Bits(s.Byte(0x13), 0, BiosFeaturesExt2);
+                bios.CharacteristicsExtension2 = SmbiosStructure.Bits(s.Byte(0x13), 0, BiosFeaturesExt2);
             if (s.Length > 0x15 && s.Byte(0x14) != 0xFF)
-                bios.__n04b4a1cd81ba3fae438817f2 = s.Byte(0x14) + "." + s.Byte(0x15).ToString("00");
+                bios.SystemBiosRelease = s.Byte(0x14) + "." + s.Byte(0x15).ToString("00");
             if (s.Length > 0x17 && s.Byte(0x16) != 0xFF)
-                bios.__n8afda4f07bb48e402de37194 = s.Byte(0x16) + "." + s.Byte(0x17).ToString("00");
+                bios.EmbeddedControllerRelease = s.Byte(0x16) + "." + s.Byte(0x17).ToString("00");
         }
 
-        private static void ReadSystem(SmbiosStructure s, ฤ.ร.SystemInfo system)
+        private static void ReadSystem(SmbiosStructure s, DmiDefinition.DmiTable.SystemInfo system)
         {
-            system.__nafeab0de569432c85f57e8a0 = true;
-            system.__na771d27a9a09cd98663f1b41 = s.String(0x04);
-            system.__n16c348af76660045c87dec67 = s.String(0x05);
-            system.__n8af0faa47d4efc7d3ca2d5f5 = s.String(0x06);
-            system.__n031e5c7d7bf235bc051c3b3f = s.String(0x07);
+            system.IsAvailable = true;
+            system.Manufacturer = s.String(0x04);
+            system.ProductName = s.String(0x05);
+            system.Version = s.String(0x06);
+            system.SerialNumber = s.String(0x07);
             if (s.Length >= 0x19)
             {
-                system.__n995284c778e2b82a7b33ec96 = Uuid(s);
-                system.__n14978c9da235e3e9e5030064 = SmbiosStructure.Name(s.Byte(0x18), 0, WakeUpTypes);
+                system.Uuid = Uuid(s);
+                system.WakeUpType = SmbiosStructure.Name(s.Byte(0x18), 0, WakeUpTypes);
             }
             if (s.Length >= 0x1B)
             {
-                system.__n38297419ad545592f5670800 = s.String(0x19);
-                system.__n6b0f11a4f8380ab58316fdf8 = s.String(0x1A);
+                system.SkuNumber = s.String(0x19);
+                system.Family = s.String(0x1A);
             }
         }
 
@@ -140,77 +140,77 @@ namespace NHC_PROGRAM
             return new Guid(bytes).ToString("D").ToUpperInvariant();
         }
 
-        private static void ReadBoard(SmbiosStructure s, ฤ.ร.BoardInfo board)
+        private static void ReadBoard(SmbiosStructure s, DmiDefinition.DmiTable.BoardInfo board)
         {
-            board.__ne06bfc69152649f2410ec631 = true;
-            board.__na771d27a9a09cd98663f1b41 = s.String(0x04);
-            board.__n0d378c53b0c9bb337e5cc527 = s.String(0x05);
-            board.__n8af0faa47d4efc7d3ca2d5f5 = s.String(0x06);
-            board.__n031e5c7d7bf235bc051c3b3f = s.String(0x07);
+            board.IsAvailable = true;
+            board.Manufacturer = s.String(0x04);
+            board.Product = s.String(0x05);
+            board.Version = s.String(0x06);
+            board.SerialNumber = s.String(0x07);
             if (s.Length > 0x0D)
             {
-                board.__n30181cef15712c63cfb2e790 = s.String(0x08);
-                board.__n14ca4d009e2de58d42c38fe3 = SmbiosStructure.Bits(s.Byte(0x09), 0, BoardFeatures);
-                board.__n41893cd623c0aa29def0f3d8 = s.String(0x0A);
-                board.__nea965723435432ef39e46bf3 = SmbiosStructure.Name(s.Byte(0x0D), 1, BoardTypes);
+                board.AssetTag = s.String(0x08);
+                board.FeatureFlags = SmbiosStructure.Bits(s.Byte(0x09), 0, BoardFeatures);
+                board.LocationInChassis = s.String(0x0A);
+                board.BoardType = SmbiosStructure.Name(s.Byte(0x0D), 1, BoardTypes);
             }
         }
 
-        private static void ReadChassis(SmbiosStructure s, ฤ.ร.ChassisInfo chassis)
+        private static void ReadChassis(SmbiosStructure s, DmiDefinition.DmiTable.ChassisInfo chassis)
         {
-            chassis.ຂ = true;
-            chassis.__na771d27a9a09cd98663f1b41 = s.String(0x04);
-            chassis.ຄ = SmbiosStructure.Name(s.Byte(0x05) & 0x7F, 1, ChassisTypes);
-            chassis.__nd45dae376f69e1af4b450bc7 = (s.Byte(0x05) & 0x80) != 0 ? "Present" : "Not present";
-            chassis.__n8af0faa47d4efc7d3ca2d5f5 = s.String(0x06);
-            chassis.__n031e5c7d7bf235bc051c3b3f = s.String(0x07);
+            chassis.IsAvailable = true;
+            chassis.Manufacturer = s.String(0x04);
+            chassis.ChassisType = SmbiosStructure.Name(s.Byte(0x05) & 0x7F, 1, ChassisTypes);
+            chassis.ChassisLock = (s.Byte(0x05) & 0x80) != 0 ? "Present" : "Not present";
+            chassis.Version = s.String(0x06);
+            chassis.SerialNumber = s.String(0x07);
             if (s.Length > 0x0C)
             {
-                chassis.__nbce8c04b87449476a350c8de = SmbiosStructure.Name(s.Byte(0x09), 1, ChassisStates);
-                chassis.ຆ = SmbiosStructure.Name(s.Byte(0x0A), 1, ChassisStates);
-                chassis.ງ = SmbiosStructure.Name(s.Byte(0x0B), 1, ChassisStates);
-                chassis.ຈ = SmbiosStructure.Name(s.Byte(0x0C), 1, SecurityStates);
+                chassis.BootUpState = SmbiosStructure.Name(s.Byte(0x09), 1, ChassisStates);
+                chassis.PowerSupplyState = SmbiosStructure.Name(s.Byte(0x0A), 1, ChassisStates);
+                chassis.ThermalState = SmbiosStructure.Name(s.Byte(0x0B), 1, ChassisStates);
+                chassis.SecurityStatus = SmbiosStructure.Name(s.Byte(0x0C), 1, SecurityStates);
             }
             if (s.Length > 0x12)
             {
-                chassis.ຉ = s.Byte(0x11);
-                chassis.ຊ = s.Byte(0x12);
+                chassis.Height = s.Byte(0x11);
+                chassis.NumberOfPowerCords = s.Byte(0x12);
             }
         }
 
-        private static ฤ.ร.ProcessorSet.Processor ReadProcessor(SmbiosStructure s)
+        private static DmiDefinition.DmiTable.ProcessorSet.Processor ReadProcessor(SmbiosStructure s)
         {
-            var cpu = new ฤ.ร.ProcessorSet.Processor();
-            cpu.ຏ = s.String(0x04);
-            cpu.ຐ = SmbiosStructure.Name(s.Byte(0x05), 1, ProcessorTypes);
+            var cpu = new DmiDefinition.DmiTable.ProcessorSet.Processor();
+            cpu.SocketDesignation = s.String(0x04);
+            cpu.ProcessorType = SmbiosStructure.Name(s.Byte(0x05), 1, ProcessorTypes);
             string family;
-            cpu.ຑ = ProcessorFamilies.TryGetValue(s.Byte(0x06), out family) ? family : "0x" + s.Byte(0x06).ToString("X2");
-            cpu.ຒ = s.String(0x07);
-            cpu.ຓ = s.QWord(0x08).ToString("X16");
-            cpu.ດ = s.String(0x10);
+            cpu.Family = ProcessorFamilies.TryGetValue(s.Byte(0x06), out family) ? family : "0x" + s.Byte(0x06).ToString("X2");
+            cpu.Manufacturer = s.String(0x07);
+            cpu.ProcessorId = s.QWord(0x08).ToString("X16");
+            cpu.Name = s.String(0x10);
             byte voltage = s.Byte(0x11);
             if ((voltage & 0x80) != 0)
-                cpu.ຕ = ((voltage & 0x7F) / 10.0).ToString("0.0", CultureInfo.InvariantCulture) + " V";
+                cpu.Voltage = ((voltage & 0x7F) / 10.0).ToString("0.0", CultureInfo.InvariantCulture) + " V";
             else
-                cpu.ຕ = SmbiosStructure.Bits(voltage, 0, new[] { "5 V", "3.3 V", "2.9 V" });
-            cpu.ຖ = s.Word(0x12);
-            cpu.ທ = s.Word(0x14);
-            cpu.ຘ = s.Word(0x16);
-            cpu.ນ = (s.Byte(0x18) & 0x40) != 0 ? "Populated" : "Unpopulated";
-            cpu.ບ = SmbiosStructure.Name(s.Byte(0x18) & 0x07, 0, ProcessorStates);
-            cpu.ປ = SmbiosStructure.Name(s.Byte(0x19), 1, ProcessorUpgrades);
+                cpu.Voltage = SmbiosStructure.Bits(voltage, 0, new[] { "5 V", "3.3 V", "2.9 V" });
+            cpu.ExternalClock = s.Word(0x12);
+            cpu.MaxSpeed = s.Word(0x14);
+            cpu.CurrentSpeed = s.Word(0x16);
+            cpu.SocketStatus = (s.Byte(0x18) & 0x40) != 0 ? "Populated" : "Unpopulated";
+            cpu.CpuStatus = SmbiosStructure.Name(s.Byte(0x18) & 0x07, 0, ProcessorStates);
+            cpu.ProcessorUpgrade = SmbiosStructure.Name(s.Byte(0x19), 1, ProcessorUpgrades);
             if (s.Length > 0x22)
             {
-                cpu.__n031e5c7d7bf235bc051c3b3f = s.String(0x20);
-                cpu.__n30181cef15712c63cfb2e790 = s.String(0x21);
-                cpu.ຜ = s.String(0x22);
+                cpu.SerialNumber = s.String(0x20);
+                cpu.AssetTag = s.String(0x21);
+                cpu.PartNumber = s.String(0x22);
             }
             if (s.Length > 0x27)
             {
-                cpu.ຝ = Count(s.Byte(0x23));
-                cpu.ພ = Count(s.Byte(0x24));
-                cpu.ຟ = Count(s.Byte(0x25));
-                cpu.ຠ = SmbiosStructure.Bits(s.Word(0x26), 1, ProcessorFeatures);
+                cpu.CoreCount = Count(s.Byte(0x23));
+                cpu.CoreEnabled = Count(s.Byte(0x24));
+                cpu.ThreadCount = Count(s.Byte(0x25));
+                cpu.Characteristics = SmbiosStructure.Bits(s.Word(0x26), 1, ProcessorFeatures);
             }
             return cpu;
         }
@@ -228,10 +228,10 @@ namespace NHC_PROGRAM
                 return null;
             byte major, minor;
             List<SmbiosStructure> table = ReadTable(out major, out minor) ?? new List<SmbiosStructure>();
-            ฤ.ร dmi = Decode(table);
+            DmiDefinition.DmiTable dmi = Decode(table);
             var summary = new Summary();
 
-            ฤ.ร.SystemInfo system = dmi.__nd3d8a88a8efdb5f8e5d07539;
+            DmiDefinition.DmiTable.SystemInfo system = dmi.Computer;
             Summary.ComputerSystem computer = summary.m_ComputerSystem;
             computer.m_IsAvailable = true;
             computer.m_Name = Environment.MachineName;
@@ -247,13 +247,13 @@ namespace NHC_PROGRAM
                 computer.m_PowerOnPasswordStatus = PasswordStates[security.Byte(0x04) >> 6 & 3];
                 computer.m_AdminPasswordStatus = PasswordStates[security.Byte(0x04) >> 2 & 3];
             }
-            computer.m_WakeUpType = system.__n14978c9da235e3e9e5030064;
-            computer.m_PowerSupplyState = dmi.__n10d1986bfb043add3db6529b.ຆ;
-            computer.m_ThermalState = dmi.__n10d1986bfb043add3db6529b.ງ;
+            computer.m_WakeUpType = system.WakeUpType;
+            computer.m_PowerSupplyState = dmi.Chassis.PowerSupplyState;
+            computer.m_ThermalState = dmi.Chassis.ThermalState;
             computer.m_SystemType = Environment.Is64BitOperatingSystem ? "x64-based PC" : "X86-based PC";
-            computer.m_Model = system.__n16c348af76660045c87dec67;
-            computer.m_Manufacturer = system.__na771d27a9a09cd98663f1b41;
-            computer.m_NumberOfProcessors = (uint)dmi.__n55817400214ad4fefe628753.ຍ.Count(cpu => cpu.ນ == "Populated");
+            computer.m_Model = system.ProductName;
+            computer.m_Manufacturer = system.Manufacturer;
+            computer.m_NumberOfProcessors = (uint)dmi.Processors.Items.Count(cpu => cpu.SocketStatus == "Populated");
             ulong installed = 0;
             foreach (SmbiosStructure module in table.Where(s => s.Type == 17))
             {
@@ -275,54 +275,54 @@ namespace NHC_PROGRAM
                 computer.m_PhysicalMemory = Megabytes(installed);
             summary.m_TotalPhysicalMemory = Megabytes(device.ReadMemory().TotalPhysical);
 
-            if (system.__nafeab0de569432c85f57e8a0)
+            if (system.IsAvailable)
             {
                 summary.m_SystemProduct.m_IsAvailable = true;
-                summary.m_SystemProduct.m_Name = system.__n16c348af76660045c87dec67;
-                summary.m_SystemProduct.m_Vendor = system.__na771d27a9a09cd98663f1b41;
-                summary.m_SystemProduct.m_IdentifyingNumber = system.__n031e5c7d7bf235bc051c3b3f;
-                summary.m_SystemProduct.m_uuid = system.__n995284c778e2b82a7b33ec96;
-                summary.m_SystemProduct.m_Version = system.__n8af0faa47d4efc7d3ca2d5f5;
+                summary.m_SystemProduct.m_Name = system.ProductName;
+                summary.m_SystemProduct.m_Vendor = system.Manufacturer;
+                summary.m_SystemProduct.m_IdentifyingNumber = system.SerialNumber;
+                summary.m_SystemProduct.m_uuid = system.Uuid;
+                summary.m_SystemProduct.m_Version = system.Version;
             }
 
             NameDefinitionType name = Identification.ReadName();
-            foreach (ฤ.ร.ProcessorSet.Processor socket in dmi.__n55817400214ad4fefe628753.ຍ.Where(cpu => cpu.ນ == "Populated"))
+            foreach (DmiDefinition.DmiTable.ProcessorSet.Processor socket in dmi.Processors.Items.Where(cpu => cpu.SocketStatus == "Populated"))
             {
                 var cpu = new Summary.Processor();
-                cpu.m_Manufacturer = socket.ຒ;
-                cpu.m_Name = string.IsNullOrEmpty(name.Processor.BrandString) ? socket.ດ : name.Processor.BrandString;
+                cpu.m_Manufacturer = socket.Manufacturer;
+                cpu.m_Name = string.IsNullOrEmpty(name.Processor.BrandString) ? socket.Name : name.Processor.BrandString;
                 cpu.m_Description = string.Format(CultureInfo.InvariantCulture, "x86 Family {0} Model {1} Stepping {2}", name.Processor.Family, name.Processor.Model, name.Processor.Stepping);
-                cpu.m_ProcessorId = socket.ຓ;
-                cpu.m_ProcessorType = socket.ຐ;
-                cpu.m_MaxClockSpeed = socket.ທ;
-                cpu.m_ExternalClock = socket.ຖ;
+                cpu.m_ProcessorId = socket.ProcessorId;
+                cpu.m_ProcessorType = socket.ProcessorType;
+                cpu.m_MaxClockSpeed = socket.MaxSpeed;
+                cpu.m_ExternalClock = socket.ExternalClock;
                 summary.m_Processors.Add(cpu);
             }
 
-            var boards = new List<ฤ.ร.BoardInfo>();
-            if (dmi.__nf3625b8c7a1e2e0c0334d1cd.__ne06bfc69152649f2410ec631)
-                boards.Add(dmi.__nf3625b8c7a1e2e0c0334d1cd);
-            boards.AddRange(dmi.__nf3625b8c7a1e2e0c0334d1cd.__nfa232287808587a61fe0aedc);
-            foreach (ฤ.ร.BoardInfo source in boards)
+            var boards = new List<DmiDefinition.DmiTable.BoardInfo>();
+            if (dmi.BaseBoard.IsAvailable)
+                boards.Add(dmi.BaseBoard);
+            boards.AddRange(dmi.BaseBoard.SubBoards);
+            foreach (DmiDefinition.DmiTable.BoardInfo source in boards)
             {
                 var board = new Summary.BaseBoard();
-                board.m_Manufacturer = source.__na771d27a9a09cd98663f1b41;
-                board.m_Product = source.__n0d378c53b0c9bb337e5cc527;
-                board.m_SerialNumber = source.__n031e5c7d7bf235bc051c3b3f;
-                board.m_Version = source.__n8af0faa47d4efc7d3ca2d5f5;
-                board.m_HostingBoard = source.__n14ca4d009e2de58d42c38fe3 != null && source.__n14ca4d009e2de58d42c38fe3.Contains(BoardFeatures[0]);
+                board.m_Manufacturer = source.Manufacturer;
+                board.m_Product = source.Product;
+                board.m_SerialNumber = source.SerialNumber;
+                board.m_Version = source.Version;
+                board.m_HostingBoard = source.FeatureFlags != null && source.FeatureFlags.Contains(BoardFeatures[0]);
                 summary.m_BaseBoards.Add(board);
             }
 
-            ฤ.ร.BiosInfo bios = dmi.__n5e63fd123fa42290b2a5c33d;
-            if (bios.__na3025ccd356ccc214f4193dc)
+            DmiDefinition.DmiTable.BiosInfo bios = dmi.Bios;
+            if (bios.IsAvailable)
             {
                 summary.m_Bios.m_IsAvailable = true;
-                summary.m_Bios.m_Manufacturer = bios.__n647e7de19ac15722ae3e74fa;
-                summary.m_Bios.m_Name = bios.__n8906b58999d243bc7a3bbf9e;
-                summary.m_Bios.m_SerialNumber = system.__n031e5c7d7bf235bc051c3b3f;
-                summary.m_Bios.m_Version = bios.__n04b4a1cd81ba3fae438817f2;
-                summary.m_Bios.m_BIOSVersion = bios.__n8906b58999d243bc7a3bbf9e + ", SMBIOS " + major + "." + minor;
+                summary.m_Bios.m_Manufacturer = bios.Vendor;
+                summary.m_Bios.m_Name = bios.BiosVersion;
+                summary.m_Bios.m_SerialNumber = system.SerialNumber;
+                summary.m_Bios.m_Version = bios.SystemBiosRelease;
+                summary.m_Bios.m_BIOSVersion = bios.BiosVersion + ", SMBIOS " + major + "." + minor;
             }
 
             DiskReading[] disks = device.ReadDisks() ?? new DiskReading[0];

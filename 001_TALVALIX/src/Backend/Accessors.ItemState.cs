@@ -10,7 +10,7 @@ namespace TALVALIX.Backend
             /// <summary>The machine's description: its SMBIOS (DMI) tables and the hardware summary.</summary>
             public static class ItemState
             {
-                public static ฤ.ร GetFirstItem()
+                public static DmiDefinition.DmiTable GetFirstItem()
                 {
                     return HardwareInformation.ReadDmi();
                 }

@@ -180,7 +180,7 @@ namespace TALVALIX
 
             int intIndex = 0;
 
-            DORBEZO.ฤ.ร objBIOS = null;
+            DORBEZO.DmiDefinition.DmiTable objBIOS = null;
 
             int intToolTip = 0;
 
@@ -194,51 +194,51 @@ namespace TALVALIX
                 {
                     Add_Row("", ref intIndex);
 
-                    if (objBIOS.__nd3d8a88a8efdb5f8e5d07539.__nafeab0de569432c85f57e8a0)
+                    if (objBIOS.Computer.IsAvailable)
                     {
                         Add_Row(Translation.Translate("TEXT_SYSTEM_UPPER") + ":", ref intIndex);
                         Add_Row("", ref intIndex);
 
-                        Add_Single_Entry(Translation.Translate("TEXT_PRODUCT"), objBIOS.__nd3d8a88a8efdb5f8e5d07539.__n16c348af76660045c87dec67, ref intIndex);
-                        Add_Single_Entry(Translation.Translate("TEXT_MANUFACTURER"), objBIOS.__nd3d8a88a8efdb5f8e5d07539.__na771d27a9a09cd98663f1b41, ref intIndex);
+                        Add_Single_Entry(Translation.Translate("TEXT_PRODUCT"), objBIOS.Computer.ProductName, ref intIndex);
+                        Add_Single_Entry(Translation.Translate("TEXT_MANUFACTURER"), objBIOS.Computer.Manufacturer, ref intIndex);
 
-                        Add_Single_Entry(Translation.Translate("TEXT_SERIAL_NUMBER"), objBIOS.__nd3d8a88a8efdb5f8e5d07539.__n031e5c7d7bf235bc051c3b3f, ref intIndex);
-                        Add_Single_Entry(Translation.Translate("HARDWARE_INFO_UUID"), objBIOS.__nd3d8a88a8efdb5f8e5d07539.__n995284c778e2b82a7b33ec96, ref intIndex);
+                        Add_Single_Entry(Translation.Translate("TEXT_SERIAL_NUMBER"), objBIOS.Computer.SerialNumber, ref intIndex);
+                        Add_Single_Entry(Translation.Translate("HARDWARE_INFO_UUID"), objBIOS.Computer.Uuid, ref intIndex);
 
-                        Add_Single_Entry(Translation.Translate("TEXT_VERSION"), objBIOS.__nd3d8a88a8efdb5f8e5d07539.__n8af0faa47d4efc7d3ca2d5f5, ref intIndex);
-                        Add_Single_Entry(Translation.Translate("TEXT_FAMILY"), objBIOS.__nd3d8a88a8efdb5f8e5d07539.__n6b0f11a4f8380ab58316fdf8, ref intIndex);
-                        Add_Single_Entry(Translation.Translate("HARDWARE_INFO_PRODUCT_ID"), objBIOS.__nd3d8a88a8efdb5f8e5d07539.__n38297419ad545592f5670800, ref intIndex);
+                        Add_Single_Entry(Translation.Translate("TEXT_VERSION"), objBIOS.Computer.Version, ref intIndex);
+                        Add_Single_Entry(Translation.Translate("TEXT_FAMILY"), objBIOS.Computer.Family, ref intIndex);
+                        Add_Single_Entry(Translation.Translate("HARDWARE_INFO_PRODUCT_ID"), objBIOS.Computer.SkuNumber, ref intIndex);
 
-                        Add_Single_Entry(Translation.Translate("HARDWARE_INFO_WAKE_UP_TYPE"), objBIOS.__nd3d8a88a8efdb5f8e5d07539.__n14978c9da235e3e9e5030064, ref intIndex);
+                        Add_Single_Entry(Translation.Translate("HARDWARE_INFO_WAKE_UP_TYPE"), objBIOS.Computer.WakeUpType, ref intIndex);
 
                         Add_Row("", ref intIndex);
                         Add_Row("", ref intIndex);
                     }
 
-                    if (objBIOS.__nf3625b8c7a1e2e0c0334d1cd.__ne06bfc69152649f2410ec631)
+                    if (objBIOS.BaseBoard.IsAvailable)
                     {
                         Add_Row(Translation.Translate("TEXT_MAINBOARD_UPPER") + ":", ref intIndex);
                         Add_Row("", ref intIndex);
 
-                        Add_Single_Entry(Translation.Translate("TEXT_PRODUCT"), objBIOS.__nf3625b8c7a1e2e0c0334d1cd.__n0d378c53b0c9bb337e5cc527, ref intIndex);
-                        Add_Single_Entry(Translation.Translate("TEXT_MANUFACTURER"), objBIOS.__nf3625b8c7a1e2e0c0334d1cd.__na771d27a9a09cd98663f1b41, ref intIndex);
+                        Add_Single_Entry(Translation.Translate("TEXT_PRODUCT"), objBIOS.BaseBoard.Product, ref intIndex);
+                        Add_Single_Entry(Translation.Translate("TEXT_MANUFACTURER"), objBIOS.BaseBoard.Manufacturer, ref intIndex);
 
-                        Add_Single_Entry(Translation.Translate("TEXT_SERIAL_NUMBER"), objBIOS.__nf3625b8c7a1e2e0c0334d1cd.__n031e5c7d7bf235bc051c3b3f, ref intIndex);
-                        Add_Single_Entry(Translation.Translate("TEXT_VERSION"), objBIOS.__nf3625b8c7a1e2e0c0334d1cd.__n8af0faa47d4efc7d3ca2d5f5, ref intIndex);
+                        Add_Single_Entry(Translation.Translate("TEXT_SERIAL_NUMBER"), objBIOS.BaseBoard.SerialNumber, ref intIndex);
+                        Add_Single_Entry(Translation.Translate("TEXT_VERSION"), objBIOS.BaseBoard.Version, ref intIndex);
 
-                        Add_Single_Entry(Translation.Translate("HARDWARE_INFO_ASSET_TAG"), objBIOS.__nf3625b8c7a1e2e0c0334d1cd.__n30181cef15712c63cfb2e790, ref intIndex);
-                        Add_Single_Entry(Translation.Translate("HARDWARE_INFO_BOARD_TYPE"), objBIOS.__nf3625b8c7a1e2e0c0334d1cd.__nea965723435432ef39e46bf3, ref intIndex);
+                        Add_Single_Entry(Translation.Translate("HARDWARE_INFO_ASSET_TAG"), objBIOS.BaseBoard.AssetTag, ref intIndex);
+                        Add_Single_Entry(Translation.Translate("HARDWARE_INFO_BOARD_TYPE"), objBIOS.BaseBoard.BoardType, ref intIndex);
 
-                        Add_Single_Entry(Translation.Translate("HARDWARE_INFO_LOCATION_CHASSIS"), objBIOS.__nf3625b8c7a1e2e0c0334d1cd.__n41893cd623c0aa29def0f3d8, ref intIndex);
+                        Add_Single_Entry(Translation.Translate("HARDWARE_INFO_LOCATION_CHASSIS"), objBIOS.BaseBoard.LocationInChassis, ref intIndex);
 
-                        Add_Single_Bitfield(Translation.Translate("TEXT_FEATURES"), objBIOS.__nf3625b8c7a1e2e0c0334d1cd.__n14ca4d009e2de58d42c38fe3, ref intIndex);
+                        Add_Single_Bitfield(Translation.Translate("TEXT_FEATURES"), objBIOS.BaseBoard.FeatureFlags, ref intIndex);
 
                         Add_Row("", ref intIndex);
                         Add_Row("", ref intIndex);
 
-                        for (intToolTip = 0; intToolTip < objBIOS.__nf3625b8c7a1e2e0c0334d1cd.__nfa232287808587a61fe0aedc.Count; intToolTip++)
+                        for (intToolTip = 0; intToolTip < objBIOS.BaseBoard.SubBoards.Count; intToolTip++)
                         {
-                            if ( objBIOS.__nf3625b8c7a1e2e0c0334d1cd.__nfa232287808587a61fe0aedc.Count == 1 )
+                            if ( objBIOS.BaseBoard.SubBoards.Count == 1 )
                             {
                                 Add_Row(TAB + Translation.Translate("TEXT_SUBBOARD_UPPER") + ":", ref intIndex);
                             }
@@ -249,51 +249,51 @@ namespace TALVALIX
 
                             Add_Row("", ref intIndex);
 
-                            Add_Single_Entry(TAB + Translation.Translate("TEXT_PRODUCT"), objBIOS.__nf3625b8c7a1e2e0c0334d1cd.__nfa232287808587a61fe0aedc[intToolTip].__n0d378c53b0c9bb337e5cc527, ref intIndex);
-                            Add_Single_Entry(TAB + Translation.Translate("TEXT_MANUFACTURER"), objBIOS.__nf3625b8c7a1e2e0c0334d1cd.__nfa232287808587a61fe0aedc[intToolTip].__na771d27a9a09cd98663f1b41, ref intIndex);
+                            Add_Single_Entry(TAB + Translation.Translate("TEXT_PRODUCT"), objBIOS.BaseBoard.SubBoards[intToolTip].Product, ref intIndex);
+                            Add_Single_Entry(TAB + Translation.Translate("TEXT_MANUFACTURER"), objBIOS.BaseBoard.SubBoards[intToolTip].Manufacturer, ref intIndex);
 
-                            Add_Single_Entry(TAB + Translation.Translate("TEXT_SERIAL_NUMBER"), objBIOS.__nf3625b8c7a1e2e0c0334d1cd.__nfa232287808587a61fe0aedc[intToolTip].__n031e5c7d7bf235bc051c3b3f, ref intIndex);
-                            Add_Single_Entry(TAB + Translation.Translate("TEXT_VERSION"), objBIOS.__nf3625b8c7a1e2e0c0334d1cd.__nfa232287808587a61fe0aedc[intToolTip].__n8af0faa47d4efc7d3ca2d5f5, ref intIndex);
+                            Add_Single_Entry(TAB + Translation.Translate("TEXT_SERIAL_NUMBER"), objBIOS.BaseBoard.SubBoards[intToolTip].SerialNumber, ref intIndex);
+                            Add_Single_Entry(TAB + Translation.Translate("TEXT_VERSION"), objBIOS.BaseBoard.SubBoards[intToolTip].Version, ref intIndex);
 
-                            Add_Single_Entry(TAB + Translation.Translate("HARDWARE_INFO_ASSET_TAG"), objBIOS.__nf3625b8c7a1e2e0c0334d1cd.__nfa232287808587a61fe0aedc[intToolTip].__n30181cef15712c63cfb2e790, ref intIndex);
-                            Add_Single_Entry(TAB + Translation.Translate("HARDWARE_INFO_BOARD_TYPE"), objBIOS.__nf3625b8c7a1e2e0c0334d1cd.__nfa232287808587a61fe0aedc[intToolTip].__nea965723435432ef39e46bf3, ref intIndex);
-                            Add_Single_Entry(TAB + Translation.Translate("HARDWARE_INFO_LOCATION_CHASSIS"), objBIOS.__nf3625b8c7a1e2e0c0334d1cd.__nfa232287808587a61fe0aedc[intToolTip].__n41893cd623c0aa29def0f3d8, ref intIndex);
+                            Add_Single_Entry(TAB + Translation.Translate("HARDWARE_INFO_ASSET_TAG"), objBIOS.BaseBoard.SubBoards[intToolTip].AssetTag, ref intIndex);
+                            Add_Single_Entry(TAB + Translation.Translate("HARDWARE_INFO_BOARD_TYPE"), objBIOS.BaseBoard.SubBoards[intToolTip].BoardType, ref intIndex);
+                            Add_Single_Entry(TAB + Translation.Translate("HARDWARE_INFO_LOCATION_CHASSIS"), objBIOS.BaseBoard.SubBoards[intToolTip].LocationInChassis, ref intIndex);
 
-                            Add_Single_Bitfield(TAB + Translation.Translate("TEXT_FEATURES"), objBIOS.__nf3625b8c7a1e2e0c0334d1cd.__nfa232287808587a61fe0aedc[intToolTip].__n14ca4d009e2de58d42c38fe3, ref intIndex);
+                            Add_Single_Bitfield(TAB + Translation.Translate("TEXT_FEATURES"), objBIOS.BaseBoard.SubBoards[intToolTip].FeatureFlags, ref intIndex);
 
                             Add_Row("", ref intIndex);
                             Add_Row("", ref intIndex);
                         }
                     }
 
-                    if (objBIOS.__n5e63fd123fa42290b2a5c33d.__na3025ccd356ccc214f4193dc)
+                    if (objBIOS.Bios.IsAvailable)
                     {
                         Add_Row(Translation.Translate("TEXT_BIOS_UPPER") + ":", ref intIndex);
                         Add_Row("", ref intIndex);
 
-                        Add_Single_Entry(Translation.Translate("TEXT_VENDOR"), objBIOS.__n5e63fd123fa42290b2a5c33d.__n647e7de19ac15722ae3e74fa, ref intIndex);
+                        Add_Single_Entry(Translation.Translate("TEXT_VENDOR"), objBIOS.Bios.Vendor, ref intIndex);
 
-                        Add_Single_Entry(Translation.Translate("TEXT_VERSION"), objBIOS.__n5e63fd123fa42290b2a5c33d.__n8906b58999d243bc7a3bbf9e, ref intIndex);
-                        Add_Single_Entry(Translation.Translate("HARDWARE_INFO_RELEASE_DATE"), objBIOS.__n5e63fd123fa42290b2a5c33d.__na7325f0f220a70d86b7818e8, ref intIndex);
-                        Add_Single_Entry(Translation.Translate("HARDWARE_INFO_ROM_SIZE"), (int)objBIOS.__n5e63fd123fa42290b2a5c33d.__n8f299a1acee016ee910d8dea, 0, " Bytes", ref intIndex);
+                        Add_Single_Entry(Translation.Translate("TEXT_VERSION"), objBIOS.Bios.BiosVersion, ref intIndex);
+                        Add_Single_Entry(Translation.Translate("HARDWARE_INFO_RELEASE_DATE"), objBIOS.Bios.ReleaseDate, ref intIndex);
+                        Add_Single_Entry(Translation.Translate("HARDWARE_INFO_ROM_SIZE"), (int)objBIOS.Bios.RomSize, 0, " Bytes", ref intIndex);
 
-                        Add_Single_Entry(Translation.Translate("HARDWARE_INFO_STARTING_ADDRESS_SEGMENT"), "0x" + String.Format("{0:X8}", objBIOS.__n5e63fd123fa42290b2a5c33d.__neb9b7739e810faab4f55794f), (int)objBIOS.__n5e63fd123fa42290b2a5c33d.__neb9b7739e810faab4f55794f, 0, ref intIndex);
-                        Add_Single_Entry(Translation.Translate("HARDWARE_INFO_SYSTEM_BIOS_RELEASE"), objBIOS.__n5e63fd123fa42290b2a5c33d.__n04b4a1cd81ba3fae438817f2, ref intIndex);
-                        Add_Single_Entry(Translation.Translate("HARDWARE_INFO_EMBEDDED_CONTROLLER_RELEASE"), objBIOS.__n5e63fd123fa42290b2a5c33d.__n8afda4f07bb48e402de37194, ref intIndex);
+                        Add_Single_Entry(Translation.Translate("HARDWARE_INFO_STARTING_ADDRESS_SEGMENT"), "0x" + String.Format("{0:X8}", objBIOS.Bios.StartingAddressSegment), (int)objBIOS.Bios.StartingAddressSegment, 0, ref intIndex);
+                        Add_Single_Entry(Translation.Translate("HARDWARE_INFO_SYSTEM_BIOS_RELEASE"), objBIOS.Bios.SystemBiosRelease, ref intIndex);
+                        Add_Single_Entry(Translation.Translate("HARDWARE_INFO_EMBEDDED_CONTROLLER_RELEASE"), objBIOS.Bios.EmbeddedControllerRelease, ref intIndex);
 
-                        Add_Single_Bitfield(Translation.Translate("HARDWARE_INFO_BIOS_CHARACTERISTICS"), objBIOS.__n5e63fd123fa42290b2a5c33d.__nc3b23049b8f3ab98cfa47e75, ref intIndex);
-                        Add_Single_Bitfield(Translation.Translate("HARDWARE_INFO_BIOS_CHARACTERISTICS_EXT1"), objBIOS.__n5e63fd123fa42290b2a5c33d.__ndbaffa0bd63861a97a912558, ref intIndex);
-                        Add_Single_Bitfield(Translation.Translate("HARDWARE_INFO_BIOS_CHARACTERISTICS_EXT2"), objBIOS.__n5e63fd123fa42290b2a5c33d.__n7d55b5d69dbb6c80a0750c3b, ref intIndex);
+                        Add_Single_Bitfield(Translation.Translate("HARDWARE_INFO_BIOS_CHARACTERISTICS"), objBIOS.Bios.Characteristics, ref intIndex);
+                        Add_Single_Bitfield(Translation.Translate("HARDWARE_INFO_BIOS_CHARACTERISTICS_EXT1"), objBIOS.Bios.CharacteristicsExtension1, ref intIndex);
+                        Add_Single_Bitfield(Translation.Translate("HARDWARE_INFO_BIOS_CHARACTERISTICS_EXT2"), objBIOS.Bios.CharacteristicsExtension2, ref intIndex);
 
                         Add_Row("", ref intIndex);
                         Add_Row("", ref intIndex);
                     }
 
-                    if (objBIOS.__n55817400214ad4fefe628753.ຌ)
+                    if (objBIOS.Processors.IsAvailable)
                     {
-                        for (intToolTip = 0; intToolTip < objBIOS.__n55817400214ad4fefe628753.ຍ.Count; intToolTip++)
+                        for (intToolTip = 0; intToolTip < objBIOS.Processors.Items.Count; intToolTip++)
                         {
-                            if ( objBIOS.__n55817400214ad4fefe628753.ຍ.Count == 1 )
+                            if ( objBIOS.Processors.Items.Count == 1 )
                             {
                                 Add_Row(Translation.Translate("TEXT_PROCESSOR_UPPER") + ":", ref intIndex);
                             }
@@ -304,62 +304,62 @@ namespace TALVALIX
 
                             Add_Row("", ref intIndex);
 
-                            Add_Single_Entry(Translation.Translate("TEXT_NAME"), objBIOS.__n55817400214ad4fefe628753.ຍ[intToolTip].ດ, ref intIndex);
+                            Add_Single_Entry(Translation.Translate("TEXT_NAME"), objBIOS.Processors.Items[intToolTip].Name, ref intIndex);
 
-                            Add_Single_Entry(Translation.Translate("TEXT_MANUFACTURER"), objBIOS.__n55817400214ad4fefe628753.ຍ[intToolTip].ຒ, ref intIndex);
-                            Add_Single_Entry(Translation.Translate("HARDWARE_INFO_PROCESSOR_ID"), objBIOS.__n55817400214ad4fefe628753.ຍ[intToolTip].ຓ, ref intIndex);
+                            Add_Single_Entry(Translation.Translate("TEXT_MANUFACTURER"), objBIOS.Processors.Items[intToolTip].Manufacturer, ref intIndex);
+                            Add_Single_Entry(Translation.Translate("HARDWARE_INFO_PROCESSOR_ID"), objBIOS.Processors.Items[intToolTip].ProcessorId, ref intIndex);
 
-                            Add_Single_Entry(Translation.Translate("HARDWARE_INFO_PROCESSOR_TYPE"), objBIOS.__n55817400214ad4fefe628753.ຍ[intToolTip].ຐ, ref intIndex);
-                            Add_Single_Entry(Translation.Translate("HARDWARE_INFO_PROCESSOR_FAMILY"), objBIOS.__n55817400214ad4fefe628753.ຍ[intToolTip].ຑ, ref intIndex);
+                            Add_Single_Entry(Translation.Translate("HARDWARE_INFO_PROCESSOR_TYPE"), objBIOS.Processors.Items[intToolTip].ProcessorType, ref intIndex);
+                            Add_Single_Entry(Translation.Translate("HARDWARE_INFO_PROCESSOR_FAMILY"), objBIOS.Processors.Items[intToolTip].Family, ref intIndex);
 
-                            Add_Single_Entry(Translation.Translate("HARDWARE_INFO_SPEED_AT_BOOT"), (int)objBIOS.__n55817400214ad4fefe628753.ຍ[intToolTip].ຘ, 0, " MHz", ref intIndex);
-                            Add_Single_Entry(Translation.Translate("HARDWARE_INFO_MAXIMUM_SPEED"), (int)objBIOS.__n55817400214ad4fefe628753.ຍ[intToolTip].ທ, 0, " MHz", ref intIndex);
+                            Add_Single_Entry(Translation.Translate("HARDWARE_INFO_SPEED_AT_BOOT"), (int)objBIOS.Processors.Items[intToolTip].CurrentSpeed, 0, " MHz", ref intIndex);
+                            Add_Single_Entry(Translation.Translate("HARDWARE_INFO_MAXIMUM_SPEED"), (int)objBIOS.Processors.Items[intToolTip].MaxSpeed, 0, " MHz", ref intIndex);
 
-                            Add_Single_Entry(Translation.Translate("HARDWARE_INFO_EXTERNAL_CLOCK"), (int)objBIOS.__n55817400214ad4fefe628753.ຍ[intToolTip].ຖ, 0, " MHz", ref intIndex);
+                            Add_Single_Entry(Translation.Translate("HARDWARE_INFO_EXTERNAL_CLOCK"), (int)objBIOS.Processors.Items[intToolTip].ExternalClock, 0, " MHz", ref intIndex);
 
-                            Add_Single_Entry(Translation.Translate("TEXT_VOLTAGE"), objBIOS.__n55817400214ad4fefe628753.ຍ[intToolTip].ຕ, ref intIndex);
+                            Add_Single_Entry(Translation.Translate("TEXT_VOLTAGE"), objBIOS.Processors.Items[intToolTip].Voltage, ref intIndex);
 
-                            Add_Single_Entry(Translation.Translate("TEXT_STATUS"), objBIOS.__n55817400214ad4fefe628753.ຍ[intToolTip].ບ, ref intIndex);
+                            Add_Single_Entry(Translation.Translate("TEXT_STATUS"), objBIOS.Processors.Items[intToolTip].CpuStatus, ref intIndex);
 
-                            Add_Single_Entry(Translation.Translate("TEXT_SERIAL_NUMBER"), objBIOS.__n55817400214ad4fefe628753.ຍ[intToolTip].__n031e5c7d7bf235bc051c3b3f, ref intIndex);
-                            Add_Single_Entry(Translation.Translate("HARDWARE_INFO_PART_NUMBER"), objBIOS.__n55817400214ad4fefe628753.ຍ[intToolTip].ຜ, ref intIndex);
-                            Add_Single_Entry(Translation.Translate("HARDWARE_INFO_ASSET_TAG"), objBIOS.__n55817400214ad4fefe628753.ຍ[intToolTip].__n30181cef15712c63cfb2e790, ref intIndex);
+                            Add_Single_Entry(Translation.Translate("TEXT_SERIAL_NUMBER"), objBIOS.Processors.Items[intToolTip].SerialNumber, ref intIndex);
+                            Add_Single_Entry(Translation.Translate("HARDWARE_INFO_PART_NUMBER"), objBIOS.Processors.Items[intToolTip].PartNumber, ref intIndex);
+                            Add_Single_Entry(Translation.Translate("HARDWARE_INFO_ASSET_TAG"), objBIOS.Processors.Items[intToolTip].AssetTag, ref intIndex);
 
-                            Add_Single_Entry(Translation.Translate("HARDWARE_INFO_CORE_COUNT"), objBIOS.__n55817400214ad4fefe628753.ຍ[intToolTip].ຝ, ref intIndex);
-                            Add_Single_Entry(Translation.Translate("HARDWARE_INFO_CORE_ENABLED"), objBIOS.__n55817400214ad4fefe628753.ຍ[intToolTip].ພ, ref intIndex);
-                            Add_Single_Entry(Translation.Translate("HARDWARE_INFO_THREAD_COUNT"), objBIOS.__n55817400214ad4fefe628753.ຍ[intToolTip].ຟ, ref intIndex);
+                            Add_Single_Entry(Translation.Translate("HARDWARE_INFO_CORE_COUNT"), objBIOS.Processors.Items[intToolTip].CoreCount, ref intIndex);
+                            Add_Single_Entry(Translation.Translate("HARDWARE_INFO_CORE_ENABLED"), objBIOS.Processors.Items[intToolTip].CoreEnabled, ref intIndex);
+                            Add_Single_Entry(Translation.Translate("HARDWARE_INFO_THREAD_COUNT"), objBIOS.Processors.Items[intToolTip].ThreadCount, ref intIndex);
 
-                            Add_Single_Entry(Translation.Translate("TEXT_SOCKET"), objBIOS.__n55817400214ad4fefe628753.ຍ[intToolTip].ນ, ref intIndex);
-                            Add_Single_Entry(Translation.Translate("HARDWARE_INFO_SOCKET_DESIGNATION"), objBIOS.__n55817400214ad4fefe628753.ຍ[intToolTip].ຏ, ref intIndex);
-                            Add_Single_Entry(Translation.Translate("HARDWARE_INFO_PROCESSOR_UPGRADE"), objBIOS.__n55817400214ad4fefe628753.ຍ[intToolTip].ປ, ref intIndex);
+                            Add_Single_Entry(Translation.Translate("TEXT_SOCKET"), objBIOS.Processors.Items[intToolTip].SocketStatus, ref intIndex);
+                            Add_Single_Entry(Translation.Translate("HARDWARE_INFO_SOCKET_DESIGNATION"), objBIOS.Processors.Items[intToolTip].SocketDesignation, ref intIndex);
+                            Add_Single_Entry(Translation.Translate("HARDWARE_INFO_PROCESSOR_UPGRADE"), objBIOS.Processors.Items[intToolTip].ProcessorUpgrade, ref intIndex);
 
-                            Add_Single_Bitfield(Translation.Translate("HARDWARE_INFO_PROCESSOR_CHARACTERISTICS"), objBIOS.__n55817400214ad4fefe628753.ຍ[intToolTip].ຠ, ref intIndex);
+                            Add_Single_Bitfield(Translation.Translate("HARDWARE_INFO_PROCESSOR_CHARACTERISTICS"), objBIOS.Processors.Items[intToolTip].Characteristics, ref intIndex);
 
                             Add_Row("", ref intIndex);
                             Add_Row("", ref intIndex);
                         }
                     }
 
-                    if (objBIOS.__n10d1986bfb043add3db6529b.ຂ)
+                    if (objBIOS.Chassis.IsAvailable)
                     {
                         Add_Row(Translation.Translate("TEXT_CHASSIS_UPPER") + ":", ref intIndex);
                         Add_Row("", ref intIndex);
 
-                        Add_Single_Entry(Translation.Translate("TEXT_MANUFACTURER"), objBIOS.__n10d1986bfb043add3db6529b.__na771d27a9a09cd98663f1b41, ref intIndex);
+                        Add_Single_Entry(Translation.Translate("TEXT_MANUFACTURER"), objBIOS.Chassis.Manufacturer, ref intIndex);
 
-                        Add_Single_Entry(Translation.Translate("HARDWARE_INFO_CHASSIS_TYPE"), objBIOS.__n10d1986bfb043add3db6529b.ຄ, ref intIndex);
-                        Add_Single_Entry(Translation.Translate("HARDWARE_INFO_CHASSIS_LOCK"), objBIOS.__n10d1986bfb043add3db6529b.__nd45dae376f69e1af4b450bc7, ref intIndex);
-                        Add_Single_Entry(Translation.Translate("TEXT_VERSION"), objBIOS.__n10d1986bfb043add3db6529b.__n8af0faa47d4efc7d3ca2d5f5, ref intIndex);
+                        Add_Single_Entry(Translation.Translate("HARDWARE_INFO_CHASSIS_TYPE"), objBIOS.Chassis.ChassisType, ref intIndex);
+                        Add_Single_Entry(Translation.Translate("HARDWARE_INFO_CHASSIS_LOCK"), objBIOS.Chassis.ChassisLock, ref intIndex);
+                        Add_Single_Entry(Translation.Translate("TEXT_VERSION"), objBIOS.Chassis.Version, ref intIndex);
 
-                        Add_Single_Entry(Translation.Translate("TEXT_SERIAL_NUMBER"), objBIOS.__n10d1986bfb043add3db6529b.__n031e5c7d7bf235bc051c3b3f, ref intIndex);
-                        Add_Single_Entry(Translation.Translate("HARDWARE_INFO_BOOT_UP_STATE"), objBIOS.__n10d1986bfb043add3db6529b.__nbce8c04b87449476a350c8de, ref intIndex);
+                        Add_Single_Entry(Translation.Translate("TEXT_SERIAL_NUMBER"), objBIOS.Chassis.SerialNumber, ref intIndex);
+                        Add_Single_Entry(Translation.Translate("HARDWARE_INFO_BOOT_UP_STATE"), objBIOS.Chassis.BootUpState, ref intIndex);
 
-                        Add_Single_Entry(Translation.Translate("HARDWARE_INFO_POWER_SUPPLY_STATE"), objBIOS.__n10d1986bfb043add3db6529b.ຆ, ref intIndex);
-                        Add_Single_Entry(Translation.Translate("HARDWARE_INFO_THERMAL_STATE"), objBIOS.__n10d1986bfb043add3db6529b.ງ, ref intIndex);
-                        Add_Single_Entry(Translation.Translate("HARDWARE_INFO_SECURITY_STATUS"), objBIOS.__n10d1986bfb043add3db6529b.ຈ, ref intIndex);
+                        Add_Single_Entry(Translation.Translate("HARDWARE_INFO_POWER_SUPPLY_STATE"), objBIOS.Chassis.PowerSupplyState, ref intIndex);
+                        Add_Single_Entry(Translation.Translate("HARDWARE_INFO_THERMAL_STATE"), objBIOS.Chassis.ThermalState, ref intIndex);
+                        Add_Single_Entry(Translation.Translate("HARDWARE_INFO_SECURITY_STATUS"), objBIOS.Chassis.SecurityStatus, ref intIndex);
 
-                        Add_Single_Entry(Translation.Translate("TEXT_HEIGHT"), objBIOS.__n10d1986bfb043add3db6529b.ຉ * 4445 / 100, 0, " mm ( " + objBIOS.__n10d1986bfb043add3db6529b.ຉ + " U )", ref intIndex);
-                        Add_Single_Entry(Translation.Translate("HARDWARE_INFO_NUMBER_POWER_CORDS"), (int)objBIOS.__n10d1986bfb043add3db6529b.ຊ, 0, ref intIndex);
+                        Add_Single_Entry(Translation.Translate("TEXT_HEIGHT"), objBIOS.Chassis.Height * 4445 / 100, 0, " mm ( " + objBIOS.Chassis.Height + " U )", ref intIndex);
+                        Add_Single_Entry(Translation.Translate("HARDWARE_INFO_NUMBER_POWER_CORDS"), (int)objBIOS.Chassis.NumberOfPowerCords, 0, ref intIndex);
 
                         Add_Row("", ref intIndex);
                         Add_Row("", ref intIndex);
