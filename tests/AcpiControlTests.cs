@@ -84,11 +84,11 @@ namespace AcpiControlSystem
         int level = 0;
         for (int i = 0; i <= 5000; i++)
             ACPI.FIELD.Read(Fan, ref level);
-        int last = SessionState.StateFlags.GetStateEntry(-1).Ⴕ;
+        int last = SessionState.StateFlags.GetStateEntry(-1).LastIndex;
 
         ACPI.FIELD.Write(Fan, 3);
-        ท.AcpiDebugRequest write = Assert.Single(SessionState.StateFlags.GetStateEntry(last).Ⴖ);
-        Assert.Equal(ท.AcpiDebugOperation.DNRR_FIELD_WRITE, write.__ndc0092dd4ec3de88606c2d81);
+        AcpiDebuggerState.AcpiDebugRequest write = Assert.Single(SessionState.StateFlags.GetStateEntry(last).Requests);
+        Assert.Equal(AcpiDebuggerState.AcpiDebugOperation.DNRR_FIELD_WRITE, write.Operation);
     }
 
     [Fact]

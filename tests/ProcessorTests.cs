@@ -28,13 +28,13 @@ public class ProcessorTests : BackendTest
         {
             var page = new ᄾ();
             Field<ComboBox>(page, "cbxDC").SelectedIndex = 3;
-            Assert.Equal(ProcessorSpeedMode.MaximumBattery, Connection.Accessors.Devices.DeviceBuffer.GetBuffer().__nf13206c675faab697b9fcb3c);
+            Assert.Equal(ProcessorSpeedMode.MaximumBattery, Connection.Accessors.Devices.DeviceBuffer.GetBuffer().BatteryMode);
             Reconnect();
             Assert.Equal(3, Field<ComboBox>(new ᄾ(), "cbxDC").SelectedIndex);
         }
         finally
         {
-            Connection.Accessors.Devices.DeviceBuffer.SetBytes((byte)before.__n04434f8ee512dd98b83ed8a7, (byte)before.__nf13206c675faab697b9fcb3c);
+            Connection.Accessors.Devices.DeviceBuffer.SetBytes((byte)before.AcMode, (byte)before.BatteryMode);
         }
     }
 

@@ -61,7 +61,7 @@ public class TrayTests : BackendTest
         {
             foreach (ProcessorSpeedMode mode in new[] { ProcessorSpeedMode.MaximumPerformance, ProcessorSpeedMode.MaximumBattery })
             {
-                Connection.Accessors.Devices.DeviceBuffer.SetBytes((byte)mode, (byte)before.__nf13206c675faab697b9fcb3c);
+                Connection.Accessors.Devices.DeviceBuffer.SetBytes((byte)mode, (byte)before.BatteryMode);
                 Clock.Tick();
                 string[] lines = Tooltip().Split('\n');
                 Assert.Equal("Notebook Hardware Control", lines[0]);
@@ -72,7 +72,7 @@ public class TrayTests : BackendTest
         }
         finally
         {
-            Connection.Accessors.Devices.DeviceBuffer.SetBytes((byte)before.__n04434f8ee512dd98b83ed8a7, (byte)before.__nf13206c675faab697b9fcb3c);
+            Connection.Accessors.Devices.DeviceBuffer.SetBytes((byte)before.AcMode, (byte)before.BatteryMode);
         }
     }
 

@@ -948,7 +948,7 @@ namespace TALVALIX
         {
             List<string> methods;
             List<int> blockLines;
-            DORBEZO.ACPI.น.ธ compiled;
+            DORBEZO.ACPI.CompilerDefinitions.CompileResult compiled;
             ParseResult result;
 
             if (text == null || text.Length == 0)
@@ -976,13 +976,13 @@ namespace TALVALIX
                 return ParseResult.TryCompileFailed;
             }
 
-            selected_line = compiled.ვ;
+            selected_line = compiled.Line;
 
-            if (!compiled.__n9c98f7347871507506bc0b15)
+            if (!compiled.Succeeded)
             {
-                if (compiled.ე != null && compiled.ე != "")
+                if (compiled.CompilerOutput != null && compiled.CompilerOutput != "")
                 {
-                    currentBlock = compiled.ე;
+                    currentBlock = compiled.CompilerOutput;
 
                     return ParseResult.CompileFailed;
                 }
@@ -990,10 +990,10 @@ namespace TALVALIX
                 return ParseResult.TryCompileFailed;
             }
 
-            _payloads = compiled.ൽ;
-            _method_source_code = compiled.ൻ;
+            _payloads = compiled.MethodAml;
+            _method_source_code = compiled.MethodSources;
             _methodNames = methods;
-            currentBlock = compiled.ე;
+            currentBlock = compiled.CompilerOutput;
 
             return ParseResult.Success;
         }

@@ -29,11 +29,11 @@ namespace NHC_PROGRAM
             set { Settings.Set(BatteryKey, value); Apply(); }
         }
 
-        public static __ne4447b5aaba5f6352e2d3c5a Read()
+        public static SpeedModes Read()
         {
-            var modes = new __ne4447b5aaba5f6352e2d3c5a();
-            modes.__n04434f8ee512dd98b83ed8a7 = AcMode;
-            modes.__nf13206c675faab697b9fcb3c = BatteryMode;
+            var modes = new SpeedModes();
+            modes.AcMode = AcMode;
+            modes.BatteryMode = BatteryMode;
             return modes;
         }
 

@@ -39,7 +39,7 @@ namespace TALVALIX.Backend
                     }
 
                     /// <summary>Compiles methods (name, source, name, source, ...) with iasl; blockLines: their first lines in the editor.</summary>
-                    public static น.ธ GetResult(List<string> methods, List<int> blockLines)
+                    public static CompilerDefinitions.CompileResult GetResult(List<string> methods, List<int> blockLines)
                     {
                         return AcpiMethods.Compile(methods);
                     }

@@ -99,7 +99,7 @@ namespace TALVALIX.Backend
                         }
 
                         /// <summary>The requests recorded after index last (-1: all).</summary>
-                        public static ท GetStateEntry(int last)
+                        public static AcpiDebuggerState GetStateEntry(int last)
                         {
                             return AcpiDebugger.Since(last);
                         }

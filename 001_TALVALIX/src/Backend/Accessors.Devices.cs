@@ -14,13 +14,13 @@ namespace TALVALIX.Backend
                 public static class DeviceBuffer
                 {
                     /// <summary>The speed modes on AC and on battery, whether NHC controls the speed, whether it can.</summary>
-                    public static ผ.__n5015569f0fd7101ab9f65840 GetBuffer()
+                    public static SpeedDefinitions.SpeedModeSettings GetBuffer()
                     {
-                        var buffer = new ผ.__n5015569f0fd7101ab9f65840();
-                        buffer.__n04434f8ee512dd98b83ed8a7 = SpeedControl.AcMode;
-                        buffer.__nf13206c675faab697b9fcb3c = SpeedControl.BatteryMode;
-                        buffer.__n5c84838eda61ed4206d386f6 = SpeedControl.Controlled;
-                        buffer.__n1e27af21e3a69c8f782c1401 = NHC_PROGRAM.Devices.NotebookDevice.Current != null;
+                        var buffer = new SpeedDefinitions.SpeedModeSettings();
+                        buffer.AcMode = SpeedControl.AcMode;
+                        buffer.BatteryMode = SpeedControl.BatteryMode;
+                        buffer.Controlled = SpeedControl.Controlled;
+                        buffer.Available = NHC_PROGRAM.Devices.NotebookDevice.Current != null;
                         return buffer;
                     }
 

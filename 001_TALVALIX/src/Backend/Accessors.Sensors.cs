@@ -10,7 +10,7 @@ namespace TALVALIX.Backend
             public static class ݿ
             {
                 /// <summary>The processor speed mode on AC and on battery.</summary>
-                public static DORBEZO.__ne4447b5aaba5f6352e2d3c5a GetDefinition()
+                public static DORBEZO.SpeedModes GetDefinition()
                 {
                     return SpeedControl.Read();
                 }

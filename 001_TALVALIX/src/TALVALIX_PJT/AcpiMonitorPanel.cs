@@ -98,7 +98,7 @@ namespace TALVALIX
 
 			if (count == 1)
 			{
-				lastGroup = entry.ވ;
+				lastGroup = entry.Group;
 				groupLabel.Label.Text = entry.Definition.Description;
 				groupLabel.PictureBox.Image = meter.GetIcon(entry.Definition.Icon);
 
@@ -122,9 +122,9 @@ namespace TALVALIX
 				return;
 			}
 
-			if (entry.ވ != lastGroup)
+			if (entry.Group != lastGroup)
 			{
-				lastGroup = entry.ވ;
+				lastGroup = entry.Group;
 
 				var group = new garvetraTooltip();
 				group.AutoSize = groupLabel.AutoSize;

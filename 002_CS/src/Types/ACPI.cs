@@ -11,17 +11,17 @@ namespace DORBEZO.ACPI.AcpiDebuggerCommunication {
         ACPI_DEBUGGER_ERROR = 8                     // a control class failed
     }
     // the ACPI requests the debugger recorded since a given index
-    public class ท {
-        public ท.AcpiDebugRequest[] Ⴖ;              // the requests
-        public int Ⴕ;                               // index of the last request (ask again from here)
+    public class AcpiDebuggerState {
+        public AcpiDebuggerState.AcpiDebugRequest[] Requests;              // the requests
+        public int LastIndex;                               // index of the last request (ask again from here)
         public class AcpiDebugRequest {
-            public AcpiDebugOperation __ndc0092dd4ec3de88606c2d81; // operation
-            public string ࡩ;                        // object path
-            public int Ⴘ;                           // value / first argument
-            public int Ⴙ;                           // second argument (index, length, element kind)
-            public string __n8e82917a906204a1756e98d9; // element name, package path or data text
-            public int Ⴚ;                           // error code (< 0) or 0
-            public bool ඐ;                          // result
+            public AcpiDebugOperation Operation; // operation
+            public string Path;                        // object path
+            public int Value;                           // value / first argument
+            public int Argument;                           // second argument (index, length, element kind)
+            public string Text; // element name, package path or data text
+            public int ErrorCode;                           // error code (< 0) or 0
+            public bool Result;                          // result
         }
         public enum AcpiDebugOperation {
             DNRR_NAME_READ,
@@ -86,13 +86,13 @@ namespace DORBEZO.ACPI {
         }
     }
     // result of compiling methods to AML (iasl)
-    public static class น {
-        public class ธ {
-            public bool __n9c98f7347871507506bc0b15;    // compiled without errors
-            public int ვ;                               // line the compiler reported
-            public string ე;                            // compiler output
-            public List<byte[]> ൽ;                      // AML of each method
-            public List<string> ൻ;                      // source of each method
+    public static class CompilerDefinitions {
+        public class CompileResult {
+            public bool Succeeded;    // compiled without errors
+            public int Line;                               // line the compiler reported
+            public string CompilerOutput;                            // compiler output
+            public List<byte[]> MethodAml;                      // AML of each method
+            public List<string> MethodSources;                      // source of each method
         }
     }
 }

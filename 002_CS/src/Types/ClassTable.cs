@@ -5,7 +5,7 @@ namespace DORBEZO {
         public static class ClassTable {
             [Serializable()]
             public class ClassEntry {
-                public int ވ;                                // group the class belongs to (monitoring lists group by it)
+                public int Group;                                // group the class belongs to (monitoring lists group by it)
                 public ClassEntry.ClassDefinition Definition = new ClassEntry.ClassDefinition();
                 [Serializable()]
                 public class ClassDefinition {

@@ -1,4 +1,4 @@
-using Op = DORBEZO.ACPI.AcpiDebuggerCommunication.ท.AcpiDebugOperation;
+using Op = DORBEZO.ACPI.AcpiDebuggerCommunication.AcpiDebuggerState.AcpiDebugOperation;
 
 namespace NHC_PROGRAM.Acpi
 {

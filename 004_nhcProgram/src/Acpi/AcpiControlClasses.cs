@@ -6,7 +6,7 @@ using System.Reflection;
 using DORBEZO;
 using DORBEZO.ACPI.AcpiDebuggerCommunication;
 using NHC_PROGRAM.Devices;
-using Op = DORBEZO.ACPI.AcpiDebuggerCommunication.ท.AcpiDebugOperation;
+using Op = DORBEZO.ACPI.AcpiDebuggerCommunication.AcpiDebuggerState.AcpiDebugOperation;
 
 namespace NHC_PROGRAM.Acpi
 {
@@ -243,7 +243,7 @@ namespace NHC_PROGRAM.Acpi
             item.Close = Function(type, "close");
             item.Refresh = Function(type, "refresh");
             item.HighspeedRefresh = Function(type, "highspeed_refresh");
-            var entry = new Definitions.ClassTable.ClassEntry { ވ = index };
+            var entry = new Definitions.ClassTable.ClassEntry { Group = index };
             item.Entry = entry;
             Definitions.ClassTable.ClassEntry.ClassDefinition definition = entry.Definition;
             definition.Name = type.Name;

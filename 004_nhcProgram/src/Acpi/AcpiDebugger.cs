@@ -15,7 +15,7 @@ namespace NHC_PROGRAM.Acpi
         private const int Capacity = 5000;
 
         private static readonly object sync = new object();
-        private static readonly List<ท.AcpiDebugRequest> requests = new List<ท.AcpiDebugRequest>();
+        private static readonly List<AcpiDebuggerState.AcpiDebugRequest> requests = new List<AcpiDebuggerState.AcpiDebugRequest>();
         private static int firstIndex;
 
         /// <summary>The debugger is on: requests are recorded.</summary>
@@ -46,19 +46,19 @@ namespace NHC_PROGRAM.Acpi
         }
 
         /// <summary>Records a request while the debugger is on; returns its result.</summary>
-        public static bool Record(ท.AcpiDebugOperation operation, string name, int first, int second, string text, int error, bool result)
+        public static bool Record(AcpiDebuggerState.AcpiDebugOperation operation, string name, int first, int second, string text, int error, bool result)
         {
             if (!Tracing || (result && OnlyErrors))
                 return result;
-            var request = new ท.AcpiDebugRequest
+            var request = new AcpiDebuggerState.AcpiDebugRequest
             {
-                __ndc0092dd4ec3de88606c2d81 = operation,
-                ࡩ = name,
-                Ⴘ = first,
-                Ⴙ = second,
-                __n8e82917a906204a1756e98d9 = text,
-                Ⴚ = error,
-                ඐ = result
+                Operation = operation,
+                Path = name,
+                Value = first,
+                Argument = second,
+                Text = text,
+                ErrorCode = error,
+                Result = result
             };
             lock (sync)
             {
@@ -72,7 +72,7 @@ namespace NHC_PROGRAM.Acpi
             return result;
         }
 
-        public static bool Record(ท.AcpiDebugOperation operation, string name, int first, bool result)
+        public static bool Record(AcpiDebuggerState.AcpiDebugOperation operation, string name, int first, bool result)
         {
             return Record(operation, name, first, 0, null, 0, result);
         }
@@ -82,16 +82,16 @@ namespace NHC_PROGRAM.Acpi
             get { return firstIndex + requests.Count; }
         }
 
-        /// <summary>The requests recorded after index last (-1: all); Ⴕ is the last one's index.</summary>
-        public static ท Since(int last)
+        /// <summary>The requests recorded after index last (-1: all); LastIndex is the last one's index.</summary>
+        public static AcpiDebuggerState Since(int last)
         {
             lock (sync)
             {
                 int from = last + 1 - firstIndex;
                 if (from < 0 || last < 0)
                     from = 0;
-                var state = new ท { Ⴕ = NextIndex - 1 };
-                state.Ⴖ = from >= requests.Count ? new ท.AcpiDebugRequest[0] : requests.GetRange(from, requests.Count - from).ToArray();
+                var state = new AcpiDebuggerState { LastIndex = NextIndex - 1 };
+                state.Requests = from >= requests.Count ? new AcpiDebuggerState.AcpiDebugRequest[0] : requests.GetRange(from, requests.Count - from).ToArray();
                 return state;
             }
         }
@@ -133,7 +133,7 @@ namespace NHC_PROGRAM.Acpi
                 if (!ok)
                     error = kind == 1 ? -4 : kind == 2 ? -5 : -2;
             }
-            return Record(ท.AcpiDebugOperation.DNRR_ELEMENT_READ, ElementPath(method, name), value, kind, index.ToString("X4") + element, error, ok);
+            return Record(AcpiDebuggerState.AcpiDebugOperation.DNRR_ELEMENT_READ, ElementPath(method, name), value, kind, index.ToString("X4") + element, error, ok);
         }
 
         public static bool WriteElement(string method, string name, int kind, int index, string element, int value)
@@ -149,7 +149,7 @@ namespace NHC_PROGRAM.Acpi
                 if (!ok)
                     error = kind == 1 ? -4 : kind == 2 ? -5 : -3;
             }
-            return Record(ท.AcpiDebugOperation.DNRR_ELEMENT_WRITE, ElementPath(method, name), value, kind, index.ToString("X4") + element, error, ok);
+            return Record(AcpiDebuggerState.AcpiDebugOperation.DNRR_ELEMENT_WRITE, ElementPath(method, name), value, kind, index.ToString("X4") + element, error, ok);
         }
 
         private static string ElementPath(string method, string name)

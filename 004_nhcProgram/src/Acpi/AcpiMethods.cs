@@ -65,7 +65,7 @@ namespace NHC_PROGRAM.Acpi
         }
 
         /// <summary>Compiles methods (name, source, name, source, ...) with iasl.</summary>
-        public static น.ธ Compile(List<string> methods)
+        public static CompilerDefinitions.CompileResult Compile(List<string> methods)
         {
             if (methods == null || methods.Count < 2)
                 return null;
@@ -97,19 +97,19 @@ namespace NHC_PROGRAM.Acpi
             }
             text.Append("}\r\n");
 
-            var result = new น.ธ { ვ = line - 2, ൻ = sources };
+            var result = new CompilerDefinitions.CompileResult { Line = line - 2, MethodSources = sources };
             string folder = Iasl.WorkFolder();
             try
             {
                 File.WriteAllText(Path.Combine(folder, SourceFile), text.ToString());
                 string output;
                 int code = Iasl.Run(SourceFile, folder, out output);
-                result.ე = output;
+                result.CompilerOutput = output;
                 string aml = Path.Combine(folder, Path.ChangeExtension(SourceFile, ".aml"));
                 if (code != 0 || !File.Exists(aml))
                     return result;
-                result.ൽ = MethodCode(File.ReadAllBytes(aml));
-                result.__n9c98f7347871507506bc0b15 = result.ൽ != null && result.ൽ.Count == methods.Count / 2;
+                result.MethodAml = MethodCode(File.ReadAllBytes(aml));
+                result.Succeeded = result.MethodAml != null && result.MethodAml.Count == methods.Count / 2;
                 return result;
             }
             finally

@@ -4,8 +4,8 @@ using System.Drawing;
 
 using DORBEZO;
 
-using AcpiDebugRequest = DORBEZO.ACPI.AcpiDebuggerCommunication.ท.AcpiDebugRequest;
-using AcpiDebugOperation = DORBEZO.ACPI.AcpiDebuggerCommunication.ท.AcpiDebugOperation;
+using AcpiDebugRequest = DORBEZO.ACPI.AcpiDebuggerCommunication.AcpiDebuggerState.AcpiDebugRequest;
+using AcpiDebugOperation = DORBEZO.ACPI.AcpiDebuggerCommunication.AcpiDebuggerState.AcpiDebugOperation;
 
 namespace TALVALIX
 {
@@ -29,19 +29,19 @@ namespace TALVALIX
         public void TrimOutput()
         {
             Int32 count, i;
-            DORBEZO.ACPI.AcpiDebuggerCommunication.ท debug_state;
+            DORBEZO.ACPI.AcpiDebuggerCommunication.AcpiDebuggerState debug_state;
 
             ndtm_nhc_scintilla_debug.IsReadOnly = false;
 
             debug_state = Backend.Connection.Accessors.ConfigStore.SessionState.StateFlags.GetStateEntry(ndtm_last_select);
 
-            if (debug_state.Ⴖ != null)
+            if (debug_state.Requests != null)
             {
-                for (i = 0; i < debug_state.Ⴖ.Length; i++)
-                    AppendRequest(debug_state.Ⴖ[i]);
+                for (i = 0; i < debug_state.Requests.Length; i++)
+                    AppendRequest(debug_state.Requests[i]);
             }
 
-            ndtm_last_select = debug_state.Ⴕ;
+            ndtm_last_select = debug_state.LastIndex;
 
             // clean output
             if (ndtm_nhc_scintilla_debug.Lines.Count > 15000)
@@ -72,137 +72,137 @@ namespace TALVALIX
             if (nhc_debuginfo == null)
                 return;
 
-            switch (nhc_debuginfo.__ndc0092dd4ec3de88606c2d81)
+            switch (nhc_debuginfo.Operation)
             {
                 case AcpiDebugOperation.DNRR_NAME_READ:
                     set_output_time_title("ACPI.NAME.Read");
-                    add_argument_string(nhc_debuginfo.ࡩ, ",");
-                    add_argument_ref(nhc_debuginfo.Ⴘ);
-                    add_boolean(nhc_debuginfo.ඐ);
+                    add_argument_string(nhc_debuginfo.Path, ",");
+                    add_argument_ref(nhc_debuginfo.Value);
+                    add_boolean(nhc_debuginfo.Result);
                     break;
 
                 case AcpiDebugOperation.DNRR_NAME_WRITE:
                     set_output_time_title("ACPI.NAME.Write");
-                    add_argument_string(nhc_debuginfo.ࡩ, ",");
-                    add_argument_numerical(nhc_debuginfo.Ⴘ);
-                    add_boolean(nhc_debuginfo.ඐ);
+                    add_argument_string(nhc_debuginfo.Path, ",");
+                    add_argument_numerical(nhc_debuginfo.Value);
+                    add_boolean(nhc_debuginfo.Result);
                     break;
 
                 case AcpiDebugOperation.DNRR_PACKAGE_READ:
                     set_output_time_title("ACPI.PACKAGE.Read");
-                    add_argument_string(nhc_debuginfo.ࡩ, ",");
-                    add_argument_string(nhc_debuginfo.__n8e82917a906204a1756e98d9, ",");
-                    add_argument_ref(nhc_debuginfo.Ⴘ);
-                    add_boolean(nhc_debuginfo.ඐ);
+                    add_argument_string(nhc_debuginfo.Path, ",");
+                    add_argument_string(nhc_debuginfo.Text, ",");
+                    add_argument_ref(nhc_debuginfo.Value);
+                    add_boolean(nhc_debuginfo.Result);
                     break;
 
                 case AcpiDebugOperation.DNRR_PACKAGE_WRITE:
                     set_output_time_title("ACPI.PACKAGE.Write");
-                    add_argument_string(nhc_debuginfo.ࡩ, ",");
-                    add_argument_string(nhc_debuginfo.__n8e82917a906204a1756e98d9, ",");
-                    add_argument_numerical(nhc_debuginfo.Ⴘ);
-                    add_boolean(nhc_debuginfo.ඐ);
+                    add_argument_string(nhc_debuginfo.Path, ",");
+                    add_argument_string(nhc_debuginfo.Text, ",");
+                    add_argument_numerical(nhc_debuginfo.Value);
+                    add_boolean(nhc_debuginfo.Result);
                     break;
 
                 case AcpiDebugOperation.DNRR_BUFFER_READ:
                     set_output_time_title("ACPI.BUFFER.Read");
-                    add_argument_string(nhc_debuginfo.ࡩ, ",");
-                    add_argument_numerical(nhc_debuginfo.Ⴘ, ",");
-                    add_argument_ref(nhc_debuginfo.Ⴙ);
-                    add_boolean(nhc_debuginfo.ඐ);
+                    add_argument_string(nhc_debuginfo.Path, ",");
+                    add_argument_numerical(nhc_debuginfo.Value, ",");
+                    add_argument_ref(nhc_debuginfo.Argument);
+                    add_boolean(nhc_debuginfo.Result);
                     break;
 
                 case AcpiDebugOperation.DNRR_BUFFER_WRITE:
                     set_output_time_title("ACPI.BUFFER.Write");
-                    add_argument_string(nhc_debuginfo.ࡩ, ",");
-                    add_argument_numerical(nhc_debuginfo.Ⴘ, ",");
-                    add_argument_numerical(nhc_debuginfo.Ⴙ);
-                    add_boolean(nhc_debuginfo.ඐ);
+                    add_argument_string(nhc_debuginfo.Path, ",");
+                    add_argument_numerical(nhc_debuginfo.Value, ",");
+                    add_argument_numerical(nhc_debuginfo.Argument);
+                    add_boolean(nhc_debuginfo.Result);
                     break;
 
                 case AcpiDebugOperation.DNRR_METHOD_CALL:
                     set_output_time_title("ACPI.METHOD.Call");
-                    add_argument_string(nhc_debuginfo.ࡩ);
-                    add_boolean(nhc_debuginfo.ඐ);
+                    add_argument_string(nhc_debuginfo.Path);
+                    add_boolean(nhc_debuginfo.Result);
                     break;
 
                 case AcpiDebugOperation.DNRR_METHOD_GET:
                     set_output_time_title("ACPI.METHOD.GetValue");
-                    add_argument_string(nhc_debuginfo.ࡩ, ",");
-                    add_argument_ref(nhc_debuginfo.Ⴘ);
-                    add_boolean(nhc_debuginfo.ඐ);
+                    add_argument_string(nhc_debuginfo.Path, ",");
+                    add_argument_ref(nhc_debuginfo.Value);
+                    add_boolean(nhc_debuginfo.Result);
                     break;
 
                 case AcpiDebugOperation.DNRR_METHOD_SET:
                     set_output_time_title("ACPI.METHOD.SetValue");
-                    add_argument_string(nhc_debuginfo.ࡩ, ",");
-                    add_argument_numerical(nhc_debuginfo.Ⴘ);
-                    add_boolean(nhc_debuginfo.ඐ);
+                    add_argument_string(nhc_debuginfo.Path, ",");
+                    add_argument_numerical(nhc_debuginfo.Value);
+                    add_boolean(nhc_debuginfo.Result);
                     break;
 
                 case AcpiDebugOperation.DNRR_METHOD_SETWITHRETURN:
                     set_output_time_title("ACPI.METHOD.SetValueWithReturn");
-                    add_argument_string(nhc_debuginfo.ࡩ, ",");
-                    add_argument_numerical(nhc_debuginfo.Ⴘ, ",");
-                    add_argument_ref(nhc_debuginfo.Ⴙ);
-                    add_boolean(nhc_debuginfo.ඐ);
+                    add_argument_string(nhc_debuginfo.Path, ",");
+                    add_argument_numerical(nhc_debuginfo.Value, ",");
+                    add_argument_ref(nhc_debuginfo.Argument);
+                    add_boolean(nhc_debuginfo.Result);
                     break;
 
                 case AcpiDebugOperation.DNRR_METHOD_COMPLEXARGUMENT:
                     arg_length = 0;
-                    CipherTables.NumberParser.TryParseHex(nhc_debuginfo.__n8e82917a906204a1756e98d9.Substring(0, 4), ref arg_length);
+                    CipherTables.NumberParser.TryParseHex(nhc_debuginfo.Text.Substring(0, 4), ref arg_length);
 
-                    arg_head = nhc_debuginfo.__n8e82917a906204a1756e98d9.Substring(4, arg_length);
-                    arg_tail = nhc_debuginfo.__n8e82917a906204a1756e98d9.Substring(4 + arg_length, nhc_debuginfo.__n8e82917a906204a1756e98d9.Length - (4 + arg_length));
+                    arg_head = nhc_debuginfo.Text.Substring(4, arg_length);
+                    arg_tail = nhc_debuginfo.Text.Substring(4 + arg_length, nhc_debuginfo.Text.Length - (4 + arg_length));
 
                     set_output_time_title("ACPI.METHOD.ComplexArgument");
-                    add_argument_string(nhc_debuginfo.ࡩ, ",");
+                    add_argument_string(nhc_debuginfo.Path, ",");
                     add_argument_string(arg_head, ",");
-                    add_argument_numerical(nhc_debuginfo.Ⴘ, ",");
+                    add_argument_numerical(nhc_debuginfo.Value, ",");
                     add_argument_string(arg_tail, ",");
-                    add_argument_numerical(nhc_debuginfo.Ⴙ);
-                    add_boolean(nhc_debuginfo.ඐ);
+                    add_argument_numerical(nhc_debuginfo.Argument);
+                    add_boolean(nhc_debuginfo.Result);
                     break;
 
                 case AcpiDebugOperation.DNRR_METHOD_READDATA:
                     set_output_time_title("ACPI.METHOD.ReadData");
-                    add_argument_string(nhc_debuginfo.ࡩ);
-                    add_boolean(nhc_debuginfo.ඐ);
+                    add_argument_string(nhc_debuginfo.Path);
+                    add_boolean(nhc_debuginfo.Result);
 
-                    if (nhc_debuginfo.__n8e82917a906204a1756e98d9 != null)
-                        add_byte_array_buffer(nhc_debuginfo.__n8e82917a906204a1756e98d9);
+                    if (nhc_debuginfo.Text != null)
+                        add_byte_array_buffer(nhc_debuginfo.Text);
                     break;
 
                 case AcpiDebugOperation.DNRR_METHOD_WRITEDATA:
                     set_output_time_title("ACPI.METHOD.WriteData");
-                    add_argument_string(nhc_debuginfo.ࡩ, ",");
-                    add_argument_numerical(nhc_debuginfo.Ⴘ, ",");
-                    add_argument_numerical(nhc_debuginfo.Ⴙ, ",");
-                    add_argument_string(nhc_debuginfo.__n8e82917a906204a1756e98d9);
+                    add_argument_string(nhc_debuginfo.Path, ",");
+                    add_argument_numerical(nhc_debuginfo.Value, ",");
+                    add_argument_numerical(nhc_debuginfo.Argument, ",");
+                    add_argument_string(nhc_debuginfo.Text);
 
-                    switch (nhc_debuginfo.Ⴚ)
+                    switch (nhc_debuginfo.ErrorCode)
                     {
                         case -1: add_request_output_string(Translation.Translate("ERROR_ACPIDEBUG_METHOD_NAME_NOT_FOUND")); break;
                         case -3: add_request_output_string(Translation.Translate("ERROR_ACPIDEBUG_INDEX_TOO_LARGE")); break;
                         case -4: add_request_output_string(Translation.Translate("ERROR_ACPIDEBUG_DATA_LENGTH_TOO_LARGE")); break;
                         case -5: add_request_output_string(Translation.Translate("ERROR_ACPIDEBUG_INDEX_PLUS_DATA_LENGTH_TOO_LARGE")); break;
                         case -6: add_request_output_string(Translation.Translate("ERROR_ACPIDEBUG_DATA_ARRAY_TOO_SMALL")); break;
-                        default: add_boolean(nhc_debuginfo.ඐ); break;
+                        default: add_boolean(nhc_debuginfo.Result); break;
                     }
                     break;
 
                 case AcpiDebugOperation.DNRR_FIELD_READ:
                     set_output_time_title("ACPI.FIELD.Read");
-                    add_argument_string(nhc_debuginfo.ࡩ, ",");
-                    add_argument_ref(nhc_debuginfo.Ⴘ);
-                    add_boolean(nhc_debuginfo.ඐ);
+                    add_argument_string(nhc_debuginfo.Path, ",");
+                    add_argument_ref(nhc_debuginfo.Value);
+                    add_boolean(nhc_debuginfo.Result);
                     break;
 
                 case AcpiDebugOperation.DNRR_FIELD_WRITE:
                     set_output_time_title("ACPI.FIELD.Write");
-                    add_argument_string(nhc_debuginfo.ࡩ, ",");
-                    add_argument_numerical(nhc_debuginfo.Ⴘ);
-                    add_boolean(nhc_debuginfo.ඐ);
+                    add_argument_string(nhc_debuginfo.Path, ",");
+                    add_argument_numerical(nhc_debuginfo.Value);
+                    add_boolean(nhc_debuginfo.Result);
                     break;
 
                 case AcpiDebugOperation.DNRR_FIELD_READ_BY_OFFSET:
@@ -210,17 +210,17 @@ namespace TALVALIX
                     access_type = null;
                     lock_rule = null;
                     update_rule = null;
-                    add_bytefield_option_from_number(ref field_flags, ref access_type, ref lock_rule, ref update_rule, nhc_debuginfo.__n8e82917a906204a1756e98d9);
+                    add_bytefield_option_from_number(ref field_flags, ref access_type, ref lock_rule, ref update_rule, nhc_debuginfo.Text);
 
                     set_output_time_title("ACPI.FIELD.ReadByOffset");
-                    add_argument_string(nhc_debuginfo.ࡩ, ",");
-                    add_argument_ref(nhc_debuginfo.Ⴘ, ",");
-                    add_argument_numerical(nhc_debuginfo.Ⴙ, ",");
+                    add_argument_string(nhc_debuginfo.Path, ",");
+                    add_argument_ref(nhc_debuginfo.Value, ",");
+                    add_argument_numerical(nhc_debuginfo.Argument, ",");
                     add_argument_numerical(field_flags, ",");
                     add_argument_string(access_type, ",");
                     add_argument_string(lock_rule, ",");
                     add_argument_string(update_rule);
-                    add_boolean(nhc_debuginfo.ඐ);
+                    add_boolean(nhc_debuginfo.Result);
                     break;
 
                 case AcpiDebugOperation.DNRR_FIELD_WRITE_BY_OFFSET:
@@ -228,17 +228,17 @@ namespace TALVALIX
                     access_type = null;
                     lock_rule = null;
                     update_rule = null;
-                    add_bytefield_option_from_number(ref field_flags, ref access_type, ref lock_rule, ref update_rule, nhc_debuginfo.__n8e82917a906204a1756e98d9);
+                    add_bytefield_option_from_number(ref field_flags, ref access_type, ref lock_rule, ref update_rule, nhc_debuginfo.Text);
 
                     set_output_time_title("ACPI.FIELD.WriteByOffset");
-                    add_argument_string(nhc_debuginfo.ࡩ, ",");
-                    add_argument_numerical(nhc_debuginfo.Ⴘ, ",");
-                    add_argument_numerical(nhc_debuginfo.Ⴙ, ",");
+                    add_argument_string(nhc_debuginfo.Path, ",");
+                    add_argument_numerical(nhc_debuginfo.Value, ",");
+                    add_argument_numerical(nhc_debuginfo.Argument, ",");
                     add_argument_numerical(field_flags, ",");
                     add_argument_string(access_type, ",");
                     add_argument_string(lock_rule, ",");
                     add_argument_string(update_rule);
-                    add_boolean(nhc_debuginfo.ඐ);
+                    add_boolean(nhc_debuginfo.Result);
                     break;
 
                 case AcpiDebugOperation.DNRR_ELEMENT_READ:
@@ -246,39 +246,39 @@ namespace TALVALIX
                     target_elementname = null;
                     element_index = 0;
                     element_path = null;
-                    set_object_path(nhc_debuginfo.ࡩ, nhc_debuginfo.__n8e82917a906204a1756e98d9, ref target_path, ref target_elementname, ref element_index, ref element_path);
+                    set_object_path(nhc_debuginfo.Path, nhc_debuginfo.Text, ref target_path, ref target_elementname, ref element_index, ref element_path);
 
-                    switch (nhc_debuginfo.Ⴙ)
+                    switch (nhc_debuginfo.Argument)
                     {
                         case 0:
                             set_output_time_title("ACPI.NAME.Read");
                             add_argument_string(target_path, ",");
                             add_argument_string(target_elementname, ",");
-                            add_argument_ref(nhc_debuginfo.Ⴘ);
+                            add_argument_ref(nhc_debuginfo.Value);
                             break;
                         case 1:
                             set_output_time_title("ACPI.BUFFER.Read");
                             add_argument_string(target_path, ",");
                             add_argument_string(target_elementname, ",");
                             add_argument_numerical(element_index, ",");
-                            add_argument_ref(nhc_debuginfo.Ⴘ);
+                            add_argument_ref(nhc_debuginfo.Value);
                             break;
                         case 2:
                             set_output_time_title("ACPI.PACKAGE.Read");
                             add_argument_string(target_path, ",");
                             add_argument_string(target_elementname, ",");
                             add_argument_string(element_path, ",");
-                            add_argument_ref(nhc_debuginfo.Ⴘ);
+                            add_argument_ref(nhc_debuginfo.Value);
                             break;
                     }
 
-                    switch (nhc_debuginfo.Ⴚ)
+                    switch (nhc_debuginfo.ErrorCode)
                     {
                         case -1: add_request_output_string(Translation.Translate("ERROR_ACPIDEBUG_METHOD_NAME_NOT_FOUND")); break;
                         case -2: add_request_output_string(Translation.Translate("ERROR_ACPIDEBUG_ELEMENT_NAME_NOT_FOUND")); break;
                         case -4: add_request_output_string(Translation.Translate("ERROR_ACPIDEBUG_BUFFER_INDEX_TOO_LARGE")); break;
                         case -5: add_request_output_string(Translation.Translate("ERROR_ACPIDEBUG_PACKAGE_PATH_INVALID")); break;
-                        default: add_boolean(nhc_debuginfo.ඐ); break;
+                        default: add_boolean(nhc_debuginfo.Result); break;
                     }
                     break;
 
@@ -287,83 +287,83 @@ namespace TALVALIX
                     target_elementname = null;
                     element_index = 0;
                     element_path = null;
-                    set_object_path(nhc_debuginfo.ࡩ, nhc_debuginfo.__n8e82917a906204a1756e98d9, ref target_path, ref target_elementname, ref element_index, ref element_path);
+                    set_object_path(nhc_debuginfo.Path, nhc_debuginfo.Text, ref target_path, ref target_elementname, ref element_index, ref element_path);
 
-                    switch (nhc_debuginfo.Ⴙ)
+                    switch (nhc_debuginfo.Argument)
                     {
                         case 0:
                             set_output_time_title("ACPI.NAME.Write");
                             add_argument_string(target_path, ",");
                             add_argument_string(target_elementname, ",");
-                            add_argument_numerical(nhc_debuginfo.Ⴘ);
+                            add_argument_numerical(nhc_debuginfo.Value);
                             break;
                         case 1:
                             set_output_time_title("ACPI.BUFFER.Write");
                             add_argument_string(target_path, ",");
                             add_argument_string(target_elementname, ",");
                             add_argument_numerical(element_index, ",");
-                            add_argument_numerical(nhc_debuginfo.Ⴘ);
+                            add_argument_numerical(nhc_debuginfo.Value);
                             break;
                         case 2:
                             set_output_time_title("ACPI.PACKAGE.Write");
                             add_argument_string(target_path, ",");
                             add_argument_string(target_elementname, ",");
                             add_argument_string(element_path, ",");
-                            add_argument_numerical(nhc_debuginfo.Ⴘ);
+                            add_argument_numerical(nhc_debuginfo.Value);
                             break;
                     }
 
-                    switch (nhc_debuginfo.Ⴚ)
+                    switch (nhc_debuginfo.ErrorCode)
                     {
                         case -1: add_request_output_string(Translation.Translate("ERROR_ACPIDEBUG_METHOD_NAME_NOT_FOUND")); break;
                         case -2: add_request_output_string(Translation.Translate("ERROR_ACPIDEBUG_ELEMENT_NAME_NOT_FOUND")); break;
                         case -3: add_request_output_string(Translation.Translate("ERROR_ACPIDEBUG_WRITE_VALUE_TOO_LARGE")); break;
                         case -4: add_request_output_string(Translation.Translate("ERROR_ACPIDEBUG_BUFFER_INDEX_TOO_LARGE")); break;
                         case -5: add_request_output_string(Translation.Translate("ERROR_ACPIDEBUG_PACKAGE_PATH_INVALID")); break;
-                        default: add_boolean(nhc_debuginfo.ඐ); break;
+                        default: add_boolean(nhc_debuginfo.Result); break;
                     }
                     break;
 
                 case AcpiDebugOperation.DNRR_INIT:
-                    set_output_time_title(String.Concat(nhc_debuginfo.ࡩ, ".init"));
+                    set_output_time_title(String.Concat(nhc_debuginfo.Path, ".init"));
                     add_time_space();
-                    add_boolean(nhc_debuginfo.ඐ);
+                    add_boolean(nhc_debuginfo.Result);
                     break;
 
                 case AcpiDebugOperation.DNRR_CLOSE:
-                    set_output_time_title(String.Concat(nhc_debuginfo.ࡩ, ".close"));
+                    set_output_time_title(String.Concat(nhc_debuginfo.Path, ".close"));
                     add_time_space();
-                    add_boolean(nhc_debuginfo.ඐ);
+                    add_boolean(nhc_debuginfo.Result);
                     break;
 
                 case AcpiDebugOperation.DNRR_ON_WRITE:
-                    set_output_time_title(String.Concat(nhc_debuginfo.ࡩ, ".nhc_on_write"));
+                    set_output_time_title(String.Concat(nhc_debuginfo.Path, ".nhc_on_write"));
                     add_time_space();
-                    add_boolean(nhc_debuginfo.ඐ);
+                    add_boolean(nhc_debuginfo.Result);
                     break;
 
                 case AcpiDebugOperation.DNRR_REFRESH:
-                    set_output_time_title(String.Concat(nhc_debuginfo.ࡩ, ".refresh"));
+                    set_output_time_title(String.Concat(nhc_debuginfo.Path, ".refresh"));
                     add_time_space();
-                    add_boolean(nhc_debuginfo.ඐ);
+                    add_boolean(nhc_debuginfo.Result);
                     break;
 
                 case AcpiDebugOperation.DNRR_HIGHSPEEDREFRESH:
-                    set_output_time_title(String.Concat(nhc_debuginfo.ࡩ, ".highspeed_refresh"));
+                    set_output_time_title(String.Concat(nhc_debuginfo.Path, ".highspeed_refresh"));
                     add_time_space();
-                    add_boolean(nhc_debuginfo.ඐ);
+                    add_boolean(nhc_debuginfo.Result);
                     break;
 
                 case AcpiDebugOperation.DNRR_SET_BRIGHTNESS:
-                    set_output_time_title(String.Concat(nhc_debuginfo.ࡩ, ".set_brightness"));
-                    add_argument_numerical(nhc_debuginfo.Ⴘ);
-                    add_boolean(nhc_debuginfo.ඐ);
+                    set_output_time_title(String.Concat(nhc_debuginfo.Path, ".set_brightness"));
+                    add_argument_numerical(nhc_debuginfo.Value);
+                    add_boolean(nhc_debuginfo.Result);
                     break;
 
                 case AcpiDebugOperation.DNRR_GET_BRIGHTNESS:
-                    set_output_time_title(String.Concat(nhc_debuginfo.ࡩ, ".get_brightness"));
-                    add_argument_ref(nhc_debuginfo.Ⴘ);
-                    add_boolean(nhc_debuginfo.ඐ);
+                    set_output_time_title(String.Concat(nhc_debuginfo.Path, ".get_brightness"));
+                    add_argument_ref(nhc_debuginfo.Value);
+                    add_boolean(nhc_debuginfo.Result);
                     break;
             }
         }

@@ -281,7 +281,7 @@ namespace TALVALIX
 
       #endregion
 
-      DORBEZO.ผ.__n5015569f0fd7101ab9f65840 ᥜ;
+      DORBEZO.SpeedDefinitions.SpeedModeSettings ᥜ;
 
       public ᄾ()
       {
@@ -313,9 +313,9 @@ namespace TALVALIX
 
          nhcRefresh();
 
-         chkSpeedControl.Checked = ᥜ.__n5c84838eda61ed4206d386f6;
+         chkSpeedControl.Checked = ᥜ.Controlled;
 
-         if (ᥜ.__n1e27af21e3a69c8f782c1401)
+         if (ᥜ.Available)
          {
             pbxWarning.Visible = false;
          }
@@ -351,7 +351,7 @@ namespace TALVALIX
 
       private void AttachEvents()
       {
-         if (ᥜ.__n1e27af21e3a69c8f782c1401)
+         if (ᥜ.Available)
          {
             cbxAC.SelectedIndexChanged += new System.EventHandler(cbxAC_SelectedIndexChanged);
             cbxDC.SelectedIndexChanged += new System.EventHandler(cbxDC_SelectedIndexChanged);
@@ -378,10 +378,10 @@ namespace TALVALIX
 
          updating = true;
 
-         ᥜ.__n04434f8ee512dd98b83ed8a7 = GetSpeedMode(cbxAC);
-         ᥜ.__nf13206c675faab697b9fcb3c = GetSpeedMode(cbxDC);
+         ᥜ.AcMode = GetSpeedMode(cbxAC);
+         ᥜ.BatteryMode = GetSpeedMode(cbxDC);
 
-         Backend.Connection.Accessors.Devices.DeviceBuffer.SetBytes((byte)ᥜ.__n04434f8ee512dd98b83ed8a7, (byte)ᥜ.__nf13206c675faab697b9fcb3c);
+         Backend.Connection.Accessors.Devices.DeviceBuffer.SetBytes((byte)ᥜ.AcMode, (byte)ᥜ.BatteryMode);
 
          updating = false;
       }
@@ -404,9 +404,9 @@ namespace TALVALIX
 
       private void chkSpeedControl_CheckedChanged(object sender, EventArgs e)
       {
-         ᥜ.__n5c84838eda61ed4206d386f6 = chkSpeedControl.Checked;
+         ᥜ.Controlled = chkSpeedControl.Checked;
 
-         Backend.Connection.Accessors.Devices.DeviceBuffer.SetReady(ᥜ.__n5c84838eda61ed4206d386f6);
+         Backend.Connection.Accessors.Devices.DeviceBuffer.SetReady(ᥜ.Controlled);
       }
 
       public void UpdateArrowVisibility()
@@ -427,7 +427,7 @@ namespace TALVALIX
 
       void LoadSpeedModes()
       {
-         DORBEZO.ผ.__n5015569f0fd7101ab9f65840 buffer = Backend.Connection.Accessors.Devices.DeviceBuffer.GetBuffer();
+         DORBEZO.SpeedDefinitions.SpeedModeSettings buffer = Backend.Connection.Accessors.Devices.DeviceBuffer.GetBuffer();
 
          if (ᥜ == null)
          {
@@ -435,22 +435,22 @@ namespace TALVALIX
 
             updating = true;
 
-            SelectSpeedMode(cbxAC, ᥜ.__n04434f8ee512dd98b83ed8a7);
-            SelectSpeedMode(cbxDC, ᥜ.__nf13206c675faab697b9fcb3c);
+            SelectSpeedMode(cbxAC, ᥜ.AcMode);
+            SelectSpeedMode(cbxDC, ᥜ.BatteryMode);
 
             updating = false;
 
             return;
          }
 
-         if(ᥜ.__n04434f8ee512dd98b83ed8a7 != buffer.__n04434f8ee512dd98b83ed8a7 || ᥜ.__nf13206c675faab697b9fcb3c != buffer.__nf13206c675faab697b9fcb3c)
+         if(ᥜ.AcMode != buffer.AcMode || ᥜ.BatteryMode != buffer.BatteryMode)
          {
             ᥜ = buffer;
 
             updating = true;
 
-            SelectSpeedMode(cbxAC, ᥜ.__n04434f8ee512dd98b83ed8a7);
-            SelectSpeedMode(cbxDC, ᥜ.__nf13206c675faab697b9fcb3c);
+            SelectSpeedMode(cbxAC, ᥜ.AcMode);
+            SelectSpeedMode(cbxDC, ᥜ.BatteryMode);
 
             updating = false;
          }

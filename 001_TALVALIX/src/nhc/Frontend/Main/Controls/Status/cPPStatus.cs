@@ -133,15 +133,15 @@ namespace TALVALIX
 
         public void UpdateSpeedControl()
         {
-            DORBEZO.__ne4447b5aaba5f6352e2d3c5a pIX = Backend.Connection.Accessors.ݿ.GetDefinition();
+            DORBEZO.SpeedModes pIX = Backend.Connection.Accessors.ݿ.GetDefinition();
             ProcessorSpeedMode eMode;
             if (CacheHub.ValueCache.FirstValue == default(ValueDefinitions.FirstValueType))
             {
-                eMode = pIX.__n04434f8ee512dd98b83ed8a7;
+                eMode = pIX.AcMode;
             }
             else
             {
-                eMode = pIX.__nf13206c675faab697b9fcb3c;
+                eMode = pIX.BatteryMode;
             }
 
             switch (eMode)
