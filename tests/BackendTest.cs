@@ -56,13 +56,13 @@ public abstract class BackendTest : IDisposable
 
     public virtual void Dispose()
     {
-        Connection.ٹ();
+        Connection.Disconnect();
     }
 
     protected static void Reconnect()
     {
-        Connection.ٹ();
-        Connection.ۈ(BackendKind.ᖕ, typeof(NHC_PROGRAM.HostLauncher));
+        Connection.Disconnect();
+        Connection.Connect(BackendKind.Hosted, typeof(NHC_PROGRAM.HostLauncher));
     }
 
     protected static T Find<T>(Control parent, Func<T, bool> match) where T : Control

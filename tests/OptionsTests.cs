@@ -68,7 +68,7 @@ public class OptionsTests : BackendTest
         NHC_PROGRAM.Profiles.IdleMode = new[] { 1, 0, 1 };
         try
         {
-            Assert.True(SOLVAVIA.Gate.Dispatch._HandleRender(SOLVAVIA.ProgramInterface.RenderId.զ));
+            Assert.True(SOLVAVIA.Gate.Dispatch._HandleRender(SOLVAVIA.ProgramInterface.RenderId.IdleReload));
             SOLVAVIA.Gate.Pulse();
             SOLVAVIA.Gate.IdleWatcher.Start();
             Assert.False(SOLVAVIA.Gate.Enabled);

@@ -26,11 +26,11 @@ public class ProcessorTests : BackendTest
         var before = Connection.Accessors.Devices.DeviceBuffer.GetBuffer();
         try
         {
-            var page = new ᄾ();
+            var page = new ProcessorSpeedPanel();
             Field<ComboBox>(page, "cbxDC").SelectedIndex = 3;
             Assert.Equal(ProcessorSpeedMode.MaximumBattery, Connection.Accessors.Devices.DeviceBuffer.GetBuffer().BatteryMode);
             Reconnect();
-            Assert.Equal(3, Field<ComboBox>(new ᄾ(), "cbxDC").SelectedIndex);
+            Assert.Equal(3, Field<ComboBox>(new ProcessorSpeedPanel(), "cbxDC").SelectedIndex);
         }
         finally
         {

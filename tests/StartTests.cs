@@ -158,7 +158,7 @@ public class StartTests
     // the main window's view as ProgramHostForm opens it: backend connected, the -open key set
     private static MainView OpenMainView(string openKey)
     {
-        TALVALIX.Backend.Connection.ۈ(TALVALIX.Backend.BackendKind.ᖕ, typeof(NHC_PROGRAM.HostLauncher));
+        TALVALIX.Backend.Connection.Connect(TALVALIX.Backend.BackendKind.Hosted, typeof(NHC_PROGRAM.HostLauncher));
         PageKeys.SetCurrentKey(openKey);
         MainView view = new MainView();
         view.CreateControl();
@@ -168,7 +168,7 @@ public class StartTests
     private static void Close(MainView view)
     {
         view.Dispose();
-        TALVALIX.Backend.Connection.ٹ();
+        TALVALIX.Backend.Connection.Disconnect();
     }
 
     [Fact]

@@ -10,7 +10,7 @@ namespace TALVALIX
 
 			Box panelMain;
 			private System.ComponentModel.IContainer components = null;
-			private ᄹ panelMain_Paint_Area_2;
+			private ProcessorStatusPanel panelMain_Paint_Area_2;
 
 			public CpuFeatureControl() : base() {
 				InitializeComponent();
@@ -53,7 +53,7 @@ namespace TALVALIX
 			#region "Intialize Component"
 			private void InitializeComponent() {
 
-				panelMain_Paint_Area_2 = new ᄹ();
+				panelMain_Paint_Area_2 = new ProcessorStatusPanel();
 
 				this.SuspendLayout();
 				//'

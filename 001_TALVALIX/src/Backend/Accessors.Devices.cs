@@ -77,7 +77,7 @@ namespace TALVALIX.Backend
                 public static class SensorState
                 {
                     /// <summary>Power plans can be read.</summary>
-                    public static bool ی { get { return PowerPlans.Available; } }
+                    public static bool IsAvailable { get { return PowerPlans.Available; } }
 
                     /// <summary>The active plan and a stamp that changes with every change of the plans.</summary>
                     public static bool TryGetReading(ref int plan, ref long stamp)

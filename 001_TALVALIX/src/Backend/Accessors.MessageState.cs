@@ -11,7 +11,7 @@ namespace TALVALIX.Backend
             public static class MessageState
             {
                 /// <summary>The language table to show: a culture tag ("en", "de-de").</summary>
-                public static string ӥ
+                public static string Language
                 {
                     get { return Messages.Language; }
                 }

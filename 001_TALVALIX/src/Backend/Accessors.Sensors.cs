@@ -7,7 +7,7 @@ namespace TALVALIX.Backend
         public static partial class Accessors
         {
             /// <summary>The processor sensors: load, clock, temperatures and their history.</summary>
-            public static class ݿ
+            public static class CpuSensors
             {
                 /// <summary>The processor speed mode on AC and on battery.</summary>
                 public static DORBEZO.SpeedModes GetDefinition()

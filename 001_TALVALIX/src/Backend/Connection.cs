@@ -2,17 +2,17 @@ using System;
 
 namespace TALVALIX.Backend
 {
-    /// <summary>How the user interface reaches the backend: the NHC service (ᖗ) or nhcProgram hosted in nhc.exe (ᖕ).</summary>
+    /// <summary>How the user interface reaches the backend: the NHC service (Service) or nhcProgram hosted in nhc.exe (Hosted).</summary>
     public enum BackendKind
     {
-        ᖗ,
-        ᖕ
+        Service,
+        Hosted
     }
 
     /// <summary>The channel into nhc.exe (SecondaryConnection).</summary>
     public enum Transport
     {
-        ᖘ
+        FormDispatch
     }
 
     /// <summary>The user interface's client of the backend (hosted: nhcProgram runs in this process).</summary>
@@ -23,16 +23,16 @@ namespace TALVALIX.Backend
         public static bool IsActive { get { return isActive; } }
 
         /// <summary>Connects; hostType is the backend's launcher type (hosted) or nhc.exe's form type (service).</summary>
-        public static void ۈ(BackendKind kind, Type hostType)
+        public static void Connect(BackendKind kind, Type hostType)
         {
-            if (isActive || kind != BackendKind.ᖕ)
+            if (isActive || kind != BackendKind.Hosted)
                 return;
             NHC_PROGRAM.Host.Open();
             isActive = true;
         }
 
         /// <summary>Disconnects.</summary>
-        public static void ٹ()
+        public static void Disconnect()
         {
             if (!isActive)
                 return;

@@ -12,7 +12,7 @@ namespace TALVALIX.Backend
         public static bool IsActive { get { return dispatchCall != null && dispatchQuery != null; } }
 
         /// <summary>Connects to nhc.exe's form type.</summary>
-        public static void ۈ(Transport transport, Type formType)
+        public static void Connect(Transport transport, Type formType)
         {
             if (formType == null)
                 return;
@@ -21,7 +21,7 @@ namespace TALVALIX.Backend
         }
 
         /// <summary>Disconnects.</summary>
-        public static void ٹ()
+        public static void Disconnect()
         {
             dispatchCall = null;
             dispatchQuery = null;

@@ -4,7 +4,7 @@ using System.Windows.Forms;
 
 namespace TALVALIX
 {
-    public class ᄿ:UserControlExt
+    public class NhcProRegisteredPanel:UserControlExt
     {
         private System.ComponentModel.IContainer components=null;
 
@@ -115,7 +115,7 @@ namespace TALVALIX
             this.iconPictureBox.TabIndex = 263;
             this.iconPictureBox.TabStop = false;
             // 
-            // ᄿ
+            // NhcProRegisteredPanel
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
@@ -747,15 +747,15 @@ namespace TALVALIX
             }
         }
 
-        public ᄿ ()
+        public NhcProRegisteredPanel ()
         {
             this.InitializeComponent ();
             this.titleLabel.Text = Translation.AppTitle.Text;
-            this.valueLabel.TextKey = ᄿ.PrimaryText;
-            this.headlineLabel.TextKey = ᄿ.SecondaryText;
+            this.valueLabel.TextKey = NhcProRegisteredPanel.PrimaryText;
+            this.headlineLabel.TextKey = NhcProRegisteredPanel.SecondaryText;
             this.iconPictureBox.ToolTipTextKey  = this.headlineLabel.TextKey ;
-            this.detailLabel.TextKey = ᄿ.TertiaryText;
-            this.noteLabel.TextKey = ᄿ.QuaternaryText;
+            this.detailLabel.TextKey = NhcProRegisteredPanel.TertiaryText;
+            this.noteLabel.TextKey = NhcProRegisteredPanel.QuaternaryText;
         }
     }
 }

@@ -13,7 +13,7 @@ namespace TALVALIX
         
         private TooltipPanel imagePanel;
         
-        private ῢ listPanel;
+        private NhcProFeaturesPanel listPanel;
         
         private LicenceLinkPanel tablePanel;
         
@@ -36,7 +36,7 @@ namespace TALVALIX
             mainPanel = new TooltipPanel();
             keyInfoPanel = new KeyInfoPanel();
             tablePanel = new LicenceLinkPanel();
-            listPanel = new ῢ();
+            listPanel = new NhcProFeaturesPanel();
             imagePanel = new TooltipPanel();
             mainPanel.SuspendLayout();
             this.SuspendLayout();

@@ -11,7 +11,7 @@ namespace TALVALIX {
 		///// controls      ..................................
 		private TooltipPanel scrollPanel;
 		private TooltipPanel backgroundPanel;
-		private ᄿ progressPanel;
+		private NhcProRegisteredPanel progressPanel;
 		private OverviewPanel licensePanel;
 		private KeyInfoPanel keyInfoPanel;
 		//boolean start ..
@@ -48,7 +48,7 @@ namespace TALVALIX {
 		    this.backgroundPanel = new TooltipPanel();
 		    this.keyInfoPanel = new KeyInfoPanel();
 		    this.licensePanel = new OverviewPanel();
-		    this.progressPanel = new ᄿ();
+		    this.progressPanel = new NhcProRegisteredPanel();
 		    this.scrollPanel.SuspendLayout();
 			this.SuspendLayout();
 			// 

@@ -16,7 +16,7 @@ namespace TALVALIX
         private HyperlinkControl versionLink;
         public InfoPanel()
         {
-            ր();
+            InitializeComponent();
             titleLabel.Text = TitleText;
             iconBox.ToolTipText = titleLabel.Text;
             subtitleLabel.Text = SubtitleText;
@@ -125,7 +125,7 @@ namespace TALVALIX
         /// Required method for Designer support - do not modify
         /// the contents of this method with the code editor.
         /// </summary>
-        private void ր()
+        private void InitializeComponent()
         {
             this.statusLabel = new garvetraLabel();
             this.subtitleLabel = new garvetraLabel();

@@ -21,11 +21,11 @@ public class StatusPage : Box
 	private garvetraLabel titleLabel;
 	private TooltipPanel graphPanel;
 	private garvetraPictureBox packageImage;
-	private ᄹ summarySection;
+	private ProcessorStatusPanel summarySection;
 	private void InitializeComponent()
 	{
 		this.scrollPanel = new TALVALIX.TooltipPanel();
-		this.summarySection = new ᄹ();
+		this.summarySection = new ProcessorStatusPanel();
 		this.packageImage = new garvetraPictureBox();
 		this.titleLabel = new garvetraLabel();
 		this.graphPanel = new TALVALIX.TooltipPanel();

@@ -70,7 +70,7 @@ namespace SOLVAVIA.ProgramInterface
             public static class Overlays
             {
                 /// <summary>Monitoring runs.</summary>
-                public static bool ݢ
+                public static bool IsActive
                 {
                     get { return Layouts.Active; }
                     set { Layouts.SetActive(value, false); PostRefresh(); }

@@ -37,8 +37,8 @@ namespace SOLVAVIA.ProgramInterface
         Category = Ids.RequestCategory,
         StoreArgument = Ids.StoreArgument,
         SetValue = Ids.SetCulture,
-        ڿ = Ids.SettingsChange,
-        ۀ = Ids.MonitoringRefresh
+        SettingsChange = Ids.SettingsChange,
+        MonitoringRefresh = Ids.MonitoringRefresh
     }
 
     /// <summary>Notifications into nhc.exe (TryDispatchQuery); category 0x06.</summary>
@@ -48,6 +48,6 @@ namespace SOLVAVIA.ProgramInterface
         CheckForUpdates = Ids.CheckForUpdates,
         ExitImmediate = Ids.ExitImmediate,
         Exit = Ids.Exit,
-        զ = Ids.IdleReload
+        IdleReload = Ids.IdleReload
     }
 }

@@ -60,25 +60,25 @@ namespace SOLVAVIA
 
 		internal static partial class NativeMethods
 		{
-			// BroadcastSystemMessage flags: ء = BSF_IGNORECURRENTTASK, ؤ = BSF_POSTMESSAGE
+			// BroadcastSystemMessage flags
 			[Flags]
 			public enum BroadcastOptions : uint
 			{
-				ء = 0x00000002,
-				ؤ = 0x00000010
+				BSF_IGNORECURRENTTASK = 0x00000002,
+				BSF_POSTMESSAGE = 0x00000010
 			}
 
-			// BroadcastSystemMessage recipients: ذ = BSM_APPLICATIONS
-			public enum ث : uint
+			// BroadcastSystemMessage recipients
+			public enum BroadcastRecipients : uint
 			{
-				ذ = 0x00000008
+				BSM_APPLICATIONS = 0x00000008
 			}
 
-			// LASTINPUTINFO: kf = cbSize, ل = dwTime (tick count of the last input)
-			public struct ك
+			// LASTINPUTINFO: dwTime is the tick count of the last input
+			public struct LASTINPUTINFO
 			{
-				public uint kf;
-				public int ل;
+				public uint cbSize;
+				public int dwTime;
 			}
 
 			[DllImport("gdiplus")]
@@ -113,16 +113,16 @@ namespace SOLVAVIA
 				return true;
 			}
 
-			public static int BroadcastSystemMessage(BroadcastOptions options, ref ث recipients, uint msg, UIntPtr wParam, IntPtr lParam)
+			public static int BroadcastSystemMessage(BroadcastOptions options, ref BroadcastRecipients recipients, uint msg, UIntPtr wParam, IntPtr lParam)
 			{
-				return MessageDrop.Send(msg, (ulong)wParam, (long)lParam, (options & BroadcastOptions.ء) != 0) ? 1 : -1;
+				return MessageDrop.Send(msg, (ulong)wParam, (long)lParam, (options & BroadcastOptions.BSF_IGNORECURRENTTASK) != 0) ? 1 : -1;
 			}
 
-			public static bool GetLastInputInfo(ref ك info)
+			public static bool GetLastInputInfo(ref LASTINPUTINFO info)
 			{
-				if (info.kf != 8)
+				if (info.cbSize != 8)
 					return false;
-				return InputWatcher.TryGetLastInputTick(ref info.ل);
+				return InputWatcher.TryGetLastInputTick(ref info.dwTime);
 			}
 
 			public static IntPtr RegisterPowerSettingNotification(IntPtr hRecipient, ref Guid powerSettingGuid, uint flags)

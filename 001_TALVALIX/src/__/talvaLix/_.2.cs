@@ -5,7 +5,7 @@ namespace TALVALIX
    using System.Drawing;
    using DORBEZO;
 
-   public class ᄾ : Box
+   public class ProcessorSpeedPanel : Box
    {
       System.ComponentModel.IContainer components;
 
@@ -228,7 +228,7 @@ namespace TALVALIX
          this.pbxProcessor.TabStop = false;
          this.pbxProcessor.ToolTipTextKey = "PROCESSOR_SPEED_CONTROL";
          // 
-         // ᄾ
+         // ProcessorSpeedPanel
          // 
          this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
          this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
@@ -281,9 +281,9 @@ namespace TALVALIX
 
       #endregion
 
-      DORBEZO.SpeedDefinitions.SpeedModeSettings ᥜ;
+      DORBEZO.SpeedDefinitions.SpeedModeSettings speedSettings;
 
-      public ᄾ()
+      public ProcessorSpeedPanel()
       {
          InitializeComponent();
          InitializeControls();
@@ -313,9 +313,9 @@ namespace TALVALIX
 
          nhcRefresh();
 
-         chkSpeedControl.Checked = ᥜ.Controlled;
+         chkSpeedControl.Checked = speedSettings.Controlled;
 
-         if (ᥜ.Available)
+         if (speedSettings.Available)
          {
             pbxWarning.Visible = false;
          }
@@ -351,7 +351,7 @@ namespace TALVALIX
 
       private void AttachEvents()
       {
-         if (ᥜ.Available)
+         if (speedSettings.Available)
          {
             cbxAC.SelectedIndexChanged += new System.EventHandler(cbxAC_SelectedIndexChanged);
             cbxDC.SelectedIndexChanged += new System.EventHandler(cbxDC_SelectedIndexChanged);
@@ -378,10 +378,10 @@ namespace TALVALIX
 
          updating = true;
 
-         ᥜ.AcMode = GetSpeedMode(cbxAC);
-         ᥜ.BatteryMode = GetSpeedMode(cbxDC);
+         speedSettings.AcMode = GetSpeedMode(cbxAC);
+         speedSettings.BatteryMode = GetSpeedMode(cbxDC);
 
-         Backend.Connection.Accessors.Devices.DeviceBuffer.SetBytes((byte)ᥜ.AcMode, (byte)ᥜ.BatteryMode);
+         Backend.Connection.Accessors.Devices.DeviceBuffer.SetBytes((byte)speedSettings.AcMode, (byte)speedSettings.BatteryMode);
 
          updating = false;
       }
@@ -404,9 +404,9 @@ namespace TALVALIX
 
       private void chkSpeedControl_CheckedChanged(object sender, EventArgs e)
       {
-         ᥜ.Controlled = chkSpeedControl.Checked;
+         speedSettings.Controlled = chkSpeedControl.Checked;
 
-         Backend.Connection.Accessors.Devices.DeviceBuffer.SetReady(ᥜ.Controlled);
+         Backend.Connection.Accessors.Devices.DeviceBuffer.SetReady(speedSettings.Controlled);
       }
 
       public void UpdateArrowVisibility()
@@ -429,28 +429,28 @@ namespace TALVALIX
       {
          DORBEZO.SpeedDefinitions.SpeedModeSettings buffer = Backend.Connection.Accessors.Devices.DeviceBuffer.GetBuffer();
 
-         if (ᥜ == null)
+         if (speedSettings == null)
          {
-            ᥜ = buffer;
+            speedSettings = buffer;
 
             updating = true;
 
-            SelectSpeedMode(cbxAC, ᥜ.AcMode);
-            SelectSpeedMode(cbxDC, ᥜ.BatteryMode);
+            SelectSpeedMode(cbxAC, speedSettings.AcMode);
+            SelectSpeedMode(cbxDC, speedSettings.BatteryMode);
 
             updating = false;
 
             return;
          }
 
-         if(ᥜ.AcMode != buffer.AcMode || ᥜ.BatteryMode != buffer.BatteryMode)
+         if(speedSettings.AcMode != buffer.AcMode || speedSettings.BatteryMode != buffer.BatteryMode)
          {
-            ᥜ = buffer;
+            speedSettings = buffer;
 
             updating = true;
 
-            SelectSpeedMode(cbxAC, ᥜ.AcMode);
-            SelectSpeedMode(cbxDC, ᥜ.BatteryMode);
+            SelectSpeedMode(cbxAC, speedSettings.AcMode);
+            SelectSpeedMode(cbxDC, speedSettings.BatteryMode);
 
             updating = false;
          }

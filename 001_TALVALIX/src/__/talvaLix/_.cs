@@ -32,7 +32,7 @@ namespace TALVALIX
       void InitializeComponent()
       {
          this.pnlContent = new TooltipPanel();
-         this.pnlInfo = new TALVALIX.ᄹ();
+         this.pnlInfo = new TALVALIX.ProcessorStatusPanel();
          this.lblTitle = new garvetraLabel();
          this.pnlImage = new TooltipPanel();
          this.pnlContent.SuspendLayout();
@@ -95,7 +95,7 @@ namespace TALVALIX
       TooltipPanel pnlContent;
       garvetraLabel lblTitle;
       TooltipPanel pnlImage;
-      TALVALIX.ᄹ pnlInfo;
+      TALVALIX.ProcessorStatusPanel pnlInfo;
 
       #endregion
 
@@ -190,7 +190,7 @@ namespace TALVALIX
 
          if ((int)OperatingSystemInfo.Version < WindowsVistaVersion)
          {
-            pnlPower = new ᄾ();
+            pnlPower = new ProcessorSpeedPanel();
          }
          else if ((int)OperatingSystemInfo.Version >= Windows7Version)
          {

@@ -21,7 +21,7 @@ namespace SOLVAVIA
             public static bool _HandleRequest(RequestId request, object value)
             {
                 RequestId _ = request;
-                if (_ == RequestId.ڿ)
+                if (_ == RequestId.SettingsChange)
                 {
                     AppHost.Lifecycle.Process((DORBEZO.ProfileDefinitions.ChangeKind)value);
                     return true;
@@ -38,7 +38,7 @@ namespace SOLVAVIA
                 RenderId _ = id;
                 switch (_)
                 {
-                    case RenderId.զ:
+                    case RenderId.IdleReload:
                         Gate.Initialize();
                         return true;
                 }
@@ -158,11 +158,11 @@ namespace SOLVAVIA
             }
             public static int GetIdleTime()
             {
-                Native.NativeMethods.ك info = default(Native.NativeMethods.ك);
-                info.kf = 8;
+                Native.NativeMethods.LASTINPUTINFO info = default(Native.NativeMethods.LASTINPUTINFO);
+                info.cbSize = 8;
                 if (Native.NativeMethods.GetLastInputInfo(ref info))
                 {
-                    return System.Math.Abs(System.Environment.TickCount - info.ل);
+                    return System.Math.Abs(System.Environment.TickCount - info.dwTime);
                 }
                 return 0;
             }

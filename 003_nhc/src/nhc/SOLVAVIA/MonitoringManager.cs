@@ -166,7 +166,7 @@ namespace SOLVAVIA
 
 		public static void Refresh(bool reset)
 		{
-			isActive = Bridge.Channels.Overlays.ݢ;
+			isActive = Bridge.Channels.Overlays.IsActive;
 
 			if (!isActive)
 			{
@@ -261,7 +261,7 @@ namespace SOLVAVIA
 				graphs = null;
 				monitoringInfos = null;
 
-				Bridge.Channels.Overlays.ݢ = false;
+				Bridge.Channels.Overlays.IsActive = false;
 			}
 		}
 
@@ -2144,7 +2144,7 @@ namespace SOLVAVIA
 
 			private void OnStopClick(object sender, EventArgs e)
 			{
-				Bridge.Channels.Overlays.ݢ = false;
+				Bridge.Channels.Overlays.IsActive = false;
 
 				if (HardwareControlForm.Instance.IsShown)
 				{
@@ -2218,7 +2218,7 @@ namespace SOLVAVIA
 			{
 				switch (mode)
 				{
-					case RequestId.ۀ:
+					case RequestId.MonitoringRefresh:
 
 						MonitoringManager.Refresh((bool)value);
 

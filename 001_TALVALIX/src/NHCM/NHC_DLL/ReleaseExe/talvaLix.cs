@@ -9,7 +9,7 @@ namespace TALVALIX
 	{
 		private IContainer components = null;
 
-		private ᄹ speedPanel;
+		private ProcessorStatusPanel speedPanel;
 
 		private VoltageWarningPanel voltageWarningPanel;
 
@@ -45,7 +45,7 @@ namespace TALVALIX
 
 		private void InitializeComponent()
 		{
-			speedPanel = new ᄹ();
+			speedPanel = new ProcessorStatusPanel();
 			voltageWarningPanel = new VoltageWarningPanel();
 			voltageControlPanel = new VoltageControlPanel();
 			SuspendLayout();

@@ -1,7 +1,7 @@
 namespace TALVALIX {
 	using System.Windows.Forms;
 
-	public class ῢ:UserControlExt {
+	public class NhcProFeaturesPanel:UserControlExt {
 		private System.ComponentModel.IContainer components;
 		private garvetraLabel infolinkLabel13;
 		private garvetraLabel infolinkLabel12;
@@ -186,7 +186,7 @@ namespace TALVALIX {
 			this.PerformLayout();
 		}
 
-		public ῢ() {
+		public NhcProFeaturesPanel() {
 			InitializeComponent();
 			infolinkLabel14.TextKey=InfoText1;
 			infolinkLabel5.TextKey=InfoText2;

@@ -112,7 +112,7 @@ namespace TALVALIX
             Image new_image = null;
             object recode = null;
             if (Backend.Connection.IsActive)
-                recode = Backend.Connection.Accessors.ݿ.GetSamples();
+                recode = Backend.Connection.Accessors.CpuSensors.GetSamples();
             if (recode != null)
             {
                 List<double[]> core_log_groupe = (List<double[]>)recode;

@@ -82,11 +82,11 @@ namespace TALVALIX
 
             if ( isService )
             {
-                Backend.Connection.ۈ ( Backend.BackendKind.ᖗ, solvavia_type );
+                Backend.Connection.Connect ( Backend.BackendKind.Service, solvavia_type );
             }
             else
             {
-                Backend.Connection.ۈ ( Backend.BackendKind.ᖕ, nhcProgramType );
+                Backend.Connection.Connect ( Backend.BackendKind.Hosted, nhcProgramType );
             }
 
             if ( !Backend.Connection.IsActive )
@@ -95,9 +95,9 @@ namespace TALVALIX
                 AppLauncher.MainProcess.Kill ( );
             }
 
-            Translation.Language = Backend.Connection.Accessors.MessageState.ӥ;
+            Translation.Language = Backend.Connection.Accessors.MessageState.Language;
 
-            Backend.SecondaryConnection.ۈ ( Backend.Transport.ᖘ, solvavia_type );
+            Backend.SecondaryConnection.Connect ( Backend.Transport.FormDispatch, solvavia_type );
 
             if ( !Backend.SecondaryConnection.IsActive )
             {
@@ -179,8 +179,8 @@ namespace TALVALIX
 
             SingleInstanceGuard.WaitForInstance ( );
 
-            Backend.SecondaryConnection.ٹ ( );
-            Backend.Connection.ٹ ( );
+            Backend.SecondaryConnection.Disconnect ( );
+            Backend.Connection.Disconnect ( );
 
             SingleInstanceGuard.Shutdown ( );
 
@@ -208,11 +208,11 @@ namespace TALVALIX
         {
             if ( isOpen )
             {
-                bool погВызыва = SingleInstanceGuard.TryClaim ( );
+                bool claimed = SingleInstanceGuard.TryClaim ( );
 
                 mainView.ReloadActiveViewType ( );
 
-                SingleInstanceGuard.Release ( погВызыва );
+                SingleInstanceGuard.Release ( claimed );
             }
         }
 
@@ -220,11 +220,11 @@ namespace TALVALIX
         {
             if ( isOpen )
             {
-                bool погВызыва = SingleInstanceGuard.TryClaim ( );
+                bool claimed = SingleInstanceGuard.TryClaim ( );
 
                 mainView.ReloadLayout ( );
 
-                SingleInstanceGuard.Release ( погВызыва );
+                SingleInstanceGuard.Release ( claimed );
             }
         }
 
@@ -232,11 +232,11 @@ namespace TALVALIX
         {
             if ( isOpen )
             {
-                bool погВызыва = SingleInstanceGuard.TryClaim ( );
+                bool claimed = SingleInstanceGuard.TryClaim ( );
 
                 mainView.RefreshViewsOfKind ( kind );
 
-                SingleInstanceGuard.Release ( погВызыва );
+                SingleInstanceGuard.Release ( claimed );
             }
         }
 
@@ -276,7 +276,7 @@ namespace TALVALIX
         {
             if ( isOpen )
             {
-                bool погВызыва = SingleInstanceGuard.TryClaim ( );
+                bool claimed = SingleInstanceGuard.TryClaim ( );
 
                 CacheHub.ResetAll ( );
 
@@ -284,7 +284,7 @@ namespace TALVALIX
 
                 ApplyDefaultOpacity ( );
 
-                SingleInstanceGuard.Release ( погВызыва );
+                SingleInstanceGuard.Release ( claimed );
             }
         }
 
@@ -292,13 +292,13 @@ namespace TALVALIX
         {
             if ( isOpen )
             {
-                bool погВызыва = SingleInstanceGuard.TryClaim ( );
+                bool claimed = SingleInstanceGuard.TryClaim ( );
 
                 mainView.NavBar.Reload ( );
 
                 HandleRequest ( request );
 
-                SingleInstanceGuard.Release ( погВызыва );
+                SingleInstanceGuard.Release ( claimed );
             }
         }
 

@@ -251,7 +251,7 @@ namespace TALVALIX
 		}
 		public void RefreshPlanList()
 		{
-			if (!Backend.Connection.Accessors.Devices.SensorState.ی || !Backend.Connection.Accessors.Devices.SensorState.TryGetReading(ref lastIndex, ref lastStamp))
+			if (!Backend.Connection.Accessors.Devices.SensorState.IsAvailable || !Backend.Connection.Accessors.Devices.SensorState.TryGetReading(ref lastIndex, ref lastStamp))
 			{
 				isAvailable = false;
 				DisableControls();

@@ -7,7 +7,7 @@ using DORBEZO;
 
 namespace TALVALIX
 {
-    public class ᄹ : Box
+    public class ProcessorStatusPanel : Box
     {
         private const int NoLabelLineHeight = -1;
 
@@ -25,7 +25,7 @@ namespace TALVALIX
         private double dCpuTemperature;
         private double[] dcCoreTemperatures;
 
-        public bool ی { get { return bLoaded; } }
+        public bool IsLoaded { get { return bLoaded; } }
 
         public override bool ShowLabelLine
         {
@@ -58,7 +58,7 @@ namespace TALVALIX
             return false;
         }
 
-        public ᄹ()
+        public ProcessorStatusPanel()
         {
             this.InitializeComponent();
 
@@ -133,7 +133,7 @@ namespace TALVALIX
 
         public void UpdateSpeedControl()
         {
-            DORBEZO.SpeedModes pIX = Backend.Connection.Accessors.ݿ.GetDefinition();
+            DORBEZO.SpeedModes pIX = Backend.Connection.Accessors.CpuSensors.GetDefinition();
             ProcessorSpeedMode eMode;
             if (CacheHub.ValueCache.FirstValue == default(ValueDefinitions.FirstValueType))
             {
@@ -177,7 +177,7 @@ namespace TALVALIX
             double dNominal = 0.0;
             double dMultiplier = 0.0;
             double dVoltage = 0.0;
-            Backend.Connection.Accessors.ݿ.TryGetVector(ref iClock, ref dNominal, ref dMultiplier, ref dVoltage);
+            Backend.Connection.Accessors.CpuSensors.TryGetVector(ref iClock, ref dNominal, ref dMultiplier, ref dVoltage);
 
             if (iLastClock != iClock)
             {
@@ -277,7 +277,7 @@ namespace TALVALIX
             double dValue = 0.0;
             double[] dcLoads = null;
 
-            if (!Backend.Connection.Accessors.ݿ.TryGetSample(ref dValue, ref dcLoads))
+            if (!Backend.Connection.Accessors.CpuSensors.TryGetSample(ref dValue, ref dcLoads))
             {
                 return;
             }
@@ -397,7 +397,7 @@ namespace TALVALIX
 
         private void ReadTemperatureState(ref double dCpu, ref double[] dcCores)
         {
-            Backend.Connection.Accessors.ݿ.GetState(ref bHasCpuTemperature, ref dCpu, ref bHasCoreTemperatures, ref dcCores);
+            Backend.Connection.Accessors.CpuSensors.GetState(ref bHasCpuTemperature, ref dCpu, ref bHasCoreTemperatures, ref dcCores);
         }
 
         private void AttachTooltipHandlers()

@@ -427,8 +427,8 @@ namespace SOLVAVIA
 
 				if (!isRegistered) Register();
 				if (isRegistered) {
-					Native.NativeMethods.ث recipients = Native.NativeMethods.ث.ذ;
-					Native.NativeMethods.BroadcastOptions options = (Native.NativeMethods.BroadcastOptions.ء | Native.NativeMethods.BroadcastOptions.ؤ);
+					Native.NativeMethods.BroadcastRecipients recipients = Native.NativeMethods.BroadcastRecipients.BSM_APPLICATIONS;
+					Native.NativeMethods.BroadcastOptions options = (Native.NativeMethods.BroadcastOptions.BSF_IGNORECURRENTTASK | Native.NativeMethods.BroadcastOptions.BSF_POSTMESSAGE);
 					Int32 result = Native.NativeMethods.BroadcastSystemMessage(options, ref recipients, messageId, (UIntPtr)wParam, (IntPtr)(long)lParam);
 					if (result >= 0) sent = true;
 				}
