@@ -44,7 +44,7 @@ public class MonitoringTests : BackendTest
             box.Checked = true;
             Assert.Equal(Monitoring.ItemState.Enabled, Stored(code).State);
             Connection.Accessors.LayoutState.Active = true;
-            return Assert.Single(Application.OpenForms.OfType<SOLVAVIA.dp>()).Text;
+            return Assert.Single(Application.OpenForms.OfType<SOLVAVIA.MonitoringWindow>()).Text;
         }
         finally
         {
@@ -60,7 +60,7 @@ public class MonitoringTests : BackendTest
     public void ItemSwitchedOnInThePageIsStoredAndGetsAMonitoringWindow()
     {
         Assert.StartsWith("CPU clock: ", MonitoringWindowText("TEXT_CLOCK", Definitions.style_data_ids.CPU_CLOCK));
-        Assert.Empty(Application.OpenForms.OfType<SOLVAVIA.dp>());
+        Assert.Empty(Application.OpenForms.OfType<SOLVAVIA.MonitoringWindow>());
     }
 
     [Fact]

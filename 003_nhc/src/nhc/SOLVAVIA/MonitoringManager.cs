@@ -388,7 +388,7 @@ namespace SOLVAVIA
 			private bool isAlive;
 			public GraphData Data;
 			public GraphContextMenu ContextMenu;
-			public dp GraphForm;
+			public MonitoringWindow GraphForm;
 			private GraphLayout layout;
 			private Image graphImage;
 			private Graphics graphGraphics;
@@ -458,7 +458,7 @@ namespace SOLVAVIA
 					DetachEvents();
 
 					// the window is created again when its style changed:
-					if (GraphForm == null || GraphForm.arl == info.ฯ)
+					if (GraphForm == null || GraphForm.WindowStyle == info.ฯ)
 					{
 						if (GraphForm != null)
 						{
@@ -469,22 +469,22 @@ namespace SOLVAVIA
 							GraphForm.Dispose();
 						}
 
-						GraphForm = new dp(!info.ฯ);
+						GraphForm = new MonitoringWindow(!info.ฯ);
 						GraphForm.ShowInTaskbar = false;
 						GraphForm.ContextMenuStrip = ContextMenu.Menu;
 
 						if (info.แ != int.MinValue && info.โ != int.MinValue)
 						{
-							GraphForm.arn = dp.dq.MANUAL;
+							GraphForm.Placement = MonitoringWindow.StartPlacement.MANUAL;
 							GraphForm.Location = new Point(info.แ, info.โ);
 						}
 						else
 						{
-							GraphForm.arn = dp.dq.DEFAULT;
+							GraphForm.Placement = MonitoringWindow.StartPlacement.DEFAULT;
 						}
 					}
 
-					GraphForm.aro = info.__n6fc2399911d20d4e82fcd88e;
+					GraphForm.Locked = info.__n6fc2399911d20d4e82fcd88e;
 
 					if (info.ฯ)
 					{
@@ -576,10 +576,10 @@ namespace SOLVAVIA
 						valueIndex = 0;
 					}
 
-					GraphForm.aia(graphImage);
+					GraphForm.ShowImage(graphImage);
 
-					if (info.భ == Monitoring.จ.CHART) GraphForm.aib(dp.du.CHART);
-					else GraphForm.aib(dp.du.TEXT);
+					if (info.భ == Monitoring.จ.CHART) GraphForm.SetKind(MonitoringWindow.ImageKind.CHART);
+					else GraphForm.SetKind(MonitoringWindow.ImageKind.TEXT);
 
 					GraphForm.Show();
 
@@ -884,7 +884,7 @@ namespace SOLVAVIA
 			private void Render()
 			{
 				Image image = RenderImage();
-				GraphForm.aia(image, Data.Opacity);
+				GraphForm.ShowImage(image, Data.Opacity);
 			}
 
 			private Image RenderImage()
@@ -1159,15 +1159,15 @@ namespace SOLVAVIA
 			{
 				if (Data.MonitoringInfo.భ == Monitoring.จ.CHART)
 				{
-					if (GraphForm.arl)
+					if (GraphForm.WindowStyle)
 					{
 						GraphForm.MouseMove += OnMouseMove;
 						GraphForm.MouseLeave += OnMouseLeave;
 					}
-					else if (GraphForm.arm != null)
+					else if (GraphForm.MouseSource != null)
 					{
-						GraphForm.arm.MouseMove += OnMouseMove;
-						GraphForm.arm.MouseLeave += OnMouseLeave;
+						GraphForm.MouseSource.MouseMove += OnMouseMove;
+						GraphForm.MouseSource.MouseLeave += OnMouseLeave;
 					}
 				}
 
@@ -1182,10 +1182,10 @@ namespace SOLVAVIA
 				GraphForm.MouseMove -= OnMouseMove;
 				GraphForm.MouseLeave -= OnMouseLeave;
 
-				if (GraphForm.arm != null && !GraphForm.Disposing)
+				if (GraphForm.MouseSource != null && !GraphForm.Disposing)
 				{
-					GraphForm.arm.MouseMove -= OnMouseMove;
-					GraphForm.arm.MouseLeave -= OnMouseLeave;
+					GraphForm.MouseSource.MouseMove -= OnMouseMove;
+					GraphForm.MouseSource.MouseLeave -= OnMouseLeave;
 				}
 
 				GraphForm.Move -= OnMove;
@@ -1196,7 +1196,7 @@ namespace SOLVAVIA
 			{
 				Point location;
 
-				if (!GraphForm.aro && GraphForm.arl) location = GraphForm.PointToClient(e.Location);
+				if (!GraphForm.Locked && GraphForm.WindowStyle) location = GraphForm.PointToClient(e.Location);
 				else location = e.Location;
 
 				double x = location.X / Zoom;
@@ -2057,7 +2057,7 @@ namespace SOLVAVIA
 
 				info.__n6fc2399911d20d4e82fcd88e = !info.__n6fc2399911d20d4e82fcd88e;
 
-				graph.GraphForm.aro = info.__n6fc2399911d20d4e82fcd88e;
+				graph.GraphForm.Locked = info.__n6fc2399911d20d4e82fcd88e;
 				UpdateLockItem((ToolStripMenuItem)sender);
 				ApplySettings(info, ApplyMode.Deferred);
 				RefreshSettingsPage();

@@ -6,17 +6,17 @@ namespace SOLVAVIA
 {
 	/// <summary>A monitoring window on the desktop showing the image MonitoringManager renders for one value. X11 under
 	/// Mono has no layered or colour-keyed windows, so the form draws the image on its background.</summary>
-	public class dp : Form
+	public class MonitoringWindow : Form
 	{
 		/// <summary>Where the window first appears.</summary>
-		public enum dq
+		public enum StartPlacement
 		{
 			MANUAL,
 			DEFAULT
 		}
 
 		/// <summary>What the image shows.</summary>
-		public enum du
+		public enum ImageKind
 		{
 			CHART,
 			TEXT
@@ -24,12 +24,12 @@ namespace SOLVAVIA
 
 		private readonly bool windowStyle;
 		private Image image;
-		private du kind = du.CHART;
+		private ImageKind kind = ImageKind.CHART;
 		private bool locked;
 		private bool dragging;
 		private Point dragOffset;
 
-		public dp(bool window_style)
+		public MonitoringWindow(bool window_style)
 		{
 			windowStyle = window_style;
 			FormBorderStyle = FormBorderStyle.None;
@@ -45,26 +45,26 @@ namespace SOLVAVIA
 		}
 
 		/// <summary>Window style (true) or transparent style (false).</summary>
-		public bool arl
+		public bool WindowStyle
 		{
 			get { return windowStyle; }
 		}
 
 		/// <summary>What reports the mouse over the image in transparent style (the form itself here); null in window style.</summary>
-		public Control arm
+		public Control MouseSource
 		{
 			get { return windowStyle ? null : this; }
 		}
 
 		/// <summary>Start position: MANUAL takes Location, DEFAULT lets the system place the window.</summary>
-		public dq arn
+		public StartPlacement Placement
 		{
-			get { return StartPosition == FormStartPosition.Manual ? dq.MANUAL : dq.DEFAULT; }
-			set { StartPosition = value == dq.MANUAL ? FormStartPosition.Manual : FormStartPosition.WindowsDefaultLocation; }
+			get { return StartPosition == FormStartPosition.Manual ? StartPlacement.MANUAL : StartPlacement.DEFAULT; }
+			set { StartPosition = value == StartPlacement.MANUAL ? FormStartPosition.Manual : FormStartPosition.WindowsDefaultLocation; }
 		}
 
 		/// <summary>Locked in place: the window cannot be dragged.</summary>
-		public bool aro
+		public bool Locked
 		{
 			get { return locked; }
 			set
@@ -77,13 +77,13 @@ namespace SOLVAVIA
 		}
 
 		/// <summary>Shows the image (fully opaque).</summary>
-		public void aia(Image new_image)
+		public void ShowImage(Image new_image)
 		{
-			aia(new_image, 255);
+			ShowImage(new_image, 255);
 		}
 
 		/// <summary>Shows the image with the window's opacity (0..255); the window takes the image's size.</summary>
-		public void aia(Image new_image, byte opacity)
+		public void ShowImage(Image new_image, byte opacity)
 		{
 			image = new_image;
 			if (image != null)
@@ -101,7 +101,7 @@ namespace SOLVAVIA
 		}
 
 		/// <summary>Chart or text: a chart shows values under the mouse, text windows show the move cursor.</summary>
-		public void aib(du new_kind)
+		public void SetKind(ImageKind new_kind)
 		{
 			kind = new_kind;
 			UpdateCursor();
@@ -172,7 +172,7 @@ namespace SOLVAVIA
 
 		private void UpdateCursor()
 		{
-			Cursor = !locked && kind == du.TEXT ? Cursors.SizeAll : Cursors.Default;
+			Cursor = !locked && kind == ImageKind.TEXT ? Cursors.SizeAll : Cursors.Default;
 		}
 	}
 }
