@@ -84,11 +84,11 @@ namespace AcpiControlSystem
         int level = 0;
         for (int i = 0; i <= 5000; i++)
             ACPI.FIELD.Read(Fan, ref level);
-        int last = SessionState.StateFlags.GetStateEntry(-1).Ⴕ;
+        int last = SessionState.StateFlags.GetStateEntry(-1).LastIndex;
 
         ACPI.FIELD.Write(Fan, 3);
-        ท.AcpiDebugRequest write = Assert.Single(SessionState.StateFlags.GetStateEntry(last).Ⴖ);
-        Assert.Equal(ท.AcpiDebugOperation.DNRR_FIELD_WRITE, write.__ndc0092dd4ec3de88606c2d81);
+        AcpiDebuggerState.AcpiDebugRequest write = Assert.Single(SessionState.StateFlags.GetStateEntry(last).Requests);
+        Assert.Equal(AcpiDebuggerState.AcpiDebugOperation.DNRR_FIELD_WRITE, write.Operation);
     }
 
     [Fact]
@@ -154,6 +154,15 @@ namespace AcpiControlSystem
         Assert.True(File.Exists(source));
         Assert.Equal(new[] { "Example" }, Array.ConvertAll(SessionState.GetEntries(), e => e.Definition.Name));
         Assert.True(File.Exists(Path.ChangeExtension(source, "dll")));
+
+        // another product applied while the class file is valid: the setup keeps its class
+        string className = SessionState.GetNames()[3];
+        using var again = new Q_ACPI_System();
+        again.CreateControl();
+        Choose(Field<LinkComboBox>(again, "cboACPIControlSystem"), "NB72 Mainboard");
+        using (TestProgram.Answer(DialogResult.Yes))
+            Field<TooltipButton>(again, "btnApply").PerformClick();
+        Assert.Equal(new[] { "NB72 Mainboard", className }, new[] { SessionState.GetNames()[1], SessionState.GetNames()[3] });
     }
 
     // the user's choice in a link combo box: its list opened, the item picked, OK
