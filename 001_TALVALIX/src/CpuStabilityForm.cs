@@ -961,9 +961,21 @@ namespace TALVALIX
 
                 for (int index = 0; index < processes.Length; index++) 
                 { 
-                    if (processes[index] == null) 
+                    Process process = processes[index]; 
+
+                    if (process == null) 
                     { 
                         finished++; 
+                    } 
+                    else 
+                    { 
+                        try 
+                        { 
+                            process.WaitForExit(0); // raises Exited, once, for a check that has ended: Mono at times leaves the event out 
+                        } 
+                        catch (InvalidOperationException) 
+                        { 
+                        } 
                     } 
                 } 
 
