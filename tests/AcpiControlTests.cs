@@ -163,6 +163,17 @@ namespace AcpiControlSystem
         using (TestProgram.Answer(DialogResult.Yes))
             Field<TooltipButton>(again, "btnApply").PerformClick();
         Assert.Equal(new[] { "NB72 Mainboard", className }, new[] { SessionState.GetNames()[1], SessionState.GetNames()[3] });
+
+        // another manufacturer applied: its own class file is written, with its own class
+        string other = Path.Combine(folder, "NB-7200.cs");
+        File.Delete(other);
+        using var third = new Q_ACPI_System();
+        third.CreateControl();
+        Choose(Field<LinkComboBox>(third, "cboManufacturer"), "NB-7200");
+        using (TestProgram.Answer(DialogResult.Yes))
+            Field<TooltipButton>(third, "btnApply").PerformClick();
+        Assert.True(File.Exists(other));
+        Assert.NotEqual(className, SessionState.GetNames()[3]);
     }
 
     // the user's choice in a link combo box: its list opened, the item picked, OK

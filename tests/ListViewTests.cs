@@ -1,4 +1,6 @@
 using System.Drawing;
+using System.Reflection;
+using System.Windows.Forms;
 using TALVALIX;
 using Xunit;
 
@@ -30,6 +32,24 @@ public class ListViewTests
         view.ScrollToRow(second.RowIndex, 0);
         Assert.Same(second, selected);
         Assert.Equal(new[] { parent, first, second }, view.VisibleEntries);
+
+        // the focused entry hidden by a collapse, then another row shift-clicked: that row is selected
+        var next = new ListEntry();
+        view.Entries.Add(next);
+        parent.SetExpanded(false);
+        int Height(string name) => (int)typeof(DetailListView).GetProperty(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(view);
+        var keyboard = typeof(Control).Assembly.GetType("System.Windows.Forms.XplatUIX11").GetField("Keyboard", BindingFlags.Static | BindingFlags.NonPublic).GetValue(null);
+        var keys = (byte[])keyboard.GetType().GetField("key_state_table", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(keyboard);
+        keys[(int)Keys.ShiftKey] = 0x80; // the shift key held (Mono's X11 keyboard state)
+        try
+        {
+            typeof(Control).GetMethod("OnMouseDown", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(view, new object[] { new MouseEventArgs(MouseButtons.Left, 1, 50, Height("HeaderHeight") + Height("RowHeight") + 1, 0) });
+        }
+        finally
+        {
+            keys[(int)Keys.ShiftKey] = 0;
+        }
+        Assert.Same(next, selected);
     }
 
     [Fact]

@@ -889,6 +889,11 @@ namespace TALVALIX
                 m_ManufacturerName = cboManufacturer.SelectedItem;
                 m_ProductName = cboACPIControlSystem.SelectedItem;
                 CSSetupFileName = m_ManufacturerName + ".cs";
+                if(cboManufacturer.SelectedIndex != cboManufacturer.DefaultIndex)
+                {
+                    m_ClassName = null;  // the state of the newly chosen manufacturer's class file, not the configured one
+                    RefreshCSSetupWidgets();
+                }
                 string xmlPath = Path.Combine(Path.Combine(AppLauncher.ProcessLabel, ACPIPath), m_ManufacturerName + ".xml");
                 string groupName = GetGroupName(cboACPIControlSystem.SelectedIndex);
                 if(m_ConfigState == ConfigState.Missing)
@@ -896,7 +901,7 @@ namespace TALVALIX
                 else if(m_ConfigState == ConfigState.Invalid)
                     NhcCodeGenerator.UpdateClassFile(addExample, CSSetupFilePath, m_ManufacturerName, m_ProductName, ref m_GeneratedClassName);
                 else
-                    m_GeneratedClassName = m_ClassName;
+                    m_GeneratedClassName = m_ClassName ?? acpiCSetup.Entries[0].Name;
                 Backend.Connection.Accessors.ConfigStore.SessionState.SetPaths(xmlPath, m_ManufacturerName, m_ProductName, groupName, m_GeneratedClassName, Path.GetFileName(CSSetupFilePath));
                 applied = true;
             }

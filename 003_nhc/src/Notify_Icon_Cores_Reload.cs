@@ -42,10 +42,8 @@ namespace SOLVAVIA
                 catch
                 {
                     if (text.Length >= 64)
-                    {
                         text = text.Substring(0, 63);
-                        notifyicon.Text = text;
-                    }
+                    notifyicon.Text = text;
                 }
             }
 
